@@ -1,0 +1,10 @@
+namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
+{
+    internal interface ICheckConfigCentralConfigurationPresent
+    {
+        /// <summary>
+        /// Reports whether a central configuration exists.
+        /// </summary>
+        bool IsPresent();
+    }
+}

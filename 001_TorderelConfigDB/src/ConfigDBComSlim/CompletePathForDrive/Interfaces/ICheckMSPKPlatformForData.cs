@@ -1,0 +1,7 @@
+namespace Torderel.ConfigDB.ConfigDBComSlim.CompletePathForDrive.Interfaces
+{
+    internal interface ICheckMSPKPlatformForData
+    {
+        bool IsMsPathComformity();
+    }
+}

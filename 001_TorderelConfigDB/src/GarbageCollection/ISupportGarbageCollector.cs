@@ -1,0 +1,7 @@
+namespace Torderel.ConfigDB.GarbageCollection
+{
+    internal interface ISupportGarbageCollector
+    {
+        void CollectGarbage();
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.ServiceProcess;
+
+namespace Torderel.ConfigDB.Helpers.AdPrincipal
+{
+    internal interface IServiceController : IDisposable
+    {
+        ServiceControllerStatus Status { get; }
+
+        string ServiceName { get; }
+    }
+}

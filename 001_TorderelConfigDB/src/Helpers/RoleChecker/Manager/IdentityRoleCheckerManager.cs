@@ -1,0 +1,35 @@
+using System.Security.Principal;
+using Torderel.ConfigDB.Helpers.RoleChecker.Interfaces;
+using Torderel.ConfigDB.Helpers.SidHelpers.SidConverter;
+
+namespace Torderel.ConfigDB.Helpers.RoleChecker.Manager
+{
+    internal class IdentityRoleCheckerManager : IIdentityRoleCheckerManager
+    {
+        /// <summary>
+        /// Returns whatever the SID converter gives; callers treat null or empty as not
+        /// convertible.
+        /// </summary>
+        public string ConvertToUpn(string userSid)
+        {
+            string result = ConvertSidFactory.GetInstance().GetUpnBySid(userSid);
+            return result;
+        }
+
+        /// <summary>
+        /// Building an identity from a UPN needs a reachable domain and may throw on a failed logon
+        /// or missing rights.
+        /// </summary>
+        public WindowsIdentity CreateWindowsIdentity(string upn)
+        {
+            WindowsIdentity result = new WindowsIdentity(upn);
+            return result;
+        }
+
+        public WindowsPrincipal CreateWindowsPrincipal(WindowsIdentity windowsIdentity)
+        {
+            WindowsPrincipal result = new WindowsPrincipal(windowsIdentity);
+            return result;
+        }
+    }
+}

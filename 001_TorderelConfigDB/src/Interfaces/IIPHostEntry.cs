@@ -1,0 +1,11 @@
+using System.Net;
+
+namespace Torderel.ConfigDB.Interfaces
+{
+    public interface IIPHostEntry
+    {
+        IPAddress[] AddressList { get; }
+        string[]    Aliases     { get; }
+        string      HostName    { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Xml.Linq;
+
+namespace Torderel.ConfigDB.Logging.ServiceMonitoringSystem
+{
+    internal interface IXmlSerializable
+    {
+        XElement ToXml();
+    }
+}

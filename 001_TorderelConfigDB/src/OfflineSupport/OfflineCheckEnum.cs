@@ -1,0 +1,13 @@
+namespace Torderel.ConfigDB.OfflineSupport
+{
+    public enum OfflineCheckEnum
+    {
+        /// <summary>
+        /// Same numbering as IsOfflineEnum, so converting between the two by value keeps the
+        /// meaning.
+        /// </summary>
+        Machine_OFFLINE   = 0,
+        Machine_ONLINE    = 1,
+        Cannot_DECIDE     = 2
+    }
+}

@@ -1,0 +1,7 @@
+namespace Torderel.ConfigDB.ServiceCallSystem
+{
+    internal interface IServiceCallAll
+    {
+        void ExecuteForSubscriber(object subscriber);
+    }
+}

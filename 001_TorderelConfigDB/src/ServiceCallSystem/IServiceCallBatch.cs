@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Torderel.ConfigDB.ServiceCallSystem
+{
+    internal interface IServiceCallBatch
+    {
+        List<IServiceCallBase> GetServiceCallsToExecuteAsBatch();
+    }
+}

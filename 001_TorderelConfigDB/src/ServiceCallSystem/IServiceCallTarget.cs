@@ -1,0 +1,7 @@
+namespace Torderel.ConfigDB.ServiceCallSystem
+{
+    internal interface IServiceCallTarget
+    {
+        void OnServiceCall(IServiceCallBase serviceCall);
+    }
+}

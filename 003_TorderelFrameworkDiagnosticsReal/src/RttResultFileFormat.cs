@@ -1,0 +1,31 @@
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.33440")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlType(Namespace="http://xml.torderel.de/RttPerfAnalyzer")]
+public enum RttThreadAffinity {
+    
+    /// <remarks/>
+    SameThread,
+    
+    /// <remarks/>
+    SameProcess,
+    
+    /// <remarks/>
+    AnyProcess,
+}
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.33440")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlType(Namespace="http://xml.torderel.de/RttPerfAnalyzer")]
+public enum RttTimerType {
+    
+    /// <remarks/>
+    @default,
+    
+    /// <remarks/>
+    Performance,
+    
+    /// <remarks/>
+    UserInteraction,
+}

@@ -1,0 +1,73 @@
+namespace Torderel.Framework.PresentationModel.CommandBars
+{
+	/// <summary>
+	/// Defines the type of control templates.
+	/// </summary>
+	public enum CommandBarControlTemplateStyle
+	{
+		/// <summary>
+		/// No style specified.
+		/// </summary>
+		None = 0,
+
+		/// <summary>
+		/// Control template is used to display a label.
+		/// </summary>
+		Label = 1,
+
+		/// <summary>
+		/// Control template is used to display a MDI window list control.
+		/// </summary>
+		MdiWindowList = 2,
+
+		/// <summary>
+		/// Control template is used to display a MRU list control.
+		/// </summary>
+		MruList = 3,
+
+		/// <summary>
+		/// Control template is used to present a tool bar control.
+		/// </summary>
+		ToolBarList = 4,
+
+		/// <summary>
+		/// Control template is used to present a popup menu control.
+		/// </summary>
+		PopupMenu = 5,
+
+		/// <summary>
+		/// Control template is used to present a push button control.
+		/// </summary>
+		PushButton = 6,
+
+		/// <summary>
+		/// Control template is used to present a state button control.
+		/// </summary>
+		StateButton = 7,
+
+		/// <summary>
+		/// Control template is used to present a state button set control.
+		/// </summary>
+		StateButtonSet = 8,
+
+		/// <summary>
+		/// Control template is used to display an embedded workspace control which sizes to its content. If control does not display in full, it is clipped.
+		/// </summary>
+		Workspace = 9,
+
+		/// <summary>
+		/// Control template is used to display an embedded workspace control which sizes to its content. If control does not display in full, a scroll bar is displayed.
+		/// </summary>
+		DropDownWorkspace = 10,
+
+		/// <summary>
+		/// Control template is used to present a popup menu control with a splitted starter button.
+		/// </summary>
+		PopupMenuSegmented = 11,
+
+		/// <summary>
+		/// Control template is used to display an embedded workspace control which dynamically resizes to its content.
+		/// </summary>
+		AutoSizeWorkspace = 12
+	}
+}

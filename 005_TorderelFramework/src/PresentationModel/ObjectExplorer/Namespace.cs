@@ -1,0 +1,11 @@
+namespace Torderel.Framework.PresentationModel.ObjectExplorer
+{
+  internal static class Namespace
+  {
+    public static string TraceCategory
+    {
+      // Evaluates to this namespace's name for trace filtering.
+      get { return typeof(Namespace).Namespace; }
+    }
+  }
+}

@@ -1,0 +1,10 @@
+using System.Runtime.Serialization;
+
+namespace Torderel.Framework.ServiceBus.Contracts
+{
+  [DataContract(Namespace = "http://xml.vendor.example/Framework/ServiceBus/Contracts/V01")]
+  [DsbKnownType]
+  public class DDSRequest : BusinessObject
+  {
+  }
+}

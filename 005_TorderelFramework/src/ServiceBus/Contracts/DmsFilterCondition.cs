@@ -1,0 +1,16 @@
+using System.Runtime.Serialization;
+using Torderel.Framework.Serialization;
+
+namespace Torderel.Framework.ServiceBus.Contracts
+{
+  [DataContract(Namespace = "http://xml.vendor.example/Framework/ServiceBus/Contracts/V01")]
+  [DsbKnownType]
+  public class DmsFilterCondition : BusinessObject
+  {
+    [DataMember]
+    public RelationalOperator RelationalOperator { get; set; }
+
+    [DataMember]
+    public DmsProperty DmsProperty { get; set; }
+  }
+}

@@ -1,0 +1,37 @@
+namespace Torderel.Framework.ServiceBus.Contracts
+{
+	using System.Collections.ObjectModel;
+	using System.Runtime.Serialization;
+
+	/// <summary>
+	/// Liste der ResponseMessages der Echtdatenbibliothek.
+	/// </summary>
+	[System.Serializable]
+	[CollectionDataContract( Namespace = "http://xml.servicebus.example/Framework/ServiceBus/Contracts/V01" )]
+	public class EODataResponseMessageCollection : Collection<EODataResponseMessage>
+	{
+	}
+
+	/// <summary>
+	/// ResponseMessage der Echtdatenbibliothek.
+	/// </summary>
+	[System.Serializable]
+	[DataContract( Namespace = "http://xml.servicebus.example/Framework/ServiceBus/Contracts/V01" )]
+	public class EODataResponseMessage
+	{
+		/// <summary>
+		/// Nachricht.
+		/// </summary>
+		public string Message { get; set; }
+
+		/// <summary>
+		/// Art der Nachricht.
+		/// </summary>
+		public string MessageType { get; set; }
+
+		/// <summary>
+		/// ZM_ID.
+		/// </summary>
+		public string Id { get; set; }
+	}
+}

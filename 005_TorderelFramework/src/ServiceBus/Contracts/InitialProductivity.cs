@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Torderel.Framework.ServiceBus.Contracts
+{
+	/// <summary>
+	/// vorzeitige Vorbelegung
+	/// </summary>
+	[DataContract( Namespace = "http://xml.servicebus.example/Framework/ServiceBus/Contracts/V01" )]
+	[DsbKnownType]
+	public class InitialProductivity : Productivity
+	{
+		/// <summary>
+		/// Liste der Ziel-Produktivwerte
+		/// </summary>
+		[DataMember]
+		public IList<TargetProductivity> TargetProductivities
+		{
+			get { return this._list; }
+			// Any IList that is not a List<TargetProductivity> is turned into null by the cast, so
+			// the list is lost.
+			set { this._list = value as List<TargetProductivity>; }
+		}
+
+		/// <summary>
+		/// The private field is the serialized member; the property is also marked, so the list is
+		/// carried twice.
+		/// </summary>
+		[DataMember]
+		private List<TargetProductivity> _list;
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="InitialProductivity"/> class.
+		/// </summary>
+		public InitialProductivity()
+		{
+			// Redundant with the next line; both leave an empty list in place.
+			this.TargetProductivities = new List<TargetProductivity>();
+			this._list = new List<TargetProductivity>();
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using System.Runtime.Serialization;
+using Torderel.Framework.Serialization;
+
+namespace Torderel.Framework.ServiceBus.Crosscut.Operations
+{
+  [DataContract(Namespace = "http://xml.vendor.example/Framework/ServiceBus/Crosscut/Operations/V01")]
+  [DsbKnownType]
+  public class DataRequestOperation : StandardOperation
+  {
+    [DataMember]
+    public string SchemaName { get; set; }
+    
+    [DataMember]
+    public string Schema { get; set; }
+  }
+}

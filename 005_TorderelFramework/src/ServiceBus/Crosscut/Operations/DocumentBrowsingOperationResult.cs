@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Torderel.Framework.ServiceBus.Crosscut.Operations
+{
+  [DataContract(Namespace = "http://xml.vendor.example/Framework/ServiceBus/Crosscut/Operations/V01")]
+  [DsbKnownType]
+  public class DocumentBrowsingOperationResult : Result
+  {
+    [DataMember]
+    public string DocumentLink { get; set; }
+  }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.Serialization;
+
+namespace Torderel.Framework.ServiceBus.Crosscut.Operations
+{
+  [DataContract(Namespace = "http://xml.vendor.example/Framework/ServiceBus/Crosscut/Operations/V01")]
+  [DsbKnownType]
+  public class StreamDataSetResponse : StreamDataResponse
+  {
+    [DataMember]
+    public string SchemaName { get; set; }
+    
+    [DataMember]
+    public string Schema { get; set; }
+  }
+}

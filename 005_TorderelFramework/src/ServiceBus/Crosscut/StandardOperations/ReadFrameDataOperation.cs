@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Torderel.Framework.ServiceBus.Crosscut.StandardOperations
+{
+  [DataContract(Namespace = "http://xml.vendor.example/Framework/ServiceBus/Crosscut/StandardOperations/V01")]
+  [DsbKnownType]
+  public class ReadFrameDataOperation : ContextRelatedOperation
+  {
+    [DataMember]
+    public IList<string> FrameDataSetNames { get; set; }
+  }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+
+namespace Torderel.Framework.ServiceBus
+{
+    [DataContract(Namespace = "http://xml.contracts.example/Framework/ServiceBus/Contracts/V01")]
+    [DsbKnownType]
+    public class ProcessContinuation : BusinessObject
+    {
+        public string NewProcessName { get; set; }
+
+        public BusinessObject Input { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Torderel.Framework.Diagnostics
+{
+	/// <summary>
+	/// Defines trace formatter strings.
+	/// </summary>
+	public static class TraceFormatStrings
+	{
+		/// <summary>
+		/// The default format string.
+		/// </summary>
+		public const string TraceDefault = "SOLVERIATrace";
+	}
+}

@@ -1,0 +1,15 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Torderel.Framework.EventModel
+{
+    internal static class Namespace
+    {
+        #region Elements
+        /// <summary>
+        /// The trace category is the namespace name, so it follows a namespace rename.
+        /// </summary>
+        public static string TraceCategory { get; } = typeof(Namespace).Namespace;
+
+        #endregion
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using Torderel.Framework.EventModel;
+
+namespace Torderel.Framework.Events.SettingsModel
+{
+    /// <summary>
+    /// Attribute to Subscribe to the new corresponding topic.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = false)]
+    // ReSharper disable once ClassNeverInstantiated.Global
+    public sealed class OnSettingsContextFlushedAttribute : EventSubscriptionAttribute
+    {
+        /// <summary>
+        /// Defaults to delivery on the publisher thread; the topic string must match the settings
+        /// manager's exactly.
+        /// </summary>
+        public OnSettingsContextFlushedAttribute()
+            : base("topic://ISettingsManager/SettingsContextFlushed", EventModel.ThreadOption.Publisher)
+        {
+        }
+
+        /// <summary>
+        /// Same topic, delivered on the thread chosen by threadOption.
+        /// </summary>
+        public OnSettingsContextFlushedAttribute(EventModel.ThreadOption threadOption)
+            : base("topic://ISettingsManager/SettingsContextFlushed", threadOption)
+        {
+        }
+    }
+}

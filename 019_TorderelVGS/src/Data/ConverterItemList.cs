@@ -1,0 +1,13 @@
+namespace Torderel.VGS.Data
+{
+    using System.Collections.Generic;
+    using System.Xml.Serialization;
+
+    using Torderel.VGS.DataContracts;
+
+    [XmlRoot("converteritemlist")]
+    [XmlInclude(typeof(ConverterItem))]
+    public class ConverterItemList : List<ConverterItem>, IConverterItemList
+    {
+    }
+}

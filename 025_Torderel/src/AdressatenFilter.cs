@@ -1,0 +1,8 @@
+namespace Torderel
+{
+    public enum AdressatenFilter
+    {
+        AllAdressaten = 0,
+        OnlyActiveAdressaten = 1,
+    }
+}

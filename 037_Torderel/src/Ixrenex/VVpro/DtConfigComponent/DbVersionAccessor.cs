@@ -1,0 +1,50 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using Torderel.Ixrenex.VVpro.Interface;
+using Torderel.Framework.Core;
+
+namespace Torderel.Ixrenex.VVpro.DtConfigComponent
+{
+  internal class DbVersionAccessor
+  {
+    private DbVersionAccessor()
+    {
+    }
+
+    /// <summary>
+    /// Opens the connection itself, so the caller must pass it closed. Returns null when no row
+    /// matches or a SqlException is traced.
+    /// </summary>
+    public static string SelectVersion(SqlConnection connection)
+    {
+      string result = (string) null;
+      connection.Open();
+      try
+      {
+        using (SqlCommand sqlCommand = new SqlCommand("select version from TORDEREL.u_dgp_verwaltung_komponente where name = 'VVPRO_Version'", connection))
+        {
+          SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
+          if (sqlDataReader != null)
+          {
+            // If several rows match, the last one read wins.
+            while (sqlDataReader.Read())
+              result = sqlDataReader.GetString(0);
+            sqlDataReader.Close();
+            // A stored "000" is reported as "001".
+            if (result == "000")
+              result = "001";
+          }
+        }
+      }
+      catch (SqlException ex)
+      {
+        EuvvExceptionHandler.TraceException((Exception) ex, "Torderel.Ixrenex.VVpro.TraceCategory");
+      }
+      connection.Close();
+      // Closes the connection, then clears its pool so no pooled connection stays open.
+      SqlConnection.ClearPool(connection);
+      return result;
+    }
+  }
+}

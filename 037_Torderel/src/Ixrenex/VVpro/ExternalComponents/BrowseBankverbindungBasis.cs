@@ -1,0 +1,163 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Torderel.Framework.Dataelements;
+using System.Xml.Serialization;
+using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
+using Torderel.Sdd.BusinessCore.Interfaces.TypeDescription;
+
+namespace Torderel.Ixrenex.VVpro.ExternalComponents
+{
+    [Serializable]
+    [GeneratedCode("XsdGenerator", "1.1.0.1")]
+    [DesignerCategory("code")]
+    [XmlType(Namespace = "http://xml.torderel.de/SDD/Browse/v01_2", TypeName = "Torderel.VC.Contract.SddBrowse.V1_2.BrowseBankverbindungBasis")]
+    [XmlSerializerAssembly]
+    [TypeDescriptionProvider(typeof (SddHyperTypeDescriptionProvider))]
+    public class BrowseBankverbindungBasis : IDataObject, INotifyPropertyChanged
+    {
+        private Dictionary<string, IList> collectionDictionary = new Dictionary<string, IList>();
+
+        private BrowseBankkontoBasis bankkontoField;
+
+        private object abwKontoinhaberField;
+
+        private string notizField;
+
+        private BrowseBankverbindungVerwendungszweckBasisCollection verwendungszweckeField;
+
+        private uint reihenfolgeField;
+
+        private DateTime aenderungsTimestampField;
+
+        public BrowseBankkontoBasis Bankkonto
+        {
+            get { return bankkontoField; }
+            set
+            {
+                bankkontoField = value;
+                if (value != null)
+                {
+                    value.Parent = this;
+                }
+            }
+        }
+
+        public object AbwKontoinhaber
+        {
+            get { return abwKontoinhaberField; }
+            set
+            {
+                if (value != AbwKontoinhaber)
+                {
+                    abwKontoinhaberField = value;
+                    NotifyPropertyChanged("AbwKontoinhaber");
+                }
+            }
+        }
+
+        [SddFieldInfo(DeId = "476",
+            Style = SddFieldStyleEnum.Text,
+            ShortHandExpression = "BEM40",
+            Description = "Datenelement 476")]
+        [XmlElement(IsNullable = true)]
+        [Dataelement(476, "Torderel.VC.Contract.SddBrowse.V1_2")]
+        [TypeConverter(typeof(DataelementValueTypeConverter))]
+        public string Notiz
+        {
+            get { return notizField; }
+            set
+            {
+                if (value != Notiz)
+                {
+                    notizField = value;
+                    NotifyPropertyChanged("Notiz");
+                }
+            }
+        }
+
+        [XmlArrayItem("Verwendungszweck", IsNullable = false)]
+        public BrowseBankverbindungVerwendungszweckBasisCollection Verwendungszwecke
+        {
+            get { return verwendungszweckeField; }
+            set
+            {
+                verwendungszweckeField = value;
+                if (value != null)
+                {
+                    value.Parent = this;
+                }
+            }
+        }
+
+        [XmlAttribute]
+        [SddFieldInfo(DeId = "243",
+            Style = SddFieldStyleEnum.FixedPoint,
+            ShortHandExpression = "IDNR",
+            Description = "Datenelement 243")]
+        [Dataelement(243, "Torderel.VC.Contract.SddBrowse.V1_2")]
+        [TypeConverter(typeof(DataelementValueTypeConverter))]
+        public uint Reihenfolge
+        {
+            get { return reihenfolgeField; }
+            set
+            {
+                if (value != Reihenfolge)
+                {
+                    reihenfolgeField = value;
+                    NotifyPropertyChanged("Reihenfolge");
+                }
+            }
+        }
+
+        [XmlAttribute]
+        [SddFieldInfo(DeId = "692",
+            Style = SddFieldStyleEnum.FixedPoint,
+            ShortHandExpression = "TIME_S",
+            Description = "Datenelement 692")]
+        [Dataelement(692, "Torderel.VC.Contract.SddBrowse.V1_2")]
+        [TypeConverter(typeof(DataelementValueTypeConverter))]
+        public DateTime AenderungsTimestamp
+        {
+            get { return aenderungsTimestampField; }
+            set
+            {
+                if (value != AenderungsTimestamp)
+                {
+                    aenderungsTimestampField = value;
+                    NotifyPropertyChanged("AenderungsTimestamp");
+                }
+            }
+        }
+
+        [XmlIgnore]
+        [Browsable(false)]
+        public virtual IDataObject Parent { get; set; }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public virtual IList GetCollection(string key)
+        {
+            return SddHelper.GetCollection(this, collectionDictionary, key);
+        }
+
+        public virtual void AddCollection(string key, IList collection)
+        {
+            if (collectionDictionary.ContainsKey(key))
+            {
+                return;
+            }
+            collectionDictionary.Add(key, collection);
+        }
+
+        public virtual void NotifyPropertyChanged(string info)
+        {
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs(info));
+            }
+        }
+    }
+}

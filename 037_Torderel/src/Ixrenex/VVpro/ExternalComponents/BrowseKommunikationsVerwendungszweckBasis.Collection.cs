@@ -1,0 +1,70 @@
+namespace Torderel.Ixrenex.VVpro.ExternalComponents
+{
+	/// <summary>
+	/// &lt;jedermann&gt; BrowseKommunikationsVerwendungszweckBasisCollection auf einem Flat-Browse
+	/// </summary>
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("XsdGenerator", "1.1.0.0")]
+	[System.Xml.Serialization.XmlTypeAttribute(TypeName="Torderel.VC.Contract.SddBrowse.V1_2.BrowseKommunikationsVerwendungszweckBasisCollection")]
+	public class BrowseKommunikationsVerwendungszweckBasisCollection : System.ComponentModel.BindingList<global::Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKommunikationsVerwendungszweckBasis>, global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject
+	{
+		
+		private global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject _parent;
+		
+		public System.Type ElementType
+		{
+			get
+			{
+				return typeof(global::Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKommunikationsVerwendungszweckBasis);
+			}
+		}
+		
+		public global::Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKommunikationsVerwendungszweckBasis this[int idx]
+		{
+			get
+			{
+				return	this.Items[idx];
+			}
+			set
+			{
+				this.Items[idx] = value;
+				if ((value != null))
+				{
+					value.Parent = this;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Get or set the parent IDataObject for this DataObject (null for root objects).
+		/// </summary>
+		[System.Xml.Serialization.XmlIgnoreAttribute()]
+		[System.ComponentModel.Browsable(false)]
+		public virtual global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject Parent
+		{
+			get
+			{
+				return _parent;
+			}
+			set
+			{
+				_parent = value;
+				_parent.AddCollection(ElementType.ToString(), this);
+			}
+		}
+		
+		private System.Collections.Generic.Dictionary<string, System.Collections.IList> collectionDictionary = new System.Collections.Generic.Dictionary<string, System.Collections.IList>();
+		
+		public virtual System.Collections.IList GetCollection(string key)
+		{
+			return SddHelper.GetCollection(this, this.collectionDictionary, key);
+		}
+
+		public virtual void AddCollection(string key, System.Collections.IList collection)
+		{
+			if (!(this.collectionDictionary.ContainsKey(key)))
+			{
+				this.collectionDictionary.Add(key, collection);
+			}
+		}
+	}
+}

@@ -1,0 +1,154 @@
+namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://xml.torderel.de/SDD/v01_2", TypeName="Torderel.PFT.DataModelSdd.Contract.Core.V1_2.HistorieGesellschafterBeteiligungAr" +
+        "t")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XsdGenerator", "1.1.0.1")]
+    [System.ComponentModel.TypeDescriptionProviderAttribute(typeof(global::Torderel.Sdd.BusinessCore.Interfaces.TypeDescription.SddHyperTypeDescriptionProvider))]
+    [global::Torderel.Framework.Validation.ValidationKeyAttribute("Torderel.PFT.DataModelSdd.Contract.Core.HistorieGesellschafterBeteiligungArt")]
+    [System.Xml.Serialization.XmlSerializerAssemblyAttribute()]
+    [System.SerializableAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class HistorieGesellschafterBeteiligungArt : global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject, global::System.ComponentModel.INotifyPropertyChanged, global::System.ICloneable, global::System.ComponentModel.IEditableObject, global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDeleteableObject {
+        
+        private System.Nullable<System.DateTime> gueltigVonField;
+        
+        private System.Nullable<System.DateTime> gueltigBisField;
+        
+        private string wertField;
+        
+        private global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject _parent;
+        
+        private HistorieGesellschafterBeteiligungArt _clone;
+        
+        private global::System.Collections.Generic.Dictionary<string, System.Collections.IList> collectionDictionary = new global::System.Collections.Generic.Dictionary<string, System.Collections.IList>();
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="date", IsNullable=true)]
+        [Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldInfoAttribute(Style = Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldStyleEnum.PartedLong, ShortHandExpression = "DAT", DeId = "12", Description = "Datenelement 12")]
+        [Torderel.Framework.Dataelements.DataelementAttribute(12, "Torderel.PFT.DataModelSdd.Contract.Core.V1_2")]
+        [System.ComponentModel.TypeConverterAttribute(typeof(Torderel.Framework.Dataelements.DataelementValueTypeConverter))]
+        public System.Nullable<System.DateTime> GueltigVon {
+            get {
+                return this.gueltigVonField;
+            }
+            set {
+                if ((this.GueltigVon.HasValue != value.HasValue)) {
+                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.gueltigVonField = value;
+                    this.NotifyPropertyChanged("GueltigVon");
+                }
+                else {
+                    if ((value.HasValue && (this.GueltigVon.Value != value.Value))) {
+                        this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                        this.gueltigVonField = value;
+                        this.NotifyPropertyChanged("GueltigVon");
+                    }
+                }
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="date", IsNullable=true)]
+        [Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldInfoAttribute(Style = Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldStyleEnum.PartedLong, ShortHandExpression = "DAT", DeId = "12", Description = "Datenelement 12")]
+        [Torderel.Framework.Dataelements.DataelementAttribute(12, "Torderel.PFT.DataModelSdd.Contract.Core.V1_2")]
+        [System.ComponentModel.TypeConverterAttribute(typeof(Torderel.Framework.Dataelements.DataelementValueTypeConverter))]
+        public System.Nullable<System.DateTime> GueltigBis {
+            get {
+                return this.gueltigBisField;
+            }
+            set {
+                if ((this.GueltigBis.HasValue != value.HasValue)) {
+                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.gueltigBisField = value;
+                    this.NotifyPropertyChanged("GueltigBis");
+                }
+                else {
+                    if ((value.HasValue && (this.GueltigBis.Value != value.Value))) {
+                        this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                        this.gueltigBisField = value;
+                        this.NotifyPropertyChanged("GueltigBis");
+                    }
+                }
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        [Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldInfoAttribute(Style = Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldStyleEnum.PartedLong, ShortHandExpression = "BETART", DeId = "2348", Description = "Datenelement 2348")]
+        [Torderel.Framework.Dataelements.DataelementAttribute(2348, "Torderel.PFT.DataModelSdd.Contract.Core.V1_2")]
+        [System.ComponentModel.TypeConverterAttribute(typeof(Torderel.Framework.Dataelements.DataelementValueTypeConverter))]
+        public string Wert {
+            get {
+                return this.wertField;
+            }
+            set {
+                if ((value != this.Wert)) {
+                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.wertField = value;
+                    this.NotifyPropertyChanged("Wert");
+                }
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public virtual global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject Parent {
+            get {
+                return this._parent;
+            }
+            set {
+                this._parent = value;
+            }
+        }
+        
+        public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        public virtual global::System.Collections.IList GetCollection(string key) {
+            return global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.GetCollection(this, this.collectionDictionary, key);
+        }
+        
+        public virtual void AddCollection(string key, global::System.Collections.IList collection) {
+            if ((this.collectionDictionary.ContainsKey(key) == false)) {
+                this.collectionDictionary.Add(key, collection);
+            }
+        }
+        
+        public virtual void NotifyPropertyChanged(string info) {
+            if ((this.PropertyChanged != null)) {
+                this.PropertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(info));
+            }
+        }
+        
+        public virtual object Clone() {
+            if ((this._clone == null)) {
+                return global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
+            }
+            else {
+                return this._clone;
+            }
+        }
+        
+        public virtual void BeginEdit() {
+            if ((this._clone == null)) {
+                this._clone = ((HistorieGesellschafterBeteiligungArt)(this.Clone()));
+            }
+        }
+        
+        public virtual void EndEdit() {
+            this._clone = null;
+        }
+        
+        public virtual void CancelEdit() {
+            global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);
+            this._clone = null;
+            this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, true);
+        }
+        
+        public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+            global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
+        }
+        
+        public virtual void Delete() {
+            global::System.Collections.IList list = this.GetCollection("Torderel.PFT.DataModelSdd.Contract.Core.V1_2.HistorieGesellschafterBeteiligungArt");
+            if ((list != null)) {
+                list.Remove(this);
+            }
+        }
+    }
+}

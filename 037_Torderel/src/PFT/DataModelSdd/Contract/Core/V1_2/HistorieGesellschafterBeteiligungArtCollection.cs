@@ -1,0 +1,108 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+using Torderel.Framework.Validation;
+using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
+using System.ComponentModel;
+using Diag = System.Diagnostics;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
+	[Torderel.Framework.Validation.ValidationKeyAttribute("Torderel.PFT.DataModelSdd.Contract.Core.HistorieGesellschafterBeteiligungArtCollection")]
+	[XmlType(TypeName="Torderel.PFT.DataModelSdd.Contract.Core.V1_2.HistorieGesellschafterBeteiligungArtCollection")]
+	[GeneratedCode("XsdGenerator", "1.1.0.0")]
+	public class HistorieGesellschafterBeteiligungArtCollection : BindingList< HistorieGesellschafterBeteiligungArt >, IDataObject {
+		private bool _cancelNewHasBeenCalled;
+		private Dictionary<String, IList> collectionDictionary = new Dictionary<String, IList>();
+		private IDataObject _parent;
+		public Type ElementType {
+			get {
+				return typeof(HistorieGesellschafterBeteiligungArt);
+			}
+		}
+		public new HistorieGesellschafterBeteiligungArt this[int idx] {
+			get {
+				return Items[idx];
+			}
+			set {
+				Items[idx] = value;
+				if (value != null)
+					value.Parent = this;
+			}
+		}
+		public virtual bool IsConsistent {
+			get {
+				return SddHelper.Consistent(this,"GueltigVon", "GueltigBis");
+			}
+		}
+		[Browsable(false)]
+		[XmlIgnore]
+		public virtual IDataObject Parent {
+			set {
+				_parent = value;
+				_parent.AddCollection(ElementType.ToString(), this);
+			}
+			get {
+				return _parent;
+			}
+		}
+		public override void CancelNew(Int32 itemIndex) {
+			_cancelNewHasBeenCalled = true;
+			base.CancelNew(itemIndex);
+		}
+		public void CancelNew(HistorieGesellschafterBeteiligungArt item) {
+			((BindingList<HistorieGesellschafterBeteiligungArt>)this).CancelNew(IndexOf(item));
+		}
+		public override void EndNew(Int32 itemIndex) {
+			base.EndNew(itemIndex);
+
+			if (!_cancelNewHasBeenCalled && itemIndex >= 0 && Items[itemIndex].GetType().GetInterface("IEditableObject") != null) {
+				// because this isn't called by the user!
+				Items[itemIndex].EndEdit();
+			}
+			_cancelNewHasBeenCalled = false;
+		}
+		public void EndNew(HistorieGesellschafterBeteiligungArt item) {
+			((BindingList<HistorieGesellschafterBeteiligungArt>)this).EndNew(IndexOf(item));
+		}
+		protected override void InsertItem(Int32 index, HistorieGesellschafterBeteiligungArt item) {
+			_cancelNewHasBeenCalled = false;
+
+			// set parent
+			item.Parent = this;
+
+			base.InsertItem(index, item);
+			item.ManageObjectState(AktionArt.Einfuegen, false);
+		}
+		protected override void RemoveItem(Int32 index) {
+			this[index].ManageObjectState(AktionArt.Loeschen, false);
+			base.RemoveItem(index);
+
+		}
+		protected virtual void ApplySortCore(PropertyDescriptor prop, ListSortDescription direction) {
+		}
+		protected override void RemoveSortCore() {
+		}
+		public virtual String GetValue(DateTime? requestedDate) {
+			return (String)SddHelper.GetValue(this, requestedDate,"GueltigVon","GueltigBis","Wert");
+		}
+		public virtual IList< String> GetValues(DateTime? von, DateTime? bis) {
+			return (IList< String>)(IList)SddHelper.GetValues(this, von, bis, "GueltigVon","GueltigBis","Wert");
+		}
+		public virtual IList GetCollection(string key) {
+			return SddHelper.GetCollection(this, collectionDictionary, key);
+		}
+		public virtual void AddCollection(string key, IList collection) {
+			if (!collectionDictionary.ContainsKey(key))
+				collectionDictionary.Add(key, collection);
+
+		}
+		public String GetValue() {
+			return GetValue(DateTime.Now.Date);
+		}
+		public IList< String> GetValues() {
+			return GetValues(DateTime.Now.Date, DateTime.Now.Date);
+		}
+	}
+}

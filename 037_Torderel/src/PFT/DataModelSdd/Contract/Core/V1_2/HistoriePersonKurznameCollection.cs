@@ -1,0 +1,188 @@
+namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+    using Torderel.Framework.Validation;
+    using Torderel.Sdd.BusinessCore.Common;
+    using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
+    using Torderel.Sdd.BusinessCore.Schema;
+    
+    
+    /// <summary>
+    ///Lege den Kurznamen zu einem Gültigkeitszeitraum fest.
+    ///<para>DISPLAY: Kurzname</para>
+    ///</summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XsdGenerator", "1.1.0.0")]
+    [XmlType(TypeName="Torderel.PFT.DataModelSdd.Contract.Core.V1_2.HistoriePersonKurznameCollection")]
+    [ValidationKeyAttribute("Torderel.PFT.DataModelSdd.Contract.Core.HistoriePersonKurznameCollection")]
+    public class HistoriePersonKurznameCollection : BindingList<HistoriePersonKurzname>, Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject
+    {
+        
+        /// <summary>
+        /// Herkunft dieses Objekts.
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        [System.ComponentModel.BrowsableAttribute(false)]
+        public virtual Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject Parent
+        {
+            get {return _parent;}
+            set
+            {
+                _parent = value;
+                _parent.AddCollection(this.ElementType.ToString(), this);
+            }
+        }
+        
+        /// <summary>
+        /// Typ der Collection
+        /// </summary>
+        public System.Type ElementType
+        {
+            get {return typeof(HistoriePersonKurzname);}
+        }
+        
+        public HistoriePersonKurzname this[int idx] 
+        {
+            get {return Items[idx];}
+            set
+            {
+                Items[idx] = value;
+                if (value != null)
+                    {value.Parent = this;}
+            }
+        }
+        
+        /// <summary>
+        /// Prüft ob Objekt konsistent ist.
+        /// </summary>
+        public virtual bool IsConsistent
+        {
+            get {return Torderel.Sdd.BusinessCore.Common.SddHelper.Consistent(this, "GueltigVon", "GueltigBis");}
+        }
+        
+        
+        private Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject _parent;
+        
+        /// <summary>
+        /// Wert des Objekts.
+        /// </summary>
+        public virtual string GetValue(System.Nullable<System.DateTime> requestedDate)
+        {
+            return (string)SddHelper.GetValue(this, requestedDate, "GueltigVon", "GueltigBis", "Wert");
+        }
+        
+        /// <summary>
+        /// Werte des Objekts.
+        /// </summary>
+        public virtual System.Collections.Generic.IList<string> GetValues(System.Nullable<System.DateTime> von, System.Nullable<System.DateTime> bis)
+        {
+            return (System.Collections.Generic.IList<string>)SddHelper.GetValues(this, von, bis, "GueltigVon", "GueltigBis", "Wert");
+        }
+        private System.Collections.Generic.Dictionary<string, System.Collections.IList> collectionDictionary = new System.Collections.Generic.Dictionary<string, System.Collections.IList>();
+        
+        /// <summary>
+        /// Liefert die Collection mit den angegebenen Key.
+        /// </summary>
+        public virtual System.Collections.IList GetCollection(string key)
+        {
+            return Torderel.Sdd.BusinessCore.Common.SddHelper.GetCollection(this, this.collectionDictionary, key);
+        }
+        
+        /// <summary>
+        /// Fügt eine Collection dem Dictionary hinzu
+        /// </summary>
+        public virtual void AddCollection(string key, System.Collections.IList collection)
+        {
+            if (!this.collectionDictionary.ContainsKey(key))
+            {
+                this.collectionDictionary.Add(key, collection);
+            }
+        }
+        
+        /// <summary>
+        /// Wert des Objekts.
+        /// </summary>
+        public string GetValue()
+        {
+            return this.GetValue(DateTime.Now.Date);
+        }
+        
+        /// <summary>
+        /// Werte des Objekts.
+        /// </summary>
+        public System.Collections.Generic.IList<string> GetValues()
+        {
+            return this.GetValues(DateTime.Now.Date, DateTime.Now.Date);
+        }
+        
+        public HistoriePersonKurznameCollection() : 
+                base()
+        {
+        }
+        
+        /// <summary>
+        /// Setzt den Abbruchflag (#1812 - CancelNew wenn der Constraint nicht hält verwirft den neuen Eintrag)
+        /// </summary>
+        private bool _cancelNewHasBeenCalled = false;
+        
+        public override void CancelNew(int itemIndex)
+        {
+            _cancelNewHasBeenCalled = true;
+            base.CancelNew(itemIndex);
+        }
+        
+        public void CancelNew(HistoriePersonKurzname item)
+        {
+            this.CancelNew(this.IndexOf(item));
+        }
+        
+        /// <summary>
+        /// #1812 - EndNew wurde überschrieben wenn der Constraint nicht hält verwirft den neuen Eintrag)
+        /// Beendet das Einfügen des derzeit neuen Elements in die List<T>. #1760
+        /// </summary>
+        public override void EndNew(int itemIndex)
+        {
+            base.EndNew(itemIndex);
+            if ((((this._cancelNewHasBeenCalled == false) 
+                        && ((itemIndex >= 0) 
+                        && (this[itemIndex].GetType().GetInterface("IEditableObject") != null)))))
+            {
+                this[itemIndex].EndEdit();
+            }
+            _cancelNewHasBeenCalled = false;
+        }
+        
+        public void EndNew(HistoriePersonKurzname item)
+        {
+            this.EndNew(this.IndexOf(item));
+        }
+        
+        protected override void InsertItem(int index, HistoriePersonKurzname item)
+        {
+            _cancelNewHasBeenCalled = false;
+            
+            // parent im object triggert nicht. das hier ist besser
+            item.Parent = this;
+            
+            base.InsertItem(index, item);
+            item.ManageObjectState(AktionArt.Einfuegen, false);
+        }
+        
+        protected override void RemoveItem(int index)
+        {
+            this[index].ManageObjectState(AktionArt.Loeschen, false);
+            base.RemoveItem(index);
+        }
+        
+        protected virtual void ApplySortCore(System.ComponentModel.PropertyDescriptor prop, System.ComponentModel.ListSortDescription direction)
+        {
+        }
+        
+        protected override void RemoveSortCore()
+        {
+        }
+    }
+}

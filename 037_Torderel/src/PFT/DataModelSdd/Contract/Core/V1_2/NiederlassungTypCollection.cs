@@ -1,0 +1,170 @@
+#region Using
+
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Xml;
+using System.Xml.Serialization;
+using System.ComponentModel;
+using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
+using Torderel.Sdd.Data.ClientInterfaces;
+
+
+#endregion
+
+namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XsdGenerator", "1.1.0.0")]
+    [global::Torderel.Framework.Validation.ValidationKeyAttribute("Torderel.PFT.DataModelSdd.Contract.Core.NiederlassungTypCollection")]
+    [global::System.Xml.Serialization.XmlTypeAttribute(TypeName = "Torderel.PFT.DataModelSdd.Contract.Core.V1_2.NiederlassungTypCollection")]
+	public class NiederlassungTypCollection : global::System.ComponentModel.BindingList<NiederlassungTyp>, global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject
+	{
+		#region Private Member
+
+		private Boolean _cancelNewHasBeenCalled;
+		private global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject _parent;
+		private Dictionary<String, IList> collectionDictionary = new Dictionary<String, IList>();
+
+		#endregion
+
+		#region Public Default Constructor
+
+		public NiederlassungTypCollection()
+		{
+		}
+
+		#endregion
+
+		public Type ElementType {get{return typeof(NiederlassungTyp);}}
+
+		/// <summary> Element an bestimmter Position </summary> 
+		public NiederlassungTyp this[int idx] 
+		{
+			get 
+			{ 
+				return base.Items[idx]; 
+			} 
+			set 
+			{ 
+				base.Items[idx] = value;
+				if (value != null)
+				{
+					value.Parent = this;
+				}
+			}
+		}
+
+		/// <summary> Elternteil in der Objekthierarchie </summary> 
+		[XmlIgnore()]
+		[Browsable(false)]
+		public virtual global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject Parent
+		{
+			get { return _parent; }
+			set 
+			{ 
+				_parent = value;
+				_parent.AddCollection(this.ElementType.ToString(), this);
+			}
+		}
+
+        public override void CancelNew(int itemIndex)
+        {
+            _cancelNewHasBeenCalled = true;
+            base.CancelNew(itemIndex);
+        }
+
+        public void CancelNew(NiederlassungTyp item)
+        {
+            CancelNew(IndexOf(item));
+        }
+
+        public override void EndNew(int itemIndex)
+        {
+            base.EndNew(itemIndex);
+
+            if (!_cancelNewHasBeenCalled)
+			{
+                if (itemIndex >= 0 && this.Items[itemIndex].GetType().GetInterface("IEditableObject") != null)
+                {
+                    Items[itemIndex].EndEdit();
+				}
+            }
+            _cancelNewHasBeenCalled = false;
+        }
+
+        public void EndNew(NiederlassungTyp item)
+        {
+            EndNew(IndexOf(item));
+        }
+
+		#region Protected Methods
+
+		protected override void InsertItem(int index, NiederlassungTyp item)
+		{
+			_cancelNewHasBeenCalled = false;
+			item.Parent = this;
+			base.InsertItem(index, item);
+			item.ManageObjectState( AktionArt.Einfuegen, false);
+		}
+		
+		protected override void RemoveItem(int index)
+		{
+			this[index].ManageObjectState(AktionArt.Loeschen, false);
+			base.RemoveItem(index);
+		}
+
+        protected virtual void ApplySortCore(PropertyDescriptor prop, ListSortDescription direction)
+        {
+            return;
+        }
+
+        protected override void RemoveSortCore()
+        {
+            return;
+        }
+
+        public virtual IList GetCollection(String key)
+        {
+            return SddHelper.GetCollection(this, collectionDictionary, key);
+        }
+
+        public virtual void AddCollection(String key, IList collection)
+        {
+            if (!collectionDictionary.ContainsKey(key))
+            {
+                collectionDictionary.Add(key, collection);
+            }
+        }
+
+		#endregion
+
+
+		[SddMethodInfo(Style = SddMethodStyleEnum.ByPrimaryKey, PrimaryKey = "ID")]
+		public NiederlassungTyp GetByID(System.Guid ID)
+		{
+			for (int i = 0; i < this.Count; i++)
+			{
+				if (ID == this[i].ID)
+				{
+					return this[i];
+				}
+			}
+
+			return null;
+		}
+		// GetByNummer
+		public NiederlassungTyp GetByNummer(ushort Nummer)
+		{
+			for (int i = 0; i < this.Count; i++)
+			{
+				if (Nummer == this[i].Nummer)
+				{
+					return this[i];
+				}
+			}
+
+			return null;
+		}
+
+	} // Ende public class NiederlassungTypCollection
+} // Namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2

@@ -1,0 +1,57 @@
+namespace Torderel.Ixrenex.VVpro.Data
+{
+    using Torderel.Framework.Data.DataObjects;
+    using Torderel.Framework.Extenders;
+    using System;
+    using System.CodeDom.Compiler;
+    
+    
+    /// <summary>
+    /// Represents a row in the table <see cref="Torderel.Ixrenex.VVpro.Data.IZulaessigeSprachen" />.
+    /// </summary>
+    [DbInfoAttribute(TableName = "u_vsa_ZulaessigeSprachen", Alias = "ZulaessigeSprachen")]
+    [GeneratedCodeAttribute("SOLVERIA Cockpit", "2.2")]
+    public interface IZulaessigeSprachen : IDataObject, IExtendable
+    {
+        
+        /// <summary>
+        /// Gets or sets the value for field 'Sprache'.
+        /// </summary>
+        string Sprache { get; set; }
+        
+        /// <summary>
+        /// Gets or sets the value for field 'IdCountryIsoCode'.
+        /// </summary>
+        string IdCountryIsoCode { get; set; }
+        
+        /// <summary>
+        /// Gets or sets the value for field 'GueltigAB'.
+        /// </summary>
+        DateTime GueltigAB { get; set; }
+        
+        /// <summary>
+        /// Gets or sets the value for field 'ZusatzInformation1'.
+        /// </summary>
+        string ZusatzInformation1 { get; set; }
+        
+        /// <summary>
+        /// Gets or sets the value for field 'ZusatzInformation2'.
+        /// </summary>
+        string ZusatzInformation2 { get; set; }
+        
+        /// <summary>
+        /// Gets or sets the value for field 'ZusatzInformation3'.
+        /// </summary>
+        string ZusatzInformation3 { get; set; }
+        
+        /// <summary>
+        /// Gets or sets the value for field 'ZusatzInformation4'.
+        /// </summary>
+        string ZusatzInformation4 { get; set; }
+        
+        /// <summary>
+        /// Gets or sets the value for field 'ZusatzInformation5'.
+        /// </summary>
+        string ZusatzInformation5 { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Torderel.Ixrenex.VVpro.Interface.Presentation
+{
+	public interface ISupportTheaterModeService
+	{
+		/// <summary>
+		/// Returns a bool reporting the resulting mode after the switch.
+		/// </summary>
+		bool SwitchTheaterMode();
+
+		void RestoreToolWindowsIfTheaterModeWasUsed();
+	}
+}

@@ -1,0 +1,24 @@
+namespace Torderel.Raltevan.GlobalShares.DatenelementConstants
+{
+    using System.CodeDom.Compiler;
+    
+    [GeneratedCodeAttribute("SOLVERIA Cockpit", "4.0")]
+    internal sealed class DeConst00033Gewinnermittlu2
+    {
+        public const int Id = 33;
+        
+        public const string Betriebsvermoegensvergleich4Abs1EStG = "P4ABS1ESTG";
+        
+        public const string EinnAusgRechn4Abs3EStGFuerGewerbebetrieb = "P4ABS3ESTGG";
+        
+        public const string EinnAusgRechn4Abs3EStGFuerSelbstArbeit = "P4ABS3ESTGS";
+        
+        public const string EinnAusgRechn4Abs3EStGFuerLuFBetriebe = "P4ABS3ESTGL";
+        
+        public const string Betriebsvermoegensvergleich5EStG = "P5ESTG";
+        
+        public const string GewinnermittlungNachDurchschnittssaetzen17EStG = "P17ESTGV";
+        
+        public const string Einnahmeueberschuss2Abs4EStGFuerVermietungVerpachtung = "P2ABS4ESTGV";
+    }
+}

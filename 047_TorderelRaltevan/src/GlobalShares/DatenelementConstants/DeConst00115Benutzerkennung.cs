@@ -1,0 +1,15 @@
+namespace Torderel.Raltevan.GlobalShares.DatenelementConstants
+{
+	/// <summary>
+	/// Benutzerkennung (Benutzer+Mandant+Exemplar für eine Tabelle)
+	/// </summary>
+	[System.CodeDom.Compiler.GeneratedCode("SOLVERIA Cockpit", "4.0")]
+	internal sealed class DeConst00115Benutzerkennung
+	{
+		/// <summary>
+		/// Name des Datenelements
+		/// </summary>
+		///<lastGeneratedAt>27.11.2018 10:40:35</lastGeneratedAt>
+		public const int Id = 115;
+	}
+}

@@ -1,0 +1,15 @@
+namespace Torderel.Raltevan.GlobalShares.DatenelementConstants
+{
+	/// <summary>
+	/// Prozentsatz in 1. Kommastelle
+	/// </summary>
+	[System.CodeDom.Compiler.GeneratedCode("SOLVERIA Cockpit", "4.0")]
+	internal sealed class DeConst00142Prozentsatzin1
+	{
+		/// <summary>
+		/// Name des Datenelements
+		/// </summary>
+		///<lastGeneratedAt>27.11.2018 10:40:35</lastGeneratedAt>
+		public const int Id = 142;
+	}
+}

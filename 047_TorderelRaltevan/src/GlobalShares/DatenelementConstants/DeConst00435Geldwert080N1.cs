@@ -1,0 +1,10 @@
+namespace Torderel.Raltevan.GlobalShares.DatenelementConstants
+{
+    using System.CodeDom.Compiler;
+
+    [GeneratedCode("SOLVERIA Cockpit", "4.0")]
+    internal sealed class DeConst00435Geldwert080N1
+    {
+        public const int Id = 435;
+    }
+}

@@ -1,0 +1,10 @@
+namespace Torderel.Raltevan.GlobalShares.DatenelementConstants
+{
+    using System.CodeDom.Compiler;
+
+    [GeneratedCode("SOLVERIA Cockpit", "4.0")]
+    internal sealed class DeConst00436Geldwert080N2
+    {
+        public const int Id = 436;
+    }
+}

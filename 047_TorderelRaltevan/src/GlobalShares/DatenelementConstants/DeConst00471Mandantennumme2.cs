@@ -1,0 +1,10 @@
+#pragma warning disable 1591
+
+
+namespace Torderel.Raltevan.GlobalShares.DatenelementConstants {
+    [System.CodeDom.Compiler.GeneratedCode("SOLVERIA Cockpit", "4.0")]
+    internal sealed class DeConst00471Mandantennumme2 {
+        public const int Id = 471;
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,8 @@
+namespace Torderel.Raltevan.GlobalShares.DatenelementConstants
+{
+	[System.CodeDom.Compiler.GeneratedCode("SOLVERIA Cockpit", "4.0")]
+	internal sealed class DeConst02486Schema
+	{
+		public const int Id = 2486;
+	}
+}
