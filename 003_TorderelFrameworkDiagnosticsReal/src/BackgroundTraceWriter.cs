@@ -1,3 +1,5 @@
+using Torderel.Framework.Diagnostics.RealTimeTracing.Tools;
+using Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine;
 namespace Torderel.Framework.Diagnostics.RealTimeTracing
 {
     using System;

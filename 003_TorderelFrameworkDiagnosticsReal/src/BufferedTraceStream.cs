@@ -1,3 +1,4 @@
+using Torderel.Framework.Diagnostics.RealTimeTracing.Tools;
 namespace Torderel.Framework.Diagnostics.RealTimeTracing
 {
     using System;

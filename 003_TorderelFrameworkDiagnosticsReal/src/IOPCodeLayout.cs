@@ -7,7 +7,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
     /// </summary>
     public interface IOPCodeLayout
     {
-        UInt32 Compose(Int32[] parts);
+        UInt32 Compose(params Int32[] parts);
         Int32[] Decompose(UInt32 operation);
         UInt32[] GetMasks();
         Int32 MaxParts { get; }

@@ -519,6 +519,11 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
       [SuppressProtectedOPDomainException]
       public static readonly OPCode ProcessStart
           = Create(Module.Performance, 8);
+
+      /// <summary>The process's guid (TraceEvent with a Guid value), next to ProcessStart.</summary>
+      [SuppressProtectedOPDomainException]
+      public static readonly OPCode ProcessStartGuid
+          = Create(Module.Performance, 9);
       #endregion Performance
     } // OpCode.General
     #region ProStat

@@ -9,6 +9,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
     public enum OPCodeTags
     {
         None = 0,
+        Empty = None,
         Verbose = 1,
         Hidden = 2
     }

@@ -1,7 +1,7 @@
 namespace Torderel.Framework.Diagnostics.RealTimeTracing
 {
     /// <summary>
-    /// Numbers are not contiguous: 7 to 9, 12 to 14 and 24 are unused. BadOPDomain is 0x3F, that is
+    /// Numbers are not contiguous: 24 is unused. BadOPDomain is 0x3F, that is
     /// 63, with all six low bits set.
     /// </summary>
     public enum OPDomain
@@ -30,6 +30,15 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
         EmbeddedBrowser = 28,
         SrAnw = 29,
         KuV = 30,
+
+        // Domains the framework and other parts name (each its own value: the scan engine
+        // rejects aliased domain values).
+        fx = 7,
+        Framework = 8,
+        Service = 9,
+        System = 12,
+        User = 13,
+        UserInterface = 14,
 
         BadOPDomain = 0x3F
     }

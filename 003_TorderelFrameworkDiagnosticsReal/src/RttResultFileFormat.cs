@@ -6,6 +6,10 @@ public enum RttThreadAffinity {
     
     /// <remarks/>
     SameThread,
+
+    /// <summary>Name the timer manager uses for SameThread: the records of one user (thread).</summary>
+    [System.Xml.Serialization.XmlIgnore]
+    AnyUser = SameThread,
     
     /// <remarks/>
     SameProcess,

@@ -5,6 +5,13 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
   internal sealed class TraceElement
       : ITraceElement
   {
+    /// <summary>Bytes of the fixed part of an element (one slot).</summary>
+    internal const int CommonSize = TraceEngine.TraceElemStruct.SIZEOF;
+    /// <summary>Bytes of one text slot following the element.</summary>
+    internal const int SizeofMmrbTextStruct = TraceEngine.TraceElemStruct.SIZEOF;
+    /// <summary>Most text slots an element may carry.</summary>
+    internal const int MaximumNumberOfTextElements = TraceEngine.MmrbStruct.MAX_NUM_TEXT_ELEMS_PER_TRACE_ITEM;
+
     internal TraceEngine.TraceElemStruct Data;
     internal TroubleFlags Trouble;
 
@@ -54,6 +61,14 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
       {
         this.Initialize((TraceEngine.TraceElemStruct*)buf, maxNumTextElemsInBuffer);
       }
+    } // TraceElement.ctor
+
+    /// <summary>
+    /// The fixed part only; text that the element claims is not read.
+    /// </summary>
+    internal unsafe TraceElement(TraceEngine.TraceElemStruct * p)
+        : this(p, 0)
+    {
     } // TraceElement.ctor
 
     internal unsafe TraceElement(TraceEngine.TraceElemStruct * p, int maxNumTextElems)

@@ -31,6 +31,14 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
     #region Construction of TraceScope objects
 
     /// <summary>
+    /// Constructor for a scope without text or values
+    /// </summary>
+    /// <param name="opCode">OPCode of this trace element, controls how the element and its values are handled in the trace output</param>
+    public TraceScope(OPCode opCode) : this(opCode, ObjectId.None, ObjectId.None, null)
+    {
+    }
+
+    /// <summary>
     /// Constructor
     /// </summary>
     /// <param name="opCode">OPCode of this trace element, controls how the element and its values are handled in the trace output</param>
@@ -130,6 +138,12 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
     /// <param name="bit">number from 0 to 8</param>
     /// <param name="on">set on flag if true or off flag if false</param>
     public void SetStateBit(int bit, bool on) => StateValue = ((TraceState) StateValue).SetBit(bit, on).ToUInt32();
+
+    /// <summary>
+    /// Set user flag with given number from 0 to 8 to ON (same as <see cref="SetStateBitOn"/>).
+    /// </summary>
+    /// <param name="bit">number from 0 to 8</param>
+    public void SetStateBit(int bit) => SetStateBitOn(bit);
 
     /// <summary>
     /// Return the state of flag with given number from 0 to 8.

@@ -302,6 +302,14 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
       this.ExportingAssembly = exportingAssembly;
     }
 
+    /// <summary>
+    /// An entry read from a file, with no exporting type or assembly.
+    /// </summary>
+    public OPCodeName(uint operationValue, string path)
+      : this(operationValue, path, null, null)
+    {
+    }
+
     internal OPCodeName(uint operationValue, OPCodeScope scope)
     {
       this.names = new string[maxParts];

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
-using Torderel.Framework.CoreServices.Diagnostics;
 // ReSharper disable PossibleNullReferenceException
 
 namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools

@@ -1,4 +1,3 @@
-using Torderel.Framework.CoreServices.Diagnostics;
 
 namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
 {

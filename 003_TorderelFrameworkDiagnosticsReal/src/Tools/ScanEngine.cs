@@ -736,7 +736,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
         private static readonly OPCodeNameCollection domains = GetBuiltInDomains();
         private static readonly OPCodeNameCollection defaults = GetBuiltIn();
         private static readonly OPCodeNameCollection @protected = new OPCodeNameCollection(
-            domains.Where(c => c.Domain == OPDomain.None || c.Domain == OPDomain.General || c.Domain == OPDomain.BadOPDomain));
+            domains.Where(c => c.Domain == OPDomain.Internal || c.Domain == OPDomain.General || c.Domain == OPDomain.BadOPDomain));
 
         #region BuildIn
 

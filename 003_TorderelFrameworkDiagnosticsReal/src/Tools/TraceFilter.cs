@@ -29,6 +29,22 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
         {
         }
 
+        /// <summary>
+        /// The empty filter (as Any); a stream reader fills its lists.
+        /// </summary>
+        public TraceFilter()
+            : this(null, null, null)
+        {
+        }
+
+        /// <summary>
+        /// The older form naming a capture source, which the filter itself does not use.
+        /// </summary>
+        public TraceFilter(OPCodeFilterCollection? black, OPCodeFilterCollection? white, HashSet<int>? processes, CameraType camera)
+            : this(black, white, processes)
+        {
+        }
+
         private TraceFilter(OPCodeFilterCollection? black, OPCodeFilterCollection? white, HashSet<int>? procs, HashSet<int>? users, int minTracePosition)
         {
             Whitelist = white;

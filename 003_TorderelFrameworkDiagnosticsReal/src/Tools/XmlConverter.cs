@@ -259,7 +259,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
                 result = resolve.ParseFilter(name);
                 resolve.Add(new OPCodeName(result.Value, name));
             }
-            catch (KeyNotFoundException)
+            catch (OPCodeNotFoundException)
             {
                 try
                 {

@@ -9,7 +9,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine
     /// so the field offsets plus the 168-byte filler from 88 must add up to exactly SIZEOF.
     /// </summary>
     [StructLayout(LayoutKind.Explicit)]
-    internal struct CreateInfoStruct
+    internal partial struct CreateInfoStruct
     {
         internal const int SIZEOF = 256;
         internal const int SIZEOF_TEXT = 200;

@@ -3,9 +3,7 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.Threading;
-using Torderel.Framework.Diagnostics.RealTimeTracing.Viewer;
 using System.Security.Permissions;
-using Torderel.Framework.Diagnostics.RealTimeTracing.Common;
 
 namespace Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine
 {
@@ -14,7 +12,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine
     /// Process-wide trace writer over a ring buffer in named shared memory; all state lives in nsm,
     /// and every accessor returns -1 or null while no buffer is attached.
     /// </summary>
-    public static class MmrbTrace
+    public static partial class MmrbTrace
     {
         private static NamedSharedMemory nsm;
         private static int writeExceptionCount;

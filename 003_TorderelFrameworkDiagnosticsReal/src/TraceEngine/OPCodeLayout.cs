@@ -35,7 +35,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine
         /// not masked, but shifting an int left by 26 keeps only its low 6 bits. Example:
         /// {1,2,3,4,5,1} gives 0x0420C415.
         /// </summary>
-        public uint Compose(int[] parts)
+        public uint Compose(params int[] parts)
         {
             if (parts == null)
                 throw new ArgumentNullException("parts");

@@ -254,8 +254,12 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine
         [FieldOffset(792)]
         unsafe fixed int traceMaster[SIZEOF_TRACE_MASTER / sizeof(int)];
 
+        /// <summary>
+        /// The first byte of the SIZEOF_TRACE_DATA bytes of records, which run on to SIZEOF in the
+        /// mapping. Declared as one byte because Mono loads no value type larger than 1 MB.
+        /// </summary>
         [FieldOffset(131864)]
-        unsafe fixed byte traceData[SIZEOF_TRACE_DATA];
+        unsafe fixed byte traceData[1];
 
         const int READER_WRITER_SAFETY_DISTANCE = 256;
 
