@@ -50,6 +50,10 @@ namespace Torderel.Interop.PCDBMSSQLBatch711 {
         [System.Runtime.InteropServices.DispId(31)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
         public virtual extern string GetSQLVersionString([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string connectionString);
+        public virtual extern event _IMSSQLBatchEvents_StartBatchEventHandler StartBatch;
+        public virtual extern event _IMSSQLBatchEvents_EndBatchEventHandler EndBatch;
+        public virtual extern event _IMSSQLBatchEvents_ReConnectEventHandler ReConnect;
+        public virtual extern event _IMSSQLBatchEvents_GoExecutedEventHandler GoExecuted;
         /// <summary>
         /// From here on, members are explicit implementations of IMSSQLBatch and can be reached
         /// only through a reference of that interface type. Each signature, including marshalling

@@ -73,6 +73,14 @@ namespace Torderel.Interop.PCDBMSDbMake711
     [DispId(10)]
     public virtual extern bool DeleteDatabase([In, MarshalAs(UnmanagedType.BStr)] string physicalName);
 
+    public virtual extern event _IDbMakeSvrEvents_OnMessageEventHandler OnMessage;
+
+    public virtual extern event _IDbMakeSvrEvents_OnBeforeScriptExecuteEventHandler OnBeforeScriptExecute;
+
+    public virtual extern event _IDbMakeSvrEvents_OnAfterScriptExecuteEventHandler OnAfterScriptExecute;
+
+    public virtual extern event _IDbMakeSvrEvents_OnBatchExecuteEventHandler OnBatchExecute;
+
     /// <summary>
     /// The explicit IDbMakeSvr and IDbMakeSvr2 members call the same COM object through each
     /// interface's own vtable. They must keep the member order and signatures of those native

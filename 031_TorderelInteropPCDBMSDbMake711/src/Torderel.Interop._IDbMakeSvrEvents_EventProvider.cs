@@ -11,7 +11,7 @@ namespace Torderel.Interop.PCDBMSDbMake711
   /// subscribed delegate gets its own sink and its own cookie. All members lock on this instance,
   /// so add and remove calls from different threads are serialized.
   /// </summary>
-  internal sealed class _IDbMakeSvrEvents_EventProvider : _IDbMakeSvrEvents_Event, IDisposable
+  internal sealed partial class _IDbMakeSvrEvents_EventProvider : _IDbMakeSvrEvents_Event, IDisposable
   {
     private IConnectionPointContainer m_ConnectionPointContainer;
     private ArrayList m_aEventSinkHelpers;

@@ -46,7 +46,7 @@ namespace Torderel.Inst.Contract.V1_0
 
     private Adresse _clone;
 
-    private Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp _action;
+    private AktionTyp _action;
 
     [Torderel.Framework.Dataelements.DataelementAttribute(2119, "Torderel.Inst.Contract.V1_0")]
     [Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldInfoAttribute(Style=Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldStyleEnum.Default, ShortHandExpression="NATISO", DeId="2119", Description="Datenelement 2119")]

@@ -4,7 +4,6 @@ namespace Torderel.Inst.Contract.V1_0 {
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Xml.Serialization;
-    using Torderel.Sdd.Data.Validation;
     using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
     using Torderel.Framework.Validation;
     

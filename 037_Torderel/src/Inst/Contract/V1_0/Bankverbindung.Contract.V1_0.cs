@@ -71,7 +71,7 @@ namespace Torderel.Inst.Contract.V1_0
                 this.bankField = value;
                 if ( value != null )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     value.Parent = this;
                 }
             }
@@ -90,7 +90,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != Kontonummer )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.kontonummerField = value;
                     NotifyPropertyChanged ( "Kontonummer" );
                 }
@@ -110,7 +110,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != IBAN )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.iBANField = value;
                     NotifyPropertyChanged ( "IBAN" );
                 }
@@ -130,7 +130,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != IBANKorrekt )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.iBANKorrektField = value;
                     NotifyPropertyChanged ( "IBANKorrekt" );
                 }
@@ -164,7 +164,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != KennzHauptbankverbindung )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.kennzHauptbankverbindungField = value;
                     NotifyPropertyChanged ( "KennzHauptbankverbindung" );
                 }
@@ -198,7 +198,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != RZID )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.rZIDField = value;
                     NotifyPropertyChanged ( "RZID" );
                 }
@@ -232,7 +232,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != KennzeichenAnlage )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.kennzeichenAnlageField = value;
                     NotifyPropertyChanged ( "KennzeichenAnlage" );
                 }
@@ -252,7 +252,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != KennzeichenPflege )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.kennzeichenPflegeField = value;
                     NotifyPropertyChanged ( "KennzeichenPflege" );
                 }
@@ -286,7 +286,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != KennzeichenLoeschung )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.kennzeichenLoeschungField = value;
                     NotifyPropertyChanged ( "KennzeichenLoeschung" );
                 }
@@ -306,7 +306,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != Timestamp )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.timestampField = value;
                     NotifyPropertyChanged ( "Timestamp" );
                 }
@@ -345,7 +345,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != AbweichenderKontoinhaber )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.abweichenderKontoinhaberField = value;
                     NotifyPropertyChanged ( "AbweichenderKontoinhaber" );
                 }
@@ -366,7 +366,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != Reihenfolge )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.reihenfolgeField = value;
                     NotifyPropertyChanged ( "Reihenfolge" );
                 }
@@ -384,7 +384,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != __State__ )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.__State__Field = value;
                     NotifyPropertyChanged ( "__State__" );
                 }
@@ -464,7 +464,7 @@ namespace Torderel.Inst.Contract.V1_0
 
         #region Clone, Edit
         private Bankverbindung _clone = null;
-        private Torderel.Sdd.BusinessCore.Interfaces.AktionTyp _action = null;
+        private AktionTyp _action = null;
 
         /// <summary>
         /// Cloned das Objekt serverseitig durch Serialisierung und Deserialisierung.
@@ -489,7 +489,7 @@ namespace Torderel.Inst.Contract.V1_0
                 _action = Torderel.Sdd.BusinessCore.Interfaces.SddHelper.GetAction ( this );
                 if ( _action != null )
                 {
-                    _action = (Torderel.Sdd.BusinessCore.Interfaces.AktionTyp)_action.Clone ( );
+                    _action = (AktionTyp)_action.Clone ( );
                 }
             }
         }
@@ -510,12 +510,12 @@ namespace Torderel.Inst.Contract.V1_0
         {
             Torderel.Sdd.BusinessCore.Interfaces.SddHelper.Copy ( _clone, this );
             _clone = null;
-            ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, true );
+            ManageObjectState ( AktionArt.Aendern, true );
             if ( _action != null )
             {
-                if ( _action.Typ == Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern )
+                if ( _action.Typ == AktionArt.Aendern )
                 {
-                    ( (AktionTypCollection)GetCollection ( typeof ( Torderel.Sdd.BusinessCore.Interfaces.AktionTyp ).ToString ( ) ) ).Add ( _action );
+                    ( (AktionTypCollection)GetCollection ( typeof ( AktionTyp ).ToString ( ) ) ).Add ( _action );
                 }
                 _action = null;
             }
@@ -527,7 +527,7 @@ namespace Torderel.Inst.Contract.V1_0
         /// </summary>
         /// <param name="typ"><see cref="Torderel.Sdd.BusinessCore.Interfaces.AktionArt"/>.</param>
         /// <param name="undo"><see langword="true"/> rückgängig machen, <see langword="false"/>, tun.</param>
-        public virtual void ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo )
+        public virtual void ManageObjectState ( AktionArt typ, bool undo )
         {
             Torderel.Sdd.BusinessCore.Interfaces.SddHelper.SetAction ( typ, undo, this );
         }
@@ -581,7 +581,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != Nummer )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.nummerField = value;
                     NotifyPropertyChanged ( "Nummer" );
                 }
@@ -615,7 +615,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != Land )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.landField = value;
                     NotifyPropertyChanged ( "Land" );
                 }
@@ -635,7 +635,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != BIC )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.bICField = value;
                     NotifyPropertyChanged ( "BIC" );
                 }
@@ -655,7 +655,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != Ort )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.ortField = value;
                     NotifyPropertyChanged ( "Ort" );
                 }
@@ -675,7 +675,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != InstID )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.instIDField = value;
                     NotifyPropertyChanged ( "InstID" );
                 }
@@ -758,7 +758,7 @@ namespace Torderel.Inst.Contract.V1_0
         /// </summary>
         /// <param name="typ"><see cref="Torderel.Sdd.BusinessCore.Interfaces.AktionArt"/>.</param>
         /// <param name="undo"><see langword="true"/> rückgängig machen, <see langword="false"/>, tun.</param>
-        public virtual void ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo )
+        public virtual void ManageObjectState ( AktionArt typ, bool undo )
         {
             Torderel.Sdd.BusinessCore.Interfaces.SddHelper.SetAction ( typ, undo, this );
         }
@@ -797,7 +797,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != ZvkKennung )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.zvkKennungField = value;
                     NotifyPropertyChanged ( "ZvkKennung" );
                 }
@@ -831,7 +831,7 @@ namespace Torderel.Inst.Contract.V1_0
             {
                 if ( value != Kennzeichen_AAV )
                 {
-                    ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false );
+                    ManageObjectState ( AktionArt.Aendern, false );
                     this.kennzeichen_AAVField = value;
                     NotifyPropertyChanged ( "Kennzeichen_AAV" );
                 }
@@ -913,7 +913,7 @@ namespace Torderel.Inst.Contract.V1_0
 
         #region Clone, Edit
         private Torderel.Inst.Contract.V1_0.BankverbindungZvk _clone = null;
-        private Torderel.Sdd.BusinessCore.Interfaces.AktionTyp _action = null;
+        private AktionTyp _action = null;
 
         /// <summary>
         /// Cloned das Objekt serverseitig durch Serialisierung und Deserialisierung.
@@ -938,7 +938,7 @@ namespace Torderel.Inst.Contract.V1_0
                 _action = Torderel.Sdd.BusinessCore.Interfaces.SddHelper.GetAction ( this );
                 if ( _action != null )
                 {
-                    _action = (Torderel.Sdd.BusinessCore.Interfaces.AktionTyp)_action.Clone ( );
+                    _action = (AktionTyp)_action.Clone ( );
                 }
             }
         }
@@ -959,12 +959,12 @@ namespace Torderel.Inst.Contract.V1_0
         {
             Torderel.Sdd.BusinessCore.Interfaces.SddHelper.Copy ( _clone, this );
             _clone = null;
-            ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, true );
+            ManageObjectState ( AktionArt.Aendern, true );
             if ( _action != null )
             {
-                if ( _action.Typ == Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern )
+                if ( _action.Typ == AktionArt.Aendern )
                 {
-                    ( (AktionTypCollection)GetCollection ( typeof ( Torderel.Sdd.BusinessCore.Interfaces.AktionTyp ).ToString ( ) ) ).Add ( _action );
+                    ( (AktionTypCollection)GetCollection ( typeof ( AktionTyp ).ToString ( ) ) ).Add ( _action );
                 }
                 _action = null;
             }
@@ -976,7 +976,7 @@ namespace Torderel.Inst.Contract.V1_0
         /// </summary>
         /// <param name="typ"><see cref="Torderel.Sdd.BusinessCore.Interfaces.AktionArt"/>.</param>
         /// <param name="undo"><see langword="true"/> rückgängig machen, <see langword="false"/>, tun.</param>
-        public override void ManageObjectState ( Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo )
+        public override void ManageObjectState ( AktionArt typ, bool undo )
         {
             Torderel.Sdd.BusinessCore.Interfaces.SddHelper.SetAction ( typ, undo, this );
         }

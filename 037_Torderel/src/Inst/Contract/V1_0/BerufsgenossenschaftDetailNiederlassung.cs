@@ -7,11 +7,8 @@ namespace Torderel.Inst.Contract.V1_0 {
     using System.Windows;
     using Torderel.Sdd.BusinessCore.Interfaces.TypeDescription;
     using Torderel.Framework.Validation;
-    using Torderel.Framework.ServiceConnector.Common;
     using Torderel.Framework;
     using Torderel.Sdd.Data;
-    using Torderel.Sdd.Data.ClientPlugIn.BusinessObjects;
-    using Torderel.Sdd.Data.ClientPlugIn;
     using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
     using Torderel.Framework.Dataelements;
     

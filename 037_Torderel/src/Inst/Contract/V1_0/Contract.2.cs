@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using Torderel.Framework;
 using Torderel.Framework.Validation;
 using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
-using Torderel.Sdd.BusinessCore.Interfaces.Contract;
-using Torderel.Sdd.BusinessCore.Interfaces.Mapping;
 using System.CodeDom.Compiler;
 
 #pragma warning disable 1591

@@ -5,12 +5,9 @@ namespace Torderel.Inst.Contract.V1_0 {
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Xml.Serialization;
-    using Torderel.Sdd.Data.Validation;
     using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
     using Torderel.Framework.Dataelements;
     using Torderel.Framework.Validation;
-    using Torderel.Sdd.BusinessCore.Interfaces.TypeConverter;
-    using Torderel.Sdd.BusinessCore.Interfaces.UITypeEditor;
     using Torderel.Sdd.BusinessCore.Interfaces.TypeDescription;
     
     

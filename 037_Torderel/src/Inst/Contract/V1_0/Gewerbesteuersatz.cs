@@ -1,7 +1,6 @@
 namespace Torderel.Inst.Contract.V1_0 {
     using System.Collections;
 
-    using global::Torderel.Framework.MicroKernel.Datatypes.SystemTypen;
     using global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
     
     
@@ -93,7 +92,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             // yyyy-MM. The setter stores the string as given without parsing it.
             set {
                 if ((value != this.GueltigAb)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.gueltigAbField = value;
                     this.NotifyPropertyChanged("GueltigAb");
                 }
@@ -121,7 +120,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 // Decimal equality ignores trailing zeros, so 400 and 400.00 count as the same
                 // value and cause no state change.
                 if ((value != this.HebesatzGewerbesteuer)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.hebesatzGewerbesteuerField = value;
                     this.NotifyPropertyChanged("HebesatzGewerbesteuer");
                 }
@@ -166,7 +165,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 // Only a differing string marks the object changed and raises PropertyChanged. A
                 // null value omits the element.
                 if ((value != this.KennzeichenAnlage)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.kennzeichenAnlageField = value;
                     this.NotifyPropertyChanged("KennzeichenAnlage");
                 }
@@ -193,7 +192,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             set {
                 // The value is a byte, so only 0 to 255 can be held.
                 if ((value != this.KennzeichenPflege)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.kennzeichenPflegeField = value;
                     this.NotifyPropertyChanged("KennzeichenPflege");
                 }
@@ -237,7 +236,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             set {
                 // Only a differing DateTime marks the change and raises PropertyChanged.
                 if ((value != this.Timestamp)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.timestampField = value;
                     this.NotifyPropertyChanged("Timestamp");
                 }
@@ -289,7 +288,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             // Because there is no presence flag, it is always written, 0 included.
             set {
                 if ((value != this.Reihenfolge)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.reihenfolgeField = value;
                     this.NotifyPropertyChanged("Reihenfolge");
                 }
@@ -310,7 +309,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             // changing it still marks the object changed.
             set {
                 if ((value != this.__State__)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.__State__Field = value;
                     this.NotifyPropertyChanged("__State__");
                 }
@@ -423,7 +422,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 // Only a saved change action is re-added to the collection keyed by the AktionTyp
                 // full type name. Other saved actions are dropped.
                 if ((this._action.Typ == AktionArt.Aendern)) {
-                    AktionTypCollection Temp = ((AktionTypCollection)(this.GetCollection(typeof(global::Torderel.Framework.MicroKernel.Datatypes.SystemTypen.AktionTyp).ToString())));
+                    AktionTypCollection Temp = ((AktionTypCollection)(this.GetCollection(typeof(AktionTyp).ToString())));
                     Temp.Add(this._action);
                 }
                 this._action = null;
@@ -439,7 +438,7 @@ namespace Torderel.Inst.Contract.V1_0 {
         ///<param name = "typ">The object status that should be set.
         ///</param>
         /// <param name="undo">false: Object is new. true: Object reverts to it's old state.</param>
-        public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }
 

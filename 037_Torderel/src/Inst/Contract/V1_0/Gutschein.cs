@@ -129,7 +129,7 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// Holds a copy of the action pending at BeginEdit. CancelEdit uses it to put an edit entry
         /// back.
         /// </summary>
-        private global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp _action;
+        private AktionTyp _action;
         
         /// <summary>This method starts the process of editing. See <see cref="System.ComponentModel.IEditableObject.BeginEdit()"/>.</summary>
         public virtual void BeginEdit() {
@@ -142,7 +142,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 if ((this._action != null)) {
                     // The action is copied so that later changes to the live action do not alter
                     // the saved one.
-                    this._action = ((global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp)(this._action.Clone()));
+                    this._action = ((AktionTyp)(this._action.Clone()));
                 }
             }
         }
@@ -168,7 +168,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 // Only a saved edit action is put back, into the list found under the full name of
                 // AktionTyp. A saved action of any other type is dropped.
                 if ((this._action.Typ == AktionArt.Aendern)) {
-                    ((global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTypCollection)(this.GetCollection(typeof(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp).ToString()))).Add(this._action);
+                    ((AktionTypCollection)(this.GetCollection(typeof(AktionTyp).ToString()))).Add(this._action);
                 }
                 this._action = null;
             }
@@ -289,7 +289,7 @@ namespace Torderel.Inst.Contract.V1_0 {
         
         private global::Torderel.Inst.Contract.V1_0.ErstattungKennung _clone;
         
-        private global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp _action;
+        private AktionTyp _action;
         
         /// <summary>This method starts the process of editing. See <see cref="System.ComponentModel.IEditableObject.BeginEdit()"/>.</summary>
         public virtual void BeginEdit() {
@@ -299,7 +299,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 this._clone = ((global::Torderel.Inst.Contract.V1_0.ErstattungKennung)(this.Clone()));
                 this._action = global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.GetAction(this);
                 if ((this._action != null)) {
-                    this._action = ((global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp)(this._action.Clone()));
+                    this._action = ((AktionTyp)(this._action.Clone()));
                 }
             }
         }
@@ -319,7 +319,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             this.ManageObjectState(AktionArt.Aendern, true);
             if ((this._action != null)) {
                 if ((this._action.Typ == AktionArt.Aendern)) {
-                    ((global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTypCollection)(this.GetCollection(typeof(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp).ToString()))).Add(this._action);
+                    ((AktionTypCollection)(this.GetCollection(typeof(AktionTyp).ToString()))).Add(this._action);
                 }
                 this._action = null;
             }
@@ -442,7 +442,7 @@ namespace Torderel.Inst.Contract.V1_0 {
         
         private global::Torderel.Inst.Contract.V1_0.UmeArt _clone;
         
-        private global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp _action;
+        private AktionTyp _action;
         
         /// <summary>This method starts the process of editing. See <see cref="System.ComponentModel.IEditableObject.BeginEdit()"/>.</summary>
         public virtual void BeginEdit() {
@@ -450,7 +450,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 this._clone = ((global::Torderel.Inst.Contract.V1_0.UmeArt)(this.Clone()));
                 this._action = global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.GetAction(this);
                 if ((this._action != null)) {
-                    this._action = ((global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp)(this._action.Clone()));
+                    this._action = ((AktionTyp)(this._action.Clone()));
                 }
             }
         }
@@ -470,7 +470,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             this.ManageObjectState(AktionArt.Aendern, true);
             if ((this._action != null)) {
                 if ((this._action.Typ == AktionArt.Aendern)) {
-                    ((global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTypCollection)(this.GetCollection(typeof(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp).ToString()))).Add(this._action);
+                    ((AktionTypCollection)(this.GetCollection(typeof(AktionTyp).ToString()))).Add(this._action);
                 }
                 this._action = null;
             }
@@ -568,7 +568,7 @@ namespace Torderel.Inst.Contract.V1_0 {
         
         private global::Torderel.Inst.Contract.V1_0.KrgDetail _clone;
         
-        private global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp _action;
+        private AktionTyp _action;
         
         /// <summary>This method starts the process of editing. See <see cref="System.ComponentModel.IEditableObject.BeginEdit()"/>.</summary>
         public virtual void BeginEdit() {
@@ -576,7 +576,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 this._clone = ((global::Torderel.Inst.Contract.V1_0.KrgDetail)(this.Clone()));
                 this._action = global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.GetAction(this);
                 if ((this._action != null)) {
-                    this._action = ((global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp)(this._action.Clone()));
+                    this._action = ((AktionTyp)(this._action.Clone()));
                 }
             }
         }
@@ -596,7 +596,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             this.ManageObjectState(AktionArt.Aendern, true);
             if ((this._action != null)) {
                 if ((this._action.Typ == AktionArt.Aendern)) {
-                    ((global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTypCollection)(this.GetCollection(typeof(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp).ToString()))).Add(this._action);
+                    ((AktionTypCollection)(this.GetCollection(typeof(AktionTyp).ToString()))).Add(this._action);
                 }
                 this._action = null;
             }

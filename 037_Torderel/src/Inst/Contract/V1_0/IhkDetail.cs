@@ -2,7 +2,6 @@ namespace Torderel.Inst.Contract.V1_0 {
     using System.Collections;
 
     using global::Torderel.Framework.Dataelements;
-    using global::Torderel.Framework.MicroKernel.Datatypes.SystemTypen;
     using global::Torderel.Framework.MicroKernel;
     using global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
     
@@ -75,7 +74,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 // Assigning the same value does neither, and a null string element is left out of
                 // the XML by XmlSerializer. The state is marked before the field changes.
                 if ((value != this.Bundesland)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.bundeslandField = value;
                     this.NotifyPropertyChanged("Bundesland");
                 }
@@ -94,7 +93,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             set {
                 this.hauptIHKField = value;
                 if ((value != null)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -109,7 +108,7 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// <param name="typ">The object status that
         ///should be set.</param>
         /// <param name="undo">false: Object is new. true: Object reverts to it's old state.</param>
-        public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }
 
@@ -228,7 +227,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 // A saved action is added back to the AktionTyp collection only when it was a
                 // change action; otherwise it is dropped.
                 if ((this._action.Typ == AktionArt.Aendern)) {
-                    AktionTypCollection Temp = ((AktionTypCollection)(this.GetCollection(typeof(global::Torderel.Framework.MicroKernel.Datatypes.SystemTypen.AktionTyp).ToString())));
+                    AktionTypCollection Temp = ((AktionTypCollection)(this.GetCollection(typeof(AktionTyp).ToString())));
                     Temp.Add(this._action);
                 }
                 this._action = null;

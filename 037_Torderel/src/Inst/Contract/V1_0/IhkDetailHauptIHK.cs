@@ -79,7 +79,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 // Only a differing value marks the object changed and raises PropertyChanged. The
                 // state is marked before the field is overwritten.
                 if ((value != this.Nummer)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.nummerField = value;
                     this.NotifyPropertyChanged("Nummer");
                 }
@@ -125,7 +125,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 // string causes no state change or event. A null value leaves the element out of
                 // the XML.
                 if ((value != this.Land)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.landField = value;
                     this.NotifyPropertyChanged("Land");
                 }
@@ -153,7 +153,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 // Same rule as Land: only a differing value marks the change, and null omits the
                 // element.
                 if ((value != this.InstID)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.instIDField = value;
                     this.NotifyPropertyChanged("InstID");
                 }
@@ -181,7 +181,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 // Same change rule as the other string fields. The value is stored as given
                 // without any check here.
                 if ((value != this.KennzeichenLoeschung)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.kennzeichenLoeschungField = value;
                     this.NotifyPropertyChanged("KennzeichenLoeschung");
                 }
@@ -201,7 +201,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 // This field carries no data-element attributes, unlike the other fields of this
                 // class.
                 if ((value != this.IstGeloescht)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.istGeloeschtField = value;
                     this.NotifyPropertyChanged("IstGeloescht");
                 }
@@ -234,7 +234,7 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// <param name="typ">The object status that
         ///should be set.</param>
         /// <param name="undo">false: Object is new. true: Object reverts to it's old state.</param>
-        public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             // Every setter calls this before storing its new value, with undo false, to record the
             // object as changed.
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);

@@ -1,7 +1,6 @@
 namespace Torderel.Inst.Contract.V1_0 {
     using System.Collections;
 
-    using global::Torderel.Framework.MicroKernel.Datatypes.SystemTypen;
     using global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
     
     
@@ -157,7 +156,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 // Only a saved change action is added back, to the collection keyed by the
                 // AktionTyp full type name. Any other saved action is discarded.
                 if ((this._action.Typ == AktionArt.Aendern)) {
-                    AktionTypCollection Temp = ((AktionTypCollection)(this.GetCollection(typeof(global::Torderel.Framework.MicroKernel.Datatypes.SystemTypen.AktionTyp).ToString())));
+                    AktionTypCollection Temp = ((AktionTypCollection)(this.GetCollection(typeof(AktionTyp).ToString())));
                     Temp.Add(this._action);
                 }
                 this._action = null;
@@ -173,7 +172,7 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// <param name="typ">The object status that
         ///should be set.</param>
         /// <param name="undo">false: Object is new. true: Object reverts to it's old state.</param>
-        public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }
 

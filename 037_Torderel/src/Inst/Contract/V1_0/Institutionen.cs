@@ -8,7 +8,6 @@ using System.ComponentModel;
 using Torderel.Sdd.BusinessCore.Interfaces.TypeDescription;
 using Torderel.Framework.Validation;
 using Torderel.Framework.Dataelements;
-using Torderel.Framework.BusinessInterfaces.Validation;
 
 namespace Torderel.Inst.Contract.V1_0
 {

@@ -52,7 +52,7 @@ namespace Torderel.Inst.Contract.V1_0
 
     private Torderel.Inst.Contract.V1_0.Kommunikation _clone;
 
-    private Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionTyp _action;
+    private AktionTyp _action;
 
     [Torderel.Framework.Dataelements.DataelementAttribute(2679, "Torderel.Inst.Contract.V1_0")]
     [Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldInfoAttribute(Style=Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddFieldStyleEnum.Default, ShortHandExpression="KOMMUNIKATIONSM", DeId="2679", Description="Datenelement 2679")]

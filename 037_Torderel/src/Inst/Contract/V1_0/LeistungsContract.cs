@@ -10,7 +10,6 @@ using Torderel.Framework.Dataelements;
 using Torderel.Framework.Validation;
 using Torderel.Sdd.BusinessCore.Interfaces;
 using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
-using Torderel.Sdd.BusinessCore.Interfaces.Search;
 using Torderel.Sdd.BusinessCore.Interfaces.TypeDescription;
 
 namespace Torderel.Inst.Contract.V1_0

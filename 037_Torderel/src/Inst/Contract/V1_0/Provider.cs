@@ -301,6 +301,10 @@ namespace Torderel.Inst.Contract.V1_0
             SddHelper.SetAction(typ, undo, this);
         }
 
+        public void ManageObjectState(AktionArt typ) {
+            this.ManageObjectState(typ, false);
+        }
+
         public virtual void Delete() {
             System.Collections.IList list = this.GetCollection("Torderel.Inst.Contract.V1_0.InstBasis");
             if ((list != null)) {

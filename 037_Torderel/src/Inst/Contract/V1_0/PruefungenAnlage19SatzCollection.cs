@@ -7,13 +7,7 @@ namespace Torderel.Inst.Contract.V1_0
     using System.Xml.Serialization;
 
     using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
-    using Torderel.Sdd.BusinessCore.Domain;
-    using Torderel.Framework.Presentation.Types;
-    using Torderel.Framework.Parser;
     using Torderel.Framework.Validation ;
-    using Torderel.Framework.Presentation.SoftDesignDirectory.Enum;
-    using Torderel.Framework.Presentation.SoftDesignDirectory;
-    using Torderel.Framework.Presentation.Controls;
 
     ///<summary>
     ///<para>Sammlung des Typs </para>

@@ -28,7 +28,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             set {
                 this.hauptBankField = value;
                 if ((value != null)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                 }
                 if ((value != null)) {
                     value.Parent = this;
@@ -139,7 +139,7 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// <summary>
         /// Event zu dieser Objekt aktualisieren
         /// </summary>
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo)
+        public virtual void ManageObjectState(AktionArt typ, bool undo)
         {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }

@@ -38,7 +38,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.Nummer)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.nummerField = value;
                     this.NotifyPropertyChanged("Nummer");
                 }
@@ -67,7 +67,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.Land)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.landField = value;
                     this.NotifyPropertyChanged("Land");
                 }
@@ -84,7 +84,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.Bic)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.bicField = value;
                     this.NotifyPropertyChanged("Bic");
                 }
@@ -101,7 +101,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.InstID)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.instIDField = value;
                     this.NotifyPropertyChanged("InstID");
                 }
@@ -155,7 +155,7 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// <summary>
         /// Event zu dieser Objekt aktualisieren
         /// </summary>
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo)
+        public virtual void ManageObjectState(AktionArt typ, bool undo)
         {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }

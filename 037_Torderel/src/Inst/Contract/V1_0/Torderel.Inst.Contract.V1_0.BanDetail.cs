@@ -34,7 +34,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             set {
                 this.zusatzinfoField = value;
                 if ((value != null)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                 }
                 if ((value != null)) {
                     value.Parent = this;
@@ -50,7 +50,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             set {
                 this.nimmtTeilField = value;
                 if ((value != null)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                 }
                 if ((value != null)) {
                     value.Parent = this;
@@ -66,7 +66,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             set {
                 this.oesterreichField = value;
                 if ((value != null)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                 }
                 if ((value != null)) {
                     value.Parent = this;
@@ -83,7 +83,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             set {
                 this.filialenField = value;
                 if ((value != null)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                 }
                 if ((value != null)) {
                     value.Parent = this;
@@ -194,7 +194,7 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// <summary>
         /// Event zu dieser Objekt aktualisieren
         /// </summary>
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo)
+        public virtual void ManageObjectState(AktionArt typ, bool undo)
         {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }

@@ -67,7 +67,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.GueltigBis)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.gueltigBisField = value;
                     this.NotifyPropertyChanged("GueltigBis");
                 }
@@ -84,7 +84,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.BLZDerNachfolgeInstitution)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.bLZDerNachfolgeInstitutionField = value;
                     this.NotifyPropertyChanged("BLZDerNachfolgeInstitution");
                 }
@@ -101,7 +101,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.BLZDerZentralstelle)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.bLZDerZentralstelleField = value;
                     this.NotifyPropertyChanged("BLZDerZentralstelle");
                 }
@@ -130,7 +130,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.Bankort)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.bankortField = value;
                     this.NotifyPropertyChanged("Bankort");
                 }
@@ -147,7 +147,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.Bankort35)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.bankort35Field = value;
                     this.NotifyPropertyChanged("Bankort35");
                 }
@@ -164,7 +164,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.PruefzifferDerBLZ)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.pruefzifferDerBLZField = value;
                     this.NotifyPropertyChanged("PruefzifferDerBLZ");
                 }
@@ -181,7 +181,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.KennzeichenBankfiliale)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.kennzeichenBankfilialeField = value;
                     this.NotifyPropertyChanged("KennzeichenBankfiliale");
                 }
@@ -198,7 +198,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.KennzeichenUeberweisung)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.kennzeichenUeberweisungField = value;
                     this.NotifyPropertyChanged("KennzeichenUeberweisung");
                 }
@@ -227,7 +227,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.KennzeichenLastschrift)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.kennzeichenLastschriftField = value;
                     this.NotifyPropertyChanged("KennzeichenLastschrift");
                 }
@@ -256,7 +256,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.KennzeichenLastschriftGeschaeftskunden)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.kennzeichenLastschriftGeschaeftskundenField = value;
                     this.NotifyPropertyChanged("KennzeichenLastschriftGeschaeftskunden");
                 }
@@ -285,7 +285,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.SepaZentralstelle)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.sepaZentralstelleField = value;
                     this.NotifyPropertyChanged("SepaZentralstelle");
                 }
@@ -314,7 +314,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.SepaVersionVon)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.sepaVersionVonField = value;
                     this.NotifyPropertyChanged("SepaVersionVon");
                 }
@@ -331,7 +331,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.SepaVersionBis)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.sepaVersionBisField = value;
                     this.NotifyPropertyChanged("SepaVersionBis");
                 }
@@ -348,7 +348,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set {
                 if ((value != this.IBanGenerierung)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.iBanGenerierungField = value;
                     this.NotifyPropertyChanged("IBanGenerierung");
                 }
@@ -402,7 +402,7 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// <summary>
         /// Event zu dieser Objekt aktualisieren
         /// </summary>
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo)
+        public virtual void ManageObjectState(AktionArt typ, bool undo)
         {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }

@@ -1,4 +1,3 @@
-using Torderel.Sdd.UI.ClientInterfaces;
 using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
 using Torderel.Framework.Dataelements;
 using System;

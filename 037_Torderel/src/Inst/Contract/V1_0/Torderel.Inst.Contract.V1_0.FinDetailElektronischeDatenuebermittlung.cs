@@ -46,7 +46,7 @@ namespace Torderel.Inst.Contract.V1_0
             set {
                 if (value != this.Einkommensteuer)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.einkommensteuerField = value;
                     this.NotifyPropertyChanged("Einkommensteuer");
                 }
@@ -74,7 +74,7 @@ namespace Torderel.Inst.Contract.V1_0
             set {
                 if (value != this.Koerperschaftssteuer)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.koerperschaftssteuerField = value;
                     this.NotifyPropertyChanged("Koerperschaftssteuer");
                 }
@@ -102,7 +102,7 @@ namespace Torderel.Inst.Contract.V1_0
             set {
                 if (value != this.Gewerbesteuer)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.gewerbesteuerField = value;
                     this.NotifyPropertyChanged("Gewerbesteuer");
                 }
@@ -130,7 +130,7 @@ namespace Torderel.Inst.Contract.V1_0
             set {
                 if (value != this.Umsatzsteuer)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.umsatzsteuerField = value;
                     this.NotifyPropertyChanged("Umsatzsteuer");
                 }
@@ -158,7 +158,7 @@ namespace Torderel.Inst.Contract.V1_0
             set {
                 if (value != this.Zulassungsnummer)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.zulassungsnummerField = value;
                     this.NotifyPropertyChanged("Zulassungsnummer");
                 }
@@ -210,7 +210,7 @@ namespace Torderel.Inst.Contract.V1_0
             }
         }
         
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo)
+        public virtual void ManageObjectState(AktionArt typ, bool undo)
         {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }

@@ -34,7 +34,7 @@ namespace Torderel.Inst.Contract.V1_0
                 this.annehmendeStelleField = value;
                 if (value != null)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 };
             }
@@ -48,7 +48,7 @@ namespace Torderel.Inst.Contract.V1_0
                 this.kassenfinanzamtField = value;
                 if (value != null)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 };
             }
@@ -62,7 +62,7 @@ namespace Torderel.Inst.Contract.V1_0
                 this.finanzamtFuerErbschaftsteuerField = value;
                 if (value != null)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 };
             }
@@ -76,7 +76,7 @@ namespace Torderel.Inst.Contract.V1_0
                 this.finanzamtFuerUSTVoranmeldungField = value;
                 if (value != null)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 };
             }
@@ -90,7 +90,7 @@ namespace Torderel.Inst.Contract.V1_0
                 this.oberfinanzdirektionField = value;
                 if (value != null)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 };
             }
@@ -130,7 +130,7 @@ namespace Torderel.Inst.Contract.V1_0
             }
         }
         
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo)
+        public virtual void ManageObjectState(AktionArt typ, bool undo)
         {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }

@@ -40,7 +40,7 @@ namespace Torderel.Inst.Contract.V1_0
             set {
                 if (value != this.Nummer)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.nummerField = value;
                     this.NotifyPropertyChanged("Nummer");
                 }
@@ -68,7 +68,7 @@ namespace Torderel.Inst.Contract.V1_0
             set {
                 if (value != this.Land)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.landField = value;
                     this.NotifyPropertyChanged("Land");
                 }
@@ -85,7 +85,7 @@ namespace Torderel.Inst.Contract.V1_0
             set {
                 if (value != this.InstID)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.instIDField = value;
                     this.NotifyPropertyChanged("InstID");
                 }
@@ -102,7 +102,7 @@ namespace Torderel.Inst.Contract.V1_0
             set {
                 if (value != this.KennzeichenLoeschung)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.kennzeichenLoeschungField = value;
                     this.NotifyPropertyChanged("KennzeichenLoeschung");
                 }
@@ -116,7 +116,7 @@ namespace Torderel.Inst.Contract.V1_0
             set {
                 if (value != this.IstGeloescht)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.istGeloeschtField = value;
                     this.NotifyPropertyChanged("IstGeloescht");
                 }
@@ -168,7 +168,7 @@ namespace Torderel.Inst.Contract.V1_0
             }
         }
         
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo)
+        public virtual void ManageObjectState(AktionArt typ, bool undo)
         {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }

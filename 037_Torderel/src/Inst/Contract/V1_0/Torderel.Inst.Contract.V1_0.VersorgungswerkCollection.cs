@@ -94,13 +94,13 @@ namespace Torderel.Inst.Contract.V1_0
             _cancelNewHasBeenCalled = false;
             item.Parent = this;
             base.InsertItem(index, item);
-            item.ManageObjectState(Torderel.Framework.BusinessObjectBase.AktionArt.Einfuegen, false);
+            item.ManageObjectState(AktionArt.Einfuegen, false);
         }
         
         
         protected override void RemoveItem(int index)
         {
-            this[index].ManageObjectState(Torderel.Framework.BusinessObjectBase.AktionArt.Loeschen, false);
+            this[index].ManageObjectState(AktionArt.Loeschen, false);
             base.RemoveItem(index);
         }
         

@@ -21,8 +21,6 @@ namespace Torderel.Inst.Contract.V1_0
 	using Torderel.Framework.Validation;
 	using Torderel.Framework.Dataelements; 
 	using System.Linq;
-	using Torderel.Framework.Common;
-	using Torderel.Framework.Common.IO;
 	using System.Collections.Generic;
 
 #endregion
@@ -69,7 +67,7 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		/// <param name="typ">Art der Aktion, die durchgeführt werden soll.</param>
 		/// <param name="undo">Legt fest, ob die Aktion rückgängig gemacht werden soll.</param>
-		public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo)
+		public virtual void ManageObjectState(AktionArt typ, bool undo)
 		{
 			SddHelper.SetAction(typ, undo, this);
 		}
@@ -141,11 +139,11 @@ namespace Torderel.Inst.Contract.V1_0
 		{
 			SddHelper.Copy(_clone, this);
 			_clone = null;
-			ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, true);
+			ManageObjectState(AktionArt.Aendern, true);
 			// Stelle das abgeholten Action-Objekt wieder her
 			if (_action != null)
 			{
-				if (_action.Typ == Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern)
+				if (_action.Typ == AktionArt.Aendern)
 				{
 					((AktionTypCollection)GetCollection(typeof(AktionTyp).ToString())).Add(_action);
 				}
@@ -335,7 +333,7 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		/// <param name="typ">Art der Aktion, die durchgeführt werden soll.</param>
 		/// <param name="undo">Legt fest, ob die Aktion rückgängig gemacht werden soll.</param>
-		public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo)
+		public virtual void ManageObjectState(AktionArt typ, bool undo)
 		{
 			SddHelper.SetAction(typ, undo, this);
 		}
@@ -407,11 +405,11 @@ namespace Torderel.Inst.Contract.V1_0
 		{
 			SddHelper.Copy(_clone, this);
 			_clone = null;
-			ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, true);
+			ManageObjectState(AktionArt.Aendern, true);
 			// Stelle das abgeholten Action-Objekt wieder her
 			if (_action != null)
 			{
-				if (_action.Typ == Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern)
+				if (_action.Typ == AktionArt.Aendern)
 				{
 					((AktionTypCollection)GetCollection(typeof(AktionTyp).ToString())).Add(_action);
 				}
@@ -663,7 +661,7 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		/// <param name="typ">Art der Aktion, die durchgeführt werden soll.</param>
 		/// <param name="undo">Legt fest, ob die Aktion rückgängig gemacht werden soll.</param>
-		public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo)
+		public virtual void ManageObjectState(AktionArt typ, bool undo)
 		{
 			SddHelper.SetAction(typ, undo, this);
 		}
@@ -735,11 +733,11 @@ namespace Torderel.Inst.Contract.V1_0
 		{
 			SddHelper.Copy(_clone, this);
 			_clone = null;
-			ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, true);
+			ManageObjectState(AktionArt.Aendern, true);
 			// Stelle das abgeholten Action-Objekt wieder her
 			if (_action != null)
 			{
-				if (_action.Typ == Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern)
+				if (_action.Typ == AktionArt.Aendern)
 				{
 					((AktionTypCollection)GetCollection(typeof(AktionTyp).ToString())).Add(_action);
 				}
@@ -844,7 +842,7 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		/// <param name="typ">Art der Aktion, die durchgeführt werden soll.</param>
 		/// <param name="undo">Legt fest, ob die Aktion rückgängig gemacht werden soll.</param>
-		public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo)
+		public virtual void ManageObjectState(AktionArt typ, bool undo)
 		{
 			SddHelper.SetAction(typ, undo, this);
 		}
@@ -916,11 +914,11 @@ namespace Torderel.Inst.Contract.V1_0
 		{
 			SddHelper.Copy(_clone, this);
 			_clone = null;
-			ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, true);
+			ManageObjectState(AktionArt.Aendern, true);
 			// Stelle das abgeholten Action-Objekt wieder her
 			if (_action != null)
 			{
-				if (_action.Typ == Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern)
+				if (_action.Typ == AktionArt.Aendern)
 				{
 					((AktionTypCollection)GetCollection(typeof(AktionTyp).ToString())).Add(_action);
 				}
@@ -1066,7 +1064,7 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		/// <param name="typ">Art der Aktion, die durchgeführt werden soll.</param>
 		/// <param name="undo">Legt fest, ob die Aktion rückgängig gemacht werden soll.</param>
-		public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo)
+		public virtual void ManageObjectState(AktionArt typ, bool undo)
 		{
 			SddHelper.SetAction(typ, undo, this);
 		}
@@ -1138,11 +1136,11 @@ namespace Torderel.Inst.Contract.V1_0
 		{
 			SddHelper.Copy(_clone, this);
 			_clone = null;
-			ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, true);
+			ManageObjectState(AktionArt.Aendern, true);
 			// Stelle das abgeholten Action-Objekt wieder her
 			if (_action != null)
 			{
-				if (_action.Typ == Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern)
+				if (_action.Typ == AktionArt.Aendern)
 				{
 					((AktionTypCollection)GetCollection(typeof(AktionTyp).ToString())).Add(_action);
 				}
@@ -1359,7 +1357,7 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		/// <param name="typ">Art der Aktion, die durchgeführt werden soll.</param>
 		/// <param name="undo">Legt fest, ob die Aktion rückgängig gemacht werden soll.</param>
-		public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo)
+		public virtual void ManageObjectState(AktionArt typ, bool undo)
 		{
 			SddHelper.SetAction(typ, undo, this);
 		}
@@ -1431,11 +1429,11 @@ namespace Torderel.Inst.Contract.V1_0
 		{
 			SddHelper.Copy(_clone, this);
 			_clone = null;
-			ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, true);
+			ManageObjectState(AktionArt.Aendern, true);
 			// Stelle das abgeholten Action-Objekt wieder her
 			if (_action != null)
 			{
-				if (_action.Typ == Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern)
+				if (_action.Typ == AktionArt.Aendern)
 				{
 					((AktionTypCollection)GetCollection(typeof(AktionTyp).ToString())).Add(_action);
 				}

@@ -29,7 +29,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			{
 				if ((value != this.AbwKontoinhaber))
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.abwKontoinhaberField = value;
 					this.NotifyPropertyChanged("AbwKontoinhaber");
 				}
@@ -50,7 +50,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			{
 				if ((value != this.Einzugsermaechtigung))
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.einzugsermaechtigungField = value;
 					this.NotifyPropertyChanged("Einzugsermaechtigung");
 				}
@@ -71,7 +71,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			{
 				if ((value != this.Notiz))
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.notizField = value;
 					this.NotifyPropertyChanged("Notiz");
 				}
@@ -92,7 +92,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			{
 				if ((value != this.DatumVon))
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.datumVonField = value;
 					this.NotifyPropertyChanged("DatumVon");
 				}
@@ -127,7 +127,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			{
 				if ((value != this.DatumBis))
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.datumBisField = value;
 					this.NotifyPropertyChanged("DatumBis");
 				}
@@ -160,7 +160,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 				this.beziehungsVerwendungenField = value;
 				if ((value != null))
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					value.Parent = this;
 				}
 			}
@@ -178,7 +178,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 				this.verwendungszweckeField = value;
 				if ((value != null))
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					value.Parent = this;
 				}
 			}
@@ -208,7 +208,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			{
 				if ((value != this.ID))
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.idField = value;
 					this.NotifyPropertyChanged("ID");
 				}
@@ -240,7 +240,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			{
 				if ((value != this.BankkontoID))
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.bankkontoIDField = value;
 					this.NotifyPropertyChanged("BankkontoID");
 				}
@@ -271,7 +271,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			{
 				if ((value != this.Reihenfolge))
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.reihenfolgeField = value;
 					this.NotifyPropertyChanged("Reihenfolge");
 				}
@@ -292,7 +292,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			{
 				if ((value != this.AenderungsTimestamp))
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.aenderungsTimestampField = value;
 					this.NotifyPropertyChanged("AenderungsTimestamp");
 				}
@@ -392,10 +392,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 		{
 			SddHelper.Copy(this._clone, this);
 			this._clone = null;
-			this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, true);
+			this.ManageObjectState(AktionArt.Aendern, true);
 		}
 		
-		public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo)
+		public virtual void ManageObjectState(AktionArt typ, bool undo)
 		{
 			SddHelper.SetAction(typ, undo, this);
 		}

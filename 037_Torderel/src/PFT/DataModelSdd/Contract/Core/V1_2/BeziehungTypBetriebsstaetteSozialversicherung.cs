@@ -36,7 +36,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.BetriebsstaetteIstSVrelevant)) {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.betriebsstaetteIstSVrelevantField = value;
                     this.NotifyPropertyChanged("BetriebsstaetteIstSVrelevant");
                 }
@@ -53,7 +53,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.Betriebsnummer)) {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.betriebsnummerField = value;
                     this.NotifyPropertyChanged("Betriebsnummer");
                 }
@@ -100,7 +100,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
         }
         
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }
     }

@@ -33,7 +33,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.Item)) {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.itemField = value;
                     if (((value != null) && (typeof(BeziehungTypMandantIndividuell) == value.GetType()))) {
                         ((BeziehungTypMandantIndividuell)(value)).Parent = this;
@@ -77,7 +77,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.ID)) {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.idField = value;
                     this.NotifyPropertyChanged("ID");
                 }
@@ -102,7 +102,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.AenderungsTimestamp)) {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.aenderungsTimestampField = value;
                     this.NotifyPropertyChanged("AenderungsTimestamp");
                 }
@@ -132,7 +132,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             set {
                 this.Item = value;
                 if ((value != null)) {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -150,7 +150,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             set {
                 this.Item = value;
                 if ((value != null)) {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -168,7 +168,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             set {
                 this.Item = value;
                 if ((value != null)) {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -186,7 +186,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             set {
                 this.Item = value;
                 if ((value != null)) {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -204,7 +204,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             set {
                 this.Item = value;
                 if ((value != null)) {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -222,7 +222,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             set {
                 this.Item = value;
                 if ((value != null)) {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -267,7 +267,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
         }
 
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             SddHelper.SetAction(typ, undo, this);
         }
     }

@@ -35,7 +35,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.ID)) {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.idField = value;
                     this.NotifyPropertyChanged("ID");
                 }
@@ -111,7 +111,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
         }
 
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             SddHelper.SetAction(typ, undo, this);
         }
     }

@@ -6,8 +6,6 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
-using Framework.BusinessCore.DataObjects;
-using Framework.BusinessCore.Interfaces.DataObjects;
 using Torderel.Sdd.BusinessCore.Interfaces.TypeDescription;
 namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 	/// <summary>
@@ -56,7 +54,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 				if (value != this.ID) {
 					// The edit state is recorded before the field changes, so the helper sees the
 					// object as it was before the edit.
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.idField = value;
 					this.NotifyPropertyChanged("ID");
 				}
@@ -144,7 +142,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
 		}
 		
-		public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+		public virtual void ManageObjectState(AktionArt typ, bool undo) {
 			SddHelper.SetAction(typ, undo, this);
 		}
 	}

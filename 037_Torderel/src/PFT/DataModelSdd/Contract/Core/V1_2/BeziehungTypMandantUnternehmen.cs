@@ -6,8 +6,6 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
-using Framework.BusinessCore.DataObjects;
-using Framework.BusinessCore.Interfaces.DataObjects;
 using Torderel.Sdd.BusinessCore.Interfaces.TypeDescription;
 namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 	/// <summary>
@@ -58,7 +56,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 				if (value != this.ID) {
 					// The change is marked before the field is written, so the helper runs while
 					// the old value is still present.
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.idField = value;
 					this.NotifyPropertyChanged("ID");
 				}
@@ -89,7 +87,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 				// Unlike ID, this property has no Specified companion, so the value is always
 				// serialized, including 0.
 				if (value != this.IstBeraterBevollmaechtigt) {
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.istBeraterBevollmaechtigtField = value;
 					this.NotifyPropertyChanged("IstBeraterBevollmaechtigt");
 				}
@@ -142,7 +140,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
 		}
 		
-		public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+		public virtual void ManageObjectState(AktionArt typ, bool undo) {
 			SddHelper.SetAction(typ, undo, this);
 		}
 	}

@@ -6,8 +6,6 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
-using Framework.BusinessCore.DataObjects;
-using Framework.BusinessCore.Interfaces.DataObjects;
 using Torderel.Sdd.BusinessCore.Interfaces.TypeDescription;
 namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 	/// <summary>
@@ -53,7 +51,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 				// changed.
 				if (value != this.ID) {
 					// The edit state is set before the new value is stored.
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.idField = value;
 					this.NotifyPropertyChanged("ID");
 				}
@@ -92,7 +90,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 			}
 			set {
 				if (value != this.VollmachtErteilenderID) {
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.vollmachtErteilenderIDField = value;
 					this.NotifyPropertyChanged("VollmachtErteilenderID");
 				}
@@ -198,7 +196,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
 		}
 		
-		public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+		public virtual void ManageObjectState(AktionArt typ, bool undo) {
 			SddHelper.SetAction(typ, undo, this);
 		}
 	}

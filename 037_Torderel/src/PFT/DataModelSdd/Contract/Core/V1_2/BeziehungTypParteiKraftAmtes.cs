@@ -6,8 +6,6 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
-using Framework.BusinessCore.DataObjects;
-using Framework.BusinessCore.Interfaces.DataObjects;
 using Torderel.Sdd.BusinessCore.Interfaces.TypeDescription;
 namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 	/// <summary>
@@ -53,7 +51,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 				if (value != this.ID) {
 					// The state is recorded before the write, so the helper runs against the old
 					// value.
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.idField = value;
 					this.NotifyPropertyChanged("ID");
 				}
@@ -91,7 +89,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 			}
 			set {
 				if (value != this.VertretenerID) {
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.vertretenerIDField = value;
 					this.NotifyPropertyChanged("VertretenerID");
 				}
@@ -187,7 +185,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
 		}
 		
-		public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+		public virtual void ManageObjectState(AktionArt typ, bool undo) {
 			SddHelper.SetAction(typ, undo, this);
 		}
 	}

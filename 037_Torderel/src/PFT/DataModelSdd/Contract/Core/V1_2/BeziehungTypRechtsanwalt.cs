@@ -6,8 +6,6 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
-using Framework.BusinessCore.DataObjects;
-using Framework.BusinessCore.Interfaces.DataObjects;
 using Torderel.Sdd.BusinessCore.Interfaces.TypeDescription;
 namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 	/// <summary>
@@ -52,7 +50,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 				// Same-value assignments are ignored, with no state change and no event.
 				if (value != this.ID) {
 					// The change is marked before the field is written.
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.idField = value;
 					this.NotifyPropertyChanged("ID");
 				}
@@ -89,7 +87,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 			}
 			set {
 				if (value != this.VertretenerID) {
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.vertretenerIDField = value;
 					this.NotifyPropertyChanged("VertretenerID");
 				}
@@ -194,7 +192,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
 		}
 		
-		public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+		public virtual void ManageObjectState(AktionArt typ, bool undo) {
 			SddHelper.SetAction(typ, undo, this);
 		}
 	}

@@ -60,10 +60,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2{
             _cancelNewHasBeenCalled = false;
             item.Parent = this;
             base.InsertItem(index, item);
-            item.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Einfuegen, false);
+            item.ManageObjectState(AktionArt.Einfuegen, false);
         }
         protected override void RemoveItem(int index) {
-            this[index].ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Loeschen, false);
+            this[index].ManageObjectState(AktionArt.Loeschen, false);
             base.RemoveItem(index);
         }
         protected virtual void ApplySortCore(System.ComponentModel.PropertyDescriptor prop, System.ComponentModel.ListSortDescription direction) {
@@ -153,10 +153,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2{
             _cancelNewHasBeenCalled = false;
             item.Parent = this;
             base.InsertItem(index, item);
-            item.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Einfuegen, false);
+            item.ManageObjectState(AktionArt.Einfuegen, false);
         }
         protected override void RemoveItem(int index) {
-            this[index].ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Loeschen, false);
+            this[index].ManageObjectState(AktionArt.Loeschen, false);
             base.RemoveItem(index);
         }
         protected virtual void ApplySortCore(System.ComponentModel.PropertyDescriptor prop, System.ComponentModel.ListSortDescription direction) {
@@ -246,10 +246,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2{
             _cancelNewHasBeenCalled = false;
             item.Parent = this;
             base.InsertItem(index, item);
-            item.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Einfuegen, false);
+            item.ManageObjectState(AktionArt.Einfuegen, false);
         }
         protected override void RemoveItem(int index) {
-            this[index].ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Loeschen, false);
+            this[index].ManageObjectState(AktionArt.Loeschen, false);
             base.RemoveItem(index);
         }
         protected virtual void ApplySortCore(System.ComponentModel.PropertyDescriptor prop, System.ComponentModel.ListSortDescription direction) {
@@ -339,10 +339,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2{
             _cancelNewHasBeenCalled = false;
             item.Parent = this;
             base.InsertItem(index, item);
-            item.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Einfuegen, false);
+            item.ManageObjectState(AktionArt.Einfuegen, false);
         }
         protected override void RemoveItem(int index) {
-            this[index].ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Loeschen, false);
+            this[index].ManageObjectState(AktionArt.Loeschen, false);
             base.RemoveItem(index);
         }
         protected virtual void ApplySortCore(System.ComponentModel.PropertyDescriptor prop, System.ComponentModel.ListSortDescription direction) {
@@ -432,10 +432,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2{
             _cancelNewHasBeenCalled = false;
             item.Parent = this;
             base.InsertItem(index, item);
-            item.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Einfuegen, false);
+            item.ManageObjectState(AktionArt.Einfuegen, false);
         }
         protected override void RemoveItem(int index) {
-            this[index].ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Loeschen, false);
+            this[index].ManageObjectState(AktionArt.Loeschen, false);
             base.RemoveItem(index);
         }
         protected virtual void ApplySortCore(System.ComponentModel.PropertyDescriptor prop, System.ComponentModel.ListSortDescription direction) {
@@ -525,10 +525,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2{
             _cancelNewHasBeenCalled = false;
             item.Parent = this;
             base.InsertItem(index, item);
-            item.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Einfuegen, false);
+            item.ManageObjectState(AktionArt.Einfuegen, false);
         }
         protected override void RemoveItem(int index) {
-            this[index].ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Loeschen, false);
+            this[index].ManageObjectState(AktionArt.Loeschen, false);
             base.RemoveItem(index);
         }
         protected virtual void ApplySortCore(System.ComponentModel.PropertyDescriptor prop, System.ComponentModel.ListSortDescription direction) {

@@ -8,7 +8,6 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
     using Torderel.Framework.Validation;
     using Torderel.Sdd.BusinessCore.Common;
     using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
-    using Torderel.Sdd.BusinessCore.Schema;
     
     
     /// <summary>
@@ -144,12 +143,12 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             item.Parent = this;
             
             base.InsertItem(index, item);
-            item.ManageObjectState(Torderel.Sdd.BusinessCore.Schema.AktionArt.Einfuegen, false);
+            item.ManageObjectState(AktionArt.Einfuegen, false);
         }
         
         protected override void RemoveItem(int index)
         {
-            this[index].ManageObjectState(Torderel.Sdd.BusinessCore.Schema.AktionArt.Loeschen, false);
+            this[index].ManageObjectState(AktionArt.Loeschen, false);
             base.RemoveItem(index);
         }
         

@@ -30,7 +30,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             set {
                 this.beteiligungArtField = value;
                 if ((value != null)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -44,7 +44,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             set {
                 this.beteiligungProzentField = value;
                 if ((value != null)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -58,7 +58,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             set {
                 this.beteiligungBetragField = value;
                 if ((value != null)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -72,7 +72,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             set {
                 this.eingezahltesKapitalField = value;
                 if ((value != null)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -86,7 +86,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             set {
                 this.proVertLiquidationserloesField = value;
                 if ((value != null)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -139,10 +139,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public override void CancelEdit() {
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);
             this._clone = null;
-            this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, true);
+            this.ManageObjectState(AktionArt.Aendern, true);
         }
         
-        public override void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public override void ManageObjectState(AktionArt typ, bool undo) {
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }
         

@@ -31,13 +31,13 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((this.GueltigVon.HasValue != value.HasValue)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.gueltigVonField = value;
                     this.NotifyPropertyChanged("GueltigVon");
                 }
                 else {
                     if ((value.HasValue && (this.GueltigVon.Value != value.Value))) {
-                        this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                        this.ManageObjectState(AktionArt.Aendern, false);
                         this.gueltigVonField = value;
                         this.NotifyPropertyChanged("GueltigVon");
                     }
@@ -55,13 +55,13 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((this.GueltigBis.HasValue != value.HasValue)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.gueltigBisField = value;
                     this.NotifyPropertyChanged("GueltigBis");
                 }
                 else {
                     if ((value.HasValue && (this.GueltigBis.Value != value.Value))) {
-                        this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                        this.ManageObjectState(AktionArt.Aendern, false);
                         this.gueltigBisField = value;
                         this.NotifyPropertyChanged("GueltigBis");
                     }
@@ -79,13 +79,13 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((this.Wert.HasValue != value.HasValue)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.wertField = value;
                     this.NotifyPropertyChanged("Wert");
                 }
                 else {
                     if ((value.HasValue && (this.Wert.Value != value.Value))) {
-                        this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                        this.ManageObjectState(AktionArt.Aendern, false);
                         this.wertField = value;
                         this.NotifyPropertyChanged("Wert");
                     }
@@ -144,10 +144,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public virtual void CancelEdit() {
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);
             this._clone = null;
-            this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, true);
+            this.ManageObjectState(AktionArt.Aendern, true);
         }
         
-        public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }
         

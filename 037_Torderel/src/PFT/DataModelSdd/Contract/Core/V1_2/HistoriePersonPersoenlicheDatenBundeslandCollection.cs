@@ -8,7 +8,6 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
     using Torderel.Framework.Validation;
     using Torderel.Sdd.BusinessCore.Common;
     using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
-    using Torderel.Sdd.BusinessCore.Schema;
     
     
     /// <summary>

@@ -69,10 +69,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public virtual void CancelEdit() {
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);
             this._clone = null;
-            this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, true);
+            this.ManageObjectState(AktionArt.Aendern, true);
         }
         
-        public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }
         

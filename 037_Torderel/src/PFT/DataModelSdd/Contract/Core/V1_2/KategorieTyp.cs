@@ -42,7 +42,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.Art)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.artField = value;
                     NotifyPropertyChanged("Art");
                 }
@@ -59,7 +59,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.Bezeichnung)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.bezeichnungField = value;
                     NotifyPropertyChanged("Bezeichnung");
                 }
@@ -76,7 +76,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.Beschreibung)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.beschreibungField = value;
                     NotifyPropertyChanged("Beschreibung");
                 }
@@ -91,7 +91,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             set {
                 this.zugeordneteKontakteField = value;
                 if ((value != null)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -107,7 +107,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.ID)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.idField = value;
                     NotifyPropertyChanged("ID");
                 }
@@ -124,7 +124,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.IstIndividuell)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.istIndividuellField = value;
                     NotifyPropertyChanged("IstIndividuell");
                 }
@@ -141,7 +141,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.AenderungsTimestamp)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.aenderungsTimestampField = value;
                     NotifyPropertyChanged("AenderungsTimestamp");
                 }
@@ -197,10 +197,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public virtual void CancelEdit() {
             SddHelper.Copy(this._clone, this);
             this._clone = null;
-            ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, true);
+            ManageObjectState(AktionArt.Aendern, true);
         }
 
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             SddHelper.SetAction(typ, undo, this);
         }
 

@@ -13,9 +13,6 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Collections.Generic;
-    using Torderel.ProLiJa.Validation;
-    using Torderel.ProLiJa.SddHelper;
-    using Torderel.ProLiJa.SddInterface;
     
     
     /// <remarks/>
@@ -90,11 +87,11 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             _cancelNewHasBeenCalled = false;
             item.Parent = this; // für das Einhängen der child-Collections
             base.InsertItem(index, item);
-            item.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Einfuegen, false);
+            item.ManageObjectState(AktionArt.Einfuegen, false);
         }
         
         protected override void RemoveItem(int index) {
-            this[index].ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Loeschen, false);
+            this[index].ManageObjectState(AktionArt.Loeschen, false);
             base.RemoveItem(index);
         }
         

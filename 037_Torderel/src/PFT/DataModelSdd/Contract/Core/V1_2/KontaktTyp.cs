@@ -27,7 +27,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.Bezeichnung)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.bezeichnungField = value;
                     NotifyPropertyChanged("Bezeichnung");
                 }
@@ -41,7 +41,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             set {
                 this.zusatzdatenField = value;
                 if ((value != null)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -93,10 +93,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public override void CancelEdit() {
             SddHelper.Copy(this._clone, this);
             this._clone = null;
-            ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, true);
+            ManageObjectState(AktionArt.Aendern, true);
         }
 
-        public override void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public override void ManageObjectState(AktionArt typ, bool undo) {
             SddHelper.SetAction(typ, undo, this);
         }
 

@@ -37,7 +37,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             base.NotifyPropertyChanged(info);
         }
 
-        public override void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public override void ManageObjectState(AktionArt typ, bool undo) {
             SddHelper.SetAction(typ, undo, this);
         }
     }

@@ -40,7 +40,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((this.ausgestelltAmField.HasValue != value.HasValue || (this.ausgestelltAmField.HasValue && this.ausgestelltAmField.GetValueOrDefault() != value.GetValueOrDefault()))) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.ausgestelltAmField = value;
                     NotifyPropertyChanged("AusgestelltAm");
                 }
@@ -69,7 +69,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.AusstellungsOrt)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.ausstellungsOrtField = value;
                     NotifyPropertyChanged("AusstellungsOrt");
                 }
@@ -86,7 +86,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.AusstellendeBehoerde)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.ausstellendeBehoerdeField = value;
                     NotifyPropertyChanged("AusstellendeBehoerde");
                 }
@@ -103,7 +103,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.Ausweisnummer)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.ausweisnummerField = value;
                     NotifyPropertyChanged("Ausweisnummer");
                 }
@@ -120,7 +120,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((this.gueltigBisField.HasValue != value.HasValue || (this.gueltigBisField.HasValue && this.gueltigBisField.GetValueOrDefault() != value.GetValueOrDefault()))) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.gueltigBisField = value;
                     NotifyPropertyChanged("GueltigBis");
                 }
@@ -149,7 +149,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.Art)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.artField = value;
                     NotifyPropertyChanged("Art");
                 }
@@ -185,7 +185,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
         }
 
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             SddHelper.SetAction(typ, undo, this);
         }
     }

@@ -29,7 +29,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public string Name {
             set {
                 if ((value != this.Name)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.nameField = value;
                     this.NotifyPropertyChanged("Name");
                 }
@@ -46,7 +46,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public string Ort {
             set {
                 if ((value != this.Ort)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.ortField = value;
                     this.NotifyPropertyChanged("Ort");
                 }
@@ -63,7 +63,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public string Land {
             set {
                 if ((value != this.Land)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.landField = value;
                     this.NotifyPropertyChanged("Land");
                 }
@@ -80,7 +80,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public System.Nullable<System.DateTime> Datum {
             set {
                 if ((value != this.Datum)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.datumField = value;
                     this.NotifyPropertyChanged("Datum");
                 }
@@ -132,7 +132,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
         }
         
-        public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }
     }
@@ -160,7 +160,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public string Nummer {
             set {
                 if ((value != this.Nummer)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.nummerField = value;
                     this.NotifyPropertyChanged("Nummer");
                 }
@@ -177,7 +177,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public string Traeger {
             set {
                 if ((value != this.Traeger)) {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.traegerField = value;
                     this.NotifyPropertyChanged("Traeger");
                 }
@@ -218,7 +218,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
         }
         
-        public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }
     }
@@ -273,7 +273,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 this.geburtField = value;
                 if ((value != null))
                 {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -293,7 +293,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             {
                 if ((value != this.Todestag))
                 {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.todestagField = value;
                     this.NotifyPropertyChanged("Todestag");
                 }
@@ -328,7 +328,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             {
                 if ((value != this.Geschlecht))
                 {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.geschlechtField = value;
                     this.NotifyPropertyChanged("Geschlecht");
                 }
@@ -349,7 +349,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             {
                 if ((value != this.Religion))
                 {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.religionField = value;
                     this.NotifyPropertyChanged("Religion");
                 }
@@ -370,7 +370,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             {
                 if ((value != this.Familienstand))
                 {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.familienstandField = value;
                     this.NotifyPropertyChanged("Familienstand");
                 }
@@ -391,7 +391,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             {
                 if ((value != this.Staatsangehoerigkeit))
                 {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.staatsangehoerigkeitField = value;
                     this.NotifyPropertyChanged("Staatsangehoerigkeit");
                 }
@@ -413,7 +413,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 
                 if ((value != this.Bundesland))
                 {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.bundeslandField = value;
                     this.NotifyPropertyChanged("Bundesland");
                 }
@@ -434,7 +434,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             {
                 if ((value != this.Beruf))
                 {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.berufField = value;
                     this.NotifyPropertyChanged("Beruf");
                 }
@@ -455,7 +455,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             {
                 if ((value != this.Ausbildungsstand))
                 {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.ausbildungsstandField = value;
                     this.NotifyPropertyChanged("Ausbildungsstand");
                 }
@@ -488,7 +488,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             {
                 if ((value != this.Identifikationsnummer))
                 {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.identifikationsnummerField = value;
                     this.NotifyPropertyChanged("Identifikationsnummer");
                 }
@@ -509,7 +509,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             {
                 if ((value != this.ETIN))
                 {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.eTINField = value;
                     this.NotifyPropertyChanged("ETIN");
                 }
@@ -527,7 +527,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 this.rentenversicherungField = value;
                 if ((value != null))
                 {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -544,7 +544,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 this.legitimationField = value;
                 if ((value != null))
                 {
-                    this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -577,7 +577,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             base.NotifyPropertyChanged(info);
         }
         
-        public override void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public override void ManageObjectState(AktionArt typ, bool undo) {
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }
     }

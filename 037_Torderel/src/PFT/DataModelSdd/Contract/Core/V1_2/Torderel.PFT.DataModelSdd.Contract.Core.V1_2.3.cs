@@ -50,7 +50,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
                     (this.datumVonField.HasValue
                      && (this.datumVonField.Value != value.Value)))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     this.datumVonField = value;
                     this.NotifyPropertyChanged("DatumVon");
@@ -88,7 +88,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
                     (this.datumBisField.HasValue
                      && (this.datumBisField.Value != value.Value)))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     this.datumBisField = value;
                     this.NotifyPropertyChanged("DatumBis");
@@ -136,7 +136,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if ((value != this.ID))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     this.idField = value;
                     this.NotifyPropertyChanged("ID");
@@ -171,7 +171,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if ((value != this.BeziehungID))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     this.beziehungIDField = value;
                     this.NotifyPropertyChanged("BeziehungID");
@@ -194,7 +194,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if ((value != this.Art))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     this.artField = value;
                     this.NotifyPropertyChanged("Art");
@@ -216,7 +216,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if ((value != this.AenderungsTimestamp))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     this.aenderungsTimestampField = value;
                     this.NotifyPropertyChanged("AenderungsTimestamp");
@@ -304,11 +304,11 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
         {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);
             this._clone = null;
-            this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+            this.ManageObjectState(AktionArt.Aendern
                         , true);
         }
 
-        public virtual void ManageObjectState(Torderel.Framework.Dataelements.AktionArt typ, bool undo)
+        public virtual void ManageObjectState(AktionArt typ, bool undo)
         {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }
@@ -374,7 +374,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
                     (this.datumVonField.HasValue
                      && (this.datumVonField.Value != value.Value)))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     this.datumVonField = value;
                     this.NotifyPropertyChanged("DatumVon");
@@ -412,7 +412,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
                     (this.datumBisField.HasValue
                      && (this.datumBisField.Value != value.Value)))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     this.datumBisField = value;
                     this.NotifyPropertyChanged("DatumBis");
@@ -460,7 +460,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if ((value != this.ID))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     this.idField = value;
                     this.NotifyPropertyChanged("ID");
@@ -483,7 +483,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if ((value != this.Art))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     this.artField = value;
                     this.NotifyPropertyChanged("Art");
@@ -505,7 +505,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if ((value != this.AenderungsTimestamp))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     this.aenderungsTimestampField = value;
                     this.NotifyPropertyChanged("AenderungsTimestamp");
@@ -593,11 +593,11 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
         {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);
             this._clone = null;
-            this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+            this.ManageObjectState(AktionArt.Aendern
                         , true);
         }
 
-        public virtual void ManageObjectState(Torderel.Framework.Dataelements.AktionArt typ, bool undo)
+        public virtual void ManageObjectState(AktionArt typ, bool undo)
         {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }
@@ -649,7 +649,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
                 this.beziehungsVerwendungenField = value;
                 if ((value != null))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     value.Parent = this;
                 }
@@ -668,7 +668,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
                 this.verwendungszweckeField = value;
                 if ((value != null))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     value.Parent = this;
                 }
@@ -701,7 +701,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if ((value != this.KommunikationID))
                 {
-                    this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+                    this.ManageObjectState(AktionArt.Aendern
                                 , false);
                     this.kommunikationIDField = value;
                     this.NotifyPropertyChanged("KommunikationID");
@@ -798,11 +798,11 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
         {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);
             this._clone = null;
-            this.ManageObjectState(Torderel.Framework.Dataelements.AktionArt.Aendern
+            this.ManageObjectState(AktionArt.Aendern
                         , true);
         }
 
-        public virtual void ManageObjectState(Torderel.Framework.Dataelements.AktionArt typ, bool undo)
+        public virtual void ManageObjectState(AktionArt typ, bool undo)
         {
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, this);
         }

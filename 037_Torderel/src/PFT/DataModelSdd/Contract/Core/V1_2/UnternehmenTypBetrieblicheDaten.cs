@@ -49,7 +49,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if ((value != this.Gruendungsdatum))
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.gruendungsdatumField = value;
                     this.NotifyPropertyChanged("Gruendungsdatum");
                 }
@@ -84,7 +84,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if ((value != this.Aufloesungdatum))
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.aufloesungdatumField = value;
                     this.NotifyPropertyChanged("Aufloesungdatum");
                 }
@@ -119,7 +119,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if (value != this.Bundesland)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.bundeslandField = value;
                     this.NotifyPropertyChanged("Bundesland");
                 }
@@ -140,7 +140,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if ((value != this.BundeslandMAD))
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.bundeslandMADField = value;
                     this.NotifyPropertyChanged("BundeslandMAD");
                 }
@@ -175,7 +175,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if (value != this.Wirtschaftsjahr)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.wirtschaftsjahrField = value;
                     this.NotifyPropertyChanged("Wirtschaftsjahr");
                 }
@@ -193,7 +193,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
                 this.firmensitzField = value;
                 if ((value != null))
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -210,7 +210,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
                 this.branchenField = value;
                 if ((value != null))
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -227,7 +227,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
                 this.branchen2008Field = value;
                 if ((value != null))
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -244,7 +244,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
                 this.registerField = value;
                 if ((value != null))
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     value.Parent = this;
                 }
             }
@@ -283,7 +283,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             base.NotifyPropertyChanged(info);
         }
 
-        public override void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo)
+        public override void ManageObjectState(AktionArt typ, bool undo)
         {
             SddHelper.SetAction(typ, undo, this);
         }

@@ -37,7 +37,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if (value != this.Bezeichnung)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.bezeichnungField = value;
                     this.NotifyPropertyChanged("Bezeichnung");
                 }
@@ -58,7 +58,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if (value != this.Branchenschluessel)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.branchenschluesselField = value;
                     this.NotifyPropertyChanged("Branchenschluessel");
                 }
@@ -79,7 +79,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if (value != this.BranchenschluesselMAD)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.branchenschluesselMADField = value;
                     this.NotifyPropertyChanged("BranchenschluesselMAD");
                 }
@@ -100,7 +100,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if ((value != this.BranchenschluesselAltTORDEREL))
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.branchenschluesselAltTORDERELField = value;
                     this.NotifyPropertyChanged("BranchenschluesselAltTORDEREL");
                 }
@@ -159,7 +159,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             }
         }
 
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo)
+        public virtual void ManageObjectState(AktionArt typ, bool undo)
         {
             SddHelper.SetAction(typ, undo, this);
         }

@@ -31,7 +31,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if (value != this.Land)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.landField = value;
                     this.NotifyPropertyChanged("Land");
                 }
@@ -52,7 +52,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if (value != this.Ort)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.ortField = value;
                     this.NotifyPropertyChanged("Ort");
                 }
@@ -97,7 +97,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             }
         }
 
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo)
+        public virtual void ManageObjectState(AktionArt typ, bool undo)
         {
             SddHelper.SetAction(typ, undo, this);
         }

@@ -38,7 +38,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if (value != this.Name2zeilig1)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.name2zeilig1Field = value;
                     this.NotifyPropertyChanged("Name2zeilig1");
                 }
@@ -59,7 +59,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if (value != this.Name2zeilig2)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.name2zeilig2Field = value;
                     this.NotifyPropertyChanged("Name2zeilig2");
                 }
@@ -80,7 +80,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if (value != this.Name3zeilig1)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.name3zeilig1Field = value;
                     this.NotifyPropertyChanged("Name3zeilig1");
                 }
@@ -101,7 +101,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if (value != this.Name3zeilig2)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.name3zeilig2Field = value;
                     this.NotifyPropertyChanged("Name3zeilig2");
                 }
@@ -122,7 +122,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 if (value != this.Name3zeilig3)
                 {
-                    this.ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt.Aendern, false);
+                    this.ManageObjectState(AktionArt.Aendern, false);
                     this.name3zeilig3Field = value;
                     this.NotifyPropertyChanged("Name3zeilig3");
                 }
@@ -167,7 +167,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             }
         }
 
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.AktionArt typ, bool undo)
+        public virtual void ManageObjectState(AktionArt typ, bool undo)
         {
             SddHelper.SetAction(typ, undo, this);
         }

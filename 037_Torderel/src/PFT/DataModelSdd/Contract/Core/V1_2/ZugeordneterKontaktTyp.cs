@@ -34,7 +34,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.Bemerkung)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.bemerkungField = value;
                     NotifyPropertyChanged("Bemerkung");
                 }
@@ -61,7 +61,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.ID)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.idField = value;
                     NotifyPropertyChanged("ID");
                 }
@@ -79,7 +79,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             }
             set {
                 if ((value != this.AenderungsTimestamp)) {
-                    ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+                    ManageObjectState(AktionArt.Aendern, false);
                     this.aenderungsTimestampField = value;
                     NotifyPropertyChanged("AenderungsTimestamp");
                 }
@@ -146,10 +146,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public virtual void CancelEdit() {
             SddHelper.Copy(this._clone, this);
             this._clone = null;
-            ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, true);
+            ManageObjectState(AktionArt.Aendern, true);
         }
 
-        public virtual void ManageObjectState(Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo) {
+        public virtual void ManageObjectState(AktionArt typ, bool undo) {
             SddHelper.SetAction(typ, undo, this);
         }
 

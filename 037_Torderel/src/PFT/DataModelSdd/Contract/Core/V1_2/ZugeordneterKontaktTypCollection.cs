@@ -5,7 +5,6 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
     using System.Xml.Serialization;
     using Torderel.Framework.Validation;
     using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
-    using Torderel.Sdd.Data.ClientInterfaces.DataObjects;
     using System.ComponentModel;
     
     

@@ -26,7 +26,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 				this.umsatzsteuerField = value;
 				if ((value != null)) 
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					value.Parent = this;
 				}
 			}
@@ -98,10 +98,10 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 		{
 			SddHelper.Copy(this._clone, this);
 			this._clone = null;
-			this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, true);
+			this.ManageObjectState(AktionArt.Aendern, true);
 		}
 		
-		public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo)
+		public virtual void ManageObjectState(AktionArt typ, bool undo)
 		{
 			SddHelper.SetAction(typ, undo, this);
 		}
@@ -149,7 +149,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			{
 				if ((value != this.UmsatzsteuerId))
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.umsatzsteuerIdField = value;
 					this.NotifyPropertyChanged("UmsatzsteuerId");
 				}
@@ -170,7 +170,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			{
 				if ((value != this.EGLand))
 				{
-					this.ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt.Aendern, false);
+					this.ManageObjectState(AktionArt.Aendern, false);
 					this.eGLandField = value;
 					this.NotifyPropertyChanged("EGLand");
 				}
@@ -216,7 +216,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 		}
 
 		
-		public virtual void ManageObjectState(global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.AktionArt typ, bool undo)
+		public virtual void ManageObjectState(AktionArt typ, bool undo)
 		{
 			SddHelper.SetAction(typ, undo, this);
 		}

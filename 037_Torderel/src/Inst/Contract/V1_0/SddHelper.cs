@@ -1,0 +1,37 @@
+namespace Torderel.Inst.Contract.V1_0 {
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
+
+    /// <summary>
+    /// The contract helper of the Inst contract: the shared helper of the SDD business core,
+    /// with the action typed as this contract's <see cref="AktionTyp"/>.
+    /// </summary>
+    public static class SddHelper {
+
+        public static IList GetCollection(IDataObject dataObject, Dictionary<string, IList> collectionDictionary, string key) {
+            return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.GetCollection(dataObject, collectionDictionary, key);
+        }
+
+        public static void SetAction(AktionArt typ, bool undo, IDataObject dataObject) {
+            Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.SetAction(typ, undo, dataObject);
+        }
+
+        public static AktionTyp GetAction(IDataObject dataObject) {
+            return (AktionTyp)Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.GetAction(dataObject);
+        }
+
+        public static bool ActionExists(object Object) {
+            return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.ActionExists(Object);
+        }
+
+        public static object Clone(object source) {
+            return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(source);
+        }
+
+        public static void Copy(object source, object target) {
+            Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(source, target);
+        }
+    }
+}
