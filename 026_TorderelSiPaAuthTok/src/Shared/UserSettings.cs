@@ -72,7 +72,7 @@ public class UserSettingsService : IUserSettingsService, IDisposable
         {
             this.logger.LogInformation("Load User settings file: {0}", this.fileName);
 
-            await using var fs = File.OpenRead(this.fileName);
+            using var fs = File.OpenRead(this.fileName);
             // ConfigureAwait(true) resumes on the caller's context, so the fields set below are
             // updated on the same context that started the load.
             var userSettings = await JsonSerializer.DeserializeAsync<UserSettings>(fs, this.jsonSerializerOptions).ConfigureAwait(true);
@@ -133,7 +133,7 @@ public class UserSettingsService : IUserSettingsService, IDisposable
 
             // File.Create truncates an existing file, so a failed serialization can leave a
             // partially written file behind.
-            await using var fs = File.Create(this.fileName);
+            using var fs = File.Create(this.fileName);
             await JsonSerializer.SerializeAsync(fs, this.userSettings, this.jsonSerializerOptions).ConfigureAwait(true);
 
             this.logger.LogInformation("User settings saved successfully");

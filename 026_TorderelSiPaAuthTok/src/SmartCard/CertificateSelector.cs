@@ -53,8 +53,7 @@ internal class CertificateSelector : IDisposable
         {
             null or { Count: 0 } => new CertResponse( CertResponse.ErrorStateEnum.NoCertificate, null ),
             { Count: 1 } => new CertResponse( certificates[0] ),
-            { Count: > 1 } => new CertResponse( CertResponse.ErrorStateEnum.MultipleCertificates, certificates ),
-            _ => new CertResponse( CertResponse.ErrorStateEnum.NoCertificate, null )
+            { Count: > 1 } => new CertResponse( CertResponse.ErrorStateEnum.MultipleCertificates, certificates )
         };
     }
 

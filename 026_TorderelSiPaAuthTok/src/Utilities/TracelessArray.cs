@@ -104,7 +104,7 @@ public class TracelessArray<T> : IDisposable, IEnumerable<T>
         {
             // The values are zeroed before the handle is freed, and only on explicit Dispose; the
             // finalizer path leaves them untouched.
-            Array.Clear( this.Values );
+            Array.Clear( this.Values, 0, this.Values.Length );
             this.pinnedHandle.Free();
         }
 

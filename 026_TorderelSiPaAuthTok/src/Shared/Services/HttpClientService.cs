@@ -16,7 +16,7 @@ public class HttpClientService : IHttpClientService
     private SecureString userPassword;
     private int port;
     private bool isDisposed;
-    private SocketsHttpHandler httpHandler;
+    private HttpClientHandler httpHandler;
     private HttpClient httpClient;
 
     public HttpClientService(ILogger<HttpClientService> logger)
@@ -108,32 +108,29 @@ public class HttpClientService : IHttpClientService
         httpClient?.Dispose();
         httpHandler?.Dispose();
 
-        // Only the connect phase is bounded here; HttpClient.Timeout keeps its own default for the
-        // whole request.
+        // .NET Framework's HttpClientHandler has no connect timeout of its own: the connect phase is
+        // bounded by HttpClient.Timeout, whose default is the same 100 seconds.
         TimeSpan httpRequestTimeoutInSeconds = TimeSpan.FromSeconds(100d); // timout for any connection timeout equivalent number or equal
 
         switch (proxyMode)
         {
             case ProxyMode.NoProxy:
-                httpHandler = new SocketsHttpHandler
+                httpHandler = new HttpClientHandler
                               {
-                                  UseProxy = false,
-                                  ConnectTimeout = httpRequestTimeoutInSeconds
+                                  UseProxy = false
                               };
                 break;
             case ProxyMode.SystemProxy:
-                httpHandler = new SocketsHttpHandler
+                httpHandler = new HttpClientHandler
                               {
-                                  UseProxy = true,
-                                  ConnectTimeout = httpRequestTimeoutInSeconds
+                                  UseProxy = true
                               };
                 break;
             case ProxyMode.CustomProxy:
 
-                httpHandler = new SocketsHttpHandler
+                httpHandler = new HttpClientHandler
                               {
-                                  UseProxy = true,
-                                  ConnectTimeout = httpRequestTimeoutInSeconds
+                                  UseProxy = true
                               };
                 
                 // The address is built as "host:port", e.g. "proxy.local" and 8080 give

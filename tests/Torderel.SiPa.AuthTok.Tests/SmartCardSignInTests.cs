@@ -1,0 +1,32 @@
+using System.Threading.Tasks;
+using Torderel.SiPa.AuthTok.Shared.Contract;
+using Xunit;
+
+namespace Torderel.SiPa.AuthTok.Tests
+{
+    [Collection("SmartCard")]
+    public class SmartCardSignInTests
+    {
+        [Fact]
+        public async Task AuthenticateAsync_SignsWithTheCardAfterTheRightPin_AndRefusesAWrongOne()
+        {
+            using (CardSignIn signIn = new CardSignIn())
+            {
+                signIn.Reader.Insert(CardSignIn.Card);
+
+                Assert.False(signIn.Reader.EnterPin("000000"));
+                AuthenticateResult refused = await signIn.Adapter.AuthenticateAsync(null, CardSignIn.Card.Certificate);
+                Assert.Equal(AuthenticateResult.ErrorStateEnum.Exception, refused.ErrorState);
+                Assert.False(signIn.Adapter.IsAuthenticated);
+
+                Assert.True(signIn.Reader.EnterPin(CardSignIn.Pin));
+                AuthenticateResult result = await signIn.Adapter.AuthenticateAsync(null, CardSignIn.Card.Certificate);
+
+                Assert.Equal(AuthenticateResult.ErrorStateEnum.Successful, result.ErrorState);
+                Assert.True(signIn.Adapter.IsAuthenticated);
+                Assert.Equal("Erika Mustermann", signIn.Adapter.UserName);
+                Assert.Equal(CardSignIn.Card.Certificate.SerialNumber, signIn.Adapter.SerialNumber);
+            }
+        }
+    }
+}
