@@ -39,9 +39,9 @@ namespace Torderel.Framework.RemoteServiceModel
 		public RemoteServiceException()
 			: base(new RemoteServiceExceptionDetail(), string.Empty)
 		{
-			// Empty message gives Minimal priority; every other id-only constructor defaults to
-			// Normal.
-			this.Initialize(string.Empty, ExceptionMessagePriority.Minimal, 0, null, null, HostApplicationKeyHelper.HostApplicationKey, false, null);
+			// Empty message gives Low priority; every other id-only constructor defaults to
+			// Middle.
+			this.Initialize(string.Empty, ExceptionMessagePriority.Low, 0, null, null, HostApplicationKeyHelper.HostApplicationKey, false, null);
 		}
 
 		public RemoteServiceException(
@@ -49,7 +49,7 @@ namespace Torderel.Framework.RemoteServiceModel
 			bool secureMessageText)
 		: base(new RemoteServiceExceptionDetail(), message ?? string.Empty)
 		{
-			// Priority comes from the message: Normal when it is non-empty, Minimal when null or
+			// Priority comes from the message: Middle when it is non-empty, Low when null or
 			// empty.
 			this.Initialize(message, string.Empty, 0, null, secureMessageText, null);
 		}
@@ -129,7 +129,7 @@ namespace Torderel.Framework.RemoteServiceModel
 		public RemoteServiceException([NotNull] string id)
 		: base(new RemoteServiceExceptionDetail(), string.Empty)
 		{
-			this.Initialize(id, ExceptionMessagePriority.Normal, 0, null, null, HostApplicationKeyHelper.HostApplicationKey, false, null);
+			this.Initialize(id, ExceptionMessagePriority.Middle, 0, null, null, HostApplicationKeyHelper.HostApplicationKey, false, null);
 		}
 
 		public RemoteServiceException(
@@ -137,7 +137,7 @@ namespace Torderel.Framework.RemoteServiceModel
 			Exception innerException)
 			: base(new RemoteServiceExceptionDetail(), string.Empty)
 		{
-			this.Initialize(id, ExceptionMessagePriority.Normal, 0, null, null, HostApplicationKeyHelper.HostApplicationKey, false, innerException);
+			this.Initialize(id, ExceptionMessagePriority.Middle, 0, null, null, HostApplicationKeyHelper.HostApplicationKey, false, innerException);
 		}
 
 		public RemoteServiceException(
@@ -165,7 +165,7 @@ namespace Torderel.Framework.RemoteServiceModel
 			[CanBeNull] RemoteServiceExceptionDetail remoteServiceExceptionDetail)
 			: base(remoteServiceExceptionDetail ?? new RemoteServiceExceptionDetail(), string.Empty)
 		{
-			// Empty message gives Minimal priority even when the detail carries its own priority.
+			// Empty message gives Low priority even when the detail carries its own priority.
 			this.Initialize(string.Empty, false, remoteServiceExceptionDetail, null);
 		}
 
@@ -486,8 +486,8 @@ namespace Torderel.Framework.RemoteServiceModel
 		}
 
 		/// <summary>
-		/// A null or empty message always gives Minimal; otherwise the detail's integer priority is
-		/// cast to the enum, or Normal without a detail.
+		/// A null or empty message always gives Low; otherwise the detail's integer priority is
+		/// cast to the enum, or Middle without a detail.
 		/// </summary>
 		private static ExceptionMessagePriority DeterminePriority([CanBeNull] string message, [CanBeNull] RemoteServiceExceptionDetail remoteServiceExceptionDetail)
 		{
@@ -495,7 +495,7 @@ namespace Torderel.Framework.RemoteServiceModel
 			{
 				if (remoteServiceExceptionDetail == null)
 				{
-					return ExceptionMessagePriority.Normal;
+					return ExceptionMessagePriority.Middle;
 				}
 
 				return (ExceptionMessagePriority)Enum.ToObject(
@@ -503,7 +503,7 @@ namespace Torderel.Framework.RemoteServiceModel
 							remoteServiceExceptionDetail.ExceptionMessagePriority);
 			}
 
-			return ExceptionMessagePriority.Minimal;
+			return ExceptionMessagePriority.Low;
 		}
 
 		[CanBeNull]

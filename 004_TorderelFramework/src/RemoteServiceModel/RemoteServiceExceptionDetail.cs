@@ -23,7 +23,7 @@ namespace Torderel.Framework.RemoteServiceModel
 		private ExtensionDataObject extensionDataObject;
 
 		/// <summary>
-		/// Every constructor ends with an empty-string id and Normal priority unless told
+		/// Every constructor ends with an empty-string id and Middle priority unless told
 		/// otherwise.
 		/// </summary>
 		public RemoteServiceExceptionDetail()
@@ -48,7 +48,7 @@ namespace Torderel.Framework.RemoteServiceModel
 			this.RequestId = requestId;
 			this.HelpLink = helpLink;
 			// Stored as an int so the enum's type is not part of the data contract.
-			this.ExceptionMessagePriority = (int)Torderel.Framework.Diagnostics.ExceptionMessagePriority.Normal;
+			this.ExceptionMessagePriority = (int)Torderel.Framework.Diagnostics.ExceptionMessagePriority.Middle;
 		}
 
 		/// <summary>

@@ -24,6 +24,7 @@ using Torderel.Framework.Security;
 using Torderel.Framework.SettingsModel;
 using Torderel.Framework.Utility;
 using Torderel.Framework.WorkItemModel;
+using Torderel.Framework.WorkItemModel.Services;
 
 namespace Torderel.Framework.ApplicationModel {
 	/// <summary>

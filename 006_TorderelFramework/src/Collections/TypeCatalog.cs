@@ -158,6 +158,15 @@ namespace Torderel.Framework.Collections
         }
 
         /// <summary>
+        /// Registers the type named <paramref name="typeName"/> (assembly-qualified) under the key;
+        /// it is resolved on the first lookup.
+        /// </summary>
+        public bool Add(string key, string typeName)
+        {
+            return this.Add(key, typeName, null, InstanceLocation.None);
+        }
+
+        /// <summary>
         /// Adds an entry to the catalog that locates instances of a 
         /// registered type for the key at the specified location.
         /// </summary>

@@ -1613,6 +1613,12 @@ namespace Torderel.Framework.ConfigurationModel
     /// <param name="type"></param>
     /// <param name="configItem"></param>
     /// <param name="key"></param>
+    void IConfigurationRepository.Write(object configItem, object key)
+    {
+      Guard.ArgumentNotNull(configItem, "configItem");
+      AsConfigurationRepository.Write(configItem.GetType(), configItem, key, defaultContext);
+    }
+
     void IConfigurationRepository.Write(Type type, object configItem, object key)
     {
       AsConfigurationRepository.Write(type, configItem, key, defaultContext);

@@ -87,6 +87,12 @@ namespace Torderel.Framework.ConfigurationModel
 		/// configItem.
 		/// </summary>
 		void Write(object configItem);
+
+		/// <summary>
+		/// Writes <paramref name="configItem"/> under <paramref name="key"/> in the section of its
+		/// own type.
+		/// </summary>
+		void Write([NotNull] object configItem, object key);
 		void Write(Type type, object configItem, object key);
 		void Write(Type type, object configItem, object key, object[] attributeOverrides);
 		void Write(Type type, object configItem, object key, object[] attributeOverrides, IDictionary<string, string> metadata);

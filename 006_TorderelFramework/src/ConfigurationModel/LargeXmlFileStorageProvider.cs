@@ -48,8 +48,8 @@ namespace Torderel.Framework.ConfigurationModel
         /// </summary>
         [InjectionConstructor]
         public LargeXmlFileStorageProvider(
-            [Dependency(Name = "configurationContext", NotPresentBehavior = NotPresentBehavior.ReturnNull)] IConfigurationContext configurationContext,
-            [Dependency(Name = "xmlfilestorage://xmldocumentrepository", NotPresentBehavior = NotPresentBehavior.CreateNew, SearchMode = SearchMode.Local)] XmlDocumentRepository repository)
+            [Dependency(Name = "configurationContext", NotPresentBehavior = ObjectBuilder.NotPresentBehavior.ReturnNull)] IConfigurationContext configurationContext,
+            [Dependency(Name = "xmlfilestorage://xmldocumentrepository", NotPresentBehavior = ObjectBuilder.NotPresentBehavior.CreateNew, SearchMode = SearchMode.Local)] XmlDocumentRepository repository)
         {
             this.configurationContext = configurationContext;
             // The repository is shared between providers and caches one indexed document per file.

@@ -117,6 +117,10 @@ namespace Torderel.Framework.ConfigurationModel {
         IKeyValueDictionary<string, object> ISectionHandlerSetup.CustomParameters {
             get { return customParameters; }
         }
+
+        internal IKeyValueDictionary<string, object> CustomParameters {
+            get { return customParameters; }
+        }
         #endregion
 
         #region INotifyPropertyChanged Members

@@ -22,6 +22,10 @@ namespace Torderel.Framework.ConfigurationModel {
         /// <param name="version">The section version.</param>
         /// <param name="sectionHandlerRef">The section handler ref.</param>
         /// <param name="storageProviderRef">The storage provider ref.</param>
+        public SectionSetup(Type sectionType, string version, string sectionHandlerRef, string storageProviderRef)
+            : this(sectionType.FullName, version, sectionHandlerRef, storageProviderRef) {
+        }
+
         public SectionSetup(string key, string version, string sectionHandlerRef, string storageProviderRef) {
             // Key and version are readonly and fixed here. The handler and storage refs can be
             // reassigned later through ISectionSetup.
@@ -154,7 +158,7 @@ namespace Torderel.Framework.ConfigurationModel {
         /// Gets the custom parameters.
         /// </summary>
         /// <value>The custom parameters.</value>
-        private IKeyValueDictionary<string, object> CustomParameters {
+        internal IKeyValueDictionary<string, object> CustomParameters {
             get { return customParameters; }
         }
         #endregion

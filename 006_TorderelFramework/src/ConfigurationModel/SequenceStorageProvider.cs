@@ -61,7 +61,7 @@ namespace Torderel.Framework.ConfigurationModel {
         /// </summary>
         /// <param name="configManagerCache">The configuration manager cache.</param>
         [InjectionConstructor]
-        public SequenceStorageProvider([Dependency(Name = "configurationManagerCache", CreateType = typeof(ConfigurationManagerCache), NotPresentBehavior = NotPresentBehavior.ReturnNull)] [NotNull] object configManagerCache) {
+        public SequenceStorageProvider([Dependency(Name = "configurationManagerCache", CreateType = typeof(ConfigurationManagerCache), NotPresentBehavior = ObjectBuilder.NotPresentBehavior.ReturnNull)] [NotNull] object configManagerCache) {
             // The argument is typed as object because the container may resolve it to null
             // (ReturnNull); the guard turns that into an early failure and the cast requires a
             // ConfigurationManagerCache.
@@ -80,7 +80,7 @@ namespace Torderel.Framework.ConfigurationModel {
         ///     Gets the configuration context.
         /// </summary>
         /// <value>The configuration context.</value>
-        [Dependency(Name = "configurationContext", NotPresentBehavior = NotPresentBehavior.ReturnNull)]
+        [Dependency(Name = "configurationContext", NotPresentBehavior = ObjectBuilder.NotPresentBehavior.ReturnNull)]
         public IConfigurationContext ConfigurationContext { get => configurationContext; set => configurationContext = value; }
 
         /// <summary>

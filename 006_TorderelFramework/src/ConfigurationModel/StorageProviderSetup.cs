@@ -114,6 +114,10 @@ namespace Torderel.Framework.ConfigurationModel {
         IKeyValueDictionary<string, object> IStorageProviderSetup.CustomParameters {
             get { return customParameters; }
         }
+
+        internal IKeyValueDictionary<string, object> CustomParameters {
+            get { return customParameters; }
+        }
         #endregion
 
         #region INotifyPropertyChanged Members

@@ -48,7 +48,9 @@ namespace Torderel.Framework.ConfigurationModel
       this.sectionType = type;
       // The serializer is built here for the section type, so Serialize and Deserialize both
       // require Init to have run first.
-      xs = new XmlSerializer(this.sectionType);
+      // The section types name a pre-generated serializer ([XmlSerializerAssembly]) that is not
+      // part of this build; the overrides constructor generates the serializer at run time instead.
+      xs = new XmlSerializer(this.sectionType, new XmlAttributeOverrides());
       // Inherited attributes count, but only the first one is used. Without one, the in-memory
       // data version is null.
       var attrs = (ConfigurationDataVersionAttribute[])sectionType.GetCustomAttributes(typeof(ConfigurationDataVersionAttribute), true);

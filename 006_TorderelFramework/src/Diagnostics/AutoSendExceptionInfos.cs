@@ -8,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Torderel.Framework.Diagnostics.Exceptions;
 using Torderel.Framework.Diagnostics.RealTimeTracing.Tools;
+using Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine;
 using Torderel.Framework.Utility.FeatureToggles;
 using JetBrains.Annotations;
 using Microsoft.Win32;

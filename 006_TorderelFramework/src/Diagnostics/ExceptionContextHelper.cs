@@ -482,7 +482,7 @@ namespace Torderel.Framework.Diagnostics
             {
                 sb = new StringBuilder();
 
-                sb.AppendLine(WithIC("TimeStamp={0:D}, {0:HH:mm:ss.fff}", DateTime.Now));
+                sb.AppendLine("TimeStamp={0:D}, {0:HH:mm:ss.fff}".WithIC(DateTime.Now));
 
                 AppendExceptionTicketInformation(workItem, sb);
 

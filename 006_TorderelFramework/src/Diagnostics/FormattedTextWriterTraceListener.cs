@@ -231,7 +231,7 @@ namespace Torderel.Framework.Diagnostics
         /// <param name="level"></param>
         /// <param name="id"></param>
         /// <param name="data"></param>
-        public override void TraceData(TraceEventCache eventCache, string source, TraceEventType level, int id, object data)
+        public override void TraceData(TraceEventCache eventCache, string source, System.Diagnostics.TraceEventType level, int id, object data)
         {
             if (this.Slave != null)
             {

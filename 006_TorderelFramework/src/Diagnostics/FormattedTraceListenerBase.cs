@@ -83,7 +83,7 @@ namespace Torderel.Framework.Diagnostics
         /// <summary>
         /// Writes the specified trace <paramref name="data"/>, using the current Formatter.
         /// </summary>
-        public override void TraceData(TraceEventCache eventCache, string source, TraceEventType eventType, int id, object data)
+        public override void TraceData(TraceEventCache eventCache, string source, System.Diagnostics.TraceEventType eventType, int id, object data)
         {
             //The general priority of the output is to honor any specified trace formatter first. 
             //If a trace format is not specified, then output is based on the ToString method of the owning data object.

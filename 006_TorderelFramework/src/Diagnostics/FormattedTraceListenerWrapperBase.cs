@@ -67,7 +67,7 @@ namespace Torderel.Framework.Diagnostics
         /// <param name="level">A SourceLevels object that contains event type information. This is the event type of the trace event.</param>
         /// <param name="id">A numeric identifier for the event.</param>
         /// <param name="data">The trace data to emit.</param>
-        public override void TraceData(TraceEventCache eventCache, string source, TraceEventType level, int id, params object[] data)
+        public override void TraceData(TraceEventCache eventCache, string source, System.Diagnostics.TraceEventType level, int id, params object[] data)
         {
             // Accessing Slave may create the slave listener on first use.
             this.Slave?.TraceData(eventCache, source, level, id, data);
@@ -81,7 +81,7 @@ namespace Torderel.Framework.Diagnostics
         /// <param name="level"></param>
         /// <param name="id"></param>
         /// <param name="data"></param>
-        public override void TraceData(TraceEventCache eventCache, string source, TraceEventType level, int id, object data)
+        public override void TraceData(TraceEventCache eventCache, string source, System.Diagnostics.TraceEventType level, int id, object data)
         {
             if (this.Slave != null)
             {
@@ -114,7 +114,7 @@ namespace Torderel.Framework.Diagnostics
         /// <param name="level">One of the enumeration values that specifies the event type of the trace data.</param>
         /// <param name="id">A numeric identifier for the event.</param>
         /// <param name="message">A message to write.</param>
-        public override void TraceEvent(TraceEventCache eventCache, string source, TraceEventType level, int id, string message)
+        public override void TraceEvent(TraceEventCache eventCache, string source, System.Diagnostics.TraceEventType level, int id, string message)
         {
             this.Slave?.TraceEvent(eventCache, source, level, id, message);
         }
@@ -129,7 +129,7 @@ namespace Torderel.Framework.Diagnostics
         /// <param name="format">A message format</param>
         /// <param name="args">Any number of Objects to write using format</param>
         [StringFormatMethod("format")]
-        public override void TraceEvent(TraceEventCache eventCache, string source, TraceEventType level, int id, string format, params object[] args)
+        public override void TraceEvent(TraceEventCache eventCache, string source, System.Diagnostics.TraceEventType level, int id, string format, params object[] args)
         {
             this.Slave?.TraceEvent(eventCache, source, level, id, format, args);
         }

@@ -31,7 +31,7 @@ namespace Torderel.Framework.Diagnostics
 			this.listenerSetup = listenerSetup;
 		}
 
-		public override void TraceData(TraceEventCache eventCache, string source, TraceEventType eventType, int id, object data)
+		public override void TraceData(TraceEventCache eventCache, string source, System.Diagnostics.TraceEventType eventType, int id, object data)
 		{
 			// Anything that is not an ITraceEntry is dropped silently; only entries reach the
 			// buffer.
@@ -76,8 +76,8 @@ namespace Torderel.Framework.Diagnostics
 							SessionFileMode.Create);
 						// Header lines are written before the entries so each dump in the file
 						// starts with a separator and the listener name.
-						fileListener.TraceData(null, string.Empty, TraceEventType.Information, 0, "*********************************************************");
-						fileListener.TraceData(null, string.Empty, TraceEventType.Information, 0, string.Format(CultureInfo.InvariantCulture, "[{0}] Dumping entries for Listener '{1}'", DateTime.Now, this.Name));
+						fileListener.TraceData(null, string.Empty, System.Diagnostics.TraceEventType.Information, 0, "*********************************************************");
+						fileListener.TraceData(null, string.Empty, System.Diagnostics.TraceEventType.Information, 0, string.Format(CultureInfo.InvariantCulture, "[{0}] Dumping entries for Listener '{1}'", DateTime.Now, this.Name));
 						foreach (ITraceEntry traceEntry in this.bufferedTraceEntries)
 						{
 							fileListener.TraceData(null, string.Empty, traceEntry.SystemTraceEventType, traceEntry.EventId, traceEntry);

@@ -11,5 +11,11 @@ namespace Torderel.Framework.EventModel
         Background,
 
         UserInterface,
+
+        PublisherThread = Publisher,
+
+        OriginalCaller = Publisher,
+
+        Foreground = UserInterface,
     }
 }

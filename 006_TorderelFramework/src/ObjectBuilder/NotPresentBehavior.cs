@@ -10,6 +10,17 @@ namespace Torderel.Framework.ObjectBuilder {
 	public enum NotPresentBehavior {
 		CreateNew,
 		ReturnNull,
-		Throw
+		Throw,
+		NotSatisfied = ReturnNull,
+		Ignore = ReturnNull,
+		DoNothing = ReturnNull,
+		DoNotAssign = ReturnNull,
+		ThrowsException = Throw,
+		Exception = Throw,
+		ThrowIfNotPresent = Throw,
+		NotCreatedAndRaiseException = Throw,
+		NotAllowed = Throw,
+		Fail = Throw,
+		ApplicationError = Throw
 	}
 }

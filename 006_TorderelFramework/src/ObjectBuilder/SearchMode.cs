@@ -5,6 +5,7 @@ namespace Torderel.Framework.ObjectBuilder
 	/// </summary>
 	public enum SearchMode {
 		Up,
-		Local
+		Local,
+		Cumulative
 	}
 }

@@ -16,7 +16,7 @@ namespace Torderel.Framework.PlugInModel {
 		/// The context may be null, and the result may be null too.
 		/// </summary>
 		[CanBeNull]
-		Collections.IKeyedObjectCollection<IPlugInPackage> GetPlugInPackages([CanBeNull] IConfigurationContext componentContext);
+		Collections.IKeyedObjectCollection<IPlugInPackage> GetPlugInPackages([CanBeNull] IConfigurationContext componentContext = null);
 
 		/// <summary>
 		/// Returns null when no package matches.

@@ -97,6 +97,16 @@ namespace Torderel.Framework.PlugInModel {
 		/// <param name="policies">A list of policies that should be applied while the plug-in is built up.</param>
 		/// <exception cref="T:Torderel.Framework.Exceptions.UncheckedArgumentNullException"><paramref name="plugIn" /> is <see langword="null" />.</exception>
 		[ContractAnnotation("plugIn:null => halt")]
+		/// <summary>
+		/// Adds every plug-in of <paramref name="plugIns"/>.
+		/// </summary>
+		public void AddRange([NotNull, ItemNotNull] IEnumerable<IPlugInInfo> plugIns) {
+			Guard.ArgumentNotNull(plugIns, nameof(plugIns));
+			foreach (IPlugInInfo plugIn in plugIns) {
+				Add(plugIn);
+			}
+		}
+
 		public void Add([NotNull] IPlugInInfo plugIn, params PolicyList[] policies) {
 			this.Add(plugIn, (IConfigurationContext)null, policies);
 		}

@@ -12,7 +12,7 @@ namespace Torderel.Framework.PlugInModel
     using Torderel.Framework.Diagnostics;
     using Torderel.Framework.EventModel;
     using Torderel.Framework.ObjectBuilder;
-    using Torderel.Framework.PlugInModel.Build;
+    using NotPresentBehavior = Torderel.Framework.ConfigurationModel.NotPresentBehavior;
     using Torderel.Framework.ServiceModel;
     using Torderel.Framework.Utility;
     using Torderel.Framework.WorkItemModel;

@@ -11,7 +11,6 @@ using Torderel.Framework.EventModel;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PlugInModel;
 using Torderel.Framework.Properties;
-using Torderel.Framework.ServerModel.EndpointInformation;
 using Torderel.Framework.WorkItemModel;
 
 namespace Torderel.Framework.RemoteServiceModel

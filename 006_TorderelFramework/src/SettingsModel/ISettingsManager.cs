@@ -3,6 +3,7 @@ namespace Torderel.Framework.SettingsModel
   using System;
   using System.Collections.Generic;
   using System.Collections.ObjectModel;
+  using Torderel.Framework.ConfigurationModel;
   using Torderel.Framework.Diagnostics;
   using Torderel.Framework.EventModel;
 

@@ -4,6 +4,7 @@ namespace Torderel.Framework.SettingsModel
 	using System.Diagnostics.CodeAnalysis;
 	using Torderel.Framework.Diagnostics;
 	using Torderel.Framework.ObjectBuilder;
+	using NotPresentBehavior = Torderel.Framework.ConfigurationModel.NotPresentBehavior;
 
 	/// <summary>
 	/// Attribute for marking dependencies on <see cref="ISettings"/> objects.

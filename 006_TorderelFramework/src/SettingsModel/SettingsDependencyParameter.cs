@@ -1,6 +1,7 @@
 using System;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.ObjectBuilder;
+using NotPresentBehavior = Torderel.Framework.ConfigurationModel.NotPresentBehavior;
 using Torderel.Framework.WorkItemModel;
 
 namespace Torderel.Framework.SettingsModel

@@ -8,6 +8,7 @@ namespace Torderel.Framework.SettingsModel
 	using Torderel.Framework.ConfigurationModel;
 	using Torderel.Framework.Diagnostics;
 	using Torderel.Framework.ObjectBuilder;
+	using NotPresentBehavior = Torderel.Framework.ConfigurationModel.NotPresentBehavior;
 
 	/// <summary>
 	/// Strategy for handling dependencies on <see cref="ISettings"/> objects for management and persisting them properly.

@@ -2,6 +2,7 @@ namespace Torderel.Framework.SettingsModel
 {
 	using System;
 	using System.Diagnostics;
+	using Torderel.Framework.ConfigurationModel;
 	using Torderel.Framework.Diagnostics;
 
 	/// <summary>

@@ -16,6 +16,7 @@ namespace Torderel.Framework.SettingsModel
   using Torderel.Framework.Diagnostics;
   using Torderel.Framework.Diagnostics.Exceptions;
   using Torderel.Framework.ObjectBuilder;
+  using NotPresentBehavior = Torderel.Framework.ConfigurationModel.NotPresentBehavior;
   using Torderel.Framework.ServiceModel;
   using Torderel.Framework.Utility;
   using Torderel.Framework.WorkItemModel;

@@ -129,11 +129,7 @@ namespace Torderel.Framework.Utility
       {
         // A relative name resolves against the current working directory, and an absolute path is
         // checked as it stands.
-        assemblyPath = Path.GetFullPath(assemblyFile);
-        if (!File.Exists(assemblyPath))
-        {
-          assemblyPath = null;
-        }
+        assemblyPath = ExistingFile(Path.GetFullPath(assemblyFile));
       }
 
       // 3.b) configured search path
@@ -151,15 +147,43 @@ namespace Torderel.Framework.Utility
       return assemblyPath;
     }
 
+    /// <summary>
+    /// The path of the file as it exists: the path itself, or on a file system that tells case
+    /// apart (Mono on Linux) the file of the directory whose name differs only in case
+    /// (e.g. "X.DLL" for "x.dll"); <see langword="null"/> when there is none.
+    /// </summary>
+    [CanBeNull]
+    private static string ExistingFile([NotNull] string path)
+    {
+      if (File.Exists(path))
+      {
+        return path;
+      }
+      string directory = Path.GetDirectoryName(path);
+      string fileName = Path.GetFileName(path);
+      if (string.IsNullOrEmpty(directory) || !Directory.Exists(directory))
+      {
+        return null;
+      }
+      foreach (string candidate in Directory.GetFiles(directory))
+      {
+        if (string.Equals(Path.GetFileName(candidate), fileName, StringComparison.OrdinalIgnoreCase))
+        {
+          return candidate;
+        }
+      }
+      return null;
+    }
+
     [CanBeNull]
     private static string FindFile([NotNull] string fileName, [NotNull] IEnumerable<string> paths)
     {
       foreach(string path in paths)
       {
-        var fullPath = Path.Combine(path, fileName);
-        if (File.Exists(fullPath))
+        var fullPath = ExistingFile(Path.GetFullPath(Path.Combine(path, fileName)));
+        if (fullPath != null)
         {
-          return Path.GetFullPath(fullPath);
+          return fullPath;
         }
       }
       
@@ -218,7 +242,7 @@ namespace Torderel.Framework.Utility
         try
         {
           // Prefetch assembly header
-          assembly = Assembly.ReflectionOnlyLoadFrom(assemblyPath);
+          assembly = Assembly.ReflectionOnlyLoadFrom(ExistingFile(assemblyFullPath) ?? assemblyFullPath);
 
           // Load the assembly from the file
           assembly = Assembly.LoadFrom(assembly.Location);
@@ -235,7 +259,7 @@ namespace Torderel.Framework.Utility
 
           // If the reflection-only load or the cache registration fails with a FileLoadException,
           // the assembly is loaded directly. It is then not cached, so later calls load it again.
-          assembly = Assembly.LoadFrom(assemblyPath);
+          assembly = Assembly.LoadFrom(ExistingFile(assemblyFullPath) ?? assemblyFullPath);
         }
 
         // Search for an serializer assembly

@@ -9,6 +9,7 @@ using Torderel.Framework.ConfigurationModel;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.ObjectBuilder;
+using NotPresentBehavior = Torderel.Framework.ConfigurationModel.NotPresentBehavior;
 using Torderel.Framework.PlugInModel;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.WorkItemModel;

@@ -9,6 +9,16 @@ namespace Torderel.Framework.Diagnostics.Exceptions
         ExceptionMessage,
         NewStartRecommendation,
         Unexpected,
-        Message
+        Message,
+        
+        Nothing,
+        
+        UnknownException,
+        
+        HelpInsteadOfUnknownException,
+        
+        HelpInsteadOfFullstackTrace,
+        
+        RestartBecauseBadTimingException
     }
 }

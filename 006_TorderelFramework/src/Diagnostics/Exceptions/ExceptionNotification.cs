@@ -129,13 +129,13 @@ namespace Torderel.Framework.Diagnostics.Exceptions
         /// ExceptionNotificationRole.FallbackNotifier
         /// </seealso>
         public static void Write(string caption, string message,
-            WorkItem workItem, bool isUnhandled)
+            WorkItem workItem = null, bool isUnhandledException = false)
         {
             // Notifier is read twice; the getter returns the cached instance on the second read
             // after the first one succeeds.
             if (Notifier != null)
             {
-                Notifier.Write(caption, message, workItem, isUnhandled);
+                Notifier.Write(caption, message, workItem, isUnhandledException);
             }
             // This is a fallback functionality of normal default notification for non UI libraries because of design
             // which now not working in releases < AC 9.0.3

@@ -1,7 +1,6 @@
 using System.Globalization;
 using System.Security;
 using Torderel.Framework.ApplicationModel;
-using Torderel.Framework.DiModel;
 using Torderel.Framework.PlugInModel;
 using Torderel.Framework.Properties;
 

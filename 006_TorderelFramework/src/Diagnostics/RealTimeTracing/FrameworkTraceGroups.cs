@@ -8,6 +8,8 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
     {
         protected const OPDomain DOMAIN = OPDomain.fx;
 
+        protected const OPDomain _DOMAIN = DOMAIN;
+
         protected FrameworkTraceGroups()
         {
         }
@@ -106,6 +108,12 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
             WinFormsMicroparts = 41,
 
             Tools = 42,
+
+            AppLauncherApplication = AppLauncher,
+
+            PresentationModelApplication = PresentationModel,
+
+            Context = AppContext,
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Torderel.Framework.UIEventingModel;
 
 namespace Torderel.Framework.Diagnostics.Exceptions.UnhandledExceptions
 {

@@ -1,5 +1,4 @@
 using System;
-using Torderel.Framework.UIEventingModel;
 using JetBrains.Annotations;
 
 namespace Torderel.Framework.Diagnostics.Exceptions.UnhandledExceptions

@@ -1,0 +1,13 @@
+namespace Torderel.Framework.Collections
+{
+    /// <summary>
+    /// Liefert den Namespace als Trace-Kategorie.
+    /// </summary>
+    internal static class Namespace
+    {
+        /// <summary>
+        /// Trace-Kategorie dieses Namespaces.
+        /// </summary>
+        public static string TraceCategory { get; } = typeof(Namespace).Namespace;
+    }
+}
