@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Torderel.Framework.Diagnostics;
-using Torderel.Framework.Windows.Forms.Resources;
+using Torderel.Framework.Windows.Forms.Properties;
 
 namespace Torderel.Framework.Windows.Forms
 {

@@ -20,6 +20,7 @@ using Torderel.Framework.WorkItemModel;
 
 namespace Torderel.Framework.Windows.Forms
 {
+	using Environment = System.Environment;
 	/// <summary>
 	/// Notification for displaying exception dialog
 	/// </summary>

@@ -11,11 +11,12 @@ using System.Drawing.Printing;
 
 namespace Torderel.Framework.Windows.Forms
 {
+	using Environment = System.Environment;
     /// <summary>
     /// Dieser Dialog zeigt einen Fehlerbericht an, welchen
     /// man verschicken, drucken oder in einer Datei abspeichern kann.
     /// </summary>
-    public class ExceptionReportDialog : Form
+    public partial class ExceptionReportDialog : Form
     {
         string exceptionReport;
         ExceptionTraceAndSendInformation exceptionTraceAndSendInformation;

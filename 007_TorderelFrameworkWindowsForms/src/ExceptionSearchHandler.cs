@@ -115,7 +115,12 @@ namespace Torderel.Framework.Windows.Forms
         /// derives from it, and each new call overwrites it.
         /// </summary>
         private static int panelWidth;
-        private const string UriStringToSearchInterface = "http://www.knowledge-search.example/excSearch/{0}";
+        /// <summary>
+        /// The search interface: the base URL from the setting "ExceptionSearchBaseUrl" (appSettings), the
+        /// escaped error id appended as {0}.
+        /// </summary>
+        private static readonly string UriStringToSearchInterface =
+            (System.Configuration.ConfigurationManager.AppSettings["ExceptionSearchBaseUrl"] ?? "http://www.knowledge-search.example/excSearch/") + "{0}";
         private const int Timeout = 2000;
         
         private static BackgroundWorker backgroundWorker;

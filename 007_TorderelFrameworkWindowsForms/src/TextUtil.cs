@@ -8,7 +8,8 @@ namespace Torderel.Framework.Windows.Forms
     using Torderel.Framework;
     using Diagnostics;
     using Interop.WinApi;
-    using Interop.WinApi.Graphics.Gdi;
+    using Interop.WinApi.Graphics;
+    using static Interop.WinApi.Graphics.Gdi;
 
     /// <summary>
     /// Helper class for drawing text

@@ -1,6 +1,7 @@
 using Torderel.Framework.WorkItemModel;
 using Torderel.VGS.BusinessCore.MainController.Business;
 using System;
+using Environment = Torderel.VGS.BusinessCore.MainController.Business.Environment;
 
 namespace Torderel.VGS.BusinessCore.DataExchange
 {

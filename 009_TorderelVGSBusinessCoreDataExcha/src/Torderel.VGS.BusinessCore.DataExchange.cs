@@ -10,6 +10,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange {
     using Torderel.VGS.Data;
     using Torderel.VGS.DataContracts;
     using Torderel.VGS.ServiceContracts;
+    using OPCodes = Torderel.VGS.Core.Diagnostics.OPCodes;
     using System;
     using System.Collections.Generic;
     using System.IO;
@@ -414,7 +415,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange {
         /// <summary>
         /// Resolved on first use, which needs a non-null BusinessController.
         /// </summary>
-        protected IVGSManager VgsManager => this.vgsManager ?? (this.vgsManager = this.BusinessController.WorkItem.RootWorkItem.RemoteServices.Get<IVGSManager>());
+        protected IVGSManager VgsManager => this.vgsManager ?? (this.vgsManager = this.BusinessController.VgsManager);
 
         public string FilePath { get; }
 

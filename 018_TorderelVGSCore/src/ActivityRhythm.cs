@@ -37,6 +37,14 @@ namespace Torderel.VGS.Core
         ///     Monatlich beendet
         /// </summary>
         [Description("Monatlich beendet")]
-        MonthlyEnded = 18
+        MonthlyEnded = 18,
+
+        // Names the synchronisation uses: no rhythm, the yearly rhythm, the sub-order (monthly)
+        // rhythm, and the day and fixed kinds that belong to one instance only.
+        NoRhythm = None,
+        Year = Yearly,
+        SU = Monthly,
+        Fixed = 2,
+        Day = 3
     }
 }

@@ -41,6 +41,18 @@ namespace Torderel.VGS.Core
         /// <summary>
         /// Value: A <see cref="VJ"/>
         /// </summary>
-        Vj
+        Vj,
+
+        Bemerkung = Comment,
+
+        InboxComment,
+
+        PCC_BTN_OK,
+
+        PCC_CR_CONFIRM_CHKL_UPDATE_OPTION,
+
+        PCC_CR_CYCLE_IDENTIFIER,
+
+        PCC_LIBRARY_OK_MSG
     }
 }

@@ -40,6 +40,24 @@ namespace Torderel.VGS.Core
             HandleExceptionIntern(ex);
         }
 
+        /// <summary>
+        /// An error of the server component: the dialog says so, whatever the exception's type;
+        /// then it is logged.
+        /// </summary>
+        public static void HandleAppException(Exception ex)
+        {
+            ExceptionInfo.ShowException(ExceptionInfo.ProductName + ": Fehler in der Serverkomponente aufgetreten.", ex);
+            HandleExceptionIntern(ex);
+        }
+
+        /// <summary>
+        /// Any other error: shown to the user, then logged (as ShowException).
+        /// </summary>
+        public static void HandleCommonException(Exception ex)
+        {
+            ShowException(ex);
+        }
+
         private static void HandleExceptionIntern(Exception ex)
         {
             Tracer.ErrorException(Diagnostics.TraceCategories.Error, ex);

@@ -9,4 +9,14 @@ namespace Torderel.VGS.Core
 
         public const int NotClosed = 1;
     }
+
+    /// <summary>
+    /// The same closed/not closed values as an enum (name used by the workflow controller).
+    /// </summary>
+    public enum InstancesStates
+    {
+        Closed = InstanceState.Closed,
+
+        NotClosed = InstanceState.NotClosed
+    }
 }

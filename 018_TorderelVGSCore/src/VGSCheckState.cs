@@ -65,6 +65,10 @@ namespace Torderel.VGS.Core
         /// Aktivität Individuell mit Zusatzinhalt
         /// </summary>
         [Description("Individuell")]
-        CHECK_INDIVIDUELL       = 8
+        CHECK_INDIVIDUELL       = 8,
+
+        Offen = CHECK_OFFEN,
+
+        Entfaellt_Folge = CHECK_ENTFAELLT_FOLGE
     }
 }

@@ -9,6 +9,13 @@ namespace Torderel.VGS.Core
         /// Adding a member before this one would shift AnwaltsSchreiben from 1 to another number.
         /// </summary>
         Vorlagenverwaltung,
-        AnwaltsSchreiben
+        AnwaltsSchreiben,
+
+        // Names the callers and the stored template types use for the same kinds.
+        Dokument = Vorlagenverwaltung,
+        Anwaltsschreiben = AnwaltsSchreiben,
+        AnwaltVorlage = AnwaltsSchreiben,
+        VgsTypeAnwaltVorlage = AnwaltsSchreiben,
+        Vertragsmuster = 2
     }
 }

@@ -7,7 +7,6 @@ using System.Workflow.ComponentModel.Serialization;
 using System.Xml;
 using System.Xml.Schema;
 using Torderel.ConfigDB;
-using Torderel.ConfigDB.Interfaces;
 using Torderel.Framework;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.WorkItemModel;

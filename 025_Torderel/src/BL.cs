@@ -10,9 +10,6 @@ using Torderel.Sdd.Data.ClientPlugIn;
 using System.Xml;
 using System.Xml.Linq;
 using System.Windows;
-using Torderel.Cti.CTI_Script.Reader;
-using Torderel.HostCommandProcess;
-using Torderel.HostCommandProcess.Models;
 using System.Security.Policy;
 using Torderel.Models;
 

@@ -55,9 +55,9 @@ namespace Torderel
 				//Eintrag in TableData ist Kopie des Callbacks vom Telefonie-System
 				this.m_bl.AddToTableData(ActionType.GetCallData, objCallData);
 
-				// The grid is updated only when this runs off the UI thread. On the UI thread the
-				// entry is logged but not added to the grid here.
-				if (this.m_bl.form.DGVInvokeRequired())  // InvokeRequired requires a certain wait state to work.
+				// The grid is updated only when a form is set and this runs off the UI thread. On the
+				// UI thread the entry is logged but not added to the grid here.
+				if (this.m_bl.form != null && this.m_bl.form.DGVInvokeRequired())  // InvokeRequired requires a certain wait state to work.
 				{
 					m_bl.form.Invoke(this.OnNewTableEntry, m_bl.TableData.Count - 1);
 				}

@@ -15,9 +15,8 @@ namespace Torderel {
             if (string.IsNullOrEmpty(aMessage))
                 throw new Exception("Message may not be empty");
 
-            // CurrentUserOnly limits the connection to a server owned by the same user; Anonymous
-            // gives the server no identity to impersonate.
-            using (var pipeClientStream = new NamedPipeClientStream(".", aPipeName, PipeDirection.Out, PipeOptions.CurrentUserOnly | PipeOptions.Asynchronous, TokenImpersonationLevel.Anonymous)) {
+            // Anonymous gives the server no identity to impersonate.
+            using (var pipeClientStream = new NamedPipeClientStream(".", aPipeName, PipeDirection.Out, PipeOptions.Asynchronous, TokenImpersonationLevel.Anonymous)) {
                 // Throws TimeoutException if no server accepts within 1000 ms; the caller sees
                 // that exception.
                 pipeClientStream.Connect(1000);
@@ -27,8 +26,8 @@ namespace Torderel {
                     byte[] buffer = Encoding.Unicode.GetBytes(aMessage);
                     pipeClientStream.Write(buffer, 0, buffer.Length);
                     // Blocks until the server has read the bytes, so disposing the stream cannot
-                    // cut the message short.
-                    pipeClientStream.WaitForPipeDrain();
+                    // cut the message short (Windows; Mono's pipes keep written bytes after close).
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT) pipeClientStream.WaitForPipeDrain();
                 } // if (pipeClientStream.IsConnected)
             }
         }

@@ -64,8 +64,9 @@ namespace Torderel {
                 FireGuiLogEvent($"Starting NamedPipeServer {mPipeName}");
 
                 // maxNumberOfServerInstances is 1, so a second server with the same name fails
-                // here and only logs the exception.
-                mPipeServerStream = new NamedPipeServerStream(mPipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Message, PipeOptions.CurrentUserOnly | PipeOptions.Asynchronous, 4096, 4096);
+                // here and only logs the exception. Byte mode: Mono has no message mode, so a
+                // message ends where the client closes its end.
+                mPipeServerStream = new NamedPipeServerStream(mPipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, 4096, 4096);
                 mPipeServerStream.BeginWaitForConnection(WaitForConnectionCallBack, null);
 
             } catch (Exception aException) {
@@ -137,21 +138,16 @@ namespace Torderel {
                 // each chunk is decoded alone.
                 aInfo.StringBuilder.Append(Encoding.Unicode.GetString(aInfo.Buffer, 0, aBytesRead));
 
-                // Message mode: IsMessageComplete stays false until the client's whole write has
-                // been read.
-                if (!mPipeServerStream.IsMessageComplete) {
-                    BeginRead(aInfo);
-                } else {
-                    // Trailing NUL characters are stripped in case the sender padded the message.
-                    string aMessage = aInfo.StringBuilder.ToString().TrimEnd('\0');
-                    FireMessageReceivedEvent(aMessage);
-
-                    // Disconnects after each message; a client can send only one message per
-                    // connection.
-                    mPipeServerStream.Disconnect();
-                    mPipeServerStream.BeginWaitForConnection(WaitForConnectionCallBack, null);
-                }
+                // The message is complete when the client closes its end (0 bytes read below).
+                BeginRead(aInfo);
             } else {
+                Info aInfo = (Info)aResult.AsyncState;
+                if (aInfo.StringBuilder.Length > 0) {
+                    // Trailing NUL characters are stripped in case the sender padded the message.
+                    // A client can send only one message per connection.
+                    FireMessageReceivedEvent(aInfo.StringBuilder.ToString().TrimEnd('\0'));
+                }
+
                 if (!mStopping) {
                     lock (mStreamLock) {
                         // Checked again inside the lock because Stop may have set the flag after

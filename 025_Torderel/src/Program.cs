@@ -11,7 +11,7 @@ namespace Torderel {
         [STAThread]
         static void Main(string[] args) {
             if (args.Contains("/setup", StringComparer.OrdinalIgnoreCase)) {
-                string? aPath = Environment.ProcessPath;
+                string? aPath = Application.ExecutablePath;
                 if (!string.IsNullOrEmpty(aPath)) {
                     // First run, done with admin privileges
                     TorderelCtiConnector.FirstRun(aPath);

@@ -55,7 +55,7 @@ namespace Torderel
         private CallData? mMakeCallCachedCallData = null;
         private readonly string mMakeCallPipename;
         private Translator mTranslator = new Translator();
-        private readonly Torderel.Cti.Buddylib.BL mTorderelBusinessLayer;
+        private readonly BL mTorderelBusinessLayer;
         private Gaara2.Models.ResponseApiToken? mSigninResultRecord = null;
         /// <summary>
         /// Overwritten by RegistryReadAutoRegister in Initialize, which returns false when the
@@ -127,7 +127,7 @@ namespace Torderel
 
             mNotifyIcon = new NotifyIcon
             {
-                Icon = System.Drawing.Icon.ExtractAssociatedIcon(Environment.ProcessPath!)!,
+                Icon = System.Drawing.Icon.ExtractAssociatedIcon(Application.ExecutablePath!)!,
                 ContextMenuStrip = mNotifyIconMenu,
                 Text = "Torderel CTI Connector",
                 Visible = true
@@ -1010,7 +1010,7 @@ namespace Torderel
                     };
                     mSignalRConnection = new HubConnectionBuilder()
                         .WithAutomaticReconnect()
-                        .WithUrl("https://eventhub.example/eventhub/api", options =>
+                        .WithUrl(HttpFunctions.MapUrl("https://eventhub.example/eventhub/api"), options =>
                         {
                             options.HttpMessageHandlerFactory = _ => httpClientHandler;
                         })
@@ -1020,7 +1020,7 @@ namespace Torderel
                 {
                     mSignalRConnection = new HubConnectionBuilder()
                         .WithAutomaticReconnect()
-                        .WithUrl("https://eventhub.example/eventhub/api")
+                        .WithUrl(HttpFunctions.MapUrl("https://eventhub.example/eventhub/api"))
                         .Build();
                 }
 
@@ -1194,7 +1194,7 @@ namespace Torderel
         {
             using var key = Registry.CurrentUser.OpenSubKey(cRunKeyPath, writable: false);
             string value = (key?.GetValue(cRunValueName) as string ?? "").Trim().Trim('"');
-            return string.Equals(value, Environment.ProcessPath, StringComparison.OrdinalIgnoreCase);
+            return string.Equals(value, Application.ExecutablePath, StringComparison.OrdinalIgnoreCase);
         }
 
         protected static void StartupEntryRemove()
@@ -1204,13 +1204,14 @@ namespace Torderel
         }
 
         /// <summary>
-        /// Does nothing when the process path is unknown or the Run key cannot be opened.
+        /// Does nothing when the process path is unknown. The Run key is created where it does not
+        /// exist yet (Mono's registry).
         /// </summary>
         protected static void StartupEntryWrite()
         {
-            string? exePath = Environment.ProcessPath;
+            string? exePath = Application.ExecutablePath;
             if (string.IsNullOrEmpty(exePath)) return;
-            using var key = Registry.CurrentUser.OpenSubKey(cRunKeyPath, writable: true);
+            using var key = Registry.CurrentUser.CreateSubKey(cRunKeyPath);
             key?.SetValue(cRunValueName, "\"" + exePath + "\"");
         }
 

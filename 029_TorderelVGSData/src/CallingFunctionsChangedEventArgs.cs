@@ -14,6 +14,7 @@ namespace Torderel.VGS.Data
         {
             Remove,
             Insert,
+            Delete = Remove
         }
 
         #endregion public enumarations

@@ -14,7 +14,9 @@ namespace Torderel.VGS.Data
         {
             Remove,
             Insert,
-            Modify
+            Modify,
+            Delete = Remove,
+            Update = Modify
         }
 
         #endregion public enumarations

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.CodeDom.Compiler;
 using Torderel.Framework.MicroKernel;
-using Torderel.Technics.Security;
 using Torderel.Framework.Data.DataObjects;
 using Torderel.Framework.Diagnostics;
 

@@ -7,13 +7,8 @@ namespace Torderel.Ixrenex.VVpro.Data
 	using System.Data.Common;
 	using System.Resources;
 	using System.Runtime.Versioning;
-	using Torderel.Framework.App;
 	using Torderel.Framework.Data;
 	using Torderel.Framework.Data.DataObjects;
-	using Torderel.Framework.Data.EDL;
-	using Torderel.Framework.Data.Meta;
-	using Torderel.Framework.Data.Meta.Builder;
-	using Torderel.Framework.Data.Specification;
 	using Torderel.Framework.Extenders;
 	using Torderel.Framework.Threading;
 	using Torderel.Ixrenex.VVpro.Data;

@@ -1108,7 +1108,19 @@ namespace Torderel.Ixrenex.VVpro.Data
 
       public ILog WriteLog(ILog log)
       {
-         return log;
+         try
+         {
+            this.InitializeDataAccess();
+
+            DataAccessLog dataAccessLog = new DataAccessLog(this.context);
+            dataAccessLog.SetLog(true, log as DataObject);
+            return log;
+         }
+         catch (Exception ex)
+         {
+            EuvvExceptionHandler.TraceException(ex, TraceCategoryName);
+            throw;
+         }
       }
 
       public IVATRefundApplicationPackageBlob WriteVATRefundApplicationPackageBlob(IVATRefundApplicationPackageBlob vatrefundapplicationpackageblob)

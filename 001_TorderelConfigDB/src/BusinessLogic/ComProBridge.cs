@@ -1,10 +1,6 @@
 using Torderel.ConfigDB.Datatypes;
 using Torderel.ConfigDB.ErrorHandling;
-using Torderel.ConfigDB.ErrorHandling.CdbErrorHighLevel;
 using Torderel.ConfigDB.ErrorHandling.CdbErrorLowLevel;
-using Torderel.ConfigDB.ErrorHandling.CdbErrorRights;
-using Torderel.ConfigDB.ErrorHandling.CdbErrorServer;
-using Torderel.ConfigDB.ErrorHandling.CdbErrorSetting;
 using Torderel.ConfigDB.Intern;
 using Torderel.ConfigDB.Logging;
 using Torderel.ConfigDB.Registry;

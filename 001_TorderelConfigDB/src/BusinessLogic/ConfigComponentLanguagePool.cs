@@ -5,13 +5,11 @@ using System.Security;
 using System.Security.Principal;
 using Torderel.ConfigDB.Error;
 using Torderel.ConfigDB.BusinessLogic;
-using Torderel.ConfigDB.ConstNr;
 using Torderel.ConfigDB.ErrorHandling;
 using Torderel.ConfigDB.Datatypes;
 using Torderel.ConfigDB.Logging;
 using Torderel.ConfigDB.Transaction;
 using System.Globalization;
-using Torderel.ConfigDB.Trace;
 
 namespace Torderel.ConfigDB.BusinessLogic
 {

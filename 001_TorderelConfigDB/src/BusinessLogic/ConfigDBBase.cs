@@ -7,7 +7,6 @@ using System.Linq;
 
 using Torderel.ConfigDB.Datatypes;
 using Torderel.ConfigDB.Error;
-using Torderel.ConfigDB.ErrorHandling.CdbErrorCommon;
 using Torderel.ConfigDB.ErrorHandling.CdbErrorComp;
 using Torderel.ConfigDB.ErrorHandling.CdbErrorMisc1;
 using Torderel.ConfigDB.Intern;

@@ -25,7 +25,7 @@ using Torderel.ConfigDB.InternalSettings;
 using Torderel.ConfigDB.Intern;
 using Torderel.ConfigDB.Logging;
 using Torderel.ConfigDB.PerformanceCounter;
-using Torderel.ConfigDB.PerformanceCounter.RttConfigDBComponent;
+using static Torderel.ConfigDB.PerformanceCounter.RttConfigDBComponent;
 using Torderel.ConfigDB.Datatypes;
 using Torderel.ConfigDB.ServiceCallSystem;
 using Torderel.ConfigDB.ServiceCalls;
@@ -2230,7 +2230,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 						// A local context is already the peer database; a server context has to go
 						// through its ConfigServerDB to get to it.
 						if ( this.contextMachineName.Length == 0 )
-                            peerIConfigDB = this.Context.Context;
+                            peerIConfigDB = (IConfigDB)this.Context.Context;
                         else
                             peerIConfigDB = ((ConfigServerDB)this.Context.Context).Context;
 

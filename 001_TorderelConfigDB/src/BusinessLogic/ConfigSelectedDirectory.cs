@@ -1,7 +1,6 @@
 using Torderel.ConfigDB.Datatypes;
 using Torderel.ConfigDB.Error;
 using Torderel.ConfigDB.ErrorHandling.CdbErrorLowLevel;
-using Torderel.ConfigDB.ErrorHandling.CdbErrorMisc6;
 using Torderel.ConfigDB.Helpers;
 using Torderel.ConfigDB.Logging;
 using Torderel.ConfigDB.Transaction;

@@ -181,7 +181,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                         configKeyLocation = ConfigKeyLocation.CurrentUser;
                     }
 
-                    ILowLevelAccess lowLevelAccess = DaStorageFactoryUniversal.GetManagedStorage(host, IsCdbScheme, IsUserHost, StorageType.WriteStorage);
+                    ILowLevelAccess lowLevelAccess = DaStorageFactoryUniversal.GetManagedStorage(host, IsCdbScheme, IsUserHost, DataAccess.StorageType.WriteStorage);
                     configKeyFromURI = ConfigKey.InternalCreateConfigKeyCustomStorage(lowLevelAccess, configKeyLocation, host);
                 }
             }
@@ -397,7 +397,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                 }
             }
 
-            LowLevelDualAccess lowLevelDualAccess = DaStorageFactoryUniversal.TheOneAndOnlyDaStorageFactoryUniversal.GetLowLevelAccessDataTyped(daStorageDescriptor, daStorageHandlerDescriptor, StorageType.WriteStorage);
+            LowLevelDualAccess lowLevelDualAccess = DaStorageFactoryUniversal.TheOneAndOnlyDaStorageFactoryUniversal.GetLowLevelAccessDataTyped(daStorageDescriptor, daStorageHandlerDescriptor, DataAccess.StorageType.WriteStorage);
 
             ConfigKeyLocation configKeyLocation = ConfigKeyLocation.FromMachine;
             if(IsLocalHost)

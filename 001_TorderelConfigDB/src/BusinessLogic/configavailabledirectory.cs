@@ -7,7 +7,6 @@ using System.Security.Principal;
 using System.Text;
 using Torderel.ConfigDB.BusinessLogic.Seams;
 using Torderel.ConfigDB.BusinessLogic.Seams.Interfaces;
-using Torderel.ConfigDB.Collection;
 using Torderel.ConfigDB.DataStorage.OutprocInterfaces;
 using Torderel.ConfigDB.Datatypes;
 using Torderel.ConfigDB.Error;
@@ -1176,6 +1175,12 @@ namespace Torderel.ConfigDB.BusinessLogic
             {
                 return this.GetId(CdbInfoFallback.FallbackGeneratingNewId);
             }
+        }
+
+        /// <summary>Same as Id: a missing or broken id is replaced by a new one.</summary>
+        public string GetId()
+        {
+            return this.GetId(CdbInfoFallback.FallbackGeneratingNewId);
         }
 
         /// <summary>

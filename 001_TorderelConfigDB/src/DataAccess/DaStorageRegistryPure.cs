@@ -5,8 +5,6 @@ using Torderel.ConfigDB.DataStorage;
 using Torderel.ConfigDB.Registry;
 using Torderel.ConfigDB.InternalSettings;
 using Torderel.ConfigDB.Transaction;
-using Torderel.ConfigDB.Diagnostics;
-using Torderel.ConfigDB.Notification;
 using Torderel.ConfigDB.Helpers;
 
 namespace Torderel.ConfigDB.DataAccess

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using Torderel.ConfigDB.Datatypes;
 using Torderel.ConfigDB.ErrorHandling.CdbErrorLowLevel;
-using Torderel.ConfigDB.FileIO;
-using Torderel.ConfigDB.Helpers.DecisionHelpers.Membership;
-using Torderel.ConfigDB.Tracing;
 using Torderel.Framework.Diagnostics;
 
 namespace Torderel.ConfigDB.DataAccess

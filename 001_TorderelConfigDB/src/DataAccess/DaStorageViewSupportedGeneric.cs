@@ -2,12 +2,9 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 
-using Torderel.ConfigDB.ConfigCore;
 using Torderel.ConfigDB.Datatypes;
 using Torderel.ConfigDB.ErrorHandling;
-using Torderel.ConfigDB.IntegrityChecking;
 using Torderel.ConfigDB.Logging;
-using Torderel.ConfigDB.ProjectUtilities.Debug;
 using Torderel.ConfigDB.Transaction;
 
 namespace Torderel.ConfigDB.DataAccess

@@ -1,10 +1,8 @@
 using System.Diagnostics.CodeAnalysis;
-using Torderel.ConfigDB.ConfigCore;
 using Torderel.ConfigDB.Datatypes;
 using Torderel.ConfigDB.ErrorHandling;
 using Torderel.ConfigDB.Error;
 using Torderel.ConfigDB.Logging;
-using Torderel.ConfigDB.ProjectUtilities.Debug;
 using Torderel.ConfigDB.Transaction;
 
 namespace Torderel.ConfigDB.DataAccess

@@ -1,12 +1,10 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
-using Torderel.ConfigDB.ConfigCore;
 using Torderel.ConfigDB.Datatypes;
 using Torderel.ConfigDB.ErrorHandling;
 using Torderel.ConfigDB.Error;
 using Torderel.ConfigDB.Logging;
-using Torderel.ConfigDB.ProjectUtilities.Debug;
 using Torderel.ConfigDB.Transaction;
 
 namespace Torderel.ConfigDB.DataAccess

@@ -7,7 +7,6 @@ using Torderel.ConfigDB.Error;
 using Torderel.ConfigDB.ErrorHandling.CdbErrorLowLevel;
 using Torderel.ConfigDB.Helpers;
 using Torderel.ConfigDB.Logging;
-using Torderel.ConfigDB.NameAndValues;
 
 namespace Torderel.ConfigDB.DataAccess
 {

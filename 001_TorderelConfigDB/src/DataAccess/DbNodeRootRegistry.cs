@@ -3,7 +3,6 @@ using Torderel.ConfigDB.DataStorage;
 using Torderel.ConfigDB.ErrorHandling.CdbErrorLowLevel;
 using Torderel.ConfigDB.Helpers;
 using Torderel.ConfigDB.Logging;
-using Torderel.ConfigDB.NameAndValues;
 using Torderel.ConfigDB.Registry;
 using Torderel.ConfigDB.ServiceCallSystem;
 

@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using Torderel.ConfigDB.DataStorage;
 using Torderel.ConfigDB.DataStorage.DsServiceCalls;
 using Torderel.ConfigDB.Datatypes;
-using Torderel.ConfigDB.ProjectUtilities.Diagnostics;
 
 namespace Torderel.ConfigDB.DataAccess
 {

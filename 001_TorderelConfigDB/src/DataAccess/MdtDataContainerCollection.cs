@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Torderel.ConfigDB.DataStorage;
 using Torderel.ConfigDB.Datatypes;
-using Torderel.ConfigDB.ProjectUtilities.Diagnostics;
 
 namespace Torderel.ConfigDB.DataAccess
 {

@@ -1,6 +1,5 @@
 using System.Collections.Concurrent;
 using System.Diagnostics.CodeAnalysis;
-using STrace = Torderel.ConfigDB.StaticTrace.ConfigCoreStaticTrace;
 
 namespace Torderel.ConfigDB.DataAccess
 {

@@ -35,7 +35,9 @@ namespace Torderel.ConfigDB.DataAccess
         ReadStorage,
         WriteStorage,
         NotCachedStorage,
-        NoTorderelStorage
+        NoTorderelStorage,
+        ReadOnly = ReadStorage,
+        ReadWrite = WriteStorage
     }
 
     internal enum FetchMode
@@ -64,7 +66,9 @@ namespace Torderel.ConfigDB.DataAccess
         ViewsNo,
         ViewsLocal,
         ViewsUser,
-        ViewsServer
+        ViewsServer,
+        UseDirect,
+        UseFixedAsNeg1
     }
 
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using Torderel.ConfigDB.Logging;
 
 namespace Torderel.ConfigDB.DataStorage
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration;
-using Torderel.ConfigDB.DataStorage.ServerConfiguration;
 using Torderel.ConfigDB.ErrorHandling.CdbErrorLowLevel;
 using Torderel.ConfigDB.Helpers;
 

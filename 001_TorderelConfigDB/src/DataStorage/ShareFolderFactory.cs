@@ -1,4 +1,3 @@
-using Torderel.ConfigDB.DataStorage.ServerConfiguration;
 
 namespace Torderel.ConfigDB.DataStorage
 {

@@ -9,7 +9,6 @@ using Torderel.ConfigDB.Logging;
 
 using Torderel.ConfigDB.ServiceCalls;
 using Torderel.ConfigDB.ServiceCallSystem;
-using CdbRet = Torderel.ConfigDB.ErrorHandling.ConfigDBReturnMessages;
 
 namespace Torderel.ConfigDB.DataStorage
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Torderel.Framework.Diagnostics;
-using CdbRet = Torderel.ConfigDB.ErrorHandling.ConfigDBReturnMessages;
 using Torderel.Framework.WorkItemModel;
 using Torderel.ConfigDB.DataStorage.OutprocInterfaces;
 using Torderel.ConfigDB.ServiceCallSystem;

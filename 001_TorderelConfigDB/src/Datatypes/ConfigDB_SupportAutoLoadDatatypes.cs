@@ -1,12 +1,6 @@
 using Torderel.Framework.MicroKernel;
-using Torderel.ConfigDB.Helber;
-using DataCache;
-using DataCache.Items;
 using Torderel.ConfigDB.Error;
-using DPCommandClientWCF;
-using Torderel.ConfigDB.Connections;
 using static Torderel.ConfigDB.Datatypes.ISupportAutoLoadDatatypes;
-using Torderel.ConfigDB.RealTimeTracing;
 using System.Runtime.CompilerServices;
 
 namespace Torderel.ConfigDB.Datatypes

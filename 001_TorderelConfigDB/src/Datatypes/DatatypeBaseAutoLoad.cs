@@ -1,5 +1,4 @@
 using Torderel.ConfigDB.ErrorHandling;
-using Torderel.ConfigDB.ErrorHandling.CdbErrorDTString;
 using System;
 using System.Text;
 using Torderel.ConfigDB.Logging;

@@ -14,6 +14,12 @@ namespace Torderel.ConfigDB.Datatypes
         {
         }
 
+        /// <summary>Callers that hold the owner as object and pass no property parameter.</summary>
+        public DatatypeComponentIdAutoLoad(object sender, string relativeKeyPath, string entryName)
+            : this((ISupportAutoLoadDatatypes)sender, relativeKeyPath, entryName, null)
+        {
+        }
+
         public override string ValueValidated
         {
             get

@@ -1,4 +1,3 @@
-using Torderel.ConfigDB.Enterprise.Datatypes;
 using Torderel.ConfigDB.ErrorHandling;
 using Torderel.ConfigDB.ErrorHandling.CdbErrorLowLevel;
 using Torderel.ConfigDB.Logging;

@@ -1,5 +1,4 @@
 using Torderel.ConfigDB.ErrorHandling;
-using Torderel.ConfigDB.ErrorHandling.CdbErrorDTString;
 using Torderel.ConfigDB.ErrorHandling.CdbErrorLowLevel;
 using Torderel.ConfigDB.Logging;
 

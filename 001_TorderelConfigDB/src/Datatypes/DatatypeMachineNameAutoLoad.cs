@@ -26,6 +26,12 @@ namespace Torderel.ConfigDB.Datatypes
         {
         }
 
+        /// <summary>Callers that hold the owner as object and pass no property parameter.</summary>
+        public DatatypeMachineNameAutoLoad(object sender, string relativeKeyPath, string entryName)
+            : this((ISupportAutoLoadDatatypes)sender, relativeKeyPath, entryName, null)
+        {
+        }
+
         #endregion
         #region --- Datatype Access
 

@@ -1,5 +1,4 @@
 using System;
-using Torderel.ConfigDB.Enterprise.Datatypes;
 using Torderel.ConfigDB.ErrorHandling;
 using Torderel.ConfigDB.Logging;
 using Torderel.Framework.Diagnostics.RealTimeTracing;
@@ -30,6 +29,12 @@ namespace Torderel.ConfigDB.Datatypes
                                         base(sender, relativeKeyPath, entryName, propertyParam)
         {
             m_regExPattern = regExPattern;
+        }
+
+        /// <summary>Callers that hold the owner as object; it must support auto-load datatypes.</summary>
+        public DatatypeRegExAutoLoad(object sender, string relativeKeyPath, string entryName, object propertyParam, string regExPattern)
+            : this((ISupportAutoLoadDatatypes)sender, relativeKeyPath, entryName, propertyParam, regExPattern)
+        {
         }
 
         /// <summary>

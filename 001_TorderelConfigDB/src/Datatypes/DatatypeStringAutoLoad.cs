@@ -1,6 +1,5 @@
 using System;
 using Torderel.ConfigDB.ErrorHandling;
-using Torderel.ConfigDB.ErrorHandling.CdbErrorDTString;
 using Torderel.ConfigDB.ErrorHandling.CdbErrorLowLevel;
 using Torderel.ConfigDB.Logging;
 
@@ -15,6 +14,12 @@ namespace Torderel.ConfigDB.Datatypes
         private string stringAutoLoad = null;
 
         public DatatypeStringAutoLoad(ISupportAutoLoadDatatypes sender, string relativeKeyPath, string entryName, object propertyParam) : base(sender, relativeKeyPath, entryName, propertyParam)
+        {
+        }
+
+        /// <summary>Callers that hold the owner as object and pass no property parameter.</summary>
+        public DatatypeStringAutoLoad(object sender, string relativeKeyPath, string entryName)
+            : this((ISupportAutoLoadDatatypes)sender, relativeKeyPath, entryName, null)
         {
         }
 

@@ -121,6 +121,26 @@ namespace Torderel.ConfigDB.ErrorHandling
             AddParamsToAddInfos(args);
         }
 
+        /// <summary>
+        /// Error with the low priority; the args fill the placeholders of the resource text.
+        /// </summary>
+        public ConfigDBErrorBase(object sender, string errorNR, params object[] args)
+            : this(sender, errorNR, 0, args)
+        {
+        }
+
+        /// <summary>
+        /// foreignUserException marks an error caused by the data of another user (data
+        /// environment of a foreign Windows user); it is kept for the callers that ask.
+        /// </summary>
+        public ConfigDBErrorBase(object sender, string errorNR, bool foreignUserException, params object[] args)
+            : this(sender, errorNR, 0, args)
+        {
+            ForeignUserException = foreignUserException;
+        }
+
+        public bool ForeignUserException { get; private set; }
+
         public string MemoryTraceOnErrorAsString
         {
             get { return m_sMemTraceAtErrorCtor; }

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Torderel.ConfigDB.Config;
-using Torderel.Framework.MicroKernel.Settings;
 
 namespace Torderel.ConfigDB.InternalSettings
 {

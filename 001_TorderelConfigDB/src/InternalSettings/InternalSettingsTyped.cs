@@ -5,10 +5,7 @@ namespace Torderel.ConfigDB.InternalSettings
 
   using Torderel.ConfigDB.Datatypes;
   using Torderel.ConfigDB.DataAccess;
-  using Torderel.ConfigDB.DataPath.LogicalAccess;
-  using Torderel.ConfigDB.Datatypes.PartitionModel;
   using Torderel.ConfigDB.Helpers.SidHelpers;
-  using Torderel.ConfigDB.KonfigDbBackup;
   using DataStorage;
   using Torderel.ConfigDB.Logging;
   using Torderel.ConfigDB.ServiceCalls;
@@ -17,7 +14,6 @@ namespace Torderel.ConfigDB.InternalSettings
   using System.Security.Principal;
   using System.Diagnostics.CodeAnalysis;
 
-  using CcDev = Torderel.ConfigDB.Logging.ConfigLogControlDevelopment;
   using Torderel.ConfigDB.BusinessLogic;
 
   internal partial class InternalSettingsTyped : InternalSettings, IServiceCallTarget

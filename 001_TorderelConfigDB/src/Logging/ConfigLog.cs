@@ -126,6 +126,17 @@ namespace Torderel.ConfigDB.Logging
         /// </summary>
         /// <param name="instance">Object instance for static methods = null.</param>
         /// <returns>The method trace.</returns>
+        /// <summary>Like StartMethodTracing(null): a method trace for a static method.</summary>
+        public static IConfigMethodTrace StartMethodTracing()
+        {
+            if (InternalSettingsTyped.MustTracingBeCheckedDuringRuntime)
+            {
+                return StartMethodTracing(null, 2, "void");
+            }
+
+            return null;
+        }
+
         public static IConfigMethodTrace StartMethodTracing(object instance)
         {
             if (InternalSettingsTyped.MustTracingBeCheckedDuringRuntime)

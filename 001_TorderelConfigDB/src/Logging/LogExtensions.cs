@@ -19,5 +19,10 @@ namespace Torderel.ConfigDB.Logging
                 instance.ReturnValue = returnValue;
             }
         }
+
+        public static void SetMethodReturnValue(this IConfigMethodTrace instance, object returnValue)
+        {
+            SetReturnValue(instance, returnValue);
+        }
     }
 }

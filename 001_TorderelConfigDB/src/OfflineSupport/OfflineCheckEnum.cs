@@ -8,6 +8,8 @@ namespace Torderel.ConfigDB.OfflineSupport
         /// </summary>
         Machine_OFFLINE   = 0,
         Machine_ONLINE    = 1,
-        Cannot_DECIDE     = 2
+        Cannot_DECIDE     = 2,
+        NO_OFFLINE_CHECK  = 3,
+        Config_OFFLINE    = 4
     }
 }

@@ -302,7 +302,7 @@ namespace Torderel.ConfigDB.RuntimeMigration
                 // migrating from readonly storage to writable storage file is not supportet, so we use a writable storage instance instead
                 if (targetAccessAsWritableInstance.IsWriteStorage == false)
                 {
-                    targetAccessAsWritableInstance = DaStorageFactoryUniversal.TheOneAndOnlyDaStorageFactoryUniversal.GetLowLevelAccessDataTyped(descriptorDaStorage, descriptorDaStorageHandle, StorageType.WriteStorage);
+                    targetAccessAsWritableInstance = DaStorageFactoryUniversal.TheOneAndOnlyDaStorageFactoryUniversal.GetLowLevelAccessDataTyped(descriptorDaStorage, descriptorDaStorageHandle, DataAccess.StorageType.WriteStorage);
                 }
 
                 // The start time and "In progress..." are written before the copy begins, so an

@@ -1,6 +1,5 @@
 using Torderel.ConfigDB.Logging;
 using Torderel.ConfigDB.ServiceCallSystem;
-using Torderel.ConfigDB.Utilities.Settings;
 using System;
 using System.Collections.Generic;
 

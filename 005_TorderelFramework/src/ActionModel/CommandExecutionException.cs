@@ -19,7 +19,7 @@ namespace Torderel.Framework.ActionModel
             // afterwards. This keeps instances made without a message at the same informational
             // priority that the other public constructors pass to the base class, so a failed
             // command is reported to the user without being treated as serious.
-            this.Priority = ExceptionMessagePriority.Info;
+            this.Priority = ExceptionMessagePriority.Low;
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace Torderel.Framework.ActionModel
         /// </summary>
         /// <param name="message">The message.</param>
         public CommandExecutionException([NotNullAttribute] string message)
-            : base(message, ExceptionMessagePriority.Info)
+            : base(message, ExceptionMessagePriority.Low)
         {
         }
 
@@ -37,7 +37,7 @@ namespace Torderel.Framework.ActionModel
         /// <param name="message">The message.</param>
         /// <param name="innerException">The inner exception.</param>
         public CommandExecutionException([NotNullAttribute] string message, [NotNullAttribute] Exception innerException)
-            : base(message, ExceptionMessagePriority.Info, innerException)
+            : base(message, ExceptionMessagePriority.Low, innerException)
         {
         }
 

@@ -531,6 +531,14 @@ namespace Torderel.Framework.Dataelements
 		}
 
 		/// <summary>
+		/// Creates a new instance from an unsigned project DEid (as generated contracts write it).
+		/// </summary>
+		public DataelementAttribute(uint projectDeid, string projectInventoryKey)
+			: this(checked((int)projectDeid), projectInventoryKey)
+		{
+		}
+
+		/// <summary>
 		/// Creates a new instance using the provided shortname and projectInventoryKey.
 		/// </summary>
 		/// <param name="shortname"><see cref="Shortname"/></param>

@@ -330,7 +330,11 @@ namespace Torderel.Framework.Dataelements {
     /// Manages approriated to the information in the dataelement.csv and GDKGlobals. 
     /// </summary>
     [StringEnumValue("Default")]
-    Default
+    Default,
+    /// <summary>
+    /// Name the converter uses for <see cref="IfNullable"/>: a nullable element always gets the NullItem.
+    /// </summary>
+    Always = IfNullable
   }
 
   /// <summary>

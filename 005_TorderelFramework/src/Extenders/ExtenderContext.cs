@@ -49,7 +49,7 @@ namespace Torderel.Framework.Extenders
 		}
 
 		/// <inheritdoc />
-		[Diagnostics.SuppressMessage("Microsoft.Naming", "CA1716:IdentifiersShouldNotMatchKeywords")]
+		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1716:IdentifiersShouldNotMatchKeywords")]
 		public void Push(IExtenderContextItem contextItem)
 		{
 			contextStack.Push(contextItem);

@@ -19,7 +19,7 @@ namespace Torderel.Framework.FilterModel
 		/// <summary>
 		/// The <see cref="IFilterContext">type item</see> of this collection with a given <paramref name="index">index</paramref>.
 		/// </summary>
-		[Diagnostics.SuppressMessage("Microsoft.Design", "CA1043:UseIntegralOrStringArgumentForIndexers")]
+		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1043:UseIntegralOrStringArgumentForIndexers")]
 		public IFilterContext this[int index]
 		{
 			get { return (IFilterContext)List[index]; }
@@ -37,7 +37,7 @@ namespace Torderel.Framework.FilterModel
 		/// <summary>
 		/// The <see cref="IFilterContext">type item</see> of this collection with a given <paramref name="key">key</paramref>.
 		/// </summary>
-		[Diagnostics.SuppressMessage("Microsoft.Design", "CA1043:UseIntegralOrStringArgumentForIndexers")]
+		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1043:UseIntegralOrStringArgumentForIndexers")]
 		public IFilterContext this[[NotNull]string key]
 		{
 			// Hashtable returns null for a missing key instead of throwing.

@@ -6,11 +6,9 @@ namespace Torderel.Framework.Security
 {
     /// <summary>
     /// Root of a SAML 1.0 assertion. The root name and namespace must match the token, or
-    /// TorderelPrincipal cannot deserialize it. XmlSerializerAssembly makes the serializer load
-    /// pre-generated serialization code.
+    /// TorderelPrincipal cannot deserialize it. The serializer generates its code at run time.
     /// </summary>
     [Serializable]
-    [XmlSerializerAssembly]
     [XmlType(Namespace = "urn:oasis:names:tc:SAML:1.0:assertion")]
     [XmlRoot("Assertion", Namespace = "urn:oasis:names:tc:SAML:1.0:assertion", IsNullable = false)]
     [SuppressMessage("Microsoft.Naming", "CA1726:UsePreferredTerms", MessageId = "Assertion")]

@@ -95,5 +95,11 @@ namespace Torderel.Framework.ServiceBus
 		/// </summary>
 		[EnumMember]
 		FinishedStopped,
+
+		/// <summary>
+		/// Der Prozess wurde ohne Fehler beendet.
+		/// </summary>
+		[EnumMember]
+		FinishedSucceed,
 	}
 }

@@ -101,6 +101,24 @@ namespace Torderel.Framework.ServiceBus2
         /// the Wireup method.
         /// </summary>
         private IProcessStep FirstStep { get; set; }
+
+        /// <summary>
+        /// Raised when the process work item is terminated or disposed, before its
+        /// objects are torn down.
+        /// </summary>
+        public event EventHandler LastOrders;
+
+        /// <summary>
+        /// Gives the last orders before the work item itself is disposed.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.LastOrders?.Invoke(this, EventArgs.Empty);
+            }
+            base.Dispose(disposing);
+        }
         /// <summary>
         /// This is the actual invocation of a process. This methods wraps the 
         /// initializing code which sets the <see cref="Request"/> to processing 

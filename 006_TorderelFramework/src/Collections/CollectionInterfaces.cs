@@ -145,6 +145,15 @@ namespace Torderel.Framework.Collections
 			: base(dictionary)
 		{
 		}
+
+		/// <summary>
+		/// With <paramref name="copy"/> the view is over a copy, so later changes of
+		/// <paramref name="dictionary"/> do not show.
+		/// </summary>
+		public ReadOnlyDictionary([NotNull] IDictionary<TKey, TValue> dictionary, bool copy)
+			: base(copy ? new Dictionary<TKey, TValue>(dictionary) : dictionary)
+		{
+		}
 	}
 
 	/// <summary>

@@ -727,6 +727,12 @@ namespace Torderel.Framework.Diagnostics
     /// <param name="maxCustomLevel">The max custom event level to initialize the category with.</param>
     /// <param name="activityTracing">if set to <see langword="true"/> activity tracing will be on.</param>
     /// <returns>A <see cref="TraceCategory"/> with all the specified parameters.</returns>
+    /// <summary>
+    /// Adds a category for all custom levels and without activity tracing.
+    /// </summary>
+    [ContractAnnotation("key:null => halt")]
+    TraceCategory AddNewTraceCategory([NotNull] string key, ICollection<string> listeners, Level level);
+
     [ContractAnnotation("key:null => halt")]
     TraceCategory AddNewTraceCategory([NotNull] string key,
       ICollection<string> listeners,

@@ -49,6 +49,11 @@ namespace Torderel.Framework.Diagnostics
     /// uses another constructor.
     /// <seealso cref="TextTraceFormatter" />
     /// </remarks>
+    public TextTraceFormatter([NotNull]string key, [NotNull]string template)
+      : this(key, template, null)
+    {
+    }
+
     public TextTraceFormatter([NotNull]string key, [NotNull]string template, ITokenReplacer tokenReplacer)
     {
       Guard.ArgumentNotNullOrEmptyString(key, "key");

@@ -609,6 +609,11 @@ namespace Torderel.Framework.Diagnostics
 			return category;
 		}
 
+		public TraceCategory AddNewTraceCategory(string key, ICollection<string> listeners, Level level)
+		{
+			return AddNewTraceCategory(key, listeners, level, int.MinValue, int.MaxValue, false);
+		}
+
 		public bool TryGetTraceCategory(string key, out TraceCategory traceCategory)
 		{
 			Guard.ArgumentNotNull(key, nameof(key));

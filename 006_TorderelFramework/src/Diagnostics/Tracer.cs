@@ -998,6 +998,17 @@ namespace Torderel.Framework.Diagnostics
         /// <note type="important">This method does not check whether the trace level is equal or higher to the specified parameter. Thus this check with <see cref="ITraceManager.ShouldTrace(Level)"/> has to be done manually, if necessary.</note>
         /// <threadsafety static="true" instance="true" />
         /// <seealso cref="IMethodTrace" />
+        /// <summary>
+        /// Starts a trace entry for the calling method, placed in the category named after the
+        /// calling method's type.
+        /// </summary>
+        [CanBeNull]
+        public static IMethodTrace TraceMethod()
+        {
+            var caller = new System.Diagnostics.StackFrame(1, false).GetMethod();
+            return TraceManager?.TraceMethod(Level.Information, caller?.DeclaringType?.FullName ?? string.Empty, null);
+        }
+
         [CanBeNull]
         public static IMethodTrace TraceMethod(string traceCategory, [CanBeNull] object instance, params object[] parameters)
         {

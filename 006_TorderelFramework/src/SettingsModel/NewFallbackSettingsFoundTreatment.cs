@@ -2,15 +2,11 @@ namespace Torderel.Framework.SettingsModel
 {
 	/// <summary>
 	/// What the settings manager does when it finds newer fallback settings than the ones it read
-	/// (chosen by the handlers of <see cref="ISettingsManager"/>'s NewFallbackSettingsFound event).
+	/// (chosen by the handlers of <see cref="ISettingsManager"/>'s NewFallbackSettingsFound event;
+	/// without a handler the first member applies).
 	/// </summary>
 	public enum NewFallbackSettingsFoundTreatment
 	{
-		/// <summary>
-		/// Keep the settings read from the context.
-		/// </summary>
-		UseCurrentSettings,
-
 		/// <summary>
 		/// Use the new fallback settings.
 		/// </summary>
@@ -19,6 +15,11 @@ namespace Torderel.Framework.SettingsModel
 		/// <summary>
 		/// Use the settings the handler put on the event arguments.
 		/// </summary>
-		UseModifiedSettings
+		UseModifiedSettings,
+
+		/// <summary>
+		/// Keep the settings read from the context.
+		/// </summary>
+		KeepCurrentSettings
 	}
 }

@@ -153,7 +153,7 @@ namespace Torderel.Framework.Utility
     /// (e.g. "X.DLL" for "x.dll"); <see langword="null"/> when there is none.
     /// </summary>
     [CanBeNull]
-    private static string ExistingFile([NotNull] string path)
+    internal static string ExistingFile([NotNull] string path)
     {
       if (File.Exists(path))
       {

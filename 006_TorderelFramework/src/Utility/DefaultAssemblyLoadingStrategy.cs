@@ -122,21 +122,17 @@ namespace Torderel.Framework.Utility
     [CanBeNull]
     private Assembly TryAssemblyLoadFrom([NotNull] string codeBase, [NotNull] string assemblyName)
     {
-      // Upper-casing matches the loader's case-insensitive cache key. The .DLL file is tried
-      // before the .EXE file.
-      string assemblyPath = Path.Combine(codeBase, assemblyName).ToUpperInvariant();
+      // The .DLL file is tried before the .EXE file; the extension and file name match in any
+      // case, as on Windows.
+      string assemblyPath = Path.Combine(codeBase, assemblyName);
 
       Tracer.Write(Level.Information, Namespace.TraceCategory, "Loading assembly '{0}'.", assemblyPath);
 
-      string filePath = assemblyPath + ".DLL";
-      if (!File.Exists(filePath))
+      string filePath = AssemblyLoader.ExistingFile(assemblyPath + ".DLL") ?? AssemblyLoader.ExistingFile(assemblyPath + ".EXE");
+      if (filePath == null)
       {
-        filePath = assemblyPath + ".EXE";
-        if (!File.Exists(filePath))
-        {
-          Tracer.Write(Level.Information, Namespace.TraceCategory, "Assembly '{0}' not found.", assemblyPath + ".DLL");
-          return null;
-        }
+        Tracer.Write(Level.Information, Namespace.TraceCategory, "Assembly '{0}' not found.", assemblyPath + ".DLL");
+        return null;
       }
 
       return Loader.LoadAssemblyFrom(filePath);

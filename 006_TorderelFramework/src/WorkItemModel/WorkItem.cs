@@ -429,23 +429,11 @@ namespace Torderel.Framework.WorkItemModel
 			isDisposed = true;
 			Disposed?.Invoke(this, EventArgs.Empty);
 
-			if (parentWorkItem == null)
+			ObjectBuiltNotificationPolicy policy = builder?.Policies.Get<ObjectBuiltNotificationPolicy>(null, null);
+			if (policy != null)
 			{
-				ObjectBuiltNotificationPolicy policy = builder?.Policies.Get<ObjectBuiltNotificationPolicy>(null, null);
-				if (policy != null)
-				{
-					policy.AddedDelegates.Remove(this);
-					policy.RemovedDelegates.Remove(this);
-				}
-			}
-			else
-			{
-				ObjectBuiltNotificationPolicy policy = builder?.Policies.Get<ObjectBuiltNotificationPolicy>(null, null);
-				if (policy != null)
-				{
-					policy.AddedDelegates.Remove(this);
-					policy.RemovedDelegates.Remove(this);
-				}
+				policy.AddedDelegates.Remove(this);
+				policy.RemovedDelegates.Remove(this);
 			}
 
 			services = null;
@@ -717,6 +705,8 @@ namespace Torderel.Framework.WorkItemModel
 	{
 		Inactive,
 		Active,
-		Terminated
+		Terminated,
+		/// <summary>The work item has finished its work (a process that completed early).</summary>
+		Completed
 	}
 }

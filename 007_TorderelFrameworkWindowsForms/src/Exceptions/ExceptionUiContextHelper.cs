@@ -22,7 +22,7 @@ namespace Torderel.Framework.Windows.Forms.Exceptions
         /// item's "ExceptionTicketInformation" state. Any failure falls back to
         /// Application.ProductName and ProductVersion.
         /// </summary>
-        internal static string DetermineApplicationName(WorkItem workItem)
+        internal static string DetermineApplicationName(this WorkItem workItem)
         {
             string appName = null;
 
@@ -77,7 +77,7 @@ namespace Torderel.Framework.Windows.Forms.Exceptions
         /// <summary>
         ///     Returns detailed GUI information about the active and the open forms.
         /// </summary>
-        public static string GetUiContext(Form activeForm)
+        public static string GetUiContext(this Form activeForm)
         {
             // Called while an error is already being reported, so any failure yields an empty
             // string rather than a second exception.

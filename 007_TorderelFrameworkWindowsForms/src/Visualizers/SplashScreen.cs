@@ -1,5 +1,6 @@
 namespace Torderel.Framework.Windows.Forms.Visualizers
 {
+	using Environment = System.Environment;
 	using System;
 	using System.ComponentModel;
 	using System.Drawing;

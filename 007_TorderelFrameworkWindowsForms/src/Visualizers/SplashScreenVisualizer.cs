@@ -11,6 +11,7 @@ using Torderel.Framework.Windows.Forms.Properties;
 
 namespace Torderel.Framework.Windows.Forms.Visualizers
 {
+	using Environment = System.Environment;
 	/// <summary>
 	/// Shows a splash screen while the application starts.
 	/// </summary>
@@ -129,7 +130,7 @@ namespace Torderel.Framework.Windows.Forms.Visualizers
 			Tracer.Information(BootingTraceCategory, Resources.SplashScreen_AddedService, e.Data);
 		}
 
-		private static void OnWorkItemInitialized(object sender, EventArgs e)
+		private void OnWorkItemInitialized(object sender, EventArgs e)
 		{
 			Tracer.Information(BootingTraceCategory, Resources.SplashScreen_InitDone);
 		}

@@ -12,4 +12,12 @@ namespace Torderel.VGS.BusinessCore.DataExchange.Data
         OnlyNewer,
         All,
     }
+
+    /// <summary>
+    /// The copy modes under the names the process update compares with.
+    /// </summary>
+    public static class LinkImportMode
+    {
+        public const CopyMode NoChanges = CopyMode.None;
+    }
 }

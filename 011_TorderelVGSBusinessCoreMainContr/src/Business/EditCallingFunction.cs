@@ -1,7 +1,7 @@
 using Torderel.ConfigDB;
 using Torderel.Framework.Diagnostics;
 using Torderel.VGS.Components.OfficeIntegration.Interface;
-using Torderel.VGS.Core.Diagnostics.OPCodes.BusinessCoreComponent;
+using static Torderel.VGS.Core.Diagnostics.OPCodes.BusinessCoreComponent;
 using Torderel.VGS.Data;
 using Torderel.VGS.DataContracts;
 using Torderel.VGS.Services.Interface;

@@ -11,6 +11,8 @@ using Torderel.Framework.WorkItemModel;
 
 namespace Torderel.VGS.BusinessCore.MainController.Business
 {
+    using IComponent = Torderel.Framework.Environment.IComponent;
+
     public class Environment
     {
         public Environment(WorkItem workItem, string component)

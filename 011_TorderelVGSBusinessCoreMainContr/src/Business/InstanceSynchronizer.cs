@@ -6,7 +6,6 @@ using Torderel.VGS.Core;
 using Torderel.VGS.Constants;
 using Torderel.VGS.Data;
 using Torderel.VGS.DataContracts;
-using Torderel.VGS.DataContracts.Extensions;
 
 
 namespace Torderel.VGS.BusinessCore.MainController.Business

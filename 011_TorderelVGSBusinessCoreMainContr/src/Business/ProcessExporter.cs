@@ -9,6 +9,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
     using Torderel.Framework.Messages;
     using Torderel.VGS.Core;
     using Torderel.VGS.Data;
+    using Torderel.VGS.DataContracts;
     using Torderel_VGS_CLR;
 
     /// <summary>

@@ -8,6 +8,12 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
     {
         None = 0,
 
+        /// <summary>
+        /// The instance's predecessor links were adjusted to the process (lowest state that
+        /// saves).
+        /// </summary>
+        CreatePredecessor = 1 << 0,
+
         Process = 1 << 1,
 
         Monthly = 1 << 2,
@@ -15,5 +21,10 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
         Yearly = 1 << 3,
 
         CheckEntfaelltFolge = 1 << 4,
+
+        /// <summary>
+        /// Instance-only (fixed) activities were taken over; the highest state.
+        /// </summary>
+        Instance = 1 << 5,
     }
 }

@@ -125,6 +125,19 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
             BusinessController.UpdatePropertyInCallingFunction(name, activity, callingFunction);
         }
 
+        /// <inheritdoc/>
+        public void UpdatePropertyInCallingFunction(string name, ICallingFunction callingFunction)
+        {
+            BusinessController.UpdatePropertyInCallingFunction(name, null, callingFunction);
+        }
+
+        /// <inheritdoc/>
+        public void GetAppearance(IActivityBase activity, out Appearance appearance)
+        {
+            // Nodes keep the default look (expanded, not selected).
+            appearance = new Appearance();
+        }
+
         #endregion IWpfController impl.
 
         #region Properties

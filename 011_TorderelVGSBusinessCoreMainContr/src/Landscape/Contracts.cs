@@ -21,5 +21,9 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
         Client,
         Phantasy,
         Internal,
+
+        // An order checklist and an order-free (preliminary) one, as the direct start names them.
+        Order = Client,
+        Preliminary = Internal,
     }
 }

@@ -5,7 +5,7 @@ using Torderel.Framework.WorkItemModel;
 
 namespace Torderel.VGS.BusinessCore.MainController.Links
 {
-    using Interface.AppController.Links;
+
 
     /// <summary>
     /// This class provides a method to check the validity of a link by its function key.

@@ -43,6 +43,11 @@ namespace Torderel.VGS.BusinessCore.MainController.Links
 
         private Dictionary<Guid, Tuple<LinkAvailability, DateTime>> Availabilities { get; }
 
+        /// <summary>
+        /// Cache of the document and template checks of Document and Template, by guid.
+        /// </summary>
+        protected Dictionary<Guid, LinkAvailability> DocumentAvailabilities { get; } = new Dictionary<Guid, LinkAvailability>();
+
         public OfficeIntegrationBase(WorkItem workItem)
         {
             this.Availabilities = new Dictionary<Guid, Tuple<LinkAvailability, DateTime>>();

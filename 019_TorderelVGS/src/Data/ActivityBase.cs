@@ -144,6 +144,16 @@ namespace Torderel.VGS.Data
         [XmlElement("idbeforesave")]
         public int? ActivityIDBeforeSave { get; set; }
 
+        /// <summary>
+        /// The serialized qualification under the name the importer uses.
+        /// </summary>
+        [XmlIgnore]
+        public Qualification Quali
+        {
+            get => this.QualificationSerialized;
+            set => this.QualificationSerialized = value;
+        }
+
         [XmlIgnore]
         public IQualification Qualification
         {

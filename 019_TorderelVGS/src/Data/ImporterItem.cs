@@ -13,7 +13,26 @@ namespace Torderel.VGS.Data
     {
         private ImporterItemError importerItemError;
 
-        public ITreeEntry TreeEntryItemToImport { get; set; }
+        public ImporterItem()
+        {
+        }
+
+        /// <summary>
+        /// An item for an entry of the archive and its counterpart in the database.
+        /// </summary>
+        public ImporterItem(TreeEntry treeEntryItemToImport, ITreeEntry treeEntryDB)
+        {
+            this.TreeEntryItemToImport = treeEntryItemToImport;
+            this.TreeEntryDB = treeEntryDB;
+            this.UniqueID = treeEntryItemToImport?.ProcessUniqueID;
+        }
+
+        public TreeEntry TreeEntryItemToImport { get; set; }
+
+        /// <summary>
+        /// Unique id of the process the item imports.
+        /// </summary>
+        public string UniqueID { get; set; }
 
         public IProcessDescriptor ProcessDescriptorDB { get; set; }
 

@@ -83,5 +83,13 @@ namespace Torderel.VGS.DataContracts
                 callingFunction.AddFunctionParameter(vgsParameterKey, parameterValue);
             }
         }
+
+        /// <summary>
+        /// The calling function as XML text (the function call handed to a started program).
+        /// </summary>
+        public static string Serialize(this ICallingFunction callingFunction)
+        {
+            return DataSerializer.Serialize(callingFunction as CallingFunction);
+        }
     }
 }

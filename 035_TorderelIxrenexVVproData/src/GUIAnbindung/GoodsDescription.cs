@@ -5,7 +5,7 @@ namespace Torderel.Ixrenex.VVpro.Data.GUIAnbindung
     /// <summary>
     /// Goods or service description entry with optional extra text, given per language.
     /// </summary>
-    public class GoodsDescription : IGoodsDescription
+    public class GoodsDescription : Torderel.Ixrenex.VVpro.Interface.States.IGoodsDescription
     {
         public int Id { get; set; }
         public string Code { get; set; }

@@ -1,7 +1,6 @@
 namespace Torderel.Ixrenex.VVpro.Data
 {
     using System.Data.Common;
-    using Torderel.Framework.Data.Interface;
     using Torderel.Ixrenex.VVpro.Interface;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("SOLVERIA Cockpit", "2.2")]

@@ -1,11 +1,3 @@
-using Torderel.Framework.Interface.DataObjects;
-using Torderel.Framework.Interface.DataAccess;
-using Torderel.Framework.Interface.DataAccess.DataManipulation;
-using Torderel.Framework.Interface.DataAccess.Queries;
-using Torderel.Framework.Interface.DataAccess.Sql.ConnectionPooling;
-using Torderel.Framework.Interface.DataAccess.Sql.DataManipulation.Query;
-using Torderel.Framework.Interface.DataAccess.Sql.DataManipulation.Modify;
-using Torderel.Framework.Interface.DataAccess.Sql.Filter;
 using System.Security.Cryptography;
 
 namespace Torderel.Ixrenex.VVpro.Data 

@@ -6,11 +6,7 @@ namespace Torderel.Ixrenex.VVpro.Data   {
   using System.Xml.Serialization.Configuration;
   using DateTime = System.DateTime;
   using Guid = System.Guid;
-  using Torderel.Framework.Enterprise.Windows;
-  using Torderel.Framework.Data.DataAccessModel;
   using Torderel.Framework.Data.DataObjects;
-  using Torderel.Framework.Foundation;
-  using Torderel.Framework.Diagnostics.Audit;
 
   /// ---------------------- <summary>
   /// <para> DataObject Interface definition for table u_vsa_Applicant</para>

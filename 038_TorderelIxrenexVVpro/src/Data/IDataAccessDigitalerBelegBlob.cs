@@ -1,8 +1,6 @@
 namespace Torderel.Ixrenex.VVpro.Data   { 
   using System.CodeDom.Compiler;
   using System.Data;
-  using Torderel.Framework.Enterprise.Windows;
-  using Torderel.Framework.Data.DataAccessModel;
   using Torderel.Framework.Data.DataObjects;
  
   #pragma warning disable 1591

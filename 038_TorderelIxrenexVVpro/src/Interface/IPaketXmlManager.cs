@@ -1,5 +1,4 @@
 using System;
-using Torderel.Ixrenex.VVpro.Model.Interface;
 
 namespace Torderel.Ixrenex.VVpro.Interface
 {

@@ -1,8 +1,6 @@
 using System;
 using Torderel.Ixrenex.VVpro.Globals;
-using Torderel.Ixrenex.VVpro.Model.Interface;
 using Torderel.Framework.PresentationModel;
-using Torderel.Ixrenex.VVpro.Model.Interface.EntityClasses;
 
 namespace Torderel.Ixrenex.VVpro.Interface
 {

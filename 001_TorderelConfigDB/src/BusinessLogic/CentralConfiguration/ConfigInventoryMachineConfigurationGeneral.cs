@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using Torderel.ConfigDB.CentralConfiguration;
 using Torderel.ConfigDB.Error;
 using Torderel.ConfigDB.ErrorHandling.CdbErrorMisc2;
-using Shared.Helper;
 
 namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
 {

@@ -2,8 +2,6 @@ namespace Torderel.ConfigDB.BusinessLogic.Seams
 {
     using System;
 
-    using Torderel.ConfigDB.BusinessLogic.ServiceResolution.Attributes;
-    using Torderel.ConfigDB.BusinessLogic.ServiceResolution.Concrete;
     using Torderel.ConfigDB.BusinessLogic.Seams.Interfaces;
 
     /// <summary>

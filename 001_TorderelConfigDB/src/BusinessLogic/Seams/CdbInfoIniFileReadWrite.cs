@@ -3,8 +3,8 @@ using System.IO;
 using System.Text;
 using Torderel.ConfigDB.BusinessLogic.Seams.Interfaces;
 using Torderel.ConfigDB.Datatypes;
-using Torderel.ConfigDB.Helpers;
 using Torderel.EnvironmentNativeFolderPath;
+using Torderel.ConfigDB.Helpers;
 
 namespace Torderel.ConfigDB.BusinessLogic.Seams
 {

@@ -5,8 +5,6 @@ namespace Torderel.ConfigDB.BusinessLogic.Seams
     using System.Diagnostics.CodeAnalysis;
     using System.IO;
 
-    using Torderel.ConfigDB.BusinessLogic.ServiceResolution.Attributes;
-    using Torderel.ConfigDB.BusinessLogic.ServiceResolution.Concrete;
     using Torderel.ConfigDB.BusinessLogic.Seams.Interfaces;
     using Torderel.Interop.PCDBCOMServer711;
 

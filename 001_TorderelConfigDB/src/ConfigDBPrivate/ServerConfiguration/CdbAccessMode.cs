@@ -9,6 +9,8 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
         CdbRead,
         CdbWrite,
         CentralConfigRead,
-        CentralConfigWrite
+        CentralConfigWrite,
+        Read = CdbRead,
+        ReadWrite = CdbWrite
     }
 }

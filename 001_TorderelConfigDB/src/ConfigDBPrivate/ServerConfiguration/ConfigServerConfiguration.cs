@@ -68,6 +68,16 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
         }
 
         /// <summary>
+        /// Rebuilds the partition configuration from the current settings, so an inconsistent
+        /// configuration surfaces as the exception of the build.
+        /// </summary>
+        public void CheckConsistence()
+        {
+            ClearPartitionConfiguration();
+            GetOrBuildPartitionConfigurations();
+        }
+
+        /// <summary>
         /// Double-checked build: a fast unlocked read, then a second read under the lock, so only
         /// one caller runs the factory while later callers get the cached array.
         /// </summary>

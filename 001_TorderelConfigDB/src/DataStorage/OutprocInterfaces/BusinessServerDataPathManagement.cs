@@ -1,7 +1,7 @@
 namespace Torderel.ConfigDB.DataStorage.OutprocInterfaces {
 
     using Torderel.ConfigDB.BusinessLogic;
-    using Torderel.ConfigDB.BusinessLogic.DataPathMapping;
+    using static Torderel.ConfigDB.BusinessLogic.DataPathMapping;
     using Torderel.ConfigDB.ConfigDBPrivate;
     using Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration;
     using Torderel.ConfigDB.DataAccess;

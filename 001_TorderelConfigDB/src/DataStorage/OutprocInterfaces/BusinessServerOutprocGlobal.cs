@@ -1,5 +1,4 @@
 using Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration;
-using Torderel.ConfigDB.EnvironmentSwitches;
 using Torderel.ConfigDB.Helpers;
 using Torderel.ConfigDB.InternalSettings;
 using Torderel.ConfigDB.Logging.ServiceMonitoringSystem;

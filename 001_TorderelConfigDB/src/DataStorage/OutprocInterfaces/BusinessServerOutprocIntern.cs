@@ -8,7 +8,6 @@ using System;
 
 namespace Torderel.ConfigDB.DataStorage.OutprocInterfaces
 {
-  using Exceptions;
 
   internal class BusinessServerOutprocIntern
   {

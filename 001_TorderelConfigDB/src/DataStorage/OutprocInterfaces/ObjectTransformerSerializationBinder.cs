@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Torderel.ConfigDB.Exceptions;
 
 
 namespace Torderel.ConfigDB.DataStorage.OutprocInterfaces

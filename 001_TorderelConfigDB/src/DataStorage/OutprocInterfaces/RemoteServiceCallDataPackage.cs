@@ -1,4 +1,3 @@
-using Torderel.ConfigDB.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

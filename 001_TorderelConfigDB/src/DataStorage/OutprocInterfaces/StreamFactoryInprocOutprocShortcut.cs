@@ -2,14 +2,10 @@ using Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration;
 using System;
 using Torderel.ConfigDB.InternalSettings;
 using Torderel.ConfigDB.Helpers;
-using Torderel.ConfigDB.Exceptions;
-using Torderel.ConfigDB.EnvironmentSwitches;
-using Torderel.ConfigDB.ServiceModel;
 using Torderel.Framework.RemoteServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel;
 
-using static Torderel.ConfigDB.EnvironmentSwitches.EnvironmentSwitchesContainerOperations;
 
 
 namespace Torderel.ConfigDB.DataStorage.OutprocInterfaces

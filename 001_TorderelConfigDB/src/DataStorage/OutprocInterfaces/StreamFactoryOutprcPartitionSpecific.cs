@@ -5,17 +5,14 @@ using System.IO;
 using Torderel.ConfigDB.InternalSettings;
 using Torderel.ConfigDB.Helpers;
 using Torderel.Framework.RemoteServiceModel;
-using Torderel.ConfigDB.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel;
-using Torderel.ConfigDB.EnvironmentSwitches;
 
 
 namespace Torderel.ConfigDB.DataStorage.OutprocInterfaces
 {
   using ServiceCallSystem;
   using ServiceCalls;
-  using static EnvironmentSwitchesContainerOperations;
 
   /// <summary>
   /// Diese Factory erzeugt alle Serverstrukturen, die für eine Partition ab dem inproc-Stream relevant sind.

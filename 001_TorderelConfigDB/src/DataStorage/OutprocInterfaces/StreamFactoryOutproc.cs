@@ -13,12 +13,10 @@ using System.Text;
 using Torderel.Framework.RemoteServiceModel;
 using Torderel.ConfigDB.DataStorage.DsServiceCalls;
 using Torderel.ConfigDB.DataAccess;
-using Torderel.ConfigDB.DataAccessInterfaces;
 using Torderel.ConfigDB.Helpers.AdPrincipal;
 using Torderel.ConfigDB.InternalSettings;
 using Torderel.ConfigDB.Logging;
 using Torderel.ConfigDB.Logging.ServiceMonitoringSystem;
-using Torderel.ConfigDB.Logging.DebugAidLog;
 using Torderel.Framework.Diagnostics.RealTimeTracing;
 using Microsoft.Win32;
 
@@ -456,7 +454,7 @@ namespace Torderel.ConfigDB.DataStorage.OutprocInterfaces
                 var ccsAccountActive = false;
                 var ccsAccount = string.Empty;
 
-                using (RegistryKey parentKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\DATEVeG\AdditionalInfos\ConfigDB\CCS\AutoCCS"))
+                using (RegistryKey parentKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\DATEVeG\AdditionalInfos\ConfigDB\CCS\AutoCCS"))
                 {
                     if (parentKey != null)
                     {

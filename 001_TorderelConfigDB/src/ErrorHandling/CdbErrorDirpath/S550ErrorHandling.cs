@@ -1,5 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
-using ConfigDB.Error;
+using Torderel.ConfigDB.Error;
 using Torderel.Framework.Diagnostics;
 
 namespace Torderel.ConfigDB.ErrorHandling.CdbErrorDirpath

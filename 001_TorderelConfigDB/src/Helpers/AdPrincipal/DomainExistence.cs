@@ -42,7 +42,7 @@ namespace Torderel.ConfigDB.Helpers.AdPrincipal
                 // A missing key or value gives null, and an empty value falls through to the next
                 // check. Any other non-empty value is an override: "true" in any letter case means
                 // a domain, and every other text means no domain.
-                var testExistsDomainintoRegistry = Registry.GetValue(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Control\Session Manager\Environment", "TORDEREL_KDB_ExistsDomain", string.Empty) as string;
+                var testExistsDomainintoRegistry = Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Control\Session Manager\Environment", "TORDEREL_KDB_ExistsDomain", string.Empty) as string;
 
                 if (!string.IsNullOrEmpty(testExistsDomainintoRegistry))
                 {

@@ -226,7 +226,7 @@ namespace Torderel.Framework.PresentationModel.Help
         {
           if (insertObject.Key != null)
           {
-            Tracer.Write(Level.Debug, HelpNamespace.TraceCategory,
+            Tracer.Write(Level.Verbose, HelpNamespace.TraceCategory,
               "HelpInfo.InsertHelpLinkRef: HelpLinkRef ={0} to insert.", insertObject.Key);
           }
           // A non-negative index above Count makes List.Insert throw.
@@ -236,7 +236,7 @@ namespace Torderel.Framework.PresentationModel.Help
         {
           if (insertObject.Key != null)
           {
-            Tracer.Write(Level.Debug, HelpNamespace.TraceCategory,
+            Tracer.Write(Level.Verbose, HelpNamespace.TraceCategory,
               "HelpInfo.InsertHelpLinkRef: HelpLinkRef ={0} to add.", insertObject.Key);
           }
           helpLinkRefs.Add(insertObject);
@@ -253,7 +253,7 @@ namespace Torderel.Framework.PresentationModel.Help
       {
         if (insertObject.Key != null)
         {
-          Tracer.Write(Level.Info, HelpNamespace.TraceCategory,
+          Tracer.Write(Level.Information, HelpNamespace.TraceCategory,
             "HelpInfo.InsertHelpLinkRef: HelpLinkRef ={0} allready exists.", insertObject.Key);
         }
       }
@@ -277,7 +277,7 @@ namespace Torderel.Framework.PresentationModel.Help
 
         if (removeObject.Key != null)
         {
-          Tracer.Write(Level.Debug, HelpNamespace.TraceCategory,
+          Tracer.Write(Level.Verbose, HelpNamespace.TraceCategory,
             "HelpInfo.InsertHelpLinkRef: HelpLinkRef ={0} to remove.", removeObject.Key);
         }
         helpLinkRefs.Remove(removeObject);

@@ -1249,12 +1249,12 @@ namespace Torderel.Framework.PresentationModel.Help
 
             if (helpItem == null)
             {
-                Tracer.Write(Level.Debug, HelpNamespace.TraceCategory, "HelpObjectAdapterBase.FillDictionary: Fill dictionary of the hole adapter object");
+                Tracer.Write(Level.Verbose, HelpNamespace.TraceCategory, "HelpObjectAdapterBase.FillDictionary: Fill dictionary of the hole adapter object");
                 result = this.CollectAllHelpDatas(null, dictionary);
             }
             else
             {
-                Tracer.Write(Level.Debug, HelpNamespace.TraceCategory, "HelpObjectAdapterBase.FillDictionary: specific help info from helpItem={0} is requested", helpItem.ToString());
+                Tracer.Write(Level.Verbose, HelpNamespace.TraceCategory, "HelpObjectAdapterBase.FillDictionary: specific help info from helpItem={0} is requested", helpItem.ToString());
                 object item = helpItem;
                 // Passing the adapted object itself is treated as a full collection.
                 if (item == adapted)
@@ -1287,7 +1287,7 @@ namespace Torderel.Framework.PresentationModel.Help
             object adapterControl = this.AdaptedObject;
             bool hasAddedHelpData = false;
 
-            Tracer.Write(Level.Debug, HelpNamespace.TraceCategory, "HelpObjectAdapterBase.CollectAllHelpDatas for AdapterControl={0}", adapterControl.ToString());
+            Tracer.Write(Level.Verbose, HelpNamespace.TraceCategory, "HelpObjectAdapterBase.CollectAllHelpDatas for AdapterControl={0}", adapterControl.ToString());
 
             // The counter starts at the number of existing entries and is updated by
             // AddToHelpInfoList.

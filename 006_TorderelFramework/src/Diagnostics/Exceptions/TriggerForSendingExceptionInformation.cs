@@ -13,5 +13,7 @@ namespace Torderel.Framework.Diagnostics.Exceptions
         Silent,
 
         SilentTerminate,
+
+        Unspecified,
     }
 }

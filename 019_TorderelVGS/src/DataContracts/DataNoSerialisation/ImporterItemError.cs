@@ -33,7 +33,8 @@ namespace Torderel.VGS.DataContracts.DataNoSerialisation
     {
         None,
         Security,
-        Other
+        Other,
+        LinkedFileNotFound
     }
 
     public enum ProcessErrorType
@@ -44,7 +45,15 @@ namespace Torderel.VGS.DataContracts.DataNoSerialisation
         InWork,
         Security,
         Link,
-        Other
+        Other,
+        Released,
+
+        // Names the import uses for the same errors.
+        ProcessLocked = Locked,
+        ProcessIsAlreadyInEdit = Opened,
+        NoRightsForEditing = Security,
+        WithError = Link,
+        Error = Other
     }
 
     /// <summary>
@@ -56,7 +65,10 @@ namespace Torderel.VGS.DataContracts.DataNoSerialisation
     {
         None,
         LockedShowing,
-        LockedEditing
+        LockedEditing,
+        Released = 4,
+        Show = LockedShowing,
+        Edit = LockedEditing
     }
 
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Torderel.Ixrenex.VVpro.Model.Interface;
 using Torderel.Framework.Dataelements;
 
 namespace Torderel.Ixrenex.VVpro.Interface.States

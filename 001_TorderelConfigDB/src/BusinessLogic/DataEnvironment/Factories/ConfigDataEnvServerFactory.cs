@@ -2,13 +2,7 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Factories
 {
     using Torderel.ConfigDB.BusinessLogic.DataEnvironment.Implementation;
     using Torderel.ConfigDB.BusinessLogic.DataEnvironment.Interfaces;
-    using Torderel.ConfigDB.BusinessLogic.DataPath;
-    using Torderel.ConfigDB.BusinessLogic.Diagnostics;
-    using Torderel.ConfigDB.BusinessLogic.ServiceResolution.Attributes;
-    using Torderel.ConfigDB.BusinessLogic.ServiceResolution.Concrete;
     using Torderel.ConfigDB.DataEnvironment;
-    using Torderel.ConfigDB.Diagnostics;
-    using Torderel.Framework.RealTimeTracing;
 
     /// <summary>
     /// Server-side factory that builds a data environment from its serialized form and the path

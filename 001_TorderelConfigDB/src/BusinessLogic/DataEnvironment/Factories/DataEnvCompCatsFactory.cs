@@ -4,8 +4,6 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Factories
 
     using Torderel.ConfigDB.BusinessLogic.DataEnvironment.Implementation;
     using Torderel.ConfigDB.BusinessLogic.DataEnvironment.Interfaces;
-    using Torderel.ConfigDB.BusinessLogic.ServiceResolution.Attributes;
-    using Torderel.ConfigDB.BusinessLogic.ServiceResolution.Concrete;
     using Torderel.ConfigDB.DataEnvironment;
 
     using IConfigKey = Torderel.ConfigDB.IConfigKey;
@@ -26,7 +24,7 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Factories
             List<DataEnvCompCat> listResult = new List<DataEnvCompCat>();
             // The root key is read from HKEY_LOCAL_MACHINE, so the result is the same for all
             // users.
-            var viewConfigKey = new ConfigKey(null, string.Empty, ConfigKeyLocation.HKEY_LOCAL_MACHINE);
+            IConfigKey viewConfigKey = new ConfigKey(null, string.Empty, ConfigKeyLocation.HKEY_LOCAL_MACHINE);
 
             // A missing key is not an error; an empty list is returned.
             if (!viewConfigKey.ExistsKey(Key))

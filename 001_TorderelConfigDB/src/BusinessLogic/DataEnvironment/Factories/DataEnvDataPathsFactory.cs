@@ -2,8 +2,6 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Factories
 {
     using Torderel.ConfigDB.BusinessLogic.DataEnvironment.Implementation;
     using Torderel.ConfigDB.BusinessLogic.DataEnvironment.Interfaces;
-    using Torderel.ConfigDB.BusinessLogic.ServiceResolution.Attributes;
-    using Torderel.ConfigDB.BusinessLogic.ServiceResolution.Concrete;
 
     /// <summary>
     /// Creates the initial data-environment path objects from the preliminary stage and data path

@@ -1,6 +1,5 @@
 namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Factories
 {
-    using Torderel.ConfigDB.BusinessLogic.Configuration;
     using Torderel.ConfigDB.BusinessLogic.DataEnvironment.Interfaces;
     using Torderel.ConfigDB.BusinessLogic.DataEnvironment.ServiceFactory;
 

@@ -14,7 +14,8 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Implementation
         EInstallEnvironment,
         EActiveEnvironment,
         ENetworkPartEnvironment,
-        ELocalPartEnvironment
+        ELocalPartEnvironment,
+        EDefaultEnvironment
     }
 
     #endregion DataEnvironmentType

@@ -6,6 +6,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAcces
     using Torderel.ConfigDB.ExternalFunctions.NetApi32Wrapper.ExternalHighLevel.BusinessObjects;
     using Torderel.ConfigDB.ConfigDBPrivateInterfaces.ServerConfiguration.MdtSecurityAccessCheckProviders;
     using Torderel.ConfigDB.Logging.AccessControl;
+    using Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAccessCheckProviders.Providers;
 
     /// <summary>
     /// Implementiert die Freigabe-NullDacl-Pruefung

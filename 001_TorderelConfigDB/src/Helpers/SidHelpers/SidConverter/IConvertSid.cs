@@ -26,7 +26,7 @@ namespace Torderel.ConfigDB.Helpers.SidHelpers.SidConverter
 
         string GetSecurityIdentifier(object sender, 
             WellKnownSidType sidType, 
-            SecurityIdentifier domainSid);
+            SecurityIdentifier domainSid = null);
 
         bool IsWellknown(string sid);
     }

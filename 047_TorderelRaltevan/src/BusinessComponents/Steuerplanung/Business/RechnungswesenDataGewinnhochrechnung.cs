@@ -1,6 +1,5 @@
 using Torderel.Framework.Diagnostics;
 using Torderel.ReferenzSystem.Steuern;
-using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Torderel.Raltevan.Extension.Math;
 using Torderel.ReferenzSystem;
-using Torderel.ReferenzSystem.RequestHandling;
 using Torderel.ReferenzSystem.Steuern;
-using Torderel.ReferenzSystem.Utilities;
 using Torderel.Raltevan.BusinessComponents.Steuerplanung.Interface;
 using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares;
 using Torderel.Raltevan.Interface;
-using Torderel.Raltevan.Steuervorgang.Request.Shared;
 
 
 namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business

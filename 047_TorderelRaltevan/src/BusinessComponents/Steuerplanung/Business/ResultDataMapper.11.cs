@@ -1,4 +1,3 @@
-using Torderel.Raltevan.BusinessComponents.Steuerplanung.Business.ResultDataParams;
 using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares;
 using Torderel.Raltevan.Extension.Math;
 using System;

@@ -10,7 +10,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
     /// <summary>
     /// The class which maps the ResultData from the TaxCalculation to Testerw.
     /// </summary>
-    public class ResultDataMapper : TesterwMapperBase
+    public partial class ResultDataMapper : TesterwMapperBase
     {
         /// <summary>
         /// Maps the Thesaurierungsbeguenstigung Ob.

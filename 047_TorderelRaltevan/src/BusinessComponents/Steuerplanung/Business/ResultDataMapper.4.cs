@@ -3,14 +3,9 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
     using System;
     using System.Xml.Linq;
     using Torderel.Framework.Diagnostics;
-    using Torderel.ReferenzSystem.ExchangeFormat;
-    using Torderel.ReferenzSystem.ExchangeFormat.Extension;
-    using Torderel.Raltevan.BusinessComponents.Steuerberechnung.Contracts;
     using Torderel.Raltevan.Extension.Math;
     using Torderel.Raltevan.LegacyInterfaces;
     using Torderel.Raltevan.TaxCalculation;
-    using Torderel.Raltevan.TaxCalculation.Interface;
-    using Torderel.Raltevan.Wrapper.SteuAuswWrapper.Testerw.Dto;
 
     public partial class ResultDataMapper : TesterwMapperBase
     {
@@ -445,7 +440,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         /// Returns the engine flag for the tax-withholding check. 1 means requested. 2 means not
         /// requested, and is also returned when there is no result.
         /// </summary>
-        private static short MapKapitalvermoegen32dCheckIfSteuereinbehaltspruefung(
+        private short MapKapitalvermoegen32dCheckIfSteuereinbehaltspruefung(
             Kapitalvermoegen2009ResultData resultData)
         {
             short value = 2;

@@ -1,6 +1,3 @@
-using Torderel.Raltevan.BusinessComponents.Steuerplanung.Utility;
-using Torderel.Raltevan.BusinessComponents.Utility;
-using Torderel.Raltevan.SteuAusw;
 using System;
 using Torderel.Raltevan.TaxCalculation;
 
@@ -9,7 +6,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
     /// <summary>
     /// Mapper to map steuer ausw types to simulator testerw types.
     /// </summary>
-    public class ResultDataMapper : TesterwMapperBase
+    public partial class ResultDataMapper : TesterwMapperBase
     {
         /// <summary>
         /// Maps the kirchensteuer erlassbetrag konfessionsgleich glaubensverschieden.

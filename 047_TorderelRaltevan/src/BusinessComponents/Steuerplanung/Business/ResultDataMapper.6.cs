@@ -1,5 +1,4 @@
 using Torderel.Framework.Diagnostics;
-using Torderel.ReferenzSystem.Interface;
 using Torderel.Raltevan.BusinessComponents.Steuerplanung.Interface;
 using Torderel.Raltevan.Interface;
 using Torderel.Raltevan.TaxCalculation;

@@ -643,7 +643,8 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
             DataContainerDictionary dictionary,
             StandardParams standardParams,
             int yearIndex,
-            int? testerwKinderfreibetraege = null)
+            int? testerwKinderfreibetraege = null,
+            int? taxableIncomeAfterCorrectionItem = null)
         {
             IResultData resultData;
 
@@ -827,7 +828,11 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
             int? testerwTariflicherSteuersatz = null,
             int? testerwTariflicheEinkommensteuer = null,
             int? testerwSteuerermaessigungGewerbebetrieb = null,
-            int? testerwSolzBemessungsgrundlage = null)
+            int? testerwSolzBemessungsgrundlage = null,
+            int? basisFreigrenzeAlternativePAP = null,
+            int? timeBasedFee = null,
+            int? proportionalHigherIncomeTax = null,
+            int? solzLastPeriod = null)
         {
             IResultData resultData;
 

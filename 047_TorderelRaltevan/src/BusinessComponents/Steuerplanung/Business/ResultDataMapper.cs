@@ -3,7 +3,6 @@ using Torderel.Raltevan.Interface;
 using Torderel.Raltevan.LegacyInterfaces.Gene;
 using Torderel.Raltevan.SystemComponents.Gene.Interface;
 using Torderel.Raltevan.TaxCalculation;
-using Torderel.Raltevan.Wrapper.SteuAuswWrapper;
 using Torderel.Framework.Diagnostics;
 
 namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business

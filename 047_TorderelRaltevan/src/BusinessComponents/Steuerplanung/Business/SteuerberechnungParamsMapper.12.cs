@@ -3,25 +3,16 @@ using System.Collections.Generic;
 
 using Torderel.Raltevan.TaxCalculation;
 using Torderel.Raltevan.LegacyInterfaces;
-using Torderel.Raltevan.Extension.Logging;
 
 using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares;
-using Torderel.Raltevan.Extension.Wrapper;
-using Torderel.Raltevan.Wrapper.SteuAuswWrapper;
 
 using Torderel.Framework.Diagnostics.RealTimeTracing;
 
 namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
 {
-    public class SteuerberechnungParamsMapper : TesterwMapperBase
+    public partial class SteuerberechnungParamsMapper : TesterwMapperBase
     {
 
-        #region Properties
-
-        private ParamsDictionary SteuerberechnungsParamsDictionary { get; }
-
-        #endregion Properties
-        private StandardParams StandardParamsObject { get; set; }
         /// <summary>
         /// This method always registers the prepayment params, without the empty check used by the
         /// other mappers. Each params object gets its own clone of StandardParamsObject, so changes

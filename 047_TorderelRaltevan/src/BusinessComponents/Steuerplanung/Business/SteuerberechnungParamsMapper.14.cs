@@ -2,12 +2,8 @@ using Torderel.Raltevan.SystemComponents.Gene.Interface;
 using Torderel.Raltevan.TaxCalculation;
 using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares;
 using Torderel.Raltevan.Interface;
-using Torderel.Raltevan.Wrapper.SteuAuswWrapper;
 using Torderel.Raltevan.Extension.Math;
-using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares.ParamParser;
 using System.Collections.Generic;
-using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares.ParamsExceptions;
-using Torderel.Framework.Exceptions;
 
 namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
 {

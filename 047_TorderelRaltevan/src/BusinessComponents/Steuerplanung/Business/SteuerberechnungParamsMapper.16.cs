@@ -10,22 +10,8 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
     /// <summary>
     /// Klasse zum Mappen der Testerw-Felder nach KsAuswP-Struktur
     /// </summary>
-    public class SteuerberechnungParamsMapper : TesterwMapperBase
+    public partial class SteuerberechnungParamsMapper : TesterwMapperBase
     {
-        #region Properties
-
-        /// <summary>
-        /// Property for the KSAuswp-dictionary
-        /// </summary>
-        private ParamsDictionary SteuerberechnungsParamsDictionary { get; }
-
-        /// <summary>
-        /// Global available standard params object
-        /// </summary>
-        private StandardParams StandardParamsObject { get; set; }
-
-        #endregion
-
         #region Mapper Methoden
 
         /// <summary>

@@ -1,6 +1,4 @@
 using Torderel.Framework.MicroKernel;
-using Torderel.Framework.MicroKernel.Attributes;
-using Torderel.ReferenzSystem.Interface;
 using Torderel.Raltevan.BusinessComponents.Steuerberechnung.Interface;
 using Torderel.Raltevan.SystemComponents.Gene.Interface;
 using Torderel.Raltevan.TaxCalculation;

@@ -4,14 +4,8 @@ using Torderel.Framework.Diagnostics.RealTimeTracing;
 using Torderel.Raltevan.BusinessComponents.Steuerberechnung.Interface;
 using Torderel.Raltevan.BusinessComponents.Steuerplanung.Interface;
 using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares;
-using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares.Calculation;
-using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares.Calculation.Variability;
-using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares.Models;
-using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares.Models.Annual;
 using Torderel.Raltevan.TaxCalculation;
-using static Torderel.Raltevan.BusinessComponents.Steuerplanung.Interface.TesterWMapping;
 using static Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares.ConversionHelper;
-using static Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares.Models.Constants.RealTimeTracingMeldungsIDs;
 
 namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
 {

@@ -1,7 +1,6 @@
 using Torderel.Framework.Diagnostics.RealTimeTracing;
 using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares;
 using Torderel.Raltevan.LegacyInterfaces;
-using Torderel.Raltevan.LegacyInterfaces.ParameterObjects;
 using Torderel.Raltevan.SystemComponents.Gene.Interface;
 using Torderel.Raltevan.TaxCalculation;
 

@@ -4,10 +4,8 @@ using Torderel.Raltevan.BusinessComponents.Steuerberechnung.Interface;
 using Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares;
 using Torderel.Raltevan.BusinessComponents.Steuerplanung.Interface;
 using Torderel.Raltevan.Extension;
-using Torderel.Raltevan.Extension.Extensions;
 using Torderel.Raltevan.Extension.Math;
 using Torderel.Raltevan.LegacyInterfaces.Gene;
-using Torderel.Raltevan.LegacyInterfaces.Sts;
 using Torderel.Raltevan.SystemComponents.Gene.Interface;
 using Torderel.Raltevan.TaxCalculation;
 

@@ -1,10 +1,8 @@
 using System;
 using Torderel.Framework.Diagnostics;
-using Torderel.Framework.Main;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PlugInModel;
 using Torderel.Framework.ServiceModel;
-using Torderel.Framework.Tracing;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Raltevan.BusinessComponents.Steuerberechnung.Interface;
 using Torderel.Raltevan.BusinessComponents.Steuerplanung.Interface;

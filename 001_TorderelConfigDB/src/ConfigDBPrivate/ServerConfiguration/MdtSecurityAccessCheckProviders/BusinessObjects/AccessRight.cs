@@ -9,6 +9,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAcces
         None = 0,
         Read = 1,
         Write = 2,
-        AccessControl = 4
+        AccessControl = 4,
+        All = Read | Write | AccessControl
     }
 }

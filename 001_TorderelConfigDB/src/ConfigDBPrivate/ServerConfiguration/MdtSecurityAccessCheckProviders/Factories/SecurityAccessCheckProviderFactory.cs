@@ -3,7 +3,6 @@ using Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAccessChe
 using Torderel.ConfigDB.ConfigDBPrivateInterfaces.ServerConfiguration.MdtSecurityAccessCheckProviders;
 using Torderel.ConfigDB.InternalSettings;
 using System.Diagnostics.CodeAnalysis;
-using Torderel.ConfigDB.Seal;
 
 namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAccessCheckProviders.Factories
 {

@@ -3,7 +3,6 @@ using Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAccessChe
 using Torderel.ConfigDB.ConfigDBPrivateInterfaces.ServerConfiguration.MdtSecurityAccessCheckProviders;
 using Torderel.ConfigDB.Logging;
 using System.Management;
-using Torderel.ConfigDB.Helpers.WmiHelpers;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAccessCheckProviders.Providers

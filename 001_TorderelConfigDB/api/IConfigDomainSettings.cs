@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Torderel.ConfigDB.CentralConfiguration;
+using Torderel.ConfigDB.DataEnvironment;
+using Torderel.ConfigDB.Error;
+
+namespace Torderel.ConfigDB.CentralConfiguration
+{
+    /// <summary>Public interface of the configuration database (members as the implementation serves them).</summary>
+    public interface IConfigDomainSettings
+    {
+        IConfigKey InventoryBaseKey { get; }
+        IConfigKey GetCustomParameters();
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Torderel.ConfigDB.CentralConfiguration;
+using Torderel.ConfigDB.DataEnvironment;
+using Torderel.ConfigDB.Error;
+
+namespace Torderel.ConfigDB
+{
+    /// <summary>Public interface of the configuration database (members as the implementation serves them).</summary>
+    public interface IConfigServerDB : IConfigDBBase
+    {
+        string ConfigDBPath { get; }
+        string ConfigDBPathDnc { get; }
+        bool Visible { get; }
+        IConfigKey GetAppSectionServer(ConfigKeySection section);
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Torderel.ConfigDB.CentralConfiguration;
+using Torderel.ConfigDB.DataEnvironment;
+using Torderel.ConfigDB.Error;
+
+namespace Torderel.ConfigDB
+{
+    /// <summary>Public interface of the configuration database (members as the implementation serves them).</summary>
+    public interface IConfigWellKnownResourceField
+    {
+        WellKnownResourceId WellKnownResourceId { get; }
+        string MoreParameters { get; }
+        string LocalizedText { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Torderel.Framework.SparkLines
+{
+    /// <summary>
+    /// How a spark line is laid out when printed.
+    /// </summary>
+    public enum SparkLinePrintLayout
+    {
+        Standard,
+
+        Compact,
+    }
+}

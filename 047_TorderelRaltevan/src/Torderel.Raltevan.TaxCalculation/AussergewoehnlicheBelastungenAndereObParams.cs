@@ -1,0 +1,7 @@
+namespace Torderel.Raltevan.TaxCalculation
+{
+    public class AussergewoehnlicheBelastungenAndereObParams : BaseParams
+    {
+        public decimal? Aufwendungen { get; set; }
+    }
+}

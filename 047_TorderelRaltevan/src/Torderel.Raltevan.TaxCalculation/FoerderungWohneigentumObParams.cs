@@ -1,0 +1,7 @@
+namespace Torderel.Raltevan.TaxCalculation
+{
+    public class FoerderungWohneigentumObParams : BaseParams
+    {
+        public decimal? SelbstermittelteFoerderung { get; set; }
+    }
+}

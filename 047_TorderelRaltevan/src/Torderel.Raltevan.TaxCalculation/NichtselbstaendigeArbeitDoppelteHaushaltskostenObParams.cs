@@ -1,0 +1,7 @@
+namespace Torderel.Raltevan.TaxCalculation
+{
+    public class NichtselbstaendigeArbeitDoppelteHaushaltskostenObParams : BaseParams
+    {
+        public decimal? SonstigeAufwendungen { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Torderel.Raltevan.TaxCalculation
+{
+    public class UnterhaltsleistungenParams : BaseParams
+    {
+        public decimal? SelbstermittelteUnterhaltsleistungen { get; set; }
+    }
+}

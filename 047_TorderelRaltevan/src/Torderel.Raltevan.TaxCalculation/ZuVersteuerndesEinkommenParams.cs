@@ -1,0 +1,7 @@
+namespace Torderel.Raltevan.TaxCalculation
+{
+    public class ZuVersteuerndesEinkommenParams : BaseParams
+    {
+        public decimal? SonstigerFreibetrag { get; set; }
+    }
+}

@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Torderel.Framework.Diagnostics;
+using Torderel.Stubs.ExceptionSearch;
+using Xunit;
+
+namespace Torderel.Framework.Windows.Forms.Tests
+{
+    /// <summary>
+    /// The exception dialog (job 2): shows the error with its number, asks the knowledge base's exception search
+    /// (the loopback stand-in at the configured base URL) for documents about it, and shows the report.
+    /// </summary>
+    public class ExceptionDialogTests
+    {
+        [Fact]
+        public void DialogShowsTheErrorNumberAndTheDocumentsTheSearchFinds()
+        {
+            var documents = new[]
+            {
+                new KnowledgeDocument("http://127.0.0.1:18766/doc/1", "Datei fehlt beim Start", "Fehlernummer FAC00003: die Datei ist nicht vorhanden."),
+                new KnowledgeDocument("http://127.0.0.1:18766/doc/2", "Andere Störung", "Fehlernummer FAC00004"),
+            };
+            using (var search = new ExceptionSearchServer(18766, documents))
+            {
+                var shown = new List<string>();
+                var thread = new Thread(() =>
+                {
+                    DateTime end = DateTime.UtcNow.AddSeconds(30);
+                    bool reportRequested = false;
+                    using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            // the report, opened from the dialog's command button: shows the error's details
+                            Form report = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.GetType().Name == "ExceptionReportDialog");
+                            if (report != null)
+                            {
+                                shown.Add(report.Controls.Find("richtextboxLogFile", true).Single().Text.Contains("Die Datei fehlt.") ? "report with the message" : "report without the message");
+                                report.Close();
+                                return;
+                            }
+
+                            ExceptionInfoDialog dialog = Application.OpenForms.OfType<ExceptionInfoDialog>().FirstOrDefault();
+                            if (dialog == null)
+                                return;
+                            Control panel = dialog.Controls.Find("helpdokuPanel", true).Single();
+                            List<Control> links = Descendants(panel).OfType<LinkLabel>().Cast<Control>().ToList();
+                            if (links.Count == 0 && DateTime.UtcNow < end)
+                                return;
+                            if (!reportRequested)
+                            {
+                                reportRequested = true;
+                                shown.Add(dialog.Text);
+                                shown.Add(dialog.Controls.Find("labelExceptionNo", true).Single().Text);
+                                shown.AddRange(links.Select(l => l.Text));
+                                ((Button)dialog.Controls.Find("buttonCommand", true).Single()).PerformClick();
+                                return;
+                            }
+
+                            timer.Stop();
+                            dialog.Close();
+                        };
+                        timer.Start();
+                        ExceptionInfoDialog.Show("Factoring", null, new FrameworkException("FAC00003", "Die Datei fehlt."));
+                    }
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+
+                Assert.True(thread.Join(60000), "the dialog did not close");
+                Assert.Contains("/excSearch/Fehlernummer: FAC00003", search.Requests.Select(Uri.UnescapeDataString));
+                Assert.Equal(new[] { "Factoring", "Fehlernummer: FAC00003", "Datei fehlt beim Start", "report with the message" }, shown);
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Descendants(child))
+                    yield return grandChild;
+            }
+        }
+    }
+}

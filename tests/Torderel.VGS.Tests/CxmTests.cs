@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using Torderel.VGS.BusinessCore.DataExchange.OldFormat;
+using Torderel.VGS.BusinessCore.MainController.Business;
+using Torderel.VGS.Data;
+using Torderel_VGS_CLR;
+using Xunit;
+
+namespace Torderel.VGS.Tests
+{
+    /// <summary>Job 3: legacy .cxm export and import through the CxmDecoder replacement.</summary>
+    public class CxmTests : IDisposable
+    {
+        private readonly string file = Path.Combine(Path.GetTempPath(), "vgs-" + Guid.NewGuid().ToString("N") + ".cxm");
+
+        public void Dispose()
+        {
+            File.Delete(this.file);
+        }
+
+        [Fact]
+        public void EncodedArchiveDecodesToTheSameTextAndIsRecognised()
+        {
+            const string xml = "<Vorlagen><VL Guid=\"g\" VlName=\"Ä &amp; Ö\" /></Vorlagen>";
+
+            Assert.True(new CxmDecoder().Encode(this.file, xml));
+
+            Assert.True(ImporterOldFormat.IsSupported(this.file));
+            Assert.Equal(xml, new CxmDecoder().Decode(this.file));
+        }
+
+        [Fact]
+        public void DecodeRefusesFilesThatAreNoArchive()
+        {
+            File.WriteAllText(this.file, "<Vorlagen />");
+
+            Assert.False(ImporterOldFormat.IsSupported(this.file));
+            Assert.Null(new CxmDecoder().Decode(this.file));
+            Assert.Null(new CxmDecoder().Decode(this.file + ".missing"));
+        }
+
+        [Fact]
+        public void ExportedProcessIsImportedWithItsPoints()
+        {
+            var program = new VgsProgram();
+            var uniqueId = "cxm-" + Guid.NewGuid().ToString("N");
+            var tree = ExchangeData.StoreReleasedProcess(program, uniqueId, "Lohnabrechnung");
+
+            new ProcessExporter(program.BusinessController).DoExport(tree, this.file, true);
+
+            var importer = new ProcessImporter(this.file, program.BusinessController, false);
+            var process = importer.GetAllProcesses().Single();
+            Assert.Equal(uniqueId, process.UniqueID);
+            Assert.Equal("Lohnabrechnung", process.ProcessName);
+            Assert.Equal(
+                new[] { "Belege anfordern", "Kontoauszuege pruefen", "Abschluss erstellen" },
+                process.ActivitiesBase.Where(a => a.ActivityType == ActivityType.Container).Select(a => a.ActivityName));
+            Assert.Equal("BH", process.ActivitiesBase.Single(a => a.ActivityUniqueID == uniqueId + "-11").Qualification.QualificationShortName);
+            Assert.True(importer.TreeEntryList.Any(t => t.TreeEntryName == "Ordner" && t.TreeEntryFolderKZ == 1));
+        }
+    }
+}
