@@ -56,7 +56,9 @@ namespace Torderel.Framework.Windows.Forms.Tests
                                 shown.Add(dialog.Text);
                                 shown.Add(dialog.Controls.Find("labelExceptionNo", true).Single().Text);
                                 shown.AddRange(links.Select(l => l.Text));
-                                ((Button)dialog.Controls.Find("buttonCommand", true).Single()).PerformClick();
+                                // clicked after this tick: the report's modal loop must not run inside the timer's handler
+                                var command = (Button)dialog.Controls.Find("buttonCommand", true).Single();
+                                dialog.BeginInvoke(new MethodInvoker(command.PerformClick));
                                 return;
                             }
 

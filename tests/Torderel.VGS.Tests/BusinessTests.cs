@@ -29,16 +29,28 @@ namespace Torderel.VGS.Tests
         }
 
         [Fact]
-        public void SearchFindsTermsInTheirFieldsOnly()
+        public void SearchMarksTheFieldsItFoundTheTermIn()
         {
-            var activity = new ActivityBase { ActivityName = "Belege anfordern", ActivityDetail = "Alle Belege", ActivityZielNutzen = "Vollstaendige Unterlagen" };
+            var activity = new ActivityBase
+            {
+                ActivityName = "Belege anfordern",
+                ActivityDetail = "Alle Belege",
+                Qualification = new Qualification { QualificationShortName = "BH", QualificationName = "Buchhaltung" }
+            };
+            activity.CallingFunctions.Add(new CallingFunction { FunctionKey = "VGS00004", Bezeichnung = "Infoseite Finanzamt" });
 
+            var byQualification = new ProcessSearch();
+            var byLink = new ProcessSearch();
             var byDetail = new ProcessSearch();
+            Assert.True(SearchController.Search(activity, "buchhaltung", false, byQualification));
+            Assert.True(SearchController.Search(activity, "finanzamt", false, byLink));
             Assert.True(SearchController.Search(activity, "alle", false, byDetail));
             Assert.False(SearchController.Search(activity, "Kontoauszug", false, new ProcessSearch()));
-            var byBenefit = new ProcessSearch();
-            Assert.True(SearchController.Search(activity, "unterlagen", false, byBenefit));
-            Assert.Equal(1, byBenefit.FindInZielNutzen);
+
+            Assert.Equal(1, byQualification.FindInZustaendigkeit);
+            Assert.Equal(1, byLink.FindInVerknuepfung);
+            Assert.Equal(1, byDetail.FindInDetail);
+            Assert.Equal(0, byLink.FindInDetail);
         }
 
         [Fact]

@@ -31,7 +31,7 @@ namespace Torderel.VGS.Tests
         [Fact]
         public void ServerExceptionIsShownWithTheServerCaption()
         {
-            var exception = new AppException("VGS0001");
+            var exception = Thrown(new AppException("VGS0001"));
 
             ExceptionHandler.HandleException(exception);
 
@@ -43,8 +43,8 @@ namespace Torderel.VGS.Tests
         [Fact]
         public void OtherExceptionsAreOnlyTraced()
         {
-            ExceptionHandler.HandleException(new InvalidOperationException("nur Trace"));
-            ExceptionHandler.HandleException(new DerivedAppException());
+            ExceptionHandler.HandleException(Thrown(new InvalidOperationException("nur Trace")));
+            ExceptionHandler.HandleException(Thrown(new DerivedAppException()));
 
             Assert.Empty(this.shown.Shown);
         }
@@ -52,12 +52,27 @@ namespace Torderel.VGS.Tests
         [Fact]
         public void ShowExceptionShowsUnderTheProductName()
         {
-            var exception = new InvalidOperationException("sichtbar");
+            var exception = Thrown(new InvalidOperationException("sichtbar"));
 
             ExceptionHandler.ShowException(exception);
 
             var entry = Assert.Single(this.shown.Shown);
             Assert.Equal(ExceptionInfo.ProductName, entry.Item1);
+        }
+
+        /// <summary>
+        /// The handler reads the frame the exception was thrown in, so it gets thrown ones.
+        /// </summary>
+        private static Exception Thrown(Exception exception)
+        {
+            try
+            {
+                throw exception;
+            }
+            catch (Exception caught)
+            {
+                return caught;
+            }
         }
 
         private sealed class DerivedAppException : AppException

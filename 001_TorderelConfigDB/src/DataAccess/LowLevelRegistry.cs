@@ -338,7 +338,13 @@ namespace Torderel.ConfigDB.DataAccess
 
                     using (var dummy = new RegistryKeyTransaction(this, fullKeyPath, ref rk))
                     {
-                        if (rk != null)
+                        if (rk != null && Environment.OSVersion.Platform != PlatformID.Win32NT)
+                        {
+                            // Mono's registry has no native key handle for RegEnumValue; the
+                            // managed enumeration gives the same names.
+                            ret = rk.GetValueNames();
+                        }
+                        else if (rk != null)
                         {
                             // centralEntryNameBuffer is a single instance field, so concurrent
                             // calls on the same object would share the same buffer.

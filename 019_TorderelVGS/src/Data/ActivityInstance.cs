@@ -10,6 +10,7 @@ namespace Torderel.VGS.Data
     /// Process point within an instance, with status, cycle and notes.
     /// </summary>
     [XmlType("instanzpunkt")]
+    [XmlSerializerAssembly("Torderel.VGS.DataContracts.XmlSerializers")]
     public class ActivityInstance : ActivityBase, IActivityInstance
     {
         /// <summary>

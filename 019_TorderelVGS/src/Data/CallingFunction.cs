@@ -13,6 +13,7 @@ namespace Torderel.VGS.Data
     /// Work aid of a process point, with the parameters used to call it.
     /// </summary>
     [XmlType("arbeitshilfe")]
+    [XmlSerializerAssembly("Torderel.VGS.DataContracts.XmlSerializers")]
     public class CallingFunction : ICallingFunction, IComparable<ICallingFunction>
     {
         /// <summary>

@@ -6,6 +6,7 @@ namespace Torderel.VGS.Data
     using Torderel.VGS.DataContracts;
 
     [XmlRoot("converteritemlist")]
+    [XmlSerializerAssembly("Torderel.VGS.DataContracts.XmlSerializers")]
     [XmlInclude(typeof(ConverterItem))]
     public class ConverterItemList : List<ConverterItem>, IConverterItemList
     {

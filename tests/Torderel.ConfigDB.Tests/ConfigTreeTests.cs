@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using System.Linq;
+using Torderel.ConfigDB;
+using Xunit;
+
+namespace Torderel.ConfigDB.Tests
+{
+    /// <summary>Job 1: the configuration tree on the registry and on the stream files of a server folder.</summary>
+    public class ConfigTreeTests
+    {
+        [Fact]
+        public void RegistryTreeWritesAndReadsKeysAndEntries()
+        {
+            TestEnvironment.Init();
+            var intern = ConfigDBFactory.CreateConfigDBInternInstance();
+            string path = @"UnitTest\Tree" + Guid.NewGuid().ToString("N");
+            IConfigKey key = intern.GetRootLocal().GetKey(path);
+            key.GetEntry("Text").Value = "Wert";
+            key.GetEntry("Number").Value = 42u;
+            key.GetKey("Sub").Value = "Default";
+
+            IConfigKey reread = ConfigDBFactory.CreateConfigDBInternInstance().GetRootLocal().GetKey(path);
+            Assert.Equal("Wert", reread.GetEntry("Text").Value);
+            Assert.Equal(42u, Convert.ToUInt32(reread.GetEntry("Number").Value));
+            Assert.Equal("sub", Assert.Single(reread.GetKeys()).Name, StringComparer.OrdinalIgnoreCase);
+            Assert.Equal("Default", reread.GetKey("Sub").Value);
+
+            intern.GetRootLocal().RemoveKey(path);
+            Assert.False(intern.GetRootLocal().ExistsKey(path));
+        }
+
+        [Fact]
+        public void ServerTreeLivesInStreamFilesOfTheServerFolder()
+        {
+            TestEnvironment.Init();
+            string server = "UTSRV" + Environment.TickCount % 10000;
+            string folder = TestEnvironment.NewServerFolder(server);
+
+            var intern = ConfigDBFactory.CreateConfigDBInternInstance();
+            IConfigKey root = intern.GetRootServer(server);
+            root.GetKey(@"Components\B0001502").GetEntry("ProgPath").Value = @"C:\Torderel\Programm";
+
+            Assert.NotEmpty(Directory.GetFiles(Path.GetDirectoryName(folder), Path.GetFileName(folder) + "*_version.fvt").Concat(Directory.GetFiles(folder, "_version.fvt")));
+            Assert.Equal(@"C:\Torderel\Programm", ConfigDBFactory.CreateConfigDBInternInstance().GetRootServer(server).GetKey(@"Components\B0001502").GetEntry("ProgPath").Value);
+        }
+    }
+}
