@@ -73,6 +73,14 @@ namespace Torderel.Framework.MicroKernel.Tests
 		public void OnChanged(object sender, DataEventArgs<string> e) => throw new InvalidOperationException("subscriber failed");
 	}
 
+	public sealed class CustomerWatcher
+	{
+		public string Seen { get; private set; }
+
+		[Torderel.Framework.StateModel.StateChanged("customer")]
+		public void OnCustomerChanged(object sender, Torderel.Framework.StateModel.StateChangedEventArgs e) => Seen = (string)e.NewValue;
+	}
+
 	public class DependencyInjectionAndEventTests : IDisposable
 	{
 		private readonly TestApplication app = new TestApplication();
@@ -135,6 +143,20 @@ namespace Torderel.Framework.MicroKernel.Tests
 			Assert.Equal("topic://tests/Changed", ex.Topic.Name);
 			Assert.IsType<InvalidOperationException>(Assert.Single(ex.Exceptions));
 			Assert.Equal("x", subscriber.Received);
+		}
+
+		[Fact]
+		public void StateChangeIsPublishedToTheStateChangedSubscribersOfThatWorkItemOnly()
+		{
+			WorkItem first = app.RootWorkItem.WorkItems.AddNew<WorkItem>();
+			WorkItem second = app.RootWorkItem.WorkItems.AddNew<WorkItem>();
+			var watcherOfFirst = first.Items.AddNew<CustomerWatcher>();
+			var watcherOfSecond = second.Items.AddNew<CustomerWatcher>();
+
+			first.State["customer"] = "Miller";
+
+			Assert.Equal("Miller", watcherOfFirst.Seen);
+			Assert.Null(watcherOfSecond.Seen);
 		}
 
 		[Fact]

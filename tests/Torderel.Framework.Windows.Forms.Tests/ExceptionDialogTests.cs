@@ -11,7 +11,7 @@ namespace Torderel.Framework.Windows.Forms.Tests
 {
     /// <summary>
     /// The exception dialog (job 2): shows the error with its number, asks the knowledge base's exception search
-    /// (the loopback stand-in at the configured base URL) for documents about it, and shows the report.
+    /// (the loopback stand-in at the configured base URL) for documents about it, and shows the report, which can be saved.
     /// </summary>
     public class ExceptionDialogTests
     {
@@ -75,6 +75,61 @@ namespace Torderel.Framework.Windows.Forms.Tests
                 Assert.True(thread.Join(60000), "the dialog did not close");
                 Assert.Contains("/excSearch/Fehlernummer: FAC00003", search.Requests.Select(Uri.UnescapeDataString));
                 Assert.Equal(new[] { "Factoring", "Fehlernummer: FAC00003", "Datei fehlt beim Start", "report with the message" }, shown);
+            }
+        }
+
+        [Fact]
+        public void ReportIsSavedToTheFileChosenInTheSaveDialog()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fehlerbericht-" + Guid.NewGuid().ToString("N") + ".txt");
+            var thread = new Thread(() =>
+            {
+                using (var report = new ExceptionReportDialog { ExceptionReport = "Fehlernummer: FAC00003" + System.Environment.NewLine + "Die Datei fehlt." })
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    bool saveClicked = false;
+                    DateTime end = DateTime.UtcNow.AddSeconds(30);
+                    timer.Tick += (s, e) =>
+                    {
+                        // Mono's save dialog is a form of its own: the file name goes into its name box, then Save
+                        Form saveDialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f != report && f.Text == "Fehlerbericht speichern");
+                        if (saveDialog != null)
+                        {
+                            Descendants(saveDialog).OfType<ComboBox>().Single(c => c.Text == "Fehlerbericht.txt").Text = file;
+                            Button save = Descendants(saveDialog).OfType<Button>().Single(b => b.Text == "Save");
+                            saveDialog.BeginInvoke(new MethodInvoker(save.PerformClick));
+                            return;
+                        }
+
+                        if (!saveClicked)
+                        {
+                            saveClicked = true;
+                            var button = (Button)report.Controls.Find("btnSave", true).Single();
+                            report.BeginInvoke(new MethodInvoker(button.PerformClick));
+                            return;
+                        }
+
+                        if (System.IO.File.Exists(file) || DateTime.UtcNow > end)
+                        {
+                            timer.Stop();
+                            report.Close();
+                        }
+                    };
+                    timer.Start();
+                    report.ShowDialog();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+
+            try
+            {
+                Assert.True(thread.Join(60000), "the report did not close");
+                Assert.Equal("Fehlernummer: FAC00003" + System.Environment.NewLine + "Die Datei fehlt.", System.IO.File.ReadAllText(file));
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
             }
         }
 

@@ -195,6 +195,11 @@ namespace Torderel.ConfigDB.DataStorage
 
         internal static void InternalExclusiveAccessFilePortionLock(FileStream fs)
         {
+            if (IsReadOnlyStreamOutsideWindows(fs))
+            {
+                return;
+            }
+
             bool lockSuccess = false;
             int retry = 5;
             while (!lockSuccess && retry >= 0)
@@ -218,7 +223,21 @@ namespace Torderel.ConfigDB.DataStorage
 
         internal static void InternalExclusiveAccessFilePortionUnLock(FileStream fs)
         {
+            if (IsReadOnlyStreamOutsideWindows(fs))
+            {
+                return;
+            }
+
             fs.Unlock(0, 1);
+        }
+
+        /// <summary>
+        /// Outside Windows (Mono) a byte-range lock needs a stream opened for writing; readers
+        /// then go without the portion lock, the writers still take it.
+        /// </summary>
+        private static bool IsReadOnlyStreamOutsideWindows(FileStream fs)
+        {
+            return !fs.CanWrite && Environment.OSVersion.Platform != PlatformID.Win32NT;
         }
         //UnLock the exclusive access to the file!
 

@@ -11,5 +11,9 @@ namespace Torderel.Framework.EventModel
         WorkItem,
 
         Descendants,
+
+        Application = Global,
+
+        Module = Descendants,
     }
 }

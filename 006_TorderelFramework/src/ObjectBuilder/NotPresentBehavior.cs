@@ -15,6 +15,8 @@ namespace Torderel.Framework.ObjectBuilder {
 		Ignore = ReturnNull,
 		DoNothing = ReturnNull,
 		DoNotAssign = ReturnNull,
+		ReturnDefaultValue = ReturnNull,
+		DoNotCreate = ReturnNull,
 		ThrowsException = Throw,
 		Exception = Throw,
 		ThrowIfNotPresent = Throw,

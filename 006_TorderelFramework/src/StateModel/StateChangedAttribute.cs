@@ -23,6 +23,11 @@ namespace Torderel.Framework.StateModel
         /// </summary>
         /// <param name="topic">The name of the hooked state.</param>
         /// <param name="option">Event handling thread options.</param>
+        public StateChangedAttribute(string topic)
+            : this(topic, ThreadOption.Publisher)
+        {
+        }
+
         public StateChangedAttribute(string topic, ThreadOption option)
             : base(StateChangedTopic.BuildStateChangedTopicString(topic))
         {

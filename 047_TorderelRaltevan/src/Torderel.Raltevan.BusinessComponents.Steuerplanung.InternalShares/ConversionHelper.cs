@@ -46,9 +46,9 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.InternalShares
         }
 
         /// <summary>
-        /// Stored federal state (1 to 16, alphabetical) to the state code of the calculation. With
-        /// <paramref name="arbeitsstaette"/> an unset state (0) falls back to the state of residence
-        /// code 0, which the calculation treats as "not given".
+        /// Stored federal state (1 to 16, numbered alphabetically) to the state code of the
+        /// calculation; anything else gives 0 ("not given"). Residence and workplace
+        /// (<paramref name="arbeitsstaette"/>) use the same numbering.
         /// </summary>
         public static short ConvertBundesland(int bundesland, bool arbeitsstaette)
         {

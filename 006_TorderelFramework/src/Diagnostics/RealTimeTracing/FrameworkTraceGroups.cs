@@ -109,6 +109,8 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
 
             Tools = 42,
 
+            Backup = 43,
+
             AppLauncherApplication = AppLauncher,
 
             PresentationModelApplication = PresentationModel,

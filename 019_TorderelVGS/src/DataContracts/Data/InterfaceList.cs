@@ -63,6 +63,13 @@ namespace Torderel.VGS.DataContracts.Data
 
         bool ICollection<TInterface>.Remove(TInterface item) => item is TImpl impl && Remove(impl);
 
-        IEnumerator<TInterface> IEnumerable<TInterface>.GetEnumerator() => this.Cast<TInterface>().GetEnumerator();
+        IEnumerator<TInterface> IEnumerable<TInterface>.GetEnumerator()
+        {
+            // Walks the list itself; Cast would hand this list back and call this method again.
+            foreach (var item in (List<TImpl>)this)
+            {
+                yield return item;
+            }
+        }
     }
 }
