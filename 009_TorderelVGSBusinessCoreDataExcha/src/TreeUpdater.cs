@@ -22,7 +22,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange
             get
             {
                 return treeEntrySupplier ??
-                       (treeEntrySupplier = BusinessController.WorkItem.RootWorkItem.RemoteServices.Get<ITreeEntrySupplier>());
+                       (treeEntrySupplier = BusinessController.TreeEntrySupplier);
             }
         }
 

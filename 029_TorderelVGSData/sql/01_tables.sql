@@ -2,6 +2,14 @@
 -- through the stored procedures of 02_procedures.sql (TORDEREL.p_p_chl_*), which take and return
 -- the XML of the Torderel.VGS data classes. Load into a database named TORDEREL.
 
+-- The id of each process (Vorlage), by its unique id; numbers new processes.
+CREATE TABLE IF NOT EXISTS vorlagen_id (
+    VlID     INT         NOT NULL AUTO_INCREMENT,
+    UniqueID VARCHAR(64) NOT NULL,
+    PRIMARY KEY (VlID),
+    UNIQUE KEY ux_vorlagen_id_uniqueid (UniqueID)
+) DEFAULT CHARSET = utf8mb4;
+
 -- One row per process version (Vorlage); XmlText is the <prozess> element of the version.
 CREATE TABLE IF NOT EXISTS vorlage (
     VlID            INT          NOT NULL,
@@ -39,4 +47,23 @@ CREATE TABLE IF NOT EXISTS funktionsaufruf (
     Guid    VARCHAR(64) NOT NULL,
     XmlText LONGTEXT    NOT NULL,
     PRIMARY KEY (Guid)
+) DEFAULT CHARSET = utf8mb4;
+
+-- One row per instance (Instanz, the checklist of one client built from a process version):
+-- DescriptorXml is its <instancedescriptor> element, XmlText its <instanz> element.
+CREATE TABLE IF NOT EXISTS instanz (
+    InID          INT          NOT NULL AUTO_INCREMENT,
+    VlID          INT          NOT NULL,
+    Mandant       INT          NOT NULL DEFAULT 0,
+    Jahr          INT          NULL,
+    Monat         INT          NULL,
+    AuftragID     INT          NULL,
+    TeilauftragID INT          NULL,
+    PhantasyID    VARCHAR(64)  NULL,
+    Name          VARCHAR(400) NULL,
+    Typ           INT          NOT NULL DEFAULT 0,
+    DescriptorXml LONGTEXT     NOT NULL,
+    XmlText       LONGTEXT     NOT NULL,
+    PRIMARY KEY (InID),
+    KEY ix_instanz_vlid (VlID)
 ) DEFAULT CHARSET = utf8mb4;

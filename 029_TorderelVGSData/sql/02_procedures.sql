@@ -73,7 +73,8 @@ BEGIN
 END //
 
 -- Saves the processes of a ProcessList XML, each as the version it names: a process is found by
--- its unique id (a new one gets the next id), Release saves it as released (status 1).
+-- its unique id (a new one gets the next id), Release saves it as released (status 1). The tree
+-- entries of the process get its id and the saved version.
 DROP PROCEDURE IF EXISTS p_p_chl_Save_Vorlage //
 CREATE PROCEDURE p_p_chl_Save_Vorlage(IN XMLText LONGTEXT, IN Action VARCHAR(64))
 BEGIN
@@ -89,16 +90,25 @@ BEGIN
         SET vUid = ExtractValue(item, '/prozess/uniqueid');
         SET vVersion = GREATEST(CAST(COALESCE(NULLIF(ExtractValue(item, '/prozess/version'), ''), '1') AS SIGNED), 1);
         SET vStatus = IF(Action = 'Release', 1, CAST(COALESCE(NULLIF(ExtractValue(item, '/prozess/status'), ''), '0') AS SIGNED));
-        SET vVlId = (SELECT MAX(v.VlID) FROM vorlage v WHERE v.UniqueID = vUid);
-        IF vVlId IS NULL THEN
-            SET vVlId = (SELECT COALESCE(MAX(v.VlID), 0) + 1 FROM vorlage v);
-        END IF;
+        -- The unique key numbers a new process once, also when two saves run at the same time.
+        INSERT IGNORE INTO vorlagen_id (UniqueID) VALUES (vUid);
+        SET vVlId = (SELECT n.VlID FROM vorlagen_id n WHERE n.UniqueID = vUid);
         SET item = UpdateXML(UpdateXML(UpdateXML(item, '/prozess/id', CONCAT('<id>', vVlId, '</id>')),
                                        '/prozess/version', CONCAT('<version>', vVersion, '</version>')),
                              '/prozess/status', CONCAT('<status>', vStatus, '</status>'));
         INSERT INTO vorlage (VlID, Version, UniqueID, Status, Name, Aenderungsdatum, XmlText)
         VALUES (vVlId, vVersion, vUid, vStatus, ExtractValue(item, '/prozess/name'), NOW(), item)
         ON DUPLICATE KEY UPDATE Status = VALUES(Status), Name = VALUES(Name), Aenderungsdatum = NOW(), XmlText = VALUES(XmlText);
+        -- The tree entries of the process follow: its id, and the saved version as the released
+        -- one (the version in work is then gone) or as the one in work.
+        UPDATE vorlagentree t
+           SET t.XmlText = IF(vStatus = 1,
+                              UpdateXML(UpdateXML(UpdateXML(t.XmlText, '/treeentry/prozessid', CONCAT('<prozessid>', vVlId, '</prozessid>')),
+                                                  '/treeentry/versionfreigegeben', CONCAT('<versionfreigegeben>', vVersion, '</versionfreigegeben>')),
+                                        '/treeentry/versioninarbeit', '<versioninarbeit xsi:nil="true" />'),
+                              UpdateXML(UpdateXML(t.XmlText, '/treeentry/prozessid', CONCAT('<prozessid>', vVlId, '</prozessid>')),
+                                        '/treeentry/versioninarbeit', CONCAT('<versioninarbeit>', vVersion, '</versioninarbeit>')))
+         WHERE ExtractValue(t.XmlText, '/treeentry/prozessuniqueid') = vUid;
         SET i = i + 1;
     END WHILE;
     SELECT NULL;
@@ -175,6 +185,147 @@ CREATE PROCEDURE p_p_chl_Save_Funktionsaufruf(IN Guid VARCHAR(64), IN XMLText LO
 BEGIN
     INSERT INTO funktionsaufruf (Guid, XmlText) VALUES (Guid, XMLText)
     ON DUPLICATE KEY UPDATE XmlText = VALUES(XmlText);
+    SELECT NULL;
+END //
+
+-- Text between the start tag (with its attributes) and the last end tag of an element.
+DROP FUNCTION IF EXISTS f_chl_inner //
+CREATE FUNCTION f_chl_inner(elementText LONGTEXT, tag VARCHAR(64)) RETURNS LONGTEXT DETERMINISTIC
+BEGIN
+    DECLARE startTag INT DEFAULT LOCATE(CONCAT('<', tag), elementText);
+    DECLARE contentStart INT DEFAULT LOCATE('>', elementText, startTag) + 1;
+    DECLARE contentEnd INT DEFAULT CHAR_LENGTH(elementText) - LOCATE(REVERSE(CONCAT('</', tag, '>')), REVERSE(elementText)) - CHAR_LENGTH(tag) - 2;
+    RETURN SUBSTRING(elementText, contentStart, contentEnd - contentStart + 1);
+END //
+
+-- Creates the instances of an InstanceDescriptorList XML: each gets the points of its process
+-- version (the given one, else the newest released, else the newest) and is handed back as
+-- InstanceDescriptorList XML with its id.
+DROP PROCEDURE IF EXISTS p_p_chl_Create_Instanz //
+CREATE PROCEDURE p_p_chl_Create_Instanz(IN XMLText LONGTEXT)
+BEGIN
+    DECLARE n INT DEFAULT f_chl_count(XMLText, 'instancedescriptor');
+    DECLARE i INT DEFAULT 1;
+    DECLARE item LONGTEXT;
+    DECLARE created LONGTEXT DEFAULT '';
+    DECLARE vVlId INT;
+    DECLARE vVersion INT;
+    DECLARE vInId INT;
+    DECLARE vProcess LONGTEXT;
+    DECLARE vPoints LONGTEXT;
+    WHILE i <= n DO
+        SET item = CONCAT('<instancedescriptor>', f_chl_item(XMLText, 'instancedescriptor', i), '</instancedescriptor>');
+        SET vVlId = CAST(ExtractValue(item, '/instancedescriptor/prozessid') AS SIGNED);
+        SET vVersion = CAST(COALESCE(NULLIF(ExtractValue(item, '/instancedescriptor/prozessversion'), ''), '0') AS SIGNED);
+        IF vVersion <= 0 THEN
+            SET vVersion = COALESCE((SELECT MAX(v.Version) FROM vorlage v WHERE v.VlID = vVlId AND v.Status = 1),
+                                    (SELECT MAX(v.Version) FROM vorlage v WHERE v.VlID = vVlId));
+        END IF;
+        SET vProcess = (SELECT v.XmlText FROM vorlage v WHERE v.VlID = vVlId AND v.Version = vVersion);
+        SET vPoints = IF(LOCATE('<prozesspunkte>', vProcess) > 0,
+                         SUBSTRING_INDEX(SUBSTRING_INDEX(vProcess, '</prozesspunkte>', 1), '<prozesspunkte>', -1), '');
+        INSERT INTO instanz (VlID, Mandant, Jahr, Monat, AuftragID, TeilauftragID, PhantasyID, Name, Typ, DescriptorXml, XmlText)
+        VALUES (vVlId,
+                CAST(COALESCE(NULLIF(ExtractValue(item, '/instancedescriptor/manr'), ''), '0') AS SIGNED),
+                NULLIF(ExtractValue(item, '/instancedescriptor/vj'), ''),
+                NULLIF(ExtractValue(item, '/instancedescriptor/monat'), ''),
+                NULLIF(ExtractValue(item, '/instancedescriptor/auftragsid'), ''),
+                NULLIF(ExtractValue(item, '/instancedescriptor/teilauftragsid'), ''),
+                NULLIF(ExtractValue(item, '/instancedescriptor/akteid'), ''),
+                ExtractValue(item, '/instancedescriptor/name'),
+                CAST(COALESCE(NULLIF(ExtractValue(item, '/instancedescriptor/typ'), ''), '0') AS SIGNED),
+                item, '');
+        SET vInId = LAST_INSERT_ID();
+        SET item = UpdateXML(UpdateXML(UpdateXML(item, '/instancedescriptor/id', CONCAT('<id>', vInId, '</id>')),
+                                       '/instancedescriptor/prozessversion', CONCAT('<prozessversion>', vVersion, '</prozessversion>')),
+                             '/instancedescriptor/vlversion', CONCAT('<vlversion>', vVersion, '</vlversion>'));
+        UPDATE instanz
+           SET DescriptorXml = item,
+               XmlText = CONCAT('<instanz><id>', vInId, '</id><version>', vVersion, '</version><vluniqueid>',
+                                COALESCE(ExtractValue(vProcess, '/prozess/uniqueid'), ''), '</vluniqueid><name>', ExtractValue(item, '/instancedescriptor/name'),
+                                '</name><instanzpunkte>',
+                                REPLACE(REPLACE(vPoints, '<prozesspunkt>', CONCAT('<instanzpunkt><instanzid>', vInId, '</instanzid>')), '</prozesspunkt>', '</instanzpunkt>'),
+                                '</instanzpunkte></instanz>')
+         WHERE InID = vInId;
+        SET created = CONCAT(created, item);
+        SET i = i + 1;
+    END WHILE;
+    SELECT CONCAT('<instancedescriptorlist xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance">', created, '</instancedescriptorlist>') AS XMLText;
+END //
+
+-- An instance as Instance XML.
+DROP PROCEDURE IF EXISTS p_p_chl_Select_Instanz //
+CREATE PROCEDURE p_p_chl_Select_Instanz(IN InID INT)
+BEGIN
+    SELECT CONCAT('<instanz xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance">', f_chl_inner(n.XmlText, 'instanz'), '</instanz>') AS XMLText
+      FROM instanz n
+     WHERE n.InID = InID;
+END //
+
+-- The descriptors of the instances matching every given key (NULL keys and type 0 match all),
+-- by year and id, as InstanceDescriptorList XML.
+DROP PROCEDURE IF EXISTS p_p_chl_Select_Instanzen //
+CREATE PROCEDURE p_p_chl_Select_Instanzen(IN InID INT, IN VlID INT, IN AuftragID INT, IN TeilauftragID INT, IN PhantasyID VARCHAR(64),
+                                          IN Name VARCHAR(400), IN Jahr INT, IN Monat INT, IN Typ INT)
+BEGIN
+    SET SESSION group_concat_max_len = 1073741824;
+    SELECT CONCAT('<instancedescriptorlist xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance">',
+                  COALESCE(GROUP_CONCAT(n.DescriptorXml ORDER BY n.Jahr, n.InID SEPARATOR ''), ''),
+                  '</instancedescriptorlist>') AS XMLText
+      FROM instanz n
+     WHERE (InID IS NULL OR n.InID = InID)
+       AND (VlID IS NULL OR n.VlID = VlID)
+       AND (AuftragID IS NULL OR n.AuftragID = AuftragID)
+       AND (TeilauftragID IS NULL OR n.TeilauftragID = TeilauftragID)
+       AND (PhantasyID IS NULL OR n.PhantasyID = PhantasyID)
+       AND (Name IS NULL OR n.Name = Name)
+       AND (Jahr IS NULL OR n.Jahr = Jahr)
+       AND (Monat IS NULL OR n.Monat = Monat)
+       AND (Typ IS NULL OR Typ = 0 OR n.Typ = Typ);
+END //
+
+-- Stores the whole instance of an Instance XML; its adjusted flags and state go into its
+-- descriptor.
+DROP PROCEDURE IF EXISTS p_p_chl_Save_Instanz //
+CREATE PROCEDURE p_p_chl_Save_Instanz(IN XMLText LONGTEXT, IN Freigabe TINYINT)
+BEGIN
+    DECLARE vInId INT DEFAULT CAST(ExtractValue(XMLText, '/instanz/id') AS SIGNED);
+    DECLARE vInstance LONGTEXT DEFAULT CONCAT('<instanz>', f_chl_inner(XMLText, 'instanz'), '</instanz>');
+    UPDATE instanz n
+       SET n.XmlText = vInstance,
+           n.DescriptorXml = UpdateXML(UpdateXML(n.DescriptorXml,
+                                                 '/instancedescriptor/angepasstinstanz', CONCAT('<angepasstinstanz>', ExtractValue(vInstance, '/instanz/angepasstinstanz'), '</angepasstinstanz>')),
+                                       '/instancedescriptor/angepasstprozess', CONCAT('<angepasstprozess>', ExtractValue(vInstance, '/instanz/angepasstprozess'), '</angepasstprozess>'))
+     WHERE n.InID = vInId;
+    SELECT NULL;
+END //
+
+-- Saves one instance point (Instanzpunkt XML): a point the instance has takes over the
+-- rhythm of the saved one (the end marks of removed rhythm points), another is added.
+DROP PROCEDURE IF EXISTS p_p_chl_Save_Instanzpunkt //
+CREATE PROCEDURE p_p_chl_Save_Instanzpunkt(IN XMLText LONGTEXT)
+BEGIN
+    DECLARE vPoint LONGTEXT DEFAULT CONCAT('<instanzpunkt>', f_chl_inner(XMLText, 'instanzpunkt'), '</instanzpunkt>');
+    DECLARE vInId INT DEFAULT CAST(ExtractValue(vPoint, '/instanzpunkt/instanzid') AS SIGNED);
+    DECLARE vUid VARCHAR(64) DEFAULT ExtractValue(vPoint, '/instanzpunkt/uniqueid');
+    DECLARE vInstance LONGTEXT;
+    DECLARE vAt INT;
+    DECLARE vStart INT;
+    DECLARE vEnd INT;
+    DECLARE vOld LONGTEXT;
+    SET vInstance = (SELECT n.XmlText FROM instanz n WHERE n.InID = vInId);
+    SET vAt = LOCATE(CONCAT('<uniqueid>', vUid, '</uniqueid>'), vInstance);
+    IF vAt > 0 THEN
+        SET vStart = CHAR_LENGTH(vInstance) - LOCATE(REVERSE('<instanzpunkt>'), REVERSE(vInstance), CHAR_LENGTH(vInstance) - vAt + 2) - CHAR_LENGTH('<instanzpunkt>') + 2;
+        SET vEnd = LOCATE('</instanzpunkt>', vInstance, vAt) + CHAR_LENGTH('</instanzpunkt>');
+        SET vOld = SUBSTRING(vInstance, vStart, vEnd - vStart);
+        SET vInstance = CONCAT(SUBSTRING(vInstance, 1, vStart - 1),
+                               UpdateXML(vOld, '/instanzpunkt/rhythmus', CONCAT('<rhythmus>', ExtractValue(vPoint, '/instanzpunkt/rhythmus'), '</rhythmus>')),
+                               SUBSTRING(vInstance, vEnd));
+    ELSE
+        SET vInstance = REPLACE(vInstance, '</instanzpunkte>', CONCAT(vPoint, '</instanzpunkte>'));
+    END IF;
+    UPDATE instanz n SET n.XmlText = vInstance WHERE n.InID = vInId;
     SELECT NULL;
 END //
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Torderel.Ixrenex.BankErfassung.External.Interface;
 using Torderel.Ixrenex.VVpro.Interface;
 using Torderel.Framework.ActionModel;
 using Torderel.Framework.ObjectBuilder;

@@ -1,6 +1,5 @@
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel.SmartParts;
-using Torderel.Framework.Windows.Common;
 using Torderel.Framework.Windows.Forms;
 using Torderel.Framework.WorkItemModel;
 using System;

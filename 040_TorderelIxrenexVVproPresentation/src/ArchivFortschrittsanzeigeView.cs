@@ -5,7 +5,7 @@ using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.Windows.Forms;
 using Torderel.Framework.PresentationModel.CommandBars;
 using Torderel.Framework.StateModel;
-using Torderel.Ixrenex.VVpro.StateKeys;
+using static Torderel.Ixrenex.VVpro.StateKeys;
 using Torderel.Ixrenex.VVpro.Interface;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.WorkItemModel;

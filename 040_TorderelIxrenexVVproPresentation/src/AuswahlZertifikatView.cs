@@ -6,8 +6,6 @@ using Torderel.Framework.EventModel;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel.CommandBars;
 using Torderel.Framework.PresentationModel.SmartParts;
-using Torderel.Framework.PresentationModel.UIComposition;
-using Torderel.Framework.Providers;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.SettingsModel;
 using Torderel.Framework.Windows;

@@ -8,7 +8,6 @@ using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.Windows.Controls;
 using Torderel.Framework;
 using Torderel.Framework.Data;
-using Torderel.Framework.Types;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.Windows.Forms;
 

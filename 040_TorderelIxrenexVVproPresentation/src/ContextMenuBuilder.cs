@@ -5,11 +5,7 @@ using Torderel.Framework.Windows.Controls;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PlugInModel;
-using Torderel.Framework.Shell.Services;
-using Torderel.Framework.Shell.CommandProcessing.CommandRouting;
 using System.Drawing;
-using Torderel.Framework.PresentationModel.Ribbon;
-using Torderel.Framework.PresentationModel.CommandProcessing;
 
 namespace Torderel.Ixrenex.VVpro.Presentation
 {   /// <summary>

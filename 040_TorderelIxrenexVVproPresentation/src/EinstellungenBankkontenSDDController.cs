@@ -13,7 +13,6 @@ using Torderel.Framework.StateModel;
 
 using Torderel.Ixrenex.VVpro.Business;
 using Torderel.Ixrenex.VVpro.ExternalComponents;
-using Torderel.Framework.PresentationServices;
 
 namespace Torderel.Ixrenex.VVpro.Presentation
 {

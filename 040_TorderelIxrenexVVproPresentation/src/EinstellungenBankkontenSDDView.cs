@@ -7,16 +7,11 @@ using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.CommandBars;
-using Torderel.Framework.PresentationModel.Commands;
-using Torderel.Framework.PresentationModel.Tracing;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.ResourceDataModel;
-using Torderel.Framework.PresentationServices;
-using Torderel.Framework.Windows.Controls.Common;
 using Torderel.Framework.Windows.Controls;
 using Torderel.Framework.Windows;
 using Torderel.Framework.Windows.Forms;
-using Torderel.Framework.PresentationModel.UIExtensionSites;
 
 using Torderel.Ixrenex.VVpro.ExternalComponents;
 

@@ -10,7 +10,6 @@ using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.SettingsModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Framework.Windows.Controls;
-using Torderel.Framework.TypeModel.Extensions;
 using Torderel.Framework.Windows.Forms;
 using Torderel.Ixrenex.VVpro.Interface;
 

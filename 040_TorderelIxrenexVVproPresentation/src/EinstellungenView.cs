@@ -13,7 +13,6 @@ using Torderel.Framework.EventModel;
 using Torderel.Framework.Data;
 using Torderel.Ixrenex.VVpro.Business;
 using VVProExternalInterface = Torderel.Ixrenex.VVpro.Interface;
-using Torderel.Ixrenex.VVpro.Presentation.Properties;
 using Torderel.Framework.Windows.Controls;
 
 namespace Torderel.Ixrenex.VVpro.Presentation

@@ -5,7 +5,6 @@ using System.Data;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Torderel.Framework.Resources;
 using Torderel.Framework.Messages;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Framework.PresentationModel;

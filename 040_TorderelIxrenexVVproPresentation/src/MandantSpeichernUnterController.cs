@@ -4,7 +4,7 @@ using Torderel.Framework.PresentationModel;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Framework.StateModel;
-using Torderel.Ixrenex.VVpro.StateKeys;
+using static Torderel.Ixrenex.VVpro.StateKeys;
 using Torderel.Ixrenex.VVpro.Interface;
 
 namespace Torderel.Ixrenex.VVpro.Presentation {

@@ -1,4 +1,5 @@
 using Torderel.Framework.ObjectBuilder;
+using Torderel.Framework.EventModel;
 using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.StateModel;
 using Torderel.Framework.Windows.Controls;

@@ -1,23 +1,11 @@
 using System;
 using System.Windows.Forms;
-using Torderel.Ixrenex.BankErfassung.External.Interface;
-using Torderel.Ixrenex.VVpro.External.Common.Constants;
-using Torderel.Ixrenex.VVpro.External.Common.Customizing.Helper;
-using Torderel.Ixrenex.VVpro.External.Common.Resources;
 using Torderel.Ixrenex.VVpro.Interface;
-using Torderel.Ixrenex.VVpro.Interface.Messages.InfoDb;
-using Torderel.Ixrenex.VVpro.Presentation.Erfassung;
-using Torderel.Ixrenex.VVpro.Presentation.View;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.Messages;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel.Help;
 using Torderel.Framework.PresentationModel.SmartParts;
-using Torderel.Framework.PresentationModel.WorkspaceModel;
-using Torderel.Framework.Windows.Common;
-using Torderel.Framework.Windows.Controls.Common;
-using Torderel.Framework.Windows.Controls.ExtendedGrid;
-using Torderel.Framework.Windows.Controls.RTFEditor.Presentation;
 using Torderel.Framework.Windows.Forms;
 
 namespace Torderel.Ixrenex.VVpro.Presentation

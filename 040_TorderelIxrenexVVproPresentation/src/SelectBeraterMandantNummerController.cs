@@ -1,22 +1,14 @@
 using System.Windows.Forms;
 using System.Collections;
-using Torderel.Framework.ExceptionHandling;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.StateModel;
-using Torderel.Framework.WorkItemModel.Configuration;
-using Torderel.Framework.Windows.Common;
 using Torderel.Framework.Windows.Forms;
 using Torderel.Framework.WorkItemModel;
-using Torderel.Ixrenex.VVpro.External.Common.Constants;
-using Torderel.Ixrenex.VVpro.External.Common.Resources;
 using Torderel.Ixrenex.VVpro.Interface;
-using Torderel.Ixrenex.VVpro.Interface.Messages.Validierung;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.Messages;
 using Torderel.Framework.PresentationModel.SmartParts;
-using Torderel.Framework.Windows.Controls.ComplexControls;
-using Torderel.Framework.Windows.Controls.RTFEditor.Presentation;
 
 
 namespace Torderel.Ixrenex.VVpro.Presentation

@@ -1,16 +1,10 @@
 using System;
 using System.Windows.Forms;
-using Torderel.Framework.Interface.Configuration;
 using Torderel.Framework.MicroKernel;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.Windows.Forms;
-using Torderel.Framework.Windows.Controls.ExtendedControls;
-using Torderel.Framework.Windows.Controls.ExtendedGrid;
 using Torderel.Framework.Windows.Controls.ExtenderProviders;
-using Torderel.Ixrenex.BankErfassung.External.Interface;
-using Torderel.Ixrenex.DDMA.External.Interface.ZertFachkomponente;
-using Torderel.Ixrenex.VVpro.Interface.Ebics.Zertifikatsverwaltung;
 
 namespace Torderel.Ixrenex.VVpro.Presentation
 {

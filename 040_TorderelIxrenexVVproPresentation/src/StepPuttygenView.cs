@@ -3,14 +3,9 @@ using System.Windows.Forms;
 
 using Torderel.Framework;
 using Torderel.Framework.ObjectBuilder;
-using Torderel.Framework.Visuals;
-using Torderel.Framework.Windows.Controls.ExtendedControls;
 using Torderel.Framework.Windows.Forms;
 using Torderel.Framework.PresentationModel;
-using Torderel.Framework.PresentationModel.Commands;
-using Torderel.Framework.PresentationModel.Services;
 using Torderel.Framework.PresentationModel.SmartParts;
-using Torderel.Ixrenex.VVpro.Interface.Commands;
 
 namespace Torderel.Ixrenex.VVpro.Presentation
 {

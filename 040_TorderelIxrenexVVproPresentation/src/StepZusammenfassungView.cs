@@ -5,11 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel.SmartParts;
-using Torderel.Framework.PresentationModel.UserInterfaceAreas;
-using Torderel.Framework.PresentationModel.UserInterfaceAreas.XP;
 using Torderel.Framework.Windows.Controls;
-using Torderel.Framework.Windows.Interfaces;
-using Torderel.Framework.Windows.Themes;
 using Torderel.Framework.Windows.Forms;
 
 namespace Torderel.Ixrenex.VVpro.Presentation

@@ -1,28 +1,17 @@
 using System;
 using Torderel.Framework;
 using Torderel.Framework.Windows;
-using Torderel.Framework.Workflow;
 using Torderel.Framework.Data;
 using Torderel.Framework.ApplicationModel;
 using Torderel.Framework.WorkItemModel;
-using Torderel.Framework.WorkItemModel.Interfaces;
-using Torderel.Framework.ExceptionModel;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.ServiceModel;
-using Torderel.Framework.CommandModel;
 using Torderel.Framework.StateModel;
 using Torderel.Framework.Dataelements;
 using Torderel.Framework.EventModel;
-using Torderel.Framework.Windows.Core;
-using Torderel.Framework.BasicObjectModel;
-using Torderel.Framework.SmartClientApplicationModel;
 using Torderel.Framework.SettingsModel;
-using Torderel.Framework.StatusbarModel;
-using Torderel.Framework.Command.Core;
 using Torderel.Ixrenex.VVpro.Business;
 using Torderel.Ixrenex.VVpro.Interface;
-using Torderel.Ixrenex.VVpro.Interface.BusinessObjectKeys;
-using Styles = Torderel.Ixrenex.VVpro.StyleProvider;
 using System.Data;
 using System.Linq;
 

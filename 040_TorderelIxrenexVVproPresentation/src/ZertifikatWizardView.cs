@@ -13,6 +13,7 @@ using Torderel.Ixrenex.VVpro.Interface;
 using Torderel.Framework.Utility;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Framework.ConfigurationModel;
+using NotPresentBehavior = Torderel.Framework.ObjectBuilder.NotPresentBehavior;
 
 namespace Torderel.Ixrenex.VVpro.Presentation
 {

@@ -87,8 +87,8 @@ namespace Torderel.Eufw.Business
                     rec.ValidFrom = vFrom;
                     rec.ValidTo = vTo;
                     rec.ExchangeRate = rate;
-                    rec.RateType = kursTyp;
-                    rec.GeldBriefType = gbTyp;
+                    rec.RateType = (ExchangeRateType)kursTyp;
+                    rec.GeldBriefType = (ExchangeRateGeldBriefType)gbTyp;
                     rec.Notice = notice;
                     rec.Id = (long)recid;
 
@@ -99,8 +99,8 @@ namespace Torderel.Eufw.Business
             }
             else
             {
-                kursTyp = param.RateType;
-                gbTyp = param.RateGeldBriefType;
+                kursTyp = (WKKursTyp)param.RateType;
+                gbTyp = (WKGeldBriefTyp)param.RateGeldBriefType;
 
                 // The date and buy or sell type filter the records; more than one may come back.
                 err = kvi.SelectKurse(cFrom, cTo, param.DateValid, kursTyp, gbTyp, out val);
@@ -122,8 +122,8 @@ namespace Torderel.Eufw.Business
                         rec.CurrencyIsoFrom = kurs.IsoWkz1;
                         rec.CurrencyIsoTo = kurs.IsoWkz2;
                         rec.ExchangeRate = kurs.Kurs1;
-                        rec.GeldBriefType = kurs.BriefGeld;
-                        rec.RateType = kurs.KursTyp;
+                        rec.GeldBriefType = (ExchangeRateGeldBriefType)kurs.BriefGeld;
+                        rec.RateType = (ExchangeRateType)kurs.KursTyp;
                         rec.Id = (long)kurs.KursId;
                         rec.Notice = kurs.Notiz;
                         rec.UserId = kurs.UserID;

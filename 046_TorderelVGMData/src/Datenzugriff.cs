@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using Torderel.IXRENEX.Utils.Interface;
 using Torderel.VGM.Interface;
 using static Torderel.VGM.Data.DatenzugriffGlobals;
 
@@ -1139,7 +1138,7 @@ namespace Torderel.VGM.Data
         {
             // xml contains relative paths if they are in the datapath somewhere
             string sFileRelative = pFile.Replace(Datenpfad, "");
-            while (sFileRelative.StartsWith(@"\"))
+            while (sFileRelative.StartsWith(@"\") || sFileRelative.StartsWith(Path.DirectorySeparatorChar.ToString()))
                 sFileRelative = sFileRelative.Remove(0, 1);
             return sFileRelative;
         }
@@ -1434,18 +1433,70 @@ namespace Torderel.VGM.Data
         private int iLockCounter;
         private bool bOurExternalLock;
 
+        /// <summary>
+        /// Takes the lock of the own catalogues: the first call writes the lock file
+        /// (eigenemuster\lock.xml, naming user and workstation); nested calls of the same instance
+        /// only count. Returns false while another instance or workstation holds the lock file.
+        /// </summary>
         public bool Lock()
         {
+            if (iLockCounter > 0)
+            {
+                iLockCounter++;
+                return true;
+            }
+
+            if (LockedExtern()) return false;
+
+            try
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(mStrFullPathLockFile));
+                // CreateNew fails when another instance wrote the file in the meantime.
+                using (var fs = new FileStream(mStrFullPathLockFile, FileMode.CreateNew, FileAccess.Write, FileShare.Read))
+                {
+                    XmlWriter me = XmlWriter.Create(fs);
+                    me.WriteStartDocument();
+                    me.WriteStartElement("lock");
+                    me.WriteElementString("user", Environment.UserName);
+                    me.WriteElementString("workstation", Environment.MachineName);
+                    me.WriteElementString("since", DateTime.Now.ToString("s"));
+                    me.WriteEndElement();
+                    me.Flush();
+                }
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
+
+            bOurExternalLock = true;
+            iLockCounter = 1;
             return true;
         }
 
+        /// <summary>
+        /// True when a lock file exists that this instance did not write.
+        /// </summary>
         private bool LockedExtern()
         {
-            return false;
+            return !bOurExternalLock && File.Exists(mStrFullPathLockFile);
         }
 
+        /// <summary>
+        /// Releases one Lock call; the last release deletes the lock file. Without a lock held by
+        /// this instance nothing happens.
+        /// </summary>
         public void Unlock()
         {
+            if (iLockCounter == 0) return;
+            iLockCounter--;
+            if (iLockCounter > 0 || !bOurExternalLock) return;
+            bOurExternalLock = false;
+            File.Delete(mStrFullPathLockFile);
         }
 
         /// <summary>
@@ -1564,8 +1615,15 @@ namespace Torderel.VGM.Data
             return true;
         }
 
+        /// <summary>
+        /// Removes the lock file whoever wrote it, e.g. one left behind by a program that ended
+        /// without releasing it.
+        /// </summary>
         internal void ForceUnlock()
         {
+            iLockCounter = 0;
+            bOurExternalLock = false;
+            if (File.Exists(mStrFullPathLockFile)) File.Delete(mStrFullPathLockFile);
         }
 
         internal string GetRechtsgebietTorderelXML()

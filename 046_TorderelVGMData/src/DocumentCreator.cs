@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Web;
+using System.Net;
 using Torderel.IXRENEX.Business;
 using Torderel.Framework.PlugInModel;
 using Torderel.Framework.ServiceModel;
@@ -97,13 +97,15 @@ namespace Torderel.VGM.Data
 		}
 		public void GeneriereExpertiseHTML(DocumentDescriptor documentDescriptor)
 		{
-			string sBezeichnung = HttpUtility.HtmlEncode(documentDescriptor.DocumentName);
+			// WebUtility encodes as HttpUtility does; under Mono HttpUtility would put System.Web's
+			// configuration system in place of the program's app.config (its connection strings).
+			string sBezeichnung = WebUtility.HtmlEncode(documentDescriptor.DocumentName);
 			// ToShortDateString follows the current culture, so the shown date format depends on
 			// the user's settings.
 			string sStand = "(" + documentDescriptor.Stand.ToShortDateString() + ")";
 			// Encoding happens before the newline replacement so the inserted br tags stay markup
 			// and are not escaped.
-			string sNotiz = EncodeNotizToHTML(HttpUtility.HtmlEncode(documentDescriptor.Notice));
+			string sNotiz = EncodeNotizToHTML(WebUtility.HtmlEncode(documentDescriptor.Notice));
 
 			// Verlinkung in der Expertise auf das Muster vorsorglich aktiv gelassen, falls nicht das gleiche
 			// Muster wie im Vorschaufenster gemeint war.

@@ -1,5 +1,5 @@
 using System;
-using DatenzugriffGlobals;
+using static Torderel.VGM.Data.DatenzugriffGlobals;
 
 namespace Torderel.VGM.Data
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Globalization;
 using System.IO;
 using Torderel.Framework.Data;
@@ -255,6 +256,7 @@ namespace Torderel.VGM.Data
 				using(DataSet ds = new DataSet())
 				{
 					ds.Locale = CultureInfo.InvariantCulture;
+					AddTable(ds, "VBXAblage", "IdAblage", typeof(int), "Bezeichnung", typeof(string), "Stand", typeof(DateTime), "Kalenderjahr", typeof(short), "DatAenderung", typeof(DateTime), "BerechnungenStatus", typeof(string), "DokFormat", typeof(string), "DokTyp", typeof(string));
 					ixrenexDataManager = this.workItem.Services.Get<IEGSDataManager>();
 
 					ICollection<IDokumenteBerechnungenZuBeratungsanlass> listeVorgang =
@@ -295,6 +297,7 @@ namespace Torderel.VGM.Data
 			using(DataSet ds = new DataSet())
 			{
 				ds.Locale = CultureInfo.InvariantCulture;
+				AddTable(ds, "VBXAblage", "IdAblage", typeof(int), "Bezeichnung", typeof(string), "Stand", typeof(DateTime), "DatAenderung", typeof(DateTime), "DokFormat", typeof(string), "Notiz", typeof(string), "DokTyp", typeof(string));
 				ixrenexDataManager = this.workItem.Services.Get<IEGSDataManager>();
 
 				ICollection<IDokumenteBerechnungenZuBeratungsanlass> listeVorgang =
@@ -327,6 +330,7 @@ namespace Torderel.VGM.Data
 			using(DataSet ds = new DataSet())
 			{
 				ds.Locale = CultureInfo.InvariantCulture;
+				AddTable(ds, "BeratungsanlassNeu", "IdBeratungsanlassIntern", typeof(int), "AnwSpezMdtNummer", typeof(int), "MdtName", typeof(string), "IdBeratungsanlass", typeof(long));
 				ixrenexDataManager = this.workItem.Services.Get<IEGSDataManager>();
 
 				// One id for the next case is computed once and written into every row. Example:
@@ -357,6 +361,7 @@ namespace Torderel.VGM.Data
 			using(DataSet ds = new DataSet())
 			{
 				ds.Locale = CultureInfo.InvariantCulture;
+				AddTable(ds, "BeratungsanlassNeu", "IdBeratungsanlassIntern", typeof(int), "AnwSpezMdtNummer", typeof(int), "MdtName", typeof(string), "IdBeratungsanlass", typeof(int), "FallBezeichnung", typeof(string));
 				ixrenexDataManager = this.workItem.Services.Get<IEGSDataManager>();
 
 				ICollection<IBeratungsanlass> listeBA = ixrenexDataManager.ReadAngabenBeratungsanlassBySddMandantGuid(this.applicationContext.ClientGuid);
@@ -372,6 +377,20 @@ namespace Torderel.VGM.Data
 							, item.FallBezeichnung });
 				}
 				return ds;
+			}
+		}
+
+		/// <summary>
+		/// Adds the table the rows of a view go into: name, then pairs of column name and type, in
+		/// the order of the values the view adds per row.
+		/// </summary>
+		private static void AddTable(DataSet ds, string tableName, params object[] columns)
+		{
+			DataTable table = ds.Tables.Add(tableName);
+			table.Locale = CultureInfo.InvariantCulture;
+			for(int i = 0; i < columns.Length; i += 2)
+			{
+				table.Columns.Add((string)columns[i], (Type)columns[i + 1]);
 			}
 		}
 
@@ -560,11 +579,12 @@ namespace Torderel.VGM.Data
 			{
 				// The Trafo connection is opened and, after the query, closed and its pool cleared
 				// on every call, because it is not the cached VGM connection.
-				SqlConnection connection = GetOpenConnection();
-				using(SqlCommand cmdSperrId = new SqlCommand("select MAX(SperrID) from TORDEREL.u_LOCK_Sperren", connection))
+				DbConnection connection = GetOpenConnection();
+				using(DbCommand cmdSperrId = connection.CreateCommand())
 				{
+					cmdSperrId.CommandText = "select MAX(SperrID) from TORDEREL.u_LOCK_Sperren";
 					int sperrId = 0;
-					using(SqlDataReader query = cmdSperrId.ExecuteReader())
+					using(DbDataReader query = cmdSperrId.ExecuteReader())
 					{
 						// An empty table yields DBNull from MAX, which leaves 0, so the first id
 						// is 1.
@@ -592,13 +612,18 @@ namespace Torderel.VGM.Data
 		{
 			using(IMethodTrace methodTrace = Tracer.TraceMethod(Level.Verbose, "Torderel.VGM.Data", this))
 			{
-				SqlConnection connection = GetOpenConnection();
-				using(SqlCommand cmdAnwendTeilId = new SqlCommand("select AnwendTeilID from TORDEREL.u_LOCK_Sperren Where SperrID = @SperrId", connection))
+				DbConnection connection = GetOpenConnection();
+				using(DbCommand cmdAnwendTeilId = connection.CreateCommand())
 				{
-					cmdAnwendTeilId.Parameters.Add("@SperrId", SqlDbType.Int).Value = sperrId;
+					cmdAnwendTeilId.CommandText = "select AnwendTeilID from TORDEREL.u_LOCK_Sperren Where SperrID = @SperrId";
+					DbParameter sperrIdParameter = cmdAnwendTeilId.CreateParameter();
+					sperrIdParameter.ParameterName = "@SperrId";
+					sperrIdParameter.DbType = DbType.Int32;
+					sperrIdParameter.Value = sperrId;
+					cmdAnwendTeilId.Parameters.Add(sperrIdParameter);
 
 					short? appTeilId = null;
-					using(SqlDataReader query = cmdAnwendTeilId.ExecuteReader())
+					using(DbDataReader query = cmdAnwendTeilId.ExecuteReader())
 					{
 						if((query != null) && query.Read())
 						{
@@ -615,22 +640,27 @@ namespace Torderel.VGM.Data
 			}
 		}
 
-		private SqlConnection GetOpenConnection()
+		private DbConnection GetOpenConnection()
 		{
 			//Da nicht mit den gleichen Connections gearbeitet wird, wie auf den anderen DBs,
 			//wird diese Ausnahme zur Formatierung bzw zur Anzeige von Berechnungen benötigt
-			SqlConnection connection = connectionManager.Get("Torderel.IXRENEX.Data.Trafo").Connection;
+			// The connection is made by the provider its configuration names (ITorderelDbConnection).
+			DbConnection connection = ((ITorderelDbConnection)connectionManager.Get("Torderel.IXRENEX.Data.Trafo")).CreateDbConnection();
 			connection.Open();
 
 			return connection;
 		}
 
-		private void CloseOpenConnection(SqlConnection connection)
+		private void CloseOpenConnection(DbConnection connection)
 		{
 			connection.Close();
 			// ClearPool discards pooled physical connections for this connection string, so the
-			// next open starts a new one.
-			SqlConnection.ClearPool(connection);
+			// next open starts a new one (SqlClient connections).
+			SqlConnection sqlConnection = connection as SqlConnection;
+			if(sqlConnection != null)
+			{
+				SqlConnection.ClearPool(sqlConnection);
+			}
 		}
 
 		/// <summary>

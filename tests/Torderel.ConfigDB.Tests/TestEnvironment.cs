@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using Xunit;
+
+// The configuration database keeps process-wide singletons (settings, storages, caches).
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Torderel.ConfigDB.Tests
 {

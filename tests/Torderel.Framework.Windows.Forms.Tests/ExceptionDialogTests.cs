@@ -70,6 +70,7 @@ namespace Torderel.Framework.Windows.Forms.Tests
                     }
                 });
                 thread.SetApartmentState(ApartmentState.STA);
+                thread.IsBackground = true;
                 thread.Start();
 
                 Assert.True(thread.Join(60000), "the dialog did not close");
@@ -120,6 +121,7 @@ namespace Torderel.Framework.Windows.Forms.Tests
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
 
             try

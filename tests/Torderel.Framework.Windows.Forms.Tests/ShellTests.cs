@@ -47,6 +47,7 @@ namespace Torderel.Framework.Windows.Forms.Tests
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
 
             Assert.True(thread.Join(60000), "the shell did not end");

@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using Torderel.VGS.BusinessCore.DataExchange.OldFormat;
 using Torderel.VGS.BusinessCore.MainController.Business;
+using Torderel.VGS.Core;
 using Torderel.VGS.Data;
+using Torderel.VGS.DataContracts;
 using Torderel_VGS_CLR;
 using Xunit;
 
@@ -56,7 +58,11 @@ namespace Torderel.VGS.Tests
             Assert.Equal(
                 new[] { "Belege anfordern", "Kontoauszuege pruefen", "Abschluss erstellen" },
                 process.ActivitiesBase.Where(a => a.ActivityType == ActivityType.Container).Select(a => a.ActivityName));
-            Assert.Equal("BH", process.ActivitiesBase.Single(a => a.ActivityUniqueID == uniqueId + "-11").Qualification.QualificationShortName);
+            var child = process.ActivitiesBase.Single(a => a.ActivityUniqueID == uniqueId + "-11");
+            Assert.Equal("BH", child.Qualification.QualificationShortName);
+            var function = child.CallingFunctions.Single();
+            Assert.Equal("VGS00004", function.FunctionKey);
+            Assert.Equal("www.example.org/info", function.GetFunctionParameterValue(VGSParameterKeys.LINK));
             Assert.True(importer.TreeEntryList.Any(t => t.TreeEntryName == "Ordner" && t.TreeEntryFolderKZ == 1));
         }
     }

@@ -231,6 +231,10 @@ namespace Torderel.Framework.Data
         /// <summary>
         /// The configuration is invalid.
         /// </summary>
-        InvalidConfiguration
+        InvalidConfiguration,
+        /// <summary>
+        /// The native tool's name of <see cref="Success"/> (used by 037's DataPathManager).
+        /// </summary>
+        DimitraErrorCodeOk = Success
     }
 }

@@ -16,7 +16,7 @@ namespace Torderel.Framework.StateModel
     /// Example <c>[StateChanged("MyStateName", ThreadOption.Publisher)]</c>.
     /// </remarks>
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
-    public class StateChangedAttribute : EventSubscriptionAttribute
+    public partial class StateChangedAttribute : EventSubscriptionAttribute
     {
         /// <summary>
         /// Initializes a new state change event method attribute.

@@ -35,6 +35,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
         private ImageExtractor imageExtractor;
         private User user;
         private Settings settings;
+        private ITreeEntrySupplier treeEntrySupplier;
 
         public BusinessController(WorkItem workItem)
         {
@@ -48,6 +49,12 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
         /// the VGS database.
         /// </summary>
         public IVGSManager VgsManager => this.vgsManager ?? (this.vgsManager = this.WorkItem?.RootWorkItem?.RemoteServices?.Get<IVGSManager>() ?? this.DataController);
+
+        /// <summary>
+        /// The tree editing service: the remote one when registered, otherwise the local one on
+        /// the VGS database.
+        /// </summary>
+        public ITreeEntrySupplier TreeEntrySupplier => this.treeEntrySupplier ?? (this.treeEntrySupplier = this.WorkItem?.RootWorkItem?.RemoteServices?.Get<ITreeEntrySupplier>() ?? new TreeEntrySupplier(this.DataController));
 
         public DataController DataController => this.dataController ?? (this.dataController = new DataController(this.WorkItem));
 

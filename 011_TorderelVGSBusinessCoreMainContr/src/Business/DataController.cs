@@ -232,12 +232,81 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
             return DataSerializer.Deserialize<InstanceDescriptorList>(xml)?.FirstOrDefault();
         }
 
+        /// <summary>
+        /// Saves the instance's changes into the stored instance: activities marked Remove are
+        /// deleted, the others replace the stored ones of the same unique id or are added after
+        /// their predecessor (else their parent); the adjusted flags, and a version when given,
+        /// are taken over. A full instance saves as a whole.
+        /// </summary>
         public void SaveInstance(IInstance instance, bool release)
         {
+            var stored = instance.InstanceID > 0 ? this.GetWorkflowInstance(instance.InstanceID) as Instance : null;
+            var toSave = stored == null ? (Instance)instance : Merge(stored, instance);
             this.Executer.Execute(
                 "TORDEREL.p_p_chl_Save_Instanz",
-                Tuple.Create("XMLText", SqlDbType.NText, (object)DataSerializer.Serialize((Instance)instance)),
+                Tuple.Create("XMLText", SqlDbType.NText, (object)DataSerializer.Serialize(toSave)),
                 Tuple.Create("Freigabe", SqlDbType.Bit, (object)release));
+        }
+
+        private static Instance Merge(Instance stored, IInstance changes)
+        {
+            foreach (var activity in changes.ActivitiesBase.OfType<ActivityInstance>())
+            {
+                var index = stored.ActivitiesBase.ToList().FindIndex(a => a.ActivityUniqueID == activity.ActivityUniqueID);
+                if (activity.ActivityModifyAction == "Remove")
+                {
+                    if (index >= 0)
+                    {
+                        stored.ActivitiesBase.RemoveAt(index);
+                    }
+
+                    continue;
+                }
+
+                var copy = DataSerializer.Deserialize<ActivityInstance>(DataSerializer.Serialize(activity));
+                copy.ActivityModifyAction = null;
+                copy.ActivityInstanzID = stored.InstanceID;
+                if (index >= 0)
+                {
+                    stored.ActivitiesBase[index] = copy;
+                }
+                else
+                {
+                    stored.ActivitiesBase.Insert(InsertPosition(stored, copy), copy);
+                }
+            }
+
+            stored.IsAngepasstInstance = changes.IsAngepasstInstance;
+            stored.IsAngepasstProcess = changes.IsAngepasstProcess;
+            if (changes.Version > 0)
+            {
+                stored.Version = changes.Version;
+                stored.UpdateVersion = changes.UpdateVersion;
+            }
+
+            return stored;
+        }
+
+        /// <summary>
+        /// After the predecessor and its subtree, else right after the parent, else at the end.
+        /// </summary>
+        private static int InsertPosition(Instance instance, IActivityBase activity)
+        {
+            var activities = instance.ActivitiesBase;
+            var previous = activity.ActivityVorgaengerID == 0 ? -1 : activities.ToList().FindIndex(a => a.ActivityID == activity.ActivityVorgaengerID);
+            if (previous >= 0)
+            {
+                var position = previous + 1;
+                while (position < activities.Count && activities[position].ActivityEbene > activities[previous].ActivityEbene)
+                {
+                    position++;
+                }
+
+                return position;
+            }
+
+            var parent = activity.ActivityParentID == 0 ? -1 : activities.ToList().FindIndex(a => a.ActivityID == activity.ActivityParentID);
+            return parent >= 0 ? parent + 1 : activities.Count;
         }
 
         public void SaveActivity(IActivityInstance activity)

@@ -9,8 +9,9 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
     /// <summary>
     /// Writes a process in the legacy export form (a Vorlage holding one VL with its VP points and
     /// their VF fields), the form the .cxm export puts into the archive and ProcessImporter reads:
-    /// VF type 1 name, 2 detail, 3 number, 5 check flag, 11 benefit; the header point has level
-    /// and rank -1.
+    /// VF type 1 name, 2 detail, 3 number, 5 check flag, 11 benefit; the calling functions as
+    /// arbeitshilfen (the importer numbers them again from 1, so each is written with position 0);
+    /// the header point has level and rank -1.
     /// </summary>
     internal static class LegacyProcessFormat
     {
@@ -52,10 +53,29 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
                 AddField(vp, 3, activity.ActivityNr);
                 AddField(vp, 5, activity.ActivityCheckKZ.ToString(CultureInfo.InvariantCulture));
                 AddField(vp, 11, activity.ActivityZielNutzen);
+                if (activity.CallingFunctions.Count > 0)
+                {
+                    vp.Add(new XElement("arbeitshilfen", activity.CallingFunctions.OrderBy(f => f.Position).Select(ToArbeitshilfe)));
+                }
+
                 vl.Add(vp);
             }
 
             return new XElement("Vorlage", vl).ToString(SaveOptions.DisableFormatting);
+        }
+
+        private static XElement ToArbeitshilfe(ICallingFunction function)
+        {
+            return new XElement(
+                "arbeitshilfe",
+                new XElement("functionkey", function.FunctionKey ?? string.Empty),
+                new XElement("bezeichnung", function.Bezeichnung ?? string.Empty),
+                new XElement("beschreibung", function.Beschreibung ?? string.Empty),
+                new XElement("position", 0),
+                new XElement("defaultkz", function.DefaultKZ),
+                new XElement(
+                    "funktionsparameter",
+                    function.Parameters.Select(p => new XElement("callingparameter", new XElement("key", p.Key ?? string.Empty), new XElement("value", p.Value ?? string.Empty)))));
         }
 
         private static void AddField(XElement vp, int type, string value)

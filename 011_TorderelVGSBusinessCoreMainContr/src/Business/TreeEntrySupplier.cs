@@ -380,7 +380,20 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
                 process = this.dataController.GetProcess(source.ProcessID.Value, source.ProcessVersionReleased ?? source.ProcessVersionInWork ?? 0, false) as Process;
             }
 
-            process = process ?? new Process { AnlageDatum = DateTime.Now };
+            if (process == null)
+            {
+                // A new process starts with its header (the process information).
+                process = new Process { AnlageDatum = DateTime.Now };
+                process.ActivitiesBase.Add(new ActivityBase
+                {
+                    ActivityID = 1,
+                    ActivityUniqueID = Guid.NewGuid().ToString(),
+                    ActivityType = ActivityType.ProcessInformation,
+                    ActivityName = "Prozessinformationen",
+                    ActivityNr = "0"
+                });
+            }
+
             process.ProcessID = 0;
             process.UniqueID = Guid.NewGuid().ToString();
             process.Version = 1;

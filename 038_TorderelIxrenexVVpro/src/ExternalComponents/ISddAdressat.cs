@@ -10,13 +10,17 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
     {
         Exists = 0,
         Deleted = 1,
-        Replaced = 2
+        Replaced = 2,
+        // The name SddAccess (037) uses for Exists.
+        Active = Exists
     }
 
     public enum SddAdressatType
     {
         Person = 0,
-        Unternehmen = 1
+        Unternehmen = 1,
+        // The name SddAccess (037) uses for Unternehmen.
+        Firma = Unternehmen
     }
 
     public interface ISddAdressat

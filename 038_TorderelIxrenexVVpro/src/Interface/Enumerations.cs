@@ -17,7 +17,10 @@ namespace Torderel.Ixrenex.VVpro.Interface
         /// Ordered from fully compatible to unusable; any code comparing by numeric order depends
         /// on this sequence.
         /// </summary>
-        Ok, OldButOk, Old, TooOld
+        Ok, OldButOk, Old, TooOld,
+
+        // The names DataPathManager (037) uses for the same levels.
+        Compatible = Ok, DatabaseSetupCompatible = OldButOk, DatabaseSetupNeeded = Old, NotCompatible = TooOld
     }
 
     /// <summary>

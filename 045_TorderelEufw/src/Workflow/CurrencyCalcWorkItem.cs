@@ -8,6 +8,7 @@ using Torderel.Framework.Interface.Resources;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.SettingsModel;
 using Torderel.Framework.WorkItemModel;
+using DvEuFWDialogeTypen = Torderel.Eufw.Interface.DataTypes.DvEuFWDialogeTypen;
 
 namespace Torderel.Eufw.Workflow
 {

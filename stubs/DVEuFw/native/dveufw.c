@@ -103,10 +103,14 @@ static void *resolve(const char *name)
 typedef int16_t s16;
 typedef const char *str;
 
+/* Mono marshals a System.Decimal declared as [MarshalAs(UnmanagedType.Currency)] as its own 16-byte value (not as
+ * an 8-byte OLE CURRENCY), by value in two registers and by reference as a pointer to it; the stand-in only passes
+ * it on, the managed side reads it with the same marshalling. A BOOL travels as a 32-bit integer. */
+typedef struct { uint64_t w0, w1; } mono_decimal;
+
 #ifdef DVEUFW_KURSE
-/* An OLE CURRENCY travels as a 64-bit integer scaled by 10000; a BOOL as a 32-bit integer. */
 FORWARD(double, curFwChange,
-        (str ziel, str quelle, int64_t betrag, double kurs, s16 notierung, s16 day, s16 month, s16 year, s16 digits, s16 rtype, void *info),
+        (str ziel, str quelle, mono_decimal betrag, double kurs, s16 notierung, s16 day, s16 month, s16 year, s16 digits, s16 rtype, void *info),
         (ziel, quelle, betrag, kurs, notierung, day, month, year, digits, rtype, info))
 FORWARD(int32_t, FwIsEWUWaehrung, (str wkz, s16 day, s16 month, s16 year, s16 *error), (wkz, day, month, year, error))
 FORWARD(double, FwdblGetEuroKurs, (str wkz, s16 day, s16 month, s16 year, s16 *error), (wkz, day, month, year, error))
@@ -120,7 +124,7 @@ FORWARD(s16, GetNewFwInstance, (s16 *instance), (instance))
 FORWARD(s16, ReleaseFwInstance, (s16 *instance), (instance))
 FORWARD(int32_t, FwUmrMoeglich, (str ziel, str quelle, s16 day, s16 month, s16 year, s16 *error), (ziel, quelle, day, month, year, error))
 FORWARD(int32_t, FwKursNoetig, (str ziel, str quelle, s16 day, s16 month, s16 year, s16 *error), (ziel, quelle, day, month, year, error))
-FORWARD(s16, curFastFwChange, (int64_t *betrag, s16 *instance), (betrag, instance))
+FORWARD(s16, curFastFwChange, (mono_decimal *betrag, s16 *instance), (betrag, instance))
 #endif
 
 #ifdef DVEUFW_TABELLE

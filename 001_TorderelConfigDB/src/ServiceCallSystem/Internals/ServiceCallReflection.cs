@@ -78,8 +78,48 @@ namespace Torderel.ConfigDB.ServiceCallSystem.Internals
                     value = ex.GetBaseException().Message;
                 }
 
+                var items = value as IEnumerable;
+                if (items != null && !(value is string) && HasMarkedProperties(value))
+                {
+                    // A list of records (e.g. the settings) is written record by record with the
+                    // marked properties of each record.
+                    formatter.WriteSCContainerStart(property.Name, description);
+                    int index = 0;
+                    foreach (object item in items)
+                    {
+                        formatter.WriteKey(index.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        if (item != null)
+                        {
+                            WriteParams(item, typeof(ServiceCallOutParamAttribute));
+                        }
+                        formatter.EndKey();
+                        index++;
+                    }
+                    formatter.WriteSCContainerEnd();
+                    continue;
+                }
+
                 formatter.WriteCompleteValue(property.Name, ValueToString(value), description);
             }
+        }
+
+        /// <summary>True for a list whose element type has properties marked as out parameters.</summary>
+        private static bool HasMarkedProperties(object list)
+        {
+            Type type = list.GetType();
+            Type elementType = type.IsArray ? type.GetElementType() : (type.IsGenericType ? type.GetGenericArguments()[type.GetGenericArguments().Length - 1] : null);
+            if (elementType == null)
+            {
+                return false;
+            }
+            foreach (PropertyInfo property in elementType.GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (Attribute.IsDefined(property, typeof(ServiceCallOutParamAttribute)))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private static string ValueToString(object value)

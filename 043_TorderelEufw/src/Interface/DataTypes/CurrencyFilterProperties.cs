@@ -19,5 +19,10 @@ namespace Torderel.Eufw.Interface.DataTypes
         /// Show all Active Foreign Currencies from the DB
         /// </summary>
         BW,
+
+        /// <summary>
+        /// Show all Active Currencies from the DB (the name the workflow uses)
+        /// </summary>
+        Activeflag = Aktiv,
     }
 }

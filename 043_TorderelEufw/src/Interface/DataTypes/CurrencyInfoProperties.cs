@@ -95,6 +95,27 @@ namespace Torderel.Eufw.Interface.DataTypes
         /// WKI_Undef
         /// </summary>
         WKI_Undef = 131072,
+
+        // The names the business and workflow callers use (without the WKI_ prefix).
+        IsoKey = WKI_IsoKey,
+        Name = WKI_Name,
+        ShortName = WKI_ShortName,
+        Symbol = WKI_Symbol,
+        Country = WKI_Country,
+        SymbolThousands = WKI_SymbolThousands,
+        SymbolMillions = WKI_SymbolMillions,
+        ValidUntil = WKI_ValidUntil,
+        ValidSince = WKI_ValidSince,
+        LastValidBeleg = WKI_LastValidBeleg,
+        EWUSince = WKI_EWUSince,
+        Nachkomma = WKI_Nachkomma,
+        Aktiv = WKI_Aktiv,
+        Activeflag = WKI_Aktiv,
+        Separator = WKI_Separator,
+        Nachfolge = WKI_Nachfolge,
+        EWU = WKI_EWU,
+        Kz122 = WKI_Kz122,
+        Undef = WKI_Undef,
     }
 
     /// <summary>

@@ -38,5 +38,10 @@ namespace Torderel.Eufw.Interface.DataTypes
         /// Manually added rate
         /// </summary>
         BenutzerKurs = 100,
+
+        /// <summary>
+        /// The user's own rate (the name the business services use for BenutzerKurs).
+        /// </summary>
+        A_user_rate = BenutzerKurs,
     }
 }

@@ -126,7 +126,7 @@ namespace Torderel.Ixrenex.VVpro.DtConfigComponent
             // passed to Remove below.
             connectionString = manager.AddNewGenerateKey(filepath, "D_VVPRO_USER", String.Empty, false, false, String.Empty, "EU-Vorsteuervergütung");
             ITorderelSqlConnection offLineConnection = manager.Get(connectionString);                
-            var dbVersion = DbVersionAccessor.SelectVersion(offLineConnection.Connection);
+            var dbVersion = DbVersionAccessor.SelectVersion(((ITorderelDbConnection)offLineConnection).CreateDbConnection());
             // Condition format is "<version>|vvpro", e.g. "008|vvpro"; a null version yields
             // "|vvpro".
             string c1Parameter = dbVersion + "|vvpro";

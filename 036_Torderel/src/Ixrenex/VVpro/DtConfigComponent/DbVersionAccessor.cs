@@ -1,3 +1,4 @@
+using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
@@ -18,9 +19,9 @@ namespace Torderel.Ixrenex.VVpro.DtConfigComponent
         
         /// <summary>
         /// Returns the VVPRO_Version value, "001" in place of "000", or null on no row or SQL
-        /// error. Opens and closes the connection itself, so it must arrive closed.
+        /// error. Opens and closes the connection itself (of any ADO.NET provider), so it must arrive closed.
         /// </summary>
-        public static string SelectVersion(SqlConnection connection)
+        public static string SelectVersion(DbConnection connection)
         {
             string dbVersion = null;
             
@@ -28,8 +29,9 @@ namespace Torderel.Ixrenex.VVpro.DtConfigComponent
 
             try
             {
-                using (var command = new SqlCommand("select version from TORDEREL.u_dgp_verwaltung_komponente where name = 'VVPRO_Version'", connection))
+                using (var command = connection.CreateCommand())
                 {
+                    command.CommandText = "select version from TORDEREL.u_dgp_verwaltung_komponente where name = 'VVPRO_Version'";
                     var reader = command.ExecuteReader();
                     if (reader != null)
                     {
@@ -48,7 +50,7 @@ namespace Torderel.Ixrenex.VVpro.DtConfigComponent
                     }
                 }
             }
-            catch (SqlException e)
+            catch (DbException e)
             {
                 // SQL errors are traced, not rethrown; the caller then sees null.
                 EuvvExceptionHandler.TraceException(e, "Torderel.Ixrenex.VVpro.TraceCategory");
@@ -57,7 +59,10 @@ namespace Torderel.Ixrenex.VVpro.DtConfigComponent
             connection.Close();
 
             // clear all readonly connections immediately
-            SqlConnection.ClearPool(connection);
+            if (connection is SqlConnection sqlConnection)
+            {
+                SqlConnection.ClearPool(sqlConnection);
+            }
 
             // ClearPool above drops pooled connections so the database file is released when this
             // returns.

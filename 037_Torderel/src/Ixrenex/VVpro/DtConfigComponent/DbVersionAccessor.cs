@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Data.SqlClient;
 using Torderel.Ixrenex.VVpro.Interface;
 using Torderel.Framework.Core;
@@ -13,18 +14,19 @@ namespace Torderel.Ixrenex.VVpro.DtConfigComponent
     }
 
     /// <summary>
-    /// Opens the connection itself, so the caller must pass it closed. Returns null when no row
-    /// matches or a SqlException is traced.
+    /// Opens the connection itself, so the caller must pass it closed (any ADO.NET provider's connection). Returns null when no row
+    /// matches or a database error is traced.
     /// </summary>
-    public static string SelectVersion(SqlConnection connection)
+    public static string SelectVersion(DbConnection connection)
     {
       string result = (string) null;
       connection.Open();
       try
       {
-        using (SqlCommand sqlCommand = new SqlCommand("select version from TORDEREL.u_dgp_verwaltung_komponente where name = 'VVPRO_Version'", connection))
+        using (DbCommand sqlCommand = connection.CreateCommand())
         {
-          SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
+          sqlCommand.CommandText = "select version from TORDEREL.u_dgp_verwaltung_komponente where name = 'VVPRO_Version'";
+          DbDataReader sqlDataReader = sqlCommand.ExecuteReader();
           if (sqlDataReader != null)
           {
             // If several rows match, the last one read wins.
@@ -37,13 +39,14 @@ namespace Torderel.Ixrenex.VVpro.DtConfigComponent
           }
         }
       }
-      catch (SqlException ex)
+      catch (DbException ex)
       {
         EuvvExceptionHandler.TraceException((Exception) ex, "Torderel.Ixrenex.VVpro.TraceCategory");
       }
       connection.Close();
       // Closes the connection, then clears its pool so no pooled connection stays open.
-      SqlConnection.ClearPool(connection);
+      if (connection is SqlConnection sqlConnection)
+        SqlConnection.ClearPool(sqlConnection);
       return result;
     }
   }

@@ -170,7 +170,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
         private string GetConditionString(out int compareResult, string connectionKey)
         {
             // Datenbank-Version bestimmen
-            string dbVersion = DtConfigComponent.DbVersionAccessor.SelectVersion(connectionManager.Get(connectionKey).Connection);
+            string dbVersion = DtConfigComponent.DbVersionAccessor.SelectVersion(((ITorderelDbConnection)connectionManager.Get(connectionKey)).CreateDbConnection());
 
             if (dbVersion is null)
             {

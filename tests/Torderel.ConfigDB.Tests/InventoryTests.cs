@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using System.Linq;
+using Torderel.ConfigDB;
+using Xunit;
+
+namespace Torderel.ConfigDB.Tests
+{
+    /// <summary>Job 2: components and their paths, versions and texts by id.</summary>
+    public class InventoryTests
+    {
+        [Fact]
+        public void ComponentIsFoundByIdWithItsPathsAndVersion()
+        {
+            TestEnvironment.Init();
+            string baseDir = Path.Combine(Path.GetTempPath(), "cdbtest_prog_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(baseDir);
+
+            IConfigDB db = ConfigDBFactory.CreateConfigDBInstance();
+            if (db.GetComponents().Any(c => c.ComponentId == "B0001502"))
+            {
+                db.RemoveComponent("B0001502");
+            }
+            IConfigComponent created = db.AddComponent("B0001502", "14.10");
+            created.SetInstallType(ConfigInstallType.Standalone, string.Empty);
+            created.FixedProgDir = baseDir;
+            created.ProgDir = "Programm";
+            created.ProgDirExtension = "B1502";
+            created.ProductName = "Konfigurationsdatenbank";
+            created.BuildNumber = 7;
+
+            IConfigComponent found = ConfigDBFactory.CreateConfigDBInstance().GetComponent("B0001502");
+            Assert.Equal("14.10", found.MainVersion);
+            Assert.Equal(baseDir + "\\Programm.B1502", found.ProgPath);
+            Assert.Equal("Konfigurationsdatenbank", found.ProductName);
+            Assert.Equal(7, found.BuildNumber);
+            Assert.Equal(ConfigInstallType.Standalone, found.InstallType);
+        }
+
+        [Fact]
+        public void UnknownComponentIdIsAnError()
+        {
+            TestEnvironment.Init();
+            Assert.Throws<ConfigException>(() => ConfigDBFactory.CreateConfigDBInstance().GetComponent("X9999999").ProgPath.ToString());
+        }
+    }
+}
