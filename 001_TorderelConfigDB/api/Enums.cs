@@ -200,7 +200,7 @@ namespace Torderel.ConfigDB.CentralConfiguration
 
 namespace Torderel.ConfigDB
 {
-    /// <summary>Where views are rebuilt from (runtime view migration).</summary>
+    /// <summary>Where views are rebuilt from (runtime view migration); MachineSpecific is the local machine's tree.</summary>
     public enum MigrationSource
     {
         DefaultLocation = 0,
@@ -209,7 +209,7 @@ namespace Torderel.ConfigDB
         Server,
         TargetKdb,
         KdbStore,
-        MachineSpecific,
+        MachineSpecific = MachineLocal,
         MachineSpecificLocation,
         PrivateLocation,
         PublicLocation,

@@ -168,7 +168,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.SuspendLayout();
             this.windowSmartPartInfo1.AcceptButton = null;
             this.windowSmartPartInfo1.CancelButton = null;
-            ((Torderel.Framework.PresentationModel.SmartParts.SmartPartInfo)(this.windowSmartPartInfo1)).Description = "";
+            ((Torderel.Framework.Windows.Forms.SmartPartInfo)(this.windowSmartPartInfo1)).Description = "";
             this.windowSmartPartInfo1.MaximizeBox = false;
             this.windowSmartPartInfo1.MaximumSize = new System.Nullable<System.Drawing.Size>(new System.Drawing.Size(540, 380));
             this.windowSmartPartInfo1.MinimizeBox = false;
@@ -178,7 +178,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.windowSmartPartInfo1.ShowInTaskbar = false;
             this.windowSmartPartInfo1.Size = new System.Nullable<System.Drawing.Size>(new System.Drawing.Size(540, 380));
             this.windowSmartPartInfo1.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            ((Torderel.Framework.PresentationModel.SmartParts.SmartPartInfo)(this.windowSmartPartInfo1)).Title = "Referenznummer festlegen";
+            ((Torderel.Framework.Windows.Forms.SmartPartInfo)(this.windowSmartPartInfo1)).Title = "Referenznummer festlegen";
             this.infoProvider.Items.Add(this.windowSmartPartInfo1);
             this.extendedTableLayoutPanel1.ColumnCount = 9;
             this.extendedTableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 10F));

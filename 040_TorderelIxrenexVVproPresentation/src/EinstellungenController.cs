@@ -185,7 +185,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 if (this.WorkItem.SmartParts.Contains(key))
                 {
                     var smartPart = this.WorkItem.SmartParts[key];
-                    foreach (var workspace in this.WorkItem.Workspaces)
+                    foreach (var workspace in this.WorkItem.Workspaces.Select(w => w.Value))
                     {
                         if (workspace.SmartParts.Contains(smartPart))
                         {
@@ -569,10 +569,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
         #region Global settings
 
-        public int GetMaxNumberOfTabs()
+        public string GetMaxNumberOfTabs()
         {
             var service = this.WorkItem.Services.Get<IMaxOpenTabsService>();
-            return service != null ? service.GetMaxTabCount() : this.maxNumberOfTabs;
+            return (service != null ? service.GetMaxTabCount() : this.maxNumberOfTabs).ToString();
         }
 
         public void SetMaxNumberOfTabs(string text)

@@ -782,7 +782,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
     {
       Point currentPoint = new Point(Control.MousePosition.X, Control.MousePosition.Y);
 
-      GridCell currentGridCell = gridImportIRW.GetCellFromPoint(currentPoint);
+      Torderel.Framework.Windows.Controls.GridCell currentGridCell = gridImportIRW.GetCellFromPoint(currentPoint);
 
       if (currentGridCell != null && currentGridCell.IsDataCell
         && currentGridCell.ColumnKey == "Digitaler Beleg")

@@ -357,6 +357,46 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
+        /// <summary>
+        /// Copies rows as tab-separated text to the clipboard: all rows or only the selected, with
+        /// the column captions as first line; <see cref="ClipboardOperators.Add"/> appends to the
+        /// text already on the clipboard.
+        /// </summary>
+        public void Copy(int band, ClipboardOperators clipboardOperator, bool allRows, bool withHeaders, bool visibleColumnsOnly, ClipboardColumnOption columnOption, bool formattedValues)
+        {
+            var rows = allRows ? this.GetRows() : this.Selection.Rows;
+            var columns = this.DataColumns.Where(c => !visibleColumnsOnly || c.Visible).ToList();
+            var text = new System.Text.StringBuilder();
+            if (clipboardOperator == ClipboardOperators.Add && Clipboard.ContainsText())
+            {
+                text.Append(Clipboard.GetText());
+                if (text.Length > 0 && !text.ToString().EndsWith(Environment.NewLine, StringComparison.Ordinal))
+                {
+                    text.AppendLine();
+                }
+            }
+
+            Func<object, string> cellText = value =>
+            {
+                var s = Convert.ToString(value) ?? string.Empty;
+                return columnOption == ClipboardColumnOption.ConvertStrings ? s.Replace("\t", " ").Replace("\r", " ").Replace("\n", " ") : s;
+            };
+            if (withHeaders)
+            {
+                text.AppendLine(string.Join("\t", columns.Select(c => cellText(c.HeaderText))));
+            }
+
+            foreach (var row in rows)
+            {
+                text.AppendLine(string.Join("\t", columns.Select(c => cellText(row.GetCellText(c)))));
+            }
+
+            if (text.Length > 0)
+            {
+                Clipboard.SetText(text.ToString());
+            }
+        }
+
         /// <summary>Lets the user choose the visible columns (not those excluded from the dialog).</summary>
         public void ShowGridSettingsDialog()
         {

@@ -31,6 +31,9 @@ namespace Torderel.Framework.Windows.Controls
             this.TextAlign = ContentAlignment.MiddleLeft;
         }
 
+        /// <summary>Raised when the link is clicked.</summary>
+        public new event EventHandler LinkClicked;
+
         /// <summary>The link's text.</summary>
         public string TextContent
         {
@@ -120,6 +123,12 @@ namespace Torderel.Framework.Windows.Controls
                 this.TabStop = value;
                 this.SetStyle(ControlStyles.Selectable, value);
             }
+        }
+
+        protected override void OnLinkClicked(LinkLabelLinkClickedEventArgs e)
+        {
+            base.OnLinkClicked(e);
+            this.LinkClicked?.Invoke(this, e);
         }
 
         protected override void OnMouseEnter(EventArgs e)

@@ -131,11 +131,6 @@ namespace Torderel.Framework.Windows.Controls
         public string DisplayText { get; }
     }
 
-    public static class GridEnhancements
-    {
-        public static void HideAndExcludeFromSettingsDialog(GridColumn column) => column?.HideAndExcludeFromSettingsDialog();
-    }
-
     /// <summary>A row of a grid (or the selected item of a grid combo box).</summary>
     public class GridRow
     {
@@ -171,6 +166,19 @@ namespace Torderel.Framework.Windows.Controls
                 if (this.row != null)
                 {
                     this.row.DefaultCellStyle.Font = new Font(this.grid.Font, value ? FontStyle.Bold : FontStyle.Regular);
+                }
+            }
+        }
+
+        /// <summary>True when the row is selected in the grid.</summary>
+        public bool Selected
+        {
+            get => this.row != null && this.row.Selected;
+            set
+            {
+                if (this.row != null)
+                {
+                    this.row.Selected = value;
                 }
             }
         }
@@ -333,6 +341,20 @@ namespace Torderel.Framework.Windows.Controls
         }
 
         public GridRow SelectedGridRow { get; }
+    }
+
+    /// <summary>How copied rows go to the clipboard: replacing its content or added to it.</summary>
+    public enum ClipboardOperators
+    {
+        None,
+        Add
+    }
+
+    /// <summary>How copied cell values are written.</summary>
+    public enum ClipboardColumnOption
+    {
+        None,
+        ConvertStrings
     }
 
     /// <summary>A condition on a cell value.</summary>

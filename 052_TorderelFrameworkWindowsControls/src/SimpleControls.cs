@@ -183,14 +183,93 @@ namespace Torderel.Framework.Windows.Controls
         public IHelpManager HelpManager { get; set; }
     }
 
-    /// <summary>A panel with a caption bar that can be collapsed.</summary>
+    /// <summary>Start and end colour of a gradient.</summary>
+    public class GradientColors
+    {
+        public Color Start { get; set; }
+
+        public Color End { get; set; }
+    }
+
+    /// <summary>Fore- and background colour of a text.</summary>
+    public class TextColorPair
+    {
+        public Color Foreground { get; set; }
+
+        public Color Background { get; set; }
+    }
+
+    /// <summary>The images of a panel's caption (expand/collapse).</summary>
+    public class ImageItemSet
+    {
+        public ImageList ExtendedImageSet { get; set; }
+    }
+
+    /// <summary>A panel with a caption bar that can be collapsed to the bar and expanded again.</summary>
     public class ExtendedCollapsiblePanel : Panel
     {
+        private const int CaptionHeight = 20;
+
         private string caption = string.Empty;
 
+        private int expandedHeight;
+
+        private bool collapsed;
+
         public ExtendedCollapsiblePanel()
+            : this(0)
         {
-            this.Padding = new Padding(0, 20, 0, 0);
+        }
+
+        /// <summary>Creates the panel with the height it has when expanded.</summary>
+        public ExtendedCollapsiblePanel(int expandedHeight)
+        {
+            this.expandedHeight = expandedHeight;
+            this.Padding = new Padding(0, CaptionHeight, 0, 0);
+            this.DoubleBuffered = true;
+        }
+
+        public GradientColors CaptionGradient { get; } = new GradientColors { Start = SystemColors.Control, End = SystemColors.Control };
+
+        public GradientColors PanelGradient { get; } = new GradientColors { Start = SystemColors.Window, End = SystemColors.Window };
+
+        public TextColorPair TextColors { get; } = new TextColorPair { Foreground = SystemColors.ControlText, Background = SystemColors.Control };
+
+        public TextColorPair TextHighlightColors { get; } = new TextColorPair { Foreground = SystemColors.ControlText, Background = SystemColors.Control };
+
+        public ImageItemSet ImageItems { get; } = new ImageItemSet();
+
+        /// <summary>True: only the caption bar is shown.</summary>
+        public bool Collapsed
+        {
+            get => this.collapsed;
+            set
+            {
+                if (value == this.collapsed || this.IsFixedHeight)
+                {
+                    return;
+                }
+
+                this.collapsed = value;
+                if (value)
+                {
+                    this.expandedHeight = this.Height;
+                    this.Height = CaptionHeight;
+                }
+                else
+                {
+                    this.Height = this.expandedHeight > CaptionHeight ? this.expandedHeight : this.Height;
+                }
+            }
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (e.Y < CaptionHeight)
+            {
+                this.Collapsed = !this.Collapsed;
+            }
         }
 
         public string Caption
@@ -202,16 +281,6 @@ namespace Torderel.Framework.Windows.Controls
                 this.Invalidate();
             }
         }
-
-        public object CaptionGradient { get; set; }
-
-        public object PanelGradient { get; set; }
-
-        public object ImageItems { get; set; }
-
-        public object TextColors { get; set; }
-
-        public object TextHighlightColors { get; set; }
 
         public int CurveRadius { get; set; }
 
@@ -226,7 +295,13 @@ namespace Torderel.Framework.Windows.Controls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            using (var brush = new SolidBrush(this.ForeColor))
+            var bar = new Rectangle(0, 0, this.Width, CaptionHeight);
+            using (var background = new System.Drawing.Drawing2D.LinearGradientBrush(bar.Width > 0 ? bar : new Rectangle(0, 0, 1, 1), this.CaptionGradient.Start, this.CaptionGradient.End, 0f))
+            {
+                e.Graphics.FillRectangle(background, bar);
+            }
+
+            using (var brush = new SolidBrush(this.TextColors.Foreground))
             using (var font = new Font(this.Font, FontStyle.Bold))
             {
                 e.Graphics.DrawString(this.caption, font, brush, new RectangleF(2, 2, this.Width - 4, 16));
@@ -237,14 +312,30 @@ namespace Torderel.Framework.Windows.Controls
     /// <summary>A small business card: a read-only text area.</summary>
     public class ExtendedBusinessCard : UserControl
     {
-        private readonly TextBox textArea = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill };
+        private readonly BusinessCardTextArea textArea = new BusinessCardTextArea { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill };
 
         public ExtendedBusinessCard()
         {
             this.Controls.Add(this.textArea);
         }
 
-        public TextBox TextArea => this.textArea;
+        public BusinessCardTextArea TextArea => this.textArea;
+    }
+
+    /// <summary>The text area of a business card; its data source is shown as text.</summary>
+    public class BusinessCardTextArea : TextBox
+    {
+        private object dataSource;
+
+        public object DataSource
+        {
+            get => this.dataSource;
+            set
+            {
+                this.dataSource = value;
+                this.Text = Convert.ToString(value);
+            }
+        }
     }
 
     /// <summary>A progress bar with an optional cancel button.</summary>

@@ -27,7 +27,7 @@ namespace Torderel.Ixrenex.DDMA.External.Interface
     /// <summary>
     /// The document archive as the VVpro program uses it.
     /// </summary>
-    public interface IDDMAManager
+    public partial interface IDDMAManager
     {
         /// <summary>True when the document archive is installed.</summary>
         bool IsDDMAInstalled();

@@ -81,5 +81,30 @@ namespace Torderel.ConfigDB.Tests
                 BusinessLogicTypeCatalog.InitializeInstance();
             }
         }
+    
+
+        [Fact]
+        public void RebuildingTheMachineViewsResetsTheMigrationState()
+        {
+            TestEnvironment.Init();
+            var intern = ConfigDBFactory.CreateConfigDBInternInstance();
+            IConfigKey state = intern.GetRootLocal().GetKey(@"AdditionalInfos\ConfigDB");
+            state.GetEntry("DbVersion").Value = "Kdb.pro V5";
+            state.GetEntry("Stale").Value = "alt";
+
+            intern.RebuildViews(MigrationSource.MachineSpecificLocation, null);
+
+            IConfigKey after = ConfigDBFactory.CreateConfigDBInternInstance().GetRootLocal().GetKey(@"AdditionalInfos\ConfigDB");
+            Assert.False(after.ExistsEntry("Stale"));
+            Assert.Equal("Kdb.pro V5", after.GetEntry("DbVersion").Value);
+            Assert.True(after.ExistsEntry("MigrationDateTimeEnd"));
+        }
+
+        [Fact]
+        public void ViewsOfAnUnsupportedLocationAreRefused()
+        {
+            TestEnvironment.Init();
+            Assert.Throws<ConfigException>(() => ConfigDBFactory.CreateConfigDBInternInstance().RebuildViews(MigrationSource.PublicLocation, null));
+        }
     }
 }

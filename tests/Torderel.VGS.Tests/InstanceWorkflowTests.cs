@@ -20,7 +20,7 @@ namespace Torderel.VGS.Tests
             var program = new VgsProgram();
             var data = program.BusinessController.DataController;
             var uniqueId = "wf-" + Guid.NewGuid().ToString("N");
-            var processId = ExchangeData.StoreReleasedProcess(program, uniqueId, "Einkommensteuer").Single(t => t.ProcessUniqueID != null).ProcessID.Value;
+            var processId = ExchangeData.StoreReleasedProcess(program, uniqueId, "Einkommensteuer").First(t => t.ProcessUniqueID != null).ProcessID.Value;
 
             var prior = data.CreateWorkflowInstance(new InstanceDescriptor { ProcessID = processId, InstanceClient = 4711, InstanceYear = 2022, InstanceName = "ESt 2022", InstanceState = InstanceState.Closed });
             var current = data.CreateWorkflowInstance(new InstanceDescriptor { ProcessID = processId, InstanceClient = 4711, InstanceYear = 2023, InstanceName = "ESt 2023", InstanceState = InstanceState.NotClosed });

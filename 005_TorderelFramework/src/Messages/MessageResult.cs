@@ -22,6 +22,11 @@ namespace Torderel.Framework.Messages
 		Yes,
 		No,		
 		YesAll,
-		NoAll
+		NoAll,
+
+		/// <summary>
+		/// The same result as <see cref="Ok"/>, under the spelling the VVpro presentation compares with.
+		/// </summary>
+		OK = Ok
 	}
 }

@@ -73,6 +73,12 @@ namespace Torderel.Framework.Validation
         string ValidatorTypeName { get; set; }
 
         IDictionary<string, object> Parameters { get; }
+
+        /// <summary>The validator's type name (the name the VVpro presentation sets it by; same as ValidatorTypeName).</summary>
+        string TypeName { get; set; }
+
+        /// <summary>Adds a parameter for the validator.</summary>
+        void AddParameter(string name, object value);
     }
 
     /// <summary>

@@ -177,6 +177,11 @@ namespace Torderel.Framework.Windows.Forms
 				}
 			}
 
+			if ((smartPart.PlatformObject ?? smartPart) is Control view)
+			{
+				RegisterWorkspaces(view, targetWorkItem);
+			}
+
 			lock (this.sync)
 			{
 				this.smartParts.Add(smartPart);
@@ -186,6 +191,28 @@ namespace Torderel.Framework.Windows.Forms
 			targetWorkItem.Terminated += (sender, e) => Forget(targetWorkItem);
 			SmartPartAdded?.Invoke(this, new SmartPartEventArgs(smartPart));
 			return smartPart;
+		}
+
+		/// <summary>
+		/// The named workspaces the smart part's designer placed in it join the work item's workspaces under their
+		/// names (built up there), so the work item can show smart parts in them.
+		/// </summary>
+		private static void RegisterWorkspaces(Control parent, UIWorkItem workItem)
+		{
+			foreach (Control child in parent.Controls)
+			{
+				if (child is PresentationModel.Workspaces.IWorkspace workspace)
+				{
+					if (!string.IsNullOrEmpty(child.Name) && !workItem.Workspaces.Contains(child.Name, ObjectBuilder.SearchMode.Local))
+					{
+						workItem.Workspaces.Add(workspace, child.Name);
+					}
+				}
+				else
+				{
+					RegisterWorkspaces(child, workItem);
+				}
+			}
 		}
 
 		private void Forget(UIWorkItem workItem)

@@ -19,7 +19,12 @@ namespace Torderel.Ixrenex.VVpro.Business
         Nutzungsart = 10,
         UseDeprecatedSigning = 11,
         MaxNumberOfTabs = 12,
-        UseDeprecatedSha1Algo = 13
+        UseDeprecatedSha1Algo = 13,
+
+        // Where receipts are filed in the document archive: application group, application, document type.
+        APP_GRP = 14,
+        APP = 15,
+        DOCTYP = 16
     }
 
     /// <summary>
@@ -28,6 +33,9 @@ namespace Torderel.Ixrenex.VVpro.Business
     public enum EinstellungenScope
     {
         Mandant = 0,
-        Global = 1
+        Global = 1,
+
+        /// <summary>Program-wide, the same scope as <see cref="Global"/>.</summary>
+        Programm = Global
     }
 }

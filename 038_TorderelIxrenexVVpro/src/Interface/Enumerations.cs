@@ -5,7 +5,7 @@ namespace Torderel.Ixrenex.VVpro.Interface
 	/// <summary>
 	/// Empty starts a blank record; Duplicate starts from a copy of an existing one.
 	/// </summary>
-	public enum enumCreateNew { Empty, Duplicate};
+	public enum enumCreateNew { Empty, Duplicate, newBeleg = Empty, copyActualBeleg = Duplicate };
 
 
     /// <summary>
@@ -26,7 +26,7 @@ namespace Torderel.Ixrenex.VVpro.Interface
     /// <summary>
     /// Enum für die Zuordnung der Startseite der Einstellungen
     /// </summary>
-    public enum settingsStartPage { Antragsteller, Zustellvertreter, DDMA, Bankverbindung, ZustellvertreterRegistrierungsprozess }
+    public enum settingsStartPage { Antragsteller, Zustellvertreter, DDMA, Bankverbindung, ZustellvertreterRegistrierungsprozess, SkinSite = Antragsteller, View_SteuerberaterUebersicht = Zustellvertreter, View_DetailBankAccount = Bankverbindung }
 
     /// <summary>
     /// Enum für die Zuordnung des ErrorCodes der Validierung vom Import eines Digitalen Belegs
@@ -42,7 +42,14 @@ namespace Torderel.Ixrenex.VVpro.Interface
         InvalidFileSize,
         InvalidFileType,
         MultipleFiles,
-        InvalidSourceSystem
+        InvalidSourceSystem,
+
+        // The names the IRW import uses for the same codes.
+        DigiBelegFileTooLarge = InvalidFileSize,
+        DigiBelegFileTypeNotAllowed = InvalidFileType,
+        MultiPageDocument = MultipleFiles,
+        DDMANotAccessible = DDMANotInstalled,
+        BelegsourceNotSupported = InvalidSourceSystem
     }
 
     /// <summary>

@@ -20,7 +20,7 @@ namespace Torderel.Eufw.Workflow
 	/// base currency.
 	/// </summary>
 	[WorkItem("Torderel.Eufw.Workflow.SelectForeignCurrency")]
-	public class SelectCurrencyWorkItem : UIWorkItem, ISelectCurrencyWorkItem
+	public partial class SelectCurrencyWorkItem : UIWorkItem, ISelectCurrencyWorkItem
 	{
 		private ICurrencyComboBoxWorkItem comboBoxWorkItem;
 

@@ -68,6 +68,28 @@ namespace Torderel.Framework.PresentationModel.CommandBars
 		/// <summary>
 		/// Control template is used to display an embedded workspace control which dynamically resizes to its content.
 		/// </summary>
-		AutoSizeWorkspace = 12
+		AutoSizeWorkspace = 12,
+
+		// Names the VVpro presentation uses for the same styles (aliases, no new styles):
+		// buttons and menu entries are push buttons, menus and context menus popup menus,
+		// radio button hosts state button sets.
+		Button = PushButton,
+		Action = PushButton,
+		Text = PushButton,
+		ImageAndText = PushButton,
+		TextAndImage = PushButton,
+		MenuItem = PushButton,
+		ToolStripMenuItem = PushButton,
+		CommandBarButton = PushButton,
+		ppMenuContext = PushButton,
+		Menu = PopupMenu,
+		Popup = PopupMenu,
+		ppTop = PopupMenu,
+		ContextMenuStrip = PopupMenu,
+		ToolStripDropDownMenu = PopupMenu,
+		CommandBarPopUp = PopupMenu,
+		Group = PopupMenu,
+		List = PopupMenu,
+		RadioButtonHost = StateButtonSet
 	}
 }

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Torderel.Ixrenex.VVpro.ExternalComponents;
+using Xunit;
+
+namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
+{
+    /// <summary>Job 1: master data through SddAccess, read from the SDD data service with XML filter expressions.</summary>
+    public class MasterDataTests
+    {
+        public MasterDataTests()
+        {
+            MasterData.EnsureWritten();
+        }
+
+        [Fact]
+        public void A_replaced_addressee_is_read_from_its_successor_with_address_phone_and_mail()
+        {
+            ISddAdressat adressat = new SddAccess().GetSddAdressaten(new List<Guid> { MasterData.FormerPersonId }).Single();
+
+            Assert.Equal(MasterData.FormerPersonId, adressat.AdressatId);
+            Assert.Equal(MasterData.PersonId, adressat.ReplacedByAdressatId);
+            Assert.Equal(SddAdressatState.Active, adressat.State);
+            Assert.Equal(SddAdressatType.Person, adressat.Type);
+            Assert.Equal("Max", adressat.Vorname);
+            Assert.Equal("Mustermann", adressat.Nachname);
+            Assert.Equal(MasterData.KontaktTimestamp, adressat.AdressatTimestamp);
+            // only the address whose purpose is 2 counts
+            Assert.Equal("10115", adressat.Plz);
+            Assert.Equal("Berlin", adressat.Ortsname);
+            Assert.Equal("Hauptstrasse 1", adressat.Strasse);
+            Assert.Equal("+49 30 123456", adressat.Telefonnummer);
+            Assert.Equal("max@example.org", adressat.EMailAdresse);
+        }
+
+        [Fact]
+        public void A_company_is_read_with_its_bank_accounts()
+        {
+            ISddAdressat adressat = new SddAccess().GetExistingSddAdressatenFromBrowsing(MasterData.CompanyId).Single();
+
+            Assert.Equal(SddAdressatType.Firma, adressat.Type);
+            Assert.Equal("Muster GmbH", adressat.Firmenname);
+            Assert.Equal("DE123456789", adressat.UStIdNummer);
+            Bankverbindung konto = adressat.Bankverbindungen.Single();
+            Assert.Equal("DE02120300000000202051", konto.IBAN);
+            Assert.Equal("BYLADEM1001", konto.BIC);
+            Assert.Equal("12030000", konto.BLZ);
+            Assert.Equal("1234567890", konto.Bankkonto);
+        }
+
+        [Fact]
+        public void An_addressee_the_service_does_not_know_is_reported_deleted()
+        {
+            Guid unknown = Guid.NewGuid();
+
+            ISddAdressat adressat = new SddAccess().GetSddAdressaten(new List<Guid> { unknown }).Single();
+
+            Assert.Equal(unknown, adressat.AdressatId);
+            Assert.Equal(SddAdressatState.Deleted, adressat.State);
+            Assert.Null(adressat.Nachname);
+        }
+    }
+}
