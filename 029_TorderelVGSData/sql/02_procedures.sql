@@ -329,4 +329,49 @@ BEGIN
     SELECT NULL;
 END //
 
+-- Maps the unique ids of a ConverterItemList XML to database ids by converter type: TreeEntry
+-- (tree entry id), Process (process id), ActivityProcess (id of the process point in the newest
+-- version holding it), ProcessOfActivity (id of the process holding the point). Unknown ids, and
+-- types this database does not hold, map to 0.
+DROP PROCEDURE IF EXISTS p_p_chl_Convert_IDs //
+CREATE PROCEDURE p_p_chl_Convert_IDs(IN XMLText LONGTEXT, IN ConverterType VARCHAR(64))
+BEGIN
+    DECLARE n INT DEFAULT f_chl_count(XMLText, 'converteritem');
+    DECLARE i INT DEFAULT 1;
+    DECLARE item LONGTEXT;
+    DECLARE result LONGTEXT DEFAULT '';
+    DECLARE vUid VARCHAR(64);
+    DECLARE vId INT;
+    DECLARE vProcess LONGTEXT;
+    DECLARE vAt INT;
+    DECLARE vStart INT;
+    DECLARE vEnd INT;
+    WHILE i <= n DO
+        SET item = CONCAT('<converteritem>', f_chl_item(XMLText, 'converteritem', i), '</converteritem>');
+        SET vUid = ExtractValue(item, '/converteritem/uniqueid');
+        SET vId = NULL;
+        IF ConverterType = 'TreeEntry' THEN
+            SET vId = (SELECT t.TreeID FROM vorlagentree t WHERE t.UniqueID = vUid);
+        ELSEIF ConverterType = 'Process' THEN
+            SET vId = (SELECT v.VlID FROM vorlagen_id v WHERE v.UniqueID = vUid);
+        ELSEIF ConverterType IN ('ActivityProcess', 'ProcessOfActivity') AND vUid <> '' THEN
+            SELECT v.VlID, v.XmlText INTO vId, vProcess
+              FROM vorlage v
+             WHERE LOCATE(CONCAT('<uniqueid>', vUid, '</uniqueid>'), v.XmlText) > 0
+             ORDER BY v.VlID DESC, v.Version DESC
+             LIMIT 1;
+            IF ConverterType = 'ActivityProcess' AND vProcess IS NOT NULL THEN
+                SET vAt = LOCATE(CONCAT('<uniqueid>', vUid, '</uniqueid>'), vProcess);
+                SET vStart = CHAR_LENGTH(vProcess) - LOCATE(REVERSE('<prozesspunkt>'), REVERSE(vProcess), CHAR_LENGTH(vProcess) - vAt + 2) - CHAR_LENGTH('<prozesspunkt>') + 2;
+                SET vEnd = LOCATE('</prozesspunkt>', vProcess, vAt) + CHAR_LENGTH('</prozesspunkt>');
+                SET vId = CAST(NULLIF(ExtractValue(SUBSTRING(vProcess, vStart, vEnd - vStart), '/prozesspunkt/id'), '') AS SIGNED);
+            END IF;
+            SET vProcess = NULL;
+        END IF;
+        SET result = CONCAT(result, UpdateXML(item, '/converteritem/id', CONCAT('<id>', COALESCE(vId, 0), '</id>')));
+        SET i = i + 1;
+    END WHILE;
+    SELECT CONCAT('<converteritemlist xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance">', result, '</converteritemlist>') AS XMLText;
+END //
+
 DELIMITER ;

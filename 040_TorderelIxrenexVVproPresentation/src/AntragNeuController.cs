@@ -30,8 +30,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public DataSet dsNace = NewDataSet("Id", "Code", "Beschreibung");
         public DataSet dsRefundCountrys = NewDataSet("Kürzel", "Land");
         public DataSet dsRepresentatives = NewDataSet("Id", "Name", "Ort", "Land");
-        public DataSet dsColNamesBeleg = NewDataSet("Id", "Belegnummer", "Belegdatum", "Lieferant", "Bemessungsgrundlage\n(Nettobetrag)", "ausgewiesener\nUmsatzsteuerbetrag", "erstattungsfähiger\nVorsteuerbetrag");
-        public DataSet Bankverbindungen = NewDataSet("Id", "Kontoinhaber", "IBAN", "BIC", "Kontowährung");
+        public DataSet dsColNamesBeleg = NewDataSet("Id", "Belegnummer", "Belegdatum", "Lieferant", "Bemessungsgrundlage\n(Nettobetrag)", "ausgewiesener\nUmsatzsteuerbetrag", "erstattungsfähiger\nVorsteuerbetrag", "erstattungsfähiger Vorsteuerbetrag\n(nach Pro-rata-Satz)");
+        public DataSet Bankverbindungen = NewDataSet("Id", "BLZ", "Bezeichnung", "BIC", "IBAN", "Kontoinhaber", "Kontowährung");
 
         public bool bMandatoryOk;
         public bool bZVRueckfrage;
@@ -138,8 +138,12 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.Fill();
         }
 
-        /// <summary>A new application may be opened when the program's rights allow it.</summary>
-        public bool PossibleToOpen() => this.torderelManager == null || this.torderelManager.IstProgrammStartErlaubt(true);
+        /// <summary>A new application may be opened while the number of open tabs is below the limit.</summary>
+        public bool PossibleToOpen()
+        {
+            var openTabsService = this.WorkItem.Services.Get<IMaxOpenTabsService>();
+            return openTabsService == null || openTabsService.PossibleToOpenNumberOfTabs(1);
+        }
 
         public void CreateNewAntrag(bool korrektur)
         {
@@ -223,7 +227,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             accounts.Clear();
             foreach (var b in this.antragMaske?.BankAccounts ?? new List<IBankAccount>())
             {
-                accounts.Rows.Add(b.Id, b.OwnerName, b.IBAN, b.BIC, b.Currency);
+                accounts.Rows.Add(b.Id, b.BLZ, b.OwnerName, b.BIC, b.IBAN, b.OwnerName, b.Currency);
             }
         }
 
@@ -233,7 +237,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             table.Clear();
             foreach (var b in this.belege)
             {
-                table.Rows.Add(b.Id, b.ReferenceNumber, b.IssuingDate?.ToShortDateString(), b.EUSupplier, FormatAmount(b.TaxableAmount, b.AmountCurrency), FormatAmount(b.VATAmount, b.AmountCurrency), FormatAmount(b.DeductibleVATAmount, b.AmountCurrency));
+                table.Rows.Add(b.Id, b.ReferenceNumber, b.IssuingDate?.ToShortDateString(), b.EUSupplier, FormatAmount(b.TaxableAmount, b.AmountCurrency), FormatAmount(b.VATAmount, b.AmountCurrency), FormatAmount(b.DeductibleVATAmount, b.AmountCurrency), FormatAmount(b.DeductibleVATAmountAfterProRata, b.AmountCurrency));
             }
         }
 

@@ -173,8 +173,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 return;
             }
 
-            var view = (Control)this.WorkItem.SmartParts.AddNew(viewType, key);
-            this.createdSmartParts[key] = view;
+            var smartPart = this.WorkItem.Services.Get<ISmartPartManager>(true).AddNewSmartPart(key, viewType, (UIWorkItem)this.WorkItem);
+            this.createdSmartParts[key] = smartPart as Control ?? (smartPart?.PlatformObject as Control);
         }
 
         /// <summary>Closes the extra views opened from a page (bank connection, SDD accounts, registration checklist).</summary>

@@ -25,6 +25,10 @@ namespace Torderel.Framework.Windows.Controls
 
         private object dataSource;
 
+        private ICommandBarHost commandBarHost;
+
+        private string bodyContextMenuKey;
+
         private bool showCheckBoxColumn;
 
         private string noDataPrompt = string.Empty;
@@ -82,9 +86,39 @@ namespace Torderel.Framework.Windows.Controls
 
         public WorkItem OwnerWorkItem { get; set; }
 
-        public ICommandBarHost CommandBarHost { get; set; }
+        /// <summary>
+        /// The host of the grid's context menus; created for the grid on first use. The template
+        /// named by <see cref="BodyContextMenuKey"/> opens on a right-click in the grid.
+        /// </summary>
+        public ICommandBarHost CommandBarHost
+        {
+            get
+            {
+                if (this.commandBarHost == null)
+                {
+                    this.commandBarHost = new Torderel.Framework.Windows.Forms.CommandBars.CommandBarHost("ExtendedGrid_" + (this.Name ?? string.Empty) + "_" + Guid.NewGuid().ToString("N"));
+                    this.AttachBodyContextMenu();
+                }
 
-        public string BodyContextMenuKey { get; set; }
+                return this.commandBarHost;
+            }
+
+            set
+            {
+                this.commandBarHost = value;
+                this.AttachBodyContextMenu();
+            }
+        }
+
+        public string BodyContextMenuKey
+        {
+            get => this.bodyContextMenuKey;
+            set
+            {
+                this.bodyContextMenuKey = value;
+                this.AttachBodyContextMenu();
+            }
+        }
 
         public string HeaderContextMenuKey { get; set; }
 
@@ -530,6 +564,16 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right && this.ContextMenuStrip == null)
+            {
+                this.AttachBodyContextMenu();
+            }
+
+            base.OnMouseDown(e);
+        }
+
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
@@ -689,6 +733,15 @@ namespace Torderel.Framework.Windows.Controls
             for (var i = 0; i < pieces.Length && i < 3; i++)
             {
                 graphics.DrawString(pieces[i], font, Brushes.Black, new RectangleF(left, y, width, font.GetHeight(graphics) + 4), new StringFormat { Alignment = alignments[i] });
+            }
+        }
+
+        private void AttachBodyContextMenu()
+        {
+            if (this.commandBarHost != null && !string.IsNullOrEmpty(this.bodyContextMenuKey)
+                && this.commandBarHost.GetControlTemplate(this.bodyContextMenuKey) != null)
+            {
+                this.commandBarHost.AttachContextMenu(this, this.bodyContextMenuKey);
             }
         }
 

@@ -16,6 +16,7 @@ namespace Torderel.Arbeitsplatz.Core
     using Torderel.Arbeitsplatz.Core.PlugIns;
     using Torderel.Framework.ApplicationModel;
     using Torderel.Framework.ConfigurationModel;
+    using Torderel.Framework.PresentationModel;
     using Torderel.Framework.WorkItemModel;
 
     /// <summary>The entry points found in an entry plug-in's assembly.</summary>
@@ -43,8 +44,11 @@ namespace Torderel.Arbeitsplatz.Core
         }
     }
 
-    /// <summary>The host: the framework application whose root work item the entries run in.</summary>
-    public sealed class ArbeitsplatzHost : ApplicationBase<WorkItem>
+    /// <summary>
+    /// The host: the framework application whose root work item (a UI work item, the host being a
+    /// desktop program) the entries run in.
+    /// </summary>
+    public sealed class ArbeitsplatzHost : ApplicationBase<UIWorkItem>
     {
         /// <summary>The host's framework configuration beside the assembly.</summary>
         public const string ConfigurationFileName = "Arbeitsplatz.config.xml";

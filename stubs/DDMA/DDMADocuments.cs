@@ -26,7 +26,7 @@ namespace Torderel.Ixrenex.DDMA.External.Interface
         /// <summary>The document's file path (its extension gives the file type).</summary>
         public string Pfad;
 
-        public string Bezeichnung;
+        public string Dokumentbeschreibung;
     }
 
     public partial interface IDDMAManager

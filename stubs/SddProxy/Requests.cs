@@ -116,9 +116,12 @@ namespace Torderel.Sdd.Data.ClientPlugIn
                 return default(T);
             }
 
+            // The serializer is generated here (the overrides constructor does not look for the
+            // pre-generated serializers the contracts' [XmlSerializerAssembly] names, which are not
+            // built from this source tree).
             using (XmlReader reader = this.CreateReader())
             {
-                return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+                return (T)new XmlSerializer(typeof(T), new XmlAttributeOverrides()).Deserialize(reader);
             }
         }
 

@@ -44,5 +44,32 @@ namespace Torderel.ConfigDB.Tests
             Assert.NotEmpty(Directory.GetFiles(Path.GetDirectoryName(folder), Path.GetFileName(folder) + "*_version.fvt").Concat(Directory.GetFiles(folder, "_version.fvt")));
             Assert.Equal(@"C:\Torderel\Programm", ConfigDBFactory.CreateConfigDBInternInstance().GetRootServer(server).GetKey(@"Components\B0001502").GetEntry("ProgPath").Value);
         }
+    
+
+        [Fact]
+        public void MissingEntryIsReportedWithItsErrorIdAndText()
+        {
+            TestEnvironment.Init();
+            IConfigKey key = ConfigDBFactory.CreateConfigDBInternInstance().GetRootLocal().GetKey(@"UnitTest\Missing");
+            key.GetEntry("Present").Value = "1";
+
+            var ex = Assert.Throws<ConfigException>(() => key.GetEntry("Absent").Value.ToString());
+
+            Assert.Equal("KD00017", ex.Id);
+            Assert.Contains("Absent", ex.Message);
+        }
+    
+
+        [Fact]
+        public void PublicApiOpensTheMachineSectionForReadAndWrite()
+        {
+            TestEnvironment.Init();
+            IConfigDB configDb = ConfigDBFactory.CreateConfigDBInstance();
+            IConfigKey key = configDb.GetAppSectionMachine(ConfigKeySection.ConfigDB).GetKey(@"Readme\Example");
+            key.GetEntry("Greeting").Value = "Hallo";
+
+            IConfigKey again = ConfigDBFactory.CreateConfigDBInstance().GetAppSectionMachine(ConfigKeySection.ConfigDB).GetKey(@"Readme\Example");
+            Assert.Equal("Hallo", again.GetEntry("Greeting").Value);
+        }
     }
 }

@@ -1,21 +1,28 @@
 using System;
 using System.Linq;
-using Torderel.Eufw.Business;
 using Torderel.Eufw.Interface;
+using Torderel.Eufw.Interface.Business;
 using Torderel.Eufw.Interface.DataTypes;
 using Xunit;
 
 namespace Torderel.Eufw.Tests
 {
-    /// <summary>Jobs 1-3: the business services over the currency table (the DVEuFw stand-ins).</summary>
+    /// <summary>Jobs 1-3: the business services (the shell's plug-in services) over the currency table (the DVEuFw stand-ins).</summary>
     [Collection("CurrencyTable")]
     public class BusinessTests
     {
+        private readonly ShellFixture shell;
+
+        public BusinessTests(ShellFixture shell)
+        {
+            this.shell = shell;
+        }
+
         [Fact]
         public void CurrencyManagerListsCurrenciesGivesOneCurrencysInfoAndTheEuroRateForADate()
         {
             CurrencyTableFile.UseFresh();
-            var manager = new CurrencyManager();
+            var manager = shell.Root.Services.Get<ICurrencyManager>();
 
             var active = manager.GetAllCurrencyKeys(new CurrencyFilter(CurrencyFilterProperties.Aktiv, CurrencyInfoProperties.WKI_IsoKey, false));
             Assert.Contains("EUR", active);
@@ -45,7 +52,7 @@ namespace Torderel.Eufw.Tests
         public void CalculatorConvertsWithRateQuotationAndRoundingAndChecksTheEuroZone()
         {
             CurrencyTableFile.UseFresh(CurrencyTableFile.Rate(1, "EUR", "USD", "2024-01-01", 1.25));
-            var calculator = new CurrencyCalculatorService();
+            var calculator = shell.Root.Services.Get<ICurrencyCalculatorService>();
 
             // 100 USD into EUR with 1.25 USD per EUR (indirect quotation): 80 EUR
             var indirect = new CurrencyCalculatorServiceParams(100m, "USD", "EUR", 1.25m) { Quotation = EufwEnums.Quotation.IndirectQuotation };
@@ -94,7 +101,7 @@ namespace Torderel.Eufw.Tests
                 CurrencyTableFile.Rate(4, "EUR", "USD", "2024-02-01", 1.20, type: "wkBenutzerkurs", user: "anna", entered: "2024-02-01T10:00:00"),
                 CurrencyTableFile.Rate(5, "EUR", "USD", "2024-03-01", 1.30, type: "wkBenutzerkurs", user: "anna", entered: "2024-03-01T10:00:00"),
                 CurrencyTableFile.Rate(6, "EUR", "USD", "2024-03-01", 1.40, type: "wkBenutzerkurs", user: "otto", entered: "2024-03-02T10:00:00"));
-            var service = new ExchangeRateService();
+            var service = shell.Root.Services.Get<IExchangeRateService>();
 
             // stored rates of a date; asked from USD to EUR the pair is read with EUR first
             GetExchangeRateResult stored = service.GetExchangeRate(new GetExchangeRateParams("USD", "EUR", new DateTime(2024, 6, 1), ExchangeRateType.DevisenKurs, ExchangeRateGeldBriefType.Geld));

@@ -9,9 +9,21 @@ namespace Torderel.Eufw.Tests
     /// </summary>
     internal static class CurrencyTableFile
     {
+        private static readonly System.Collections.Generic.List<string> Files = new System.Collections.Generic.List<string>();
+
+        /// <summary>Deletes the table files the tests used.</summary>
+        public static void DeleteAll()
+        {
+            foreach (string file in Files)
+            {
+                try { File.Delete(file); } catch (IOException) { }
+            }
+        }
+
         public static string UseFresh(params string[] rateRows)
         {
             string file = Path.Combine(Path.GetTempPath(), "eufw-tests-" + Guid.NewGuid().ToString("N") + ".xml");
+            Files.Add(file);
             Environment.SetEnvironmentVariable("DVEUFW_DATAFILE", file);
             if (rateRows.Length > 0)
             {

@@ -32,7 +32,7 @@ namespace Torderel.Eufw.Tests
                     {
                         timer.Tick += (s, e) =>
                         {
-                            Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "ShellForm" && f.Visible);
+                            Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "ShellForm" && f.Visible);
                             if (form == null) return;
                             timer.Stop();
                             this.shell = form;
@@ -40,7 +40,7 @@ namespace Torderel.Eufw.Tests
                         };
                         timer.Start();
                         application = new ShellApplication<UIWorkItem>();
-                        this.Application = application;
+                        this.ShellApp = application;
                         application.Run();
                     }
                 }
@@ -57,9 +57,9 @@ namespace Torderel.Eufw.Tests
             Assert.True(this.failure == null, "the shell failed: " + this.failure);
         }
 
-        public ShellApplication<UIWorkItem> Application { get; private set; }
+        public ShellApplication<UIWorkItem> ShellApp { get; private set; }
 
-        public UIWorkItem Root => Application.RootWorkItem;
+        public UIWorkItem Root => ShellApp.RootWorkItem;
 
         /// <summary>The work item registered under the id, created under the root work item by the work item manager.</summary>
         public T GetWorkItem<T>(string id) where T : class
@@ -69,12 +69,20 @@ namespace Torderel.Eufw.Tests
 
         public T OnUi<T>(Func<T> function)
         {
-            return (T)this.shell.Invoke(function);
+            try
+            {
+                return (T)this.shell.Invoke(function);
+            }
+            catch (System.Reflection.TargetInvocationException ex) when (ex.InnerException != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
+            }
         }
 
         public void OnUi(Action action)
         {
-            this.shell.Invoke(action);
+            OnUi<object>(() => { action(); return null; });
         }
 
         /// <summary>Starts the action on the UI thread (it may show a modal dialog) and returns at once.</summary>
@@ -90,11 +98,16 @@ namespace Torderel.Eufw.Tests
         }
 
         /// <summary>The shown form of the given type name (a dialog), waited for.</summary>
-        public Form WaitForForm(string typeName)
+        public Form WaitForForm(string typeName, IAsyncResult running)
         {
             DateTime end = DateTime.UtcNow.AddSeconds(30);
             while (DateTime.UtcNow < end)
             {
+                if (running.IsCompleted)
+                {
+                    Finish(running);
+                    throw new InvalidOperationException("the call ended without showing " + typeName);
+                }
                 Form form = OnUi(() => Application_OpenForms().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible));
                 if (form != null) return form;
                 Thread.Sleep(100);
@@ -123,6 +136,8 @@ namespace Torderel.Eufw.Tests
             catch (InvalidOperationException)
             {
             }
+
+            CurrencyTableFile.DeleteAll();
         }
     }
 

@@ -35,7 +35,7 @@ namespace Torderel.Eufw.Tests
             CurrencyDialogReturn result = null;
 
             IAsyncResult running = shell.Start(() => result = calculator.Run(parameters));
-            Form dialog = shell.WaitForForm("CalculatorDialog");
+            Form dialog = shell.WaitForForm("CalculatorDialog", running);
             string shown = shell.OnUi(() => ShellFixture.Find<TextBox>(dialog, "txtErgebnis").Text);
             shell.OnUi(() => ShellFixture.Find<Button>(dialog, "btnOk").PerformClick());
             shell.Finish(running);
@@ -63,7 +63,7 @@ namespace Torderel.Eufw.Tests
             var events = new List<string>();
             select.ForeignCurrencyChanged += (s, e) => events.Add("foreign " + e.Data);
             select.InBaseCurrencyChanged += (s, e) => events.Add("base " + e.Data);
-            select.ExchangeRateChanged += (s, e) => events.Add("rate " + e.Data.Value);
+            select.ExchangeRateChanged += (s, e) => events.Add("rate " + e.Data.Value.ToString("0.######", System.Globalization.CultureInfo.InvariantCulture));
             Form host = null;
             DeckWorkspace workspace = null;
 
@@ -95,13 +95,63 @@ namespace Torderel.Eufw.Tests
                 shell.OnUi(() =>
                 {
                     TextBox entry = ShellFixture.Find<TextBox>(view, "txtRate");
+                    entry.Focus();
                     entry.Text = 1.25m.ToString();
-                    view.FindForm().Validate();
+                    // leaving the field takes the rate
+                    ShellFixture.Find<CheckBox>(view, "chkBaseCurrency").Focus();
                     ShellFixture.Find<CheckBox>(view, "chkBaseCurrency").Checked = true;
                 });
                 Assert.Equal(1.25m, rate.Value);
                 Assert.True(parameters.InBaseCurrency);
-                Assert.Equal(new[] { "foreign USD", "rate 0", "rate 1.25", "base True" }, events.Select(e => e.Replace(",", ".")).ToArray());
+                // the parameters reset the rate before the foreign currency change is announced
+                Assert.Equal(new[] { "rate 0", "foreign USD", "rate 1.25", "base True" }, events);
+            }
+            finally
+            {
+                shell.OnUi(() => host.Close());
+            }
+        }
+
+        [Fact]
+        public void TheCurrencyTableOfTheSelectPanelActivatesCurrenciesForItsCombobox()
+        {
+            CurrencyTableFile.UseFresh();
+            var select = shell.GetWorkItem<ISelectCurrencyWorkItem>(EufwConstants.WorkItems.SelectForeignCurrency);
+            var parameters = new SelectCurrencyParams("USD", false, new List<ExchangeRate>()) { BaseCurrencyIso = "EUR" };
+            Form host = null;
+            DeckWorkspace workspace = null;
+            shell.OnUi(() =>
+            {
+                host = new Form { Width = 300, Height = 300 };
+                workspace = new DeckWorkspace { Dock = DockStyle.Fill };
+                host.Controls.Add(workspace);
+                host.Show();
+                select.Run(workspace, parameters);
+            });
+            try
+            {
+                Control view = shell.OnUi(() => (Control)workspace.ActiveSmartPart);
+                ComboBox currencies = shell.OnUi(() => ShellFixture.Find<ComboBox>(view, "cmbCurrency"));
+                Func<string[]> offered = () => shell.OnUi(() => currencies.Items.Cast<CurrencyInfo>().Select(c => c.IsoKey).ToArray());
+                Assert.DoesNotContain("ATS", offered());
+
+                // the link opens the currency table (CurrencyWorkItem); the schilling is made active there
+                IAsyncResult running = shell.Start(() => ShellFixture.Find<Control>(view, "extendedLinkLabel1").GetType()
+                    .GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(ShellFixture.Find<Control>(view, "extendedLinkLabel1"), new object[] { EventArgs.Empty }));
+                Form table = shell.WaitForForm("CurrencyTableDialog", running);
+                shell.OnUi(() =>
+                {
+                    DataGridView grid = ShellFixture.Find<DataGridView>(table, "gridWaehrungen");
+                    DataGridViewRow schilling = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "ATS");
+                    schilling.Cells["Aktiv"].Value = true;
+                    ShellFixture.Find<Button>(table, "btnOk").PerformClick();
+                });
+                shell.Finish(running);
+
+                Assert.Contains("ATS", offered());
+                Assert.Contains("ATS", shell.Root.Services.Get<Torderel.Eufw.Interface.Business.ICurrencyManager>()
+                    .GetAllCurrencyKeys(new CurrencyFilter(CurrencyFilterProperties.Aktiv, CurrencyInfoProperties.WKI_IsoKey, false)));
             }
             finally
             {
@@ -127,7 +177,7 @@ namespace Torderel.Eufw.Tests
 
             var dialogItem = shell.GetWorkItem<WorkItem>(EufwConstants.WorkItems.ExchangeTable);
             IAsyncResult running = shell.Start(() => dialogItem.Run());
-            Form dialog = shell.WaitForForm("RatesDialog");
+            Form dialog = shell.WaitForForm("RatesDialog", running);
             int rows = shell.OnUi(() => ShellFixture.Find<DataGridView>(dialog, "gridKurse").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
             shell.OnUi(() => ShellFixture.Find<Button>(dialog, "btnCancel").PerformClick());
             shell.Finish(running);
@@ -142,7 +192,7 @@ namespace Torderel.Eufw.Tests
             var setup = shell.GetWorkItem<WorkItem>(EufwConstants.WorkItems.Setup);
 
             IAsyncResult running = shell.Start(() => setup.Run());
-            Form dialog = shell.WaitForForm("SetupDialog");
+            Form dialog = shell.WaitForForm("SetupDialog", running);
             shell.OnUi(() =>
             {
                 ShellFixture.Find<NumericUpDown>(dialog, "numNachkomma").Value = 4;

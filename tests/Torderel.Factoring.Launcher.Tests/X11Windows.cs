@@ -23,13 +23,41 @@ namespace Torderel.Factoring.Launcher.Tests
         [DllImport("libX11")] private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
         [DllImport("libX11")] private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, byte[] sendEvent);
         [DllImport("libX11")] private static extern int XFlush(IntPtr display);
+        [DllImport("libX11")] private static extern IntPtr XSetErrorHandler(XErrorHandler handler);
+
+        private delegate int XErrorHandler(IntPtr display, IntPtr errorEvent);
+
+        /// <summary>
+        /// Windows of other programs can go away between listing and asking for their names; Xlib's default error
+        /// handler would end this process on the BadWindow error, this one ignores it.
+        /// </summary>
+        private static readonly XErrorHandler IgnoreErrors = (display, errorEvent) => 0;
+
+        static X11Windows()
+        {
+            XSetErrorHandler(IgnoreErrors);
+        }
+
+        /// <summary>Connects to the display (DISPLAY), trying again for a while if the server is busy.</summary>
+        private static IntPtr OpenDisplay()
+        {
+            for (int attempt = 0; attempt < 20; attempt++)
+            {
+                IntPtr display = XOpenDisplay(IntPtr.Zero);
+                if (display != IntPtr.Zero)
+                    return display;
+                Thread.Sleep(250);
+            }
+
+            Assert.True(false, "no X display (DISPLAY)");
+            return IntPtr.Zero;
+        }
 
         /// <summary>The shown top-level windows with their titles.</summary>
         public static Dictionary<IntPtr, string> MappedWindows()
         {
             var windows = new Dictionary<IntPtr, string>();
-            IntPtr display = XOpenDisplay(IntPtr.Zero);
-            Assert.True(display != IntPtr.Zero, "no X display (DISPLAY)");
+            IntPtr display = OpenDisplay();
             try
             {
                 if (XQueryTree(display, XDefaultRootWindow(display), out _, out _, out IntPtr children, out int count) != 0 && children != IntPtr.Zero)
@@ -77,8 +105,7 @@ namespace Torderel.Factoring.Launcher.Tests
         /// <summary>Asks the window to close (ClientMessage WM_PROTOCOLS / WM_DELETE_WINDOW).</summary>
         public static void Close(IntPtr window)
         {
-            IntPtr display = XOpenDisplay(IntPtr.Zero);
-            Assert.True(display != IntPtr.Zero, "no X display (DISPLAY)");
+            IntPtr display = OpenDisplay();
             try
             {
                 // XClientMessageEvent on 64-bit: type@0, serial@8, send_event@16, display@24, window@32,

@@ -135,6 +135,13 @@ namespace Torderel.Framework.Windows.Forms.Tests
             }
         }
 
+        [Fact]
+        public void TheFrameworkFindsTheFallbackNotifierOfThisAssemblyByName()
+        {
+            Assert.IsType<Torderel.Framework.Windows.Forms.Exceptions.FallbackExceptionNotifier>(
+                Torderel.Framework.Diagnostics.Exceptions.ExceptionNotification.Notifier);
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             foreach (Control child in control.Controls)

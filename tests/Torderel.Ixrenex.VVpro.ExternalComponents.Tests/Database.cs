@@ -5,7 +5,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
 {
     /// <summary>
     /// The MariaDB of 127.0.0.1 for the version checks: the user vvpro_ext (app.config), the data path
-    /// database vvpro (a data path's vvpro.mdf / Daten.mdf name a database on the server) and the
+    /// database vvpro (a data path's vvpro.mdf names the database vvpro on the server) and the
     /// version table TORDEREL.u_dgp_verwaltung_komponente that the version query reads (the database
     /// TORDEREL; in SQL Server the schema of the data path database). Runs the mysql client as root over
     /// the unix socket, as on a machine where only mysqld_safe was started.
@@ -27,13 +27,11 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
                 Mysql(
                     "CREATE DATABASE IF NOT EXISTS TORDEREL CHARACTER SET utf8mb4;" +
                     "CREATE DATABASE IF NOT EXISTS vvpro CHARACTER SET utf8mb4;" +
-                    "CREATE DATABASE IF NOT EXISTS daten CHARACTER SET utf8mb4;" +
                     "CREATE TABLE IF NOT EXISTS TORDEREL.u_dgp_verwaltung_komponente (name VARCHAR(64) NOT NULL, version VARCHAR(16) NOT NULL);" +
                     "CREATE USER IF NOT EXISTS 'vvpro_ext'@'127.0.0.1' IDENTIFIED BY 'vvpro_ext';" +
                     "CREATE USER IF NOT EXISTS 'vvpro_ext'@'localhost' IDENTIFIED BY 'vvpro_ext';" +
                     "GRANT ALL PRIVILEGES ON TORDEREL.* TO 'vvpro_ext'@'127.0.0.1', 'vvpro_ext'@'localhost';" +
                     "GRANT ALL PRIVILEGES ON vvpro.* TO 'vvpro_ext'@'127.0.0.1', 'vvpro_ext'@'localhost';" +
-                    "GRANT ALL PRIVILEGES ON daten.* TO 'vvpro_ext'@'127.0.0.1', 'vvpro_ext'@'localhost';" +
                     "FLUSH PRIVILEGES;");
                 created = true;
             }

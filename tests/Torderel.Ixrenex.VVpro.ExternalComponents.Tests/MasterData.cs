@@ -34,7 +34,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
                 Directory.CreateDirectory("SddData");
                 using (var writer = new StreamWriter(Path.Combine("SddData", "Torderel.Sdd.Contract.Browse.1.2.xml")))
                 {
-                    new XmlSerializer(typeof(Browse)).Serialize(writer, Create());
+                    new XmlSerializer(typeof(Browse), new XmlAttributeOverrides()).Serialize(writer, Create());
                 }
 
                 written = true;

@@ -50,7 +50,7 @@ namespace Torderel.Database.PublicInterfaces.SqlBatch
                         if(_onGoBatch == null)
                             return;
 
-                        var result = _onGoBatch(goBatchEvent.Count, goBatchEvent.TotalCount, goBatchEvent.Statement);
+                        var result = _onGoBatch((int)goBatchEvent.Count, (int)goBatchEvent.TotalCount, goBatchEvent.Statement);
                         // Any result other than None is handed to _onCancel, so the callback's
                         // return value decides whether the batch run stops.
                         if(result != MsSqlBatCancel.None)

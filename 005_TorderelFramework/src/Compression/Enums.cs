@@ -107,6 +107,13 @@ namespace Torderel.Framework.Compression
         /// <summary>
         /// Any other problem occured during a compression task
         /// </summary>
-        Other
+        Other,
+
+        /// <summary>
+        /// Access to an item was denied (names used by the Raltevan callers).
+        /// </summary>
+        Access = FileSystemIO,
+
+        FileAccess = FileSystemIO
     }
 }

@@ -18,6 +18,12 @@ namespace Torderel.Framework.Compression
         /// <summary>
         /// Indicates to ignore / pass the current process
         /// </summary>
-        Ignore
+        Ignore,
+
+        Skip = Ignore,
+
+        Stop = Abort,
+
+        Break = Abort
     }
 }

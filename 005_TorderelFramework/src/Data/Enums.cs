@@ -108,7 +108,20 @@ namespace Torderel.Framework.Data
         /// <summary>
         /// Connection string for the next ODBC driver with integrated security.
         /// </summary>
-        OdbcNextIntegratedSecurity
+        OdbcNextIntegratedSecurity,
+
+        /// <summary>
+        /// Names under which Torderel.Database.PublicInterfaces' ConnectionStringBuilder asks for
+        /// the same connection strings.
+        /// </summary>
+        OleDb4SqlServer = Oledb4SqlServer,
+        OleDb4SqlServerIntegrataded = Oledb4SqlServerIntegratedSecurity,
+        OleDb4Odbc = Oledb4Odbc,
+        OleDb4OdbcIntegrataded = Oledb4OdbcIntegratedSecurity,
+        Sql = DotNet,
+        SqlIntegrataded = DotNetIntegratedSecurity,
+        OdbcIntegrataded = OdbcIntegratedSecurity,
+        OdbcNextIntegrataded = OdbcNextIntegratedSecurity
     }
 
     /// <summary>

@@ -27,6 +27,7 @@ namespace Torderel.Framework.Messages
 		/// <summary>
 		/// The same result as <see cref="Ok"/>, under the spelling the VVpro presentation compares with.
 		/// </summary>
-		OK = Ok
+		OK = Ok,
+		YES = Yes
 	}
 }

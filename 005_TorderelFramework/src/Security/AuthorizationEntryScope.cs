@@ -46,5 +46,11 @@ namespace Torderel.Framework.Security
 		/// Complete scope 
 		/// </summary>
 		All = Global | Application,
+
+		Organizational = 1 << 18,
+
+		AnyConsultant = 1 << 19,
+
+		LockedByMandantAndDatabase = 1 << 20,
 	}
 }

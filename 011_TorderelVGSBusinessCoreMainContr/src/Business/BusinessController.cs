@@ -230,7 +230,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
         {
             var tab = new TabDataProcess(processId, processVersion, this);
             this.TabControlData.Add(tab);
-            this.ActualSelectedTabDataBase = tab;
+            this.Select(tab);
         }
 
         /// <summary>
@@ -240,7 +240,20 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
         {
             var tab = new TabDataInstance(instanceId, this);
             this.TabControlData.Add(tab);
-            this.ActualSelectedTabDataBase = tab;
+            this.Select(tab);
+        }
+
+        /// <summary>
+        /// Selects the tab that shows the same checklist as the given one; none when it was not
+        /// opened (no licence).
+        /// </summary>
+        private void Select(TabDataBase tab)
+        {
+            var open = this.TabControlData.FirstOrDefault(t => t.GetType() == tab.GetType() && t.Id == tab.Id);
+            if (open != null)
+            {
+                this.ActualSelectedTabDataBase = open;
+            }
         }
 
         /// <summary>

@@ -63,3 +63,22 @@ namespace Torderel.Raltevan.SystemComponents.Report.Interface.Exceptions { }
 namespace Torderel.Raltevan.Windows.Forms { }
 namespace Torderel.Raltevan.Windows.Forms.Exceptions { }
 namespace Torderel.Unternehmensanalyse.FileConcatenate { }
+namespace Torderel.Irw.Kernel
+{
+  /// <summary>Result of an IRW service call carrying one value.</summary>
+  public class ServiceResultValueBase<T>
+  {
+    public T Value { get; set; }
+  }
+
+  /// <summary>Base of the IRW work items.</summary>
+  public class WorkItemBase : Torderel.Raltevan.Kernel.RaltevanWorkItemBase
+  {
+  }
+}
+namespace Torderel.Raltevan.SystemComponents.Report.Interface
+{
+  public interface IChartFxSettings
+  {
+  }
+}

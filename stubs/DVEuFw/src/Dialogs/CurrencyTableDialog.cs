@@ -21,7 +21,7 @@ namespace Torderel.Interop.DVEuFwWkMain003.Dialogs
         }
 
         private readonly BindingList<Row> rows;
-        private readonly DataGridView grid = new DataGridView { Name = "gridWaehrungen", Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells };
+        private readonly DataGridView grid = new DataGridView { Name = "gridWaehrungen", Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
         private readonly Button btnOk = new Button { Name = "btnOk", Text = "OK", DialogResult = DialogResult.OK };
         private readonly Button btnCancel = new Button { Name = "btnCancel", Text = "Abbrechen", DialogResult = DialogResult.Cancel };
 

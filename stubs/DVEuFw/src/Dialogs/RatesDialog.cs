@@ -11,7 +11,7 @@ namespace Torderel.Interop.DVEuFwWkMain003.Dialogs
     internal sealed class RatesDialog : Form
     {
         private readonly BindingList<Rate> rates;
-        private readonly DataGridView grid = new DataGridView { Name = "gridKurse", Dock = DockStyle.Fill, AutoGenerateColumns = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells };
+        private readonly DataGridView grid = new DataGridView { Name = "gridKurse", Dock = DockStyle.Fill, AutoGenerateColumns = false };
         private readonly Button btnOk = new Button { Name = "btnOk", Text = "OK" };
         private readonly Button btnCancel = new Button { Name = "btnCancel", Text = "Abbrechen", DialogResult = DialogResult.Cancel };
 

@@ -96,7 +96,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 
 			return resourceDataManager?.Get<Image>(resourceKey + "_Image", resourceHandlerKey);
 		}
-		public void EasyMessageShow(string msgid, object[] textparams, string othericon = "")
+		public void EasyMessageShow(string msgid, object[] textparams = null, string othericon = "")
 		{
 			if (MessageManager != null)
 			{
@@ -155,7 +155,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 			}
 		}
 
-		public Torderel.Framework.Messages.MessageResult ResultMessageShow(string msgid, object[] textparams)
+		public Torderel.Framework.Messages.MessageResult ResultMessageShow(string msgid, object[] textparams = null)
 		{
 			Torderel.Framework.Messages.MessageResult retMsgRes;
 

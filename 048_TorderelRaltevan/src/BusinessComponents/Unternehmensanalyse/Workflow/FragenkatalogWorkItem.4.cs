@@ -24,8 +24,6 @@ using Torderel.Raltevan.BusinessComponents.Office.FilesConverter.WorkItem;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 {
-    [WorkItem("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.FragenkatalogWorkItem")]
-    [ActionContext("WorkItem")]
     public partial class FragenkatalogWorkItem : ZipHelperBaseWorkItem
     {
         /// <summary>

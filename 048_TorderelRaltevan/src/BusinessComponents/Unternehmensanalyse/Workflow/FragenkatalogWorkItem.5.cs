@@ -71,7 +71,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
             style1.Append(new OpenXmlElement[] {styleTableProperties1});
             var styleTableCellProperties1 = new StyleTableCellProperties();
             styleTableCellProperties1.Append(new OpenXmlElement[]
-                {new TableCellVerticalAlignment {Val = TableVerticalAlignmentValues.Both}});
+                {new TableCellVerticalAlignment {Val = TableVerticalAlignmentValues.Center}});
             style1.Append(new OpenXmlElement[] {styleTableCellProperties1});
 
             styles.Append(new OpenXmlElement[] {style1});

@@ -67,153 +67,153 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
             // Some labels get a trailing colon and others, such as dimension, area, risk,
             // indicator and question, do not. Keep this as it is unless the report layout changes
             // too.
-            TableCell sichtweiseRow = this.CreateTableCellBodyQualitativ(sichtweiseRowName + ":", WidthColumnQualitaticFirst);
+            TableCell sichtweiseRow = CreateTableCellBodyQualitativ(sichtweiseRowName + ":", WidthColumnQualitaticFirst);
             tableRow.Append(sichtweiseRow);
             // The perspective arrives as a short code and is turned into display text here.
-            sichtweiseRow = this.CreateTableCellBodyQualitativ(GetSichtweiseText(actqualitativsichtweise), WidthColumnQualitaticSecond);
+            sichtweiseRow = CreateTableCellBodyQualitativ(GetSichtweiseText(actqualitativsichtweise), WidthColumnQualitaticSecond);
             tableRow.Append(sichtweiseRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string nummerRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightFragennumberText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell nummerRow = this.CreateTableCellBodyQualitativ(nummerRowName + ":", WidthColumnQualitaticFirst);
+            TableCell nummerRow = CreateTableCellBodyQualitativ(nummerRowName + ":", WidthColumnQualitaticFirst);
             tableRow.Append(nummerRow);
             // The question number is printed exactly as stored in the hierarchy item.
-            nummerRow = this.CreateTableCellBodyQualitativ(theItem.FragenId, WidthColumnQualitaticSecond);
+            nummerRow = CreateTableCellBodyQualitativ(theItem.FragenId, WidthColumnQualitaticSecond);
             tableRow.Append(nummerRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string statusRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.BrowsingHeadersStatus", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell statusRow = this.CreateTableCellBodyQualitativ(statusRowName + ":", WidthColumnQualitaticFirst);
+            TableCell statusRow = CreateTableCellBodyQualitativ(statusRowName + ":", WidthColumnQualitaticFirst);
             tableRow.Append(statusRow);
             var okStatus = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightErledigtText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
             var offenStatus = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightOffenText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
             // The status depends only on whether a grade has been given. A null Note shows the
             // open text, and any value, including zero, shows the done text.
-            statusRow = this.CreateTableCellBodyQualitativ(!theItem.Note.HasValue ? offenStatus : okStatus, WidthColumnQualitaticSecond);
+            statusRow = CreateTableCellBodyQualitativ(!theItem.Note.HasValue ? offenStatus : okStatus, WidthColumnQualitaticSecond);
             tableRow.Append(statusRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string dimensionRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightDimensionText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell dimensionRow = this.CreateTableCellBodyQualitativ(dimensionRowName, WidthColumnQualitaticFirst);
+            TableCell dimensionRow = CreateTableCellBodyQualitativ(dimensionRowName, WidthColumnQualitaticFirst);
             tableRow.Append(dimensionRow);
             // The dimension, area, risk, indicator, question, hypothesis, grading and reference
             // rows all read from tableInfo.QualitativInfos. That object must not be null when this
             // method is called.
-            dimensionRow = this.CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.DimensionText, WidthColumnQualitaticSecond);
+            dimensionRow = CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.DimensionText, WidthColumnQualitaticSecond);
             tableRow.Append(dimensionRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string bereichRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.AnseBereich", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell bereichRow = this.CreateTableCellBodyQualitativ(bereichRowName, WidthColumnQualitaticFirst);
+            TableCell bereichRow = CreateTableCellBodyQualitativ(bereichRowName, WidthColumnQualitaticFirst);
             tableRow.Append(bereichRow);
-            bereichRow = this.CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.BereichText, WidthColumnQualitaticSecond);
+            bereichRow = CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.BereichText, WidthColumnQualitaticSecond);
             tableRow.Append(bereichRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string riskRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightArtRisikoText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell riskRow = this.CreateTableCellBodyQualitativ(riskRowName, WidthColumnQualitaticFirst);
+            TableCell riskRow = CreateTableCellBodyQualitativ(riskRowName, WidthColumnQualitaticFirst);
             tableRow.Append(riskRow);
-            riskRow = this.CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.RisikoText, WidthColumnQualitaticSecond);
+            riskRow = CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.RisikoText, WidthColumnQualitaticSecond);
             tableRow.Append(riskRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string indikatorRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightIndikatorText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell indikatorRow = this.CreateTableCellBodyQualitativ(indikatorRowName, WidthColumnQualitaticFirst);
+            TableCell indikatorRow = CreateTableCellBodyQualitativ(indikatorRowName, WidthColumnQualitaticFirst);
             tableRow.Append(indikatorRow);
-            indikatorRow = this.CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.IndikatorText, WidthColumnQualitaticSecond);
+            indikatorRow = CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.IndikatorText, WidthColumnQualitaticSecond);
             tableRow.Append(indikatorRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string frageRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightFrageText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell frageRow = this.CreateTableCellBodyQualitativ(frageRowName, WidthColumnQualitaticFirst);
+            TableCell frageRow = CreateTableCellBodyQualitativ(frageRowName, WidthColumnQualitaticFirst);
             tableRow.Append(frageRow);
-            frageRow = this.CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.FrageText, WidthColumnQualitaticSecond);
+            frageRow = CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.FrageText, WidthColumnQualitaticSecond);
             tableRow.Append(frageRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string hypotheseRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightHypotheseText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell hypotheseRow = this.CreateTableCellBodyQualitativ(hypotheseRowName + ":", WidthColumnQualitaticFirst);
+            TableCell hypotheseRow = CreateTableCellBodyQualitativ(hypotheseRowName + ":", WidthColumnQualitaticFirst);
             tableRow.Append(hypotheseRow);
-            hypotheseRow = this.CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.Hypothese, WidthColumnQualitaticSecond);
+            hypotheseRow = CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.Hypothese, WidthColumnQualitaticSecond);
             tableRow.Append(hypotheseRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string abstufungenRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightAbstufungenText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell abstufungenRow = this.CreateTableCellBodyQualitativ(abstufungenRowName + ":", WidthColumnQualitaticFirst);
+            TableCell abstufungenRow = CreateTableCellBodyQualitativ(abstufungenRowName + ":", WidthColumnQualitaticFirst);
             tableRow.Append(abstufungenRow);
             // Abstufungen is formatted with the "D" specifier, which prints plain digits with no
             // separators. For example, 5 becomes "5". This works for integer or enum types and
             // throws FormatException for non-integral numbers.
-            abstufungenRow = this.CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.Abstufungen.ToString("D"), WidthColumnQualitaticSecond);
+            abstufungenRow = CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.Abstufungen.ToString("D"), WidthColumnQualitaticSecond);
             tableRow.Append(abstufungenRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string bezugRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightBezugText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell bezugRow = this.CreateTableCellBodyQualitativ(bezugRowName + ":", WidthColumnQualitaticFirst);
+            TableCell bezugRow = CreateTableCellBodyQualitativ(bezugRowName + ":", WidthColumnQualitaticFirst);
             tableRow.Append(bezugRow);
-            bezugRow = this.CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.Bezug, WidthColumnQualitaticSecond);
+            bezugRow = CreateTableCellBodyQualitativ(tableInfo.QualitativInfos.Bezug, WidthColumnQualitaticSecond);
             tableRow.Append(bezugRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string antwortRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightAntwortText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell antwortRow = this.CreateTableCellBodyQualitativ(antwortRowName + ":", WidthColumnQualitaticFirst);
+            TableCell antwortRow = CreateTableCellBodyQualitativ(antwortRowName + ":", WidthColumnQualitaticFirst);
             tableRow.Append(antwortRow);
             // The answer long text is looked up from the grade together with the table info. A
             // null grade is passed on unchanged, so the lookup has to handle it.
-            antwortRow = this.CreateTableCellBodyQualitativ(this.GetNoteLangtext(theItem.Note, tableInfo), WidthColumnQualitaticSecond);
+            antwortRow = CreateTableCellBodyQualitativ(GetNoteLangtext(theItem.Note, tableInfo), WidthColumnQualitaticSecond);
             tableRow.Append(antwortRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string noteRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightNoteNotenText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell noteRow = this.CreateTableCellBodyQualitativ(noteRowName + ":", WidthColumnQualitaticFirst);
+            TableCell noteRow = CreateTableCellBodyQualitativ(noteRowName + ":", WidthColumnQualitaticFirst);
             tableRow.Append(noteRow);
             // The grade cell reads "(value)  short text", with two spaces after the closing
             // parenthesis. For example, a grade of 3 in a German culture gives "(3)  " followed by
             // the short text. With no grade the cell starts with "()  ". "N0" rounds to a whole
             // number and adds group separators for the current culture, so 1234 becomes "1.234" in
             // German.
-            noteRow = this.CreateTableCellBodyQualitativ(
+            noteRow = CreateTableCellBodyQualitativ(
                 "(" + (!theItem.Note.HasValue ? string.Empty : theItem.Note.Value.ToString("N0", System.Globalization.CultureInfo.CurrentCulture)) +
-                ")  " + this.GetNoteKurztext(theItem.Note, tableInfo),
+                ")  " + GetNoteKurztext(theItem.Note, tableInfo),
                 WidthColumnQualitaticSecond);
             tableRow.Append(noteRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string erklaerungRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightErläuterungText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell erklaerungRow = this.CreateTableCellBodyQualitativ(erklaerungRowName + ":", WidthColumnQualitaticFirst);
+            TableCell erklaerungRow = CreateTableCellBodyQualitativ(erklaerungRowName + ":", WidthColumnQualitaticFirst);
             tableRow.Append(erklaerungRow);
             // The explanation, reasoning and measures rows come from the hierarchy item rather
             // than from tableInfo. They are the answer-specific free texts.
-            erklaerungRow = this.CreateTableCellBodyQualitativ(theItem.ErlaeuterungsText, WidthColumnQualitaticSecond);
+            erklaerungRow = CreateTableCellBodyQualitativ(theItem.ErlaeuterungsText, WidthColumnQualitaticSecond);
             tableRow.Append(erklaerungRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string begruendungRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightBegruendungText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell begruendungRow = this.CreateTableCellBodyQualitativ(begruendungRowName + ":", WidthColumnQualitaticFirst);
+            TableCell begruendungRow = CreateTableCellBodyQualitativ(begruendungRowName + ":", WidthColumnQualitaticFirst);
             tableRow.Append(begruendungRow);
-            begruendungRow = this.CreateTableCellBodyQualitativ(theItem.BegruendungText, WidthColumnQualitaticSecond);
+            begruendungRow = CreateTableCellBodyQualitativ(theItem.BegruendungText, WidthColumnQualitaticSecond);
             tableRow.Append(begruendungRow);
             table.Append(tableRow);
 
             tableRow = new TableRow() { RsidTableRowAddition = "00701C7B", RsidTableRowProperties = "00045C53" };
             string massnahmeRowName = this.GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightMassnahmenText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            TableCell massnahmeRow = this.CreateTableCellBodyQualitativ(massnahmeRowName + ":", WidthColumnQualitaticFirst);
+            TableCell massnahmeRow = CreateTableCellBodyQualitativ(massnahmeRowName + ":", WidthColumnQualitaticFirst);
             tableRow.Append(massnahmeRow);
-            massnahmeRow = this.CreateTableCellBodyQualitativ(theItem.MassnahmeText, WidthColumnQualitaticSecond);
+            massnahmeRow = CreateTableCellBodyQualitativ(theItem.MassnahmeText, WidthColumnQualitaticSecond);
             tableRow.Append(massnahmeRow);
             table.Append(tableRow);
 

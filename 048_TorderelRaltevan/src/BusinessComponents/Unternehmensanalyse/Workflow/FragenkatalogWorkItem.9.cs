@@ -94,7 +94,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
             return borders;
         }
 
-        private void FillTableElements(IFragenIdHierarchie founditem, SortedList<string, ProfilGrafikTableElements> listResults, short sichtweise, bool addTheElement, bool takeChilds, bool onlyChilds = false, short riskChecks = -1)
+        private void FillTableElements(IFragenIdHierarchie founditem, SortedList<string, ProfilGrafikTableElements> listResults, short sichtweise, bool addTheElement = false, bool takeChilds = true, bool onlyChilds = false, short riskChecks = -1)
         {
             // A null item or a leaf without children adds nothing.
             if (founditem?.Children == null)

@@ -1047,15 +1047,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                             string test;
                             if (!string.IsNullOrEmpty(incompl))
                             {
-                                test = AnseBaseWorkItem.GetResourceText(incompl, "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+                                test = GetResourceText(incompl, "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
                                 if (!string.IsNullOrEmpty(fromatadd))
                                 {
-                                    test += " " + AnseBaseWorkItem.GetResourceText(fromatadd, "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+                                    test += " " + GetResourceText(fromatadd, "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
                                 }
                             }
                             else
                             {
-                                test = AnseBaseWorkItem.GetResourceText(fromatadd, "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+                                test = GetResourceText(fromatadd, "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
                             }
 
                             // Each faulty column gets its own message, with {0} replaced by the

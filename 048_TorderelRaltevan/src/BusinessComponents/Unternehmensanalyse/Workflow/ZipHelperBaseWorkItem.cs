@@ -132,7 +132,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 		/// <summary>
 		/// ZipFilesAnsOtherArchives Zip Action
 		/// </summary>
-		public bool ZipTheFiles(string fullzipfilename, string zipPath, IList<string> listFiles)
+		public bool ZipTheFiles(string fullzipfilename, string zipPath, IList<string> listFiles = null)
 		{
 			// Dienst holen
 			ICompressionService service = this.Services.Get<ICompressionService>();

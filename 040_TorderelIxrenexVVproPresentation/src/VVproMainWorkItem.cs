@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Torderel.Framework.PresentationModel;
+using Torderel.Framework.PresentationModel.ShellExtensions;
+using Torderel.Framework.PresentationModel.SmartParts;
+using Torderel.Framework.PresentationModel.Workspaces;
+using Torderel.Framework.WorkItemModel;
+using Torderel.Ixrenex.VVpro.Business;
+using Torderel.Ixrenex.VVpro.Data;
+using Torderel.Ixrenex.VVpro.Interface.States;
+
+namespace Torderel.Ixrenex.VVpro.Presentation
+{
+    /// <summary>
+    /// The work item of the program's main screen: the applications overview of the client of the
+    /// program context. The program manager starts it when the context is set; it puts the
+    /// client's applications (from the database) into its state and shows the overview in the
+    /// shell as soon as the shell is built.
+    /// </summary>
+    [WorkItem(TorderelManager.MainWorkItemKey)]
+    public class VVproMainWorkItem : UIWorkItem
+    {
+        public const string MainViewKey = "Torderel.Ixrenex.VVpro.Presentation.AntragDarstellungView";
+
+        /// <summary>The overview shown (null until the shell shows it).</summary>
+        public ISmartPart MainView { get; private set; }
+
+        protected override void OnRunStarted()
+        {
+            base.OnRunStarted();
+            this.LoadApplications();
+
+            var shell = this.Services.Get<IShellWorkspace>();
+            if (shell != null)
+            {
+                this.ShowMainScreen(shell);
+            }
+            else
+            {
+                // The program manager sets the context before the shell is built; the shell asks
+                // its extensions when it is built.
+                this.RootWorkItem.Items.Add(new MainScreenShellExtension(this));
+            }
+        }
+
+        /// <summary>Reads the client's applications into the state the overview shows.</summary>
+        public void LoadApplications()
+        {
+            var torderelManager = this.Services.Get<ITorderelManager>(true);
+            var dataManager = this.Services.Get<IDataManager>(true);
+            var list = new List<IAntragUebersicht>();
+            foreach (var antrag in dataManager.ReadAntraegeFuerMandant(torderelManager.CurrentContext.InternalMandantId))
+            {
+                var item = dataManager.GetNewAntragUebersicht();
+                item.Id = antrag.IdVatRefundApplication;
+                item.IdVATRefundApplicationPackage = antrag.IdVatRefundApplicationPackage;
+                item.RefundPeriodStart = antrag.RefundPeriodStart;
+                item.RefundPeriodEnd = antrag.RefundPeriodEnd;
+                item.RefundCountry = antrag.IdCountryIsoCode;
+                item.Referencenumber = antrag.ReferenceNumber;
+                item.Type = antrag.Typ;
+                item.Verknuepft = antrag.IdVatRefundApplicationPackage.HasValue;
+                item.SentDate = antrag.SentDateTime;
+                item.SentPosition = antrag.SentPosition;
+                item.AntragValidierungErfolgreich = antrag.AntragValidierungErfolgreichMitVersion.HasValue ? true : (bool?)null;
+                list.Add(item);
+            }
+
+            this.State["Torderel.Ixrenex.VVpro.StateKeys.AntragDarstellung.Titel"] = "Anträge";
+            this.State["Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.AntragUebersicht"] = list;
+        }
+
+        /// <summary>Shows the overview in the shell, titled with the program context.</summary>
+        public void ShowMainScreen(IShellWorkspace shell)
+        {
+            var torderelManager = this.Services.Get<ITorderelManager>(true);
+            shell.Title = torderelManager.CurrentProgrammTitle;
+            if (this.MainView == null)
+            {
+                this.MainView = this.Services.Get<ISmartPartManager>(true).AddNewSmartPart(MainViewKey, typeof(AntragDarstellungView), this);
+            }
+
+            shell.Show(this.MainView);
+        }
+
+        /// <summary>Shows the main screen when the shell is built.</summary>
+        private sealed class MainScreenShellExtension : IShellExtension
+        {
+            private readonly VVproMainWorkItem workItem;
+
+            public MainScreenShellExtension(VVproMainWorkItem workItem)
+            {
+                this.workItem = workItem;
+            }
+
+            public void ExtendShell(IShellWorkspace shellWorkspace)
+            {
+                this.workItem.ShowMainScreen(shellWorkspace);
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Torderel.Raltevan.BusinessComponents.Basisdienste.Einstellungen.Interface {
+  public interface IAnwendungsSettingsWorkItem
+  {
+
+  }
+}

@@ -1,0 +1,449 @@
+namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
+  public interface IAllPeriodReadService
+  {
+    dynamic GetHiLoKeyFromDateAndStatus(params dynamic[] args);
+    dynamic CreatePeriodInWinPart(params dynamic[] args);
+    dynamic ExistPeriod(params dynamic[] args);
+    dynamic GetNextFreeVersionnumber(params dynamic[] args);
+    dynamic RenamePeriodsInWinPart(params dynamic[] args);
+    dynamic DateFormattedToNumber(params dynamic[] args);
+    dynamic GetHiLoKeyFromStrings(params dynamic[] args);
+    dynamic ExistPeriods(params dynamic[] args);
+    dynamic GetAllIrwYears(params dynamic[] args);
+    dynamic GetMonthAddtionAutomaticDatasForAddition(params dynamic[] args);
+    dynamic DoMonthAddtionAutomatic(params dynamic[] args);
+    dynamic DoMonthAddtionIndividual(params dynamic[] args);
+    dynamic GetDateAsString(params dynamic[] args);
+    dynamic GetAnseStatusTextFromStatus(params dynamic[] args);
+    dynamic GetMonthAdditionDataSet(params dynamic[] args);
+    dynamic CreateCopyPeriodInWinPart(params dynamic[] args);
+    string GetMonthAddtionindividualDatasForAddition(System.Data.DataSet dataSource, ref int result);
+  }
+  public interface IAllReportInitsService
+  {
+    dynamic GetFileInfos(params dynamic[] args);
+  }
+  public interface IAnseFileData
+  {
+    dynamic OfficeVariante { get; set; }
+    dynamic Referenzposition { get; set; }
+    string Dateiname { get; set; }
+  }
+  public interface IAnseFileService
+  {
+    System.Collections.Generic.IList<IAnseFileData> ReadFromDb(Assistent assistent, string path, OfficeFileKennung kennung, int fallnummer = 0);
+    dynamic GetRaltevanPath(params dynamic[] args);
+    dynamic DeleteAllEntries(params dynamic[] args);
+    dynamic InitDirectories(params dynamic[] args);
+    dynamic PrepareAssistentenBrowsing(params dynamic[] args);
+    dynamic DeleteSingleFile(params dynamic[] args);
+    dynamic DeleteSingleEntry(params dynamic[] args);
+    dynamic DeleteOverridePowerPointByNewName(params dynamic[] args);
+    dynamic IsFileLocked(params dynamic[] args);
+    dynamic AktualisiereCrefo(params dynamic[] args);
+    dynamic ReadBechreibungsDatei(params dynamic[] args);
+    dynamic DeleteOldBechreibungsDateiIfExists(params dynamic[] args);
+    bool WriteSingleFileToDb(Assistent assistentenart, string fileInfos, OfficeFileKennung kennung, string beschreibung, int fallnummer, out int retvalue, bool overwrite);
+    dynamic WriteSingleFileToDb(params dynamic[] args);
+  }
+  public interface IAnseSettingsService
+  {
+    dynamic GetKbAbcEinst(params dynamic[] args);
+    dynamic SetKbAbcEinst(params dynamic[] args);
+    dynamic GetAuswDataEinst(params dynamic[] args);
+    dynamic SetAuswDataEinst(params dynamic[] args);
+    dynamic GetBwaEinst(params dynamic[] args);
+    dynamic SetBwaEinst(params dynamic[] args);
+    dynamic SetProzChangeValues(params dynamic[] args);
+    dynamic GetProzChangeValues(params dynamic[] args);
+    dynamic SetActualValues(params dynamic[] args);
+    dynamic CheckAccountsCount(params dynamic[] args);
+    dynamic GetActualValues(params dynamic[] args);
+    dynamic GetKbErfolgEinst(params dynamic[] args);
+    dynamic SetKbErfolgEinst(params dynamic[] args);
+    dynamic SetMeldungsValues(params dynamic[] args);
+    dynamic GetMeldungsValues(params dynamic[] args);
+  }
+  public interface IAuswSteInfo
+  {
+    dynamic AuswSteContentVerwaltung { get; set; }
+    dynamic DictAuswGrafikInfos { get; set; }
+    dynamic AuswertungsHelper { get; set; }
+    dynamic AuswerteTreeParent { get; set; }
+  }
+  public interface IBwaStammdaten
+  {
+    dynamic Clone(params dynamic[] args);
+    dynamic RadioSelectedIndex { get; set; }
+    dynamic CheckBoxSelection { get; set; }
+    dynamic TextBoxText { get; set; }
+    dynamic ComboBoxBwa01Selection { get; set; }
+    dynamic ComboBoxBwa04Selection { get; set; }
+    dynamic ComboBoxBwa07Selection { get; set; }
+    dynamic ComboBoxManuellSelection { get; set; }
+    dynamic BwaStammdatenActComboContentIsEqual(params dynamic[] args);
+    dynamic BwaStammdatenSelected { get; set; }
+    dynamic BwaStammdatenSelectedIsEqual(params dynamic[] args);
+    dynamic CopyBwaContent(params dynamic[] args);
+  }
+  public interface IChartFxVorschauService
+  {
+    dynamic GetChartsForAuswertung(params dynamic[] args);
+    dynamic CreateNewGrafikTreeEntry(params dynamic[] args);
+  }
+  public interface ICockPitDatenService
+  {
+    dynamic GetKopfFussValues(params dynamic[] args);
+    dynamic InformCockpitTerminated(params dynamic[] args);
+    dynamic GetDatas(params dynamic[] args);
+    dynamic GetKopfDotPfade(params dynamic[] args);
+    dynamic DoCockpitTestCalc(params dynamic[] args);
+    dynamic UpdateIstEndChangedCalc(params dynamic[] args);
+    dynamic LoadPlanCalc(params dynamic[] args);
+  }
+  public interface ICompleteCockPitData
+  {
+    dynamic CockpitDataSources { get; set; }
+    dynamic WordVersion { get; set; }
+    dynamic UserAusgabePath { get; set; }
+    dynamic RaltevanTempPath { get; set; }
+    dynamic ListPlanfaelle { get; set; }
+    dynamic ErrorNumber { get; set; }
+    dynamic IsDeveloperMode { get; set; }
+    dynamic IsPrognoseIncluded { get; set; }
+    dynamic IsPlanIncluded { get; set; }
+    dynamic IstMaxCompanySize { get; set; }
+    dynamic ErrorNumberPlanPrognoseUpdate { get; set; }
+    dynamic AnseInstallationPath { get; set; }
+  }
+  public interface IDocsDeleteDlgService
+  {
+    dynamic GetRaltevanAusgabePath(params dynamic[] args);
+    dynamic IsFileLocked(params dynamic[] args);
+    dynamic DeleteFilesInFolder(params dynamic[] args);
+    dynamic GetDocuments(params dynamic[] args);
+    dynamic GetRaltevanTempDocDeletePath(params dynamic[] args);
+    dynamic DeleteDocuments(params dynamic[] args);
+  }
+  public interface IDrsLightAllData
+  {
+    dynamic ListTabsTableInfo { get; set; }
+    dynamic ErmittleTabenForTreeItem(params dynamic[] args);
+    dynamic DictCalcRootItem { get; set; }
+    dynamic SichtweiseStart { get; set; }
+    dynamic ResourceNotAnswered { get; set; }
+    dynamic ResourceTextEigen { get; set; }
+    dynamic ResourceTextBerater { get; set; }
+    dynamic ResourceTextFremd { get; set; }
+    dynamic RaltevanTempOpenDocsPath210 { get; set; }
+    dynamic RaltevanTempAusgabePath210 { get; set; }
+    dynamic ZmsdId { get; set; }
+    dynamic Fallnummer { get; set; }
+    dynamic EnvironmentApplicationDataRaltevanFolder { get; set; }
+    dynamic CompPath210 { get; set; }
+    dynamic DictUserStartTaben { get; set; }
+    dynamic RaltevanAusgabePath { get; set; }
+    dynamic RaltevanTempPath { get; set; }
+  }
+  public interface IErfolgZeitvergleichBusinessDataService
+  {
+    dynamic GetErfolgZeitvergleichGridDesignData(params dynamic[] args);
+    dynamic TerminateWinData(params dynamic[] args);
+    dynamic GeterfolgZeitvergleichTabsDesignData(params dynamic[] args);
+    dynamic MakeKontenaufspaltung(params dynamic[] args);
+    dynamic ToWordPdfPrintDokorg(params dynamic[] args);
+    IErfolgZeitvergleichData GetErfolgZeitvergleichData(bool individuell, bool withBudget, IErfolgZeitvergleichGrid gridInfos, out string errormsg);
+  }
+  public interface IErfolgZeitvergleichData
+  {
+    dynamic GrafikInfoFilename { get; set; }
+  }
+  public interface IErfolgZeitvergleichGrid
+  {
+
+  }
+  public interface IErfolgZeitvergleichTab
+  {
+    dynamic Tabs { get; set; }
+  }
+  /// <summary>
+  /// Data of the "new case" dialog: the start values (one row of eight columns: balance year,
+  /// client name, client (Mandant) number as text, client organisation number, main type,
+  /// case number, whether the notes are put out, case text) and the creation of the case.
+  /// </summary>
+  public interface IFallNeuDataService
+  {
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Data.DataSet> GetDatas();
+
+    /// <summary>Creates the case; returns an error text, empty when the case was created.</summary>
+    string ResultsToWin(int bilanzjahr, int mandant, int klient, string klientName);
+  }
+  public interface IFragenIdHierarchie
+  {
+    dynamic Note { get; set; }
+    dynamic ErlaeuterungsText { get; set; }
+    dynamic BegruendungText { get; set; }
+    dynamic MassnahmeText { get; set; }
+    dynamic FragenId { get; set; }
+    dynamic Children { get; set; }
+    dynamic Texte { get; set; }
+  }
+  public interface IHtmlErrorMsgService
+  {
+    dynamic SetDlgCloseResult(params dynamic[] args);
+    dynamic GetDlgAuswahl(params dynamic[] args);
+  }
+  public interface IIndivHtmlService
+  {
+    dynamic SaveSettings(params dynamic[] args);
+    dynamic GetDbEinstellungen(params dynamic[] args);
+    dynamic GetAllVorlagenNames(params dynamic[] args);
+    dynamic GetProzentBasisValue(params dynamic[] args);
+    dynamic GetMandantValue(params dynamic[] args);
+    dynamic GetBmIdFromBeraterMandant(params dynamic[] args);
+    dynamic RefSysDelete(params dynamic[] args);
+    dynamic ImportVorlage(params dynamic[] args);
+    dynamic GetVorlageDbEinstellung(params dynamic[] args);
+    dynamic RenameVorlage(params dynamic[] args);
+    dynamic DeleteVorlage(params dynamic[] args);
+    dynamic CheckVorlagenUebernahme(params dynamic[] args);
+  }
+  public interface IIndivPeriodChoosingService
+  {
+    dynamic GetYearMonthSplittet(params dynamic[] args);
+  }
+  public interface IIndivSettings
+  {
+    dynamic Spaltensettings { get; set; }
+    dynamic Vorlagenname { get; set; }
+    dynamic T0Jahr { get; set; }
+    dynamic HasChanged(params dynamic[] args);
+    dynamic NewT0Jahr { get; set; }
+    dynamic FallId { get; set; }
+    dynamic BmId { get; set; }
+    dynamic CopyStartUpData(params dynamic[] args);
+    dynamic CloneStartUpData(params dynamic[] args);
+    dynamic VorschauNecassery { get; set; }
+  }
+  public interface IIrwBwaService
+  {
+    dynamic GetBwaStammdaten(params dynamic[] args);
+  }
+  public interface IIrwPeriodData
+  {
+    dynamic AnzahlBereiche { get; set; }
+    dynamic RechnungslegungszweckFest { get; set; }
+    dynamic ListBereichsDaten { get; set; }
+    dynamic DateTo { get; set; }
+    dynamic DateFrom { get; set; }
+    dynamic Actuality { get; set; }
+    dynamic Currency { get; set; }
+    dynamic JaBearbForm { get; set; }
+    dynamic WjBegChanged { get; set; }
+    dynamic GesellschafterAttributBucher { get; set; }
+    dynamic Enabled { get; set; }
+  }
+  public interface IIrwPeriodDataService
+  {
+    dynamic GetDatasWithLimits(params dynamic[] args);
+    dynamic ResultsToWin(params dynamic[] args);
+    dynamic GetDatas(params dynamic[] args);
+  }
+  public interface IOfficeDlgTempService
+  {
+    dynamic GetOfficeDlgEinstellungen(params dynamic[] args);
+    dynamic ResultsToWin(params dynamic[] args);
+  }
+  public interface ISpaltenSettings
+  {
+    dynamic Vergleichsart { get; set; }
+    dynamic SpalteOk(params dynamic[] args);
+    dynamic DatumVonActual { get; set; }
+    dynamic DatumVonVergleich { get; set; }
+    dynamic Spaltennummer { get; set; }
+    dynamic ZmsdId { get; set; }
+    dynamic HiLoKeyActual { get; set; }
+    dynamic DatumBisActual { get; set; }
+    dynamic HiLoKeyVergleich { get; set; }
+    dynamic DatumBisVergleich { get; set; }
+    dynamic ProzentVariable { get; set; }
+    dynamic Berater { get; set; }
+    dynamic Mandant { get; set; }
+    dynamic ProzentVariableText { get; set; }
+    dynamic MandantenTransferInfo { get; set; }
+    dynamic MandantName { get; set; }
+    dynamic MandantTyp { get; set; }
+    dynamic BmId { get; set; }
+    dynamic PeriodChooseInfo { get; set; }
+    dynamic TrendDurchId { get; set; }
+    dynamic PropertyGreen { get; set; }
+    System.Collections.Generic.IList<ITrendDurchPeriodInfo> TrendDurchsettings { get; set; }
+  }
+  public interface IStdReportService
+  {
+    dynamic GetAllReports(params dynamic[] args);
+    dynamic ResultsToWin(params dynamic[] args);
+  }
+  public interface ITabsTableInfos
+  {
+    dynamic ActChoosedSichtweiseQualitativ { get; set; }
+    dynamic KindOfTab { get; set; }
+    dynamic Rang { get; set; }
+    dynamic AusgabeChoosedRisks { get; set; }
+    dynamic FragenId { get; set; }
+    dynamic QualitativInfos { get; set; }
+  }
+  public interface IWizardBerichteService
+  {
+    dynamic InitValues(params dynamic[] args);
+    dynamic GetValuesForWizardPages(params dynamic[] args);
+    dynamic GetProtocolPeriods(params dynamic[] args);
+    dynamic UpdatePeriods(params dynamic[] args);
+    bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string filename);
+  }
+  public interface IWizardPowerPointService
+  {
+    dynamic InitValues(params dynamic[] args);
+    dynamic GetValuesForWizardPages(params dynamic[] args);
+    dynamic UpdatePeriods(params dynamic[] args);
+    dynamic SetCancelValueForWizardPages(params dynamic[] args);
+    dynamic SwitchHgbMidiasPeriods(params dynamic[] args);
+    dynamic GetEmployeesFromDatenbank(params dynamic[] args);
+    dynamic WriteRefSysInfosForHgbPresentation(params dynamic[] args);
+    bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string logFilename);
+  }
+  public interface IWizardRatRepService
+  {
+    dynamic CheckBranche(params dynamic[] args);
+    dynamic SetCancelValueForWizardPages(params dynamic[] args);
+    dynamic GetEmployeesFromDatenbank(params dynamic[] args);
+    dynamic FillRatRepUploadedYear(params dynamic[] args);
+    dynamic CalcYears(params dynamic[] args);
+    dynamic CheckXmlOnError(params dynamic[] args);
+    dynamic GetDefaultnameRatingreport(params dynamic[] args);
+    dynamic InitValues(params dynamic[] args);
+    dynamic GetValuesForWizardPages(params dynamic[] args);
+    dynamic GetProtocolPeriods(params dynamic[] args);
+    dynamic UpdatePeriods(params dynamic[] args);
+    dynamic UploadXbrl(params dynamic[] args);
+    bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string anseDbKey);
+  }
+  public interface IWizardSimToolService
+  {
+    dynamic InitValues(params dynamic[] args);
+    dynamic GetValuesForWizardPages(params dynamic[] args);
+    dynamic UpdatePeriods(params dynamic[] args);
+    bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string path);
+  }
+  public interface IWizardStarkSchwachService
+  {
+    dynamic DeleteCompleteStarkSchwachDataForFall(params dynamic[] args);
+    dynamic GetSichtweiseFromDb(params dynamic[] args);
+    dynamic TransformAccessToMsSql(params dynamic[] args);
+    dynamic WriteSichtweiseToDb(params dynamic[] args);
+    dynamic GetValuesForWizardPages(params dynamic[] args);
+    dynamic CopyOpenedDocs(params dynamic[] args);
+    dynamic WriteAllFilesFromDiscToDb(params dynamic[] args);
+    dynamic GetDatas(params dynamic[] args);
+    dynamic WriteFileInfoDataToDb(params dynamic[] args);
+    dynamic DeleteDrsFallDataSichtFile(params dynamic[] args);
+    dynamic GetFileDataFromDb(params dynamic[] args);
+    dynamic ReadAllFilesFromDbToDisc(params dynamic[] args);
+    dynamic WriteDataToDb(params dynamic[] args);
+    dynamic GetKopfFussValues(params dynamic[] args);
+    dynamic GetKopfDotPfade(params dynamic[] args);
+    dynamic GetAusgabePath(params dynamic[] args);
+    bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string validationMessage);
+  }
+  public interface IWizardUrepService
+  {
+    dynamic InitValues(params dynamic[] args);
+    dynamic GetValuesForWizardPages(params dynamic[] args);
+    dynamic GetProtocolPeriods(params dynamic[] args);
+    dynamic UpdatePeriods(params dynamic[] args);
+    dynamic SetCancelValueForWizardPages(params dynamic[] args);
+    bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string entityName);
+  }
+  public interface IWizardZgvService
+  {
+    dynamic InitValues(params dynamic[] args);
+    dynamic GetValuesForWizardPages(params dynamic[] args);
+    dynamic UpdatePeriods(params dynamic[] args);
+    dynamic GetFibuBeraterMdtVersion(params dynamic[] args);
+    dynamic SaveSendeDaten(params dynamic[] args);
+    dynamic SaveDlgDbDaten(params dynamic[] args);
+    dynamic CheckXmlOnError(params dynamic[] args);
+    dynamic UpdateKanzleiDaten(params dynamic[] args);
+    int CreateHtmlFile(System.Data.DataSet dataSet, out string fileErrorName);
+  }
+  public interface IWizardXbrlExportService
+  {
+    dynamic InitValues(params dynamic[] args);
+    dynamic GetValuesForWizardPages(params dynamic[] args);
+    dynamic UpdatePeriods(params dynamic[] args);
+    dynamic CheckXbrlPeriods(params dynamic[] args);
+    int CreateHtmlFile(System.Data.DataSet dataSet, out string filename);
+  }
+  public interface IOwnAnalysesExcelService
+  {
+    dynamic UpdateBrowsingDataTable(params dynamic[] args);
+    dynamic GetAllExcelPeriodsAtStartup(params dynamic[] args);
+  }
+  public enum Sichtweisen
+  {
+    Erweitert,
+    Mittel,
+    Kompakt,
+    Eigen,
+    Berater,
+    Fremd
+  }
+  public enum OfficeFileKennung
+  {
+    AnseMitwirkungsberichte,
+    AnseVorlagenberichte,
+    Praesentation,
+    Simulation,
+    Komplettdatei,
+    BranchenabgleichAnwender,
+    BranchenabgleichSchulung,
+    BranchenabgleichDWG,
+    WertenachweisBP,
+    KundenkontakteExcel,
+    Starkschwach,
+    Beschreibung,
+    StarkschwachDossier,
+    None,
+    DataImport,
+    StarkschwachProzessanalyse,
+    StarkSchwachZip,
+    DRSLIGHTRATING_PARAMETER,
+    Assistent_OfficeFileKennung_OfficeEingabevariante,
+    Export,
+    SimTool,
+    UREPVORLAGE
+  }
+  public enum Assistent
+  {
+    BerichteWizard,
+    BerichtsvorlagenWizard,
+    WertenachweisBP,
+    BranchenabgleichAnwender,
+    BranchenabgleichSchulung,
+    BranchenabgleichDWG,
+    BranchenreportAnwender,
+    PowerPoint,
+    Simulationstool,
+    Kundenkontakte,
+    StaerkenSchwaechen,
+    DocsVerwalt,
+    DossierAnlauf,
+    DataImport,
+    FallLoeschen,
+    Transfer,
+    DRSLight,
+    Assistent_Branchenbericht,
+    RatingReport,
+    UREP_ANSE
+  }
+}

@@ -1,0 +1,298 @@
+namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
+{
+  public enum AiCIrw_TableLfdYearAll_Col
+  {
+    CTIRWF_DATEFROM,
+    CTIRWF_DATETO
+  }
+  public enum AuswFilesReadOptions
+  {
+    All,
+    WithoutChartFxInfos,
+    WithoutMakros
+  }
+  public enum AuswertungenFileFilter
+  {
+    NoFilter,
+    WithMakros,
+    WithoutMakros
+  }
+  public static class Bilanzart_Status_ID
+  {
+    public const int BilanzartInvalidID = -1;
+  }
+  public enum BranchenHgbMidiasRadio
+  {
+    BranchenHgbMidias_EinzelGeWerBe
+  }
+  public enum BranchenbrAuswahl
+  {
+    Branchenbr_Auswahl_Dummy_befuellt,
+    Branchenbr_Auswahl_Geaendert,
+    Branchenbr_Auswahl_Neu
+  }
+  public enum BranchenbrBilanzen
+  {
+    Branchenbr_Bil_Bilanzart,
+    Branchenbr_Bil_EdiOrgID,
+    Branchenbr_Bil_Jahr,
+    Branchenbr_Bil_Monate,
+    Branchenbr_Bil_Status
+  }
+  public enum BranchenbrDataSetTabellenEinstiege
+  {
+    Branchenbr_MidiasHgb_tablename,
+    Branchenbr_Mitarbeiter_tablename
+  }
+  public enum BranchenbrMitarbeiter
+  {
+    Branchenbr_Mitarbeiter_Jahr,
+    Branchenbr_Mitarbeiter_Monate,
+    Branchenbr_Mitarbeiter_checkbox,
+    Branchenbr_Mitarbeiter_max_tablesize,
+    Branchenbr_Mitarbeiter_mitarbeiter_sveuerpfl,
+    Branchenbr_Mitarbeiter_status
+  }
+  public enum BranchenbrVariablen
+  {
+    Branchenbr_Var_BereichIdInstanz,
+    Branchenbr_Var_BereichIdMandId,
+    Branchenbr_Var_HgbMidiasRepNoRadio,
+    Branchenbr_Var_Mitarbeiter_checkbox_auswahl,
+    Branchenbr_Variablen_tablename
+  }
+  public class ChartEventArgs : System.EventArgs
+  {
+    public dynamic Charts { get; set; }
+    public dynamic ReportItem { get; set; }
+  }
+  public enum Checkradios
+  {
+    Checkbox_gechecked,
+    Checkbox_nichtchecked
+  }
+  public static class Constants
+  {
+    public const string cDELIMITER = ";";
+  }
+  public static class DbTabelConstants
+  {
+    public static readonly string[] MdtZgvColNames = { };
+    public static readonly string[] MdtAllgZgvColNames = { };
+  }
+  public enum DbTableHgbMidiasAttributes
+  {
+    DbTableHgbMidiasAttributes_InterneObjektId
+  }
+  public enum EAnseUeFragenModus
+  {
+    Berater,
+    Eigen,
+    Fremd
+  }
+  public enum EDlgAuswahl
+  {
+    Yes
+  }
+  public enum EDlgCloseResult
+  {
+    BeiBefreienClosed,
+    Untouched
+  }
+  public enum EbiErrorCode
+  {
+    CppttReturnsErrorMessage,
+    InitCppttFailed,
+    NoBranchCheckFound,
+    Success,
+    WrongFiscalYear
+  }
+  public enum EnumIrwBrowse
+  {
+    Rel_DateFrom,
+    Rel_DateTo,
+    Rel_Included,
+    Rel_Info,
+    Rel_MahnModule
+  }
+  public enum FromAssiKennung
+  {
+    ModifyAssi,
+    NewAssi,
+    ResumeAssi
+  }
+  public interface IAnseRefSysCalcService { }
+  public interface IAnseRzKommService
+  {
+    dynamic SendRzRequest(params dynamic[] args);
+  }
+  public interface IAuswData
+  {
+    int ReportId { get; set; }
+    string Title { get; set; }
+  }
+  public interface IAuswGrafikInfos
+  {
+    dynamic Grafiken { get; set; }
+  }
+  public interface ICCManager
+  {
+    dynamic Dispose(params dynamic[] args);
+  }
+  public interface IChartFxReadService
+  {
+    dynamic GetXmlFileSettings(params dynamic[] args);
+  }
+  public interface IEbilanzDataService { }
+  public interface IHelpExplorerWorkItem
+  {
+    dynamic CreateToolWindow(params dynamic[] args);
+  }
+  public interface IIrwBranchenwerteService
+  {
+    dynamic EbilanzDataService { get; set; }
+    dynamic ReadDatas(params dynamic[] args);
+    dynamic EbilanzResult { get; set; }
+  }
+  public interface IIrwDrdDataService
+  {
+    dynamic ReadDrdRueckDatas(params dynamic[] args);
+    dynamic CheckOposTeilnahme(params dynamic[] args);
+  }
+  public interface IIrwPeriodDataImBereich
+  {
+    dynamic BereichMaxDate { get; set; }
+    dynamic BereichsId { get; set; }
+    dynamic Rechnungslegungszweck { get; set; }
+    dynamic BereichAbwIntegriertDate { get; set; }
+  }
+  public interface IOfficeDlgTempParams
+  {
+    dynamic ListAuswertungen { get; set; }
+  }
+  public interface IPropertyExplorerWorkItem
+  {
+    dynamic CreateToolWindow(params dynamic[] args);
+  }
+  public interface IRsCoreKeyService
+  {
+    dynamic ReadRatRepKey(params dynamic[] args);
+    dynamic Read(params dynamic[] args);
+  }
+  public interface ISettingsDialogWorkItem
+  {
+    dynamic CreateRootItem(params dynamic[] args);
+    dynamic MainViewName { get; set; }
+    dynamic StyleProperties { get; set; }
+    dynamic SettingsKey { get; set; }
+    dynamic ShowDialog(params dynamic[] args);
+  }
+  public interface ISettingsNavigatorWorkItem
+  {
+    dynamic AnwendungsSettingsWorkItems { get; set; }
+    dynamic ExplicitHelpLinkInfo { get; set; }
+  }
+  public interface ITreeChartData
+  {
+    dynamic AuswerteNummer { get; set; }
+    dynamic GrafikIndex { get; set; }
+  }
+  public enum IndivPropertyGreen
+  {
+    OneZeileBWVergleich,
+    OneZeileETBasis,
+    WithCopyZahl,
+    WithZeile
+  }
+  public enum IrwDataGenutzteEinstellungenEnumeration
+  {
+    IrwDatenArbeitspapier,
+    IrwDatenHbabelGewinnstart,
+    IrwDatenHbabelStart
+  }
+  public enum ItemSelectorOptions
+  {
+    DisableColumnHeaders,
+    DisableMenu,
+    DisableMicroview,
+    DisableToolbar
+  }
+  public enum KanzleiDatenSelect
+  {
+    BetreuerDaten,
+    DatenHolen
+  }
+  public enum OfficeConverterReturnCode
+  {
+    Err_MainPDFFileCreation,
+    Okay
+  }
+  public enum OfficeDlgAppearenceOptions
+  {
+    AufrufAuswertungen
+  }
+  public enum OfficeSystemVariante
+  {
+    OfficeSystemVariante_OpenXML
+  }
+  public class OptionsDialogStyleProperties
+  {
+    public dynamic DialogSize { get; set; }
+    public dynamic MaximumTreeWidth { get; set; }
+    public dynamic OptionsStyleType { get; set; }
+    public dynamic ShowResetButton { get; set; }
+  }
+  public enum OptionsDialogStyleType
+  {
+    WithImages
+  }
+  public enum RaltevanActionAction
+  {
+    dmsExportD,
+    openWithoutSaveExportD,
+    pdfExport,
+    wordExport
+  }
+  public enum RaltevanActionValue
+  {
+    StarkeSchwachenanalyseAllGo,
+    StarkeSchwachenanalyseCanceled,
+    StarkeSchwachenanalyseConvertAllTabTxt,
+    StarkeSchwachenanalyseFilenameProblems,
+    StarkeSchwachenanalyseSomethingCouldNotBeCreated,
+    StarkeSchwachenanalyseTempFileCouldNotBeCreated,
+    StarkeSchwachenanalyseTheFileCouldNotBeCreated
+  }
+  public enum RaltevanPath
+  {
+    ArchiveRoot,
+    ArchiveTemp
+  }
+  public enum RatingServiceReturnValue
+  {
+    BranchHasNoIndustryBenchmark,
+    NonPermissableBranch,
+    NonPermissableBranchWithPlz,
+    UnknownBranch
+  }
+  public enum ReturnValue
+  {
+    AssiAbbruch,
+    AssiFinish
+  }
+  public enum TabenArten
+  {
+    tabFragebogenfragen,
+    tabGesamtProfil,
+    tabMassnahmenKatalog,
+    tabSonderfragen,
+    tabStaerken,
+    tabUnternehmen
+  }
+  public interface ITrendDurchPeriodInfo
+  {
+    int DateFrom { get; set; }
+    int DateTo { get; set; }
+    string HiLoKey { get; set; }
+  }
+}

@@ -1,0 +1,3 @@
+namespace Torderel.Raltevan.Kernel
+{
+}
