@@ -12,6 +12,9 @@ namespace Torderel.ProCheckViewer
         /// </summary>
         public static readonly int MonitorDefaulttonearest = 2;
 
+        internal const int SHCNE_ASSOCCHANGED = 0x08000000;
+        internal const int SHCNF_IDLIST = 0x0000;
+
 		/// <summary>
 		/// Sequential layout makes this marshal as two 32-bit ints, matching Win32 POINT.
 		/// </summary>

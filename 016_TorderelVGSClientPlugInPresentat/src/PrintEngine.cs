@@ -13,6 +13,7 @@ using Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print.Data;
 using Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print.Interfaces;
 using Torderel.VGS.Core;
 using Torderel.VGS.Core.Diagnostics;
+using OPCodes = Torderel.VGS.Core.Diagnostics.OPCodes;
 using Torderel.VGS.DataContracts;
 using Torderel.VGS.Data;
 using Torderel.VGS.BusinessCore.DataExchange;

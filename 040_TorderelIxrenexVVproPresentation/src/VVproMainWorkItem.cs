@@ -5,6 +5,7 @@ using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.ShellExtensions;
 using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.PresentationModel.Workspaces;
+using Torderel.Framework.SettingsModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Ixrenex.VVpro.Business;
 using Torderel.Ixrenex.VVpro.Data;
@@ -29,6 +30,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         protected override void OnRunStarted()
         {
             base.OnRunStarted();
+            this.EnsureSettingsContext();
+            VVproPresentations.Register(this.Services.Get<IPresentationManager>(true), this);
             this.LoadApplications();
 
             var shell = this.Services.Get<IShellWorkspace>();
@@ -41,6 +44,18 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 // The program manager sets the context before the shell is built; the shell asks
                 // its extensions when it is built.
                 this.RootWorkItem.Items.Add(new MainScreenShellExtension(this));
+            }
+        }
+
+        /// <summary>The screens keep their grid layouts in the settings manager's active context.</summary>
+        private void EnsureSettingsContext()
+        {
+            const string Key = "Torderel.Ixrenex.VVpro";
+            var settingsManager = this.Services.Get<ISettingsManager>();
+            if (settingsManager != null && string.IsNullOrEmpty(settingsManager.ActiveSettingsContextKey))
+            {
+                settingsManager.AddSettingsContext(new VVproSettingsContext(Key) { Name = "EU-Vorsteuervergütung" });
+                settingsManager.ActiveSettingsContextKey = Key;
             }
         }
 

@@ -21,6 +21,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
 
         public ShellFixture()
         {
+            // a fresh case store (appSettings Torderel.Raltevan.Unternehmensanalyse.DataPath of this assembly's .config)
+            if (System.IO.Directory.Exists("anse-test-data"))
+                System.IO.Directory.Delete("anse-test-data", true);
             var ready = new ManualResetEvent(false);
             ShellApplication<UIWorkItem> application = null;
             this.thread = new Thread(() =>
@@ -94,6 +97,24 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         {
             Assert.True(started.AsyncWaitHandle.WaitOne(30000), "the call did not end");
             this.shell.EndInvoke(started);
+        }
+
+        /// <summary>A shown form other than the shell and the given ones (e.g. a message box), waited for.</summary>
+        public Form WaitForNewForm(IAsyncResult running, params Form[] known)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(30);
+            while (DateTime.UtcNow < end)
+            {
+                if (running.IsCompleted)
+                {
+                    Finish(running);
+                    throw new InvalidOperationException("the call ended without showing a form");
+                }
+                Form form = OnUi(() => Application_OpenForms().FirstOrDefault(f => f.Visible && f != this.shell && !known.Contains(f)));
+                if (form != null) return form;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("no new form was shown");
         }
 
         /// <summary>The shown form holding a control of the given name (a dialog), waited for.</summary>

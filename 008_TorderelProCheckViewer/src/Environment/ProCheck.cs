@@ -101,7 +101,7 @@ namespace Torderel.ProCheckViewer.Environment
             {
                 return ImportSuccess.ProCheckIsRunning;
             }
-            if (Torderel.VGS.BusinessCore.MainController.Business.Environment.StartProcess(InstallPath, new List<string> { exportFilePath }))
+            if (!Torderel.VGS.BusinessCore.MainController.Business.Environment.StartProcess(InstallPath, new List<string> { exportFilePath }))
             {
                 return ImportSuccess.NotStarted;
             }

@@ -28,6 +28,9 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
         /// </summary>
         public object Container { get; set; }
 
+        /// <summary>The edit element (e.g. rich text editor) that has the focus.</summary>
+        public Interfaces.IUiElementEdit ActiveEditElement { get; set; }
+
         public IList<IActivityBase> SelectedActivities { get; set; }
 
         public bool ReadOnly { get; set; }

@@ -16,6 +16,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Links
         /// Verfügbar
         /// </summary>
         Available = 2,
+        Verfuegbar = Available,
 
         /// <summary>
         /// Nicht verfügbar

@@ -1,7 +1,10 @@
 namespace Torderel.Raltevan.BusinessComponents.Common.StandardUI.Interface {
+  /// <summary>A work item offering views (pages) to a view selection (settings tree).</summary>
   public interface IViewSelectQueryable
   {
+    Torderel.Framework.PresentationModel.SmartParts.ISmartPart SelectableSmartPart { get; }
 
+    System.Collections.Generic.IEnumerable<ViewSelectData> ViewSelectData { get; }
   }
   public interface IViewSelectSmartPart : Torderel.Framework.PresentationModel.SmartParts.ISmartPart
   {
@@ -19,15 +22,16 @@ namespace Torderel.Raltevan.BusinessComponents.Common.StandardUI.Interface {
     dynamic SelectView(params dynamic[] args);
     dynamic AddView(params dynamic[] args);
   }
+  /// <summary>One entry of a view selection: the view, its place in the tree and its texts.</summary>
   public class ViewSelectData
   {
-    public dynamic InputType { get; set; }
-    public dynamic SmartPart { get; set; }
-    public dynamic TaskDescription { get; set; }
-    public dynamic Key { get; set; }
-    public dynamic Parent { get; set; }
-    public dynamic TreeEntry { get; set; }
-    public dynamic Index { get; set; }
-    public dynamic QueryableObject { get; set; }
+    public ViewSelectInputType InputType { get; set; }
+    public Torderel.Framework.PresentationModel.SmartParts.ISmartPart SmartPart { get; set; }
+    public string TaskDescription { get; set; }
+    public string Key { get; set; }
+    public string Parent { get; set; }
+    public string TreeEntry { get; set; }
+    public int Index { get; set; }
+    public object QueryableObject { get; set; }
   }
 }

@@ -1,10 +1,15 @@
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
+  /// <summary>
+  /// The periods (Zeiträume) of the analysis: keys, checks and the creation, copy, renaming and
+  /// month addition of periods. Dates are ints yyyyMMdd; a period's HiLoKey joins its status
+  /// (open 1, closed 2) and version number as status * 1000 + version.
+  /// </summary>
   public interface IAllPeriodReadService
   {
-    dynamic GetHiLoKeyFromDateAndStatus(params dynamic[] args);
-    dynamic CreatePeriodInWinPart(params dynamic[] args);
-    dynamic ExistPeriod(params dynamic[] args);
-    dynamic GetNextFreeVersionnumber(params dynamic[] args);
+    int GetHiLoKeyFromDateAndStatus(int dateFrom, int dateTo, int status, int versionNumber);
+    int CreatePeriodInWinPart(int dateFrom, int dateTo, int hiLoKey, int customizingNumber, string bezeichnung, int parentDialog);
+    bool ExistPeriod(int exceptPeriod, int dateFrom, int dateTo, int hiLoKey);
+    int GetNextFreeVersionnumber(int dateFrom, int dateTo, int hiLoKey);
     dynamic RenamePeriodsInWinPart(params dynamic[] args);
     dynamic DateFormattedToNumber(params dynamic[] args);
     dynamic GetHiLoKeyFromStrings(params dynamic[] args);
@@ -46,21 +51,26 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     bool WriteSingleFileToDb(Assistent assistentenart, string fileInfos, OfficeFileKennung kennung, string beschreibung, int fallnummer, out int retvalue, bool overwrite);
     dynamic WriteSingleFileToDb(params dynamic[] args);
   }
+  /// <summary>
+  /// The analysis settings (Extras / Einstellungen): key figures of the ABC and the success
+  /// analysis (three limits each), the evaluation data, the percentage change, the actual values
+  /// and the messages.
+  /// </summary>
   public interface IAnseSettingsService
   {
-    dynamic GetKbAbcEinst(params dynamic[] args);
-    dynamic SetKbAbcEinst(params dynamic[] args);
-    dynamic GetAuswDataEinst(params dynamic[] args);
-    dynamic SetAuswDataEinst(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<decimal>> GetKbAbcEinst();
+    void SetKbAbcEinst(System.Collections.Generic.IList<decimal> settings);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<int>> GetAuswDataEinst();
+    void SetAuswDataEinst(System.Collections.Generic.IList<int> settings);
     dynamic GetBwaEinst(params dynamic[] args);
     dynamic SetBwaEinst(params dynamic[] args);
-    dynamic SetProzChangeValues(params dynamic[] args);
-    dynamic GetProzChangeValues(params dynamic[] args);
+    void SetProzChangeValues(int value);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<int> GetProzChangeValues();
     dynamic SetActualValues(params dynamic[] args);
     dynamic CheckAccountsCount(params dynamic[] args);
     dynamic GetActualValues(params dynamic[] args);
-    dynamic GetKbErfolgEinst(params dynamic[] args);
-    dynamic SetKbErfolgEinst(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<decimal>> GetKbErfolgEinst();
+    void SetKbErfolgEinst(System.Collections.Generic.IList<decimal> settings);
     dynamic SetMeldungsValues(params dynamic[] args);
     dynamic GetMeldungsValues(params dynamic[] args);
   }
@@ -389,14 +399,19 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic UpdateBrowsingDataTable(params dynamic[] args);
     dynamic GetAllExcelPeriodsAtStartup(params dynamic[] args);
   }
+  /// <summary>
+  /// The views of the strength/weakness analysis: the depth (compact, middle, extended) and, on
+  /// the same values, whose answers are shown (own, consultant's, external). Erweitert is the
+  /// highest stored value.
+  /// </summary>
   public enum Sichtweisen
   {
-    Erweitert,
-    Mittel,
-    Kompakt,
-    Eigen,
-    Berater,
-    Fremd
+    Kompakt = 0,
+    Mittel = 1,
+    Erweitert = 2,
+    Eigen = Kompakt,
+    Berater = Mittel,
+    Fremd = Erweitert
   }
   public enum OfficeFileKennung
   {

@@ -210,12 +210,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     IrwDatenHbabelGewinnstart,
     IrwDatenHbabelStart
   }
+  [System.Flags]
   public enum ItemSelectorOptions
   {
-    DisableColumnHeaders,
-    DisableMenu,
-    DisableMicroview,
-    DisableToolbar
+    None = 0,
+    DisableColumnHeaders = 1,
+    DisableMenu = 2,
+    DisableMicroview = 4,
+    DisableToolbar = 8
   }
   public enum KanzleiDatenSelect
   {

@@ -40,6 +40,19 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             faelle.Columns.Add("KlientName", typeof(string));
             faelle.Columns.Add("Bilanzjahr", typeof(int));
             faelle.PrimaryKey = new[] { faelle.Columns["Fallnummer"] };
+            DataTable zeitraeume = data.Tables.Add("Zeitraeume");
+            zeitraeume.Columns.Add("Id", typeof(int));
+            zeitraeume.Columns.Add("DateFrom", typeof(int));
+            zeitraeume.Columns.Add("DateTo", typeof(int));
+            zeitraeume.Columns.Add("HiLoKey", typeof(int));
+            zeitraeume.Columns.Add("Customizing", typeof(int));
+            zeitraeume.Columns.Add("Bezeichnung", typeof(string));
+            zeitraeume.Columns.Add("Dialog", typeof(int));
+            zeitraeume.PrimaryKey = new[] { zeitraeume.Columns["Id"] };
+            DataTable einstellungen = data.Tables.Add("Einstellungen");
+            einstellungen.Columns.Add("Schluessel", typeof(string));
+            einstellungen.Columns.Add("Wert", typeof(string));
+            einstellungen.PrimaryKey = new[] { einstellungen.Columns["Schluessel"] };
             return data;
         }
 

@@ -1,0 +1,246 @@
+namespace Torderel.Ixrenex.VVpro.Business
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Globalization;
+    using System.Linq;
+    using System.Numerics;
+    using System.Text.RegularExpressions;
+    using Torderel.Framework.ObjectBuilder;
+    using Torderel.Framework.PlugInModel;
+    using Torderel.Framework.ServiceModel;
+    using Torderel.Framework.Validation;
+    using Torderel.Framework.WorkItemModel;
+    using Torderel.Ixrenex.VVpro.Data;
+    using Torderel.Ixrenex.VVpro.Interface;
+
+    /// <summary>
+    /// The validation of receipts, applications and packages before they are sent: every field of
+    /// their masks that carries a NotNullValidator must be filled (its message id is listed in
+    /// the tool window), an application's receipts and a package's applications are validated
+    /// with them and a package needs at least one application. What passes is marked valid with
+    /// the validation version; the format checks of the entry fields (IBAN, BIC, e-mail, ...) are
+    /// here too.
+    /// </summary>
+    [Service(typeof(IVVproValidationServiceExtended))]
+    public class VVproValidationService : IVVproValidationServiceExtended
+    {
+        /// <summary>The version of these rules stored with what passed them.</summary>
+        public const int ValidationVersion = 1;
+
+        private static readonly Regex AllowedCharacters = new Regex(@"^[\p{L}\p{N} \-_.,;:/()&'+@!?%*""#=]*$", RegexOptions.Compiled);
+
+        private readonly WorkItem workItem;
+
+        [InjectionConstructor]
+        public VVproValidationService([ServiceDependency] WorkItem workItem)
+        {
+            this.workItem = workItem;
+        }
+
+        private IDataManager Data => this.workItem.Services.Get<IDataManager>(true);
+
+        private IObjectCopyManager Copy => this.workItem.Services.Get<IObjectCopyManager>(true);
+
+        private IMessageService Messages => this.workItem.Services.Get<IMessageService>();
+
+        public validationResults DoBelegValidation(int idVVBeleg, bool clearToolwindow)
+        {
+            if (clearToolwindow)
+            {
+                this.Messages?.ClearToolWindow();
+            }
+
+            var data = this.Data;
+            var beleg = data.ReadSingleVVBeleg(idVVBeleg);
+            if (beleg == null)
+            {
+                return validationResults.Nothing;
+            }
+
+            var errors = this.MissingRequiredFields(this.Copy.CopyVVBelegToIBelegMaske(beleg));
+            if (errors == 0 && beleg.SentDateTime == null)
+            {
+                beleg.BelegValidierungErfolgreichMitVersion = ValidationVersion;
+                data.WriteVVBeleg(beleg, null);
+            }
+            else if (errors > 0 && beleg.BelegValidierungErfolgreichMitVersion.HasValue && beleg.SentDateTime == null)
+            {
+                beleg.BelegValidierungErfolgreichMitVersion = null;
+                data.WriteVVBeleg(beleg, null);
+            }
+
+            return errors == 0 ? validationResults.Nothing : validationResults.WithErrors;
+        }
+
+        public validationResults DoAntragValidation(int idVATRefundApplication, bool clearToolwindow)
+        {
+            if (clearToolwindow)
+            {
+                this.Messages?.ClearToolWindow();
+            }
+
+            var data = this.Data;
+            var antrag = data.ReadSingleVATRefundApplication(idVATRefundApplication);
+            if (antrag == null)
+            {
+                return validationResults.Nothing;
+            }
+
+            int errors = this.MissingRequiredFields(this.Copy.CopyVATRefundApplicationToIAntragsMaske(antrag));
+            if (antrag.RefundPeriodStart.HasValue && antrag.RefundPeriodEnd.HasValue && antrag.RefundPeriodStart > antrag.RefundPeriodEnd)
+            {
+                this.Messages?.ShowInToolwindow("EVV10001");
+                errors++;
+            }
+
+            bool belegeOk = data.ReadBelegeFuerAntrag(idVATRefundApplication).Select(b => this.DoBelegValidation(b.IdVVBeleg, false)).All(r => r != validationResults.WithErrors);
+            if (antrag.SentDateTime == null)
+            {
+                antrag.AntragValidierungErfolgreichMitVersion = errors == 0 ? ValidationVersion : (int?)null;
+                antrag.BelegeValidierungErfolgreichMitVersion = belegeOk ? ValidationVersion : (int?)null;
+                data.WriteVATRefundApplication(antrag, null);
+            }
+
+            return errors == 0 && belegeOk ? validationResults.Nothing : validationResults.WithErrors;
+        }
+
+        public validationResults DoPaketValidation(int idVATRefundApplicationPackage, bool clearToolwindow)
+        {
+            if (clearToolwindow)
+            {
+                this.Messages?.ClearToolWindow();
+            }
+
+            var data = this.Data;
+            var paket = data.ReadSingleVATRefundApplicationPackage(idVATRefundApplicationPackage);
+            if (paket == null)
+            {
+                return validationResults.Nothing;
+            }
+
+            int errors = this.MissingRequiredFields(this.Copy.CopyVATRefundApplicationPackageToIAntragspaketMaske(paket));
+            var antraege = data.ReadAntraegeFuerPaket(idVATRefundApplicationPackage);
+            if (antraege.Count == 0)
+            {
+                this.Messages?.ShowInToolwindow("EVV10003");
+                errors++;
+            }
+
+            bool antraegeOk = antraege.Select(a => this.DoAntragValidation(a.IdVatRefundApplication, false)).ToList().All(r => r != validationResults.WithErrors);
+            if (paket.SentDateTime == null)
+            {
+                paket.PaketValidierungErfolgreichMitVersion = errors == 0 && antraegeOk ? ValidationVersion : (int?)null;
+                paket.AntraegeValidierungErfolgreichMitVersion = antraegeOk ? ValidationVersion : (int?)null;
+                data.WriteVATRefundApplicationPackage(paket, null);
+            }
+
+            return errors == 0 && antraegeOk ? validationResults.Nothing : validationResults.WithErrors;
+        }
+
+        public void DoGlobalValidation()
+        {
+            int idMandant = this.workItem.Services.Get<ITorderelManager>(true).CurrentContext.InternalMandantId;
+            this.Messages?.ClearToolWindow();
+            foreach (var antrag in this.Data.ReadAntraegeFuerMandant(idMandant).Where(a => a.SentDateTime == null))
+            {
+                this.DoAntragValidation(antrag.IdVatRefundApplication, false);
+            }
+        }
+
+        public bool ContainsOnlyAllowdCharacters(string textToTest) => textToTest == null || AllowedCharacters.IsMatch(textToTest);
+
+        public string GetContainedInvalidCharacters(string textToTest)
+        {
+            return textToTest == null ? string.Empty : new string(textToTest.Where(c => !AllowedCharacters.IsMatch(c.ToString())).Distinct().ToArray());
+        }
+
+        public bool IsBICValid(string bic, bool showErrorMessage, bool emptyIsNotAllowed)
+            => this.Check(bic, emptyIsNotAllowed, showErrorMessage, "EVV10010", v => Regex.IsMatch(v, "^[A-Z]{6}[A-Z0-9]{2}([A-Z0-9]{3})?$"));
+
+        /// <summary>An IBAN: country, check digits and account of up to 30 characters whose mod-97 check (ISO 13616) gives 1.</summary>
+        public bool IsIBANValid(string iban, bool showErrorMessage, bool emptyIsNotAllowed)
+        {
+            return this.Check(iban?.Replace(" ", string.Empty), emptyIsNotAllowed, showErrorMessage, "EVV10011", v =>
+            {
+                if (!Regex.IsMatch(v, "^[A-Z]{2}[0-9]{2}[A-Z0-9]{1,30}$"))
+                {
+                    return false;
+                }
+
+                string rearranged = v.Substring(4) + v.Substring(0, 4);
+                string digits = string.Concat(rearranged.Select(c => char.IsDigit(c) ? c.ToString() : (c - 'A' + 10).ToString(CultureInfo.InvariantCulture)));
+                return BigInteger.Parse(digits, CultureInfo.InvariantCulture) % 97 == 1;
+            });
+        }
+
+        public bool IsEMailValid(string eMail, bool showErrorMessage, bool emptyIsNotAllowed)
+            => this.Check(eMail, emptyIsNotAllowed, showErrorMessage, "EVV10012", v => Regex.IsMatch(v, @"^[^@\s]+@[^@\s]+\.[^@\s]+$"));
+
+        public bool IsTelefonValid(string telefonnummer, bool showErrorMessage, bool emptyIsNotAllowed)
+            => this.Check(telefonnummer, emptyIsNotAllowed, showErrorMessage, "EVV10013", v => Regex.IsMatch(v, @"^\+?[0-9 ()/\-]{3,25}$"));
+
+        public bool IsELSTERSteuernummerValid(string text, bool showErrorMessage, bool emptyIsNotAllowed)
+            => this.Check(text, emptyIsNotAllowed, showErrorMessage, "EVV10014", v => Regex.IsMatch(v, "^[0-9]{13}$"));
+
+        public bool IsDE_UstIdValid(string text, bool emptyIsNotAllowed)
+            => this.Check(text, emptyIsNotAllowed, false, null, v => Regex.IsMatch(v, "^DE[0-9]{9}$"));
+
+        public bool IsReferenzNummerValid(string text)
+            => !string.IsNullOrWhiteSpace(text) && text.Length <= 35 && this.ContainsOnlyAllowdCharacters(text);
+
+        public bool IsKontoinhaberValid(string text, bool showErrorMessage, bool emptyIsNotAllowed)
+            => this.Check(text, emptyIsNotAllowed, showErrorMessage, "EVV10015", v => v.Length <= 70 && this.ContainsOnlyAllowdCharacters(v));
+
+        public bool IsAccountIdValid(string accountId, bool showErrorMessage, bool emptyIsNotAllowed)
+            => this.Check(accountId, emptyIsNotAllowed, showErrorMessage, "EVV10016", v => Regex.IsMatch(v, "^[0-9]{1,10}$"));
+
+        public bool IsBZStNummerValid(string bzstNummer, bool showErrorMessage, bool emptyIsNotAllowed)
+            => this.Check(bzstNummer, emptyIsNotAllowed, showErrorMessage, "EVV10017", v => Regex.IsMatch(v, "^(BZSt)?[0-9]{9,11}$", RegexOptions.IgnoreCase));
+
+        public bool IstBankverbindungValid(int idDetailedBankAccount, bool showErrorMessage)
+        {
+            var account = this.Data.ReadSingleDetailedBankAccount(idDetailedBankAccount);
+            return account != null
+                && this.IsIBANValid(account.Iban, showErrorMessage, true)
+                && this.IsBICValid(account.Bic, showErrorMessage, true)
+                && this.IsKontoinhaberValid(account.OwnerName, showErrorMessage, true);
+        }
+
+        /// <summary>Lists the message of every NotNullValidator field of the mask left empty; returns their number.</summary>
+        private int MissingRequiredFields(object maske)
+        {
+            int errors = 0;
+            foreach (var property in maske.GetType().GetProperties())
+            {
+                var rule = property.GetCustomAttributes(typeof(NotNullValidatorAttribute), true).Cast<NotNullValidatorAttribute>().FirstOrDefault();
+                if (rule == null)
+                {
+                    continue;
+                }
+
+                object value = property.GetValue(maske, null);
+                bool empty = value == null || (value is string && string.IsNullOrWhiteSpace((string)value)) || (value is ICollection && ((ICollection)value).Count == 0);
+                if (empty)
+                {
+                    this.Messages?.ShowInToolwindow(rule.ValidationMessageId ?? "EVV10000");
+                    errors++;
+                }
+            }
+
+            return errors;
+        }
+
+        private bool Check(string value, bool emptyIsNotAllowed, bool showErrorMessage, string messageId, Func<string, bool> rule)
+        {
+            bool ok = string.IsNullOrWhiteSpace(value) ? !emptyIsNotAllowed : rule(value.Trim());
+            if (!ok && showErrorMessage && messageId != null)
+            {
+                this.Messages?.ShowInToolwindow(messageId);
+            }
+
+            return ok;
+        }
+    }
+}

@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using Torderel.ConfigDB;
+using Torderel.ConfigDB.ConfigDBComSlim;
+using Xunit;
+
+namespace Torderel.ConfigDB.Tests
+{
+    /// <summary>Job 3: the external console CdbConsolePro (stand-in under stubs/) started or loaded from B0001502's program folder.</summary>
+    public class CdbConsoleTests
+    {
+        private const string ComponentId = "K0000127";
+
+        /// <summary>
+        /// Copies the console and the assemblies it needs into the program folder of B0001502 (the
+        /// configuration database's own component), registering the component first where needed.
+        /// </summary>
+        private static string InstallConsole()
+        {
+            TestEnvironment.Init();
+            string folder = null;
+            IConfigDB db = ConfigDBFactory.CreateConfigDBInstance();
+            if (db.GetComponents().Any(c => c.ComponentId == "B0001502"))
+            {
+                try
+                {
+                    folder = db.GetComponent("B0001502").ProgPath;
+                }
+                catch (ConfigException)
+                {
+                    db.RemoveComponent("B0001502");
+                }
+            }
+            if (folder == null)
+            {
+                IConfigComponent component = db.AddComponent("B0001502", "14.10");
+                component.SetInstallType(ConfigInstallType.Standalone, string.Empty);
+                component.FixedProgDir = Path.Combine(Path.GetTempPath(), "cdbtest_prog_" + Guid.NewGuid().ToString("N"));
+                component.ProgDir = "Programm";
+                component.ProgDirExtension = "B1502";
+                folder = ConfigDBFactory.CreateConfigDBInstance().GetComponent("B0001502").ProgPath;
+            }
+            Directory.CreateDirectory(folder);
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string dll in Directory.GetFiles(bin, "*.dll"))
+            {
+                File.Copy(dll, Path.Combine(folder, Path.GetFileName(dll)), true);
+            }
+            File.Copy(Path.Combine(bin, "CdbConsolePro.exe"), Path.Combine(folder, "CdbConsolePro.exe"), true);
+            File.Copy(Path.Combine(bin, "CdbConsolePro.exe"), Path.Combine(folder, "CdbConsoleProAsAdmin.exe"), true);
+            return folder;
+        }
+
+        private static void PrepareComponent()
+        {
+            IConfigDB db = ConfigDBFactory.CreateConfigDBInstance();
+            if (db.GetComponents().Any(c => c.ComponentId == ComponentId))
+            {
+                db.RemoveComponent(ComponentId);
+            }
+            IConfigComponent component = db.AddComponent(ComponentId, "01.00");
+            component.SetInstallType(ConfigInstallType.Standalone, string.Empty);
+            component.AddDataCategory("Data", "Daten");
+        }
+
+        [Fact]
+        public void SlimAxCreatesDataPathThroughTheConsole()
+        {
+            InstallConsole();
+            PrepareComponent();
+            string dir = Path.Combine(Path.GetTempPath(), "cdbtest_data_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string description = "Konsole " + Path.GetFileName(dir).Substring(13, 8);
+
+            int index = new CdbTorderelDirectorySlimAx().CreateAvailableDirectoryWithUAC(ComponentId, "Data", null, dir, description);
+
+            IConfigAvailableDirectory created = ConfigDBFactory.CreateConfigDBInstance().GetAvailableDirectory(dir, ComponentId, "Data");
+            Assert.Equal(description, created.Description);
+            Assert.Equal(created.InternalIndex, index);
+        }
+
+        [Fact]
+        public void CentralConfigurationLoadsTheConsoleForTheTargetUnc()
+        {
+            InstallConsole();
+            string server = "UTCCS" + Environment.TickCount % 10000;
+            // the central configuration server's share already holds its central configuration folder
+            Directory.CreateDirectory(Path.Combine(TestEnvironment.NewServerFolder(server), "CentralConfiguration"));
+            IConfigDB db = ConfigDBFactory.CreateConfigDBInstance();
+            db.CentralConfigurationServer = server;
+            try
+            {
+                IConfigKey published = ConfigDBFactory.CreateConfigDBInternInstance().GetRootCentralConfiguration().GetKey(@"Components\PublishedDataEnvironments");
+                published.GetKey(@"UTWS01\" + ComponentId + ".Data").GetEntry("Unc").Value = @"\\UTSRV\Daten\Kanzlei";
+
+                Assert.Equal(@"\\UTSRV\Daten\Kanzlei", db.GetCentralConfiguration().GetTargetUnc(ComponentId, "Data", null, null));
+            }
+            finally
+            {
+                db.CentralConfigurationServer = string.Empty;
+            }
+        }
+    }
+}
