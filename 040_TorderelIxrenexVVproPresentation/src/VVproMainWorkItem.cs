@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Torderel.Framework.EventModel;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.ShellExtensions;
 using Torderel.Framework.PresentationModel.SmartParts;
@@ -97,6 +98,69 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             }
 
             shell.Show(this.MainView);
+        }
+
+        /// <summary>The overview's "new application": an empty application in its own work item.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Antrag.Neu", ThreadOption.UserInterface)]
+        public void OnAntragNeu(object sender, EventArgs e)
+        {
+            var dataManager = this.Services.Get<IDataManager>(true);
+            var maske = dataManager.GetNewAntragMaske();
+            maske.Antragsart = "Erstantrag";
+            this.OpenScreen(typeof(AntragNeuView), "Neuer Antrag", new Dictionary<string, object>
+            {
+                { "Torderel.Ixrenex.VVpro.StateKeys.AntragMaske.Titel", "Neuer Antrag" },
+                { "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.AntragMaske", maske }
+            });
+        }
+
+        /// <summary>The overview's "open application": the application of the id in its own work item.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Antrag.Anzeigen", ThreadOption.UserInterface)]
+        public void OnAntragAnzeigen(object sender, DataEventArgs<int> e)
+        {
+            var dataManager = this.Services.Get<IDataManager>(true);
+            var torderelManager = this.Services.Get<ITorderelManager>(true);
+            var antrag = dataManager.ReadAntraegeFuerMandant(torderelManager.CurrentContext.InternalMandantId).FirstOrDefault(a => a.IdVatRefundApplication == e.Data);
+            if (antrag == null)
+            {
+                return;
+            }
+
+            var maske = dataManager.GetNewAntragMaske();
+            maske.idVatRefundApplication = antrag.IdVatRefundApplication;
+            maske.RefundCountry = antrag.IdCountryIsoCode;
+            maske.RefundPeriodStart = antrag.RefundPeriodStart;
+            maske.RefundPeriodEnd = antrag.RefundPeriodEnd;
+            maske.SentDateTime = antrag.SentDateTime;
+            maske.Antragsart = antrag.Typ;
+            maske.ReferenceNumber = antrag.ReferenceNumber;
+            maske.Notiz = antrag.Notiz;
+            maske.IdDetailedBankAccount = antrag.IdDetailedBankAccount;
+            maske.IdRepresentative = antrag.IdRepresentative;
+            var titel = "Antrag " + (antrag.IdCountryIsoCode ?? string.Empty);
+            this.OpenScreen(typeof(AntragNeuView), titel, new Dictionary<string, object>
+            {
+                { "Torderel.Ixrenex.VVpro.StateKeys.AntragMaske.Titel", titel },
+                { "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.AntragMaske", maske }
+            });
+        }
+
+        /// <summary>
+        /// Opens a screen in a child work item of its own (its state given) and shows it in the shell.
+        /// </summary>
+        public ISmartPart OpenScreen(Type viewType, string key, IDictionary<string, object> state)
+        {
+            var child = this.WorkItems.AddNew<UIWorkItem>();
+            VVproPresentations.Register(this.Services.Get<IPresentationManager>(true), child);
+            foreach (var entry in state)
+            {
+                child.State[entry.Key] = entry.Value;
+            }
+
+            child.Run();
+            var view = this.Services.Get<ISmartPartManager>(true).AddNewSmartPart(viewType.FullName + "." + key, viewType, child);
+            this.Services.Get<IShellWorkspace>(true).Show(view);
+            return view;
         }
 
         /// <summary>Shows the main screen when the shell is built.</summary>

@@ -45,6 +45,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             { "VVpro.Zustellvertreter.Delete", "Zustellvertreter löschen" },
             { "VVpro.Unternehmensaktivitaet.Delete", "Unternehmensaktivität entfernen" },
             { "VVpro.CopyPopupMenu", "Kopieren" },
+            { "Torderel.Ixrenex.VVpro.CopyAll", "Alle Einträge kopieren" },
+            { "VVpro.CopySelection", "Markierte Einträge kopieren" },
         };
 
         /// <summary>Registers the presentations not yet known in the work item.</summary>

@@ -21,4 +21,23 @@ namespace Torderel.Raltevan.Interface
 
         dynamic TabeAuswertungen { get; set; }
     }
+
+    /// <summary>Progress display of a wait dialog.</summary>
+    public enum RaltevanProgressStyle
+    {
+        Endless,
+        Marquee
+    }
+
+    /// <summary>Creates wait dialogs that run in a thread of their own.</summary>
+    public interface IRaltevanWaitDialogManager
+    {
+        IRaltevanWaitDlgInOwnThread CreateWaitDialogInOwnThread(object owner, RaltevanProgressStyle style, bool showCancel, bool topMost, bool showPercent);
+    }
+
+    /// <summary>Reads all settings of the analysis outputs.</summary>
+    public interface IEinstellungsService
+    {
+        RaltevanServiceResultValueBase<IEinstellungsDatenAll> GetAllDaten();
+    }
 }

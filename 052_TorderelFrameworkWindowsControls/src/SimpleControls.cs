@@ -166,15 +166,36 @@ namespace Torderel.Framework.Windows.Controls
         }
     }
 
-    /// <summary>A button that opens the command bar template named by its key as drop-down.</summary>
+    /// <summary>A button that opens its popup item (a command bar template of its host) as drop-down menu.</summary>
     public class ExtendedDropDownButton : Button
     {
-        public ICommandBarHost CommandBarHost { get; set; }
+        private ICommandBarHost commandBarHost;
+
+        /// <summary>The host of the button's menu templates; created for the button on first use.</summary>
+        public ICommandBarHost CommandBarHost
+        {
+            get => this.commandBarHost ?? (this.commandBarHost = new Torderel.Framework.Windows.Forms.CommandBars.CommandBarHost("ExtendedDropDownButton_" + Guid.NewGuid().ToString("N")));
+            set => this.commandBarHost = value;
+        }
 
         public WorkItem OwnerWorkItem { get; set; }
 
         /// <summary>The button itself, for callers that attach menus to the inner control.</summary>
         public Control InnerControl => this;
+
+        /// <summary>The menu template (or its platform object) shown when the button is clicked.</summary>
+        public object PopupItem { get; set; }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            var template = this.PopupItem as ICommandBarControlTemplate;
+            if (template != null)
+            {
+                this.CommandBarHost.AttachContextMenu(this, template.Key);
+                this.ContextMenuStrip?.Show(this, new Point(0, this.Height));
+            }
+        }
     }
 
     /// <summary>A button that opens the help topic of its form through the help manager.</summary>

@@ -76,21 +76,24 @@ namespace KDBPro.Console.DataEnvironmentCentral
                     {
                         continue;
                     }
-                    IConfigAvailableDirectory installDirectory;
+                    string machineName, unc, id;
                     try
                     {
-                        installDirectory = dataCategory.GetInstallDirectory();
+                        IConfigAvailableDirectory installDirectory = dataCategory.GetInstallDirectory();
+                        machineName = installDirectory.MachineName ?? string.Empty;
+                        unc = installDirectory.PathDnc;
+                        id = installDirectory.Id;
                     }
-                    catch (ConfigException)
+                    catch (Exception)
                     {
                         continue;   // as in the install environment: a directory that cannot be read is left out
                     }
                     IConfigKey dataPath = environment.GetKey(DataPathKeyName(component.ComponentId, dataCategory.Name));
                     dataPath.GetEntry("ComponentId").Value = component.ComponentId;
                     dataPath.GetEntry("DataCategory").Value = dataCategory.Name;
-                    dataPath.GetEntry("MachineName").Value = installDirectory.MachineName ?? string.Empty;
-                    dataPath.GetEntry("Unc").Value = installDirectory.PathDnc;
-                    dataPath.GetKey("Id").Value = installDirectory.Id;
+                    dataPath.GetEntry("MachineName").Value = machineName;
+                    dataPath.GetEntry("Unc").Value = unc;
+                    dataPath.GetKey("Id").Value = id;
                 }
             }
             environment.GetEntry(LastPublishedEntryName).Value = DateTime.Now.ToString(TimeFormat, CultureInfo.InvariantCulture);

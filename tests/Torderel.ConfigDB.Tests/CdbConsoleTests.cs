@@ -41,6 +41,7 @@ namespace Torderel.ConfigDB.Tests
                 component.ProgDirExtension = "B1502";
                 folder = ConfigDBFactory.CreateConfigDBInstance().GetComponent("B0001502").ProgPath;
             }
+            db.GetComponent("B0001502").GetComponentOrPackageVersionBaseKey(true, true, false).GetKey("InstallInfos").GetEntry("InstallCanceled").Value = 0u;
             Directory.CreateDirectory(folder);
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             foreach (string dll in Directory.GetFiles(bin, "*.dll"))
@@ -95,6 +96,38 @@ namespace Torderel.ConfigDB.Tests
                 published.GetKey(@"UTWS01\" + ComponentId + ".Data").GetEntry("Unc").Value = @"\\UTSRV\Daten\Kanzlei";
 
                 Assert.Equal(@"\\UTSRV\Daten\Kanzlei", db.GetCentralConfiguration().GetTargetUnc(ComponentId, "Data", null, null));
+            }
+            finally
+            {
+                db.CentralConfigurationServer = string.Empty;
+            }
+        }
+
+        [Fact]
+        public void SettingAServerInstallDirectoryStartsThePublishingConsole()
+        {
+            InstallConsole();
+            PrepareComponent();
+            string server = "UTPUB" + Environment.TickCount % 10000;
+            Directory.CreateDirectory(Path.Combine(TestEnvironment.NewServerFolder(server), "CentralConfiguration"));
+            IConfigDB db = ConfigDBFactory.CreateConfigDBInstance();
+            db.CentralConfigurationServer = server;
+            try
+            {
+                db.GetAppSectionCurrentUser(ConfigKeySection.UserEnv).GetKey(@"ConfigDB\IntelligentDataEnvironmentHandling").GetEntry("LastAction").Value = string.Empty;
+                var data = (Torderel.ConfigDB.BusinessLogic.ConfigDataCategory)db.GetComponent(ComponentId).GetDataCategory("Data");
+
+                // what SetInstallDirectory passes on for a data path on a server
+                data.SetInstallDataServer(new Torderel.ConfigDB.Datatypes.DatatypeMachineName(server), new Torderel.ConfigDB.Datatypes.DatatypeDirPathInternalIndex(1));
+
+                IConfigKey environment = ConfigDBFactory.CreateConfigDBInternInstance().GetRootCentralConfiguration()
+                    .GetKey(@"Components\PublishedDataEnvironments\" + Environment.MachineName);
+                for (int wait = 0; wait < 100 && !environment.ExistsEntry("LastPublished"); wait++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    Torderel.ConfigDB.Intern.ConfigDBIntern.ClearAllRuntimeDataBaseStorages();
+                }
+                Assert.True(environment.ExistsEntry("LastPublished"));
             }
             finally
             {

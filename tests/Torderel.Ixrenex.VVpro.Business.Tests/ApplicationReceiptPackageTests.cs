@@ -156,13 +156,17 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
             using (var program = new VVproProgram())
             {
                 program.StartForNewClient();
+                var konto = program.Data.CreateInstance<IDetailedBankAccount>();
+                konto.IdMandant = program.Torderel.CurrentContext.InternalMandantId;
+                konto.OwnerType = "Antragsteller";
+                konto.OwnerName = "Muster GmbH";
+                konto.Iban = "DE89370400440532013000";
+                konto.Bic = "COBADEFFXXX";
+                konto.Currency = "EUR";
+                konto.IsActive = true;
+                konto = program.Data.WriteDetailedBankAccount(konto);
                 var antrag = NewAntrag(program, "BE");
-                antrag.IdDetailedBankAccount = 1;
-                antrag.OwnerType = "Antragsteller";
-                antrag.OwnerName = "Muster GmbH";
-                antrag.IBAN = "DE89370400440532013000";
-                antrag.BIC = "COBADEFFXXX";
-                antrag.Currency = "EUR";
+                antrag.IdDetailedBankAccount = konto.IdDetailedBankAccount;
                 var nace = program.Data.GetNewNaceCode();
                 nace.Code = "62.01";
                 antrag.NaceCodes = new List<INaceCode> { nace };
@@ -184,7 +188,7 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
                 Assert.True(program.Get<IConfigChangedManager>().HasVATRefundApplicationPackageChanged(paket));
                 program.Screen.State[Key + "AntragPaket.SaveAntragPaket"] = paket;
                 program.Screen.State[Key + "Antragspaket.DoPacketValidation"] = paket.Id;
-                Assert.Equal(validationResults.Nothing, program.Screen.State[VVproBusinessLogic.ValidationResultKey]);
+                Assert.True(validationResults.Nothing.Equals(program.Screen.State[VVproBusinessLogic.ValidationResultKey]), string.Join(",", program.Messages.ToolWindow));
                 Assert.Equal(1, program.Data.ReadSingleVATRefundApplicationPackage(paket.Id).PaketValidierungErfolgreichMitVersion);
 
                 program.Screen.State[Key + "Protokoll.RunUpdateReferenceNumbers"] = paket.Id;

@@ -22,8 +22,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         public ShellFixture()
         {
             // a fresh case store (appSettings Torderel.Raltevan.Unternehmensanalyse.DataPath of this assembly's .config)
-            if (System.IO.Directory.Exists("anse-test-data"))
-                System.IO.Directory.Delete("anse-test-data", true);
+            if (System.IO.Directory.Exists(DataFolder))
+                System.IO.Directory.Delete(DataFolder, true);
             var ready = new ManualResetEvent(false);
             ShellApplication<UIWorkItem> application = null;
             this.thread = new Thread(() =>
@@ -58,6 +58,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.True(ready.WaitOne(90000), "the shell did not come up");
             Assert.True(this.failure == null, "the shell failed: " + this.failure);
         }
+
+        /// <summary>The case store's folder (the relative setting is taken beside the program).</summary>
+        public static readonly string DataFolder = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-data");
 
         public ShellApplication<UIWorkItem> ShellApp { get; private set; }
 

@@ -50,7 +50,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         private static DataTable Stored(string table)
         {
             var data = new DataSet();
-            string file = Path.Combine("anse-test-data", "Faelle.xml");
+            string file = Path.Combine(ShellFixture.DataFolder, "Faelle.xml");
             if (!File.Exists(file)) return null;
             data.ReadXml(file, XmlReadMode.ReadSchema);
             return data.Tables[table];

@@ -3,10 +3,10 @@ using System.IO;
 using System.Windows;
 using Torderel.VGS.ClientPlugIn.Presentation.Wpf.GuiParts.Converter;
 using Microsoft.Win32;
-using Environment = System.Environment;
 
 namespace Torderel.ProCheckViewer.Presentation
 {
+    using Environment = System.Environment;
 
     public partial class ExceptionWindow : Window
     {

@@ -47,7 +47,7 @@ namespace Torderel.Ixrenex.VVpro.Business
                 || (currentData.UseProRata && !Same(saved.ProRataRate, currentData.ProRataRate))
                 || saved.IdSupplier != currentData.IdSupplier
                 || (currentData.IdSupplier == 0 && !Same(saved.NameFree, currentData.NameFree))
-                || (saved.MaskeDigitalerBeleg?.IdDigitalerBelegBlob ?? 0) != (currentData.MaskeDigitalerBeleg?.IdDigitalerBelegBlob ?? 0)
+                || Math.Max(saved.MaskeDigitalerBeleg?.IdDigitalerBelegBlob ?? 0, 0) != Math.Max(currentData.MaskeDigitalerBeleg?.IdDigitalerBelegBlob ?? 0, 0)
                 || (saved.MaskeDigitalerBeleg == null) != (currentData.MaskeDigitalerBeleg == null)
                 || !SameGoods(saved, currentData);
         }

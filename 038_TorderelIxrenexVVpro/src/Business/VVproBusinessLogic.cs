@@ -20,7 +20,7 @@ namespace Torderel.Ixrenex.VVpro.Business
     /// (masks and overviews). Data that is already sent is deleted only when the usage control
     /// allows it.
     /// </summary>
-    public class VVproBusinessLogic : Controller
+    public partial class VVproBusinessLogic : Controller
     {
         public const string KeyPrefix = "Torderel.Ixrenex.VVpro.StateKeys.";
         public const string AntragUebersichtKey = KeyPrefix + "GUIAnbindung.AntragUebersicht";
@@ -341,13 +341,14 @@ namespace Torderel.Ixrenex.VVpro.Business
                 }
             }
 
-            if (dm == null || dm.IdDigitalerBeleg != 0)
+            // A new digital receipt of the mask has no ids yet (0, or -1 as the data layer creates it).
+            if (dm == null || dm.IdDigitalerBeleg > 0)
             {
                 return;
             }
 
             var bytes = dm.GetBelegBlob();
-            if (dm.IdDigitalerBelegBlob == 0 && bytes != null)
+            if (dm.IdDigitalerBelegBlob <= 0 && bytes != null)
             {
                 var blob = data.CreateInstance<IDigitalerBelegBlob>();
                 blob.FileBinary = bytes;

@@ -7,8 +7,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 {
     /// <summary>
     /// The cases (Fälle) of the company analysis and their periods, kept as a data set in the
-    /// analysis' data folder (appSettings "Torderel.Raltevan.Unternehmensanalyse.DataPath", by
-    /// default the user's local application data).
+    /// analysis' data folder (appSettings "Torderel.Raltevan.Unternehmensanalyse.DataPath", relative to the
+    /// program's folder or rooted; by default the user's local application data).
     /// </summary>
     internal static class AnseCaseStore
     {
@@ -24,6 +24,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                 if (string.IsNullOrEmpty(path))
                 {
                     path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Torderel", "Raltevan", "Unternehmensanalyse");
+                }
+                else if (!Path.IsPathRooted(path))
+                {
+                    // A relative setting is taken relative to the program's folder.
+                    path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
                 }
                 Directory.CreateDirectory(path);
                 return path;

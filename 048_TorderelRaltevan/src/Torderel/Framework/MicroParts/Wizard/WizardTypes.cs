@@ -63,9 +63,12 @@ namespace Torderel.Framework.MicroParts.Wizard
             get { return State != WizardNodeState.Disabled && State != WizardNodeState.Hidden && State != WizardNodeState.Invisible; }
         }
 
-        public WizardNode AddNode(string key, string text, ISmartPart smartPart, string infoText, WizardNodeState state)
+        /// <summary>Any object the caller keeps with the step.</summary>
+        public object Tag { get; set; }
+
+        public WizardNode AddNode(string key, string text, ISmartPart smartPart, string infoText, WizardNodeState state = WizardNodeState.Enabled, object tag = null)
         {
-            var node = new WizardNode(key, text, smartPart, infoText, state) { Parent = this };
+            var node = new WizardNode(key, text, smartPart, infoText, state) { Parent = this, Tag = tag };
             children.Add(node);
             return node;
         }
@@ -114,7 +117,8 @@ namespace Torderel.Framework.MicroParts.Wizard
         event EventHandler<WizardCancelSelectionEventArgs> HelpRequested;
         event EventHandler<WizardCancelSelectionEventArgs> UserButtonClicked;
 
-        WizardNode AddNode(string key, string text, ISmartPart smartPart, string infoText, WizardNodeState state);
+        /// <summary>Adds a step; <paramref name="tag"/> is kept with it for the caller.</summary>
+        WizardNode AddNode(string key, string text, ISmartPart smartPart, string infoText, WizardNodeState state = WizardNodeState.Enabled, object tag = null);
         void ClearNodes();
         void UpdateTree(WizardNode node);
         void SelectStep(WizardNode node);

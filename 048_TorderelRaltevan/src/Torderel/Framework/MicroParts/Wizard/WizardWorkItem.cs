@@ -46,9 +46,9 @@ namespace Torderel.Framework.MicroParts.Wizard
         public event EventHandler<WizardCancelSelectionEventArgs> HelpRequested;
         public event EventHandler<WizardCancelSelectionEventArgs> UserButtonClicked;
 
-        public WizardNode AddNode(string key, string text, ISmartPart smartPart, string infoText, WizardNodeState state)
+        public WizardNode AddNode(string key, string text, ISmartPart smartPart, string infoText, WizardNodeState state = WizardNodeState.Enabled, object tag = null)
         {
-            var node = new WizardNode(key, text, smartPart, infoText, state);
+            var node = new WizardNode(key, text, smartPart, infoText, state) { Tag = tag };
             nodes.Add(node);
             RefreshSteps();
             return node;

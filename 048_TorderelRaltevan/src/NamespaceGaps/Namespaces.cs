@@ -66,9 +66,8 @@ namespace Torderel.Unternehmensanalyse.FileConcatenate { }
 namespace Torderel.Irw.Kernel
 {
   /// <summary>Result of an IRW service call carrying one value.</summary>
-  public class ServiceResultValueBase<T>
+  public class ServiceResultValueBase<T> : Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<T>
   {
-    public T Value { get; set; }
   }
 
   /// <summary>Base of the IRW work items.</summary>

@@ -1,0 +1,71 @@
+namespace Torderel.Ixrenex.VVpro.Business
+{
+    using System;
+    using Torderel.Framework.ObjectBuilder;
+    using Torderel.Framework.PlugInModel;
+    using Torderel.Framework.PresentationModel;
+    using Torderel.Framework.PresentationModel.SmartParts;
+    using Torderel.Framework.PresentationModel.Workspaces;
+    using Torderel.Framework.ServiceModel;
+    using Torderel.Framework.WorkItemModel;
+    using Torderel.Ixrenex.VVpro.Interface;
+
+    /// <summary>
+    /// Opens the settings: a settings work item (with the business logic) under the root work
+    /// item holds the client's settings mask, marked with the page to open directly (a
+    /// representative, a bank account - -1 for a new one - or a representative's registration),
+    /// and the settings screen of the presentation plug-in is shown in the shell.
+    /// </summary>
+    [Service(typeof(IVVproSettingsManager))]
+    public class VVproSettingsManager : IVVproSettingsManager
+    {
+        public const string SettingsWorkItemKey = "Torderel.Ixrenex.VVpro.WorkItemKeys.Einstellungen";
+        public const string SettingsViewTypeName = "Torderel.Ixrenex.VVpro.Presentation.EinstellungenView, Torderel.Ixrenex.VVpro.Presentation";
+
+        private readonly WorkItem workItem;
+
+        [InjectionConstructor]
+        public VVproSettingsManager([ServiceDependency] WorkItem workItem)
+        {
+            this.workItem = workItem;
+        }
+
+        /// <summary>The settings work item of the last opening.</summary>
+        public UIWorkItem SettingsWorkItem { get; private set; }
+
+        public void ShowSettingsManager(settingsStartPage startPage, bool erstbestückungsModus, int? idLoadedZV)
+        {
+            var root = this.workItem.RootWorkItem ?? this.workItem;
+            var existing = root.WorkItems.Get<UIWorkItem>(SettingsWorkItemKey);
+            existing?.Terminate();
+
+            var settings = root.WorkItems.AddNew<UIWorkItem>(SettingsWorkItemKey);
+            var logic = settings.Items.AddNew<VVproBusinessLogic>();
+            var maske = logic.LoadEinstellungen();
+            maske.Parameter = erstbestückungsModus ? "Erstbestueckung" : startPage.ToString();
+            switch (startPage)
+            {
+                case settingsStartPage.Zustellvertreter:
+                    maske.LoadZustellvertreterDirect = idLoadedZV;
+                    break;
+                case settingsStartPage.Bankverbindung:
+                    maske.LoadBankverbindungDirect = idLoadedZV;
+                    break;
+                case settingsStartPage.ZustellvertreterRegistrierungsprozess:
+                    maske.LoadZustellvertreterRegistrierungsprozessDirect = idLoadedZV;
+                    break;
+            }
+
+            settings.State[VVproBusinessLogic.EinstellungenMaskeKey] = maske;
+            this.SettingsWorkItem = settings;
+
+            var smartParts = settings.Services.Get<ISmartPartManager>();
+            var shell = settings.Services.Get<IShellWorkspace>();
+            var viewType = Type.GetType(SettingsViewTypeName, false);
+            if (smartParts != null && shell != null && viewType != null)
+            {
+                shell.Show(smartParts.AddNewSmartPart(SettingsWorkItemKey, viewType, settings));
+            }
+        }
+    }
+}

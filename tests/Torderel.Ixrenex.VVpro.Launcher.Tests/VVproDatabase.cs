@@ -1,0 +1,89 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace Torderel.Ixrenex.VVpro.Launcher.Tests
+{
+    /// <summary>
+    /// The database of the launcher's configuration (bin/Torderel.Ixrenex.VVpro.Launcher.exe.config): database
+    /// vvpro and user vvpro on the MariaDB server of 127.0.0.1, with the data layer's tables and procedures
+    /// (032_TorderelIxrenexVVproData/sql) loaded when the database is new. Runs the mysql client as root (unix
+    /// socket), as on a machine where only mysqld_safe was started.
+    /// </summary>
+    internal static class VVproDatabase
+    {
+        private static readonly object Sync = new object();
+        private static bool created;
+
+        public static void EnsureCreated()
+        {
+            lock (Sync)
+            {
+                if (created)
+                {
+                    return;
+                }
+
+                Mysql(null,
+                    "CREATE DATABASE IF NOT EXISTS vvpro CHARACTER SET utf8mb4;" +
+                    "CREATE USER IF NOT EXISTS 'vvpro'@'127.0.0.1' IDENTIFIED BY 'vvpro';" +
+                    "CREATE USER IF NOT EXISTS 'vvpro'@'localhost' IDENTIFIED BY 'vvpro';" +
+                    "GRANT ALL PRIVILEGES ON vvpro.* TO 'vvpro'@'127.0.0.1', 'vvpro'@'localhost';" +
+                    "FLUSH PRIVILEGES;");
+                if (Mysql(null, "SELECT COUNT(*) FROM information_schema.tables WHERE table_schema = 'vvpro'") == "0")
+                {
+                    foreach (string script in new[] { "01_tables.sql", "02_crud_procedures.sql", "03_custom_procedures.sql" })
+                    {
+                        Mysql("vvpro", File.ReadAllText(Path.Combine(ScriptDirectory(), script)));
+                    }
+                }
+
+                created = true;
+            }
+        }
+
+        /// <summary>Runs SQL as root in the vvpro database; the rows come back tab-separated.</summary>
+        public static string Mysql(string sql) => Mysql("vvpro", sql);
+
+        private static string Mysql(string database, string sql)
+        {
+            var startInfo = new ProcessStartInfo("mysql", "-uroot --batch --skip-column-names" + (database == null ? string.Empty : " " + database))
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            using (Process process = Process.Start(startInfo))
+            {
+                process.StandardInput.Write(sql);
+                process.StandardInput.Close();
+                string output = process.StandardOutput.ReadToEnd();
+                string error = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                if (process.ExitCode != 0)
+                {
+                    throw new InvalidOperationException("mysql failed: " + error);
+                }
+
+                return output.Trim();
+            }
+        }
+
+        private static string ScriptDirectory()
+        {
+            string directory = AppDomain.CurrentDomain.BaseDirectory;
+            while (directory != null && !Directory.Exists(Path.Combine(directory, "032_TorderelIxrenexVVproData", "sql")))
+            {
+                directory = Path.GetDirectoryName(directory.TrimEnd(Path.DirectorySeparatorChar));
+            }
+
+            if (directory == null)
+            {
+                throw new DirectoryNotFoundException("032_TorderelIxrenexVVproData/sql not found above " + AppDomain.CurrentDomain.BaseDirectory);
+            }
+
+            return Path.Combine(directory, "032_TorderelIxrenexVVproData", "sql");
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Linq;
+using Torderel.ProCheckViewer.Business;
+using Torderel.ProCheckViewer.Environment;
+using Torderel.VGS.BusinessCore.DataExchange;
+using Torderel.VGS.Data;
+using Torderel.VGS.DataContracts;
+using Xunit;
+
+namespace Torderel.VGS.Wpf.Tests
+{
+    /// <summary>
+    /// 008: the viewer's archive search (SearchControllerViewer over the Importer) and the hand-over to ProCheck.
+    /// </summary>
+    public class ViewerTests : IDisposable
+    {
+        private readonly string archive = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N") + ".zip");
+
+        public void Dispose()
+        {
+            File.Delete(archive);
+        }
+
+        /// <summary>An archive as the Exporter writes it: tree.xml and one XML entry per process.</summary>
+        private void WriteArchive(params Process[] processes)
+        {
+            var tree = new TreeEntryList();
+            foreach (Process process in processes)
+                tree.Add(new TreeEntry { TreeEntryID = tree.Count + 1, TreeEntryUniqueID = process.UniqueID + "-t", TreeEntryName = process.ProcessName, TreeEntryVisibleKZ = 1, ProcessUniqueID = process.UniqueID });
+            using (var zip = ZipArchiveExtension.CreateArchive(archive))
+            {
+                zip.WriteContent(DataExchangeBase.TreeZipContentName, DataSerializer.Serialize(tree));
+                foreach (Process process in processes)
+                    zip.WriteContent(process.UniqueID.ToLowerInvariant() + ".xml", DataSerializer.Serialize<IProcess>(process));
+            }
+        }
+
+        private static Process SampleProcess(string uniqueId, string name)
+        {
+            var process = new Process { ProcessID = -1, UniqueID = uniqueId, Version = 1, ProcessName = name, AnlageDatum = new DateTime(2020, 1, 2), AenderungDatum = new DateTime(2020, 1, 3) };
+            process.ActivitiesBase.Add(new ActivityBase { ActivityID = -1, ActivityUniqueID = uniqueId + "-h", ActivityType = 0, ActivityName = "Prozessinformationen", ActivityDetail = "Kopf" });
+            process.ActivitiesBase.Add(new ActivityBase { ActivityID = -2, ActivityUniqueID = uniqueId + "-1", ActivityType = 1, ActivityNr = "1", ActivityName = "Belege anfordern", ActivityDetail = "Alle Belege des Jahres anfordern", ActivityCheckKZ = 1 });
+            process.ActivitiesBase.Add(new ActivityBase { ActivityID = -3, ActivityUniqueID = uniqueId + "-2", ActivityType = 1, ActivityNr = "2", ActivityName = "Kontoauszuege pruefen", ActivityDetail = "Auszuege auf Vollstaendigkeit pruefen", ActivityCheckKZ = 1 });
+            process.RecalcActivities();
+            return process;
+        }
+
+        [Fact]
+        public void SearchFindsPointsOfAllArchivedProcessesAndMapsTheirIds()
+        {
+            WriteArchive(SampleProcess("p-a", "Jahresabschluss GmbH"), SampleProcess("p-b", "Lohn Belege"));
+
+            using (var importer = new Importer(archive, null))
+            {
+                var search = new SearchControllerViewer(importer);
+
+                var hits = search.Search(null, "vollstaendigkeit");
+                Assert.Equal(new[] { "Kontoauszuege pruefen", "Kontoauszuege pruefen" }, hits.Select(h => h.ProzesspunktBezeichnung));
+                Assert.Equal(new[] { "p-a", "p-b" }, hits.Select(h => search.GetUniqueId(h.ProcessID)));
+
+                // The process name is found on the header point, shown as the process information.
+                var byName = search.Search(new[] { (int)ISearchType.ProcessName }, "lohn");
+                Assert.Equal("Prozessinformationen", byName.OfType<ProcessSearch>().Single().ProzesspunktBezeichnung);
+                Assert.Equal("p-b", search.GetUniqueId(byName.OfType<ProcessSearch>().Single().ProcessID));
+
+                Assert.Null(search.Search(null, string.Empty));
+                Assert.Equal(string.Empty, search.GetUniqueId(3));
+            }
+        }
+
+        [Fact]
+        public void HandOverToProCheckReportsMissingFileAndMissingProCheck()
+        {
+            Assert.Equal(ImportSuccess.FileNotFound, ProCheck.Import(archive));
+
+            // ProCheck is not installed here, so its start cannot succeed.
+            WriteArchive(SampleProcess("p-c", "Lohn"));
+            Assert.False(ProCheck.IsInstalled);
+            Assert.Equal(ImportSuccess.NotStarted, ProCheck.Import(archive));
+        }
+    }
+}
