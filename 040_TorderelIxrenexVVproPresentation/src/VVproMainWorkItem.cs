@@ -158,6 +158,20 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             }
 
             child.Run();
+
+            // Services of the view's constructor that are registered on demand (plug-in services)
+            // are created first, so that the builder hands the view the service itself.
+            foreach (var constructor in viewType.GetConstructors())
+            {
+                foreach (var parameter in constructor.GetParameters())
+                {
+                    if (parameter.ParameterType.IsInterface)
+                    {
+                        this.Services.Get(parameter.ParameterType, false);
+                    }
+                }
+            }
+
             var view = this.Services.Get<ISmartPartManager>(true).AddNewSmartPart(viewType.FullName + "." + key, viewType, child);
             this.Services.Get<IShellWorkspace>(true).Show(view);
             return view;

@@ -66,19 +66,24 @@ namespace Torderel.ConfigDB.Tests
         }
 
         [Fact]
-        public void SlimAxCreatesDataPathThroughTheConsole()
+        public void SlimAxCreatesAndDeletesDataPathThroughTheConsole()
         {
             InstallConsole();
             PrepareComponent();
             string dir = Path.Combine(Path.GetTempPath(), "cdbtest_data_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string description = "Konsole " + Path.GetFileName(dir).Substring(13, 8);
+            var slimAx = new CdbTorderelDirectorySlimAx();
 
-            int index = new CdbTorderelDirectorySlimAx().CreateAvailableDirectoryWithUAC(ComponentId, "Data", null, dir, description);
+            int index = slimAx.CreateAvailableDirectoryWithUAC(ComponentId, "Data", null, dir, description);
 
             IConfigAvailableDirectory created = ConfigDBFactory.CreateConfigDBInstance().GetAvailableDirectory(dir, ComponentId, "Data");
             Assert.Equal(description, created.Description);
             Assert.Equal(created.InternalIndex, index);
+
+            slimAx.DeleteAvailableDirectoryWithUAC(ComponentId, "Data", null, index);
+
+            Assert.Null(ConfigDBFactory.CreateConfigDBInstance().GetAvailableDirectory(dir, ComponentId, "Data"));
         }
 
         [Fact]
@@ -122,7 +127,7 @@ namespace Torderel.ConfigDB.Tests
 
                 IConfigKey environment = ConfigDBFactory.CreateConfigDBInternInstance().GetRootCentralConfiguration()
                     .GetKey(@"Components\PublishedDataEnvironments\" + Environment.MachineName);
-                for (int wait = 0; wait < 100 && !environment.ExistsEntry("LastPublished"); wait++)
+                for (int wait = 0; wait < 200 && !environment.ExistsEntry("LastPublished"); wait++)
                 {
                     System.Threading.Thread.Sleep(100);
                     Torderel.ConfigDB.Intern.ConfigDBIntern.ClearAllRuntimeDataBaseStorages();

@@ -191,10 +191,19 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
                 Assert.True(validationResults.Nothing.Equals(program.Screen.State[VVproBusinessLogic.ValidationResultKey]), string.Join(",", program.Messages.ToolWindow));
                 Assert.Equal(1, program.Data.ReadSingleVATRefundApplicationPackage(paket.Id).PaketValidierungErfolgreichMitVersion);
 
+                // Reference numbers come from the BZSt protocol: an unsent package has none.
                 program.Screen.State[Key + "Protokoll.RunUpdateReferenceNumbers"] = paket.Id;
-                Assert.Equal("P" + paket.Id + "-BE-" + saved.IdVatRefundApplication, program.Data.ReadSingleVATRefundApplication(saved.IdVatRefundApplication).ReferenceNumber);
+                Assert.Null(program.Data.ReadSingleVATRefundApplication(saved.IdVatRefundApplication).ReferenceNumber);
+                Assert.Contains("EVV00103", program.Messages.ToolWindow);
                 var overview = (List<IAntragsPaketUebersicht>)program.Screen.State[VVproBusinessLogic.PaketUebersichtKey];
                 Assert.Equal(1, overview.Single().AnzahlVerknuepfterAntraege);
+
+                string report = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vvpro-auswertung-" + Guid.NewGuid() + ".html");
+                program.Get<IAuswertungen>().ErzeugeAuswertungFuerPaket(report, paket.Id);
+                string html = System.IO.File.ReadAllText(report);
+                System.IO.File.Delete(report);
+                Assert.Contains("Paket 2019", html);
+                Assert.Contains("BE", html);
             }
         }
 

@@ -61,8 +61,20 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
                 Assert.Equal("127.0.0.1", program.Get<IVVproEinstellungenManager>().ReadEinstellung(EinstellungenScope.Global, Einstellungen.ProxyAddress));
                 Assert.Equal(mandant, program.Torderel.Applicant.IdMandant);
 
+                // Bank accounts from SDD: a new IBAN is taken over, a known one not twice.
+                var sddKonto = new Torderel.Ixrenex.VVpro.ExternalComponents.Bankverbindung { AdressatId = System.Guid.NewGuid(), AdressatBezeichnung = "Muster GmbH", IBAN = "AT61 1904 3002 3457 3201", BIC = "BKAUATWW", Waehrung = "EUR" };
+                var known = new Torderel.Ixrenex.VVpro.ExternalComponents.Bankverbindung { AdressatId = sddKonto.AdressatId, AdressatBezeichnung = "Muster GmbH", IBAN = "DE89370400440532013000" };
+                var adressat = InterfaceDouble<Torderel.Ixrenex.VVpro.ExternalComponents.ISddAdressat>.Create(new Dictionary<string, System.Func<object[], object>>
+                {
+                    { "Bankverbindungen", args => new List<Torderel.Ixrenex.VVpro.ExternalComponents.Bankverbindung> { sddKonto, known } }
+                });
+                settings.State[VVproBusinessLogic.KeyPrefix + "GUIAnbindung.UebergabeBankkontoAusSDD"] = new List<Torderel.Ixrenex.VVpro.ExternalComponents.ISddAdressat> { adressat };
+                var withSdd = (IEinstellungenMaske)settings.State[VVproBusinessLogic.EinstellungenMaskeKey];
+                Assert.Equal(new[] { "AT611904300234573201", "DE89370400440532013000" }, withSdd.Bankaccounts.Select(b => b.IBAN).OrderBy(i => i).ToArray());
+                shown = withSdd;
+
                 // A bank account in use by an application is not deleted: it is listed as not deletable.
-                int idKonto = shown.Bankaccounts.Single().Id;
+                int idKonto = shown.Bankaccounts.Single(b => b.IBAN.StartsWith("DE")).Id;
                 var antrag = program.Data.GetNewAntragMaske();
                 antrag.RefundCountry = "IT";
                 antrag.IdDetailedBankAccount = idKonto;

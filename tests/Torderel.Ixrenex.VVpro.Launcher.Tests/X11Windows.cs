@@ -11,7 +11,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
     /// The shown top-level windows of the X display (DISPLAY), and closing one the way a window manager does
     /// (WM_DELETE_WINDOW).
     /// </summary>
-    internal static class X11Windows
+    internal static partial class X11Windows
     {
         [DllImport("libX11")] private static extern IntPtr XOpenDisplay(IntPtr name);
         [DllImport("libX11")] private static extern int XCloseDisplay(IntPtr display);

@@ -78,8 +78,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             DataRow created = Assert.Single(Stored("Zeitraeume").Rows.Cast<DataRow>(), row => (string)row["Bezeichnung"] == bezeichnung);
             Assert.Equal(20230101, created["DateFrom"]);
             Assert.Equal(20231231, created["DateTo"]);
-            // open (1), version 1
-            Assert.Equal(1001, created["HiLoKey"]);
+            // status 1 (* 100), version 1
+            Assert.Equal(101, created["HiLoKey"]);
             Assert.Equal(3, created["Dialog"]);
             Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
         }
@@ -142,6 +142,94 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             var nextView = (Control)((Torderel.Raltevan.BusinessComponents.Common.StandardUI.Interface.IViewSelectQueryable)next).SelectableSmartPart.PlatformObject;
             Assert.Equal(70m, shell.OnUi(() => ShellFixture.Find<NumericUpDown>(nextView, "numGrenze0").Value));
             shell.OnUi(() => next.Terminate());
+        }
+
+        /// <summary>Job 4: a period and the ones after it are renamed through the "rename period" dialog.</summary>
+        [Fact]
+        public void RenamePeriodDialogRenamesThePeriodAndTheLaterOnes()
+        {
+            var periods = shell.OnUi(() => shell.Root.Services.Get<Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface.IAllPeriodReadService>());
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20210101, 20211231, 107, 0, "alt 2021", 1));
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20220101, 20221231, 107, 0, "alt 2022", 1));
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "PeriodRenameDlgWorkItem");
+            shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.PeriodRenameDlgSettings"] =
+                new System.Collections.Generic.List<string> { PeriodLine("01.01.2021", "31.12.2021", "alt 2021"), PeriodLine("01.01.2022", "31.12.2022", "alt 2022") });
+
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form dialog = shell.WaitForFormWith("PeriodRenameSmartPart", running);
+            shell.OnUi(() =>
+            {
+                Assert.Equal("alt 2021", ShellFixture.Find<TextBox>(dialog, "txtBezeichnung").Text);
+                ShellFixture.Find<TextBox>(dialog, "txtBezeichnung").Text = "Planung";
+                ShellFixture.Find<CheckBox>(dialog, "chkAllAfter").Checked = true;
+                ShellFixture.Find<Button>(dialog, "btnOk").PerformClick();
+            });
+
+            var renamed = Stored("Zeitraeume").Rows.Cast<DataRow>().Where(row => (int)row["HiLoKey"] == 107).ToArray();
+            Assert.Equal(new[] { "Planung", "Planung" }, renamed.Select(row => (string)row["Bezeichnung"]).ToArray());
+            Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
+        }
+
+        /// <summary>A line of the period list (fixed columns: from, to, level letter, version, number, name, period set).</summary>
+        private static string PeriodLine(string from, string to, string name, string version = "07")
+        {
+            return (from + "  " + to + "  I      " + version + "   D0001  " + name.PadRight(25) + "      00  ").PadRight(100);
+        }
+
+        /// <summary>Job 4: a period is carried into the next year through the "copy period" dialog.</summary>
+        [Fact]
+        public void CopyPeriodDialogCopiesThePeriodIntoTheNextYear()
+        {
+            var periods = shell.OnUi(() => shell.Root.Services.Get<Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface.IAllPeriodReadService>());
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20150101, 20151231, 105, 0, "Ist 2015", 1));
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "PeriodCopyDlgWorkItem");
+            // mode 2: into the next year
+            shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.PeriodCopyDlgSettings"] =
+                new System.Collections.Generic.List<string> { "2", PeriodLine("01.01.2015", "31.12.2015", "Ist 2015", "05") });
+
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form dialog = shell.WaitForFormWith("PeriodCopySmartPart", running);
+            shell.OnUi(() =>
+            {
+                // the first free version of the new year
+                Assert.Equal("1", ShellFixture.Find<TextBox>(dialog, "txtVersion").Text);
+                ShellFixture.Find<TextBox>(dialog, "txtBezeichnung").Text = "Ist 2016";
+                ShellFixture.Find<Button>(dialog, "btnOk").PerformClick();
+            });
+
+            DataRow copy = Assert.Single(Stored("Zeitraeume").Rows.Cast<DataRow>(), row => (int)row["DateFrom"] == 20160101);
+            Assert.Equal(20161231, copy["DateTo"]);
+            Assert.Equal(101, copy["HiLoKey"]);
+            Assert.Equal("Ist 2016", copy["Bezeichnung"]);
+            Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
+        }
+
+        /// <summary>Job 4: the first months of a year are added up to a period through the month addition dialog.</summary>
+        [Fact]
+        public void MonthAdditionAddsTheFirstMonthsUpToAPeriod()
+        {
+            var periods = shell.OnUi(() => shell.Root.Services.Get<Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface.IAllPeriodReadService>());
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20190101, 20191231, 101, 0, "Ist 2019", 1));
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20190101, 20190131, 101, 0, "Januar", 1));
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20190201, 20190228, 101, 0, "Februar", 1));
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20190301, 20190331, 101, 0, "März", 1));
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "MonthAdditionWorkItem");
+
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form dialog = shell.WaitForFormWith("MonthAdditionTabSmartPart", running);
+            shell.OnUi(() =>
+            {
+                var zeitraum = ShellFixture.Find<ComboBox>(dialog, "cboZeitraum");
+                zeitraum.SelectedIndex = zeitraum.Items.Cast<string>().ToList().FindIndex(text => text.StartsWith("20190101 - 20191231"));
+                ShellFixture.Find<NumericUpDown>(dialog, "numMonate").Value = 3;
+                ShellFixture.Find<TextBox>(dialog, "txtBezeichnung").Text = "Q1 2019";
+                ShellFixture.Find<Button>(dialog, "btnOk").PerformClick();
+            });
+
+            DataRow added = Assert.Single(Stored("Zeitraeume").Rows.Cast<DataRow>(), row => (int)row["DateFrom"] == 20190101 && (int)row["DateTo"] == 20190331);
+            Assert.Equal(101, added["HiLoKey"]);
+            Assert.Equal("Q1 2019", added["Bezeichnung"]);
+            Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
         }
     }
 }

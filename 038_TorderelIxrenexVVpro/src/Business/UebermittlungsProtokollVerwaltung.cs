@@ -49,21 +49,22 @@ namespace Torderel.Ixrenex.VVpro.Business
             }
         }
 
-        /// <summary>Downloads the protocols of the packages from the BZSt server into the database (a package already holding one is skipped).</summary>
+        /// <summary>Downloads the protocols of the sent packages from the BZSt server into the database (a package already holding one is skipped).</summary>
         public void DownloadProtocol(IEnumerable<int> idVatRefundApplicationPackageId)
         {
             var data = this.Data;
-            var client = new Elma5Client(this.workItem.Services.Get<IVVproEinstellungenManager>());
+            Elma5Client client = null;
             foreach (int id in idVatRefundApplicationPackageId)
             {
                 var paket = data.ReadSingleVATRefundApplicationPackage(id);
                 var blobs = data.ReadPaketBlobFuerPaket(id);
                 var xml = blobs.FirstOrDefault(b => b.FileTyp == PackageFileType);
-                if (paket == null || xml == null || blobs.Any(b => b.FileTyp == ProtocolFileType))
+                if (paket == null || !paket.SentDateTime.HasValue || xml == null || blobs.Any(b => b.FileTyp == ProtocolFileType))
                 {
                     continue;
                 }
 
+                client = client ?? new Elma5Client(this.workItem.Services.Get<IVVproEinstellungenManager>());
                 string account = this.Account(paket);
                 string name = Path.GetFileNameWithoutExtension(xml.FileName) + ".mrp";
                 byte[] content = client.DownloadProtocol(account, name);

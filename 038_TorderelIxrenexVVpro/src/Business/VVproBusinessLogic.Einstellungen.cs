@@ -284,6 +284,56 @@ namespace Torderel.Ixrenex.VVpro.Business
             shown.SupplierNoDelete = string.Join(";", noDeleteSupplier);
         }
 
+        /// <summary>The bank accounts the client's SDD addressees hold, published for the SDD bank account screen.</summary>
+        public IList<Torderel.Ixrenex.VVpro.ExternalComponents.ISddAdressat> LoadSddBankkonten()
+        {
+            Guid sddMandant;
+            var sdd = this.Services.Get<Torderel.Ixrenex.VVpro.ExternalComponents.ISddAccess>();
+            var list = sdd != null && Guid.TryParse(this.Torderel.CurrentContext.SddMandantGuid, out sddMandant)
+                ? sdd.GetSddAdressatenFromMandant(sddMandant)
+                : new List<Torderel.Ixrenex.VVpro.ExternalComponents.ISddAdressat>();
+            this.WorkItemOrFail.State[KeyPrefix + "GUIAnbindung.UebergebeneSDDBankkontoAnzeigen"] = list;
+            return list;
+        }
+
+        /// <summary>The SDD bank accounts handed over become the client's bank accounts (one with an IBAN the client has is not added again).</summary>
+        [StateChanged(KeyPrefix + "GUIAnbindung.UebergabeBankkontoAusSDD")]
+        public void OnUebergabeBankkontoAusSDD(object sender, StateChangedEventArgs e)
+        {
+            var adressaten = e.NewValue as IList<Torderel.Ixrenex.VVpro.ExternalComponents.ISddAdressat>;
+            if (adressaten == null)
+            {
+                return;
+            }
+
+            var data = this.Data;
+            int idMandant = this.Mandant;
+            var ibans = new HashSet<string>(data.ReadBankverbindungFuerMandant(idMandant).Select(b => (b.Iban ?? string.Empty).Replace(" ", string.Empty)), StringComparer.OrdinalIgnoreCase);
+            foreach (var bank in adressaten.Where(a => a.Bankverbindungen != null).SelectMany(a => a.Bankverbindungen))
+            {
+                string iban = (bank.IBAN ?? string.Empty).Replace(" ", string.Empty);
+                if (iban.Length == 0 || !ibans.Add(iban))
+                {
+                    continue;
+                }
+
+                var account = data.CreateInstance<IDetailedBankAccount>();
+                account.IdMandant = idMandant;
+                account.OwnerName = string.IsNullOrEmpty(bank.AbwKontoinhaber) ? bank.AdressatBezeichnung : bank.AbwKontoinhaber;
+                account.Iban = iban;
+                account.Bic = bank.BIC;
+                account.Currency = string.IsNullOrEmpty(bank.Waehrung) ? "EUR" : bank.Waehrung;
+                account.SddGuId = bank.AdressatId.ToString();
+                account.SddTimestamp = bank.BankverbindungTimestamp == DateTime.MinValue ? (DateTime?)null : bank.BankverbindungTimestamp;
+                data.WriteDetailedBankAccount(account);
+            }
+
+            if (this.WorkItemOrFail.State[EinstellungenMaskeKey] != null)
+            {
+                this.LoadEinstellungen();
+            }
+        }
+
         [StateChanged(KeyPrefix + "GUIAnbindung.RegistrierungsCheckliste")]
         public void OnRegistrierungsCheckliste(object sender, StateChangedEventArgs e)
         {

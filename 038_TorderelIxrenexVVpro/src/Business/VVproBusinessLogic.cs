@@ -213,6 +213,18 @@ namespace Torderel.Ixrenex.VVpro.Business
             return korrektur;
         }
 
+        /// <summary>The evaluation report of the application of the screen into the file chosen.</summary>
+        [StateChanged(KeyPrefix + "GUIAnbindung.AntragAuswertung")]
+        public void OnAntragAuswertung(object sender, StateChangedEventArgs e)
+        {
+            var maske = this.WorkItemOrFail.State[AntragMaskeKey] as IAntragMaske;
+            var file = e.NewValue as string;
+            if (maske != null && maske.idVatRefundApplication != 0 && !string.IsNullOrEmpty(file))
+            {
+                this.Services.Get<IAuswertungen>(true).ErzeugeAuswertungFuerAntrag(file, maske.idVatRefundApplication);
+            }
+        }
+
         [StateChanged(KeyPrefix + "GUIAnbindung.AntragUebersichtAktualisieren")]
         public void OnAntragUebersichtAktualisieren(object sender, StateChangedEventArgs e) => this.RefreshAntraege();
 
@@ -646,22 +658,25 @@ namespace Torderel.Ixrenex.VVpro.Business
         }
 
         /// <summary>
-        /// Gives each unsent application of the package without a reference number one: the
-        /// package id, the country and the application id ("P{paket}-{land}-{antrag}"), unique per client.
+        /// Writes the reference numbers the BZSt assigned (the package's protocol, downloaded when
+        /// not yet stored) to the package's applications; without protocol nothing changes.
         /// </summary>
-        public int UpdateReferenceNumbers(int idPaket)
+        public bool UpdateReferenceNumbers(int idPaket)
         {
-            var data = this.Data;
-            int count = 0;
-            foreach (var antrag in data.ReadAntraegeFuerPaket(idPaket).Where(a => !a.SentDateTime.HasValue && string.IsNullOrWhiteSpace(a.ReferenceNumber)))
+            var verwaltung = this.Services.Get<IUebermittlungsProtokollVerwaltung>(true);
+            if (this.Data.ReadPaketBlobFuerPaket(idPaket).All(b => b.FileTyp != UebermittlungsProtokollVerwaltung.ProtocolFileType))
             {
-                antrag.ReferenceNumber = string.Format(CultureInfo.InvariantCulture, "P{0}-{1}-{2}", idPaket, antrag.IdCountryIsoCode, antrag.IdVatRefundApplication);
-                data.WriteVATRefundApplication(antrag, null);
-                count++;
+                verwaltung.DownloadProtocol(new[] { idPaket });
+            }
+
+            bool done = verwaltung.UpdateReferenceNumbers(idPaket);
+            if (!done)
+            {
+                this.Services.Get<IMessageService>()?.ShowInToolwindow("EVV00103");
             }
 
             this.RefreshAntraege();
-            return count;
+            return done;
         }
 
         [StateChanged(KeyPrefix + "GUIAnbindung.AntragspaketLoeschen")]

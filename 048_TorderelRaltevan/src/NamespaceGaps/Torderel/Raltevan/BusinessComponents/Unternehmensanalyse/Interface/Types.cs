@@ -1,8 +1,8 @@
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
   /// <summary>
   /// The periods (Zeiträume) of the analysis: keys, checks and the creation, copy, renaming and
-  /// month addition of periods. Dates are ints yyyyMMdd; a period's HiLoKey joins its status
-  /// (open 1, closed 2) and version number as status * 1000 + version.
+  /// month addition of periods. Dates are ints yyyyMMdd; a period's HiLoKey joins its period set, status
+  /// and version number as (set << 16) + status * 100 + version.
   /// </summary>
   public interface IAllPeriodReadService
   {
@@ -10,18 +10,18 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     int CreatePeriodInWinPart(int dateFrom, int dateTo, int hiLoKey, int customizingNumber, string bezeichnung, int parentDialog);
     bool ExistPeriod(int exceptPeriod, int dateFrom, int dateTo, int hiLoKey);
     int GetNextFreeVersionnumber(int dateFrom, int dateTo, int hiLoKey);
-    dynamic RenamePeriodsInWinPart(params dynamic[] args);
-    dynamic DateFormattedToNumber(params dynamic[] args);
-    dynamic GetHiLoKeyFromStrings(params dynamic[] args);
+    int RenamePeriodsInWinPart(string periods, string bezeichnung);
+    int DateFormattedToNumber(string date);
+    int GetHiLoKeyFromStrings(string level, string version, string periodSet);
     dynamic ExistPeriods(params dynamic[] args);
     dynamic GetAllIrwYears(params dynamic[] args);
-    dynamic GetMonthAddtionAutomaticDatasForAddition(params dynamic[] args);
-    dynamic DoMonthAddtionAutomatic(params dynamic[] args);
+    string GetMonthAddtionAutomaticDatasForAddition(System.Data.DataSet dataSource, int dateFrom, int dateTo, int monthCount);
+    int DoMonthAddtionAutomatic(string target, string dateFrom, string dateTo, int version, string bezeichnung, bool option, bool overwrite);
     dynamic DoMonthAddtionIndividual(params dynamic[] args);
-    dynamic GetDateAsString(params dynamic[] args);
-    dynamic GetAnseStatusTextFromStatus(params dynamic[] args);
-    dynamic GetMonthAdditionDataSet(params dynamic[] args);
-    dynamic CreateCopyPeriodInWinPart(params dynamic[] args);
+    string GetDateAsString(string date);
+    string GetAnseStatusTextFromStatus(string status);
+    System.Data.DataSet GetMonthAdditionDataSet();
+    int CreateCopyPeriodInWinPart(int sourceDateFrom, int sourceDateTo, int sourceHiLoKey, int dateFrom, int dateTo, int hiLoKey, int abrStatus, string bezeichnung, int mode, int setToValue);
     string GetMonthAddtionindividualDatasForAddition(System.Data.DataSet dataSource, ref int result);
   }
   public interface IAllReportInitsService

@@ -1,0 +1,78 @@
+// Stand-in for the accounting product (IRW): a client's bookkeeping data as IRW keeps it, stored
+// in the client's IRW data folder as XML data sets (the layout VVpro's IRW import reads):
+//   Wirtschaftsjahre.xml            fiscal years (Wj, Beginn, Ende)
+//   <Wj>/Mandant.xml                client settings (SachkontenExtendedLaenge)
+//   <Wj>/Kontoblatt.xml             accounts (KontoNr, Bezeichnung)
+//   <Wj>/Lieferanten.xml            supplier accounts (KontoNr, KontoBezeichnungKurz, Strasse, PLZ, Ort, Nation, UStIdNr)
+//   <Wj>/Buchungen.xml              postings (Id, KontoNr, Belegdatum, BelegNr, HerkunftsKz, Waehrung,
+//                                   GegenkontoNr, EingegUmsatz, EingegSollHabenKz, UmsatzSoll, UmsatzHaben,
+//                                   DigiBelegSource, DigiBelegId, Erstattungsstaat)
+// Bookkeeping through this class (years, accounts, suppliers, postings) writes those files.
+namespace Torderel.Stubs.IRW
+{
+    using System;
+    using System.Data;
+    using System.Globalization;
+    using System.IO;
+
+    public sealed class IrwDatenbestand
+    {
+        private readonly string dataPath;
+
+        public IrwDatenbestand(string dataPath)
+        {
+            this.dataPath = dataPath;
+            Directory.CreateDirectory(dataPath);
+        }
+
+        public void Wirtschaftsjahr(string wj, DateTime beginn, DateTime ende, int sachkontenExtendedLaenge)
+        {
+            this.Add("Wirtschaftsjahre.xml", new[] { "Wj", "Beginn", "Ende" }, wj, beginn.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), ende.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+            this.Add(Path.Combine(wj, "Mandant.xml"), new[] { "SachkontenExtendedLaenge" }, sachkontenExtendedLaenge.ToString(CultureInfo.InvariantCulture));
+        }
+
+        public void Konto(string wj, string kontoNr, string bezeichnung)
+        {
+            this.Add(Path.Combine(wj, "Kontoblatt.xml"), new[] { "KontoNr", "Bezeichnung" }, kontoNr, bezeichnung);
+        }
+
+        public void Lieferant(string wj, string kontoNr, string name, string strasse, string plz, string ort, string nation, string ustIdNr)
+        {
+            this.Add(Path.Combine(wj, "Lieferanten.xml"), new[] { "KontoNr", "KontoBezeichnungKurz", "Strasse", "PLZ", "Ort", "Nation", "UStIdNr" }, kontoNr, name, strasse, plz, ort, nation, ustIdNr);
+        }
+
+        /// <summary>Books an amount on the account against the counter account (S = debit, H = credit).</summary>
+        public Guid Buchung(string wj, string kontoNr, DateTime belegdatum, string belegNr, string waehrung, string gegenkontoNr, decimal umsatz, string sollHaben, string erstattungsstaat)
+        {
+            var id = Guid.NewGuid();
+            string amount = umsatz.ToString("0.00", CultureInfo.GetCultureInfo("de-DE"));
+            this.Add(Path.Combine(wj, "Buchungen.xml"),
+                new[] { "Id", "KontoNr", "Belegdatum", "BelegNr", "HerkunftsKz", "Waehrung", "GegenkontoNr", "EingegUmsatz", "EingegSollHabenKz", "UmsatzSoll", "UmsatzHaben", "DigiBelegSource", "DigiBelegId", "Erstattungsstaat" },
+                id.ToString(), kontoNr, belegdatum.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), belegNr, "IRW", waehrung, gegenkontoNr, amount, sollHaben,
+                sollHaben == "S" ? amount : "0,00", sollHaben == "H" ? amount : "0,00", string.Empty, string.Empty, erstattungsstaat);
+            return id;
+        }
+
+        private void Add(string file, string[] columns, params string[] values)
+        {
+            string path = Path.Combine(this.dataPath, file);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            var set = new DataSet("IRW");
+            if (File.Exists(path))
+            {
+                set.ReadXml(path, XmlReadMode.ReadSchema);
+            }
+            else
+            {
+                var table = set.Tables.Add("DataTable");
+                foreach (string column in columns)
+                {
+                    table.Columns.Add(column, typeof(string));
+                }
+            }
+
+            set.Tables[0].Rows.Add(values);
+            set.WriteXml(path, XmlWriteMode.WriteSchema);
+        }
+    }
+}
