@@ -31,6 +31,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         protected override void OnRunStarted()
         {
             base.OnRunStarted();
+            // The business side of the screens of this work item (their save, delete, validation,
+            // transmission and import requests).
+            this.Items.AddNew<VVproBusinessLogic>();
             this.EnsureSettingsContext();
             VVproPresentations.Register(this.Services.Get<IPresentationManager>(true), this);
             this.LoadApplications();

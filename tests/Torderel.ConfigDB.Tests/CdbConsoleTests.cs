@@ -91,8 +91,7 @@ namespace Torderel.ConfigDB.Tests
         {
             InstallConsole();
             string server = "UTCCS" + Environment.TickCount % 10000;
-            // the central configuration server's share already holds its central configuration folder
-            Directory.CreateDirectory(Path.Combine(TestEnvironment.NewServerFolder(server), "CentralConfiguration"));
+            TestEnvironment.NewServerFolder(server);
             IConfigDB db = ConfigDBFactory.CreateConfigDBInstance();
             db.CentralConfigurationServer = server;
             try
@@ -114,7 +113,7 @@ namespace Torderel.ConfigDB.Tests
             InstallConsole();
             PrepareComponent();
             string server = "UTPUB" + Environment.TickCount % 10000;
-            Directory.CreateDirectory(Path.Combine(TestEnvironment.NewServerFolder(server), "CentralConfiguration"));
+            TestEnvironment.NewServerFolder(server);
             IConfigDB db = ConfigDBFactory.CreateConfigDBInstance();
             db.CentralConfigurationServer = server;
             try

@@ -33,5 +33,27 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         {
             Assert.Equal(accepted, PeriodHelper.IsVersionnummerOk(version));
         }
+
+        /// <summary>The months ticked for an individual month addition: at least two, each once, of one status.</summary>
+        [Theory]
+        [InlineData(new[] { 20170101 }, new[] { 101 }, 479)]
+        [InlineData(new[] { 20170101, 20170101 }, new[] { 101, 102 }, 478)]
+        [InlineData(new[] { 20170101, 20170201 }, new[] { 101, 201 }, 476)]
+        [InlineData(new[] { 20170101, 20170301 }, new[] { 101, 101 }, 0)]
+        public void MonthsAreAddedUpOnlyTwoOrMoreDistinctOfOneStatus(int[] monthsFrom, int[] keys, int expected)
+        {
+            var data = new Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business.AllPeriodReadService().GetMonthAdditionDataSet();
+            System.Data.DataTable months = data.Tables["Monate"];
+            months.Clear();
+            for (int i = 0; i < monthsFrom.Length; i++)
+            {
+                months.Rows.Add(monthsFrom[i], monthsFrom[i] + 27, keys[i], "Monat", true);
+            }
+
+            int result = -1;
+            string addition = new Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business.AllPeriodReadService().GetMonthAddtionindividualDatasForAddition(data, ref result);
+            Assert.Equal(expected, result);
+            Assert.Equal(expected == 0, addition.StartsWith("1@20170101;20170328;1;"));
+        }
     }
 }

@@ -254,6 +254,50 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             {
                 return 476;
             }
+            return AddUpMonths(from, to, status, version, bezeichnung, overwrite);
+        }
+
+        /// <summary>
+        /// The individual addition of the months ticked ("Auswahl") in table "Monate": the same answer as the automatic
+        /// one, its last part the months "from|to|key" joined by ';'. result: 479 fewer than two months, 478 a month
+        /// ticked twice, 476 months of different status.
+        /// </summary>
+        public string GetMonthAddtionindividualDatasForAddition(DataSet dataSource, ref int result)
+        {
+            DataRow[] months = dataSource?.Tables["Monate"]?.Rows.Cast<DataRow>().Where(row => row["Auswahl"] is bool chosen && chosen)
+                .OrderBy(row => (int)row["DateFrom"]).ToArray() ?? new DataRow[0];
+            result = months.Length < 2 ? 479
+                : months.Select(row => (int)row["DateFrom"]).Distinct().Count() != months.Length ? 478
+                : months.Select(row => ((int)row["HiLoKey"] & 0xFFFF) / StatusFactor).Distinct().Count() != 1 ? 476 : 0;
+            if (result != 0)
+            {
+                return string.Empty;
+            }
+
+            int dateFrom = (int)months[0]["DateFrom"];
+            int dateTo = (int)months[months.Length - 1]["DateTo"];
+            int status = ((int)months[0]["HiLoKey"] & 0xFFFF) / StatusFactor;
+            DataRow existing = Periods(AnseCaseStore.Read()).FirstOrDefault(row => (int)row["DateFrom"] == dateFrom && (int)row["DateTo"] == dateTo
+                && ((int)row["HiLoKey"] & 0xFFFF) / StatusFactor == status);
+            int version = existing != null ? (int)existing["HiLoKey"] % StatusFactor : GetNextFreeVersionnumber(dateFrom, dateTo, status * StatusFactor);
+            return string.Format(CultureInfo.InvariantCulture, "{0}@{1};{2};{3};{4}@{5}", existing != null ? 2 : 1, dateFrom, dateTo, status, version,
+                string.Join(";", months.Select(row => row["DateFrom"] + "|" + row["DateTo"] + "|" + row["HiLoKey"])));
+        }
+
+        /// <summary>Adds the chosen months (see <see cref="GetMonthAddtionindividualDatasForAddition"/>) up to the target period.</summary>
+        public int DoMonthAddtionIndividual(string target, string months, string bezeichnung, bool overwrite)
+        {
+            string[] targetInfo = (target ?? string.Empty).Split(';');
+            if (targetInfo.Length < 4 || string.IsNullOrEmpty(months) || !int.TryParse(targetInfo[0], out int from) || !int.TryParse(targetInfo[1], out int to)
+                || !int.TryParse(targetInfo[2], out int status) || !int.TryParse(targetInfo[3], out int version) || to <= from || string.IsNullOrEmpty(bezeichnung))
+            {
+                return 476;
+            }
+            return AddUpMonths(from, to, status, version, bezeichnung, overwrite);
+        }
+
+        private int AddUpMonths(int from, int to, int status, int version, string bezeichnung, bool overwrite)
+        {
             try
             {
                 return AnseCaseStore.Change(data =>
@@ -304,11 +348,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return data.Tables["Zeitraeume"].Rows.Cast<DataRow>();
         }
 
-        // Not part of the jobs built so far (the individual month addition, the IRW years and the period checks of the analyses).
+        // Not part of the jobs built so far (the IRW years and the period checks of the individual analyses).
         public dynamic ExistPeriods(params dynamic[] args) { throw NotYet(); }
         public dynamic GetAllIrwYears(params dynamic[] args) { throw NotYet(); }
-        public dynamic DoMonthAddtionIndividual(params dynamic[] args) { throw NotYet(); }
-        public string GetMonthAddtionindividualDatasForAddition(DataSet dataSource, ref int result) { throw NotYet(); }
 
         private static NotSupportedException NotYet()
         {

@@ -17,7 +17,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic GetAllIrwYears(params dynamic[] args);
     string GetMonthAddtionAutomaticDatasForAddition(System.Data.DataSet dataSource, int dateFrom, int dateTo, int monthCount);
     int DoMonthAddtionAutomatic(string target, string dateFrom, string dateTo, int version, string bezeichnung, bool option, bool overwrite);
-    dynamic DoMonthAddtionIndividual(params dynamic[] args);
+    int DoMonthAddtionIndividual(string target, string months, string bezeichnung, bool overwrite);
     string GetDateAsString(string date);
     string GetAnseStatusTextFromStatus(string status);
     System.Data.DataSet GetMonthAdditionDataSet();
@@ -239,25 +239,29 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
   {
     dynamic GetBwaStammdaten(params dynamic[] args);
   }
+  /// <summary>A fiscal year of the accounting (IRW) as the company analysis takes it over; dates are yyyyMMdd.</summary>
   public interface IIrwPeriodData
   {
-    dynamic AnzahlBereiche { get; set; }
-    dynamic RechnungslegungszweckFest { get; set; }
-    dynamic ListBereichsDaten { get; set; }
-    dynamic DateTo { get; set; }
-    dynamic DateFrom { get; set; }
-    dynamic Actuality { get; set; }
-    dynamic Currency { get; set; }
-    dynamic JaBearbForm { get; set; }
-    dynamic WjBegChanged { get; set; }
-    dynamic GesellschafterAttributBucher { get; set; }
-    dynamic Enabled { get; set; }
+    int AnzahlBereiche { get; set; }
+    int RechnungslegungszweckFest { get; set; }
+    System.Collections.Generic.IList<IIrwPeriodDataImBereich> ListBereichsDaten { get; set; }
+    int DateTo { get; set; }
+    int DateFrom { get; set; }
+    /// <summary>1 current, 0 taken over, -1 outdated, -2 not checked.</summary>
+    int Actuality { get; set; }
+    string Currency { get; set; }
+    int JaBearbForm { get; set; }
+    int WjBegChanged { get; set; }
+    int GesellschafterAttributBucher { get; set; }
+    bool Enabled { get; set; }
   }
+  /// <summary>The fiscal years of the accounting (IRW) and their take-over into the analysis' periods.</summary>
   public interface IIrwPeriodDataService
   {
-    dynamic GetDatasWithLimits(params dynamic[] args);
-    dynamic ResultsToWin(params dynamic[] args);
-    dynamic GetDatas(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<IIrwPeriodData>> GetDatasWithLimits(System.Collections.Generic.IList<int> wjBeginnList);
+    /// <summary>Takes the fiscal years of the XML over; the location of a protocol of the years not taken, empty when all were.</summary>
+    string ResultsToWin(string xml, int dialog, int limitDateFrom, int profitTransfer);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<IIrwPeriodData>> GetDatas();
   }
   public interface IOfficeDlgTempService
   {

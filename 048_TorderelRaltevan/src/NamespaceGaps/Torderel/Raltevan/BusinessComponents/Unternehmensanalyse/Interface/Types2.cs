@@ -159,12 +159,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     dynamic ReadDrdRueckDatas(params dynamic[] args);
     dynamic CheckOposTeilnahme(params dynamic[] args);
   }
+  /// <summary>An area of an IRW fiscal year: booked up to (yyyyMMdd), id, accounting purpose, deviating integrated end.</summary>
   public interface IIrwPeriodDataImBereich
   {
-    dynamic BereichMaxDate { get; set; }
-    dynamic BereichsId { get; set; }
-    dynamic Rechnungslegungszweck { get; set; }
-    dynamic BereichAbwIntegriertDate { get; set; }
+    int BereichMaxDate { get; set; }
+    int BereichsId { get; set; }
+    int Rechnungslegungszweck { get; set; }
+    int BereichAbwIntegriertDate { get; set; }
   }
   public interface IOfficeDlgTempParams
   {
