@@ -38,9 +38,17 @@ namespace Torderel.ConfigDB.Tests
             string[] created = bridge.CreateAvailDir(string.Empty, ComponentId, "Data", dir, description);
             string[] dpId = bridge.GetDpId(string.Empty, ComponentId, "Data", long.Parse(created.Last()), false);
 
-            IConfigAvailableDirectory found = ConfigDBFactory.CreateConfigDBInstance().GetAvailableDirectory(dpId.Last());
-            Assert.Equal(dir, found.Path);
-            Assert.Equal(description, found.Description);
+            try
+            {
+                IConfigAvailableDirectory found = ConfigDBFactory.CreateConfigDBInstance().GetAvailableDirectory(dpId.Last());
+                Assert.Equal(dir, found.Path);
+                Assert.Equal(description, found.Description);
+            }
+            finally
+            {
+                // RemoveComponent keeps a component's data paths: the test removes its own
+                bridge.DeleteAvailDirByDirEntryEx(string.Empty, ComponentId, "Data", long.Parse(created.Last()), true, (long)ConfigAvailDirRemovePhysAction.DeletePhysFolderAndFiles, 1);
+            }
         }
     
 

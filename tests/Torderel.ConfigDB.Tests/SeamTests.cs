@@ -79,6 +79,8 @@ namespace Torderel.ConfigDB.Tests
             finally
             {
                 BusinessLogicTypeCatalog.InitializeInstance();
+                // RemoveComponent keeps a component's data paths: the test removes its own
+                bridge.DeleteAvailDirByDirEntryEx(string.Empty, "K0000128", "Data", index, true, (long)ConfigAvailDirRemovePhysAction.DeletePhysFolderAndFiles, 1);
             }
         }
     

@@ -231,5 +231,91 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal("Q1 2019", added["Bezeichnung"]);
             Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
         }
+
+        /// <summary>Job 4: the fiscal years of the accounting (IRW) are fetched as periods through the "fetch data" dialog.</summary>
+        [Fact]
+        public void FetchAccountingDataTakesTheTickedFiscalYearOver()
+        {
+            string irw = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
+            if (Directory.Exists(irw)) Directory.Delete(irw, true);
+            var accounting = new Torderel.Stubs.IRW.IrwDatenbestand(irw);
+            accounting.Wirtschaftsjahr("2012", new DateTime(2012, 1, 1), new DateTime(2012, 12, 31), 4);
+            accounting.Buchung("2012", "1200", new DateTime(2012, 6, 30), "1", "EUR", "8400", 100m, "S", "DE");
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "IrwDataGetDlgWorkItem");
+
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form dialog = shell.WaitForFormWith("IrwDataGetDlgSmartPart", running);
+            shell.OnUi(() =>
+            {
+                var years = ShellFixture.Find<CheckedListBox>(dialog, "lstJahre");
+                Assert.Equal(1, years.Items.Count);
+                years.SetItemChecked(0, true);
+                ShellFixture.Find<Button>(dialog, "btnOk").PerformClick();
+            });
+
+            DataRow fetched = Assert.Single(Stored("Zeitraeume").Rows.Cast<DataRow>(), row => (int)row["DateFrom"] == 20120101);
+            Assert.Equal(20121231, fetched["DateTo"]);
+            Assert.Equal(101, fetched["HiLoKey"]);
+            Assert.Equal("WJ 2012", fetched["Bezeichnung"]);
+            Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
+        }
+
+        /// <summary>Job 5: the periods for the own analyses in Excel are chosen, newest first, and handed back.</summary>
+        [Fact]
+        public void OwnAnalysesExcelDialogHandsTheChosenPeriodsBack()
+        {
+            var periods = shell.OnUi(() => shell.Root.Services.Get<Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface.IAllPeriodReadService>());
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20090101, 20091231, 101, 0, "Ist 2009", 1));
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20100101, 20101231, 101, 0, "Ist 2010", 1));
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "OwnAnalysesExcelDlgWorkItem");
+            var result = new System.Collections.Generic.List<string> { "" };
+            shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.OwnAnalysesExcelDlgSettings"] = result);
+
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form dialog = shell.WaitForFormWith("OwnExcelAnalysesSmartPart", running);
+            shell.OnUi(() =>
+            {
+                var list = ShellFixture.Find<CheckedListBox>(dialog, "lstZeitraeume");
+                foreach (string year in new[] { "01.01.2009", "01.01.2010" })
+                {
+                    list.SetItemChecked(list.Items.Cast<string>().ToList().FindIndex(text => text.StartsWith(year)), true);
+                }
+                ShellFixture.Find<Button>(dialog, "btnOk").PerformClick();
+            });
+
+            Assert.Equal(new[] { "20100101|20101231|1@20090101|20091231|1@" }, result);
+            Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
+        }
+
+        /// <summary>Overlapping periods are refused for the Excel analyses (message 435): nothing is handed back, the dialog stays.</summary>
+        [Fact]
+        public void OwnAnalysesExcelDialogRefusesOverlappingPeriods()
+        {
+            var periods = shell.OnUi(() => shell.Root.Services.Get<Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface.IAllPeriodReadService>());
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20080101, 20081231, 101, 0, "Ist 2008", 1));
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20080701, 20080731, 101, 0, "Juli 2008", 1));
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "OwnAnalysesExcelDlgWorkItem");
+            var result = new System.Collections.Generic.List<string> { "" };
+            shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.OwnAnalysesExcelDlgSettings"] = result);
+
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form dialog = shell.WaitForFormWith("OwnExcelAnalysesSmartPart", running);
+            shell.OnUi(() =>
+            {
+                var list = ShellFixture.Find<CheckedListBox>(dialog, "lstZeitraeume");
+                foreach (string start in new[] { "01.01.2008", "01.07.2008" })
+                {
+                    list.SetItemChecked(list.Items.Cast<string>().ToList().FindIndex(text => text.StartsWith(start)), true);
+                }
+            });
+            IAsyncResult ok = shell.Start(() => ShellFixture.Find<Button>(dialog, "btnOk").PerformClick());
+            Form message = shell.WaitForNewForm(ok, dialog);
+            shell.OnUi(() => message.Close());
+            shell.Finish(ok);
+
+            Assert.Empty(result);
+            Assert.Equal(WorkItemStatus.Active, shell.OnUi(() => item.Status));
+            shell.OnUi(() => dialog.Close());
+        }
     }
 }

@@ -137,7 +137,9 @@ namespace Torderel.ConfigDB.BusinessLogic.Seams
                     Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
 
                 var result = pickDatapath ? commonAppData : commonAppProgram;
-                if (relativePathOnly)
+                // Under Mono the program folder is empty and the data folder ("/usr/share") has no
+                // drive segment: a path without a backslash is kept whole.
+                if (relativePathOnly && result.Contains("\\"))
                 {
                     var delimStrings = result.Split(new [] { '\\' },
                                                     StringSplitOptions.RemoveEmptyEntries);

@@ -398,10 +398,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic CheckXbrlPeriods(params dynamic[] args);
     int CreateHtmlFile(System.Data.DataSet dataSet, out string filename);
   }
+  /// <summary>
+  /// The periods offered for the own analyses in Excel: table 0 (from, to, status, version as texts, name, chosen (1|0),
+  /// from, to as yyyyMMdd, version), table 1 the start parameter.
+  /// </summary>
   public interface IOwnAnalysesExcelService
   {
-    dynamic UpdateBrowsingDataTable(params dynamic[] args);
-    dynamic GetAllExcelPeriodsAtStartup(params dynamic[] args);
+    void UpdateBrowsingDataTable(System.Data.DataTable periods);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Data.DataSet> GetAllExcelPeriodsAtStartup(string chosenPeriods);
   }
   /// <summary>
   /// The views of the strength/weakness analysis: the depth (compact, middle, extended) and, on

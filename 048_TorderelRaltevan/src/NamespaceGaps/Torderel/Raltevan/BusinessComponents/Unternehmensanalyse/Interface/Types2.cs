@@ -205,11 +205,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     WithCopyZahl,
     WithZeile
   }
+  /// <summary>The use the IRW data dialog is called for (the first appearance value; the plain dialog's default is 1).</summary>
   public enum IrwDataGenutzteEinstellungenEnumeration
   {
-    IrwDatenArbeitspapier,
-    IrwDatenHbabelGewinnstart,
-    IrwDatenHbabelStart
+    IrwDatenArbeitspapier = 1,
+    IrwDatenHbabelGewinnstart = 2,
+    IrwDatenHbabelStart = 3
   }
   [System.Flags]
   public enum ItemSelectorOptions
