@@ -53,6 +53,9 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
 
         private void FreeResources()
         {
+            // The action resets the state before its task counts as completed; a task is disposed
+            // only once it has completed.
+            task?.Wait();
             using (task)
             using (cancellation)
             { }
