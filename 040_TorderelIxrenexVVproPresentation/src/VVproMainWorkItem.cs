@@ -10,6 +10,7 @@ using Torderel.Framework.SettingsModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Ixrenex.VVpro.Business;
 using Torderel.Ixrenex.VVpro.Data;
+using Torderel.Ixrenex.VVpro.Interface;
 using Torderel.Ixrenex.VVpro.Interface.States;
 
 namespace Torderel.Ixrenex.VVpro.Presentation
@@ -149,9 +150,80 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         }
 
         /// <summary>
-        /// Opens a screen in a child work item of its own (its state given) and shows it in the shell.
+        /// The navigation's receipts entries (node keys "Belege.Alle", "Belege.Uebermittelt",
+        /// "Belege.NichtUebermittelt", which the overview filters by): the receipts overview of the client.
         /// </summary>
-        public ISmartPart OpenScreen(Type viewType, string key, IDictionary<string, object> state)
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", ThreadOption.UserInterface)]
+        public void OnBelegeAnzeigen(object sender, DataEventArgs<string> e)
+        {
+            this.OpenOverview(typeof(BelegDarstellungView), "Belege", new Dictionary<string, object>
+            {
+                { "Torderel.Ixrenex.VVpro.StateKeys.BelegDarstellung.Titel", "Belege" }
+            }, (screen, logic) => logic.RefreshBelege());
+        }
+
+        /// <summary>The navigation's package entries ("Antragspaket.*"): the packages overview of the client.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Filter.FilterPaketeEvent", ThreadOption.UserInterface)]
+        public void OnPaketeAnzeigen(object sender, DataEventArgs<string> e)
+        {
+            this.OpenOverview(typeof(AntragspaketDarstellungView), "Antragspakete", new Dictionary<string, object>
+            {
+                { "Torderel.Ixrenex.VVpro.StateKeys.AntragspaketDarstellung.Titel", "Antragspakete" }
+            }, (screen, logic) =>
+            {
+                logic.RefreshPakete();
+                // The overview takes the controller of its work item (it creates none).
+                screen.Items.RegisterDependency(screen.Items.AddNew<AntragspaketDarstellungController>());
+            });
+        }
+
+        /// <summary>The navigation's protocol entries ("Protokolle.*"): the overview of the BZSt transmission protocols.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Filter.FilterProtokolleButtonAusfuehren", ThreadOption.UserInterface)]
+        public void OnProtokolleAnzeigen(object sender, DataEventArgs<string> e)
+        {
+            var verwaltung = this.Services.Get<IUebermittlungsProtokollVerwaltung>(true);
+            this.OpenOverview(typeof(BzstProtocolViewView), "Übermittlungsprotokolle", new Dictionary<string, object>
+            {
+                { "Torderel.Ixrenex.VVpro.StateKeys.BzstProtocolView.Titel", "Übermittlungsprotokolle" },
+                { "Torderel.Ixrenex.VVpro.StateKeys.BzstProtocolView.UebermittlungsProtokolle", verwaltung.GetProtocol(ProtokollFilter.All).ToList() }
+            }, (screen, logic) => screen.Items.RegisterDependency(screen.Items.AddNew<BzstProtocolViewController>()));
+        }
+
+        /// <summary>The settings pages' "certificate wizard": the wizard for the representative's certificate mask.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.ZertifikateZertifikatWizard", ThreadOption.UserInterface)]
+        public void OnZertifikatWizard(object sender, DataEventArgs<structZertifikatWizardMaske> e)
+        {
+            this.OpenScreen(typeof(ZertifikatWizardView), "Zertifikat", new Dictionary<string, object>
+            {
+                { "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.ZertifikatMaske", e.Data }
+            });
+        }
+
+        private readonly Dictionary<Type, KeyValuePair<WorkItem, ISmartPart>> overviews = new Dictionary<Type, KeyValuePair<WorkItem, ISmartPart>>();
+
+        /// <summary>An overview is opened once; a later navigation to it shows it again.</summary>
+        private void OpenOverview(Type viewType, string key, IDictionary<string, object> state, Action<WorkItem, VVproBusinessLogic> load)
+        {
+            if (this.overviews.TryGetValue(viewType, out var open) && open.Key.Status != WorkItemStatus.Terminated)
+            {
+                this.Services.Get<IShellWorkspace>(true).Show(open.Value);
+                return;
+            }
+
+            WorkItem screenWorkItem = null;
+            var view = this.OpenScreen(viewType, key, state, (screen, logic) =>
+            {
+                screenWorkItem = screen;
+                load?.Invoke(screen, logic);
+            });
+            this.overviews[viewType] = new KeyValuePair<WorkItem, ISmartPart>(screenWorkItem, view);
+        }
+
+        /// <summary>
+        /// Opens a screen in a child work item of its own (its state given, the business logic of
+        /// its requests added, then <paramref name="load"/> run on it) and shows it in the shell.
+        /// </summary>
+        public ISmartPart OpenScreen(Type viewType, string key, IDictionary<string, object> state, Action<WorkItem, VVproBusinessLogic> load = null)
         {
             var child = this.WorkItems.AddNew<UIWorkItem>();
             VVproPresentations.Register(this.Services.Get<IPresentationManager>(true), child);
@@ -161,9 +233,12 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             }
 
             child.Run();
+            var logic = child.Items.AddNew<VVproBusinessLogic>();
+            load?.Invoke(child, logic);
 
-            // Services of the view's constructor that are registered on demand (plug-in services)
-            // are created first, so that the builder hands the view the service itself.
+            // Services of the view's constructor and dependency properties that are registered on
+            // demand (plug-in services) are created first, so that the builder hands the view the
+            // service itself.
             foreach (var constructor in viewType.GetConstructors())
             {
                 foreach (var parameter in constructor.GetParameters())
@@ -172,6 +247,14 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                     {
                         this.Services.Get(parameter.ParameterType, false);
                     }
+                }
+            }
+
+            foreach (var property in viewType.GetProperties())
+            {
+                if (property.PropertyType.IsInterface && property.GetCustomAttributes(true).Any(a => a.GetType().Name.EndsWith("DependencyAttribute", StringComparison.Ordinal)))
+                {
+                    this.Services.Get(property.PropertyType, false);
                 }
             }
 

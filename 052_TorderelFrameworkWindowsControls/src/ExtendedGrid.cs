@@ -1,4 +1,4 @@
-namespace Torderel.Framework.Windows.Controls
+﻿namespace Torderel.Framework.Windows.Controls
 {
     using System;
     using System.Collections.Generic;
@@ -79,6 +79,29 @@ namespace Torderel.Framework.Windows.Controls
                 this.dataSource = value;
                 var list = value is DataSet dataSet ? (dataSet.Tables.Count > 0 ? dataSet.Tables[0] : null) : value;
                 this.BuildColumns(list);
+                if (list is BindingSource bindingSource)
+                {
+                    // A binding source over a list member of another binding source's object (as the
+                    // designer code binds a controller's list): the grid shows the member's list,
+                    // bound again whenever the owner's binding changes. The member is kept as it is
+                    // set: Mono's binding source drops a member its source does not have yet.
+                    var member = bindingSource.DataMember;
+                    bindingSource.DataMemberChanged += (sender, e) =>
+                    {
+                        if (!string.IsNullOrEmpty(bindingSource.DataMember))
+                        {
+                            member = bindingSource.DataMember;
+                        }
+                    };
+                    bindingSource.ListChanged += (sender, e) =>
+                    {
+                        if (ReferenceEquals(this.dataSource, bindingSource) && bindingSource.DataSource is BindingSource owner && !string.IsNullOrEmpty(member))
+                        {
+                            this.BindMember(owner, member);
+                        }
+                    };
+                }
+
                 base.DataSource = list;
                 this.RaiseRowAdded(0, this.Rows.Count);
             }
@@ -637,6 +660,14 @@ namespace Torderel.Framework.Windows.Controls
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
             base.OnCellFormatting(e);
+            if (e.Value is DBNull && e.DesiredType == typeof(Image))
+            {
+                // An empty image cell of a data table (an icon column without an icon) shows nothing.
+                e.Value = null;
+                e.FormattingApplied = true;
+                return;
+            }
+
             if (e.RowIndex < 0 || e.ColumnIndex < 0 || !(this.Columns[e.ColumnIndex] is GridColumn column))
             {
                 return;
@@ -763,10 +794,28 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
-        /// <summary>Builds one keyed column per field of the bound list; kept columns of the same key stay.</summary>
-        private void BuildColumns(object list)
+        private void BindMember(BindingSource owner, string member)
         {
-            var properties = list == null ? new PropertyDescriptorCollection(null) : ListBindingHelper.GetListItemProperties(list);
+            var property = ListBindingHelper.GetListItemProperties(owner).Find(member, false);
+            if (property == null)
+            {
+                return;
+            }
+
+            var itemType = property.PropertyType.IsGenericType ? property.PropertyType.GetGenericArguments()[0] : null;
+            if (itemType != null && this.DataColumns.Count == 0)
+            {
+                this.BuildColumns(null, TypeDescriptor.GetProperties(itemType));
+            }
+
+            var item = owner.Count > 0 ? owner[0] : null;
+            base.DataSource = item == null || item is Type ? null : property.GetValue(item);
+        }
+
+        /// <summary>Builds one keyed column per field of the bound list; kept columns of the same key stay.</summary>
+        private void BuildColumns(object list, PropertyDescriptorCollection fields = null)
+        {
+            var properties = fields ?? (list == null ? new PropertyDescriptorCollection(null) : ListBindingHelper.GetListItemProperties(list));
             var captions = list is DataTable table ? table.Columns.Cast<DataColumn>().ToDictionary(c => c.ColumnName, c => c.Caption) : new Dictionary<string, string>();
             foreach (var old in this.DataColumns)
             {

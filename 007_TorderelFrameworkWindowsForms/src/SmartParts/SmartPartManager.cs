@@ -174,6 +174,8 @@ namespace Torderel.Framework.Windows.Forms
 					}
 
 					smartPart = new ControlSmartPartAdapter(key, control, this);
+					// The work item finds the control's smart part under its key (SmartParts[key]).
+					targetWorkItem.SmartParts.Add(smartPart, key);
 				}
 			}
 

@@ -21,6 +21,7 @@ namespace Torderel.Ixrenex.VVpro.Business
     {
         public const string SettingsWorkItemKey = "Torderel.Ixrenex.VVpro.WorkItemKeys.Einstellungen";
         public const string SettingsViewTypeName = "Torderel.Ixrenex.VVpro.Presentation.EinstellungenView, Torderel.Ixrenex.VVpro.Presentation";
+        public const string SettingsControllerTypeName = "Torderel.Ixrenex.VVpro.Presentation.EinstellungenController, Torderel.Ixrenex.VVpro.Presentation";
 
         private readonly WorkItem workItem;
 
@@ -64,6 +65,21 @@ namespace Torderel.Ixrenex.VVpro.Business
             var viewType = Type.GetType(SettingsViewTypeName, false);
             if (smartParts != null && shell != null && viewType != null)
             {
+                // The screen takes the controller of its work item (it creates none) and plug-in
+                // services registered on demand, created first so that the builder hands them over.
+                var controllerType = Type.GetType(SettingsControllerTypeName, true);
+                settings.Items.RegisterDependency(controllerType, null, settings.Items.AddNew(controllerType));
+                foreach (var constructor in viewType.GetConstructors())
+                {
+                    foreach (var parameter in constructor.GetParameters())
+                    {
+                        if (parameter.ParameterType.IsInterface)
+                        {
+                            settings.Services.Get(parameter.ParameterType, false);
+                        }
+                    }
+                }
+
                 shell.Show(smartParts.AddNewSmartPart(SettingsWorkItemKey, viewType, settings));
             }
         }

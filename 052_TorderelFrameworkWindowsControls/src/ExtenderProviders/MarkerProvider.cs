@@ -12,8 +12,17 @@ namespace Torderel.Framework.Windows.Controls.ExtenderProviders
     [ProvideProperty("Mandatory", typeof(Control))]
     [ProvideProperty("NoteText", typeof(Control))]
     [ProvideProperty("NoteLinkText", typeof(Control))]
-    public class MarkerProvider : Component, IExtenderProvider
+    public class MarkerProvider : Component, IExtenderProvider, ISupportInitialize
     {
+        /// <summary>The designer code brackets its settings with these; the marks apply as they are set.</summary>
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         private readonly Dictionary<Control, bool> mandatory = new Dictionary<Control, bool>();
 
         private readonly Dictionary<Control, string> noteTexts = new Dictionary<Control, string>();

@@ -1411,7 +1411,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 
             try
             {
-                oPDFParamManager = (TORDEREL.PDFIntegration.Interop.PDFDirectorBase.PDFParamManager)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("D5DE5B5B-9595-47D8-8085-F9E3D1F1A732")));
+                // The PDF server's class (CLSID D5DE5B5B-9595-47D8-8085-F9E3D1F1A732) is created through its interop
+                // class, as in FragenkatalogWorkItem; Mono has no unmanaged activation by CLSID.
+                oPDFParamManager = new TORDEREL.PDFIntegration.Interop.PDFDirectorBase.PDFParamManager();
                 oPDFParamManager.Init("W0000002", string.Empty);
 
                 TORDEREL.PDFIntegration.Interop.PDFDirectorBase.PDFParamset oPDFParam = null;
@@ -1475,10 +1477,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                     raltevanWaitdlg.Close();
                 }
 
-                if (oPDFParamManager != null)
+                if (oPDFParamManager != null && Marshal.IsComObject(oPDFParamManager))
                 {
-                    // The COM manager is released in finally even when creating or initialising it
-                    // failed part way.
+                    // A COM manager is released in finally even when initialising it failed part way;
+                    // a managed server object has no COM reference to release.
                     Marshal.ReleaseComObject(oPDFParamManager);
                 }
             }

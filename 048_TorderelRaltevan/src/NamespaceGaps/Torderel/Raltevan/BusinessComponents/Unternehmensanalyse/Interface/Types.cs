@@ -101,30 +101,32 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic GetChartsForAuswertung(params dynamic[] args);
     dynamic CreateNewGrafikTreeEntry(params dynamic[] args);
   }
+  /// <summary>Data and calculation of the KPI cockpit (Kennzahlencockpit) of the analysis.</summary>
   public interface ICockPitDatenService
   {
-    dynamic GetKopfFussValues(params dynamic[] args);
-    dynamic InformCockpitTerminated(params dynamic[] args);
-    dynamic GetDatas(params dynamic[] args);
-    dynamic GetKopfDotPfade(params dynamic[] args);
-    dynamic DoCockpitTestCalc(params dynamic[] args);
-    dynamic UpdateIstEndChangedCalc(params dynamic[] args);
-    dynamic LoadPlanCalc(params dynamic[] args);
+    string GetKopfFussValues();
+    void InformCockpitTerminated();
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<ICompleteCockPitData> GetDatas(string planPrognoseInfos, Torderel.Framework.ServiceModel.ServiceCollection services);
+    System.Collections.Generic.IList<string> GetKopfDotPfade();
+    string DoCockpitTestCalc(string planPrognoseInfos, Torderel.Raltevan.SystemComponents.Cockpit.Interface.CockpitDataSources dataSources);
+    void UpdateIstEndChangedCalc(int dateOfIstEnd, ICompleteCockPitData data);
+    void LoadPlanCalc(int indexOfPlanfall, ICompleteCockPitData data);
   }
+  /// <summary>The cockpit's complete data object: the calculated values (CockpitDataSources) and the start-up facts.</summary>
   public interface ICompleteCockPitData
   {
-    dynamic CockpitDataSources { get; set; }
-    dynamic WordVersion { get; set; }
-    dynamic UserAusgabePath { get; set; }
-    dynamic RaltevanTempPath { get; set; }
-    dynamic ListPlanfaelle { get; set; }
-    dynamic ErrorNumber { get; set; }
-    dynamic IsDeveloperMode { get; set; }
-    dynamic IsPrognoseIncluded { get; set; }
-    dynamic IsPlanIncluded { get; set; }
-    dynamic IstMaxCompanySize { get; set; }
-    dynamic ErrorNumberPlanPrognoseUpdate { get; set; }
-    dynamic AnseInstallationPath { get; set; }
+    Torderel.Raltevan.SystemComponents.Cockpit.Interface.CockpitDataSources CockpitDataSources { get; set; }
+    int WordVersion { get; set; }
+    string UserAusgabePath { get; set; }
+    string RaltevanTempPath { get; set; }
+    System.Collections.Generic.IList<string> ListPlanfaelle { get; set; }
+    int ErrorNumber { get; set; }
+    int IsDeveloperMode { get; set; }
+    bool IsPrognoseIncluded { get; set; }
+    bool IsPlanIncluded { get; set; }
+    int IstMaxCompanySize { get; set; }
+    int ErrorNumberPlanPrognoseUpdate { get; set; }
+    string AnseInstallationPath { get; set; }
   }
   public interface IDocsDeleteDlgService
   {
@@ -390,12 +392,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic UpdateKanzleiDaten(params dynamic[] args);
     int CreateHtmlFile(System.Data.DataSet dataSet, out string fileErrorName);
   }
+  /// <summary>The XBRL export wizard's data (table 0 the periods, table 1 the settings row) and the export.</summary>
   public interface IWizardXbrlExportService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic CheckXbrlPeriods(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages();
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    /// <summary>"code;parameter", code 0 when the export may go on.</summary>
+    string CheckXbrlPeriods();
     int CreateHtmlFile(System.Data.DataSet dataSet, out string filename);
   }
   /// <summary>
