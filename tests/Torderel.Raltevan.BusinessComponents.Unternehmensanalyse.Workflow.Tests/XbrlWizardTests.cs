@@ -42,7 +42,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.XbrlWizardWorkItem");
             IAsyncResult running = shell.Start(() => item.Run());
             Form wizard = shell.WaitForFormWith("lstSteps", running);
-            shell.OnUi(() =>
+            // started, not invoked: a message box of a refused step must fail the test, not hang it
+            IAsyncResult steps = shell.Start(() =>
             {
                 Button next = ShellFixture.Find<Button>(wizard, "btnNext");
                 next.PerformClick();
@@ -54,6 +55,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 ShellFixture.Find<TextBox>(wizard, "txtDateiname").Text = "export";
                 ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
             });
+            shell.Finish(steps);
             shell.Finish(running);
 
             XDocument instance = XDocument.Load(Path.Combine(target, "export.xml"));

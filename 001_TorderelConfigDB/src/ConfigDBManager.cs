@@ -1,0 +1,14 @@
+using Torderel.Framework.PlugInModel;
+
+namespace Torderel.ConfigDB
+{
+    /// <summary>
+    /// The configuration database as a service of the root WorkItem: 011, 022 and 048 take
+    /// <see cref="IConfigDBManager"/> from the services of the program that loads them.
+    /// </summary>
+    [Service(typeof(IConfigDBManager))]
+    public class ConfigDBManager : IConfigDBManager
+    {
+        public IConfigDB ConfigDB => ConfigDBFactory.CreateConfigDBInstance();
+    }
+}
