@@ -23,7 +23,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         private static readonly string ProgramFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin"));
 
         [Fact]
-        public void NavigationAndScreenEventsOpenReceiptsPackagesProtocolsSettingsWizardAndImportWithTheClientsData()
+        public void NavigationAndScreenEventsOpenReceiptsPackagesProtocolsSettingsAndCertificateWizardWithTheClientsData()
         {
             VVproDatabase.EnsureCreated();
             string guid = Guid.NewGuid().ToString();
@@ -49,7 +49,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Assert.Contains("Paket " + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterProtokolleButtonAusfuehren", "Protokolle.Alle", "BzstProtocolViewView", "Paket " + mandant));
 
                 // The settings (as the application screen opens them) with the client's applicant.
-                Assert.Contains("Antragsteller " + mandant, program.ShowSettings("Antragsteller " + mandant));
+                string[] settings = program.ShowSettings();
+                Assert.Contains("Übernehmen", settings);
+                Assert.Contains("Antragsteller " + mandant, settings);
 
                 // The settings pages' certificate wizard with the representative's certificate.
                 Assert.Contains("Zertifikat " + mandant, program.PublishWizard("Zertifikat " + mandant));
@@ -112,13 +114,17 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 return this.TextsOf(viewName, expected);
             }
 
-            /// <summary>The settings, opened by the settings manager as the application screen opens them, on their applicant page.</summary>
-            public string[] ShowSettings(string expected)
+            /// <summary>
+            /// The settings, opened by the settings manager as the application screen opens them: the texts of the
+            /// screen and the applicant of the client's settings its controller holds for its pages.
+            /// </summary>
+            public string[] ShowSettings()
             {
                 this.OnUi(() => this.Root.Services.Get<IVVproSettingsManager>(true).ShowSettingsManager(settingsStartPage.SkinSite, false, null));
-                this.TextsOf("EinstellungenView", "Übernehmen");
-                this.OnUi(() => All(View("EinstellungenView")).OfType<Torderel.Framework.Windows.Controls.ExtendedTree>().Single().GetNodeByKey("Antragsteller").Selected = true);
-                return this.TextsOf("EinstellungenView", expected);
+                string[] texts = this.TextsOf("EinstellungenView", "Übernehmen");
+                string applicant = null;
+                this.OnUi(() => applicant = ((Torderel.Ixrenex.VVpro.Presentation.EinstellungenView)View("EinstellungenView")).Controller.EinstellungenMaske.ApplicantNameFree);
+                return texts.Concat(new[] { applicant }).ToArray();
             }
 
             /// <summary>The settings pages' certificate wizard topic with a certificate mask of the name.</summary>

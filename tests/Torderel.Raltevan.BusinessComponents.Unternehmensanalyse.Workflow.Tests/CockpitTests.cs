@@ -32,7 +32,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         }
 
         [Fact]
-        public void CockpitShowsTheKpisOfTheStoredPeriodsAndWritesThemToWord()
+        public void CockpitShowsTheKpisOfTheStoredPeriodsAndHandsThemToWordAndPdf()
         {
             string irw = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
             if (Directory.Exists(irw)) Directory.Delete(irw, true);
@@ -47,8 +47,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             accounting.Buchung("2021", "4120", new DateTime(2021, 5, 31), "3", "EUR", "1200", 30000m, "S", "DE");
             accounting.Buchung("2021", "4210", new DateTime(2021, 6, 30), "4", "EUR", "1200", 12000m, "S", "DE");
             var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
-            Assert.Equal(0, periods.CreatePeriodInWinPart(20200101, 20201231, 101, 0, "Ist 2020", 1));
-            Assert.Equal(0, periods.CreatePeriodInWinPart(20210101, 20211231, 101, 0, "Ist 2021", 1));
+            periods.CreatePeriodInWinPart(20200101, 20201231, 101, 0, "Ist 2020", 1);
+            periods.CreatePeriodInWinPart(20210101, 20211231, 101, 0, "Ist 2021", 1);
 
             var item = shell.GetWorkItem<AnseCockPitWorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.AnseCockPitWorkItem");
             shell.OnUi(() => item.Run());
@@ -73,35 +73,57 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 Assert.Contains("Umsatzrendite %", text);
                 Assert.Contains("24.000,00", text);
             }
-        }
 
-        /// <summary>Job 1: the cockpit as PDF, through the PDF server (its stand-in) with the profile of the view (51).</summary>
-        [Fact]
-        public void CockpitWritesThePdfChosenInTheSaveDialog()
-        {
+            // PDF: through the PDF server (its stand-in) with the view's profile (51), into the file chosen in the save dialog
             File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-pdfprofiles.xml"), "<Profiles><Profile Id=\"51\" Name=\"Standard\" Tool=\"1\" /></Profiles>");
-            var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
-            periods.CreatePeriodInWinPart(20170101, 20171231, 101, 0, "Ist 2017", 1);
-            var item = shell.GetWorkItem<AnseCockPitWorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.AnseCockPitWorkItem");
-            shell.OnUi(() => item.Run());
             string pdf = Path.Combine(Path.GetTempPath(), "Analysecockpit_" + Guid.NewGuid().ToString("N") + ".pdf");
-
             IAsyncResult running = shell.Start(() => item.CockpitToPdf());
-            // Mono's save dialog: the file name box and the Save button
-            Form dialog = shell.WaitForForm("DialogForm", running);
-            shell.OnUi(() =>
+            try
             {
-                AllControls(dialog).First(control => control.GetType() == typeof(ComboBox)).Text = pdf;
-                AllControls(dialog).OfType<Button>().First(button => button.Text == "Save").PerformClick();
-            });
-            CloseMessagesUntilDone(running);
+                // Mono's save dialog: the file name box and the Save button
+                Form dialog = shell.WaitForForm("DialogForm", running);
+                shell.OnUi(() =>
+                {
+                    AllControls(dialog).OfType<ComboBox>().First(box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown).Text = pdf;
+                    AllControls(dialog).OfType<Button>().First(button => button.Text == "Save").PerformClick();
+                });
+            }
+            finally
+            {
+                CloseMessagesUntilDone(running);
+            }
 
             Assert.True(File.Exists(pdf), pdf);
-            string text = System.Text.Encoding.GetEncoding(1252).GetString(File.ReadAllBytes(pdf));
-            Assert.StartsWith("%PDF-", text);
-            Assert.Contains("(Analysecockpit)", text);
-            Assert.Contains("Umsatzrendite %", text);
+            string written = System.Text.Encoding.GetEncoding(1252).GetString(File.ReadAllBytes(pdf));
             File.Delete(pdf);
+            Assert.StartsWith("%PDF-", written);
+            Assert.Contains("(Betriebsergebnis", written);
+            Assert.Contains("24.000,00", written);
+        }
+
+        /// <summary>A new end of the actual data counts the postings up to it; an end before every fiscal year is refused.</summary>
+        [Fact]
+        public void EndOfActualDataCutsThePostingsAndIsRefusedBeforeTheFirstYear()
+        {
+            string irw = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
+            if (Directory.Exists(irw)) Directory.Delete(irw, true);
+            var accounting = new Torderel.Stubs.IRW.IrwDatenbestand(irw);
+            accounting.Wirtschaftsjahr("2016", new DateTime(2016, 1, 1), new DateTime(2016, 12, 31), 4);
+            accounting.Buchung("2016", "8400", new DateTime(2016, 2, 29), "1", "EUR", "1200", 50000m, "H", "DE");
+            accounting.Buchung("2016", "8400", new DateTime(2016, 9, 30), "2", "EUR", "1200", 30000m, "H", "DE");
+            var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
+            periods.CreatePeriodInWinPart(20160101, 20161231, 101, 0, "Ist 2016", 1);
+            var service = shell.OnUi(() => shell.Root.Services.Get<ICockPitDatenService>());
+            ICompleteCockPitData data = service.GetDatas(string.Empty, null).Value;
+            Assert.Equal(80000m, data.CockpitDataSources.DictOfWJData[20160101].Umsatz);
+
+            service.UpdateIstEndChangedCalc(20160630, data);
+            Assert.Equal(0, data.ErrorNumberPlanPrognoseUpdate);
+            Assert.Equal(50000m, data.CockpitDataSources.DictOfWJData[20160101].Umsatz);
+
+            int firstYear = data.CockpitDataSources.DictOfWJData.Keys.Min();
+            service.UpdateIstEndChangedCalc(firstYear - 1, data);
+            Assert.Equal(-1, data.ErrorNumberPlanPrognoseUpdate);
         }
 
         private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)

@@ -313,7 +313,7 @@ namespace Torderel.Ixrenex.VVpro.Business
         }
 
         /// <summary>The client's temporary folder.</summary>
-        private sealed class ClientTempFolder : IEuvvTempFolder
+        internal sealed class ClientTempFolder : IEuvvTempFolder
         {
             private readonly string path;
 
