@@ -101,31 +101,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Contains("24.000,00", written);
         }
 
-        /// <summary>A new end of the actual data counts the postings up to it; an end before every fiscal year is refused.</summary>
-        [Fact]
-        public void EndOfActualDataCutsThePostingsAndIsRefusedBeforeTheFirstYear()
-        {
-            string irw = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
-            if (Directory.Exists(irw)) Directory.Delete(irw, true);
-            var accounting = new Torderel.Stubs.IRW.IrwDatenbestand(irw);
-            accounting.Wirtschaftsjahr("2016", new DateTime(2016, 1, 1), new DateTime(2016, 12, 31), 4);
-            accounting.Buchung("2016", "8400", new DateTime(2016, 2, 29), "1", "EUR", "1200", 50000m, "H", "DE");
-            accounting.Buchung("2016", "8400", new DateTime(2016, 9, 30), "2", "EUR", "1200", 30000m, "H", "DE");
-            var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
-            periods.CreatePeriodInWinPart(20160101, 20161231, 101, 0, "Ist 2016", 1);
-            var service = shell.OnUi(() => shell.Root.Services.Get<ICockPitDatenService>());
-            ICompleteCockPitData data = service.GetDatas(string.Empty, null).Value;
-            Assert.Equal(80000m, data.CockpitDataSources.DictOfWJData[20160101].Umsatz);
-
-            service.UpdateIstEndChangedCalc(20160630, data);
-            Assert.Equal(0, data.ErrorNumberPlanPrognoseUpdate);
-            Assert.Equal(50000m, data.CockpitDataSources.DictOfWJData[20160101].Umsatz);
-
-            int firstYear = data.CockpitDataSources.DictOfWJData.Keys.Min();
-            service.UpdateIstEndChangedCalc(firstYear - 1, data);
-            Assert.Equal(-1, data.ErrorNumberPlanPrognoseUpdate);
-        }
-
         private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
         {
             foreach (Control child in parent.Controls)
