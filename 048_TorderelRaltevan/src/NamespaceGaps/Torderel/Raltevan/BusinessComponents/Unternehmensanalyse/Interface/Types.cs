@@ -380,16 +380,25 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic SetCancelValueForWizardPages(params dynamic[] args);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string entityName);
   }
+  /// <summary>
+  /// The Zgv wizard's data (annual figures as XBRL to a rating group's data centre): table 0 the periods (newest first:
+  /// [0] chosen 1|0, [1] text, [2] from, [3] to as yyyyMMdd, [4] HiLoKey); table 1 one row: [0] status, [1] years before,
+  /// [2] client, [3] street, [4] company name, [5] town, [6] postcode, [7] the data view (HTML), [8] the XBRL file name,
+  /// [9] whose office data (KanzleiDatenSelect); table 2 the group data (DbTabelConstants.MdtZgvColNames[1..]: member
+  /// number, group 1..5 as Int16); table 3 the office data (MdtAllgZgvColNames: advisor number, name, street, town, postcode).
+  /// </summary>
   public interface IWizardZgvService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic GetFibuBeraterMdtVersion(params dynamic[] args);
-    dynamic SaveSendeDaten(params dynamic[] args);
-    dynamic SaveDlgDbDaten(params dynamic[] args);
-    dynamic CheckXmlOnError(params dynamic[] args);
-    dynamic UpdateKanzleiDaten(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages();
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    /// <summary>"advisor|client|version" of the accounting data, empty when unknown.</summary>
+    string GetFibuBeraterMdtVersion();
+    bool SaveSendeDaten(int dateFrom, int dateTo, string xmlName, string verbundName, string verbundMitglieds);
+    bool SaveDlgDbDaten(System.Data.DataSet dataSet);
+    /// <summary>0 when the XBRL file written last is there and well formed, else an error state (228).</summary>
+    int CheckXmlOnError();
+    void UpdateKanzleiDaten(System.Data.DataSet dataSet);
     int CreateHtmlFile(System.Data.DataSet dataSet, out string fileErrorName);
   }
   /// <summary>The XBRL export wizard's data (table 0 the periods, table 1 the settings row) and the export.</summary>

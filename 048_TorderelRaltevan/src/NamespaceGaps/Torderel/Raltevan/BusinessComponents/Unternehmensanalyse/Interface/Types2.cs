@@ -77,8 +77,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   }
   public static class DbTabelConstants
   {
-    public static readonly string[] MdtZgvColNames = { };
-    public static readonly string[] MdtAllgZgvColNames = { };
+    public static readonly string[] MdtZgvColNames = { "Fallnummer", "Mitgliedsnummer", "Verbund" };
+    public static readonly string[] MdtAllgZgvColNames = { "Beraternummer", "Kanzleiname", "Strasse", "Ort", "Plz" };
   }
   public enum DbTableHgbMidiasAttributes
   {
@@ -223,8 +223,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   }
   public enum KanzleiDatenSelect
   {
-    BetreuerDaten,
-    DatenHolen
+    DatenHolen = 1,
+    BetreuerDaten = 2
   }
   public enum OfficeConverterReturnCode
   {
