@@ -28,28 +28,35 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
   {
     dynamic GetFileInfos(params dynamic[] args);
   }
+  /// <summary>One stored document of the analysis' file store: its file name, Office variant (0 legacy, 1 Open XML) and reference position.</summary>
   public interface IAnseFileData
   {
-    dynamic OfficeVariante { get; set; }
-    dynamic Referenzposition { get; set; }
+    int OfficeVariante { get; set; }
+    int Referenzposition { get; set; }
     string Dateiname { get; set; }
   }
+  /// <summary>
+  /// The analysis' file store (the documents of the assistants kept in the database) and the working folders the
+  /// documents are read into. A file description ("fileInfos") is the record
+  /// "0;case;kennung;reference;officeVariant;yyyymmdd;hhmm;extension;file name" closed by "?" (or ";").
+  /// </summary>
   public interface IAnseFileService
   {
     System.Collections.Generic.IList<IAnseFileData> ReadFromDb(Assistent assistent, string path, OfficeFileKennung kennung, int fallnummer = 0);
-    dynamic GetRaltevanPath(params dynamic[] args);
-    dynamic DeleteAllEntries(params dynamic[] args);
-    dynamic InitDirectories(params dynamic[] args);
-    dynamic PrepareAssistentenBrowsing(params dynamic[] args);
-    dynamic DeleteSingleFile(params dynamic[] args);
-    dynamic DeleteSingleEntry(params dynamic[] args);
-    dynamic DeleteOverridePowerPointByNewName(params dynamic[] args);
-    dynamic IsFileLocked(params dynamic[] args);
-    dynamic AktualisiereCrefo(params dynamic[] args);
-    dynamic ReadBechreibungsDatei(params dynamic[] args);
-    dynamic DeleteOldBechreibungsDateiIfExists(params dynamic[] args);
-    bool WriteSingleFileToDb(Assistent assistentenart, string fileInfos, OfficeFileKennung kennung, string beschreibung, int fallnummer, out int retvalue, bool overwrite);
-    dynamic WriteSingleFileToDb(params dynamic[] args);
+    string GetRaltevanPath(int pathId);
+    void DeleteAllEntries(Assistent assistent, int fallnummer = 0);
+    void DeleteAllEntries(Assistent assistent, string filename);
+    void InitDirectories(Assistent assistent, int fallnummer = 0);
+    System.Collections.Generic.IList<IAnseFileData> PrepareAssistentenBrowsing(Assistent assistent, bool returnList = true, int fallnummer = 0);
+    bool DeleteSingleFile(string fileInfos, bool matchReference);
+    void DeleteSingleEntry(string fullFilename);
+    void DeleteOverridePowerPointByNewName(string filename);
+    int IsFileLocked(System.IO.FileInfo file);
+    void AktualisiereCrefo(string directory, string filename);
+    IAnseFileData ReadBechreibungsDatei(int fallnummer, string filename);
+    void DeleteOldBechreibungsDateiIfExists(int fallnummer, string filenameWithoutExtension);
+    bool WriteSingleFileToDb(Assistent assistentenart, string fileInfos, OfficeFileKennung kennung, string otherPath, int fallnummer, out int retvalue, bool overwrite);
+    bool WriteSingleFileToDb(Assistent assistentenart, string fileInfos, OfficeFileKennung kennung, string otherPath, int fallnummer, bool overwrite);
   }
   /// <summary>
   /// The analysis settings (Extras / Einstellungen): key figures of the ABC and the success
@@ -461,7 +468,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     BranchenreportAnwender,
     PowerPoint,
     Simulationstool,
-    Kundenkontakte,
+    /// <summary>12: the flow code StdReportDlg hands over for its Excel workbook (Anse.xlsx).</summary>
+    Kundenkontakte = 12,
     StaerkenSchwaechen,
     DocsVerwalt,
     DossierAnlauf,

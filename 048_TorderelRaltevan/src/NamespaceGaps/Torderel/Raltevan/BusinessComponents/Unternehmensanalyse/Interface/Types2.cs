@@ -267,10 +267,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     StarkeSchwachenanalyseTempFileCouldNotBeCreated,
     StarkeSchwachenanalyseTheFileCouldNotBeCreated
   }
+  /// <summary>Ids of IAnseFileService.GetRaltevanPath: the output folder (5) and the temp folder (3).</summary>
   public enum RaltevanPath
   {
-    ArchiveRoot,
-    ArchiveTemp
+    ArchiveRoot = 5,
+    ArchiveTemp = 3
   }
   public enum RatingServiceReturnValue
   {
