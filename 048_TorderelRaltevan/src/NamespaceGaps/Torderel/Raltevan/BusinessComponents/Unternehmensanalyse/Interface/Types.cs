@@ -351,11 +351,18 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic UploadXbrl(params dynamic[] args);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string anseDbKey);
   }
+  /// <summary>
+  /// The SimTool wizard's data: table 0 the stored simulations (Col_Selected, Dateiname, Referenzposition, OfficeVariante),
+  /// table 1 the periods (text, from, to, HiLoKey; newest first), table 2 one row: [0] choice (1 new simulation, 2 a stored
+  /// one, 3 comparison), [1] check code of the choice (0 fine), [2] number of stored simulations, [3] the period (row of
+  /// table 1, -1 none), [4] years before, [5] status, [6] the new simulation's name; table 3 the stored simulations to compare with.
+  /// </summary>
   public interface IWizardSimToolService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> storedFiles);
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    /// <summary>Writes a new simulation (or takes the chosen one) and hands back the file store's description or name of it.</summary>
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string path);
   }
   public interface IWizardStarkSchwachService

@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+using Torderel.Framework.WorkItemModel;
+using Xunit;
+
+namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
+{
+    /// <summary>Job 2: the SimTool wizard (a simulation workbook of the chosen years), run by its id. Years 2060-2064, plan periods.</summary>
+    [Collection("Shell")]
+    public class SimToolWizardTests
+    {
+        private const string Id = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.SimToolWizardWorkItem";
+        private readonly ShellFixture shell;
+
+        public SimToolWizardTests(ShellFixture shell)
+        {
+            this.shell = shell;
+        }
+
+        private static string Cell(WorksheetPart sheet, string reference)
+        {
+            Cell cell = sheet.Worksheet.Descendants<Cell>().Single(c => c.CellReference == reference);
+            return cell.CellFormula != null ? "=" + cell.CellFormula.Text : cell.InlineString != null ? cell.InlineString.InnerText : cell.CellValue.Text;
+        }
+
+        [Fact]
+        public void NewSimulationWritesTheWorkbookOfTheChosenYearsAndStoresIt()
+        {
+            WizardYears.PlanPeriods(shell);
+            string name = "SimTest2063_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var item = shell.GetWorkItem<WorkItem>(Id);
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form wizard = shell.WaitForFormWith("lstSteps", running);
+            IAsyncResult steps = shell.Start(() =>
+            {
+                ShellFixture.Find<RadioButton>(wizard, "rbNeueSimulation").Checked = true;
+                ShellFixture.Find<Button>(wizard, "btnNext").PerformClick();
+                ComboBox period = ShellFixture.Find<ComboBox>(wizard, "cmbZeitraum");
+                period.SelectedIndex = period.Items.Cast<object>().Select(p => p.ToString()).ToList().FindIndex(p => p.EndsWith("Plan 2063", StringComparison.Ordinal));
+                ShellFixture.Find<NumericUpDown>(wizard, "numVorjahre").Value = 1;
+                ShellFixture.Find<TextBox>(wizard, "txtDateiname").Text = name;
+                ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
+            });
+            shell.Finish(steps);
+            shell.Finish(running);
+
+            string file = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Simulation", name + ".xlsx");
+            using (SpreadsheetDocument workbook = SpreadsheetDocument.Open(file, false))
+            {
+                WorksheetPart sheet = workbook.WorkbookPart.WorksheetParts.Single();
+                Assert.Equal("01.01.2063 - 31.12.2063", Cell(sheet, "B1"));
+                Assert.Equal("01.01.2062 - 31.12.2062", Cell(sheet, "C1"));
+                Assert.Equal("Umsatzerlöse", Cell(sheet, "A2"));
+                Assert.Equal("120000.00", Cell(sheet, "B2"));
+                Assert.Equal("90000.00", Cell(sheet, "C2"));
+                Assert.Equal("30000.00", Cell(sheet, "B5"));
+                Assert.Equal("=B2*(1+D2/100)", Cell(sheet, "E2"));
+                Assert.Equal("=E2+E3-E4-E5-E6", Cell(sheet, "E7"));
+            }
+            // stored in the file store: the wizard read it back and hands over "Open XML;reference"
+            string code = shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.SimToolWizardReturnCode"] as string);
+            Assert.Matches("^1;[1-9][0-9]*$", code);
+        }
+    }
+}
