@@ -83,7 +83,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                 waitdlg?.Close();
                 // The parameter manager is released as a COM object here, also after an exception.
                 // Otherwise the reference would stay alive until finalization.
-                if (pdfpara != null) Marshal.ReleaseComObject(pdfpara);
+                // Only a real COM object can be released (the PDF server's stand-in is a managed class).
+                if (pdfpara != null && Marshal.IsComObject(pdfpara)) Marshal.ReleaseComObject(pdfpara);
             }
             return errordisplay;
         }

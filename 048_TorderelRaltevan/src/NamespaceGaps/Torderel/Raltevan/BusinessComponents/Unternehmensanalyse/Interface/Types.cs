@@ -351,24 +351,29 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic UpdatePeriods(params dynamic[] args);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string path);
   }
+  /// <summary>
+  /// The strengths/weaknesses analysis (DRS light) and its question catalogue (component W0000210): the chosen view
+  /// (Sichtweise) per case and company (zmsd id), the answers per catalogue node, the files attached to questions,
+  /// the catalogue data the question catalogue shows and puts into Word.
+  /// </summary>
   public interface IWizardStarkSchwachService
   {
-    dynamic DeleteCompleteStarkSchwachDataForFall(params dynamic[] args);
-    dynamic GetSichtweiseFromDb(params dynamic[] args);
-    dynamic TransformAccessToMsSql(params dynamic[] args);
-    dynamic WriteSichtweiseToDb(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic CopyOpenedDocs(params dynamic[] args);
-    dynamic WriteAllFilesFromDiscToDb(params dynamic[] args);
-    dynamic GetDatas(params dynamic[] args);
-    dynamic WriteFileInfoDataToDb(params dynamic[] args);
-    dynamic DeleteDrsFallDataSichtFile(params dynamic[] args);
-    dynamic GetFileDataFromDb(params dynamic[] args);
-    dynamic ReadAllFilesFromDbToDisc(params dynamic[] args);
-    dynamic WriteDataToDb(params dynamic[] args);
-    dynamic GetKopfFussValues(params dynamic[] args);
-    dynamic GetKopfDotPfade(params dynamic[] args);
-    dynamic GetAusgabePath(params dynamic[] args);
+    void DeleteCompleteStarkSchwachDataForFall(int fallnummer);
+    short GetSichtweiseFromDb(int fallnummer, int zmsdId);
+    bool TransformAccessToMsSql(int fallnummer, int zmsdId, short sichtweiseAlt, string quellVerzeichnis);
+    bool WriteSichtweiseToDb(int fallnummer, int zmsdId, short sichtweise);
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> browsedFiles, int sichtweise);
+    System.Collections.Generic.IList<string> CopyOpenedDocs(string openDocsPath, string ausgabePath, System.Collections.Generic.IList<string> filesToRestore);
+    bool WriteAllFilesFromDiscToDb(int fallnummer, int zmsdId, string zipFile, Sichtweisen sichtweise);
+    IDrsLightAllData GetDatas(int zmsdId, int knotenId, string progPath);
+    int WriteFileInfoDataToDb(int fallnummer, int zmsdId, string fragenId, Sichtweisen sichtweise, int refId, string ausgabePath, System.Data.DataTable files);
+    void DeleteDrsFallDataSichtFile(int zmsdId, int fallnummer, Sichtweisen sichtweise);
+    System.Collections.Generic.IList<string> GetFileDataFromDb(int knotenId);
+    bool ReadAllFilesFromDbToDisc(int fallnummer, int zmsdId, Sichtweisen sichtweise, string ausgabePath);
+    void WriteDataToDb(int fallnummer, int zmsdId, int knotenId, string calcValue, string calcValue2, short sichtweise, short actCalc);
+    string GetKopfFussValues();
+    System.Collections.Generic.IList<string> GetKopfDotPfade();
+    string GetAusgabePath();
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string validationMessage);
   }
   public interface IWizardUrepService

@@ -122,9 +122,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     ResumeAssi
   }
   public interface IAnseRefSysCalcService { }
+  /// <summary>Uploads to the data centre (Rechenzentrum) through the communication manager: returns the data centre's
+  /// receipt number, -1 when the upload failed.</summary>
   public interface IAnseRzKommService
   {
-    dynamic SendRzRequest(params dynamic[] args);
+    int SendRzRequest(Torderel.CC.Interfaces.ICCManager ccManager, string rzData);
   }
   public interface IAuswData
   {
@@ -134,10 +136,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   public interface IAuswGrafikInfos
   {
     dynamic Grafiken { get; set; }
-  }
-  public interface ICCManager
-  {
-    dynamic Dispose(params dynamic[] args);
   }
   public interface IChartFxReadService
   {
