@@ -324,15 +324,22 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic UpdatePeriods(params dynamic[] args);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string filename);
   }
+  /// <summary>
+  /// The PowerPoint wizard's data: table 0 the stored reports (Col_Selected, Dateiname, Referenzposition, OfficeVariante),
+  /// table 1 the balance sheets (BranchenbrBilanzen), table 2 the variables (BranchenbrVariablen), table 3 the employees of
+  /// up to five years (BranchenbrMitarbeiter), table 4 the HGB template (DbTableHgbMidiasAttributes: [0] name, [1] folder,
+  /// [3] file, [8] the presentation's name).
+  /// </summary>
   public interface IWizardPowerPointService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic SetCancelValueForWizardPages(params dynamic[] args);
-    dynamic SwitchHgbMidiasPeriods(params dynamic[] args);
-    dynamic GetEmployeesFromDatenbank(params dynamic[] args);
-    dynamic WriteRefSysInfosForHgbPresentation(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> storedReports);
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    void SetCancelValueForWizardPages();
+    void SwitchHgbMidiasPeriods(System.Data.DataSet dataSet);
+    void GetEmployeesFromDatenbank(System.Data.DataSet dataSet);
+    void WriteRefSysInfosForHgbPresentation(IAnseRefSysCalcService refSysCalcService, System.Data.DataSet dataSet);
+    /// <summary>Keeps the employees; unless cancel, writes the presentation and hands back its file store description (or a stored report's name).</summary>
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string logFilename);
   }
   public interface IWizardRatRepService

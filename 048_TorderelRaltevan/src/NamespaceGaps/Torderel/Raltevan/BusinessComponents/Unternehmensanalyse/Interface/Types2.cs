@@ -21,45 +21,54 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   {
     public const int BilanzartInvalidID = -1;
   }
+  /// <summary>The PowerPoint wizard's report kind (table 2 [3]): the industry report (MiDiaS) or the HGB single-company one.</summary>
   public enum BranchenHgbMidiasRadio
   {
-    BranchenHgbMidias_EinzelGeWerBe
+    BranchenHgbMidias_Midias = 0,
+    BranchenHgbMidias_EinzelGeWerBe = 1
   }
+  /// <summary>The PowerPoint wizard's choice (table 2 [0]); 0 opens a stored report as it is.</summary>
   public enum BranchenbrAuswahl
   {
-    Branchenbr_Auswahl_Dummy_befuellt,
-    Branchenbr_Auswahl_Geaendert,
-    Branchenbr_Auswahl_Neu
+    Branchenbr_Auswahl_Neu = 1,
+    Branchenbr_Auswahl_Geaendert = 2,
+    Branchenbr_Auswahl_Dummy_befuellt = 3
   }
+  /// <summary>Columns of the PowerPoint wizard's balance sheets (table 1).</summary>
   public enum BranchenbrBilanzen
   {
-    Branchenbr_Bil_Bilanzart,
-    Branchenbr_Bil_EdiOrgID,
-    Branchenbr_Bil_Jahr,
-    Branchenbr_Bil_Monate,
-    Branchenbr_Bil_Status
+    Branchenbr_Bil_EdiOrgID = 0,
+    Branchenbr_Bil_Status = 1,
+    Branchenbr_Bil_Jahr = 2,
+    Branchenbr_Bil_Monate = 3,
+    Branchenbr_Bil_Bilanzart = 4
   }
   public enum BranchenbrDataSetTabellenEinstiege
   {
-    Branchenbr_MidiasHgb_tablename,
-    Branchenbr_Mitarbeiter_tablename
+    Branchenbr_Mitarbeiter_tablename = 3,
+    Branchenbr_MidiasHgb_tablename = 4
   }
+  /// <summary>Columns of the PowerPoint wizard's employee rows (table 3, max_tablesize rows).</summary>
   public enum BranchenbrMitarbeiter
   {
-    Branchenbr_Mitarbeiter_Jahr,
-    Branchenbr_Mitarbeiter_Monate,
-    Branchenbr_Mitarbeiter_checkbox,
-    Branchenbr_Mitarbeiter_max_tablesize,
-    Branchenbr_Mitarbeiter_mitarbeiter_sveuerpfl,
-    Branchenbr_Mitarbeiter_status
+    Branchenbr_Mitarbeiter_Jahr = 0,
+    Branchenbr_Mitarbeiter_Monate = 1,
+    Branchenbr_Mitarbeiter_status = 2,
+    Branchenbr_Mitarbeiter_mitarbeiter_sveuerpfl = 3,
+    Branchenbr_Mitarbeiter_checkbox = 4,
+    Branchenbr_Mitarbeiter_max_tablesize = 5
   }
+  /// <summary>
+  /// Columns of the PowerPoint wizard's variables (table 2): [0] choice, [4] check code of page 1, [6] period, [7] years
+  /// before, [8] report name, [9] chosen report, [10] copy the HGB template (1); Branchenbr_Variablen_tablename is the table's index.
+  /// </summary>
   public enum BranchenbrVariablen
   {
-    Branchenbr_Var_BereichIdInstanz,
-    Branchenbr_Var_BereichIdMandId,
-    Branchenbr_Var_HgbMidiasRepNoRadio,
-    Branchenbr_Var_Mitarbeiter_checkbox_auswahl,
-    Branchenbr_Variablen_tablename
+    Branchenbr_Var_BereichIdInstanz = 1,
+    Branchenbr_Var_BereichIdMandId = 2,
+    Branchenbr_Var_HgbMidiasRepNoRadio = 3,
+    Branchenbr_Var_Mitarbeiter_checkbox_auswahl = 5,
+    Branchenbr_Variablen_tablename = 2
   }
   public class ChartEventArgs : System.EventArgs
   {
@@ -68,8 +77,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   }
   public enum Checkradios
   {
-    Checkbox_gechecked,
-    Checkbox_nichtchecked
+    Checkbox_nichtchecked = 0,
+    Checkbox_gechecked = 1
   }
   public static class Constants
   {
@@ -235,7 +244,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   }
   public enum OfficeSystemVariante
   {
-    OfficeSystemVariante_OpenXML
+    OfficeSystemVariante_OpenXML = 1
   }
   public class OptionsDialogStyleProperties
   {

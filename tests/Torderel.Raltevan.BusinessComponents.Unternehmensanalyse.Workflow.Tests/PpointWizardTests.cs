@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DocumentFormat.OpenXml.Packaging;
+using Torderel.Framework.WorkItemModel;
+using Xunit;
+
+namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
+{
+    /// <summary>Job 2: the PowerPoint wizard (industry report as a presentation), run by its id. Years 2060-2064, plan periods.</summary>
+    [Collection("Shell")]
+    public class PpointWizardTests
+    {
+        private const string Id = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.PpointWizardWorkItem";
+        private readonly ShellFixture shell;
+
+        public PpointWizardTests(ShellFixture shell)
+        {
+            this.shell = shell;
+        }
+
+        private static List<string> Slides(string file)
+        {
+            using (PresentationDocument presentation = PresentationDocument.Open(file, false))
+            {
+                // a package a presentation program opens
+                Assert.Empty(new DocumentFormat.OpenXml.Validation.OpenXmlValidator().Validate(presentation).Select(error => error.Description));
+                PresentationPart part = presentation.PresentationPart;
+                return part.Presentation.SlideIdList.Elements<DocumentFormat.OpenXml.Presentation.SlideId>()
+                    .Select(id => (SlidePart)part.GetPartById(id.RelationshipId))
+                    .Select(slide => string.Join("\n", slide.Slide.Descendants<DocumentFormat.OpenXml.Drawing.Paragraph>().Select(p => p.InnerText)))
+                    .ToList();
+            }
+        }
+
+        [Fact]
+        public void NewReportWritesThePresentationOfTheChosenYearsWithTheEmployees()
+        {
+            WizardYears.PlanPeriods(shell);
+            string name = "Bericht2063_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var item = shell.GetWorkItem<WorkItem>(Id);
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form wizard = shell.WaitForFormWith("lstSteps", running);
+            IAsyncResult steps = shell.Start(() =>
+            {
+                ShellFixture.Find<RadioButton>(wizard, "rbNeuerBericht").Checked = true;
+                Button next = ShellFixture.Find<Button>(wizard, "btnNext");
+                next.PerformClick();
+                ComboBox period = ShellFixture.Find<ComboBox>(wizard, "cmbZeitraum");
+                period.SelectedIndex = period.Items.Cast<object>().Select(p => p.ToString()).ToList().FindIndex(p => p.EndsWith("Plan 2063", StringComparison.Ordinal));
+                ShellFixture.Find<NumericUpDown>(wizard, "numVorjahre").Value = 1;
+                ShellFixture.Find<TextBox>(wizard, "txtBerichtname").Text = name;
+                next.PerformClick();   // fills the years of the employee rows
+                for (int i = 0; i < 5; i++)
+                {
+                    NumericUpDown count = ShellFixture.Find<NumericUpDown>(wizard, "numMitarbeiter" + i);
+                    if (count.Enabled) count.Value = 10;
+                }
+                ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
+            });
+            shell.Finish(steps);
+            shell.Finish(running);
+
+            List<string> slides = Slides(Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Praesentationen", name + ".pptx"));
+            Assert.Equal(3, slides.Count);
+            Assert.Contains("Zeiträume: 01.01.2063 - 31.12.2063, 01.01.2062 - 31.12.2062", slides[0]);
+            Assert.Contains("Umsatzerlöse: 2063 120.000,00 EUR | 2062 90.000,00 EUR", slides[1]);
+            Assert.Contains("Personalaufwand: 2063 30.000,00 EUR | 2062 0,00 EUR", slides[1]);
+            Assert.Contains("2063: 10 Mitarbeiter, Umsatz je Mitarbeiter 12.000,00 EUR", slides[2]);
+            // kept in the file store: the wizard read it back and hands over "Open XML;reference"
+            string code = shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.PowerPointWizardReturnCode"] as string);
+            Assert.Matches("^1;[1-9][0-9]*$", code);
+        }
+    }
+}
