@@ -8,7 +8,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
     /// <summary>The data the wizard tests of the years 2060-2064 start from.</summary>
     internal static class WizardYears
     {
-        /// <summary>The accounting data of 2062/2063 and their plan periods (status 2: the newest plan periods of the store).</summary>
+        /// <summary>The plan periods' HiLoKey: period set 6, status 2 (plan), version 1.</summary>
+        public const int PlanKey = (6 << 16) + 201;
+
+        /// <summary>The accounting data of 2062/2063 and their plan periods (period set 6, status 2).</summary>
         public static void PlanPeriods(ShellFixture shell)
         {
             string irw = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
@@ -23,8 +26,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             foreach (int year in new[] { 2062, 2063 })
             {
                 int from = year * 10000 + 101, to = year * 10000 + 1231;
-                if (!periods.ExistPeriod(0, from, to, 201))
-                    Assert.Equal(0, periods.CreatePeriodInWinPart(from, to, 201, 0, "Plan " + year, 1));
+                if (!periods.ExistPeriod(0, from, to, PlanKey))
+                    Assert.Equal(0, periods.CreatePeriodInWinPart(from, to, PlanKey, 0, "Plan " + year, 1));
             }
         }
     }

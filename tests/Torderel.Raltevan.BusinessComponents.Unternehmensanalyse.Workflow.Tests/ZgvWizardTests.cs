@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>Job 2: the Zgv wizard (annual figures as XBRL to a rating group's data centre), run by its id. Years 2060-2064, plan periods.</summary>
+    /// <summary>Job 2: the Zgv wizard (annual figures as XBRL to a rating group's data centre), run by its id. Years 2060-2064.</summary>
     [Collection("Shell")]
     public class ZgvWizardTests
     {
@@ -38,7 +38,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 ShellFixture.Find<TextBox>(wizard, "txtMitgliedsnummer").Text = "M-4711";
                 ShellFixture.Find<ComboBox>(wizard, "cmbVerbund").SelectedIndex = 3;
                 next.PerformClick();
-                ShellFixture.Find<ComboBox>(wizard, "cmbBilanzstatus").SelectedIndex = 1;
+                ComboBox period = ShellFixture.Find<ComboBox>(wizard, "cmbZeitraum");
+                period.SelectedIndex = period.Items.Cast<object>().Select(p => p.ToString()).ToList().FindIndex(p => p.EndsWith("Plan 2063", StringComparison.Ordinal));
                 ShellFixture.Find<NumericUpDown>(wizard, "numVorjahre").Value = 1;
                 next.PerformClick();
                 ShellFixture.Find<RadioButton>(wizard, "rbBetreuerDaten").Checked = true;

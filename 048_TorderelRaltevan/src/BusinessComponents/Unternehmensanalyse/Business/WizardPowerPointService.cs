@@ -11,7 +11,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 {
     /// <summary>
     /// The PowerPoint wizard (industry report as a presentation): a new or changed report is a presentation (Open XML)
-    /// of the chosen period and the years before it — the income statement (the figures of the XBRL export) and the
+    /// of the chosen period and the years before it in its area (period set) — the income statement (the figures of the XBRL export) and the
     /// employees with the sales per employee — written into the presentations folder and kept in the file store
     /// (AnseFileService, kind Praesentation); a stored report is handed back by its name. The employees entered are kept
     /// per case and year in the case store's settings. Table layout: see IWizardPowerPointService and the Branchenbr enums.
@@ -66,7 +66,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             variables.Columns.Add("Klient", typeof(string));
             variables.Columns.Add("HgbVorlage", typeof(int));
             string klient = this.fall?["KlientName"] as string ?? string.Empty;
-            variables.Rows.Add((int)BranchenbrAuswahl.Branchenbr_Auswahl_Neu, 0, Fallnummer, (int)BranchenHgbMidiasRadio.BranchenHgbMidias_Midias, 0, -1, -1, 0,
+            variables.Rows.Add((int)BranchenbrAuswahl.Branchenbr_Auswahl_Neu, 0, 0, (int)BranchenHgbMidiasRadio.BranchenHgbMidias_Midias, 0, -1, -1, 0,
                 "Branchenbericht" + (klient.Length == 0 ? string.Empty : "_" + klient), klient, 0);
 
             DataTable employees = data.Tables.Add("Mitarbeiter");
@@ -114,12 +114,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                 {
                     continue;
                 }
-                balances.Rows.Add(Fallnummer, status, to / 10000, months, "Status " + (status / StatusFactor).ToString(CultureInfo.InvariantCulture), from, to,
+                // a balance sheet's area is its period set (the HiLoKey's high word)
+                balances.Rows.Add((int)period["HiLoKey"] >> 16, status, to / 10000, months, "Status " + (status / StatusFactor).ToString(CultureInfo.InvariantCulture), from, to,
                     Text(from) + " - " + Text(to) + "  " + period["Bezeichnung"]);
             }
             if (variables != null)
             {
                 variables[Zeitraum] = balances.Rows.Count > 0 ? 0 : -1;
+                variables[(int)BranchenbrVariablen.Branchenbr_Var_BereichIdMandId] = balances.Rows.Count > 0 ? balances.Rows[0][(int)BranchenbrBilanzen.Branchenbr_Bil_EdiOrgID] : 0;
             }
         }
 
@@ -231,11 +233,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
             // the chosen balance sheet and those of the years before (same dates one year earlier each, same status), newest first
             DataRow newest = balances.Rows[index];
+            variables[(int)BranchenbrVariablen.Branchenbr_Var_BereichIdMandId] = newest[(int)BranchenbrBilanzen.Branchenbr_Bil_EdiOrgID];
             var chosen = new List<DataRow>();
             for (int year = 0; year <= (int)variables[Vorjahre]; year++)
             {
                 int from = (int)newest["DateFrom"] - year * 10000, to = (int)newest["DateTo"] - year * 10000;
-                DataRow balance = balances.Rows.Cast<DataRow>().FirstOrDefault(row => (int)row["DateFrom"] == from && (int)row["DateTo"] == to && (int)row["Status"] == (int)newest["Status"]);
+                DataRow balance = balances.Rows.Cast<DataRow>().FirstOrDefault(row => (int)row["DateFrom"] == from && (int)row["DateTo"] == to && (int)row["Status"] == (int)newest["Status"] && (int)row["EdiOrgID"] == (int)newest["EdiOrgID"]);
                 if (balance != null)
                 {
                     chosen.Add(balance);

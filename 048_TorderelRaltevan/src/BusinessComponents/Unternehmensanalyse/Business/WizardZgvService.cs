@@ -50,7 +50,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             periods.Columns.Add("DateTo", typeof(int));
             periods.Columns.Add("HiLoKey", typeof(int));
             DataTable send = data.Tables.Add("Sendedaten");
-            send.Columns.Add("Bilanzstatus", typeof(int));
+            send.Columns.Add("Zeitraum", typeof(int));
             send.Columns.Add("Vorjahre", typeof(int));
             send.Columns.Add("Klient", typeof(string));
             send.Columns.Add("Strasse", typeof(string));
@@ -62,7 +62,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             send.Columns.Add("Kanzleidaten", typeof(int));
             string klient = this.fall?["KlientName"] as string ?? string.Empty;
             string firma = Stored(CaseKey + "Firmenname");
-            send.Rows.Add(1, 0, klient, Stored(CaseKey + "Strasse"), firma.Length > 0 ? firma : klient, Stored(CaseKey + "Ort"), Stored(CaseKey + "Plz"),
+            send.Rows.Add(-1, 0, klient, Stored(CaseKey + "Strasse"), firma.Length > 0 ? firma : klient, Stored(CaseKey + "Ort"), Stored(CaseKey + "Plz"),
                 string.Empty, string.Empty, int.TryParse(Stored(CaseKey + "Kanzleidaten"), out int select) ? select : (int)KanzleiDatenSelect.DatenHolen);
             DataTable group = data.Tables.Add("Verbund");
             group.Columns.Add(DbTabelConstants.MdtZgvColNames[1], typeof(string));
@@ -92,6 +92,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             foreach (DataRow row in AnseCaseStore.Read().Tables["Zeitraeume"].Rows.Cast<DataRow>().OrderByDescending(row => (int)row["DateTo"]).ThenBy(row => (int)row["HiLoKey"]))
             {
                 periods.Rows.Add(0, Text((int)row["DateFrom"]) + " - " + Text((int)row["DateTo"]) + "  " + row["Bezeichnung"], row["DateFrom"], row["DateTo"], row["HiLoKey"]);
+            }
+            if (dataSet.Tables.Count > 1 && dataSet.Tables[1].Rows.Count > 0)
+            {
+                // the newest period is proposed
+                dataSet.Tables[1].Rows[0][0] = periods.Rows.Count > 0 ? 0 : -1;
             }
         }
 
@@ -187,9 +192,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         }
 
         /// <summary>
-        /// Writes the XBRL file and the data view of the newest period of the status and the years before into the
+        /// Writes the XBRL file and the data view of the chosen period (table 1 [0]) and the years before into the
         /// analysis' output folder (Ausgabe\Zgv), marks those periods in table 0 and puts the view [7] and the file [8]
-        /// into table 1. 0: written; -1: no period of the status, or nothing could be written (fileErrorName the cause).
+        /// into table 1. 0: written; -1: no period chosen, or nothing could be written (fileErrorName the cause).
         /// </summary>
         public int CreateHtmlFile(DataSet dataSet, out string fileErrorName)
         {
@@ -200,12 +205,32 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                 return -1;
             }
 
-            // the figures and the instance are the XBRL export's
+            // the chosen period and the years before it (same dates one year earlier each, same status)
+            DataTable periods = dataSet.Tables[0];
+            int index = (int)send[0];
+            if (index < 0 || index >= periods.Rows.Count)
+            {
+                return -1;
+            }
+            DataRow newest = periods.Rows[index];
+            int status = ((int)newest[4] & 0xFFFF) / StatusFactor;
+
+            // the figures and the instance are the XBRL export's, of just these periods
             var export = new XbrlExportService();
             export.InitValues();
             DataSet xbrl = export.GetValuesForWizardPages();
+            xbrl.Tables[0].Rows.Clear();
+            for (int year = 0; year <= (int)send[1]; year++)
+            {
+                int from = (int)newest[2] - year * 10000, to = (int)newest[3] - year * 10000;
+                DataRow period = periods.Rows.Cast<DataRow>().FirstOrDefault(row => (int)row[2] == from && (int)row[3] == to && ((int)row[4] & 0xFFFF) / StatusFactor == status);
+                if (period != null)
+                {
+                    xbrl.Tables[0].Rows.Add(Text(from), Text(to), string.Empty, from, to, period[4]);
+                }
+            }
             DataRow settings = xbrl.Tables[1].Rows[0];
-            settings[0] = send[0];
+            settings[0] = status;
             settings[1] = send[1];
             settings[3] = string.IsNullOrEmpty(send[4] as string) ? send[2] : send[4];
             if (export.CreateHtmlFile(xbrl, out fileErrorName) != 0)
@@ -218,7 +243,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             {
                 var written = new HashSet<string>(XDocument.Load(instance).Descendants(XName.Get("period", "http://www.xbrl.org/2003/instance"))
                     .Select(period => (string)period.Element(XName.Get("startDate", "http://www.xbrl.org/2003/instance")) + "|" + (string)period.Element(XName.Get("endDate", "http://www.xbrl.org/2003/instance"))));
-                int status = (int)send[0];
                 foreach (DataRow period in dataSet.Tables[0].Rows)
                 {
                     bool chosen = ((int)period[4] & 0xFFFF) / StatusFactor == status && written.Contains(IsoDate((int)period[2]) + "|" + IsoDate((int)period[3]));
@@ -227,7 +251,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
                 string output = Path.Combine(AnseCaseStore.DataPath, "Ausgabe", "Zgv");
                 Directory.CreateDirectory(output);
-                DataRow newest = dataSet.Tables[0].Rows.Cast<DataRow>().First(period => (int)period[0] == 1);
                 string member = dataSet.Tables[2].Rows.Count > 0 ? dataSet.Tables[2].Rows[0][0] as string : null;
                 string name = "Zgv_" + (string.IsNullOrEmpty(member) ? "0" : string.Concat(member.Where(char.IsLetterOrDigit))) + "_" + newest[3];
                 string xml = Path.Combine(output, name + ".xml"), html = Path.Combine(output, name + ".html");

@@ -118,7 +118,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         }
     }
 
-    /// <summary>PowerPoint wizard, page 3 (years): the balance sheet (table 2 [6], a row of table 1), the years before it [7] and the report's name [8].</summary>
+    /// <summary>PowerPoint wizard, page 3 (years): the balance sheet (table 2 [6], a row of table 1; its area into [2]), the years before it [7] and the report's name [8].</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.PpointPage3SmartPart")]
     public class PpointPage3SmartPart : UserControl
     {
@@ -135,7 +135,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             Controls.Add(new Label { Text = "Bilanz", Left = 10, Top = 12, Width = 120 });
             Controls.Add(new Label { Text = "Vorjahre", Left = 10, Top = 42, Width = 120 });
             Controls.Add(new Label { Text = "Berichtname", Left = 10, Top = 72, Width = 120 });
-            period.SelectedIndexChanged += (s, e) => Set(6, period.SelectedIndex);
+            period.SelectedIndexChanged += (s, e) =>
+            {
+                Set(6, period.SelectedIndex);
+                // the employee years are those of the chosen balance sheet's area (table 1 [0] into table 2 [2])
+                if (data != null && period.SelectedIndex >= 0 && period.SelectedIndex < data.Tables[1].Rows.Count)
+                {
+                    Set(2, data.Tables[1].Rows[period.SelectedIndex][0]);
+                }
+            };
             yearsBefore.ValueChanged += (s, e) => Set(7, (int)yearsBefore.Value);
             reportName.TextChanged += (s, e) => Set(8, reportName.Text);
             Controls.AddRange(new Control[] { period, yearsBefore, reportName });

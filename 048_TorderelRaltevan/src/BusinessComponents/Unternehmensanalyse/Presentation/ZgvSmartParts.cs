@@ -90,28 +90,25 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         }
     }
 
-    /// <summary>Zgv wizard, page 3 (years): the status of the periods and the years before the newest (table 1 [0], [1]); the periods (table 0) for a look.</summary>
+    /// <summary>Zgv wizard, page 3 (years): the period (table 1 [0], a row of table 0) and the years before it (table 1 [1]).</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ZgvPage3SmartPart")]
     public class ZgvPage3SmartPart : UserControl
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ZgvWizardPage3Params";
-        private readonly ComboBox status = new ComboBox { Name = "cmbBilanzstatus", Left = 140, Top = 10, Width = 120, DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly ComboBox period = new ComboBox { Name = "cmbZeitraum", Left = 140, Top = 10, Width = 300, DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly NumericUpDown yearsBefore = new NumericUpDown { Name = "numVorjahre", Left = 140, Top = 40, Width = 60, Minimum = 0, Maximum = 9 };
-        private readonly ListBox periods = new ListBox { Name = "lstZeitraeume", Left = 10, Top = 72, Width = 400, Height = 150 };
         private DataSet data;
         private UIWorkItem workItem;
 
         public ZgvPage3SmartPart()
         {
             Name = "ZgvPage3SmartPart";
-            Controls.Add(new Label { Text = "Bilanzstatus", Left = 10, Top = 12, Width = 120 });
+            Controls.Add(new Label { Text = "Zeitraum", Left = 10, Top = 12, Width = 120 });
             Controls.Add(new Label { Text = "Vorjahre", Left = 10, Top = 42, Width = 120 });
-            status.Items.AddRange(new object[] { "Ist", "Plan" });
-            status.SelectedIndexChanged += (s, e) => Set(0, status.SelectedIndex + 1);
+            period.SelectedIndexChanged += (s, e) => Set(0, period.SelectedIndex);
             yearsBefore.ValueChanged += (s, e) => Set(1, (int)yearsBefore.Value);
-            Controls.Add(status);
+            Controls.Add(period);
             Controls.Add(yearsBefore);
-            Controls.Add(periods);
         }
 
         [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
@@ -122,19 +119,20 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             {
                 workItem = value;
                 DataSet values = value?.State[ParamsKey] as DataSet;
+                data = null;
                 if (values == null || values.Tables.Count < 2 || values.Tables[1].Rows.Count == 0)
                 {
                     return;
                 }
 
                 DataRow settings = values.Tables[1].Rows[0];
-                status.SelectedIndex = (int)settings[0] == 2 ? 1 : (int)settings[0] == 1 ? 0 : -1;
-                yearsBefore.Value = Math.Max(0, Math.Min(yearsBefore.Maximum, (int)settings[1]));
-                periods.Items.Clear();
-                foreach (DataRow period in values.Tables[0].Rows)
+                period.Items.Clear();
+                foreach (DataRow row in values.Tables[0].Rows)
                 {
-                    periods.Items.Add(period[1]);
+                    period.Items.Add(row[1]);
                 }
+                period.SelectedIndex = (int)settings[0] < period.Items.Count ? (int)settings[0] : -1;
+                yearsBefore.Value = Math.Max(0, Math.Min(yearsBefore.Maximum, (int)settings[1]));
                 data = values;
             }
         }
