@@ -287,10 +287,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     NonPermissableBranchWithPlz,
     UnknownBranch
   }
+  /// <summary>A strengths/weaknesses assistant's result in its start list (0 while it runs, as the DRS light wizard reports it).</summary>
   public enum ReturnValue
   {
-    AssiAbbruch,
-    AssiFinish
+    AssiFinish = 1,
+    AssiAbbruch = 2
   }
   public enum TabenArten
   {
