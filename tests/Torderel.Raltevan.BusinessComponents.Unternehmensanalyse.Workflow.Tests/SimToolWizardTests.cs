@@ -27,11 +27,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             return cell.CellFormula != null ? "=" + cell.CellFormula.Text : cell.InlineString != null ? cell.InlineString.InnerText : cell.CellValue.Text;
         }
 
-        [Fact]
-        public void NewSimulationWritesTheWorkbookOfTheChosenYearsAndStoresIt()
+        /// <summary>Runs the wizard for a new simulation of 2063 and the year before; its return code.</summary>
+        private string NewSimulation(string name)
         {
             WizardYears.PlanPeriods(shell);
-            string name = "SimTest2063_" + Guid.NewGuid().ToString("N").Substring(0, 6);
             var item = shell.GetWorkItem<WorkItem>(Id);
             IAsyncResult running = shell.Start(() => item.Run());
             Form wizard = shell.WaitForFormWith("lstSteps", running);
@@ -47,6 +46,16 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             });
             shell.Finish(steps);
             shell.Finish(running);
+            return shell.OnUi(() => item.State[ReturnCode] as string);
+        }
+
+        private const string ReturnCode = "Torderel.Raltevan.ApplicationComponents.Anse.SimToolWizardReturnCode";
+
+        [Fact]
+        public void NewSimulationWritesTheWorkbookOfTheChosenYearsAndStoresIt()
+        {
+            string name = "SimTest2063_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string code = NewSimulation(name);
 
             string file = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Simulation", name + ".xlsx");
             using (SpreadsheetDocument workbook = SpreadsheetDocument.Open(file, false))
@@ -62,8 +71,34 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 Assert.Equal("=E2+E3-E4-E5-E6", Cell(sheet, "E7"));
             }
             // stored in the file store: the wizard read it back and hands over "Open XML;reference"
-            string code = shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.SimToolWizardReturnCode"] as string);
             Assert.Matches("^1;[1-9][0-9]*$", code);
+        }
+
+        /// <summary>A stored simulation chosen on page 2 comes back from the file store (the start clears the working folder).</summary>
+        [Fact]
+        public void StoredSimulationIsTakenFromTheFileStore()
+        {
+            string name = "SimStored2063_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string stored = NewSimulation(name);
+            string file = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Simulation", name + ".xlsx");
+
+            var item = shell.GetWorkItem<WorkItem>(Id);
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form wizard = shell.WaitForFormWith("lstSteps", running);
+            Assert.False(File.Exists(file));
+            IAsyncResult steps = shell.Start(() =>
+            {
+                ShellFixture.Find<RadioButton>(wizard, "rbGespeicherteSimulation").Checked = true;
+                ShellFixture.Find<Button>(wizard, "btnNext").PerformClick();
+                CheckedListBox files = ShellFixture.Find<CheckedListBox>(wizard, "clbSimulationen");
+                files.SetItemChecked(files.Items.IndexOf(name + ".xlsx"), true);
+                ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
+            });
+            shell.Finish(steps);
+            shell.Finish(running);
+
+            Assert.Equal(stored, shell.OnUi(() => item.State[ReturnCode] as string));
+            Assert.True(File.Exists(file));
         }
     }
 }
