@@ -36,7 +36,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         private static readonly CultureInfo AmountCulture = CultureInfo.GetCultureInfo("de-DE");
 
         /// <summary>The income statement positions: taxonomy element, text, SKR03 accounts, sign (1 credit, -1 debit).</summary>
-        private static readonly Position[] Positions =
+        internal static readonly Position[] Positions =
         {
             new Position("is.netIncome.regular.operatingTC.grossTradingProfit.totalOutput.netSales", "Umsatzerlöse", 8000, 8999, 1),
             new Position("is.netIncome.regular.operatingTC.otherOpRevenue", "Sonstige betriebliche Erträge", 2700, 2799, 1),
@@ -252,7 +252,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         }
 
         /// <summary>The positions' values of the postings dated from..to (a position takes the accounts no earlier one took).</summary>
-        private static decimal[] Sum(int dateFrom, int dateTo)
+        internal static decimal[] Sum(int dateFrom, int dateTo)
         {
             var sums = new decimal[Positions.Length];
             foreach (DataRow posting in Postings(dateFrom, dateTo))
@@ -312,7 +312,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return data.Tables.Count > 0 ? data.Tables[0] : null;
         }
 
-        private static IEnumerable<DataRow> StoredPeriods()
+        internal static IEnumerable<DataRow> StoredPeriods()
         {
             return AnseCaseStore.Read().Tables["Zeitraeume"].Rows.Cast<DataRow>().OrderBy(row => (int)row["DateFrom"]).ThenBy(row => (int)row["HiLoKey"]);
         }
@@ -327,7 +327,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return "P" + period["DateFrom"] + "_" + period["DateTo"];
         }
 
-        private static string Text(int date)
+        internal static string Text(int date)
         {
             return (date % 100).ToString("D2", CultureInfo.InvariantCulture) + "." + (date / 100 % 100).ToString("D2", CultureInfo.InvariantCulture) + "." + (date / 10000).ToString("D4", CultureInfo.InvariantCulture);
         }
@@ -337,7 +337,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return (date / 10000).ToString("D4", CultureInfo.InvariantCulture) + "-" + (date / 100 % 100).ToString("D2", CultureInfo.InvariantCulture) + "-" + (date % 100).ToString("D2", CultureInfo.InvariantCulture);
         }
 
-        private sealed class Position
+        internal sealed class Position
         {
             public Position(string element, string text, int from, int to, int sign)
             {

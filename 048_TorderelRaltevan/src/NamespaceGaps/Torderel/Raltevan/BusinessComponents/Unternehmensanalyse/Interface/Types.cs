@@ -220,9 +220,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic DeleteVorlage(params dynamic[] args);
     dynamic CheckVorlagenUebernahme(params dynamic[] args);
   }
+  /// <summary>The months of the stored periods, offered for an individual column's own choice of periods.</summary>
   public interface IIndivPeriodChoosingService
   {
-    dynamic GetYearMonthSplittet(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Data.DataSet> GetYearMonthSplittet(bool nurGanzeJahre, int zmsdId);
   }
   public interface IIndivSettings
   {
@@ -295,10 +296,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic PropertyGreen { get; set; }
     System.Collections.Generic.IList<ITrendDurchPeriodInfo> TrendDurchsettings { get; set; }
   }
+  /// <summary>The standard reports of an evaluation kind (table 0: name, chosen (1|0), number; table 1: add a manual document) and their output.</summary>
   public interface IStdReportService
   {
-    dynamic GetAllReports(params dynamic[] args);
-    dynamic ResultsToWin(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Data.DataSet> GetAllReports(int auswertungsart, int excel);
+    void ResultsToWin(string results);
   }
   public interface ITabsTableInfos
   {
@@ -309,12 +311,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic FragenId { get; set; }
     dynamic QualitativInfos { get; set; }
   }
+  /// <summary>The reports wizard's data set (the existing reports, periods, choice, templates, chapters) and the report it writes.</summary>
   public interface IWizardBerichteService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic GetProtocolPeriods(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> listVorlagen, System.Collections.Generic.IList<IAnseFileData> listBerichtsvorlagen);
+    string GetProtocolPeriods(System.Data.DataSet dataSet);
+    void UpdatePeriods(System.Data.DataSet dataSet);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string filename);
   }
   public interface IWizardPowerPointService
@@ -371,13 +374,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic GetAusgabePath(params dynamic[] args);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string validationMessage);
   }
+  /// <summary>The company report (Urep) wizard's data set (existing reports, periods, settings, templates) and the report it writes.</summary>
   public interface IWizardUrepService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic GetProtocolPeriods(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic SetCancelValueForWizardPages(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> anseFileData);
+    string GetProtocolPeriods(System.Data.DataSet dataSet);
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    void SetCancelValueForWizardPages();
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string entityName);
   }
   public interface IWizardZgvService

@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+
+namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
+{
+    /// <summary>
+    /// Writes the analysis' reports as Word documents (OpenXml): a title, the client, then one chapter after the other
+    /// on the chosen periods of the case store, their values summed from the client's accounting postings (IRW) by the
+    /// income statement positions of the XBRL export. A template (.docx/.dotx) given is the start of the document; the
+    /// chapters follow its own text.
+    /// </summary>
+    internal static class AnseReportWriter
+    {
+        public const string ChapterErtragslage = "Ertragslage";
+        public const string ChapterKennzahlen = "Kennzahlen";
+        public const string ChapterZeitraeume = "Zeiträume";
+
+        /// <summary>The chapters a report can hold, in the order they are written.</summary>
+        public static readonly string[] Chapters = { ChapterErtragslage, ChapterKennzahlen, ChapterZeitraeume };
+
+        private static readonly CultureInfo AmountCulture = CultureInfo.GetCultureInfo("de-DE");
+
+        /// <summary>The analysis' output folder (as the cockpit and the XBRL export use it), created when missing.</summary>
+        public static string OutputFolder(string subFolder)
+        {
+            string folder = Path.Combine(AnseCaseStore.DataPath, "Ausgabe");
+            if (!string.IsNullOrEmpty(subFolder))
+            {
+                folder = Path.Combine(folder, subFolder);
+            }
+
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>The case store's periods (from, to as dd.MM.yyyy, name, from, to as yyyyMMdd, HiLoKey) into the table.</summary>
+        public static void FillPeriods(DataTable periods)
+        {
+            periods.Rows.Clear();
+            foreach (DataRow row in XbrlExportService.StoredPeriods())
+            {
+                periods.Rows.Add(XbrlExportService.Text((int)row["DateFrom"]), XbrlExportService.Text((int)row["DateTo"]), row["Bezeichnung"], row["DateFrom"], row["DateTo"], row["HiLoKey"]);
+            }
+        }
+
+        public static DataTable PeriodTable(string name)
+        {
+            var periods = new DataTable(name);
+            periods.Columns.Add("Von", typeof(string));
+            periods.Columns.Add("Bis", typeof(string));
+            periods.Columns.Add("Bezeichnung", typeof(string));
+            periods.Columns.Add("DateFrom", typeof(int));
+            periods.Columns.Add("DateTo", typeof(int));
+            periods.Columns.Add("HiLoKey", typeof(int));
+            return periods;
+        }
+
+        /// <summary>The periods from index <paramref name="from"/> to <paramref name="to"/> of the table (both taken when in range).</summary>
+        public static IList<DataRow> Range(DataTable periods, int from, int to)
+        {
+            if (periods == null || from < 0 || to < 0)
+            {
+                return new List<DataRow>();
+            }
+
+            int first = Math.Min(from, to), last = Math.Min(Math.Max(from, to), periods.Rows.Count - 1);
+            return periods.Rows.Cast<DataRow>().Skip(first).Take(Math.Max(0, last - first + 1)).ToList();
+        }
+
+        /// <summary>"from - to name" of each period, parted by ", ".</summary>
+        public static string PeriodsText(IEnumerable<DataRow> periods)
+        {
+            return string.Join(", ", periods.Select(period => (period["Von"] + " - " + period["Bis"] + " " + period["Bezeichnung"]).TrimEnd()));
+        }
+
+        /// <summary>
+        /// Writes the report <paramref name="file"/> (replacing one of that name): the template's text first when one is
+        /// given, then the title, the lines under it (client, ...) and the chosen chapters on the periods.
+        /// </summary>
+        public static void Write(string file, string template, string title, IEnumerable<string> lines, IList<DataRow> periods, IEnumerable<string> chapters)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            if (!string.IsNullOrEmpty(template) && File.Exists(template))
+            {
+                File.Copy(template, file, true);
+                File.SetAttributes(file, File.GetAttributes(file) & ~FileAttributes.ReadOnly);
+            }
+            else if (File.Exists(file))
+            {
+                File.Delete(file);
+            }
+
+            using (WordprocessingDocument document = File.Exists(file) ? WordprocessingDocument.Open(file, true) : WordprocessingDocument.Create(file, WordprocessingDocumentType.Document))
+            {
+                if (document.DocumentType != WordprocessingDocumentType.Document)
+                {
+                    document.ChangeDocumentType(WordprocessingDocumentType.Document);
+                }
+
+                MainDocumentPart main = document.MainDocumentPart ?? document.AddMainDocumentPart();
+                if (main.Document == null)
+                {
+                    main.Document = new Document(new Body());
+                }
+
+                Body body = main.Document.Body ?? main.Document.AppendChild(new Body());
+                var content = new List<OpenXmlElement> { Paragraph(title, true) };
+                content.AddRange(lines.Where(line => !string.IsNullOrEmpty(line)).Select(line => Paragraph(line, false)));
+
+                var values = periods.Select(period => XbrlExportService.Sum((int)period["DateFrom"], (int)period["DateTo"])).ToList();
+                var headings = new[] { string.Empty }.Concat(periods.Select(period => period["Von"] + " - " + period["Bis"])).ToList();
+                foreach (string chapter in Chapters.Where(chapters.Contains))
+                {
+                    content.Add(Paragraph(chapter, true));
+                    switch (chapter)
+                    {
+                        case ChapterErtragslage:
+                            content.Add(Ertragslage(headings, values));
+                            break;
+                        case ChapterKennzahlen:
+                            content.Add(Kennzahlen(headings, values));
+                            break;
+                        default:
+                            content.AddRange(periods.Select(period => Paragraph((period["Von"] + " - " + period["Bis"] + "  " + period["Bezeichnung"]).TrimEnd(), false)));
+                            break;
+                    }
+                }
+
+                // before the closing section properties, so the template's page setup stays last
+                SectionProperties section = body.Elements<SectionProperties>().LastOrDefault();
+                foreach (OpenXmlElement element in content)
+                {
+                    if (section != null)
+                    {
+                        body.InsertBefore(element, section);
+                    }
+                    else
+                    {
+                        body.AppendChild(element);
+                    }
+                }
+
+                main.Document.Save();
+            }
+        }
+
+        /// <summary>The income statement positions and the operating result (revenues less costs) a row each.</summary>
+        private static Table Ertragslage(IList<string> headings, IList<decimal[]> values)
+        {
+            Table table = NewTable(headings);
+            for (int p = 0; p < XbrlExportService.Positions.Length; p++)
+            {
+                table.Append(Row(new[] { XbrlExportService.Positions[p].Text }.Concat(values.Select(v => Format(v[p])))));
+            }
+
+            table.Append(Row(new[] { "Betriebsergebnis" }.Concat(values.Select(v => Format(Result(v))))));
+            return table;
+        }
+
+        /// <summary>Gross profit, personnel and return on sales in % of the net sales ("-" without sales).</summary>
+        private static Table Kennzahlen(IList<string> headings, IList<decimal[]> values)
+        {
+            Table table = NewTable(headings);
+            table.Append(Row(new[] { "Rohertragsquote %" }.Concat(values.Select(v => Quote(v[0] - v[2], v[0])))));
+            table.Append(Row(new[] { "Personalaufwandsquote %" }.Concat(values.Select(v => Quote(v[3], v[0])))));
+            table.Append(Row(new[] { "Umsatzrendite %" }.Concat(values.Select(v => Quote(Result(v), v[0])))));
+            return table;
+        }
+
+        private static decimal Result(decimal[] v)
+        {
+            decimal result = 0m;
+            for (int p = 0; p < v.Length; p++)
+            {
+                result += XbrlExportService.Positions[p].Sign * v[p];
+            }
+            return result;
+        }
+
+        private static string Quote(decimal part, decimal whole)
+        {
+            return whole == 0m ? "-" : Format(Math.Round(part * 100m / whole, 2));
+        }
+
+        private static string Format(decimal value)
+        {
+            return value.ToString("N2", AmountCulture);
+        }
+
+        private static Table NewTable(IEnumerable<string> headings)
+        {
+            var table = new Table(new TableProperties(new TableBorders(
+                new TopBorder { Val = BorderValues.Single, Size = 4 },
+                new BottomBorder { Val = BorderValues.Single, Size = 4 },
+                new InsideHorizontalBorder { Val = BorderValues.Single, Size = 4 },
+                new InsideVerticalBorder { Val = BorderValues.Single, Size = 4 })));
+            table.Append(Row(headings));
+            return table;
+        }
+
+        private static Paragraph Paragraph(string text, bool bold)
+        {
+            var run = new Run(new Text(text ?? string.Empty) { Space = SpaceProcessingModeValues.Preserve });
+            if (bold)
+            {
+                run.PrependChild(new RunProperties(new Bold()));
+            }
+
+            return new Paragraph(run);
+        }
+
+        private static TableRow Row(IEnumerable<string> cells)
+        {
+            return new TableRow(cells.Select(cell => new TableCell(Paragraph(cell, false))));
+        }
+    }
+}
