@@ -40,6 +40,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return folder;
         }
 
+        /// <summary>The file store's description of a written file: "0;case;kind;reference (-1 new);Open XML (1);yyyyMMdd;HHmm;extension;name".</summary>
+        public static string FileInfos(Interface.OfficeFileKennung kennung, string file)
+        {
+            DateTime written = File.GetLastWriteTime(file);
+            return string.Join(";", "0", "0", ((int)kennung).ToString(CultureInfo.InvariantCulture), "-1", "1",
+                written.ToString("yyyyMMdd", CultureInfo.InvariantCulture), written.ToString("HHmm", CultureInfo.InvariantCulture),
+                Path.GetExtension(file).TrimStart('.'), Path.GetFileName(file));
+        }
+
         /// <summary>The case store's periods (from, to as dd.MM.yyyy, name, from, to as yyyyMMdd, HiLoKey) into the table.</summary>
         public static void FillPeriods(DataTable periods)
         {

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PlugInModel;
+using Torderel.Framework.ServiceModel;
 using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
@@ -19,7 +21,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
     /// [7] the template used, [8] sub choice of a new report (1 without template, 2 program's, 3 office's,
     /// 4 client's template), [9] update an existing report (1) after the data were fetched;
     /// table 6 the chapters of a new report: [0] name, [1] Col_Selected.
-    /// Finish writes the report as Word document into the output folder's "Berichte".
+    /// Finish writes the report as Word document into the output folder's "Berichte" and keeps it in the file store
+    /// (<see cref="IAnseFileService"/>), from which the existing reports are offered.
     /// </summary>
     [Service(typeof(IWizardBerichteService))]
     public class WizardBerichteService : IWizardBerichteService
@@ -27,7 +30,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         /// <summary>Setting: the folder of the program's report templates (default: "Vorlagen\Berichte" beside the program).</summary>
         public const string TemplateFolderSetting = "Torderel.Raltevan.Unternehmensanalyse.BerichtsvorlagenPath";
 
+        private readonly IAnseFileService fileService;
         private string klient = string.Empty;
+
+        [InjectionConstructor]
+        public WizardBerichteService([ServiceDependency] IAnseFileService fileService)
+        {
+            this.fileService = fileService;
+        }
 
         public void InitValues()
         {
@@ -66,13 +76,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             foreach (IAnseFileData file in listVorlagen ?? new List<IAnseFileData>())
             {
                 AddDocument(reports, file?.Dateiname, Path.Combine(berichte, file?.Dateiname ?? string.Empty));
-            }
-            foreach (string file in Directory.GetFiles(berichte, "*.docx").OrderBy(name => name, StringComparer.OrdinalIgnoreCase))
-            {
-                if (!reports.Rows.Cast<DataRow>().Any(row => string.Equals(Path.GetFileNameWithoutExtension((string)row[5]), Path.GetFileNameWithoutExtension(file), StringComparison.OrdinalIgnoreCase)))
-                {
-                    AddDocument(reports, Path.GetFileName(file), file);
-                }
             }
             AddTemplates(program, TemplateFolder());
             AddTemplates(office, KanzleiFolder());
@@ -174,6 +177,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                 }
 
                 filename = (string)chosen[5];
+                if (sub == 4)
+                {
+                    // the client's templates lie in the file store; the wizard's working folder gets a copy
+                    this.fileService?.ReadFromDb(Assistent.BerichtsvorlagenWizard, filename, OfficeFileKennung.AnseMitwirkungsberichte, 0);
+                }
                 string extension = Path.GetExtension(filename);
                 if (string.Equals(extension, ".docx", StringComparison.OrdinalIgnoreCase) || string.Equals(extension, ".dotx", StringComparison.OrdinalIgnoreCase))
                 {
@@ -191,15 +199,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             }
 
             auswahl[7] = template ?? string.Empty;
-            AnseReportWriter.Write(Path.Combine(AnseReportWriter.OutputFolder("Berichte"), name + ".docx"), template, auswahl[6] as string,
-                new[] { auswahl[5] as string, AnseReportWriter.PeriodsText(periods) }, periods, chapters);
-            return true;
+            string file = Path.Combine(AnseReportWriter.OutputFolder("Berichte"), name + ".docx");
+            AnseReportWriter.Write(file, template, auswahl[6] as string, new[] { auswahl[5] as string, AnseReportWriter.PeriodsText(periods) }, periods, chapters);
+            // kept in the file store, where the wizard finds it as existing report the next time
+            return this.fileService == null || this.fileService.WriteSingleFileToDb(Assistent.BerichteWizard,
+                AnseReportWriter.FileInfos(OfficeFileKennung.AnseVorlagenberichte, file), OfficeFileKennung.AnseVorlagenberichte, string.Empty, 0, true);
         }
 
-        /// <summary>The office's report templates: "Berichte\ANSE" of the office's document folder (the case store's "Kanzlei").</summary>
-        internal static string KanzleiFolder()
+        /// <summary>The office's report templates: "Berichte\ANSE" of the office's document folder (file store path 12).</summary>
+        private string KanzleiFolder()
         {
-            return Path.Combine(AnseCaseStore.DataPath, "Kanzlei", "Berichte", "ANSE");
+            return this.fileService == null ? string.Empty : Path.Combine(this.fileService.GetRaltevanPath(12), "Berichte", "ANSE");
         }
 
         private static string TemplateFolder()
@@ -232,7 +242,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
         private static void AddTemplates(DataTable table, string folder)
         {
-            if (!Directory.Exists(folder))
+            if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder))
             {
                 return;
             }

@@ -4,14 +4,16 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PlugInModel;
+using Torderel.Framework.ServiceModel;
 using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 {
     /// <summary>
     /// The company report (Urep) wizard's data and the report it writes. The data set:
-    /// table 0 the existing reports: [0] name (file name without extension), [1] Col_Selected, [2] date, [3] where it lies;
+    /// table 0 the existing reports (of the file store): [0] name (file name without extension), [1] Col_Selected, [2] date, [3] where it lies, [4] file name;
     /// table 1 the periods of the case store (<see cref="AnseReportWriter.PeriodTable"/>);
     /// table 2 one row (Int16 flags 1 yes / 0 no): [0] record, [1] cover page, [2] table of contents, [3] key figures,
     /// [4] threshold of a notable change in hundredths of a percent (int), [5] periods ascending (1) or descending,
@@ -20,15 +22,22 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
     /// [14] created on, [15] first and [16] last period (Int16 index into table 1, -1 none), [17] company city,
     /// [18] data state (Int16: 0 usable, 1 no periods), [19] template file, [20] scheme (Int16: 1 full, 2 short),
     /// [21] action the wizard was started for (int);
-    /// table 3 the templates: [0] name, [1] Col_Selected, [2] path.
-    /// Finish writes the report as Word document into the output folder's "UReport". The settings of a finished
+    /// table 3 the templates (Word files of the office's template folder, file store path 12): [0] name, [1] Col_Selected, [2] path.
+    /// Finish writes the report as Word document into the output folder's "UReport" and keeps it in the file store. The settings of a finished
     /// report are kept in the case store and offered the next time.
     /// </summary>
     [Service(typeof(IWizardUrepService))]
     public class WizardUrepService : IWizardUrepService
     {
         private const string SettingsKey = "Urep.Einstellungen";
+        private readonly IAnseFileService fileService;
         private DataRow fall;
+
+        [InjectionConstructor]
+        public WizardUrepService([ServiceDependency] IAnseFileService fileService)
+        {
+            this.fileService = fileService;
+        }
 
         public void InitValues()
         {
@@ -43,6 +52,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             reports.Columns.Add("Col_Selected", typeof(int));
             reports.Columns.Add("Datum", typeof(string));
             reports.Columns.Add("Ablage", typeof(string));
+            reports.Columns.Add("Dateiname", typeof(string));
             data.Tables.Add(AnseReportWriter.PeriodTable("Zeitraeume"));
             DataTable settings = data.Tables.Add("Einstellungen");
             var types = new Dictionary<int, Type> { { 4, typeof(int) }, { 21, typeof(int) } };
@@ -66,15 +76,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             {
                 AddReport(reports, file?.Dateiname, Path.Combine(folder, file?.Dateiname ?? string.Empty));
             }
-            foreach (string file in Directory.GetFiles(folder, "*.docx").OrderBy(name => name, StringComparer.OrdinalIgnoreCase))
-            {
-                if (!reports.Rows.Cast<DataRow>().Any(row => string.Equals((string)row[0], Path.GetFileNameWithoutExtension(file), StringComparison.OrdinalIgnoreCase)))
-                {
-                    AddReport(reports, Path.GetFileName(file), file);
-                }
-            }
-            string office = WizardBerichteService.KanzleiFolder();
-            if (Directory.Exists(office))
+            string office = this.fileService?.GetRaltevanPath(12);
+            if (!string.IsNullOrEmpty(office) && Directory.Exists(office))
             {
                 foreach (string file in Directory.GetFiles(office).Where(file => file.EndsWith(".docx", StringComparison.OrdinalIgnoreCase) || file.EndsWith(".dotx", StringComparison.OrdinalIgnoreCase)))
                 {
@@ -151,7 +154,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                     return false;
                 }
 
-                entityName = (string)chosen[0][0];
+                entityName = (string)chosen[0][4];
                 return true;
             }
 
@@ -190,8 +193,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                 lines.Add("Kommentar:");
             }
 
-            AnseReportWriter.Write(Path.Combine(AnseReportWriter.OutputFolder("UReport"), name + ".docx"), template?[2] as string, "Unternehmensreport " + settings[9],
-                lines, periods, chapters);
+            string file = Path.Combine(AnseReportWriter.OutputFolder("UReport"), name + ".docx");
+            AnseReportWriter.Write(file, template?[2] as string, "Unternehmensreport " + settings[9], lines, periods, chapters);
+            // kept in the file store, where the wizard finds it as existing report the next time
+            if (this.fileService != null && !this.fileService.WriteSingleFileToDb(Assistent.UREP_ANSE, AnseReportWriter.FileInfos(OfficeFileKennung.UREPVORLAGE, file),
+                OfficeFileKennung.UREPVORLAGE, string.Empty, 0, true))
+            {
+                return false;
+            }
+
             AnseCaseStore.Change(store =>
             {
                 DataTable einstellungen = store.Tables["Einstellungen"];
@@ -268,7 +278,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                 return;
             }
 
-            table.Rows.Add(Path.GetFileNameWithoutExtension(fileName), 0, File.Exists(path) ? File.GetLastWriteTime(path).ToString("dd.MM.yyyy") : string.Empty, path);
+            table.Rows.Add(Path.GetFileNameWithoutExtension(fileName), 0, File.Exists(path) ? File.GetLastWriteTime(path).ToString("dd.MM.yyyy") : string.Empty, path, fileName);
         }
     }
 }

@@ -17,6 +17,7 @@ namespace Torderel.Framework.MicroParts.Wizard
     public class WizardWorkItem : UIWorkItem, IWizardWorkItem
     {
         private readonly List<WizardNode> nodes = new List<WizardNode>();
+        private string clearedCurrentKey;
         private Form form;
         private ListBox stepList;
         private Panel pageHost;
@@ -50,6 +51,11 @@ namespace Torderel.Framework.MicroParts.Wizard
         {
             var node = new WizardNode(key, text, smartPart, infoText, state) { Tag = tag };
             nodes.Add(node);
+            if (CurrentNode == null && key == clearedCurrentKey)
+            {
+                // the tree is built anew while a page shows: its step stays the current one
+                CurrentNode = node;
+            }
             RefreshSteps();
             return node;
         }
@@ -57,6 +63,7 @@ namespace Torderel.Framework.MicroParts.Wizard
         public void ClearNodes()
         {
             nodes.Clear();
+            clearedCurrentKey = CurrentNode?.Key;
             CurrentNode = null;
             RefreshSteps();
         }

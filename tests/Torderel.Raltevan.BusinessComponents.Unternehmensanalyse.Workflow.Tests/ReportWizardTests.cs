@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DocumentFormat.OpenXml.Packaging;
+using Torderel.Framework.WorkItemModel;
+using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface;
+using Xunit;
+
+namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
+{
+    /// <summary>Job 2: the reports wizard and the company report (Urep) wizard, run by their ids; Finish writes the Word report.</summary>
+    [Collection("Shell")]
+    public class ReportWizardTests
+    {
+        private readonly ShellFixture shell;
+
+        public ReportWizardTests(ShellFixture shell)
+        {
+            this.shell = shell;
+        }
+
+        /// <summary>The accounting of 2050 and 2051 (turnover, material, personnel) and the two periods in the case store.</summary>
+        private void Periods2050And2051()
+        {
+            string irw = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
+            if (Directory.Exists(irw)) Directory.Delete(irw, true);
+            var accounting = new Torderel.Stubs.IRW.IrwDatenbestand(irw);
+            accounting.Wirtschaftsjahr("2050", new DateTime(2050, 1, 1), new DateTime(2050, 12, 31), 4);
+            accounting.Wirtschaftsjahr("2051", new DateTime(2051, 1, 1), new DateTime(2051, 12, 31), 4);
+            accounting.Buchung("2050", "8400", new DateTime(2050, 3, 31), "1", "EUR", "1200", 100000m, "H", "DE");
+            accounting.Buchung("2050", "3400", new DateTime(2050, 4, 30), "2", "EUR", "1200", 40000m, "S", "DE");
+            accounting.Buchung("2051", "8400", new DateTime(2051, 3, 31), "1", "EUR", "1200", 150000m, "H", "DE");
+            accounting.Buchung("2051", "3400", new DateTime(2051, 4, 30), "2", "EUR", "1200", 60000m, "S", "DE");
+            accounting.Buchung("2051", "4120", new DateTime(2051, 5, 31), "3", "EUR", "1200", 30000m, "S", "DE");
+            var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
+            if (!periods.ExistPeriod(0, 20500101, 20501231, 101)) periods.CreatePeriodInWinPart(20500101, 20501231, 101, 0, "Ist 2050", 1);
+            if (!periods.ExistPeriod(0, 20510101, 20511231, 101)) periods.CreatePeriodInWinPart(20510101, 20511231, 101, 0, "Ist 2051", 1);
+        }
+
+        private static void ChoosePeriod(ComboBox box, string year)
+        {
+            box.SelectedIndex = box.Items.Cast<object>().ToList().FindIndex(item => item.ToString().StartsWith("01.01." + year));
+        }
+
+        private static string Text(string docx)
+        {
+            using (WordprocessingDocument document = WordprocessingDocument.Open(docx, false))
+            {
+                return document.MainDocumentPart.Document.Body.InnerText;
+            }
+        }
+
+        [Fact]
+        public void ReportsWizardWritesANewReportOnTheChosenPeriods()
+        {
+            Periods2050And2051();
+            string docx = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Berichte", "Bericht2050.docx");
+            if (File.Exists(docx)) File.Delete(docx);
+
+            var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.BerichteWizardWorkItem");
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form wizard = shell.WaitForFormWith("lstSteps", running);
+            IAsyncResult steps = shell.Start(() =>
+            {
+                Button next = ShellFixture.Find<Button>(wizard, "btnNext");
+                next.PerformClick();   // the choice: a new report without template (the start values)
+                next.PerformClick();   // the template page is off: the periods
+                ChoosePeriod(ShellFixture.Find<ComboBox>(wizard, "cmbVon"), "2050");
+                ChoosePeriod(ShellFixture.Find<ComboBox>(wizard, "cmbBis"), "2051");
+                ShellFixture.Find<TextBox>(wizard, "txtBerichtsname").Text = "Bericht2050";
+                next.PerformClick();   // the chapters (all)
+                next.PerformClick();   // the protocol
+                ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
+            });
+            shell.Finish(steps);
+            shell.Finish(running);
+
+            Assert.Equal("1", shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.BerichteWizardReturnCode"]));
+            string text = Text(docx);
+            Assert.Contains("Umsatzerlöse100.000,00150.000,00", text);
+            Assert.Contains("Betriebsergebnis60.000,0060.000,00", text);
+            Assert.Contains("Rohertragsquote %60,0060,00", text);
+            // kept in the file store: offered as existing report the next time
+            var files = shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
+            Assert.Contains(files.PrepareAssistentenBrowsing(Assistent.BerichteWizard), file => file.Dateiname == "Bericht2050.docx");
+        }
+    }
+}
