@@ -85,5 +85,47 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             var files = shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
             Assert.Contains(files.PrepareAssistentenBrowsing(Assistent.BerichteWizard), file => file.Dateiname == "Bericht2050.docx");
         }
+
+        [Fact]
+        public void UrepWizardWritesTheCompanyReportWithItsCoverAndNotableChanges()
+        {
+            Periods2050And2051();
+            string docx = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "UReport", "Urep2051.docx");
+            if (File.Exists(docx)) File.Delete(docx);
+
+            var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.UrepWizardWorkItem");
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form wizard = shell.WaitForFormWith("lstSteps", running);
+            IAsyncResult steps = shell.Start(() =>
+            {
+                Button next = ShellFixture.Find<Button>(wizard, "btnNext");
+                next.PerformClick();   // a new report (the start value): the periods
+                ChoosePeriod(ShellFixture.Find<ComboBox>(wizard, "cmbVon"), "2050");
+                ChoosePeriod(ShellFixture.Find<ComboBox>(wizard, "cmbBis"), "2051");
+                next.PerformClick();   // the scheme
+                next.PerformClick();   // the options
+                ShellFixture.Find<NumericUpDown>(wizard, "numSchwelle").Value = 40m;
+                next.PerformClick();   // the layout
+                ShellFixture.Find<TextBox>(wizard, "txtFirma").Text = "Muster GmbH";
+                ShellFixture.Find<TextBox>(wizard, "txtDateiname").Text = "Urep2051";
+                next.PerformClick();   // the template (none)
+                next.PerformClick();   // the protocol
+                Assert.Contains("40,00", ShellFixture.Find<ListBox>(wizard, "lstProtokoll").Items.Cast<object>().Select(line => line.ToString()));
+                ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
+            });
+            shell.Finish(steps);
+            shell.Finish(running);
+
+            Assert.Equal("1", shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.UrepWizardReturnCode"]));
+            string text = Text(docx);
+            Assert.StartsWith("Unternehmensreport Muster GmbHMuster GmbH", text);
+            // 100.000 -> 150.000 is a change above 40 %, 40.000 -> 60.000 too; the personnel (0 in 2050) has no rate
+            Assert.Contains("Umsatzerlöse: +50,00 %", text);
+            Assert.Contains("Materialaufwand: +50,00 %", text);
+            Assert.DoesNotContain("Personalaufwand:", text);
+            Assert.Contains("Personalaufwand0,0030.000,00", text);
+            var files = shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
+            Assert.Contains(files.PrepareAssistentenBrowsing(Assistent.UREP_ANSE), file => file.Dateiname == "Urep2051.docx");
+        }
     }
 }

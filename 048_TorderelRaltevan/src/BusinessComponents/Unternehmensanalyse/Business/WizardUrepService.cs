@@ -48,7 +48,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         {
             var data = new DataSet("UrepWizard");
             DataTable reports = data.Tables.Add("Berichte");
-            reports.Columns.Add("Dateiname", typeof(string));
+            reports.Columns.Add("Name", typeof(string));
             reports.Columns.Add("Col_Selected", typeof(int));
             reports.Columns.Add("Datum", typeof(string));
             reports.Columns.Add("Ablage", typeof(string));
