@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DocumentFormat.OpenXml.Packaging;
+using Torderel.Framework.WorkItemModel;
+using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface;
+using Xunit;
+
+namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
+{
+    /// <summary>Job 2: the standard report dialog and the choice of a column's own periods, run by their ids.</summary>
+    [Collection("Shell")]
+    public class ReportDialogTests
+    {
+        private readonly ShellFixture shell;
+
+        public ReportDialogTests(ShellFixture shell)
+        {
+            this.shell = shell;
+        }
+
+        private Form DialogWith(string controlName)
+        {
+            return shell.OnUi(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().Single(f => f.Visible && f.Controls.Find(controlName, true).Length > 0));
+        }
+
+        private bool Shown(Form form)
+        {
+            return shell.OnUi(() => !form.IsDisposed && form.Visible);
+        }
+
+        [Fact]
+        public void StandardReportDialogWritesTheChosenReports()
+        {
+            string irw = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
+            if (Directory.Exists(irw)) Directory.Delete(irw, true);
+            var accounting = new Torderel.Stubs.IRW.IrwDatenbestand(irw);
+            accounting.Wirtschaftsjahr("2052", new DateTime(2052, 1, 1), new DateTime(2052, 12, 31), 4);
+            accounting.Buchung("2052", "8400", new DateTime(2052, 3, 31), "1", "EUR", "1200", 80000m, "H", "DE");
+            accounting.Buchung("2052", "4120", new DateTime(2052, 5, 31), "2", "EUR", "1200", 20000m, "S", "DE");
+            var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
+            periods.CreatePeriodInWinPart(20520101, 20521231, 101, 0, "Ist 2052", 1);
+            // evaluation mask 6002 is the kind 2
+            string docx = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Standardberichte_2.docx");
+            if (File.Exists(docx)) File.Delete(docx);
+
+            var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.StdReportDlgWorkItem");
+            shell.OnUi(() =>
+            {
+                item.State["Torderel.Raltevan.ApplicationComponents.Anse.ReportChooseDlgSettings"] = "6002;0";
+                item.Run();
+            });
+            Form dialog = DialogWith("lstBerichte");
+            shell.OnUi(() =>
+            {
+                CheckedListBox reports = ShellFixture.Find<CheckedListBox>(dialog, "lstBerichte");
+                reports.SetItemChecked(reports.Items.IndexOf("Zeiträume"), false);
+                ShellFixture.Find<CheckBox>(dialog, "chkManuell").Checked = true;
+                ShellFixture.Find<Button>(dialog, "btnOk").PerformClick();
+            });
+
+            Assert.False(Shown(dialog));
+            Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
+            using (WordprocessingDocument document = WordprocessingDocument.Open(docx, false))
+            {
+                var paragraphs = document.MainDocumentPart.Document.Body.Elements<DocumentFormat.OpenXml.Wordprocessing.Paragraph>().Select(p => p.InnerText).ToList();
+                Assert.Contains("Ertragslage", paragraphs);
+                Assert.Contains("Kennzahlen", paragraphs);
+                Assert.DoesNotContain("Zeiträume", paragraphs);
+                Assert.Contains("Eigener Text:", paragraphs);
+                string text = document.MainDocumentPart.Document.Body.InnerText;
+                Assert.Contains("Betriebsergebnis", text);
+                Assert.Contains("60.000,00", text);
+            }
+        }
+
+        [Theory]
+        [InlineData("6005;0")]
+        [InlineData("6002")]
+        [InlineData("")]
+        public void StandardReportDialogEndsWithoutDialogOnAnUnknownEvaluation(string settings)
+        {
+            var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.StdReportDlgWorkItem");
+            shell.OnUi(() =>
+            {
+                item.State["Torderel.Raltevan.ApplicationComponents.Anse.ReportChooseDlgSettings"] = settings;
+                item.Run();
+            });
+
+            Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
+            Assert.Empty(shell.OnUi(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Controls.Find("lstBerichte", true).Length > 0).ToList()));
+        }
+
+        [Fact]
+        public void PeriodChoiceSplitsThePeriodsIntoMonthsAndGivesTheCheckedOnesToTheColumn()
+        {
+            var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
+            periods.CreatePeriodInWinPart(20530701, 20540630, 101, 0, "WJ 2053/54", 1);
+            var column = new Column();
+
+            var item = shell.GetWorkItem<IndivZeitraumAuswahlWorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.IndivZeitraumAuswahlWorkItem");
+            shell.OnUi(() =>
+            {
+                item.SpaltenSettings = column;
+                item.Run();
+            });
+            Form dialog = DialogWith("lstMonate");
+            shell.OnUi(() =>
+            {
+                CheckedListBox months = ShellFixture.Find<CheckedListBox>(dialog, "lstMonate");
+                var texts = months.Items.Cast<string>().ToList();
+                int december = texts.IndexOf("12/2053 WJ 2053/54");
+                Assert.True(december >= 0, string.Join(", ", texts));
+                Assert.Equal("01/2054 WJ 2053/54", texts[december + 1]);
+                Assert.Equal("06/2054 WJ 2053/54", texts[december + 6]);
+                months.SetItemChecked(december, true);
+                months.SetItemChecked(december + 2, true);
+                ShellFixture.Find<Button>(dialog, "btnOk").PerformClick();
+            });
+
+            Assert.False(Shown(dialog));
+            Assert.Equal(new[] { "20531201-20531231", "20540201-20540228" }, column.TrendDurchsettings.Select(p => p.DateFrom + "-" + p.DateTo));
+        }
+
+        /// <summary>A column of an individual evaluation, as the evaluation hands it to the period choice.</summary>
+        private sealed class Column : ISpaltenSettings
+        {
+            public dynamic Vergleichsart { get; set; }
+            public dynamic SpalteOk(params dynamic[] args) => true;
+            public dynamic DatumVonActual { get; set; }
+            public dynamic DatumVonVergleich { get; set; }
+            public dynamic Spaltennummer { get; set; } = 1;
+            public dynamic ZmsdId { get; set; } = 1;
+            public dynamic HiLoKeyActual { get; set; }
+            public dynamic DatumBisActual { get; set; }
+            public dynamic HiLoKeyVergleich { get; set; }
+            public dynamic DatumBisVergleich { get; set; }
+            public dynamic ProzentVariable { get; set; }
+            public dynamic Berater { get; set; }
+            public dynamic Mandant { get; set; }
+            public dynamic ProzentVariableText { get; set; }
+            public dynamic MandantenTransferInfo { get; set; }
+            public dynamic MandantName { get; set; }
+            public dynamic MandantTyp { get; set; }
+            public dynamic BmId { get; set; }
+            public dynamic PeriodChooseInfo { get; set; }
+            public dynamic TrendDurchId { get; set; }
+            public dynamic PropertyGreen { get; set; }
+            public IList<ITrendDurchPeriodInfo> TrendDurchsettings { get; set; }
+        }
+    }
+}
