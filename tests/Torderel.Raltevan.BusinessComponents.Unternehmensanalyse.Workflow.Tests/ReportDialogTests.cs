@@ -124,6 +124,46 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(new[] { "20531201-20531231", "20540201-20540228" }, column.TrendDurchsettings.Select(p => p.DateFrom + "-" + p.DateTo));
         }
 
+        [Fact]
+        public void ObjectNamesDialogShowsTheModesPageFirstAndKeepsTheNamesOnOkOnly()
+        {
+            Form Open(int mode, out IAsyncResult running)
+            {
+                var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.ObjTextePageWorkItem");
+                shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.ObjTexteInputDlgSetting"] = mode);
+                running = shell.Start(() => item.Run());
+                return shell.WaitForFormWith("tvSeiten", running);
+            }
+
+            // the profit start (2) puts the personnel objects first
+            Form dialog = Open((int)IrwDataGenutzteEinstellungenEnumeration.IrwDatenHbabelGewinnstart, out IAsyncResult first);
+            shell.Finish(shell.Start(() =>
+            {
+                TreeView pages = ShellFixture.Find<TreeView>(dialog, "tvSeiten");
+                Assert.Equal(new[] { "ObjTexteNode3", "ObjTexteNode1", "ObjTexteNode2", "ObjTexteNode4" },
+                    pages.Nodes.Cast<TreeNode>().Select(node => node.Name.Substring(node.Name.LastIndexOf('.') + 1)));
+                pages.SelectedNode = pages.Nodes[1];
+                ShellFixture.Find<TextBox>(dialog, "txtObjekte").Lines = new[] { "Filiale Nord", " ", "Filiale Süd " };
+                ShellFixture.Find<Button>(dialog, "btnOk").PerformClick();
+            }));
+            shell.Finish(first);
+            Assert.Equal(new[] { "Filiale Nord", "Filiale Süd" }, Business.AnseObjektTexte.Read("Umsatz"));
+
+            // the plain start shows the turnover objects first, with the names kept; Cancel drops a change
+            dialog = Open(1, out IAsyncResult second);
+            shell.Finish(shell.Start(() =>
+            {
+                TreeView pages = ShellFixture.Find<TreeView>(dialog, "tvSeiten");
+                Assert.EndsWith("ObjTexteNode1", pages.SelectedNode.Name);
+                TextBox names = ShellFixture.Find<TextBox>(dialog, "txtObjekte");
+                Assert.Equal(new[] { "Filiale Nord", "Filiale Süd" }, names.Lines);
+                names.Lines = new[] { "Filiale West" };
+                ShellFixture.Find<Button>(dialog, "btnCancel").PerformClick();
+            }));
+            shell.Finish(second);
+            Assert.Equal(new[] { "Filiale Nord", "Filiale Süd" }, Business.AnseObjektTexte.Read("Umsatz"));
+        }
+
         /// <summary>A column of an individual evaluation, as the evaluation hands it to the period choice.</summary>
         private sealed class Column : ISpaltenSettings
         {

@@ -180,14 +180,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     dynamic ReadRatRepKey(params dynamic[] args);
     dynamic Read(params dynamic[] args);
   }
-  public interface ISettingsDialogWorkItem
-  {
-    dynamic CreateRootItem(params dynamic[] args);
-    dynamic MainViewName { get; set; }
-    dynamic StyleProperties { get; set; }
-    dynamic SettingsKey { get; set; }
-    dynamic ShowDialog(params dynamic[] args);
-  }
   public interface ISettingsNavigatorWorkItem
   {
     dynamic AnwendungsSettingsWorkItems { get; set; }
@@ -238,17 +230,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   public enum OfficeSystemVariante
   {
     OfficeSystemVariante_OpenXML
-  }
-  public class OptionsDialogStyleProperties
-  {
-    public dynamic DialogSize { get; set; }
-    public dynamic MaximumTreeWidth { get; set; }
-    public dynamic OptionsStyleType { get; set; }
-    public dynamic ShowResetButton { get; set; }
-  }
-  public enum OptionsDialogStyleType
-  {
-    WithImages
   }
   public enum RaltevanActionAction
   {
