@@ -164,6 +164,47 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(new[] { "Filiale Nord", "Filiale Süd" }, Business.AnseObjektTexte.Read("Umsatz"));
         }
 
+        [Fact]
+        public void OfficeExportTakesEachEvaluationOnceInTheChosenOrderWithTheCheckedCharts()
+        {
+            var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
+            periods.CreatePeriodInWinPart(20540701, 20541231, 101, 0, "Rumpf 2054", 1);
+            string docx = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Auswertungen.docx");
+            if (File.Exists(docx)) File.Delete(docx);
+
+            var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.OfficeAllReportsWorkItem");
+            shell.OnUi(() => item.Run());
+            Form dialog = DialogWith("tvQuelle");
+            shell.OnUi(() =>
+            {
+                TreeView source = ShellFixture.Find<TreeView>(dialog, "tvQuelle");
+                Button add = ShellFixture.Find<Button>(dialog, "btnHinzufuegen");
+                TreeNode Evaluation(string title) => source.Nodes.Cast<TreeNode>().SelectMany(folder => folder.Nodes.Cast<TreeNode>()).Single(node => node.Text == title);
+                foreach (string title in new[] { "Kennzahlen", "Ertragslage", "Kennzahlen" })
+                {
+                    source.SelectedNode = Evaluation(title);
+                    add.PerformClick();
+                }
+                Assert.Equal(new[] { "Kennzahlen", "Ertragslage" }, ShellFixture.Find<ListBox>(dialog, "lstZiel").Items.Cast<string>());
+
+                TreeView charts = ShellFixture.Find<TreeView>(dialog, "tvGrafiken");
+                Assert.Equal(new[] { "Kennzahlen", "Ertragslage" }, charts.Nodes.Cast<TreeNode>().Select(node => node.Text));
+                charts.Nodes[0].Nodes.Cast<TreeNode>().Single(node => node.Text == "Rohertragsquote").Checked = true;
+                ShellFixture.Find<Button>(dialog, "btnOk").PerformClick();
+            });
+
+            Assert.False(Shown(dialog));
+            var kept = shell.OnUi(() => shell.Root.Services.Get<IOfficeDlgTempService>()).GetOfficeDlgEinstellungen().Value.ListAuswertungen;
+            Assert.Equal(new[] { "2;001;Kennzahlen", "1;000;Ertragslage" }, kept);
+            using (WordprocessingDocument document = WordprocessingDocument.Open(docx, false))
+            {
+                var paragraphs = document.MainDocumentPart.Document.Body.Elements<DocumentFormat.OpenXml.Wordprocessing.Paragraph>().Select(p => p.InnerText).ToList();
+                Assert.Contains("Kennzahlen: Grafiken Rohertragsquote", paragraphs);
+                Assert.True(paragraphs.IndexOf("Kennzahlen") < paragraphs.IndexOf("Ertragslage"), string.Join(" | ", paragraphs));
+                Assert.DoesNotContain("Zeiträume", paragraphs);
+            }
+        }
+
         /// <summary>A column of an individual evaluation, as the evaluation hands it to the period choice.</summary>
         private sealed class Column : ISpaltenSettings
         {

@@ -77,7 +77,9 @@ namespace Torderel.Irw.Kernel
 }
 namespace Torderel.Raltevan.SystemComponents.Report.Interface
 {
+  /// <summary>A chart of an evaluation as the preview offers it.</summary>
   public interface IChartFxSettings
   {
+    string Title { get; }
   }
 }

@@ -12,7 +12,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 {
     /// <summary>
     /// Writes the analysis' reports as Word documents (OpenXml): a title, the client, then one chapter after the other
-    /// on the chosen periods of the case store, their values summed from the client's accounting postings (IRW) by the
+    /// (in the order given) on the chosen periods of the case store, their values summed from the client's accounting postings (IRW) by the
     /// income statement positions of the XBRL export. A template (.docx/.dotx) given is the start of the document; the
     /// chapters follow its own text.
     /// </summary>
@@ -125,7 +125,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
                 var values = periods.Select(period => XbrlExportService.Sum((int)period["DateFrom"], (int)period["DateTo"])).ToList();
                 var headings = new[] { string.Empty }.Concat(periods.Select(period => period["Von"] + " - " + period["Bis"])).ToList();
-                foreach (string chapter in Chapters.Where(chapters.Contains))
+                foreach (string chapter in chapters.Distinct().Where(Chapters.Contains))
                 {
                     content.Add(Paragraph(chapter, true));
                     switch (chapter)

@@ -24,9 +24,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     int CreateCopyPeriodInWinPart(int sourceDateFrom, int sourceDateTo, int sourceHiLoKey, int dateFrom, int dateTo, int hiLoKey, int abrStatus, string bezeichnung, int mode, int setToValue);
     string GetMonthAddtionindividualDatasForAddition(System.Data.DataSet dataSource, ref int result);
   }
+  /// <summary>The evaluations the office documents can hold (a tree of folders and evaluations) with their charts.</summary>
   public interface IAllReportInitsService
   {
-    dynamic GetFileInfos(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IAuswSteInfo> GetFileInfos(AuswFilesReadOptions readOptions, AuswertungenFileFilter fileFilter);
   }
   /// <summary>One stored document of the analysis' file store: its file name, Office variant (0 legacy, 1 Open XML) and reference position.</summary>
   public interface IAnseFileData
@@ -81,12 +82,24 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic SetMeldungsValues(params dynamic[] args);
     dynamic GetMeldungsValues(params dynamic[] args);
   }
+  /// <summary>The evaluations: their tree (items' Data is IAuswData), their charts by report id, the helpers on them.</summary>
   public interface IAuswSteInfo
   {
-    dynamic AuswSteContentVerwaltung { get; set; }
-    dynamic DictAuswGrafikInfos { get; set; }
-    dynamic AuswertungsHelper { get; set; }
-    dynamic AuswerteTreeParent { get; set; }
+    IAuswSteContentVerwaltung AuswSteContentVerwaltung { get; set; }
+    System.Collections.Generic.IDictionary<int, IAuswGrafikInfos> DictAuswGrafikInfos { get; set; }
+    IAuswertungsHelper AuswertungsHelper { get; set; }
+    Torderel.Framework.Collections.HierarchicalCollection AuswerteTreeParent { get; set; }
+  }
+  /// <summary>The evaluations' numbers.</summary>
+  public interface IAuswSteContentVerwaltung
+  {
+    /// <summary>The evaluation number of the report id (-1 when there is none).</summary>
+    int FindAuswerteNummer(int reportId);
+  }
+  public interface IAuswertungsHelper
+  {
+    /// <summary>How many years the evaluation's category shows.</summary>
+    int MatchKategorieToCountOfYears(int reportId);
   }
   public interface IBwaStammdaten
   {
@@ -103,10 +116,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic BwaStammdatenSelectedIsEqual(params dynamic[] args);
     dynamic CopyBwaContent(params dynamic[] args);
   }
+  /// <summary>The charts an evaluation offers for a number of years, and their entries in the chart choice tree.</summary>
   public interface IChartFxVorschauService
   {
-    dynamic GetChartsForAuswertung(params dynamic[] args);
-    dynamic CreateNewGrafikTreeEntry(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.Dictionary<int, Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings>> GetChartsForAuswertung(IAuswGrafikInfos grafikInfos, int countOfYears);
+    void CreateNewGrafikTreeEntry(Torderel.Framework.Collections.HierarchicalCollection parent, Torderel.Framework.Collections.HierarchicalCollection checkedBefore, IAuswData auswData, System.Collections.Generic.Dictionary<int, Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings> charts);
   }
   /// <summary>Data and calculation of the KPI cockpit (Kennzahlencockpit) of the analysis.</summary>
   public interface ICockPitDatenService
@@ -273,10 +287,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     string ResultsToWin(string xml, int dialog, int limitDateFrom, int profitTransfer);
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<IIrwPeriodData>> GetDatas();
   }
+  /// <summary>The office export dialog's settings (who calls it, the target list's headline) and the hand-over of the chosen evaluations.</summary>
   public interface IOfficeDlgTempService
   {
-    dynamic GetOfficeDlgEinstellungen(params dynamic[] args);
-    dynamic ResultsToWin(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IOfficeDlgTempParams> GetOfficeDlgEinstellungen();
+    void ResultsToWin(IOfficeDlgTempParams tempParams);
   }
   public interface ISpaltenSettings
   {

@@ -131,9 +131,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     int ReportId { get; set; }
     string Title { get; set; }
   }
+  /// <summary>An evaluation's charts (their titles, by index).</summary>
   public interface IAuswGrafikInfos
   {
-    dynamic Grafiken { get; set; }
+    System.Collections.Generic.IList<string> Grafiken { get; set; }
   }
   public interface ICCManager
   {
@@ -167,9 +168,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     int Rechnungslegungszweck { get; set; }
     int BereichAbwIntegriertDate { get; set; }
   }
+  /// <summary>The office export dialog's settings: the caller (OfficeDlgAppearenceOptions), the target list's headline, the chosen evaluations ("ReportId;chart mask;Title").</summary>
   public interface IOfficeDlgTempParams
   {
-    dynamic ListAuswertungen { get; set; }
+    int AufrufBertExcel { get; set; }
+    string TargetHeadline { get; set; }
+    System.Collections.Generic.IList<string> ListAuswertungen { get; set; }
   }
   public interface IPropertyExplorerWorkItem
   {
@@ -185,10 +189,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     dynamic AnwendungsSettingsWorkItems { get; set; }
     dynamic ExplicitHelpLinkInfo { get; set; }
   }
+  /// <summary>An entry of the chart choice tree: the evaluation (report id) and its chart's index (-1 the evaluation itself).</summary>
   public interface ITreeChartData
   {
-    dynamic AuswerteNummer { get; set; }
-    dynamic GrafikIndex { get; set; }
+    int AuswerteNummer { get; set; }
+    int GrafikIndex { get; set; }
   }
   public enum IndivPropertyGreen
   {
