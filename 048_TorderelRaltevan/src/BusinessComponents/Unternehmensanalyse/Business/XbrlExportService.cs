@@ -312,7 +312,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return data.Tables.Count > 0 ? data.Tables[0] : null;
         }
 
-        private static IEnumerable<DataRow> StoredPeriods()
+        internal static IEnumerable<DataRow> StoredPeriods()
         {
             return AnseCaseStore.Read().Tables["Zeitraeume"].Rows.Cast<DataRow>().OrderBy(row => (int)row["DateFrom"]).ThenBy(row => (int)row["HiLoKey"]);
         }
@@ -327,7 +327,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return "P" + period["DateFrom"] + "_" + period["DateTo"];
         }
 
-        private static string Text(int date)
+        internal static string Text(int date)
         {
             return (date % 100).ToString("D2", CultureInfo.InvariantCulture) + "." + (date / 100 % 100).ToString("D2", CultureInfo.InvariantCulture) + "." + (date / 10000).ToString("D4", CultureInfo.InvariantCulture);
         }

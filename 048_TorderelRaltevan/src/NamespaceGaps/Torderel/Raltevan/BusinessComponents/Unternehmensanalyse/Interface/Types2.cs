@@ -142,9 +142,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     int ReportId { get; set; }
     string Title { get; set; }
   }
+  /// <summary>An evaluation's charts (their titles, by index).</summary>
   public interface IAuswGrafikInfos
   {
-    dynamic Grafiken { get; set; }
+    System.Collections.Generic.IList<string> Grafiken { get; set; }
   }
   public interface IChartFxReadService
   {
@@ -174,9 +175,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     int Rechnungslegungszweck { get; set; }
     int BereichAbwIntegriertDate { get; set; }
   }
+  /// <summary>The office export dialog's settings: the caller (OfficeDlgAppearenceOptions), the target list's headline, the chosen evaluations ("ReportId;chart mask;Title").</summary>
   public interface IOfficeDlgTempParams
   {
-    dynamic ListAuswertungen { get; set; }
+    int AufrufBertExcel { get; set; }
+    string TargetHeadline { get; set; }
+    System.Collections.Generic.IList<string> ListAuswertungen { get; set; }
   }
   public interface IPropertyExplorerWorkItem
   {
@@ -187,23 +191,16 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     dynamic ReadRatRepKey(params dynamic[] args);
     dynamic Read(params dynamic[] args);
   }
-  public interface ISettingsDialogWorkItem
-  {
-    dynamic CreateRootItem(params dynamic[] args);
-    dynamic MainViewName { get; set; }
-    dynamic StyleProperties { get; set; }
-    dynamic SettingsKey { get; set; }
-    dynamic ShowDialog(params dynamic[] args);
-  }
   public interface ISettingsNavigatorWorkItem
   {
     dynamic AnwendungsSettingsWorkItems { get; set; }
     dynamic ExplicitHelpLinkInfo { get; set; }
   }
+  /// <summary>An entry of the chart choice tree: the evaluation (report id) and its chart's index (-1 the evaluation itself).</summary>
   public interface ITreeChartData
   {
-    dynamic AuswerteNummer { get; set; }
-    dynamic GrafikIndex { get; set; }
+    int AuswerteNummer { get; set; }
+    int GrafikIndex { get; set; }
   }
   public enum IndivPropertyGreen
   {
@@ -245,17 +242,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   public enum OfficeSystemVariante
   {
     OfficeSystemVariante_OpenXML = 1
-  }
-  public class OptionsDialogStyleProperties
-  {
-    public dynamic DialogSize { get; set; }
-    public dynamic MaximumTreeWidth { get; set; }
-    public dynamic OptionsStyleType { get; set; }
-    public dynamic ShowResetButton { get; set; }
-  }
-  public enum OptionsDialogStyleType
-  {
-    WithImages
   }
   public enum RaltevanActionAction
   {
