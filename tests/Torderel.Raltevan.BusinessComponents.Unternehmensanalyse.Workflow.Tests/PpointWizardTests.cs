@@ -35,11 +35,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             }
         }
 
-        [Fact]
-        public void NewReportWritesThePresentationOfTheChosenYearsWithTheEmployees()
+        /// <summary>Runs the wizard for a new report of 2063 and the year before; the employees on page 4 as shown, then as entered.</summary>
+        private List<decimal> NewReport(string name, decimal employees, out string code)
         {
             WizardYears.PlanPeriods(shell);
-            string name = "Bericht2063_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var shown = new List<decimal>();
             var item = shell.GetWorkItem<WorkItem>(Id);
             IAsyncResult running = shell.Start(() => item.Run());
             Form wizard = shell.WaitForFormWith("lstSteps", running);
@@ -56,12 +56,25 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 for (int i = 0; i < 5; i++)
                 {
                     NumericUpDown count = ShellFixture.Find<NumericUpDown>(wizard, "numMitarbeiter" + i);
-                    if (count.Enabled) count.Value = 10;
+                    if (!count.Enabled) continue;
+                    shown.Add(count.Value);
+                    count.Value = employees;
                 }
                 ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
             });
             shell.Finish(steps);
             shell.Finish(running);
+            code = shell.OnUi(() => item.State[ReturnCode] as string);
+            return shown;
+        }
+
+        private const string ReturnCode = "Torderel.Raltevan.ApplicationComponents.Anse.PowerPointWizardReturnCode";
+
+        [Fact]
+        public void NewReportWritesThePresentationOfTheChosenYearsWithTheEmployees()
+        {
+            string name = "Bericht2063_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            NewReport(name, 10, out string code);
 
             List<string> slides = Slides(Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Praesentationen", name + ".pptx"));
             Assert.Equal(3, slides.Count);
@@ -70,8 +83,16 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Contains("Personalaufwand: 2063 30.000,00 EUR | 2062 0,00 EUR", slides[1]);
             Assert.Contains("2063: 10 Mitarbeiter, Umsatz je Mitarbeiter 12.000,00 EUR", slides[2]);
             // kept in the file store: the wizard read it back and hands over "Open XML;reference"
-            string code = shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.PowerPointWizardReturnCode"] as string);
             Assert.Matches("^1;[1-9][0-9]*$", code);
+        }
+
+        /// <summary>The employees entered for the years are kept and offered again on the next report.</summary>
+        [Fact]
+        public void EmployeesEnteredAreOfferedOnTheNextReport()
+        {
+            NewReport("Mitarbeiter_" + Guid.NewGuid().ToString("N").Substring(0, 6), 7.5m, out string _);
+            List<decimal> shown = NewReport("Mitarbeiter_" + Guid.NewGuid().ToString("N").Substring(0, 6), 8m, out string _);
+            Assert.Equal(new[] { 7.5m, 7.5m }, shown);
         }
     }
 }
