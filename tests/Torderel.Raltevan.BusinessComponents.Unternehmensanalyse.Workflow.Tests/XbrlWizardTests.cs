@@ -26,15 +26,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             string irw = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
             if (Directory.Exists(irw)) Directory.Delete(irw, true);
             var accounting = new Torderel.Stubs.IRW.IrwDatenbestand(irw);
-            accounting.Wirtschaftsjahr("2030", new DateTime(2030, 1, 1), new DateTime(2030, 12, 31), 4);
-            accounting.Wirtschaftsjahr("2031", new DateTime(2031, 1, 1), new DateTime(2031, 12, 31), 4);
-            accounting.Buchung("2030", "8400", new DateTime(2030, 3, 31), "1", "EUR", "1200", 150000m, "H", "DE");
-            accounting.Buchung("2031", "8400", new DateTime(2031, 3, 31), "1", "EUR", "1200", 200000m, "H", "DE");
-            accounting.Buchung("2031", "3400", new DateTime(2031, 4, 30), "2", "EUR", "1200", 80000m, "S", "DE");
-            accounting.Buchung("2031", "4120", new DateTime(2031, 5, 31), "3", "EUR", "1200", 50000m, "S", "DE");
+            accounting.Wirtschaftsjahr("2098", new DateTime(2098, 1, 1), new DateTime(2098, 12, 31), 4);
+            accounting.Wirtschaftsjahr("2099", new DateTime(2099, 1, 1), new DateTime(2099, 12, 31), 4);
+            accounting.Buchung("2098", "8400", new DateTime(2098, 3, 31), "1", "EUR", "1200", 150000m, "H", "DE");
+            accounting.Buchung("2099", "8400", new DateTime(2099, 3, 31), "1", "EUR", "1200", 200000m, "H", "DE");
+            accounting.Buchung("2099", "3400", new DateTime(2099, 4, 30), "2", "EUR", "1200", 80000m, "S", "DE");
+            accounting.Buchung("2099", "4120", new DateTime(2099, 5, 31), "3", "EUR", "1200", 50000m, "S", "DE");
             var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
-            Assert.Equal(0, periods.CreatePeriodInWinPart(20300101, 20301231, 101, 0, "Ist 2030", 1));
-            Assert.Equal(0, periods.CreatePeriodInWinPart(20310101, 20311231, 101, 0, "Ist 2031", 1));
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20980101, 20981231, 101, 0, "Ist 2098", 1));
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20990101, 20991231, 101, 0, "Ist 2099", 1));
             string target = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xbrl-export");
             if (Directory.Exists(target)) Directory.Delete(target, true);
             Directory.CreateDirectory(target);
@@ -61,11 +61,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             XDocument instance = XDocument.Load(Path.Combine(target, "export.xml"));
             XNamespace gaap = "http://www.xbrl.de/taxonomies/de-gaap-ci-2020-04-01";
             string Fact(string element, string context) => instance.Root.Elements(gaap + element).Single(e => (string)e.Attribute("contextRef") == context).Value;
-            Assert.Equal("200000.00", Fact("is.netIncome.regular.operatingTC.grossTradingProfit.totalOutput.netSales", "P20310101_20311231"));
-            Assert.Equal("80000.00", Fact("is.netIncome.regular.operatingTC.grossTradingProfit.materialServices", "P20310101_20311231"));
-            Assert.Equal("50000.00", Fact("is.netIncome.regular.operatingTC.staff", "P20310101_20311231"));
-            Assert.Equal("0.00", Fact("is.netIncome.regular.operatingTC.otherCost", "P20310101_20311231"));
-            Assert.Equal("150000.00", Fact("is.netIncome.regular.operatingTC.grossTradingProfit.totalOutput.netSales", "P20300101_20301231"));
+            Assert.Equal("200000.00", Fact("is.netIncome.regular.operatingTC.grossTradingProfit.totalOutput.netSales", "P20990101_20991231"));
+            Assert.Equal("80000.00", Fact("is.netIncome.regular.operatingTC.grossTradingProfit.materialServices", "P20990101_20991231"));
+            Assert.Equal("50000.00", Fact("is.netIncome.regular.operatingTC.staff", "P20990101_20991231"));
+            Assert.Equal("0.00", Fact("is.netIncome.regular.operatingTC.otherCost", "P20990101_20991231"));
+            Assert.Equal("150000.00", Fact("is.netIncome.regular.operatingTC.grossTradingProfit.totalOutput.netSales", "P20980101_20981231"));
         }
     }
 }
