@@ -92,7 +92,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         {
             NewReport("Mitarbeiter_" + Guid.NewGuid().ToString("N").Substring(0, 6), 7.5m, out string _);
             List<decimal> shown = NewReport("Mitarbeiter_" + Guid.NewGuid().ToString("N").Substring(0, 6), 8m, out string _);
-            Assert.Equal(new[] { 7.5m, 7.5m }, shown);
+            // the industry report takes the employees of all its years but the oldest (its base year)
+            Assert.Equal(new[] { 7.5m }, shown);
         }
     }
 }
