@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
 using System.Windows.Forms;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface;
@@ -43,6 +46,49 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(new[] { 1 }, start);
             Assert.Equal((short)Sichtweisen.Erweitert, service.GetSichtweiseFromDb(fall, zmsdId));
             Assert.False(shell.OnUi(() => dialog.Visible));
+        }
+
+        /// <summary>A case with an old (file based) analysis: its archive's view is taken over with its documents.</summary>
+        [Fact]
+        public void StartDialogTakesOverTheOldAnalysisOfTheCase()
+        {
+            const int zmsdId = 2064, fall = 64;
+            // the old archive SSRating.zip of the case in the file store: Dokumente\fall.ini names the old view (0 compact)
+            string folder = Path.Combine(Path.GetTempPath(), "drs-alt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            using (var zip = new ZipArchive(File.Create(Path.Combine(folder, "SSRating.zip")), ZipArchiveMode.Create))
+            {
+                using (var ini = new StreamWriter(zip.CreateEntry("Dokumente/fall.ini").Open()))
+                    ini.Write("[Fall]\r\nSichtweise=0\r\n");
+                using (var doc = new StreamWriter(zip.CreateEntry("Dokumente/Notiz.txt").Open()))
+                    doc.Write("Gespräch mit der Geschäftsführung");
+            }
+            var files = shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
+            string infos = string.Join(";", "0", fall.ToString("D03"), ((int)OfficeFileKennung.StarkSchwachZip).ToString(), "0", "0", "20640101", "120000", "zip", "SSRating.zip");
+            Assert.True(files.WriteSingleFileToDb(Assistent.Transfer, infos, OfficeFileKennung.StarkSchwachZip, folder, fall, true));
+            Directory.Delete(folder, true);
+
+            var start = new List<int> { zmsdId, fall };
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "DrsLightCallWorkItem");
+            shell.OnUi(() => item.State[StartKey] = start);
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form dialog = shell.WaitForFormWith("DrsLightCallSmartPart", running);
+            Assert.True(shell.OnUi(() => ShellFixture.Find<RadioButton>(dialog, "rbKompakt").Checked));
+            IAsyncResult ok = shell.Start(() => ShellFixture.Find<Button>(dialog, "btnOk").PerformClick());
+            Form message = shell.WaitForNewForm(ok, dialog);   // the old analysis was taken over (00506)
+            shell.OnUi(() => message.Close());
+            shell.Finish(ok);
+            shell.Finish(running);
+
+            Assert.Equal(new[] { 1 }, start);
+            var service = shell.OnUi(() => shell.Root.Services.Get<IWizardStarkSchwachService>());
+            Assert.Equal((short)Sichtweisen.Kompakt, service.GetSichtweiseFromDb(fall, zmsdId));
+            // the old documents are now the company's attached files of that view
+            string restored = Path.Combine(Path.GetTempPath(), "drs-neu-" + Guid.NewGuid().ToString("N"));
+            Assert.True(service.ReadAllFilesFromDbToDisc(fall, zmsdId, Sichtweisen.Kompakt, restored));
+            using (var zip = new ZipArchive(File.OpenRead(Path.Combine(restored, "drs.zip")), ZipArchiveMode.Read))
+                Assert.Contains("Notiz.txt", zip.Entries.Select(entry => entry.Name));
+            Directory.Delete(restored, true);
         }
 
         [Fact]
