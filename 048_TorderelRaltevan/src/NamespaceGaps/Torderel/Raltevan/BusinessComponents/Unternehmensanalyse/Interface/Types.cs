@@ -335,20 +335,24 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic WriteRefSysInfosForHgbPresentation(params dynamic[] args);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string logFilename);
   }
+  /// <summary>
+  /// The rating report wizard's data (table 0 the stored reports, 1 the balance sheets of the case, 2 the one row of
+  /// entries, 3 the bank, 4 the five years with their employees), its checks, the data preview and the XBRL upload.
+  /// </summary>
   public interface IWizardRatRepService
   {
-    dynamic CheckBranche(params dynamic[] args);
-    dynamic SetCancelValueForWizardPages(params dynamic[] args);
-    dynamic GetEmployeesFromDatenbank(params dynamic[] args);
-    dynamic FillRatRepUploadedYear(params dynamic[] args);
-    dynamic CalcYears(params dynamic[] args);
-    dynamic CheckXmlOnError(params dynamic[] args);
-    dynamic GetDefaultnameRatingreport(params dynamic[] args);
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic GetProtocolPeriods(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic UploadXbrl(params dynamic[] args);
+    RatingServiceReturnValue CheckBranche(string branche);
+    void SetCancelValueForWizardPages();
+    void GetEmployeesFromDatenbank(System.Data.DataSet dataSet);
+    void FillRatRepUploadedYear(System.Data.DataSet dataSet);
+    string CalcYears(System.Data.DataSet dataSet);
+    int CheckXmlOnError();
+    string GetDefaultnameRatingreport();
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> browsedFiles);
+    string GetProtocolPeriods(System.Data.DataSet dataSet);
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    string UploadXbrl();
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string anseDbKey);
   }
   public interface IWizardSimToolService

@@ -276,7 +276,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     BranchHasNoIndustryBenchmark,
     NonPermissableBranch,
     NonPermissableBranchWithPlz,
-    UnknownBranch
+    UnknownBranch,
+    Ok
   }
   public enum ReturnValue
   {
