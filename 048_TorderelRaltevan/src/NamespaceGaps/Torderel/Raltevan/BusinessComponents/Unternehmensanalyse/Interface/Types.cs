@@ -144,25 +144,26 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic GetRaltevanTempDocDeletePath(params dynamic[] args);
     dynamic DeleteDocuments(params dynamic[] args);
   }
+  /// <summary>The question catalogue of a company (zmsd id) in a case: the catalogue per view with its answers, the tabs, the working folders.</summary>
   public interface IDrsLightAllData
   {
-    dynamic ListTabsTableInfo { get; set; }
-    dynamic ErmittleTabenForTreeItem(params dynamic[] args);
-    dynamic DictCalcRootItem { get; set; }
-    dynamic SichtweiseStart { get; set; }
-    dynamic ResourceNotAnswered { get; set; }
-    dynamic ResourceTextEigen { get; set; }
-    dynamic ResourceTextBerater { get; set; }
-    dynamic ResourceTextFremd { get; set; }
-    dynamic RaltevanTempOpenDocsPath210 { get; set; }
-    dynamic RaltevanTempAusgabePath210 { get; set; }
-    dynamic ZmsdId { get; set; }
-    dynamic Fallnummer { get; set; }
-    dynamic EnvironmentApplicationDataRaltevanFolder { get; set; }
-    dynamic CompPath210 { get; set; }
-    dynamic DictUserStartTaben { get; set; }
-    dynamic RaltevanAusgabePath { get; set; }
-    dynamic RaltevanTempPath { get; set; }
+    System.Collections.Generic.IList<ITabsTableInfos> ListTabsTableInfo { get; set; }
+    void ErmittleTabenForTreeItem(int knotenId, System.Collections.Generic.IList<ITabsTableInfos> tabs);
+    System.Collections.Generic.IDictionary<short, IFragenIdHierarchie> DictCalcRootItem { get; set; }
+    Sichtweisen SichtweiseStart { get; set; }
+    string ResourceNotAnswered { get; set; }
+    string ResourceTextEigen { get; set; }
+    string ResourceTextBerater { get; set; }
+    string ResourceTextFremd { get; set; }
+    string RaltevanTempOpenDocsPath210 { get; set; }
+    string RaltevanTempAusgabePath210 { get; set; }
+    int ZmsdId { get; set; }
+    int Fallnummer { get; set; }
+    string EnvironmentApplicationDataRaltevanFolder { get; set; }
+    string CompPath210 { get; set; }
+    System.Collections.Generic.IDictionary<int, short> DictUserStartTaben { get; set; }
+    string RaltevanAusgabePath { get; set; }
+    string RaltevanTempPath { get; set; }
   }
   public interface IErfolgZeitvergleichBusinessDataService
   {
@@ -197,15 +198,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     /// <summary>Creates the case; returns an error text, empty when the case was created.</summary>
     string ResultsToWin(int bilanzjahr, int mandant, int klient, string klientName);
   }
+  /// <summary>A question (or group) of the catalogue with its answer in one view: grade and texts; the children below it.</summary>
   public interface IFragenIdHierarchie
   {
-    dynamic Note { get; set; }
-    dynamic ErlaeuterungsText { get; set; }
-    dynamic BegruendungText { get; set; }
-    dynamic MassnahmeText { get; set; }
-    dynamic FragenId { get; set; }
-    dynamic Children { get; set; }
-    dynamic Texte { get; set; }
+    decimal? Note { get; set; }
+    string ErlaeuterungsText { get; set; }
+    string BegruendungText { get; set; }
+    string MassnahmeText { get; set; }
+    string FragenId { get; set; }
+    System.Collections.Generic.IList<IFragenIdHierarchie> Children { get; set; }
+    string Texte { get; set; }
+    IFragenIdHierarchie FindItemByFragenid(string fragenId);
   }
   public interface IHtmlErrorMsgService
   {
@@ -307,14 +310,34 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic GetAllReports(params dynamic[] args);
     dynamic ResultsToWin(params dynamic[] args);
   }
+  /// <summary>A tab of the question catalogue: its kind, rank, question and (for a question) the question's description and answer grades.</summary>
   public interface ITabsTableInfos
   {
-    dynamic ActChoosedSichtweiseQualitativ { get; set; }
-    dynamic KindOfTab { get; set; }
-    dynamic Rang { get; set; }
-    dynamic AusgabeChoosedRisks { get; set; }
-    dynamic FragenId { get; set; }
-    dynamic QualitativInfos { get; set; }
+    short ActChoosedSichtweiseQualitativ { get; set; }
+    TabenArten KindOfTab { get; set; }
+    int Rang { get; set; }
+    short AusgabeChoosedRisks { get; set; }
+    string FragenId { get; set; }
+    IQualitativInfos QualitativInfos { get; set; }
+  }
+  /// <summary>The description of a qualitative question and its answer grades (index = grade).</summary>
+  public interface IQualitativInfos
+  {
+    string DimensionText { get; set; }
+    string BereichText { get; set; }
+    string RisikoText { get; set; }
+    string IndikatorText { get; set; }
+    string FrageText { get; set; }
+    string Hypothese { get; set; }
+    int Abstufungen { get; set; }
+    string Bezug { get; set; }
+    System.Collections.Generic.IList<IQualityRadioValue> ListQualityRadioValues { get; set; }
+  }
+  /// <summary>An answer grade: short and long text.</summary>
+  public interface IQualityRadioValue
+  {
+    string KurzText { get; set; }
+    string LangText { get; set; }
   }
   public interface IWizardBerichteService
   {

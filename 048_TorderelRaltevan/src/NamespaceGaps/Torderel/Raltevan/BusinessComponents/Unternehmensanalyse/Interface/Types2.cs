@@ -84,11 +84,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   {
     DbTableHgbMidiasAttributes_InterneObjektId
   }
+  /// <summary>The views of the question catalogue's answers, numbered as the views (Sichtweisen) they are given in.</summary>
   public enum EAnseUeFragenModus
   {
-    Berater,
-    Eigen,
-    Fremd
+    Eigen = 0,
+    Berater = 1,
+    Fremd = 2
   }
   public enum EDlgAuswahl
   {
@@ -248,22 +249,27 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   {
     WithImages
   }
+  /// <summary>The outputs of the question catalogue (its action codes: 0 Word, 1 PDF, 2 document archive, 3 print).</summary>
   public enum RaltevanActionAction
   {
-    dmsExportD,
-    openWithoutSaveExportD,
-    pdfExport,
-    wordExport
+    wordExport = 0,
+    pdfExport = 1,
+    dmsExportD = 2,
+    openWithoutSaveExportD = 3
   }
+  /// <summary>
+  /// The results of the question catalogue's outputs: 0 done, -1 cancelled by the user, 1 no tab data; else the
+  /// error numbers of its messages (30 general, 31 no temp file, 32 file not writable, 34 Word export failed).
+  /// </summary>
   public enum RaltevanActionValue
   {
-    StarkeSchwachenanalyseAllGo,
-    StarkeSchwachenanalyseCanceled,
-    StarkeSchwachenanalyseConvertAllTabTxt,
-    StarkeSchwachenanalyseFilenameProblems,
-    StarkeSchwachenanalyseSomethingCouldNotBeCreated,
-    StarkeSchwachenanalyseTempFileCouldNotBeCreated,
-    StarkeSchwachenanalyseTheFileCouldNotBeCreated
+    StarkeSchwachenanalyseAllGo = 0,
+    StarkeSchwachenanalyseCanceled = -1,
+    StarkeSchwachenanalyseConvertAllTabTxt = 1,
+    StarkeSchwachenanalyseSomethingCouldNotBeCreated = 30,
+    StarkeSchwachenanalyseTempFileCouldNotBeCreated = 31,
+    StarkeSchwachenanalyseFilenameProblems = 33,
+    StarkeSchwachenanalyseTheFileCouldNotBeCreated = 34
   }
   /// <summary>Ids of IAnseFileService.GetRaltevanPath: the output folder (5) and the temp folder (3).</summary>
   public enum RaltevanPath
