@@ -97,6 +97,58 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             }
         }
 
+        [Fact]
+        public void FilesAddedToAQuestionAreCopiedToTheCatalogueAndListedForIt()
+        {
+            const int zmsd = 2059;
+            string prog = InstallCatalogue();
+            File.WriteAllText(Path.Combine(prog, "Fragenkatalog.xml"),
+                "<Fragenkatalog Knoten=\"" + RootNode + "\" Text=\"Fragenkatalog\"><Frage Knoten=\"5910\" Id=\"1\" Text=\"Markt\">" +
+                "<Frage Knoten=\"5911\" Id=\"1.1\" Text=\"Wie entwickelt sich der Markt?\"><Note Wert=\"1\" Kurz=\"wachsend\" Lang=\"wachsend\"/></Frage></Frage></Fragenkatalog>");
+            string document = Path.Combine(Path.GetTempPath(), "Marktstudie_2059.txt");
+            File.WriteAllText(document, "Marktstudie 2059");
+            var service = shell.OnUi(() => shell.Root.Services.Get<IWizardStarkSchwachService>());
+            shell.OnUi(() => shell.Root.Services.Add<IConfigDBManager>(new ConfigDBManager()));
+            try
+            {
+                var item = shell.GetWorkItem<FragenkatalogWorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.FragenkatalogWorkItem");
+                shell.OnUi(() =>
+                {
+                    item.State["Torderel.Raltevan.ApplicationComponents.Anse.FagenkatalogStateParam"] = new List<int> { RootNode, zmsd };
+                    item.Run();
+                });
+                Control view = shell.OnUi(() => Application.OpenForms.Cast<Form>().SelectMany(form => form.Controls.Find("treeFragen", true)).Single().Parent);
+
+                // the question's file dialog (modal): add the document, hand the list over
+                IAsyncResult dialog = shell.Start(() =>
+                {
+                    TreeView tree = ShellFixture.Find<TreeView>(view, "treeFragen");
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+                    ShellFixture.Find<Button>(view, "btnDateien").PerformClick();
+                });
+                Form files = shell.WaitForFormWith("lstDateien", dialog);
+                shell.OnUi(() =>
+                {
+                    ShellFixture.Find<TextBox>(files, "txtDatei").Text = document;
+                    ShellFixture.Find<Button>(files, "btnHinzufuegen").PerformClick();
+                    ShellFixture.Find<Button>(files, "btnOk").PerformClick();
+                });
+                shell.Finish(dialog);
+                Assert.Equal(new[] { "0|Marktstudie_2059.txt" }, service.GetFileDataFromDb(5911));
+
+                IDrsLightAllData opened = service.GetDatas(zmsd, RootNode, prog);
+                Assert.True(File.Exists(Path.Combine(opened.RaltevanTempAusgabePath210, "Marktstudie_2059.txt")));
+
+                // closing the catalogue's view ends it
+                shell.OnUi(() => item.Workspaces.Get(item.DefaultWorkspaceKey).Close(view));
+                Assert.Equal(Torderel.Framework.WorkItemModel.WorkItemStatus.Terminated, item.Status);
+            }
+            finally
+            {
+                shell.OnUi(() => shell.Root.Services.Remove<IConfigDBManager>());
+            }
+        }
+
         /// <summary>The program folder of the question catalogue's component W0000210, registered as installed where needed.</summary>
         private static string InstallCatalogue()
         {

@@ -21,9 +21,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
     /// The question catalogue (State FragenkatalogInits): the catalogue's tree in the start view; for the chosen
     /// question its grade and explanation, saved through the action DrsLightSaveDataToDb ("node|view|grade|texts"),
     /// its files (action DrsLightFilesForFragenId, "node|question"); the output takes the chosen node (all its tabs).
+    /// A smart part of its own (no adapter): the WorkItem knows its closing by this view itself.
     /// </summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.FragenKatalogSmartPart")]
-    public class FragenKatalogSmartPart : UserControl
+    public class FragenKatalogSmartPart : UserControl, ISmartPart
     {
         private const string Actions = "Torderel.Raltevan.ApplicationComponents.Anse.";
         private readonly TreeView tree = new TreeView { Name = "treeFragen", Left = 10, Top = 10, Width = 360, Height = 400, HideSelection = false };
@@ -63,6 +64,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
                 Fill();
             }
         }
+
+        public string Key => Name;
+
+        public object PlatformObject => this;
+
+        public bool IsAdapter => false;
+
+        public ISmartPartManager SmartPartManager => WorkItem?.Services.Get<ISmartPartManager>();
 
         private IFragenIdHierarchie Chosen => tree.SelectedNode?.Tag as IFragenIdHierarchie;
 
