@@ -8,10 +8,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
     /// <summary>The data the wizard tests of the years 2060-2064 start from.</summary>
     internal static class WizardYears
     {
-        /// <summary>The plan periods' HiLoKey: period set 6, status 2 (plan), version 1.</summary>
-        public const int PlanKey = (6 << 16) + 201;
+        /// <summary>The plan periods' HiLoKey: period set 62, status 2 (plan), version 1.</summary>
+        public const int PlanKey = (62 << 16) + 201;
 
-        /// <summary>The accounting data of 2062/2063 and their plan periods (period set 6, status 2).</summary>
+        /// <summary>The accounting data of 2062/2063 and their plan periods (period set 62, status 2).</summary>
         public static void PlanPeriods(ShellFixture shell)
         {
             string irw = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");

@@ -74,6 +74,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                 office.Columns.Add(column, typeof(string));
             }
             office.Rows.Add(DbTabelConstants.MdtAllgZgvColNames.Select(column => (object)Stored(OfficeKey + column)).ToArray());
+            // the last upload of the case (SaveSendeDaten)
+            DataTable sent = data.Tables.Add("LetzterVersand");
+            foreach (string column in new[] { "DateFrom", "DateTo", "XbrlDatei", "Verbund", "Mitgliedsnummer", "Zeitpunkt" })
+            {
+                sent.Columns.Add(column, typeof(string));
+            }
+            string[] upload = Stored(CaseKey + "Upload").Split(new[] { Constants.cDELIMITER }, StringSplitOptions.None);
+            if (upload.Length == sent.Columns.Count)
+            {
+                sent.Rows.Add(upload);
+            }
             UpdatePeriods(data);
             this.current = data;
             return data;

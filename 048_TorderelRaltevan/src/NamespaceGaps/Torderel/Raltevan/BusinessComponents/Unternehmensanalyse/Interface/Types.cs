@@ -457,7 +457,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
   /// [0] chosen 1|0, [1] text, [2] from, [3] to as yyyyMMdd, [4] HiLoKey); table 1 one row: [0] the chosen period (row of table 0, -1 none), [1] years before,
   /// [2] client, [3] street, [4] company name, [5] town, [6] postcode, [7] the data view (HTML), [8] the XBRL file name,
   /// [9] whose office data (KanzleiDatenSelect); table 2 the group data (DbTabelConstants.MdtZgvColNames[1..]: member
-  /// number, group 1..5 as Int16); table 3 the office data (MdtAllgZgvColNames: advisor number, name, street, town, postcode).
+  /// number, group 1..5 as Int16); table 3 the office data (MdtAllgZgvColNames: advisor number, name, street, town, postcode);
+  /// table 4 the case's last upload (from, to, file, group, member number, time), empty before the first.
   /// </summary>
   public interface IWizardZgvService
   {
