@@ -101,5 +101,25 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(new object[] { "20620101", "20631231", Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Zgv", "Zgv_M4711_20631231.xml"), "ELRATOR", "M-4711" },
                 data.Tables[4].Rows[0].ItemArray.Take(5).ToArray());
         }
+
+        /// <summary>Page 2 lets nobody on without a rating group (1..5) and with a postcode starting "00": one problem each.</summary>
+        [Fact]
+        public void CompanyPageCountsAMissingGroupAndAWrongPostcode()
+        {
+            var service = shell.OnUi(() => shell.Root.Services.Get<IWizardZgvService>());
+            var data = shell.OnUi(() => { service.InitValues(); return service.GetValuesForWizardPages(); });
+            data.Tables[1].Rows[0][4] = "Zgv Muster GmbH";
+            data.Tables[1].Rows[0][5] = "Nürnberg";
+            data.Tables[1].Rows[0][6] = "00402";
+            data.Tables[2].Rows[0][0] = "M-4711";
+            data.Tables[2].Rows[0][1] = (short)0;
+            var page = shell.GetWorkItem<ZgvPage2WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.ZgvPage2WorkItem");
+            page.DataSetValues = data;
+            Assert.Equal(2, shell.OnUi(() => page.Validate()));
+
+            data.Tables[1].Rows[0][6] = "90402";
+            data.Tables[2].Rows[0][1] = (short)5;
+            Assert.Equal(0, shell.OnUi(() => page.Validate()));
+        }
     }
 }
