@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
 using Torderel.Framework.PlugInModel;
 using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface;
+using Torderel.Raltevan.Interface;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 {
@@ -348,9 +350,33 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return data.Tables["Zeitraeume"].Rows.Cast<DataRow>();
         }
 
-        // Not part of the jobs built so far (the IRW years and the period checks of the individual analyses).
+        /// <summary>
+        /// The fiscal years of the client's accounting (IRW) that start within the limits (yyyyMMdd, -1: no limit),
+        /// oldest first; table 0 columns: from, to (texts yyyyMMdd), booked up to, currency, areas, enabled, fiscal year.
+        /// </summary>
+        public RaltevanServiceResultValueBase<DataSet> GetAllIrwYears(int dateFrom, int dateTo)
+        {
+            var data = new DataSet("IrwJahre");
+            DataTable years = data.Tables.Add("LfdYearAll");
+            years.Columns.Add("DateFrom", typeof(string));
+            years.Columns.Add("DateTo", typeof(string));
+            years.Columns.Add("GebuchtBis", typeof(int));
+            years.Columns.Add("Waehrung", typeof(string));
+            years.Columns.Add("Bereiche", typeof(int));
+            years.Columns.Add("Enabled", typeof(int));
+            years.Columns.Add("Jahr", typeof(int));
+            IList<IIrwPeriodData> irwYears = new IrwPeriodDataService().GetDatas().Value;
+            foreach (IIrwPeriodData year in irwYears.Where(year => (dateFrom < 0 || year.DateFrom >= dateFrom) && (dateTo < 0 || year.DateFrom <= dateTo)).OrderBy(year => year.DateFrom))
+            {
+                int bookedUpTo = year.ListBereichsDaten?.Select(area => area.BereichMaxDate).DefaultIfEmpty(0).Max() ?? 0;
+                years.Rows.Add(year.DateFrom.ToString(CultureInfo.InvariantCulture), year.DateTo.ToString(CultureInfo.InvariantCulture),
+                    bookedUpTo, year.Currency, year.AnzahlBereiche, year.Enabled ? 1 : 0, year.DateFrom / 10000);
+            }
+            return new RaltevanServiceResultValueBase<DataSet>(data);
+        }
+
+        // Not part of the jobs built so far (the period checks of the individual analyses).
         public dynamic ExistPeriods(params dynamic[] args) { throw NotYet(); }
-        public dynamic GetAllIrwYears(params dynamic[] args) { throw NotYet(); }
 
         private static NotSupportedException NotYet()
         {

@@ -53,6 +53,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             zeitraeume.Columns.Add("Customizing", typeof(int));
             zeitraeume.Columns.Add("Bezeichnung", typeof(string));
             zeitraeume.Columns.Add("Dialog", typeof(int));
+            // for a period taken over from the accounting (IRW): the state of the accounting it shows ("actuality;text")
+            zeitraeume.Columns.Add("IrwTimestamp", typeof(string));
             zeitraeume.PrimaryKey = new[] { zeitraeume.Columns["Id"] };
             DataTable einstellungen = data.Tables.Add("Einstellungen");
             einstellungen.Columns.Add("Schluessel", typeof(string));

@@ -11,8 +11,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 {
     /// <summary>
     /// The analysis settings, kept in the case store's table "Einstellungen" (key, value; lists as
-    /// ';'-separated invariant numbers). Unset settings give the defaults the settings pages use
-    /// themselves when they run without the service.
+    /// ';'-separated invariant numbers, the BWA settings one key per field). Unset settings give the
+    /// defaults the settings pages use themselves when they run without the service.
     /// </summary>
     [Service(typeof(IAnseSettingsService))]
     public class AnseSettingsService : IAnseSettingsService
@@ -21,6 +21,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         private const string KbErfolg = "KbErfolg";
         private const string AuswData = "AuswData";
         private const string ProzChange = "ProzChange";
+        private const string Actual = "Aktualisierung";
+        private const string Meldungen = "Meldungen";
+        private const string Bwa = "Bwa.";
 
         public RaltevanServiceResultValueBase<IList<decimal>> GetKbAbcEinst()
         {
@@ -34,7 +37,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
         public RaltevanServiceResultValueBase<IList<decimal>> GetKbErfolgEinst()
         {
-            return new RaltevanServiceResultValueBase<IList<decimal>>(ReadList(KbErfolg, 3, 10.0m, Decimal.Parse));
+            return new RaltevanServiceResultValueBase<IList<decimal>>(ReadList(KbErfolg, 7, 5.0m, Decimal.Parse));
         }
 
         public void SetKbErfolgEinst(IList<decimal> settings)
@@ -89,18 +92,98 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             });
         }
 
-        // Not part of the jobs built so far.
-        public dynamic CheckAccountsCount(params dynamic[] args) { throw NotYet(); }
-        public dynamic GetActualValues(params dynamic[] args) { throw NotYet(); }
-        public dynamic SetActualValues(params dynamic[] args) { throw NotYet(); }
-        public dynamic GetBwaEinst(params dynamic[] args) { throw NotYet(); }
-        public dynamic SetBwaEinst(params dynamic[] args) { throw NotYet(); }
-        public dynamic GetMeldungsValues(params dynamic[] args) { throw NotYet(); }
-        public dynamic SetMeldungsValues(params dynamic[] args) { throw NotYet(); }
-
-        private static NotSupportedException NotYet()
+        public RaltevanServiceResultValueBase<IBwaStammdaten> GetBwaEinst()
         {
-            return new NotSupportedException("This setting is not built yet.");
+            DataTable table = AnseCaseStore.Read().Tables["Einstellungen"];
+            string Text(string key) => table.Rows.Find(Bwa + key)?["Wert"] as string;
+            var settings = new BwaStammdaten
+            {
+                RadioSelectedIndex = int.TryParse(Text("Radio"), NumberStyles.Integer, CultureInfo.InvariantCulture, out int radio) ? radio : 0,
+                CheckBoxSelection = Text("Check") == "1",
+                TextBoxText = Text("Text") ?? string.Empty,
+                ComboBoxBwa01Selection = Text("Auswahl01") ?? string.Empty,
+                ComboBoxBwa04Selection = Text("Auswahl04") ?? string.Empty,
+                ComboBoxBwa07Selection = Text("Auswahl07") ?? string.Empty,
+                ComboBoxManuellSelection = Text("AuswahlManuell") ?? string.Empty,
+            };
+            foreach (KeyValuePair<string, IList<string>> content in settings.Contents())
+            {
+                string text = Text("Inhalt" + content.Key);
+                if (!string.IsNullOrEmpty(text))
+                {
+                    foreach (string entry in text.Split('\n'))
+                    {
+                        content.Value.Add(entry);
+                    }
+                }
+            }
+            return new RaltevanServiceResultValueBase<IBwaStammdaten>(settings);
+        }
+
+        public void SetBwaEinst(IBwaStammdaten settings)
+        {
+            if (settings == null)
+            {
+                return;
+            }
+            var values = new Dictionary<string, string>
+            {
+                { "Radio", settings.RadioSelectedIndex.ToString(CultureInfo.InvariantCulture) },
+                { "Check", settings.CheckBoxSelection ? "1" : "0" },
+                { "Text", settings.TextBoxText ?? string.Empty },
+                { "Auswahl01", settings.ComboBoxBwa01Selection ?? string.Empty },
+                { "Auswahl04", settings.ComboBoxBwa04Selection ?? string.Empty },
+                { "Auswahl07", settings.ComboBoxBwa07Selection ?? string.Empty },
+                { "AuswahlManuell", settings.ComboBoxManuellSelection ?? string.Empty },
+                { "Inhalt01", string.Join("\n", settings.ComboBoxBwa01Content) },
+                { "Inhalt04", string.Join("\n", settings.ComboBoxBwa04Content) },
+                { "Inhalt07", string.Join("\n", settings.ComboBoxBwa07Content) },
+                { "InhaltManuell", string.Join("\n", settings.ComboBoxManuellContent) },
+            };
+            AnseCaseStore.Change(data =>
+            {
+                DataTable table = data.Tables["Einstellungen"];
+                foreach (KeyValuePair<string, string> value in values)
+                {
+                    DataRow row = table.Rows.Find(Bwa + value.Key) ?? table.Rows.Add(Bwa + value.Key);
+                    row["Wert"] = value.Value;
+                }
+                return 0;
+            });
+        }
+
+        /// <summary>Radio choice (units) and check box (tens) of the actualization, e.g. 12: checked, choice 2.</summary>
+        public RaltevanServiceResultValueBase<IList<int>> GetActualValues()
+        {
+            int packed = ReadList(Actual, 1, 0, int.Parse)[0];
+            return new RaltevanServiceResultValueBase<IList<int>>(new List<int> { packed % 10, packed / 10 % 10 == 1 ? 1 : 0 });
+        }
+
+        public void SetActualValues(int value)
+        {
+            Write(Actual, value.ToString(CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>The distinct accounts of all fiscal years of the client's accounting (IRW).</summary>
+        public int CheckAccountsCount()
+        {
+            return IrwPeriodDataService.ReadIrwTables("Kontoblatt.xml")
+                .SelectMany(table => table.Rows.Cast<DataRow>())
+                .Select(row => row["KontoNr"] as string)
+                .Where(number => !string.IsNullOrEmpty(number))
+                .Distinct()
+                .Count();
+        }
+
+        /// <summary>The four message switches; all off when unset.</summary>
+        public RaltevanServiceResultValueBase<IList<bool>> GetMeldungsValues()
+        {
+            return new RaltevanServiceResultValueBase<IList<bool>>(ReadList(Meldungen, 4, 0, int.Parse).Select(value => value == 1).ToList());
+        }
+
+        public void SetMeldungsValues(IList<bool> values)
+        {
+            Write(Meldungen, Join((values ?? new List<bool>()).Select(value => value ? 1 : 0)));
         }
     }
 }

@@ -35,9 +35,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         }
 
         /// <summary>
-        /// Each &lt;IndexLfd&gt; year (WjBeginn, WjEndeMax) becomes an actual period of the case store: a known one is
-        /// kept (refreshed), a new one gets the next free version. The years that could not be taken are written to a
-        /// protocol file whose location is returned; empty when all were taken.
+        /// Each &lt;IndexLfd&gt; year (WjBeginn, WjEndeMax, IrwTimestamp) becomes an actual period of the case store: the
+        /// period taken over from the accounting before for that fiscal year is refreshed (its end moves to the date
+        /// booked up to, its timestamp to the accounting's), a new one gets the next free version. The years that
+        /// could not be taken are written to a protocol file whose location is returned; empty when all were taken.
         /// </summary>
         public string ResultsToWin(string xml, int dialog, int limitDateFrom, int profitTransfer)
         {
@@ -52,18 +53,37 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             {
                 int dateFrom = ToInt(year.Element("WjBeginn"));
                 int dateTo = ToInt(year.Element("WjEndeMax"));
+                string timestamp = year.Element("IrwTimestamp")?.Value.Trim() ?? string.Empty;
                 int key = periods.GetHiLoKeyFromDateAndStatus(dateFrom, dateTo, StatusActual, 1);
-                bool known = Periods().Any(row => (int)row["DateFrom"] == dateFrom && (int)row["DateTo"] == dateTo && ((int)row["HiLoKey"] & 0xFFFF) / 100 == StatusActual);
+                DataRow taken = Periods().FirstOrDefault(row => (int)row["DateFrom"] == dateFrom && IsActual(row) && !row.IsNull("IrwTimestamp"));
+                if (taken != null)
+                {
+                    if (!Refresh((int)taken["Id"], dateTo, timestamp))
+                    {
+                        notTaken.Add(dateFrom + " - " + dateTo);
+                    }
+                    continue;
+                }
+                bool known = Periods().Any(row => (int)row["DateFrom"] == dateFrom && (int)row["DateTo"] == dateTo && IsActual(row));
                 if (known)
                 {
                     continue;
                 }
                 int version = periods.GetNextFreeVersionnumber(dateFrom, dateTo, key);
                 string name = "WJ " + (dateFrom / 10000).ToString(CultureInfo.InvariantCulture);
-                if (key == 0 || version == 0 || periods.CreatePeriodInWinPart(dateFrom, dateTo, periods.GetHiLoKeyFromDateAndStatus(dateFrom, dateTo, StatusActual, version), 0, name, dialog) != 0)
+                int hiLoKey = periods.GetHiLoKeyFromDateAndStatus(dateFrom, dateTo, StatusActual, version);
+                if (key == 0 || version == 0 || periods.CreatePeriodInWinPart(dateFrom, dateTo, hiLoKey, 0, name, dialog) != 0)
                 {
                     notTaken.Add(dateFrom + " - " + dateTo);
+                    continue;
                 }
+                AnseCaseStore.Change(data =>
+                {
+                    DataRow created = data.Tables["Zeitraeume"].Rows.Cast<DataRow>()
+                        .First(row => (int)row["DateFrom"] == dateFrom && (int)row["DateTo"] == dateTo && (int)row["HiLoKey"] == hiLoKey);
+                    created["IrwTimestamp"] = timestamp;
+                    return 0;
+                });
             }
             if (notTaken.Count == 0)
             {
@@ -73,6 +93,30 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             string protocol = Path.Combine(AnseCaseStore.DataPath, "IrwUebernahme.htm");
             File.WriteAllText(protocol, "<html><body><p>Nicht übernommene Wirtschaftsjahre:</p><p>" + string.Join("<br/>", notTaken) + "</p></body></html>");
             return protocol;
+        }
+
+        private static bool IsActual(DataRow period)
+        {
+            return ((int)period["HiLoKey"] & 0xFFFF) / 100 == StatusActual;
+        }
+
+        /// <summary>The period ends at the date booked up to and shows the timestamp; false when another period of those dates and key exists.</summary>
+        private static bool Refresh(int id, int dateTo, string timestamp)
+        {
+            return AnseCaseStore.Change(data =>
+            {
+                DataTable table = data.Tables["Zeitraeume"];
+                DataRow period = table.Rows.Find(id);
+                int dateFrom = (int)period["DateFrom"];
+                int hiLoKey = (int)period["HiLoKey"];
+                if (dateTo <= dateFrom || table.Rows.Cast<DataRow>().Any(row => row != period && (int)row["DateFrom"] == dateFrom && (int)row["DateTo"] == dateTo && (int)row["HiLoKey"] == hiLoKey))
+                {
+                    return false;
+                }
+                period["DateTo"] = dateTo;
+                period["IrwTimestamp"] = timestamp;
+                return true;
+            });
         }
 
         private static IEnumerable<DataRow> Periods()
@@ -85,16 +129,45 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return element != null && int.TryParse(element.Value.Trim(), out int value) ? value : 0;
         }
 
-        private static IEnumerable<IIrwPeriodData> ReadYears()
+        /// <summary>The client's IRW data folder; null when none is set.</summary>
+        internal static string IrwDataPath
         {
-            string path = ConfigurationManager.AppSettings[IrwDataPathSetting];
-            if (string.IsNullOrEmpty(path))
+            get
+            {
+                string path = ConfigurationManager.AppSettings[IrwDataPathSetting];
+                if (string.IsNullOrEmpty(path))
+                {
+                    return null;
+                }
+                return Path.IsPathRooted(path) ? path : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
+            }
+        }
+
+        /// <summary>The table of the file (e.g. Kontoblatt.xml) of each fiscal year of the IRW data.</summary>
+        internal static IEnumerable<DataTable> ReadIrwTables(string fileName)
+        {
+            string path = IrwDataPath;
+            DataTable years = path == null ? null : ReadTable(Path.Combine(path, "Wirtschaftsjahre.xml"));
+            if (years == null)
             {
                 yield break;
             }
-            if (!Path.IsPathRooted(path))
+            foreach (DataRow row in years.Rows)
             {
-                path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
+                DataTable table = ReadTable(Path.Combine(path, (string)row["Wj"], fileName));
+                if (table != null)
+                {
+                    yield return table;
+                }
+            }
+        }
+
+        private static IEnumerable<IIrwPeriodData> ReadYears()
+        {
+            string path = IrwDataPath;
+            if (path == null)
+            {
+                yield break;
             }
             DataTable years = ReadTable(Path.Combine(path, "Wirtschaftsjahre.xml"));
             if (years == null)
@@ -122,7 +195,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             }
         }
 
-        private static DataTable ReadTable(string file)
+        internal static DataTable ReadTable(string file)
         {
             if (!File.Exists(file))
             {

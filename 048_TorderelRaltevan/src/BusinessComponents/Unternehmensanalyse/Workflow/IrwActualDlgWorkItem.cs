@@ -273,8 +273,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                             newRow[(int)EnumIrwBrowse.Rel_DateTo] = GetDateFromString(resultRow[(int)AiCIrw_TableLfdYearAll_Col.CTIRWF_DATETO] as string);
 
                             newRow[(int)EnumIrwBrowse.Rel_MahnModule] = 0;
-                            // Column 3 is the include flag that CreateCheckedWjList reads; every
-                            // year starts out selected.
+                            // Column 4 is the include flag; every year starts out included.
+                            // CreateCheckedWjList takes the years whose radio value (column 3) is 1.
                             newRow[(int)EnumIrwBrowse.Rel_Included] = 1;
 
                             if (dictActuality.ContainsKey(intVal))

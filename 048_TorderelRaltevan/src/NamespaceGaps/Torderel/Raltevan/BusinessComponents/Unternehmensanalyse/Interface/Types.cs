@@ -14,7 +14,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     int DateFormattedToNumber(string date);
     int GetHiLoKeyFromStrings(string level, string version, string periodSet);
     dynamic ExistPeriods(params dynamic[] args);
-    dynamic GetAllIrwYears(params dynamic[] args);
+    /// <summary>The fiscal years of the accounting starting within the limits (yyyyMMdd; -1: no limit); table 0 from, to (texts yyyyMMdd), ...</summary>
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Data.DataSet> GetAllIrwYears(int dateFrom, int dateTo);
     string GetMonthAddtionAutomaticDatasForAddition(System.Data.DataSet dataSource, int dateFrom, int dateTo, int monthCount);
     int DoMonthAddtionAutomatic(string target, string dateFrom, string dateTo, int version, string bezeichnung, bool option, bool overwrite);
     int DoMonthAddtionIndividual(string target, string months, string bezeichnung, bool overwrite);
@@ -62,17 +63,20 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     void SetKbAbcEinst(System.Collections.Generic.IList<decimal> settings);
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<int>> GetAuswDataEinst();
     void SetAuswDataEinst(System.Collections.Generic.IList<int> settings);
-    dynamic GetBwaEinst(params dynamic[] args);
-    dynamic SetBwaEinst(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IBwaStammdaten> GetBwaEinst();
+    void SetBwaEinst(IBwaStammdaten settings);
     void SetProzChangeValues(int value);
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<int> GetProzChangeValues();
-    dynamic SetActualValues(params dynamic[] args);
-    dynamic CheckAccountsCount(params dynamic[] args);
-    dynamic GetActualValues(params dynamic[] args);
+    /// <summary>The actualization setting packed: tens the check box (1|0), units the radio choice.</summary>
+    void SetActualValues(int value);
+    /// <summary>The number of accounts of the client's accounting.</summary>
+    int CheckAccountsCount();
+    /// <summary>Radio choice and check box (1|0) of the actualization.</summary>
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<int>> GetActualValues();
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<decimal>> GetKbErfolgEinst();
     void SetKbErfolgEinst(System.Collections.Generic.IList<decimal> settings);
-    dynamic SetMeldungsValues(params dynamic[] args);
-    dynamic GetMeldungsValues(params dynamic[] args);
+    void SetMeldungsValues(System.Collections.Generic.IList<bool> values);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<bool>> GetMeldungsValues();
   }
   public interface IAuswSteInfo
   {
@@ -81,20 +85,30 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic AuswertungsHelper { get; set; }
     dynamic AuswerteTreeParent { get; set; }
   }
+  /// <summary>
+  /// The BWA settings: which BWA of the accounting the analysis takes (radio: 0 form 01, 1 form 04, 2 form 07,
+  /// 3 a manual one), the choice in each form's list, a check box and a text; the lists' contents come from the
+  /// accounting's BWA master data.
+  /// </summary>
   public interface IBwaStammdaten
   {
-    dynamic Clone(params dynamic[] args);
-    dynamic RadioSelectedIndex { get; set; }
-    dynamic CheckBoxSelection { get; set; }
-    dynamic TextBoxText { get; set; }
-    dynamic ComboBoxBwa01Selection { get; set; }
-    dynamic ComboBoxBwa04Selection { get; set; }
-    dynamic ComboBoxBwa07Selection { get; set; }
-    dynamic ComboBoxManuellSelection { get; set; }
-    dynamic BwaStammdatenActComboContentIsEqual(params dynamic[] args);
-    dynamic BwaStammdatenSelected { get; set; }
-    dynamic BwaStammdatenSelectedIsEqual(params dynamic[] args);
-    dynamic CopyBwaContent(params dynamic[] args);
+    IBwaStammdaten Clone();
+    int RadioSelectedIndex { get; set; }
+    bool CheckBoxSelection { get; set; }
+    string TextBoxText { get; set; }
+    string ComboBoxBwa01Selection { get; set; }
+    string ComboBoxBwa04Selection { get; set; }
+    string ComboBoxBwa07Selection { get; set; }
+    string ComboBoxManuellSelection { get; set; }
+    System.Collections.Generic.IList<string> ComboBoxBwa01Content { get; }
+    System.Collections.Generic.IList<string> ComboBoxBwa04Content { get; }
+    System.Collections.Generic.IList<string> ComboBoxBwa07Content { get; }
+    System.Collections.Generic.IList<string> ComboBoxManuellContent { get; }
+    bool BwaStammdatenActComboContentIsEqual(IBwaStammdaten other);
+    /// <summary>The choices (radio, check box, text, the four lists' selections) as texts.</summary>
+    System.Collections.Generic.IList<string> BwaStammdatenSelected { get; }
+    bool BwaStammdatenSelectedIsEqual(System.Collections.Generic.IList<string> selected);
+    void CopyBwaContent(IBwaStammdaten source);
   }
   public interface IChartFxVorschauService
   {
@@ -237,9 +251,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic CloneStartUpData(params dynamic[] args);
     dynamic VorschauNecassery { get; set; }
   }
+  /// <summary>The BWA master data of the client's accounting (IRW).</summary>
   public interface IIrwBwaService
   {
-    dynamic GetBwaStammdaten(params dynamic[] args);
+    /// <summary>A copy of the settings with the lists' contents as the accounting has them now.</summary>
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IBwaStammdaten> GetBwaStammdaten(IBwaStammdaten settings);
   }
   /// <summary>A fiscal year of the accounting (IRW) as the company analysis takes it over; dates are yyyyMMdd.</summary>
   public interface IIrwPeriodData

@@ -107,13 +107,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     Success,
     WrongFiscalYear
   }
+  /// <summary>The columns of the IRW years' browse table: from, to, status text, with data (1|0), included (1|0).</summary>
   public enum EnumIrwBrowse
   {
     Rel_DateFrom,
     Rel_DateTo,
-    Rel_Included,
     Rel_Info,
-    Rel_MahnModule
+    Rel_MahnModule,
+    Rel_Included
   }
   public enum FromAssiKennung
   {
@@ -175,10 +176,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   {
     dynamic CreateToolWindow(params dynamic[] args);
   }
+  /// <summary>The core key of the rating and branch data (the password of their archives).</summary>
   public interface IRsCoreKeyService
   {
-    dynamic ReadRatRepKey(params dynamic[] args);
-    dynamic Read(params dynamic[] args);
+    System.Security.SecureString ReadRatRepKey();
+    void Read();
   }
   public interface ISettingsDialogWorkItem
   {
@@ -188,10 +190,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     dynamic SettingsKey { get; set; }
     dynamic ShowDialog(params dynamic[] args);
   }
+  /// <summary>The settings dialog: the pages registered with it are shown in a tree and committed on OK.</summary>
   public interface ISettingsNavigatorWorkItem
   {
-    dynamic AnwendungsSettingsWorkItems { get; set; }
-    dynamic ExplicitHelpLinkInfo { get; set; }
+    System.Collections.Generic.IList<Torderel.Raltevan.BusinessComponents.Basisdienste.Einstellungen.Interface.IAnwendungsSettingsWorkItem> AnwendungsSettingsWorkItems { get; }
+    string ExplicitHelpLinkInfo { get; set; }
   }
   public interface ITreeChartData
   {
