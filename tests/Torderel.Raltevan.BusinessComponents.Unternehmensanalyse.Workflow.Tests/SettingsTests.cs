@@ -100,25 +100,38 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(new[] { "10 Kostenstatistik" }, stored.ComboBoxBwa04Content);
         }
 
-        /// <summary>New BWAs of the accounting alone (the choice unchanged) count as a change of the BWA page; a vanished choice is cleared.</summary>
-        [Fact]
-        public void BwaContentFromTheAccountingCountsAsAChange()
+        /// <summary>
+        /// Refreshing the BWA lists from the accounting counts as a change of the page when the lists' contents differ,
+        /// even with the choice unchanged; a choice the accounting no longer has is cleared.
+        /// </summary>
+        [Theory]
+        [InlineData(new[] { "1" }, false, "1 Standard")]
+        [InlineData(new[] { "1", "2" }, true, "1 Standard")]
+        [InlineData(new[] { "2" }, true, "")]
+        public void BwaRefreshCountsAsAChangeWhenTheAccountingsBwasDiffer(string[] accountingBwas, bool changed, string choice)
         {
-            var stored = new Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business.BwaStammdaten { ComboBoxBwa01Selection = "1 alt" };
-            stored.ComboBoxBwa01Content.Add("1 alt");
-            var read = (IBwaStammdaten)stored.Clone();
-            read.ComboBoxBwa01Content.Clear();
-            read.ComboBoxBwa01Content.Add("1 alt");
-            read.ComboBoxBwa01Content.Add("2 neu");
-            Assert.False(read.BwaStammdatenActComboContentIsEqual(stored));
-            Assert.True(stored.BwaStammdatenSelectedIsEqual(read.BwaStammdatenSelected));
+            var stored = new Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business.BwaStammdaten { ComboBoxBwa01Selection = "1 Standard" };
+            stored.ComboBoxBwa01Content.Add("1 Standard");
+            Settings.SetBwaEinst(stored);
+            var bwas = new Torderel.Stubs.IRW.IrwBwaStammdaten(FreshIrwFolder());
+            foreach (string number in accountingBwas)
+            {
+                bwas.Bwa("01", number, number == "1" ? "Standard" : "Neu");
+            }
+            var page = shell.GetWorkItem<WorkItem>(Prefix + "BwaWorkItem");
+            shell.OnUi(() => page.Run());
+            var view = (Control)((Torderel.Raltevan.BusinessComponents.Common.StandardUI.Interface.IViewSelectQueryable)page).SelectableSmartPart.PlatformObject;
+            WaitFor(() => shell.OnUi(() => page.State["Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.AnseSettingsBwa"] != null));
 
-            read.ComboBoxBwa01Content.RemoveAt(0);
-            var copy = stored.Clone();
-            copy.CopyBwaContent(read);
-            Assert.Equal(new[] { "2 neu" }, copy.ComboBoxBwa01Content);
-            Assert.Equal(string.Empty, copy.ComboBoxBwa01Selection);
-            Assert.False(stored.BwaStammdatenSelectedIsEqual(copy.BwaStammdatenSelected));
+            shell.OnUi(() =>
+            {
+                var settings = (Torderel.Raltevan.BusinessComponents.Basisdienste.Einstellungen.Interface.IAnwendungsSettingsWorkItem)page;
+                Assert.False(settings.DataHasChanged);
+                ShellFixture.Find<Button>(view, "btnAktualisieren").PerformClick();
+                Assert.Equal(changed, settings.DataHasChanged);
+                Assert.Equal(choice, ShellFixture.Find<ComboBox>(view, "cboBwa01").SelectedItem as string ?? "");
+                page.Terminate();
+            });
         }
 
         /// <summary>Job 4: the refresh dialog takes an outdated fiscal year over; a later refresh brings the same period to the accounting's new state.</summary>
