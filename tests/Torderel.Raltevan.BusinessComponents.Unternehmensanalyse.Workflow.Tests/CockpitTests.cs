@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DocumentFormat.OpenXml.Packaging;
-using Torderel.Framework.Security;
 using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface;
 using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow;
 using Xunit;
@@ -20,15 +19,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         public CockpitTests(ShellFixture shell)
         {
             this.shell = shell;
-            // The framework's security manager service (the NuKo rights system) is not in the build yet (005 has only
-            // its interface); the cockpit's constructor needs one: here the rights system counts as not installed.
-            shell.OnUi(() =>
-            {
-                if (shell.Root.Services.Get<ISecurityManager>() == null)
-                {
-                    shell.Root.Services.Add<ISecurityManager>(new NoRightsSystem());
-                }
-            });
         }
 
         [Fact]
@@ -108,19 +98,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 yield return child;
                 foreach (Control inner in AllControls(child)) yield return inner;
             }
-        }
-
-        private sealed class NoRightsSystem : ISecurityManager
-        {
-            public int Version => 1;
-            public bool IsActive => false;
-            public System.Collections.ObjectModel.ReadOnlyCollection<System.Security.Principal.IIdentity> AllUsers => throw new NotSupportedException();
-            public bool HasUsers => false;
-            public System.Collections.ObjectModel.ReadOnlyCollection<HostServiceAccessData> AllHostServiceAccessData => throw new NotSupportedException();
-            public System.Security.Principal.IPrincipal CreatePrincipal(bool successfullyInstalledArbeitsplatz, bool successfullyInstalledNuko) => throw new NotSupportedException();
-            public void ExtendPrincipal(string componentId, string dataVersion, string componentVersion, AuthorizationEntryScope scope) => throw new NotSupportedException();
-            public void PreCheckSecurityTargets(ref System.Collections.Generic.IList<INukoPrerequisite> nukoSecurityPrerequisites) => throw new NotSupportedException();
-            public HostServiceAccessData GetHostServiceAccessData(string consultantId) => throw new NotSupportedException();
         }
 
         private void CloseMessagesUntilDone(IAsyncResult running)
