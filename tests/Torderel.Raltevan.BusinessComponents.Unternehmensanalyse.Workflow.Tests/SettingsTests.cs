@@ -199,6 +199,130 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             }
         }
 
+        /// <summary>Job 3: the success comparison over time shows the income statement of the periods side by side; a link opens the changes' tab.</summary>
+        [Fact]
+        public void SuccessComparisonShowsThePeriodsSideBySideAndOpensTheChanges()
+        {
+            using (ComparedYears())
+            {
+                WorkItem item = RunComparison(110000);
+                Control values = shell.OnUi(() => FindComparisonTab("Erfolgsrechnung"));
+                shell.OnUi(() =>
+                {
+                    Assert.Equal(new object[] { 100000m, 120000m }, Line(values, "Umsatzerlöse"));
+                    Assert.Equal(new object[] { 60000m, 48000m }, Line(values, "Betriebsergebnis"));
+                    ((LinkLabel)values.Controls.Find("lnkTab1200", true).Single()).GetType()
+                        .GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(values.Controls.Find("lnkTab1200", true).Single(), new object[] { new LinkLabelLinkClickedEventArgs(null) });
+                });
+                Control changes = shell.OnUi(() => FindComparisonTab("Veränderung zur Vorperiode %"));
+                shell.OnUi(() => Assert.Equal(new object[] { 20m }, Line(changes, "Umsatzerlöse", "01.01.2049 - 31.12.2049")));
+
+                // closing the last open tab ends the comparison
+                var workspace = shell.OnUi(() => shell.Root.Workspaces.Get(Torderel.Framework.PresentationModel.PresentationModelConstants.ShellWorkspace));
+                shell.OnUi(() => workspace.Close(ShownPart(workspace, values)));
+                Assert.Equal(WorkItemStatus.Active, shell.OnUi(() => item.Status));
+                shell.OnUi(() => workspace.Close(ShownPart(workspace, changes)));
+                Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
+            }
+        }
+
+        /// <summary>The start view's digits choose the tab (hundreds), the view (tens: accounts) and the budget (units: plan periods' columns).</summary>
+        [Theory]
+        [InlineData(130000, "Grafik", new[] { "Umsatzerlöse", "Betriebsergebnis" }, false)]
+        [InlineData(110010, "Erfolgsrechnung (Konten)", new[] { "3400 Wareneingang", "4120", "8400 Erlöse" }, false)]
+        [InlineData(110001, "Erfolgsrechnung", new[] { "Umsatzerlöse", "Sonstige betriebliche Erträge", "Materialaufwand", "Rohertrag", "Personalaufwand", "Sonstige betriebliche Aufwendungen", "Betriebsergebnis" }, true)]
+        public void SuccessComparisonStartViewChoosesTabViewAndBudget(int startView, string title, string[] lines, bool planColumn)
+        {
+            using (ComparedYears())
+            {
+                WorkItem item = RunComparison(startView);
+                Control tab = shell.OnUi(() => FindComparisonTab(title));
+                shell.OnUi(() =>
+                {
+                    var grid = ShellFixture.Find<DataGridView>(tab, "grdWerte");
+                    Assert.Equal(lines, grid.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[0].Value).ToArray());
+                    Assert.Equal(planColumn, grid.Columns.Cast<DataGridViewColumn>().Any(column => column.HeaderText == "01.01.2049 - 31.12.2049 Plan"));
+                    item.Terminate();
+                });
+            }
+        }
+
+        private IDisposable ComparedYears()
+        {
+            var accounting = new Torderel.Stubs.IRW.IrwDatenbestand(FreshIrwFolder());
+            accounting.Wirtschaftsjahr("2048", new DateTime(2048, 1, 1), new DateTime(2048, 12, 31), 4);
+            accounting.Wirtschaftsjahr("2049", new DateTime(2049, 1, 1), new DateTime(2049, 12, 31), 4);
+            accounting.Konto("2049", "8400", "Erlöse");
+            accounting.Konto("2049", "3400", "Wareneingang");
+            accounting.Buchung("2048", "8400", new DateTime(2048, 6, 30), "1", "EUR", "1200", 100000m, "H", "DE");
+            accounting.Buchung("2048", "3400", new DateTime(2048, 6, 30), "2", "EUR", "1200", 40000m, "S", "DE");
+            accounting.Buchung("2049", "8400", new DateTime(2049, 6, 30), "1", "EUR", "1200", 120000m, "H", "DE");
+            accounting.Buchung("2049", "3400", new DateTime(2049, 6, 30), "2", "EUR", "1200", 42000m, "S", "DE");
+            accounting.Buchung("2049", "4120", new DateTime(2049, 6, 30), "3", "EUR", "1200", 30000m, "S", "DE");
+            var removed = new List<IDisposable> { new RemovedAfterwards(20480101), new RemovedAfterwards(20490101) };
+            var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20480101, 20481231, 101, 0, "Ist 2048", 1));
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20490101, 20491231, 101, 0, "Ist 2049", 1));
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20490101, 20491231, 201, 0, "Plan 2049", 1));
+            return new Disposables(removed);
+        }
+
+        private WorkItem RunComparison(int startView)
+        {
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "ErfolgZeitManageWorkItem");
+            shell.OnUi(() =>
+            {
+                item.State["Torderel.Raltevan.ApplicationComponents.Anse.ErfolgZeitvergleichStartView"] = startView;
+                item.Run();
+            });
+            return item;
+        }
+
+        /// <summary>The workspace's part showing the view.</summary>
+        private static object ShownPart(Torderel.Framework.PresentationModel.Workspaces.IWorkspace workspace, Control view)
+        {
+            return workspace.SmartParts.Cast<object>().Single(part => ((part as Torderel.Framework.PresentationModel.IWindow)?.PlatformObject ?? part) == view);
+        }
+
+        /// <summary>The shown tab of the comparison with the title.</summary>
+        private static Control FindComparisonTab(string title)
+        {
+            return Application.OpenForms.Cast<Form>()
+                .SelectMany(form => form.Controls.Find("ErfolgZeitTabSmartPart", true))
+                .Single(view => view.GetType().Name == "ErfolgZeitTabSmartPart" && view.Controls.Find("lblTitel", true).Single().Text == title);
+        }
+
+        /// <summary>The line's values in the columns of 2048 and 2049 (or the given columns).</summary>
+        private static object[] Line(Control tab, string line, params string[] columns)
+        {
+            if (columns.Length == 0)
+            {
+                columns = new[] { "01.01.2048 - 31.12.2048", "01.01.2049 - 31.12.2049" };
+            }
+            var grid = ShellFixture.Find<DataGridView>(tab, "grdWerte");
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == line);
+            return columns.Select(header => row.Cells[grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == header).Index].Value).ToArray();
+        }
+
+        private sealed class Disposables : IDisposable
+        {
+            private readonly IEnumerable<IDisposable> items;
+
+            public Disposables(IEnumerable<IDisposable> items)
+            {
+                this.items = items;
+            }
+
+            public void Dispose()
+            {
+                foreach (IDisposable item in this.items)
+                {
+                    item.Dispose();
+                }
+            }
+        }
+
         /// <summary>Job 3 (core key): the work item reads the key file again; without a key file there is no key.</summary>
         [Fact]
         public void CoreKeyWorkItemReadsTheKeyFileAgain()

@@ -89,7 +89,10 @@ namespace Torderel.Raltevan.Kernel
 		{
 			if (IsResponsible(sender, e.SmartPart))
 			{
-				OnTerminatingResponsibleSmartPartClosing(sender, e);
+				// The work items know their closing view by its platform object (the control).
+				var viewArgs = new WorkspaceCancelEventArgs((e.SmartPart as IWindow)?.PlatformObject ?? e.SmartPart) { Cancel = e.Cancel };
+				OnTerminatingResponsibleSmartPartClosing(sender, viewArgs);
+				e.Cancel = viewArgs.Cancel;
 			}
 		}
 

@@ -171,26 +171,45 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic RaltevanAusgabePath { get; set; }
     dynamic RaltevanTempPath { get; set; }
   }
+  /// <summary>
+  /// The success comparison over time (Erfolgszeitvergleich): the income statement of the analysis' periods side by
+  /// side, in the standard positions (midiAs) or account by account (individual), with the plan periods (budget) or
+  /// without, shown in tabs (tables of values, changes, chart).
+  /// </summary>
   public interface IErfolgZeitvergleichBusinessDataService
   {
-    dynamic GetErfolgZeitvergleichGridDesignData(params dynamic[] args);
-    dynamic TerminateWinData(params dynamic[] args);
-    dynamic GeterfolgZeitvergleichTabsDesignData(params dynamic[] args);
-    dynamic MakeKontenaufspaltung(params dynamic[] args);
-    dynamic ToWordPdfPrintDokorg(params dynamic[] args);
+    IErfolgZeitvergleichGrid GetErfolgZeitvergleichGridDesignData();
+    /// <summary>Ends the comparison's data (the last tab was closed).</summary>
+    void TerminateWinData();
+    IErfolgZeitvergleichTab GeterfolgZeitvergleichTabsDesignData();
+    void MakeKontenaufspaltung(int perNummer, int varianznummer, bool midias);
+    void ToWordPdfPrintDokorg(int forwhat, int aktiveSubTab, int tabenNummer, string pdfFilename, bool individuell);
+    /// <summary>The comparison's values; null with an error text "kind|text" (2: a message) when there is nothing to compare.</summary>
     IErfolgZeitvergleichData GetErfolgZeitvergleichData(bool individuell, bool withBudget, IErfolgZeitvergleichGrid gridInfos, out string errormsg);
   }
+  /// <summary>The comparison's values: a table per tab (table name = the tab's number); first column the line, then one per period.</summary>
   public interface IErfolgZeitvergleichData
   {
-    dynamic GrafikInfoFilename { get; set; }
+    string GrafikInfoFilename { get; set; }
+    System.Data.DataSet Tabellen { get; }
   }
+  /// <summary>The grid's design: the standard positions (lines of the midiAs view) and the number format.</summary>
   public interface IErfolgZeitvergleichGrid
   {
-
+    System.Collections.Generic.IList<string> Positionen { get; }
+    string Zahlenformat { get; }
   }
+  /// <summary>The tabs of the comparison.</summary>
   public interface IErfolgZeitvergleichTab
   {
-    dynamic Tabs { get; set; }
+    System.Collections.Generic.IList<IErfolgZeitvergleichTabInfo> Tabs { get; }
+  }
+  /// <summary>A tab: its number, title and the number of its chosen sub tab.</summary>
+  public interface IErfolgZeitvergleichTabInfo
+  {
+    int Nummer { get; }
+    string Titel { get; }
+    int SelectedTabNummer { get; set; }
   }
   /// <summary>
   /// Data of the "new case" dialog: the start values (one row of eight columns: balance year,

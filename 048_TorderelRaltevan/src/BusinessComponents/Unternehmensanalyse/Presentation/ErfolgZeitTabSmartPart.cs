@@ -1,0 +1,110 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Torderel.Framework.EventModel;
+using Torderel.Framework.ObjectBuilder;
+using Torderel.Framework.PresentationModel;
+using Torderel.Framework.PresentationModel.SmartParts;
+using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface;
+
+namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares
+{
+    /// <summary>
+    /// A tab of the success comparison over time: the table of its tab number (State
+    /// "...ErfolgZeitvergleichAktuelleTabenNummer"; none or unknown: the first tab) from the comparison's data
+    /// ("...ErfolgZeitvergleichData") in the grid "grdWerte" (number format of "...ErfolgZeitvergleichGridDesignData"),
+    /// the tab's title in "lblTitel". The links "lnkTab&lt;number&gt;" to the other tabs (and "lnkAnsicht" to the same
+    /// tab in the other view) fire "...ErfolgZeitvergleichLinkClicked" to the managing work item.
+    /// </summary>
+    [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ErfolgZeitTabSmartPart")]
+    public class ErfolgZeitTabSmartPart : UserControl
+    {
+        private const string Prefix = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.";
+        private readonly Label lblTitel;
+        private readonly DataGridView grdWerte;
+        private readonly FlowLayoutPanel pnlLinks;
+
+        public ErfolgZeitTabSmartPart()
+        {
+            Name = "ErfolgZeitTabSmartPart";
+            Text = "Erfolgszeitvergleich";
+            Width = 700;
+            Height = 400;
+            lblTitel = new Label { Name = "lblTitel", Dock = DockStyle.Top, Height = 24 };
+            pnlLinks = new FlowLayoutPanel { Name = "pnlLinks", Dock = DockStyle.Bottom, Height = 28 };
+            grdWerte = new DataGridView
+            {
+                Name = "grdWerte",
+                Dock = DockStyle.Fill,
+                ReadOnly = true,
+                AllowUserToAddRows = false,
+                AllowUserToDeleteRows = false,
+                RowHeadersVisible = false,
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells,
+            };
+            Controls.Add(grdWerte);
+            Controls.Add(pnlLinks);
+            Controls.Add(lblTitel);
+        }
+
+        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
+        public UIWorkItem WorkItem
+        {
+            get { return workItem; }
+            set
+            {
+                workItem = value;
+                Fill();
+            }
+        }
+
+        private UIWorkItem workItem;
+
+        /// <summary>The values shown (the tab's table).</summary>
+        public DataTable Werte { get; private set; }
+
+        private void Fill()
+        {
+            var data = workItem?.State[Prefix + "ErfolgZeitvergleichData"] as IErfolgZeitvergleichData;
+            var tabs = workItem?.State[Prefix + "ErfolgZeitvergleichTabenDesignData"] as IErfolgZeitvergleichTab;
+            var grid = workItem?.State[Prefix + "ErfolgZeitvergleichGridDesignData"] as IErfolgZeitvergleichGrid;
+            int? number = workItem?.State[Prefix + "ErfolgZeitvergleichAktuelleTabenNummer"] as int?;
+            if (data == null || tabs?.Tabs == null || tabs.Tabs.Count == 0)
+            {
+                return;
+            }
+
+            IErfolgZeitvergleichTabInfo tab = tabs.Tabs.FirstOrDefault(info => info.Nummer == number) ?? tabs.Tabs[0];
+            bool individuell = (workItem as Workflow.ErfolgZeitTabWorkItem)?.IsIndividuell == true;
+            lblTitel.Text = tab.Titel + (individuell ? " (Konten)" : string.Empty);
+            Werte = data.Tabellen.Tables[tab.Nummer.ToString(System.Globalization.CultureInfo.InvariantCulture)];
+            grdWerte.DataSource = Werte;
+            foreach (DataGridViewColumn column in grdWerte.Columns.Cast<DataGridViewColumn>().Skip(1))
+            {
+                column.DefaultCellStyle.Format = grid?.Zahlenformat;
+                column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            }
+
+            pnlLinks.Controls.Clear();
+            foreach (IErfolgZeitvergleichTabInfo other in tabs.Tabs.Where(info => info != tab))
+            {
+                AddLink("lnkTab" + other.Nummer, other.Titel, other.Nummer, individuell);
+            }
+            AddLink("lnkAnsicht", individuell ? "Standardansicht" : "Kontenansicht", tab.Nummer, !individuell);
+        }
+
+        private void AddLink(string name, string text, int tab, bool individuell)
+        {
+            var link = new LinkLabel { Name = name, Text = text, AutoSize = true };
+            link.LinkClicked += (s, e) =>
+            {
+                Torderel.Framework.WorkItemModel.WorkItem manager = workItem?.Parent;
+                manager?.EventTopics[Prefix + "ErfolgZeitvergleichLinkClicked"]?.Fire(this,
+                    new DataEventArgs<KeyValuePair<string, bool>>(new KeyValuePair<string, bool>(tab.ToString(System.Globalization.CultureInfo.InvariantCulture), individuell)),
+                    manager, PublicationScope.WorkItem);
+            };
+            pnlLinks.Controls.Add(link);
+        }
+    }
+}
