@@ -65,6 +65,54 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => navigator.Status));
         }
 
+        /// <summary>
+        /// The product bits choose the pages (1: the balance-sheet pages ABC and success key figures, 2: the
+        /// actualization); outside the full version (bit 1) the fourth message switch is not offered.
+        /// </summary>
+        [Theory]
+        [InlineData(1, new[] { "anseauswdatasettings", "ansebwasettings", "anseerfolgsettings", "anseabcsettings", "ansemeldungsettings", "anseprozsettings" }, true)]
+        [InlineData(2, new[] { "ansedataactsettings", "anseauswdatasettings", "ansebwasettings", "ansemeldungsettings", "anseprozsettings" }, false)]
+        public void ProductBitsChooseTheSettingsPages(int productInfo, string[] pages, bool fourthMessageOffered)
+        {
+            var (navigator, running) = StartSettingsDialog(productInfo);
+            Form dialog = shell.WaitForFormWith("tvSeiten", running);
+            shell.OnUi(() =>
+            {
+                TreeNode root = Assert.Single(ShellFixture.Find<TreeView>(dialog, "tvSeiten").Nodes.Cast<TreeNode>());
+                Assert.Equal(pages, root.Nodes.Cast<TreeNode>().Select(node => node.Name).ToArray());
+                Assert.Equal(fourthMessageOffered, ShellFixture.Find<CheckBox>(dialog, "chkMeldung3").Enabled);
+                ShellFixture.Find<Button>(dialog, "btnCancel").PerformClick();
+            });
+            Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => navigator.Status));
+        }
+
+        /// <summary>The actualization page's account count: message 00428 (with the count) when the accounting has accounts, else 00429.</summary>
+        [Theory]
+        [InlineData(true, "00428")]
+        [InlineData(false, "00429")]
+        public void AccountCountShowsItsMessageByTheAccountingsAccounts(bool accounts, string message)
+        {
+            var accounting = new Torderel.Stubs.IRW.IrwDatenbestand(FreshIrwFolder());
+            accounting.Wirtschaftsjahr("2045", new DateTime(2045, 1, 1), new DateTime(2045, 12, 31), 4);
+            if (accounts)
+            {
+                accounting.Konto("2045", "1200", "Bank");
+                accounting.Konto("2045", "8400", "Erlöse");
+            }
+            Assert.Equal(accounts ? 2 : 0, Settings.CheckAccountsCount());
+            var page = shell.GetWorkItem<WorkItem>(Prefix + "DataActWorkItem");
+            shell.OnUi(() => page.Run());
+            var view = (Control)((Torderel.Raltevan.BusinessComponents.Common.StandardUI.Interface.IViewSelectQueryable)page).SelectableSmartPart.PlatformObject;
+
+            IAsyncResult click = shell.Start(() => ShellFixture.Find<Button>(view, "btnAnzahlKonten").PerformClick());
+            Form shown = shell.WaitForNewForm(click);
+            string text = shell.OnUi(() => string.Join(" ", shown.Controls.Cast<Control>().Select(control => control.Text)) + " " + shown.Text);
+            shell.OnUi(() => shown.Close());
+            shell.Finish(click);
+            Assert.Contains(message, text);
+            shell.OnUi(() => page.Terminate());
+        }
+
         /// <summary>Job 3: the BWA page takes the accounting's BWAs into its lists and stores the chosen one.</summary>
         [Fact]
         public void BwaPageOffersTheAccountingsBwasAndStoresTheChoice()
