@@ -375,12 +375,21 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return new RaltevanServiceResultValueBase<DataSet>(data);
         }
 
-        // Not part of the jobs built so far (the period checks of the individual analyses).
-        public dynamic ExistPeriods(params dynamic[] args) { throw NotYet(); }
-
-        private static NotSupportedException NotYet()
+        /// <summary>
+        /// Whether the periods ("from,to,HiLoKey;" each) exist: "1" when all do, else a flag (1|0) per period,
+        /// comma-separated. The id of the analysis asking is not needed for the check.
+        /// </summary>
+        public RaltevanServiceResultValueBase<string> ExistPeriods(int zmsdId, string periods)
         {
-            return new NotSupportedException("This period function is not built yet.");
+            DataRow[] stored = Periods(AnseCaseStore.Read()).ToArray();
+            var flags = new List<string>();
+            foreach (string entry in (periods ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int[] parts = entry.Split(',').Select(part => int.TryParse(part.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out int value) ? value : 0).ToArray();
+                bool exists = parts.Length == 3 && stored.Any(row => (int)row["DateFrom"] == parts[0] && (int)row["DateTo"] == parts[1] && (int)row["HiLoKey"] == parts[2]);
+                flags.Add(exists ? "1" : "0");
+            }
+            return new RaltevanServiceResultValueBase<string>(flags.All(flag => flag == "1") ? "1" : string.Join(",", flags));
         }
     }
 }

@@ -13,7 +13,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     int RenamePeriodsInWinPart(string periods, string bezeichnung);
     int DateFormattedToNumber(string date);
     int GetHiLoKeyFromStrings(string level, string version, string periodSet);
-    dynamic ExistPeriods(params dynamic[] args);
+    /// <summary>"1" when all the periods ("from,to,HiLoKey;" each) exist, else a flag (1|0) per period, comma-separated.</summary>
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<string> ExistPeriods(int zmsdId, string periods);
     /// <summary>The fiscal years of the accounting starting within the limits (yyyyMMdd; -1: no limit); table 0 from, to (texts yyyyMMdd), ...</summary>
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Data.DataSet> GetAllIrwYears(int dateFrom, int dateTo);
     string GetMonthAddtionAutomaticDatasForAddition(System.Data.DataSet dataSource, int dateFrom, int dateTo, int monthCount);
