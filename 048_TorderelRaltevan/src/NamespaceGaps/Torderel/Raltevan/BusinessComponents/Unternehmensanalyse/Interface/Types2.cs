@@ -140,9 +140,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   {
     dynamic Dispose(params dynamic[] args);
   }
+  /// <summary>Reads the chart settings a chart's settings file holds.</summary>
   public interface IChartFxReadService
   {
-    dynamic GetXmlFileSettings(params dynamic[] args);
+    Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings GetXmlFileSettings(string filename);
   }
   public interface IEbilanzDataService { }
   public interface IHelpExplorerWorkItem
