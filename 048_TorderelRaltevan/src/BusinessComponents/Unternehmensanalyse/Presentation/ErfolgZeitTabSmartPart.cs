@@ -61,9 +61,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
         private UIWorkItem workItem;
 
-        /// <summary>The values shown (the tab's table).</summary>
-        public DataTable Werte { get; private set; }
-
         private void Fill()
         {
             var data = workItem?.State[Prefix + "ErfolgZeitvergleichData"] as IErfolgZeitvergleichData;
@@ -78,8 +75,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             IErfolgZeitvergleichTabInfo tab = tabs.Tabs.FirstOrDefault(info => info.Nummer == number) ?? tabs.Tabs[0];
             bool individuell = (workItem as Workflow.ErfolgZeitTabWorkItem)?.IsIndividuell == true;
             lblTitel.Text = tab.Titel + (individuell ? " (Konten)" : string.Empty);
-            Werte = data.Tabellen.Tables[tab.Nummer.ToString(System.Globalization.CultureInfo.InvariantCulture)];
-            grdWerte.DataSource = Werte;
+            grdWerte.DataSource = data.Tabellen.Tables[tab.Nummer.ToString(System.Globalization.CultureInfo.InvariantCulture)];
             foreach (DataGridViewColumn column in grdWerte.Columns.Cast<DataGridViewColumn>().Skip(1))
             {
                 column.DefaultCellStyle.Format = grid?.Zahlenformat;
