@@ -23,7 +23,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
     {
         private const string CockpitId = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.AnseCockPitWorkItem";
         private static readonly string IrwFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
-        private static bool periodsCreated;
         private static bool irwRenewed;
         private readonly ShellFixture shell;
 
@@ -33,9 +32,18 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             this.Prepare();
         }
 
-        /// <summary>Closes the cockpits opened (as the user closes their views).</summary>
+        /// <summary>Closes the cockpits opened (as the user closes their views) and takes this test's periods out of the case store again.</summary>
         public void Dispose()
         {
+            Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business.AnseCaseStore.Change(store =>
+            {
+                foreach (System.Data.DataRow period in store.Tables["Zeitraeume"].Rows.Cast<System.Data.DataRow>().Where(row => (int)row["DateFrom"] >= 20400101 && (int)row["DateFrom"] <= 20441231).ToList())
+                {
+                    period.Delete();
+                }
+
+                return 0;
+            });
             this.shell.OnUi(() =>
             {
                 IWorkspace workspace = this.shell.Root.Workspaces.Get(Torderel.Framework.PresentationModel.PresentationModelConstants.ShellWorkspace);
@@ -162,7 +170,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         }
 
         /// <summary>
-        /// The client's accounting (IRW, written anew once a run) and the case store's actual periods: 2040 turnover
+        /// The client's accounting (IRW, written anew once a run) and the case store's actual periods (for the test): 2040 turnover
         /// 200,000, material 80,000, personnel 50,000; 2041 turnover 250,000, material 100,000, personnel 60,000,
         /// rent 15,000; 2043 turnover 100,000, material 30,000.
         /// </summary>
@@ -193,14 +201,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 accounting.Buchung("2043", "3400", new DateTime(2043, 4, 30), "2", "EUR", "1200", 30000m, "S", "DE");
             }
 
-            if (!periodsCreated)
-            {
-                var periods = this.shell.OnUi(() => this.shell.Root.Services.Get<IAllPeriodReadService>());
-                periods.CreatePeriodInWinPart(20400101, 20401231, 101, 0, "Ist 2040", 1);
-                periods.CreatePeriodInWinPart(20410101, 20411231, 101, 0, "Ist 2041", 1);
-                periods.CreatePeriodInWinPart(20430101, 20431231, 101, 0, "Ist 2043", 1);
-                periodsCreated = true;
-            }
+            var periods = this.shell.OnUi(() => this.shell.Root.Services.Get<IAllPeriodReadService>());
+            periods.CreatePeriodInWinPart(20400101, 20401231, 101, 0, "Ist 2040", 1);
+            periods.CreatePeriodInWinPart(20410101, 20411231, 101, 0, "Ist 2041", 1);
+            periods.CreatePeriodInWinPart(20430101, 20431231, 101, 0, "Ist 2043", 1);
 
             // the PDF server's profiles (appSettings TORDEREL.PDFIntegration.ProfilesFile): the cockpit's view 51
             string profiles = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-pdfprofiles.xml");
