@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Torderel.Framework.ApplicationModel;
+using Torderel.Framework.PresentationModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface;
 using Xunit;
