@@ -90,6 +90,20 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         }
 
         [Fact]
+        public void AViewWithoutPdfProfileStopsThePdfBeforeTheDocumentManagementWithAMessage()
+        {
+            string archive = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-dms");
+            if (Directory.Exists(archive)) Directory.Delete(archive, true);
+            // the toolbar's view 77 ("plan;prognosis;end of actuals;...|view|drilldown"): the PDF server has no profile 77
+            AnseCockPitWorkItem item = this.RunCockpit("0;0;0;0|77|-1");
+
+            IAsyncResult running = this.shell.Start(() => item.CockpitToDokOrgPdf());
+            string message = Assert.Single(this.CloseMessagesUntilDone(running));
+            Assert.NotEqual("Dokument ablegen", message);
+            Assert.False(Directory.Exists(archive) && Directory.GetFiles(archive).Length > 0);
+        }
+
+        [Fact]
         public void CompareValuesRecalculatesTheKpisAndMarksThoseThatChangedSinceTheCockpitOpened()
         {
             AnseCockPitWorkItem item = this.RunCockpit();
@@ -152,10 +166,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.All(outputs, output => Assert.True(this.Executable(output), output));
         }
 
-        private AnseCockPitWorkItem RunCockpit()
+        private AnseCockPitWorkItem RunCockpit(string toolbarInfo = null)
         {
             var item = this.shell.GetWorkItem<AnseCockPitWorkItem>(CockpitId);
-            this.shell.OnUi(() => item.Run());
+            this.shell.OnUi(() =>
+            {
+                item.State["Torderel.Raltevan.ApplicationComponents.Anse.CockPitToolPlanBarInfo"] = toolbarInfo;
+                item.Run();
+            });
             return item;
         }
 
