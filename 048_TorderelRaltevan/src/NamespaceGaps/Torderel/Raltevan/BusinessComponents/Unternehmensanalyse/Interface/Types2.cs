@@ -150,14 +150,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   }
   public interface IIrwBranchenwerteService
   {
-    dynamic EbilanzDataService { get; set; }
-    dynamic ReadDatas(params dynamic[] args);
+    IEbilanzDataService EbilanzDataService { get; set; }
+    bool ReadDatas(ICompleteCockPitData completeCockPitData);
     dynamic EbilanzResult { get; set; }
   }
   public interface IIrwDrdDataService
   {
-    dynamic ReadDrdRueckDatas(params dynamic[] args);
-    dynamic CheckOposTeilnahme(params dynamic[] args);
+    bool ReadDrdRueckDatas(ICompleteCockPitData completeCockPitData);
+    int CheckOposTeilnahme();
   }
   /// <summary>An area of an IRW fiscal year: booked up to (yyyyMMdd), id, accounting purpose, deviating integrated end.</summary>
   public interface IIrwPeriodDataImBereich
