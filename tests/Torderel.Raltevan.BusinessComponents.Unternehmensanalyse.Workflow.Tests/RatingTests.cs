@@ -41,6 +41,18 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             {
                 periods.CreatePeriodInWinPart(year * 10000 + 101, year * 10000 + 1231, (Set << 16) + 101, 0, "Ist " + year, 1);
             }
+            try
+            {
+                RunWizard();
+            }
+            finally
+            {
+                RemoveOwnPeriods();
+            }
+        }
+
+        private void RunWizard()
+        {
 
             string orders = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rz-test-orders");
             if (Directory.Exists(orders)) Directory.Delete(orders, true);
@@ -110,6 +122,19 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             var data = service.GetValuesForWizardPages(null);
             Assert.Contains(data.Tables[0].Rows.Cast<System.Data.DataRow>(), row => (string)row["Name"] == "Rating 2057");
             Assert.Equal("80331", data.Tables[2].Rows[0]["Plz"]);
+        }
+
+        /// <summary>The periods of this file are newer than the other tests' ones: they leave the shared case store again.</summary>
+        private static void RemoveOwnPeriods()
+        {
+            string file = Path.Combine(ShellFixture.DataFolder, "Faelle.xml");
+            var store = new System.Data.DataSet();
+            store.ReadXml(file, System.Data.XmlReadMode.ReadSchema);
+            foreach (System.Data.DataRow period in store.Tables["Zeitraeume"].Select("HiLoKey >= " + (Set << 16) + " AND HiLoKey < " + ((Set + 1) << 16)))
+            {
+                period.Delete();
+            }
+            store.WriteXml(file, System.Data.XmlWriteMode.WriteSchema);
         }
 
         /// <summary>Runs the clicks on the UI thread; a message box of a refused step fails the test instead of hanging it.</summary>
