@@ -2,7 +2,10 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Torderel.Framework.WorkItemModel;
+using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business;
+using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface;
 using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
@@ -75,5 +78,67 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal("values 2065", File.ReadAllText(Path.Combine(folder, "Bank2065.xlsx")));
             Assert.False(File.Exists(Path.Combine(folder, "Bank2065.zip")));
         }
-    }
+    
+        private string MessageFile(string name, string content)
+        {
+            string file = Path.Combine(ShellFixture.DataFolder, name);
+            Directory.CreateDirectory(ShellFixture.DataFolder);
+            File.WriteAllText(file, content);
+            return file;
+        }
+
+        /// <summary>HtmlMsg: the message file (RTF) is shown; output allowed by the prefix "0"; closing ends the work item.</summary>
+        [Fact]
+        public void MessageWindowShowsTheMessageFile()
+        {
+            string file = MessageFile("Meldung2065.rtf", @"{\rtf1\ansi Zeitraum 2065 fehlt.\par}");
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "HtmlMsgWorkItem");
+            shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.HtmlMsgFileLocation"] = "0" + file);
+
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form window = shell.WaitForFormWith("rtbMeldung", running);
+            shell.OnUi(() =>
+            {
+                Assert.Contains("Zeitraum 2065 fehlt.", ShellFixture.Find<RichTextBox>(window, "rtbMeldung").Text);
+                Assert.True(ShellFixture.Find<Button>(window, "btnDrucken").Enabled);
+                Assert.Empty(window.Controls.Find("btnJa", true));
+                ShellFixture.Find<Button>(window, "btnClose").PerformClick();
+            });
+            Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
+        }
+
+        /// <summary>HtmlMsg with a choice: the choice goes back through the service; closed without one it is "untouched".</summary>
+        [Fact]
+        public void MessageWindowWithChoiceHandsTheChoiceBack()
+        {
+            string file = MessageFile("Meldung2066.txt", "Daten 2066 ersetzen?");
+            var service = (HtmlErrorMsgService)shell.OnUi(() => shell.Root.Services.Get<IHtmlErrorMsgService>());
+            try
+            {
+                foreach (bool choose in new[] { true, false })
+                {
+                    service.DlgAuswahl = (int)EDlgAuswahl.Yes;
+                    var item = shell.GetWorkItem<WorkItem>(Prefix + "HtmlMsgWorkItem");
+                    shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.HtmlMsgFileLocation"] = "1" + file);
+                    IAsyncResult running = shell.Start(() => item.Run());
+                    Form window = shell.WaitForFormWith("btnJa", running);
+                    shell.OnUi(() =>
+                    {
+                        Assert.Equal("Daten 2066 ersetzen?", ShellFixture.Find<RichTextBox>(window, "rtbMeldung").Text);
+                        Assert.False(ShellFixture.Find<Button>(window, "btnDrucken").Enabled);
+                        if (choose)
+                            ShellFixture.Find<Button>(window, "btnNein").PerformClick();
+                        else
+                            window.Close();
+                    });
+                    Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
+                    Assert.Equal(choose ? (int)DialogResult.No : (int)EDlgCloseResult.Untouched, service.DlgCloseResult);
+                }
+            }
+            finally
+            {
+                service.DlgAuswahl = 0;
+            }
+        }
+}
 }

@@ -207,10 +207,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic Children { get; set; }
     dynamic Texte { get; set; }
   }
+  /// <summary>The mode of the message window (with a choice or not) and the choice it was closed with.</summary>
   public interface IHtmlErrorMsgService
   {
-    dynamic SetDlgCloseResult(params dynamic[] args);
-    dynamic GetDlgAuswahl(params dynamic[] args);
+    void SetDlgCloseResult(int closeResult);
+    int GetDlgAuswahl();
   }
   public interface IIndivHtmlService
   {

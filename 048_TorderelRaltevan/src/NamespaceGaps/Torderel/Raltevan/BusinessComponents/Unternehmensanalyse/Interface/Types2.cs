@@ -90,9 +90,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     Eigen,
     Fremd
   }
+  /// <summary>Whether the message window offers a choice (Yes); 0 is the plain message.</summary>
   public enum EDlgAuswahl
   {
-    Yes
+    Yes = 1
   }
   public enum EDlgCloseResult
   {
