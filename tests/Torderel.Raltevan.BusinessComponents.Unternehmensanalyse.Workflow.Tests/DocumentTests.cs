@@ -140,5 +140,61 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 service.DlgAuswahl = 0;
             }
         }
+
+        /// <summary>Stores a file of the output folder's sub folder through the file service.</summary>
+        private IAnseFileService StoreFile(Assistent assistent, OfficeFileKennung kennung, string subFolder, string name, int fallnummer = 0)
+        {
+            string folder = Path.Combine(Ausgabe, subFolder);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, name), "content of " + name);
+            IAnseFileService service = shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
+            Assert.True(service.WriteSingleFileToDb(assistent, "0;" + fallnummer.ToString("D03") + ";" + (int)kennung + ";-1;1;20670315;1015;docx;" + name + "?", kennung, "", fallnummer, true));
+            return service;
+        }
+
+        /// <summary>DocsDelete: the dialog lists the stored documents of the start tab (tab 8, the case descriptions).</summary>
+        [Fact]
+        public void DeleteDocumentsDialogListsTheStoredDocumentsOfTheStartTab()
+        {
+            StoreFile(Assistent.DocsVerwalt, OfficeFileKennung.Beschreibung, "", "Fall2067.docx", 67);
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "DocsDeletePageWorkItem");
+            shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.DocsDeleteInputDlgSetting"] = 80);
+
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form dialog = shell.WaitForFormWith("tvViews", running);
+            shell.OnUi(() =>
+            {
+                Assert.Equal("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.DocsDeleteNodeBeschreibung", ShellFixture.Find<TreeView>(dialog, "tvViews").SelectedNode.Name);
+                Control tab = dialog.Controls.Find("DocsDeleteBeschreibungSmartPart", true).Single();
+                var rows = ((DataTable)ShellFixture.Find<DataGridView>(tab, "grdDocs").DataSource).Rows.Cast<DataRow>();
+                DataRow row = Assert.Single(rows, r => (string)r["Col_1"] == "Fall2067.docx");
+                Assert.Equal(67, row["Col_4"]);
+                Assert.Equal(new DateTime(2067, 3, 15, 10, 15, 0), row["Col_2"]);
+                ShellFixture.Find<Button>(dialog, "btnClose").PerformClick();
+            });
+            shell.Finish(running);
+            Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
+        }
+
+        /// <summary>Deleting marked documents removes them from the store and, where asked, their working copies.</summary>
+        [Fact]
+        public void DeletingMarkedDocumentsRemovesThemAndTheirWorkingCopies()
+        {
+            StoreFile(Assistent.Simulationstool, OfficeFileKennung.Komplettdatei, "Simulation", "Plan2068.xlsm");
+            StoreFile(Assistent.Simulationstool, OfficeFileKennung.Komplettdatei, "Simulation", "Plan2069.xlsm");
+            IDocsDeleteDlgService service = shell.OnUi(() => shell.Root.Services.Get<IDocsDeleteDlgService>());
+
+            DataTable simulations = service.GetDocuments(5);
+            simulations.Rows.Cast<DataRow>().Single(r => (string)r["Col_1"] == "Plan2068.xlsm")["Col_Selected"] = 1;
+            Assert.Equal(0, service.DeleteDocuments(simulations, 5, true));
+
+            string[] left = service.GetDocuments(5).Rows.Cast<DataRow>().Select(r => (string)r["Col_1"]).ToArray();
+            Assert.DoesNotContain("Plan2068.xlsm", left);
+            Assert.Contains("Plan2069.xlsm", left);
+            Assert.False(File.Exists(Path.Combine(Ausgabe, "Simulation", "Plan2068.xlsm")));
+            Assert.True(File.Exists(Path.Combine(Ausgabe, "Simulation", "Plan2069.xlsm")));
+            // a document deleted meanwhile is reported (1)
+            Assert.Equal(1, service.DeleteDocuments(simulations, 5, false));
+        }
 }
 }

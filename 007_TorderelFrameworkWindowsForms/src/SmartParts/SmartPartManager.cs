@@ -162,6 +162,12 @@ namespace Torderel.Framework.Windows.Forms
 
 			if (smartPart == null)
 			{
+				// A smart part asked for by its interface: the type registered (or [SmartPart]-named) under the interface's name.
+				if (smartPartType.IsInterface)
+				{
+					smartPartType = ResolveType(smartPartType.FullName, targetWorkItem) ?? smartPartType;
+				}
+
 				object built = targetWorkItem.Items.AddNew(smartPartType, key);
 				smartPart = built as ISmartPart;
 				if (smartPart == null)

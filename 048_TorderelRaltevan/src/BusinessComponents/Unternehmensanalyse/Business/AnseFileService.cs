@@ -25,7 +25,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         public const string BrowseListFileName = "Dateiliste.txt";
 
         private const string StoreFileName = "Dateien.xml";
-        private static readonly object Sync = new object();
+        internal static readonly object Sync = new object();
 
         public string GetRaltevanPath(int pathId)
         {
@@ -473,7 +473,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return Path.Combine(StoreFolder, id.ToString(CultureInfo.InvariantCulture) + ".dat");
         }
 
-        private static void Remove(DataRow row)
+        internal static void Remove(DataRow row)
         {
             string content = ContentFile((int)row["Id"]);
             row.Delete();
@@ -501,7 +501,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return data;
         }
 
-        private static DataSet ReadStore()
+        internal static DataSet ReadStore()
         {
             DataSet data = CreateSchema();
             string file = Path.Combine(StoreFolder, StoreFileName);
@@ -512,7 +512,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return data;
         }
 
-        private static bool ChangeStore(Func<DataTable, bool> change)
+        internal static bool ChangeStore(Func<DataTable, bool> change)
         {
             lock (Sync)
             {

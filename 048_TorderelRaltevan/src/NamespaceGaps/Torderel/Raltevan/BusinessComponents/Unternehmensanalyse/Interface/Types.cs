@@ -135,14 +135,19 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     int ErrorNumberPlanPrognoseUpdate { get; set; }
     string AnseInstallationPath { get; set; }
   }
+  /// <summary>
+  /// The documents of the "delete documents" dialog, one table per tab (0 presentations ... 11 others): columns
+  /// Col_1 name, Col_2 date, Col_3 stored id (-1 a file only), Col_4 case, Col_Selected (1 marked), Col_6 kind,
+  /// Col_7 stored file name, Col_8 Office variant.
+  /// </summary>
   public interface IDocsDeleteDlgService
   {
-    dynamic GetRaltevanAusgabePath(params dynamic[] args);
-    dynamic IsFileLocked(params dynamic[] args);
-    dynamic DeleteFilesInFolder(params dynamic[] args);
-    dynamic GetDocuments(params dynamic[] args);
-    dynamic GetRaltevanTempDocDeletePath(params dynamic[] args);
-    dynamic DeleteDocuments(params dynamic[] args);
+    string GetRaltevanAusgabePath();
+    int IsFileLocked(System.IO.FileInfo file);
+    void DeleteFilesInFolder();
+    System.Data.DataTable GetDocuments(int tab);
+    string GetRaltevanTempDocDeletePath();
+    int DeleteDocuments(System.Data.DataTable documents, int tab, bool deleteFromFileSystem);
   }
   public interface IDrsLightAllData
   {

@@ -6,21 +6,22 @@ namespace Torderel.Raltevan.BusinessComponents.Common.StandardUI.Interface {
 
     System.Collections.Generic.IEnumerable<ViewSelectData> ViewSelectData { get; }
   }
+  /// <summary>A window choosing one of several views through a tree (views added as <see cref="ViewSelectData"/>).</summary>
   public interface IViewSelectSmartPart : Torderel.Framework.PresentationModel.SmartParts.ISmartPart
   {
-    dynamic ShowCancelButton { get; set; }
-    dynamic ShowOkButton { get; set; }
-    dynamic ShowCloseButton { get; set; }
-    dynamic WindowTitle { get; set; }
-    dynamic SetMinimumSize(params dynamic[] args);
-    dynamic TreeWidth { get; set; }
-    dynamic FixedSize { get; set; }
-    dynamic ShowInTaskbar { get; set; }
-    dynamic ShowViewBorder { get; set; }
-    dynamic ChangeMainHelpForModUiProgram(params dynamic[] args);
-    dynamic OwnerWorkItem { get; set; }
-    dynamic SelectView(params dynamic[] args);
-    dynamic AddView(params dynamic[] args);
+    bool ShowCancelButton { get; set; }
+    bool ShowOkButton { get; set; }
+    bool ShowCloseButton { get; set; }
+    string WindowTitle { get; set; }
+    void SetMinimumSize(int width, int height);
+    int TreeWidth { get; set; }
+    bool FixedSize { get; set; }
+    bool ShowInTaskbar { get; set; }
+    bool ShowViewBorder { get; set; }
+    void ChangeMainHelpForModUiProgram(string helpFile, string helpTopic);
+    Torderel.Framework.WorkItemModel.WorkItem OwnerWorkItem { get; set; }
+    void SelectView(string key);
+    void AddView(ViewSelectData viewSelectData);
   }
   /// <summary>One entry of a view selection: the view, its place in the tree and its texts.</summary>
   public class ViewSelectData
