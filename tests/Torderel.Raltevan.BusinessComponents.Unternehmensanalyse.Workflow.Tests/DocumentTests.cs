@@ -196,5 +196,49 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             // a document deleted meanwhile is reported (1)
             Assert.Equal(1, service.DeleteDocuments(simulations, 5, false));
         }
+
+        /// <summary>
+        /// IndivHtml with the template windows: the case's columns are shown; "save as template" (IndivVorlSave) stores them
+        /// under the name given; "open template" (IndivVorlOpen) lists it and its preview (IndivVorlPreview) shows it.
+        /// </summary>
+        [Fact]
+        public void IndividualAnalysisSavesItsColumnsAsTemplateAndOpensIt()
+        {
+            IIndivHtmlService service = shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
+            service.SaveSettings("2065, |;;;|0,0,1,0,0,0,0,0,0,0,-1;0,0,2,0,0,0,0,0,0,0,-1;");
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "IndivHtmlWorkItem");
+
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form analysis = shell.WaitForFormWith("grdSpalten", running);
+            Assert.Equal(2, shell.OnUi(() => ShellFixture.Find<DataGridView>(analysis, "grdSpalten").Rows.Count));
+
+            IAsyncResult saving = shell.Start(() => ShellFixture.Find<Button>(analysis, "btnVorlageSave").PerformClick());
+            Form save = shell.WaitForFormWith("txtName", saving);
+            shell.OnUi(() =>
+            {
+                ShellFixture.Find<TextBox>(save, "txtName").Text = "Vergleich 2065";
+                ShellFixture.Find<Button>(save, "btnOk").PerformClick();
+            });
+            DataRow template = Assert.Single(service.GetAllVorlagenNames().Rows.Cast<DataRow>(), r => (string)r[1] == "Vergleich 2065");
+            Assert.Equal(2, ((System.Collections.ICollection)service.GetVorlageDbEinstellung((short)template[0], true).Value.Spaltensettings).Count);
+
+            IAsyncResult opening = shell.Start(() => ShellFixture.Find<Button>(analysis, "btnVorlageOpen").PerformClick());
+            Form open = shell.WaitForFormWith("lstVorlagen", opening);
+            IAsyncResult previewing = shell.Start(() =>
+            {
+                ListBox list = ShellFixture.Find<ListBox>(open, "lstVorlagen");
+                list.SelectedIndex = list.Items.Cast<DataRowView>().ToList().FindIndex(r => (string)r[1] == "Vergleich 2065");
+                ShellFixture.Find<Button>(open, "btnOpen").PerformClick();
+            });
+            Form preview = shell.WaitForFormWith("lblVorlage", previewing);
+            shell.OnUi(() =>
+            {
+                Assert.Equal("Vergleich 2065", ShellFixture.Find<Label>(preview, "lblVorlage").Text);
+                preview.Close();
+                open.Close();
+                analysis.Close();
+            });
+            Assert.True(service.DeleteVorlage(template[0].ToString()));
+        }
 }
 }

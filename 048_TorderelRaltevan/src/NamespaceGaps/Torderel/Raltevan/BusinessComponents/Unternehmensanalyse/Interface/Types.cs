@@ -218,20 +218,25 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     void SetDlgCloseResult(int closeResult);
     int GetDlgAuswahl();
   }
+  /// <summary>
+  /// The individual analysis' settings (columns with their periods) of the case and its templates (Vorlagen). A
+  /// settings string is "T0 year,template name|;;;|" and per column "Berater,Mandant,Vergleichsart,from,to,HiLoKey,
+  /// compare from,compare to,compare HiLoKey,percent basis,trend periods (from|to|HiLoKey@...) or -1;".
+  /// </summary>
   public interface IIndivHtmlService
   {
-    dynamic SaveSettings(params dynamic[] args);
-    dynamic GetDbEinstellungen(params dynamic[] args);
-    dynamic GetAllVorlagenNames(params dynamic[] args);
-    dynamic GetProzentBasisValue(params dynamic[] args);
-    dynamic GetMandantValue(params dynamic[] args);
-    dynamic GetBmIdFromBeraterMandant(params dynamic[] args);
-    dynamic RefSysDelete(params dynamic[] args);
-    dynamic ImportVorlage(params dynamic[] args);
-    dynamic GetVorlageDbEinstellung(params dynamic[] args);
-    dynamic RenameVorlage(params dynamic[] args);
-    dynamic DeleteVorlage(params dynamic[] args);
-    dynamic CheckVorlagenUebernahme(params dynamic[] args);
+    void SaveSettings(string settings);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IIndivSettings> GetDbEinstellungen();
+    System.Data.DataTable GetAllVorlagenNames();
+    string GetProzentBasisValue(string nummer);
+    string GetMandantValue(string mandantenTransferInfo);
+    int GetBmIdFromBeraterMandant(int berater, int mandant);
+    void RefSysDelete();
+    bool ImportVorlage(string settings);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IIndivSettings> GetVorlageDbEinstellung(int fallId, bool preview);
+    bool RenameVorlage(string fallIdAndName);
+    bool DeleteVorlage(string fallId);
+    bool CheckVorlagenUebernahme(IIndivSettings settings);
   }
   public interface IIndivPeriodChoosingService
   {
