@@ -240,5 +240,70 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             });
             Assert.True(service.DeleteVorlage(template[0].ToString()));
         }
+
+        /// <summary>Writes an industry data archive branchen.dat encrypted with the password.</summary>
+        private static string IndustryData(string password)
+        {
+            string folder = Path.Combine(ShellFixture.DataFolder, "Branchen2068");
+            Directory.CreateDirectory(folder);
+            using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(Path.Combine(folder, "branchen.dat"))) { Password = password })
+            {
+                foreach (string name in new[] { "meta.xml", "b12.xml" })
+                {
+                    byte[] content = System.Text.Encoding.UTF8.GetBytes("<branche jahr=\"2068\" datei=\"" + name + "\"/>");
+                    zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(name));
+                    zip.Write(content, 0, content.Length);
+                    zip.CloseEntry();
+                }
+            }
+            return folder;
+        }
+
+        private string RunOfficeZipToDb(params string[] parameters)
+        {
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "OfficeZipToDbWorkItem");
+            return shell.OnUi(() =>
+            {
+                item.State["Torderel.Raltevan.ApplicationComponents.Anse.OfficeFilesToZip"] = parameters.ToList();
+                item.Run();
+                string result = item.State["Torderel.Raltevan.ApplicationComponents.Anse.OfficeFilesToZip"] as string;
+                item.Terminate();
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// OfficeZipToDb opens the encrypted industry data with the core key: mode 2 unpacks meta.xml, mode 1 finds the
+        /// industry's file; with another key nothing is read.
+        /// </summary>
+        [Fact]
+        public void IndustryDataIsReadWithTheCoreKeyOnly()
+        {
+            string keyFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-rskey.txt");
+            string source = IndustryData("kern2068");
+            string target = Path.Combine(ShellFixture.DataFolder, "Branchen2068Temp");
+            try
+            {
+                File.WriteAllText(keyFile, "kern2068\n");
+                shell.OnUi(() => shell.GetWorkItem<WorkItem>(Prefix + "RsCoreKeyWorkItem").Run());
+
+                Assert.Equal("1", RunOfficeZipToDb("2", target, source));
+                Assert.Equal("<branche jahr=\"2068\" datei=\"meta.xml\"/>", File.ReadAllText(Path.Combine(target, "meta.xml")));
+                Assert.False(File.Exists(Path.Combine(target, "b12.xml")));
+                Assert.Equal("1", RunOfficeZipToDb("1", "12" + target, source));
+                Assert.Equal("", RunOfficeZipToDb("1", "13" + target, source));
+
+                File.Delete(Path.Combine(target, "meta.xml"));
+                File.WriteAllText(keyFile, "anders\n");
+                shell.OnUi(() => shell.GetWorkItem<WorkItem>(Prefix + "RsCoreKeyWorkItem").Run());
+                Assert.Equal("", RunOfficeZipToDb("2", target, source));
+                Assert.False(File.Exists(Path.Combine(target, "meta.xml")));
+            }
+            finally
+            {
+                File.Delete(keyFile);
+                shell.OnUi(() => shell.GetWorkItem<WorkItem>(Prefix + "RsCoreKeyWorkItem").Run());
+            }
+        }
 }
 }
