@@ -305,5 +305,24 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 shell.OnUi(() => shell.GetWorkItem<WorkItem>(Prefix + "RsCoreKeyWorkItem").Run());
             }
         }
-}
+
+        /// <summary>AnseKnoten: the settings tree's top node "ansesettings" with its view.</summary>
+        [Fact]
+        public void SettingsTopNodeOffersItsView()
+        {
+            var item = shell.GetWorkItem<AnseKnotenWorkItem>(Prefix + "AnseKnotenWorkItem");
+            shell.OnUi(() =>
+            {
+                item.IsVollVersion = true;
+                item.Run();
+                var entry = item.ViewSelectData.Single();
+                Assert.Equal("ansesettings", entry.Key);
+                Assert.Same(item, entry.QueryableObject);
+                Assert.Same(item.SelectableSmartPart, entry.SmartPart);
+                Assert.Equal("AnseKnotenSmartPart", ((Control)entry.SmartPart.PlatformObject).Name);
+                Assert.False(item.DataHasChanged);
+                item.Terminate();
+            });
+        }
+    }
 }
