@@ -324,5 +324,83 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 item.Terminate();
             });
         }
+
+        /// <summary>IndivVorlVerwalt: a template is renamed from the management window (the name window in rename mode).</summary>
+        [Fact]
+        public void TemplateIsRenamedFromTheManagementWindow()
+        {
+            IIndivHtmlService service = shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
+            service.SaveSettings("2066,Plan 2066|;;;|0,0,1,0,0,0,0,0,0,0,-1;");
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "IndivHtmlWorkItem");
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form analysis = shell.WaitForFormWith("grdSpalten", running);
+
+            IAsyncResult managing = shell.Start(() => ShellFixture.Find<Button>(analysis, "btnVorlageVerwalt").PerformClick());
+            Form manage = shell.WaitForFormWith("btnRename", managing);
+            IAsyncResult renaming = shell.Start(() =>
+            {
+                ListBox list = ShellFixture.Find<ListBox>(manage, "lstVorlagen");
+                list.SelectedIndex = list.Items.Cast<DataRowView>().ToList().FindIndex(r => (string)r[1] == "Plan 2066");
+                ShellFixture.Find<Button>(manage, "btnRename").PerformClick();
+            });
+            Form name = shell.WaitForFormWith("txtName", renaming);
+            shell.OnUi(() =>
+            {
+                Assert.Equal("Plan 2066", ShellFixture.Find<TextBox>(name, "txtName").Text);
+                ShellFixture.Find<TextBox>(name, "txtName").Text = "Plan 2066 neu";
+                ShellFixture.Find<Button>(name, "btnOk").PerformClick();
+                // the management window's list follows
+                Assert.Contains("Plan 2066 neu", ShellFixture.Find<ListBox>(manage, "lstVorlagen").Items.Cast<DataRowView>().Select(r => (string)r[1]));
+                manage.Close();
+                analysis.Close();
+            });
+            DataRow renamed = Assert.Single(service.GetAllVorlagenNames().Rows.Cast<DataRow>(), r => ((string)r[1]).StartsWith("Plan 2066"));
+            Assert.Equal("Plan 2066 neu", renamed[1]);
+            Assert.Equal("Plan 2066 neu", (string)service.GetVorlageDbEinstellung((short)renamed[0], false).Value.Vorlagenname);
+            Assert.True(service.DeleteVorlage(renamed[0].ToString()));
+        }
+
+        /// <summary>
+        /// DocFileVerwalt, strengths/weaknesses (kind 13) of a case: step 3 packs the case's rating folder with its sub
+        /// folders into SSRating.zip, stores it for the case and empties the folder; step 2 brings it back.
+        /// </summary>
+        [Fact]
+        public void RatingFolderOfACaseIsStoredWithItsSubFoldersAndReadBack()
+        {
+            string folder = Path.Combine(Ausgabe, "F069", "Rating");
+            Directory.CreateDirectory(Path.Combine(folder, "Dokumente"));
+            File.WriteAllText(Path.Combine(folder, "Dokumente", "fall.ini"), "Sichtweise=2");
+            File.WriteAllText(Path.Combine(folder, "antworten.xml"), "<antworten jahr=\"2069\"/>");
+
+            RunDocFileVerwalt("133;69");
+            Assert.Empty(Directory.GetFiles(folder, "*", SearchOption.AllDirectories));
+            DataRow stored = Assert.Single(StoredFiles().Rows.Cast<DataRow>(), r => (string)r["Dateiname"] == "SSRating.zip" && (int)r["Fallnummer"] == 69);
+
+            RunDocFileVerwalt("132;69");
+            Assert.Equal("Sichtweise=2", File.ReadAllText(Path.Combine(folder, "Dokumente", "fall.ini")));
+            Assert.Equal("<antworten jahr=\"2069\"/>", File.ReadAllText(Path.Combine(folder, "antworten.xml")));
+            Assert.False(File.Exists(Path.Combine(folder, "SSRating.zip")));
+        }
+
+        /// <summary>
+        /// DocFileVerwalt, case descriptions (kind 14): an RTF description is stored zipped and unpacked when read ("1"),
+        /// another format is stored as it is and reported so when read ("2").
+        /// </summary>
+        [Fact]
+        public void CaseDescriptionsAreStoredZippedOnlyAsRtf()
+        {
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Ausgabe).FullName, "Notiz2067.rtf"), @"{\rtf1 Notiz 2067}");
+            File.WriteAllText(Path.Combine(Ausgabe, "Bericht2067.docx"), "Bericht 2067");
+
+            Assert.Equal("1", RunDocFileVerwalt("143;067;Notiz2067.rtf"));
+            Assert.Equal("1", RunDocFileVerwalt("143;067;Bericht2067.docx"));
+            Assert.False(File.Exists(Path.Combine(Ausgabe, "Notiz2067.rtf")));
+            Assert.False(File.Exists(Path.Combine(Ausgabe, "Bericht2067.docx")));
+            Assert.Contains(StoredFiles().Rows.Cast<DataRow>(), r => (string)r["Dateiname"] == "Notiz2067.zip" && (int)r["Fallnummer"] == 67);
+
+            Assert.Equal("1", RunDocFileVerwalt("142;067;Notiz2067.rtf"));
+            Assert.Equal(@"{\rtf1 Notiz 2067}", File.ReadAllText(Path.Combine(Ausgabe, "Notiz2067.rtf")));
+            Assert.Equal("2", RunDocFileVerwalt("142;067;Bericht2067.docx"));
+        }
     }
 }

@@ -49,12 +49,29 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         }
 
         /// <summary>
-        /// Removes the working copies of the assistant's folder (files only; the output folder's sub folders of
-        /// other assistants stay).
+        /// Removes the working copies of the assistant's folder (in the shared output and temp folders its files only;
+        /// the sub folders of the other assistants stay).
         /// </summary>
         public void DeleteAllEntries(Assistent assistent, int fallnummer = 0)
         {
-            DeleteFiles(WorkingFolder(assistent, OfficeFileKennung.None, fallnummer), name => true);
+            string folder = WorkingFolder(assistent, OfficeFileKennung.None, fallnummer);
+            DeleteFiles(folder, name => true);
+            // An assistant's own folder goes with its sub folders (e.g. the rating folder's documents).
+            if (Directory.Exists(folder) && !IsSharedFolder(folder))
+            {
+                foreach (string sub in Directory.GetDirectories(folder))
+                {
+                    Directory.Delete(sub, true);
+                }
+            }
+        }
+
+        /// <summary>The output and the temp folder hold the folders of the other assistants.</summary>
+        private bool IsSharedFolder(string folder)
+        {
+            string full = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar);
+            return string.Equals(full, Path.GetFullPath(GetRaltevanPath((int)RaltevanPath.ArchiveRoot)).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase)
+                || string.Equals(full, Path.GetFullPath(GetRaltevanPath((int)RaltevanPath.ArchiveTemp)).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>Removes the working copies of the assistant's folder named so, with or without extension.</summary>
