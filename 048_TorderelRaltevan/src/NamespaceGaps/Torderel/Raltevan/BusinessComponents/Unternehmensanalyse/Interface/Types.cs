@@ -164,25 +164,26 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     string GetRaltevanTempDocDeletePath();
     int DeleteDocuments(System.Data.DataTable documents, int tab, bool deleteFromFileSystem);
   }
+  /// <summary>The question catalogue of a company (zmsd id) in a case: the catalogue per view with its answers, the tabs, the working folders.</summary>
   public interface IDrsLightAllData
   {
-    dynamic ListTabsTableInfo { get; set; }
-    dynamic ErmittleTabenForTreeItem(params dynamic[] args);
-    dynamic DictCalcRootItem { get; set; }
-    dynamic SichtweiseStart { get; set; }
-    dynamic ResourceNotAnswered { get; set; }
-    dynamic ResourceTextEigen { get; set; }
-    dynamic ResourceTextBerater { get; set; }
-    dynamic ResourceTextFremd { get; set; }
-    dynamic RaltevanTempOpenDocsPath210 { get; set; }
-    dynamic RaltevanTempAusgabePath210 { get; set; }
-    dynamic ZmsdId { get; set; }
-    dynamic Fallnummer { get; set; }
-    dynamic EnvironmentApplicationDataRaltevanFolder { get; set; }
-    dynamic CompPath210 { get; set; }
-    dynamic DictUserStartTaben { get; set; }
-    dynamic RaltevanAusgabePath { get; set; }
-    dynamic RaltevanTempPath { get; set; }
+    System.Collections.Generic.IList<ITabsTableInfos> ListTabsTableInfo { get; set; }
+    void ErmittleTabenForTreeItem(int knotenId, System.Collections.Generic.IList<ITabsTableInfos> tabs);
+    System.Collections.Generic.IDictionary<short, IFragenIdHierarchie> DictCalcRootItem { get; set; }
+    Sichtweisen SichtweiseStart { get; set; }
+    string ResourceNotAnswered { get; set; }
+    string ResourceTextEigen { get; set; }
+    string ResourceTextBerater { get; set; }
+    string ResourceTextFremd { get; set; }
+    string RaltevanTempOpenDocsPath210 { get; set; }
+    string RaltevanTempAusgabePath210 { get; set; }
+    int ZmsdId { get; set; }
+    int Fallnummer { get; set; }
+    string EnvironmentApplicationDataRaltevanFolder { get; set; }
+    string CompPath210 { get; set; }
+    System.Collections.Generic.IDictionary<int, short> DictUserStartTaben { get; set; }
+    string RaltevanAusgabePath { get; set; }
+    string RaltevanTempPath { get; set; }
   }
   /// <summary>
   /// The success comparison over time (Erfolgszeitvergleich): the income statement of the analysis' periods side by
@@ -236,15 +237,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     /// <summary>Creates the case; returns an error text, empty when the case was created.</summary>
     string ResultsToWin(int bilanzjahr, int mandant, int klient, string klientName);
   }
+  /// <summary>A question (or group) of the catalogue with its answer in one view: grade and texts; the children below it.</summary>
   public interface IFragenIdHierarchie
   {
-    dynamic Note { get; set; }
-    dynamic ErlaeuterungsText { get; set; }
-    dynamic BegruendungText { get; set; }
-    dynamic MassnahmeText { get; set; }
-    dynamic FragenId { get; set; }
-    dynamic Children { get; set; }
-    dynamic Texte { get; set; }
+    decimal? Note { get; set; }
+    string ErlaeuterungsText { get; set; }
+    string BegruendungText { get; set; }
+    string MassnahmeText { get; set; }
+    string FragenId { get; set; }
+    System.Collections.Generic.IList<IFragenIdHierarchie> Children { get; set; }
+    string Texte { get; set; }
+    IFragenIdHierarchie FindItemByFragenid(string fragenId);
   }
   /// <summary>The mode of the message window (with a choice or not) and the choice it was closed with.</summary>
   public interface IHtmlErrorMsgService
@@ -354,14 +357,34 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic GetAllReports(params dynamic[] args);
     dynamic ResultsToWin(params dynamic[] args);
   }
+  /// <summary>A tab of the question catalogue: its kind, rank, question and (for a question) the question's description and answer grades.</summary>
   public interface ITabsTableInfos
   {
-    dynamic ActChoosedSichtweiseQualitativ { get; set; }
-    dynamic KindOfTab { get; set; }
-    dynamic Rang { get; set; }
-    dynamic AusgabeChoosedRisks { get; set; }
-    dynamic FragenId { get; set; }
-    dynamic QualitativInfos { get; set; }
+    short ActChoosedSichtweiseQualitativ { get; set; }
+    TabenArten KindOfTab { get; set; }
+    int Rang { get; set; }
+    short AusgabeChoosedRisks { get; set; }
+    string FragenId { get; set; }
+    IQualitativInfos QualitativInfos { get; set; }
+  }
+  /// <summary>The description of a qualitative question and its answer grades (index = grade).</summary>
+  public interface IQualitativInfos
+  {
+    string DimensionText { get; set; }
+    string BereichText { get; set; }
+    string RisikoText { get; set; }
+    string IndikatorText { get; set; }
+    string FrageText { get; set; }
+    string Hypothese { get; set; }
+    int Abstufungen { get; set; }
+    string Bezug { get; set; }
+    System.Collections.Generic.IList<IQualityRadioValue> ListQualityRadioValues { get; set; }
+  }
+  /// <summary>An answer grade: short and long text.</summary>
+  public interface IQualityRadioValue
+  {
+    string KurzText { get; set; }
+    string LangText { get; set; }
   }
   public interface IWizardBerichteService
   {
@@ -382,20 +405,24 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic WriteRefSysInfosForHgbPresentation(params dynamic[] args);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string logFilename);
   }
+  /// <summary>
+  /// The rating report wizard's data (table 0 the stored reports, 1 the balance sheets of the case, 2 the one row of
+  /// entries, 3 the bank, 4 the five years with their employees), its checks, the data preview and the XBRL upload.
+  /// </summary>
   public interface IWizardRatRepService
   {
-    dynamic CheckBranche(params dynamic[] args);
-    dynamic SetCancelValueForWizardPages(params dynamic[] args);
-    dynamic GetEmployeesFromDatenbank(params dynamic[] args);
-    dynamic FillRatRepUploadedYear(params dynamic[] args);
-    dynamic CalcYears(params dynamic[] args);
-    dynamic CheckXmlOnError(params dynamic[] args);
-    dynamic GetDefaultnameRatingreport(params dynamic[] args);
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic GetProtocolPeriods(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic UploadXbrl(params dynamic[] args);
+    RatingServiceReturnValue CheckBranche(string branche);
+    void SetCancelValueForWizardPages();
+    void GetEmployeesFromDatenbank(System.Data.DataSet dataSet);
+    void FillRatRepUploadedYear(System.Data.DataSet dataSet);
+    string CalcYears(System.Data.DataSet dataSet);
+    int CheckXmlOnError();
+    string GetDefaultnameRatingreport();
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> browsedFiles);
+    string GetProtocolPeriods(System.Data.DataSet dataSet);
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    string UploadXbrl();
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string anseDbKey);
   }
   public interface IWizardSimToolService
@@ -405,24 +432,29 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic UpdatePeriods(params dynamic[] args);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string path);
   }
+  /// <summary>
+  /// The strengths/weaknesses analysis (DRS light) and its question catalogue (component W0000210): the chosen view
+  /// (Sichtweise) per case and company (zmsd id), the answers per catalogue node, the files attached to questions,
+  /// the catalogue data the question catalogue shows and puts into Word.
+  /// </summary>
   public interface IWizardStarkSchwachService
   {
-    dynamic DeleteCompleteStarkSchwachDataForFall(params dynamic[] args);
-    dynamic GetSichtweiseFromDb(params dynamic[] args);
-    dynamic TransformAccessToMsSql(params dynamic[] args);
-    dynamic WriteSichtweiseToDb(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic CopyOpenedDocs(params dynamic[] args);
-    dynamic WriteAllFilesFromDiscToDb(params dynamic[] args);
-    dynamic GetDatas(params dynamic[] args);
-    dynamic WriteFileInfoDataToDb(params dynamic[] args);
-    dynamic DeleteDrsFallDataSichtFile(params dynamic[] args);
-    dynamic GetFileDataFromDb(params dynamic[] args);
-    dynamic ReadAllFilesFromDbToDisc(params dynamic[] args);
-    dynamic WriteDataToDb(params dynamic[] args);
-    dynamic GetKopfFussValues(params dynamic[] args);
-    dynamic GetKopfDotPfade(params dynamic[] args);
-    dynamic GetAusgabePath(params dynamic[] args);
+    void DeleteCompleteStarkSchwachDataForFall(int fallnummer);
+    short GetSichtweiseFromDb(int fallnummer, int zmsdId);
+    bool TransformAccessToMsSql(int fallnummer, int zmsdId, short sichtweiseAlt, string quellVerzeichnis);
+    bool WriteSichtweiseToDb(int fallnummer, int zmsdId, short sichtweise);
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> browsedFiles, int sichtweise);
+    System.Collections.Generic.IList<string> CopyOpenedDocs(string openDocsPath, string ausgabePath, System.Collections.Generic.IList<string> filesToRestore);
+    bool WriteAllFilesFromDiscToDb(int fallnummer, int zmsdId, string zipFile, Sichtweisen sichtweise);
+    IDrsLightAllData GetDatas(int zmsdId, int knotenId, string progPath);
+    int WriteFileInfoDataToDb(int fallnummer, int zmsdId, string fragenId, Sichtweisen sichtweise, int refId, string ausgabePath, System.Data.DataTable files);
+    void DeleteDrsFallDataSichtFile(int zmsdId, int fallnummer, Sichtweisen sichtweise);
+    System.Collections.Generic.IList<string> GetFileDataFromDb(int knotenId);
+    bool ReadAllFilesFromDbToDisc(int fallnummer, int zmsdId, Sichtweisen sichtweise, string ausgabePath);
+    void WriteDataToDb(int fallnummer, int zmsdId, int knotenId, string calcValue, string calcValue2, short sichtweise, short actCalc);
+    string GetKopfFussValues();
+    System.Collections.Generic.IList<string> GetKopfDotPfade();
+    string GetAusgabePath();
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string validationMessage);
   }
   public interface IWizardUrepService
@@ -434,16 +466,25 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic SetCancelValueForWizardPages(params dynamic[] args);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string entityName);
   }
+  /// <summary>
+  /// The Zgv wizard's data (annual figures as XBRL to a rating group's data centre): table 0 the periods (newest first:
+  /// [0] chosen 1|0, [1] text, [2] from, [3] to as yyyyMMdd, [4] HiLoKey); table 1 one row: [0] status, [1] years before,
+  /// [2] client, [3] street, [4] company name, [5] town, [6] postcode, [7] the data view (HTML), [8] the XBRL file name,
+  /// [9] whose office data (KanzleiDatenSelect); table 2 the group data (DbTabelConstants.MdtZgvColNames[1..]: member
+  /// number, group 1..5 as Int16); table 3 the office data (MdtAllgZgvColNames: advisor number, name, street, town, postcode).
+  /// </summary>
   public interface IWizardZgvService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic GetFibuBeraterMdtVersion(params dynamic[] args);
-    dynamic SaveSendeDaten(params dynamic[] args);
-    dynamic SaveDlgDbDaten(params dynamic[] args);
-    dynamic CheckXmlOnError(params dynamic[] args);
-    dynamic UpdateKanzleiDaten(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages();
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    /// <summary>"advisor|client|version" of the accounting data, empty when unknown.</summary>
+    string GetFibuBeraterMdtVersion();
+    bool SaveSendeDaten(int dateFrom, int dateTo, string xmlName, string verbundName, string verbundMitglieds);
+    bool SaveDlgDbDaten(System.Data.DataSet dataSet);
+    /// <summary>0 when the XBRL file written last is there and well formed, else an error state (228).</summary>
+    int CheckXmlOnError();
+    void UpdateKanzleiDaten(System.Data.DataSet dataSet);
     int CreateHtmlFile(System.Data.DataSet dataSet, out string fileErrorName);
   }
   /// <summary>The XBRL export wizard's data (table 0 the periods, table 1 the settings row) and the export.</summary>

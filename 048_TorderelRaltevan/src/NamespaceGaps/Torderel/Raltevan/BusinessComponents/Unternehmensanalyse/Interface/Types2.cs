@@ -77,18 +77,19 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   }
   public static class DbTabelConstants
   {
-    public static readonly string[] MdtZgvColNames = { };
-    public static readonly string[] MdtAllgZgvColNames = { };
+    public static readonly string[] MdtZgvColNames = { "Fallnummer", "Mitgliedsnummer", "Verbund" };
+    public static readonly string[] MdtAllgZgvColNames = { "Beraternummer", "Kanzleiname", "Strasse", "Ort", "Plz" };
   }
   public enum DbTableHgbMidiasAttributes
   {
     DbTableHgbMidiasAttributes_InterneObjektId
   }
+  /// <summary>The views of the question catalogue's answers, numbered as the views (Sichtweisen) they are given in.</summary>
   public enum EAnseUeFragenModus
   {
-    Berater,
-    Eigen,
-    Fremd
+    Eigen = 0,
+    Berater = 1,
+    Fremd = 2
   }
   /// <summary>Whether the message window offers a choice (Yes); 0 is the plain message.</summary>
   public enum EDlgAuswahl
@@ -124,9 +125,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     ResumeAssi
   }
   public interface IAnseRefSysCalcService { }
+  /// <summary>Uploads to the data centre (Rechenzentrum) through the communication manager: returns the data centre's
+  /// receipt number, -1 when the upload failed.</summary>
   public interface IAnseRzKommService
   {
-    dynamic SendRzRequest(params dynamic[] args);
+    int SendRzRequest(Torderel.CC.Interfaces.ICCManager ccManager, string rzData);
   }
   public interface IAuswData
   {
@@ -136,10 +139,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   public interface IAuswGrafikInfos
   {
     dynamic Grafiken { get; set; }
-  }
-  public interface ICCManager
-  {
-    dynamic Dispose(params dynamic[] args);
   }
   /// <summary>Reads the chart settings a chart's settings file holds.</summary>
   public interface IChartFxReadService
@@ -228,8 +227,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   }
   public enum KanzleiDatenSelect
   {
-    BetreuerDaten,
-    DatenHolen
+    DatenHolen = 1,
+    BetreuerDaten = 2
   }
   public enum OfficeConverterReturnCode
   {
@@ -255,22 +254,27 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   {
     WithImages
   }
+  /// <summary>The outputs of the question catalogue (its action codes: 0 Word, 1 PDF, 2 document archive, 3 print).</summary>
   public enum RaltevanActionAction
   {
-    dmsExportD,
-    openWithoutSaveExportD,
-    pdfExport,
-    wordExport
+    wordExport = 0,
+    pdfExport = 1,
+    dmsExportD = 2,
+    openWithoutSaveExportD = 3
   }
+  /// <summary>
+  /// The results of the question catalogue's outputs: 0 done, -1 cancelled by the user, 1 no tab data; else the
+  /// error numbers of its messages (30 general, 31 no temp file, 32 file not writable, 34 Word export failed).
+  /// </summary>
   public enum RaltevanActionValue
   {
-    StarkeSchwachenanalyseAllGo,
-    StarkeSchwachenanalyseCanceled,
-    StarkeSchwachenanalyseConvertAllTabTxt,
-    StarkeSchwachenanalyseFilenameProblems,
-    StarkeSchwachenanalyseSomethingCouldNotBeCreated,
-    StarkeSchwachenanalyseTempFileCouldNotBeCreated,
-    StarkeSchwachenanalyseTheFileCouldNotBeCreated
+    StarkeSchwachenanalyseAllGo = 0,
+    StarkeSchwachenanalyseCanceled = -1,
+    StarkeSchwachenanalyseConvertAllTabTxt = 1,
+    StarkeSchwachenanalyseSomethingCouldNotBeCreated = 30,
+    StarkeSchwachenanalyseTempFileCouldNotBeCreated = 31,
+    StarkeSchwachenanalyseFilenameProblems = 33,
+    StarkeSchwachenanalyseTheFileCouldNotBeCreated = 34
   }
   /// <summary>Ids of IAnseFileService.GetRaltevanPath: the output folder (5) and the temp folder (3).</summary>
   public enum RaltevanPath
@@ -283,7 +287,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     BranchHasNoIndustryBenchmark,
     NonPermissableBranch,
     NonPermissableBranchWithPlz,
-    UnknownBranch
+    UnknownBranch,
+    Ok
   }
   public enum ReturnValue
   {
