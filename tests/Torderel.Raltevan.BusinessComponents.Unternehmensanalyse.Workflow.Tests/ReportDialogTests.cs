@@ -65,7 +65,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
             using (WordprocessingDocument document = WordprocessingDocument.Open(docx, false))
             {
-                var paragraphs = document.MainDocumentPart.Document.Body.Elements<DocumentFormat.OpenXml.Wordprocessing.Paragraph>().Select(p => p.InnerText).ToList();
+                var paragraphs = document.MainDocumentPart.Document.Body.Descendants<DocumentFormat.OpenXml.Wordprocessing.Paragraph>().Select(p => p.InnerText).ToList();
                 Assert.Contains("Ertragslage", paragraphs);
                 Assert.Contains("Kennzahlen", paragraphs);
                 Assert.DoesNotContain("Zeiträume", paragraphs);
@@ -198,7 +198,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(new[] { "2;001;Kennzahlen", "1;000;Ertragslage" }, kept);
             using (WordprocessingDocument document = WordprocessingDocument.Open(docx, false))
             {
-                var paragraphs = document.MainDocumentPart.Document.Body.Elements<DocumentFormat.OpenXml.Wordprocessing.Paragraph>().Select(p => p.InnerText).ToList();
+                var paragraphs = document.MainDocumentPart.Document.Body.Descendants<DocumentFormat.OpenXml.Wordprocessing.Paragraph>().Select(p => p.InnerText).ToList();
                 Assert.Contains("Kennzahlen: Grafiken Rohertragsquote", paragraphs);
                 Assert.True(paragraphs.IndexOf("Kennzahlen") < paragraphs.IndexOf("Ertragslage"), string.Join(" | ", paragraphs));
                 Assert.DoesNotContain("Zeiträume", paragraphs);

@@ -87,6 +87,74 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         }
 
         [Fact]
+        public void ReportsWizardWritesAReportFromAnOfficeTemplateAndUpdatesItKeepingTheTemplatesText()
+        {
+            Periods2050And2051();
+            var files = shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
+            string templates = Path.Combine(files.GetRaltevanPath(12), "Berichte", "ANSE");
+            Directory.CreateDirectory(templates);
+            using (WordprocessingDocument template = WordprocessingDocument.Create(Path.Combine(templates, "Vorlage2052.docx"), DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                template.AddMainDocumentPart().Document = new DocumentFormat.OpenXml.Wordprocessing.Document(new DocumentFormat.OpenXml.Wordprocessing.Body(
+                    new DocumentFormat.OpenXml.Wordprocessing.Paragraph(new DocumentFormat.OpenXml.Wordprocessing.Run(new DocumentFormat.OpenXml.Wordprocessing.Text("Kanzlei Muster & Partner"))),
+                    new DocumentFormat.OpenXml.Wordprocessing.SectionProperties()));
+            }
+            string docx = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Berichte", "Kanzlei2051.docx");
+
+            // a new report from the office's template
+            var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.BerichteWizardWorkItem");
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form wizard = shell.WaitForFormWith("lstSteps", running);
+            shell.Finish(shell.Start(() =>
+            {
+                Button next = ShellFixture.Find<Button>(wizard, "btnNext");
+                next.PerformClick();
+                ShellFixture.Find<RadioButton>(wizard, "rbKanzleiVorlage").Checked = true;
+                next.PerformClick();   // the template page, now on
+                CheckedListBox documents = ShellFixture.Find<CheckedListBox>(wizard, "lstDokumente");
+                documents.SetItemChecked(documents.Items.IndexOf("Vorlage2052"), true);
+                next.PerformClick();
+                ChoosePeriod(ShellFixture.Find<ComboBox>(wizard, "cmbVon"), "2050");
+                ChoosePeriod(ShellFixture.Find<ComboBox>(wizard, "cmbBis"), "2051");
+                ShellFixture.Find<TextBox>(wizard, "txtBerichtsname").Text = "Kanzlei2051";
+                next.PerformClick();   // the chapters' page is off: the protocol
+                Assert.Equal("Vorlage2052", ShellFixture.Find<ListBox>(wizard, "lstProtokoll").Items[1]);
+                ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
+            }));
+            shell.Finish(running);
+            Assert.Equal("1", shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.BerichteWizardReturnCode"]));
+            string text = Text(docx);
+            Assert.StartsWith("Kanzlei Muster & Partner", text);
+            Assert.Contains("Umsatzerlöse100.000,00150.000,00", text);
+
+            // the existing report, updated on 2051 alone
+            item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.BerichteWizardWorkItem");
+            running = shell.Start(() => item.Run());
+            wizard = shell.WaitForFormWith("lstSteps", running);
+            shell.Finish(shell.Start(() =>
+            {
+                Button next = ShellFixture.Find<Button>(wizard, "btnNext");
+                next.PerformClick();
+                ShellFixture.Find<RadioButton>(wizard, "rbVorhanden").Checked = true;
+                next.PerformClick();   // the existing reports
+                CheckedListBox documents = ShellFixture.Find<CheckedListBox>(wizard, "lstDokumente");
+                documents.SetItemChecked(documents.Items.IndexOf("Kanzlei2051"), true);
+                ShellFixture.Find<CheckBox>(wizard, "chkAktualisieren").Checked = true;   // turns the periods' page on
+                next.PerformClick();
+                ChoosePeriod(ShellFixture.Find<ComboBox>(wizard, "cmbVon"), "2051");
+                ChoosePeriod(ShellFixture.Find<ComboBox>(wizard, "cmbBis"), "2051");
+                next.PerformClick();
+                ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
+            }));
+            shell.Finish(running);
+            Assert.Equal("1", shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.BerichteWizardReturnCode"]));
+            text = Text(docx);
+            Assert.StartsWith("Kanzlei Muster & Partner", text);
+            Assert.Contains("Umsatzerlöse150.000,00", text);
+            Assert.DoesNotContain("100.000,00", text);
+        }
+
+        [Fact]
         public void UrepWizardWritesTheCompanyReportWithItsCoverAndNotableChanges()
         {
             Periods2050And2051();

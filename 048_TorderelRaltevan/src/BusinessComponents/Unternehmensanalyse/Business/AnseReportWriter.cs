@@ -25,6 +25,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         /// <summary>The chapters a report can hold, in the order they are written.</summary>
         public static readonly string[] Chapters = { ChapterErtragslage, ChapterKennzahlen, ChapterZeitraeume };
 
+        /// <summary>The tag of the content control holding the written part of a report.</summary>
+        public const string ContentTag = "Torderel.Raltevan.Anse.Bericht";
+
         private static readonly CultureInfo AmountCulture = CultureInfo.GetCultureInfo("de-DE");
 
         /// <summary>The analysis' output folder (as the cockpit and the XBRL export use it), created when missing.</summary>
@@ -91,12 +94,18 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
         /// <summary>
         /// Writes the report <paramref name="file"/> (replacing one of that name): the template's text first when one is
-        /// given, then the title, the lines under it (client, ...) and the chosen chapters on the periods.
+        /// given, then the title, the lines under it (client, ...) and the chosen chapters on the periods. The written
+        /// part is a content control of its own (tag <see cref="ContentTag"/>); with <paramref name="update"/> an
+        /// existing report keeps all else (the template's and the user's text) and only that part is written anew.
         /// </summary>
-        public static void Write(string file, string template, string title, IEnumerable<string> lines, IList<DataRow> periods, IEnumerable<string> chapters)
+        public static void Write(string file, string template, string title, IEnumerable<string> lines, IList<DataRow> periods, IEnumerable<string> chapters, bool update = false)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            if (!string.IsNullOrEmpty(template) && File.Exists(template))
+            if (update && File.Exists(file))
+            {
+                File.SetAttributes(file, File.GetAttributes(file) & ~FileAttributes.ReadOnly);
+            }
+            else if (!string.IsNullOrEmpty(template) && File.Exists(template))
             {
                 File.Copy(template, file, true);
                 File.SetAttributes(file, File.GetAttributes(file) & ~FileAttributes.ReadOnly);
@@ -142,20 +151,25 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                     }
                 }
 
-                // before the closing section properties, so the template's page setup stays last
-                SectionProperties section = body.Elements<SectionProperties>().LastOrDefault();
-                foreach (OpenXmlElement element in content)
+                SdtBlock block = body.Descendants<SdtBlock>().FirstOrDefault(sdt => sdt.SdtProperties?.GetFirstChild<Tag>()?.Val == ContentTag);
+                if (block == null)
                 {
+                    block = new SdtBlock(new SdtProperties(new SdtAlias { Val = "Bericht der Unternehmensanalyse" }, new Tag { Val = ContentTag }), new SdtContentBlock());
+                    // before the closing section properties, so the template's page setup stays last
+                    SectionProperties section = body.Elements<SectionProperties>().LastOrDefault();
                     if (section != null)
                     {
-                        body.InsertBefore(element, section);
+                        body.InsertBefore(block, section);
                     }
                     else
                     {
-                        body.AppendChild(element);
+                        body.AppendChild(block);
                     }
                 }
 
+                SdtContentBlock written = block.SdtContentBlock ?? block.AppendChild(new SdtContentBlock());
+                written.RemoveAllChildren();
+                written.Append(content);
                 main.Document.Save();
             }
         }

@@ -134,7 +134,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
         /// <summary>
         /// Writes the report of the wizard's choice: a new one (from the chosen template, if any) or, with the update
-        /// chosen, the existing one anew on the chosen periods. The file name is the chosen template's or report's
+        /// chosen, the written part of the existing one anew on the chosen periods and chapters. The file name is the chosen template's or report's
         /// (empty for a new report without template). False when the choice is incomplete.
         /// </summary>
         public bool SetValuesFromWizardPages(DataSet dataSet, out string filename)
@@ -151,6 +151,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             string name = auswahl[4] as string;
             string template = null;
             int main = (int)auswahl[0], sub = (int)auswahl[8];
+            bool update = false;
             if (main == 2)
             {
                 DataRow report = Chosen(dataSet.Tables[0]);
@@ -165,8 +166,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                     return true;
                 }
 
+                // the report as stored, into the wizard's working folder, where its written part is made anew
+                this.fileService?.ReadFromDb(Assistent.BerichteWizard, filename, OfficeFileKennung.AnseVorlagenberichte, 0);
                 name = Path.GetFileNameWithoutExtension(filename);
-                chapters = AnseReportWriter.Chapters.ToList();
+                update = true;
             }
             else if (sub >= 2 && sub <= 4)
             {
@@ -200,7 +203,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
             auswahl[7] = template ?? string.Empty;
             string file = Path.Combine(AnseReportWriter.OutputFolder("Berichte"), name + ".docx");
-            AnseReportWriter.Write(file, template, auswahl[6] as string, new[] { auswahl[5] as string, AnseReportWriter.PeriodsText(periods) }, periods, chapters);
+            AnseReportWriter.Write(file, template, auswahl[6] as string, new[] { auswahl[5] as string, AnseReportWriter.PeriodsText(periods) }, periods, chapters, update);
             // kept in the file store, where the wizard finds it as existing report the next time
             return this.fileService == null || this.fileService.WriteSingleFileToDb(Assistent.BerichteWizard,
                 AnseReportWriter.FileInfos(OfficeFileKennung.AnseVorlagenberichte, file), OfficeFileKennung.AnseVorlagenberichte, string.Empty, 0, true);
