@@ -26,9 +26,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     int CreateCopyPeriodInWinPart(int sourceDateFrom, int sourceDateTo, int sourceHiLoKey, int dateFrom, int dateTo, int hiLoKey, int abrStatus, string bezeichnung, int mode, int setToValue);
     string GetMonthAddtionindividualDatasForAddition(System.Data.DataSet dataSource, ref int result);
   }
+  /// <summary>The evaluations the office documents can hold (a tree of folders and evaluations) with their charts.</summary>
   public interface IAllReportInitsService
   {
-    dynamic GetFileInfos(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IAuswSteInfo> GetFileInfos(AuswFilesReadOptions readOptions, AuswertungenFileFilter fileFilter);
   }
   /// <summary>One stored document of the analysis' file store: its file name, Office variant (0 legacy, 1 Open XML) and reference position.</summary>
   public interface IAnseFileData
@@ -86,12 +87,24 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     void SetMeldungsValues(System.Collections.Generic.IList<bool> values);
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<bool>> GetMeldungsValues();
   }
+  /// <summary>The evaluations: their tree (items' Data is IAuswData), their charts by report id, the helpers on them.</summary>
   public interface IAuswSteInfo
   {
-    dynamic AuswSteContentVerwaltung { get; set; }
-    dynamic DictAuswGrafikInfos { get; set; }
-    dynamic AuswertungsHelper { get; set; }
-    dynamic AuswerteTreeParent { get; set; }
+    IAuswSteContentVerwaltung AuswSteContentVerwaltung { get; set; }
+    System.Collections.Generic.IDictionary<int, IAuswGrafikInfos> DictAuswGrafikInfos { get; set; }
+    IAuswertungsHelper AuswertungsHelper { get; set; }
+    Torderel.Framework.Collections.HierarchicalCollection AuswerteTreeParent { get; set; }
+  }
+  /// <summary>The evaluations' numbers.</summary>
+  public interface IAuswSteContentVerwaltung
+  {
+    /// <summary>The evaluation number of the report id (-1 when there is none).</summary>
+    int FindAuswerteNummer(int reportId);
+  }
+  public interface IAuswertungsHelper
+  {
+    /// <summary>How many years the evaluation's category shows.</summary>
+    int MatchKategorieToCountOfYears(int reportId);
   }
   /// <summary>
   /// The BWA settings: which BWA of the accounting the analysis takes (radio: 0 form 01, 1 form 04, 2 form 07,
@@ -118,10 +131,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     bool BwaStammdatenSelectedIsEqual(System.Collections.Generic.IList<string> selected);
     void CopyBwaContent(IBwaStammdaten source);
   }
+  /// <summary>The charts an evaluation offers for a number of years, and their entries in the chart choice tree.</summary>
   public interface IChartFxVorschauService
   {
-    dynamic GetChartsForAuswertung(params dynamic[] args);
-    dynamic CreateNewGrafikTreeEntry(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.Dictionary<int, Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings>> GetChartsForAuswertung(IAuswGrafikInfos grafikInfos, int countOfYears);
+    void CreateNewGrafikTreeEntry(Torderel.Framework.Collections.HierarchicalCollection parent, Torderel.Framework.Collections.HierarchicalCollection checkedBefore, IAuswData auswData, System.Collections.Generic.Dictionary<int, Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings> charts);
   }
   /// <summary>Data and calculation of the KPI cockpit (Kennzahlencockpit) of the analysis.</summary>
   public interface ICockPitDatenService
@@ -275,9 +289,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     bool DeleteVorlage(string fallId);
     bool CheckVorlagenUebernahme(IIndivSettings settings);
   }
+  /// <summary>The months of the stored periods, offered for an individual column's own choice of periods.</summary>
   public interface IIndivPeriodChoosingService
   {
-    dynamic GetYearMonthSplittet(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Data.DataSet> GetYearMonthSplittet(bool nurGanzeJahre, int zmsdId);
   }
   public interface IIndivSettings
   {
@@ -322,10 +337,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     string ResultsToWin(string xml, int dialog, int limitDateFrom, int profitTransfer);
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<IIrwPeriodData>> GetDatas();
   }
+  /// <summary>The office export dialog's settings (who calls it, the target list's headline) and the hand-over of the chosen evaluations.</summary>
   public interface IOfficeDlgTempService
   {
-    dynamic GetOfficeDlgEinstellungen(params dynamic[] args);
-    dynamic ResultsToWin(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IOfficeDlgTempParams> GetOfficeDlgEinstellungen();
+    void ResultsToWin(IOfficeDlgTempParams tempParams);
   }
   public interface ISpaltenSettings
   {
@@ -352,10 +368,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic PropertyGreen { get; set; }
     System.Collections.Generic.IList<ITrendDurchPeriodInfo> TrendDurchsettings { get; set; }
   }
+  /// <summary>The standard reports of an evaluation kind (table 0: name, chosen (1|0), number; table 1: add a manual document) and their output.</summary>
   public interface IStdReportService
   {
-    dynamic GetAllReports(params dynamic[] args);
-    dynamic ResultsToWin(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Data.DataSet> GetAllReports(int auswertungsart, int excel);
+    void ResultsToWin(string results);
   }
   /// <summary>A tab of the question catalogue: its kind, rank, question and (for a question) the question's description and answer grades.</summary>
   public interface ITabsTableInfos
@@ -386,12 +403,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     string KurzText { get; set; }
     string LangText { get; set; }
   }
+  /// <summary>The reports wizard's data set (the existing reports, periods, choice, templates, chapters) and the report it writes.</summary>
   public interface IWizardBerichteService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic GetProtocolPeriods(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> listVorlagen, System.Collections.Generic.IList<IAnseFileData> listBerichtsvorlagen);
+    string GetProtocolPeriods(System.Data.DataSet dataSet);
+    void UpdatePeriods(System.Data.DataSet dataSet);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string filename);
   }
   public interface IWizardPowerPointService
@@ -457,13 +475,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     string GetAusgabePath();
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string validationMessage);
   }
+  /// <summary>The company report (Urep) wizard's data set (existing reports, periods, settings, templates) and the report it writes.</summary>
   public interface IWizardUrepService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic GetProtocolPeriods(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic SetCancelValueForWizardPages(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> anseFileData);
+    string GetProtocolPeriods(System.Data.DataSet dataSet);
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    void SetCancelValueForWizardPages();
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string entityName);
   }
   /// <summary>
