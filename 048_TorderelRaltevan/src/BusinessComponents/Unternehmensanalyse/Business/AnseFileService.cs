@@ -25,7 +25,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         public const string BrowseListFileName = "Dateiliste.txt";
 
         private const string StoreFileName = "Dateien.xml";
-        private static readonly object Sync = new object();
+        internal static readonly object Sync = new object();
 
         public string GetRaltevanPath(int pathId)
         {
@@ -49,12 +49,29 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         }
 
         /// <summary>
-        /// Removes the working copies of the assistant's folder (files only; the output folder's sub folders of
-        /// other assistants stay).
+        /// Removes the working copies of the assistant's folder (in the shared output and temp folders its files only;
+        /// the sub folders of the other assistants stay).
         /// </summary>
         public void DeleteAllEntries(Assistent assistent, int fallnummer = 0)
         {
-            DeleteFiles(WorkingFolder(assistent, OfficeFileKennung.None, fallnummer), name => true);
+            string folder = WorkingFolder(assistent, OfficeFileKennung.None, fallnummer);
+            DeleteFiles(folder, name => true);
+            // An assistant's own folder goes with its sub folders (e.g. the rating folder's documents).
+            if (Directory.Exists(folder) && !IsSharedFolder(folder))
+            {
+                foreach (string sub in Directory.GetDirectories(folder))
+                {
+                    Directory.Delete(sub, true);
+                }
+            }
+        }
+
+        /// <summary>The output and the temp folder hold the folders of the other assistants.</summary>
+        private bool IsSharedFolder(string folder)
+        {
+            string full = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar);
+            return string.Equals(full, Path.GetFullPath(GetRaltevanPath((int)RaltevanPath.ArchiveRoot)).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase)
+                || string.Equals(full, Path.GetFullPath(GetRaltevanPath((int)RaltevanPath.ArchiveTemp)).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>Removes the working copies of the assistant's folder named so, with or without extension.</summary>
@@ -473,7 +490,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return Path.Combine(StoreFolder, id.ToString(CultureInfo.InvariantCulture) + ".dat");
         }
 
-        private static void Remove(DataRow row)
+        internal static void Remove(DataRow row)
         {
             string content = ContentFile((int)row["Id"]);
             row.Delete();
@@ -501,7 +518,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return data;
         }
 
-        private static DataSet ReadStore()
+        internal static DataSet ReadStore()
         {
             DataSet data = CreateSchema();
             string file = Path.Combine(StoreFolder, StoreFileName);
@@ -512,7 +529,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return data;
         }
 
-        private static bool ChangeStore(Func<DataTable, bool> change)
+        internal static bool ChangeStore(Func<DataTable, bool> change)
         {
             lock (Sync)
             {

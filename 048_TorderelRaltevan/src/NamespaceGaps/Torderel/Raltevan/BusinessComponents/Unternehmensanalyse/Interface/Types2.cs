@@ -91,9 +91,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     Berater = 1,
     Fremd = 2
   }
+  /// <summary>Whether the message window offers a choice (Yes); 0 is the plain message.</summary>
   public enum EDlgAuswahl
   {
-    Yes
+    Yes = 1
   }
   public enum EDlgCloseResult
   {
@@ -108,13 +109,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     Success,
     WrongFiscalYear
   }
+  /// <summary>The columns of the IRW years' browse table: from, to, status text, with data (1|0), included (1|0).</summary>
   public enum EnumIrwBrowse
   {
     Rel_DateFrom,
     Rel_DateTo,
-    Rel_Included,
     Rel_Info,
-    Rel_MahnModule
+    Rel_MahnModule,
+    Rel_Included
   }
   public enum FromAssiKennung
   {
@@ -134,13 +136,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     int ReportId { get; set; }
     string Title { get; set; }
   }
+  /// <summary>An evaluation's charts (their titles, by index).</summary>
   public interface IAuswGrafikInfos
   {
-    dynamic Grafiken { get; set; }
+    System.Collections.Generic.IList<string> Grafiken { get; set; }
   }
+  /// <summary>Reads the chart settings a chart's settings file holds.</summary>
   public interface IChartFxReadService
   {
-    dynamic GetXmlFileSettings(params dynamic[] args);
+    Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings GetXmlFileSettings(string filename);
   }
   public interface IEbilanzDataService { }
   public interface IHelpExplorerWorkItem
@@ -166,36 +170,34 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     int Rechnungslegungszweck { get; set; }
     int BereichAbwIntegriertDate { get; set; }
   }
+  /// <summary>The office export dialog's settings: the caller (OfficeDlgAppearenceOptions), the target list's headline, the chosen evaluations ("ReportId;chart mask;Title").</summary>
   public interface IOfficeDlgTempParams
   {
-    dynamic ListAuswertungen { get; set; }
+    int AufrufBertExcel { get; set; }
+    string TargetHeadline { get; set; }
+    System.Collections.Generic.IList<string> ListAuswertungen { get; set; }
   }
   public interface IPropertyExplorerWorkItem
   {
     dynamic CreateToolWindow(params dynamic[] args);
   }
+  /// <summary>The core key of the rating and branch data (the password of their archives).</summary>
   public interface IRsCoreKeyService
   {
-    dynamic ReadRatRepKey(params dynamic[] args);
-    dynamic Read(params dynamic[] args);
+    System.Security.SecureString ReadRatRepKey();
+    void Read();
   }
-  public interface ISettingsDialogWorkItem
-  {
-    dynamic CreateRootItem(params dynamic[] args);
-    dynamic MainViewName { get; set; }
-    dynamic StyleProperties { get; set; }
-    dynamic SettingsKey { get; set; }
-    dynamic ShowDialog(params dynamic[] args);
-  }
+  /// <summary>The settings dialog: the pages registered with it are shown in a tree and committed on OK.</summary>
   public interface ISettingsNavigatorWorkItem
   {
-    dynamic AnwendungsSettingsWorkItems { get; set; }
-    dynamic ExplicitHelpLinkInfo { get; set; }
+    System.Collections.Generic.IList<Torderel.Raltevan.BusinessComponents.Basisdienste.Einstellungen.Interface.IAnwendungsSettingsWorkItem> AnwendungsSettingsWorkItems { get; }
+    string ExplicitHelpLinkInfo { get; set; }
   }
+  /// <summary>An entry of the chart choice tree: the evaluation (report id) and its chart's index (-1 the evaluation itself).</summary>
   public interface ITreeChartData
   {
-    dynamic AuswerteNummer { get; set; }
-    dynamic GrafikIndex { get; set; }
+    int AuswerteNummer { get; set; }
+    int GrafikIndex { get; set; }
   }
   public enum IndivPropertyGreen
   {
@@ -237,17 +239,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   public enum OfficeSystemVariante
   {
     OfficeSystemVariante_OpenXML
-  }
-  public class OptionsDialogStyleProperties
-  {
-    public dynamic DialogSize { get; set; }
-    public dynamic MaximumTreeWidth { get; set; }
-    public dynamic OptionsStyleType { get; set; }
-    public dynamic ShowResetButton { get; set; }
-  }
-  public enum OptionsDialogStyleType
-  {
-    WithImages
   }
   /// <summary>The outputs of the question catalogue (its action codes: 0 Word, 1 PDF, 2 document archive, 3 print).</summary>
   public enum RaltevanActionAction
