@@ -98,7 +98,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         }
 
         [Fact]
-        public void FilesAddedToAQuestionAreCopiedToTheCatalogueAndListedForIt()
+        public void FilesAddedToAQuestionAreListedForItAndKeptWithTheCompanyWhenTheCatalogueCloses()
         {
             const int zmsd = 2059;
             string prog = InstallCatalogue();
@@ -139,9 +139,16 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 IDrsLightAllData opened = service.GetDatas(zmsd, RootNode, prog);
                 Assert.True(File.Exists(Path.Combine(opened.RaltevanTempAusgabePath210, "Marktstudie_2059.txt")));
 
-                // closing the catalogue's view ends it
+                // closing the catalogue's view ends it and keeps the question files of the company (one zip in the store)
                 shell.OnUi(() => item.Workspaces.Get(item.DefaultWorkspaceKey).Close(view));
                 Assert.Equal(Torderel.Framework.WorkItemModel.WorkItemStatus.Terminated, item.Status);
+                string restored = Path.Combine(Path.GetTempPath(), "anse-test-drs-" + Guid.NewGuid().ToString("N"));
+                Assert.True(service.ReadAllFilesFromDbToDisc(opened.Fallnummer, zmsd, Sichtweisen.Mittel, restored));
+                using (var zip = System.IO.Compression.ZipFile.OpenRead(Path.Combine(restored, "drs.zip")))
+                {
+                    Assert.Contains(zip.Entries, entry => entry.Name == "Marktstudie_2059.txt");
+                }
+                Directory.Delete(restored, true);
             }
             finally
             {
