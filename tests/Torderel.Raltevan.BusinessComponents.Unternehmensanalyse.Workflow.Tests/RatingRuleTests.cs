@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business;
 using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface;
 using Xunit;
@@ -40,6 +41,37 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             year[5] = 1;
             Assert.Contains("01.01.2057 - 31.12.2057: 12 Mitarbeiter", service.CalcYears(data));
             Assert.Equal(0, service.CheckXmlOnError());
+        }
+
+        [Fact]
+        public void DataCentreOrderCarriesItsHeaderAndFileAndARefusalBringsTheReason()
+        {
+            string orders = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rz-test-rules");
+            if (Directory.Exists(orders)) Directory.Delete(orders, true);
+            string output = Path.Combine(ShellFixture.DataFolder, "Ausgabe");
+            Directory.CreateDirectory(output);
+            File.WriteAllText(Path.Combine(output, "Rating_2058.xml"), "<xbrl>2058</xbrl>");
+            File.WriteAllText(Path.Combine(output, "Leer_2058.xml"), string.Empty);
+            string Order(string file) => "<AnseRzData><Header><Title>Rating 2058</Title><Berater>4711</Berater><Mandant>12</Mandant><Version>1.0</Version></Header>" +
+                "<AnseRzOrder><OrderName>RR122058</OrderName><Year>2058</Year><AnseRzOrderData><Rpc>RATREP</Rpc><File>" + file + "</File><Binary>0</Binary></AnseRzOrderData></AnseRzOrder></AnseRzData>";
+            var service = new AnseRzKommService();
+            using (var dataCentre = new Torderel.Stubs.Rechenzentrum.RechenzentrumServer(18795, orders))
+            using (var manager = new Torderel.CC.WithoutUI.CCManager())
+            {
+                dataCentre.Start();
+
+                int receipt = service.SendRzRequest(manager, Order("Rating_2058.xml"));
+                var order = dataCentre.ReadOrder(receipt);
+                Assert.Equal(new[] { "RR122058", "RATREP" }, order.Take(2));
+                Assert.Contains("Berater=4711", order);
+                Assert.Contains("Year=2058", order);
+                Assert.Contains("File=Rating_2058.xml", order);
+                Assert.Equal("<xbrl>2058</xbrl>", System.Text.Encoding.UTF8.GetString(dataCentre.ReadOrderData(receipt)));
+
+                var refused = Assert.Throws<InvalidOperationException>(() => service.SendRzRequest(manager, Order("Leer_2058.xml")));
+                Assert.Equal("Auftrag ohne Daten.", refused.Message);
+            }
+            Assert.Equal(-1, service.SendRzRequest(null, Order("Rating_2058.xml")));
         }
 
         [Fact]
