@@ -26,32 +26,40 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     int CreateCopyPeriodInWinPart(int sourceDateFrom, int sourceDateTo, int sourceHiLoKey, int dateFrom, int dateTo, int hiLoKey, int abrStatus, string bezeichnung, int mode, int setToValue);
     string GetMonthAddtionindividualDatasForAddition(System.Data.DataSet dataSource, ref int result);
   }
+  /// <summary>The evaluations the office documents can hold (a tree of folders and evaluations) with their charts.</summary>
   public interface IAllReportInitsService
   {
-    dynamic GetFileInfos(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IAuswSteInfo> GetFileInfos(AuswFilesReadOptions readOptions, AuswertungenFileFilter fileFilter);
   }
+  /// <summary>One stored document of the analysis' file store: its file name, Office variant (0 legacy, 1 Open XML) and reference position.</summary>
   public interface IAnseFileData
   {
-    dynamic OfficeVariante { get; set; }
-    dynamic Referenzposition { get; set; }
+    int OfficeVariante { get; set; }
+    int Referenzposition { get; set; }
     string Dateiname { get; set; }
   }
+  /// <summary>
+  /// The analysis' file store (the documents of the assistants kept in the database) and the working folders the
+  /// documents are read into. A file description ("fileInfos") is the record
+  /// "0;case;kennung;reference;officeVariant;yyyymmdd;hhmm;extension;file name" closed by "?" (or ";").
+  /// </summary>
   public interface IAnseFileService
   {
     System.Collections.Generic.IList<IAnseFileData> ReadFromDb(Assistent assistent, string path, OfficeFileKennung kennung, int fallnummer = 0);
-    dynamic GetRaltevanPath(params dynamic[] args);
-    dynamic DeleteAllEntries(params dynamic[] args);
-    dynamic InitDirectories(params dynamic[] args);
-    dynamic PrepareAssistentenBrowsing(params dynamic[] args);
-    dynamic DeleteSingleFile(params dynamic[] args);
-    dynamic DeleteSingleEntry(params dynamic[] args);
-    dynamic DeleteOverridePowerPointByNewName(params dynamic[] args);
-    dynamic IsFileLocked(params dynamic[] args);
-    dynamic AktualisiereCrefo(params dynamic[] args);
-    dynamic ReadBechreibungsDatei(params dynamic[] args);
-    dynamic DeleteOldBechreibungsDateiIfExists(params dynamic[] args);
-    bool WriteSingleFileToDb(Assistent assistentenart, string fileInfos, OfficeFileKennung kennung, string beschreibung, int fallnummer, out int retvalue, bool overwrite);
-    dynamic WriteSingleFileToDb(params dynamic[] args);
+    string GetRaltevanPath(int pathId);
+    void DeleteAllEntries(Assistent assistent, int fallnummer = 0);
+    void DeleteAllEntries(Assistent assistent, string filename);
+    void InitDirectories(Assistent assistent, int fallnummer = 0);
+    System.Collections.Generic.IList<IAnseFileData> PrepareAssistentenBrowsing(Assistent assistent, bool returnList = true, int fallnummer = 0);
+    bool DeleteSingleFile(string fileInfos, bool matchReference);
+    void DeleteSingleEntry(string fullFilename);
+    void DeleteOverridePowerPointByNewName(string filename);
+    int IsFileLocked(System.IO.FileInfo file);
+    void AktualisiereCrefo(string directory, string filename);
+    IAnseFileData ReadBechreibungsDatei(int fallnummer, string filename);
+    void DeleteOldBechreibungsDateiIfExists(int fallnummer, string filenameWithoutExtension);
+    bool WriteSingleFileToDb(Assistent assistentenart, string fileInfos, OfficeFileKennung kennung, string otherPath, int fallnummer, out int retvalue, bool overwrite);
+    bool WriteSingleFileToDb(Assistent assistentenart, string fileInfos, OfficeFileKennung kennung, string otherPath, int fallnummer, bool overwrite);
   }
   /// <summary>
   /// The analysis settings (Extras / Einstellungen): key figures of the ABC and the success
@@ -79,12 +87,24 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     void SetMeldungsValues(System.Collections.Generic.IList<bool> values);
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<bool>> GetMeldungsValues();
   }
+  /// <summary>The evaluations: their tree (items' Data is IAuswData), their charts by report id, the helpers on them.</summary>
   public interface IAuswSteInfo
   {
-    dynamic AuswSteContentVerwaltung { get; set; }
-    dynamic DictAuswGrafikInfos { get; set; }
-    dynamic AuswertungsHelper { get; set; }
-    dynamic AuswerteTreeParent { get; set; }
+    IAuswSteContentVerwaltung AuswSteContentVerwaltung { get; set; }
+    System.Collections.Generic.IDictionary<int, IAuswGrafikInfos> DictAuswGrafikInfos { get; set; }
+    IAuswertungsHelper AuswertungsHelper { get; set; }
+    Torderel.Framework.Collections.HierarchicalCollection AuswerteTreeParent { get; set; }
+  }
+  /// <summary>The evaluations' numbers.</summary>
+  public interface IAuswSteContentVerwaltung
+  {
+    /// <summary>The evaluation number of the report id (-1 when there is none).</summary>
+    int FindAuswerteNummer(int reportId);
+  }
+  public interface IAuswertungsHelper
+  {
+    /// <summary>How many years the evaluation's category shows.</summary>
+    int MatchKategorieToCountOfYears(int reportId);
   }
   /// <summary>
   /// The BWA settings: which BWA of the accounting the analysis takes (radio: 0 form 01, 1 form 04, 2 form 07,
@@ -111,10 +131,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     bool BwaStammdatenSelectedIsEqual(System.Collections.Generic.IList<string> selected);
     void CopyBwaContent(IBwaStammdaten source);
   }
+  /// <summary>The charts an evaluation offers for a number of years, and their entries in the chart choice tree.</summary>
   public interface IChartFxVorschauService
   {
-    dynamic GetChartsForAuswertung(params dynamic[] args);
-    dynamic CreateNewGrafikTreeEntry(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.Dictionary<int, Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings>> GetChartsForAuswertung(IAuswGrafikInfos grafikInfos, int countOfYears);
+    void CreateNewGrafikTreeEntry(Torderel.Framework.Collections.HierarchicalCollection parent, Torderel.Framework.Collections.HierarchicalCollection checkedBefore, IAuswData auswData, System.Collections.Generic.Dictionary<int, Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings> charts);
   }
   /// <summary>Data and calculation of the KPI cockpit (Kennzahlencockpit) of the analysis.</summary>
   public interface ICockPitDatenService
@@ -143,34 +164,40 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     int ErrorNumberPlanPrognoseUpdate { get; set; }
     string AnseInstallationPath { get; set; }
   }
+  /// <summary>
+  /// The documents of the "delete documents" dialog, one table per tab (0 presentations ... 11 others): columns
+  /// Col_1 name, Col_2 date, Col_3 stored id (-1 a file only), Col_4 case, Col_Selected (1 marked), Col_6 kind,
+  /// Col_7 stored file name, Col_8 Office variant.
+  /// </summary>
   public interface IDocsDeleteDlgService
   {
-    dynamic GetRaltevanAusgabePath(params dynamic[] args);
-    dynamic IsFileLocked(params dynamic[] args);
-    dynamic DeleteFilesInFolder(params dynamic[] args);
-    dynamic GetDocuments(params dynamic[] args);
-    dynamic GetRaltevanTempDocDeletePath(params dynamic[] args);
-    dynamic DeleteDocuments(params dynamic[] args);
+    string GetRaltevanAusgabePath();
+    int IsFileLocked(System.IO.FileInfo file);
+    void DeleteFilesInFolder();
+    System.Data.DataTable GetDocuments(int tab);
+    string GetRaltevanTempDocDeletePath();
+    int DeleteDocuments(System.Data.DataTable documents, int tab, bool deleteFromFileSystem);
   }
+  /// <summary>The question catalogue of a company (zmsd id) in a case: the catalogue per view with its answers, the tabs, the working folders.</summary>
   public interface IDrsLightAllData
   {
-    dynamic ListTabsTableInfo { get; set; }
-    dynamic ErmittleTabenForTreeItem(params dynamic[] args);
-    dynamic DictCalcRootItem { get; set; }
-    dynamic SichtweiseStart { get; set; }
-    dynamic ResourceNotAnswered { get; set; }
-    dynamic ResourceTextEigen { get; set; }
-    dynamic ResourceTextBerater { get; set; }
-    dynamic ResourceTextFremd { get; set; }
-    dynamic RaltevanTempOpenDocsPath210 { get; set; }
-    dynamic RaltevanTempAusgabePath210 { get; set; }
-    dynamic ZmsdId { get; set; }
-    dynamic Fallnummer { get; set; }
-    dynamic EnvironmentApplicationDataRaltevanFolder { get; set; }
-    dynamic CompPath210 { get; set; }
-    dynamic DictUserStartTaben { get; set; }
-    dynamic RaltevanAusgabePath { get; set; }
-    dynamic RaltevanTempPath { get; set; }
+    System.Collections.Generic.IList<ITabsTableInfos> ListTabsTableInfo { get; set; }
+    void ErmittleTabenForTreeItem(int knotenId, System.Collections.Generic.IList<ITabsTableInfos> tabs);
+    System.Collections.Generic.IDictionary<short, IFragenIdHierarchie> DictCalcRootItem { get; set; }
+    Sichtweisen SichtweiseStart { get; set; }
+    string ResourceNotAnswered { get; set; }
+    string ResourceTextEigen { get; set; }
+    string ResourceTextBerater { get; set; }
+    string ResourceTextFremd { get; set; }
+    string RaltevanTempOpenDocsPath210 { get; set; }
+    string RaltevanTempAusgabePath210 { get; set; }
+    int ZmsdId { get; set; }
+    int Fallnummer { get; set; }
+    string EnvironmentApplicationDataRaltevanFolder { get; set; }
+    string CompPath210 { get; set; }
+    System.Collections.Generic.IDictionary<int, short> DictUserStartTaben { get; set; }
+    string RaltevanAusgabePath { get; set; }
+    string RaltevanTempPath { get; set; }
   }
   /// <summary>
   /// The success comparison over time (Erfolgszeitvergleich): the income statement of the analysis' periods side by
@@ -224,39 +251,48 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     /// <summary>Creates the case; returns an error text, empty when the case was created.</summary>
     string ResultsToWin(int bilanzjahr, int mandant, int klient, string klientName);
   }
+  /// <summary>A question (or group) of the catalogue with its answer in one view: grade and texts; the children below it.</summary>
   public interface IFragenIdHierarchie
   {
-    dynamic Note { get; set; }
-    dynamic ErlaeuterungsText { get; set; }
-    dynamic BegruendungText { get; set; }
-    dynamic MassnahmeText { get; set; }
-    dynamic FragenId { get; set; }
-    dynamic Children { get; set; }
-    dynamic Texte { get; set; }
+    decimal? Note { get; set; }
+    string ErlaeuterungsText { get; set; }
+    string BegruendungText { get; set; }
+    string MassnahmeText { get; set; }
+    string FragenId { get; set; }
+    System.Collections.Generic.IList<IFragenIdHierarchie> Children { get; set; }
+    string Texte { get; set; }
+    IFragenIdHierarchie FindItemByFragenid(string fragenId);
   }
+  /// <summary>The mode of the message window (with a choice or not) and the choice it was closed with.</summary>
   public interface IHtmlErrorMsgService
   {
-    dynamic SetDlgCloseResult(params dynamic[] args);
-    dynamic GetDlgAuswahl(params dynamic[] args);
+    void SetDlgCloseResult(int closeResult);
+    int GetDlgAuswahl();
   }
+  /// <summary>
+  /// The individual analysis' settings (columns with their periods) of the case and its templates (Vorlagen). A
+  /// settings string is "T0 year,template name|;;;|" and per column "Berater,Mandant,Vergleichsart,from,to,HiLoKey,
+  /// compare from,compare to,compare HiLoKey,percent basis,trend periods (from|to|HiLoKey@...) or -1;".
+  /// </summary>
   public interface IIndivHtmlService
   {
-    dynamic SaveSettings(params dynamic[] args);
-    dynamic GetDbEinstellungen(params dynamic[] args);
-    dynamic GetAllVorlagenNames(params dynamic[] args);
-    dynamic GetProzentBasisValue(params dynamic[] args);
-    dynamic GetMandantValue(params dynamic[] args);
-    dynamic GetBmIdFromBeraterMandant(params dynamic[] args);
-    dynamic RefSysDelete(params dynamic[] args);
-    dynamic ImportVorlage(params dynamic[] args);
-    dynamic GetVorlageDbEinstellung(params dynamic[] args);
-    dynamic RenameVorlage(params dynamic[] args);
-    dynamic DeleteVorlage(params dynamic[] args);
-    dynamic CheckVorlagenUebernahme(params dynamic[] args);
+    void SaveSettings(string settings);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IIndivSettings> GetDbEinstellungen();
+    System.Data.DataTable GetAllVorlagenNames();
+    string GetProzentBasisValue(string nummer);
+    string GetMandantValue(string mandantenTransferInfo);
+    int GetBmIdFromBeraterMandant(int berater, int mandant);
+    void RefSysDelete();
+    bool ImportVorlage(string settings);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IIndivSettings> GetVorlageDbEinstellung(int fallId, bool preview);
+    bool RenameVorlage(string fallIdAndName);
+    bool DeleteVorlage(string fallId);
+    bool CheckVorlagenUebernahme(IIndivSettings settings);
   }
+  /// <summary>The months of the stored periods, offered for an individual column's own choice of periods.</summary>
   public interface IIndivPeriodChoosingService
   {
-    dynamic GetYearMonthSplittet(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Data.DataSet> GetYearMonthSplittet(bool nurGanzeJahre, int zmsdId);
   }
   public interface IIndivSettings
   {
@@ -301,10 +337,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     string ResultsToWin(string xml, int dialog, int limitDateFrom, int profitTransfer);
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<IIrwPeriodData>> GetDatas();
   }
+  /// <summary>The office export dialog's settings (who calls it, the target list's headline) and the hand-over of the chosen evaluations.</summary>
   public interface IOfficeDlgTempService
   {
-    dynamic GetOfficeDlgEinstellungen(params dynamic[] args);
-    dynamic ResultsToWin(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IOfficeDlgTempParams> GetOfficeDlgEinstellungen();
+    void ResultsToWin(IOfficeDlgTempParams tempParams);
   }
   public interface ISpaltenSettings
   {
@@ -331,26 +368,48 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic PropertyGreen { get; set; }
     System.Collections.Generic.IList<ITrendDurchPeriodInfo> TrendDurchsettings { get; set; }
   }
+  /// <summary>The standard reports of an evaluation kind (table 0: name, chosen (1|0), number; table 1: add a manual document) and their output.</summary>
   public interface IStdReportService
   {
-    dynamic GetAllReports(params dynamic[] args);
-    dynamic ResultsToWin(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Data.DataSet> GetAllReports(int auswertungsart, int excel);
+    void ResultsToWin(string results);
   }
+  /// <summary>A tab of the question catalogue: its kind, rank, question and (for a question) the question's description and answer grades.</summary>
   public interface ITabsTableInfos
   {
-    dynamic ActChoosedSichtweiseQualitativ { get; set; }
-    dynamic KindOfTab { get; set; }
-    dynamic Rang { get; set; }
-    dynamic AusgabeChoosedRisks { get; set; }
-    dynamic FragenId { get; set; }
-    dynamic QualitativInfos { get; set; }
+    short ActChoosedSichtweiseQualitativ { get; set; }
+    TabenArten KindOfTab { get; set; }
+    int Rang { get; set; }
+    short AusgabeChoosedRisks { get; set; }
+    string FragenId { get; set; }
+    IQualitativInfos QualitativInfos { get; set; }
   }
+  /// <summary>The description of a qualitative question and its answer grades (index = grade).</summary>
+  public interface IQualitativInfos
+  {
+    string DimensionText { get; set; }
+    string BereichText { get; set; }
+    string RisikoText { get; set; }
+    string IndikatorText { get; set; }
+    string FrageText { get; set; }
+    string Hypothese { get; set; }
+    int Abstufungen { get; set; }
+    string Bezug { get; set; }
+    System.Collections.Generic.IList<IQualityRadioValue> ListQualityRadioValues { get; set; }
+  }
+  /// <summary>An answer grade: short and long text.</summary>
+  public interface IQualityRadioValue
+  {
+    string KurzText { get; set; }
+    string LangText { get; set; }
+  }
+  /// <summary>The reports wizard's data set (the existing reports, periods, choice, templates, chapters) and the report it writes.</summary>
   public interface IWizardBerichteService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic GetProtocolPeriods(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> listVorlagen, System.Collections.Generic.IList<IAnseFileData> listBerichtsvorlagen);
+    string GetProtocolPeriods(System.Data.DataSet dataSet);
+    void UpdatePeriods(System.Data.DataSet dataSet);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string filename);
   }
   public interface IWizardPowerPointService
@@ -364,20 +423,24 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic WriteRefSysInfosForHgbPresentation(params dynamic[] args);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string logFilename);
   }
+  /// <summary>
+  /// The rating report wizard's data (table 0 the stored reports, 1 the balance sheets of the case, 2 the one row of
+  /// entries, 3 the bank, 4 the five years with their employees), its checks, the data preview and the XBRL upload.
+  /// </summary>
   public interface IWizardRatRepService
   {
-    dynamic CheckBranche(params dynamic[] args);
-    dynamic SetCancelValueForWizardPages(params dynamic[] args);
-    dynamic GetEmployeesFromDatenbank(params dynamic[] args);
-    dynamic FillRatRepUploadedYear(params dynamic[] args);
-    dynamic CalcYears(params dynamic[] args);
-    dynamic CheckXmlOnError(params dynamic[] args);
-    dynamic GetDefaultnameRatingreport(params dynamic[] args);
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic GetProtocolPeriods(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic UploadXbrl(params dynamic[] args);
+    RatingServiceReturnValue CheckBranche(string branche);
+    void SetCancelValueForWizardPages();
+    void GetEmployeesFromDatenbank(System.Data.DataSet dataSet);
+    void FillRatRepUploadedYear(System.Data.DataSet dataSet);
+    string CalcYears(System.Data.DataSet dataSet);
+    int CheckXmlOnError();
+    string GetDefaultnameRatingreport();
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> browsedFiles);
+    string GetProtocolPeriods(System.Data.DataSet dataSet);
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    string UploadXbrl();
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string anseDbKey);
   }
   public interface IWizardSimToolService
@@ -387,45 +450,60 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic UpdatePeriods(params dynamic[] args);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string path);
   }
+  /// <summary>
+  /// The strengths/weaknesses analysis (DRS light) and its question catalogue (component W0000210): the chosen view
+  /// (Sichtweise) per case and company (zmsd id), the answers per catalogue node, the files attached to questions,
+  /// the catalogue data the question catalogue shows and puts into Word.
+  /// </summary>
   public interface IWizardStarkSchwachService
   {
-    dynamic DeleteCompleteStarkSchwachDataForFall(params dynamic[] args);
-    dynamic GetSichtweiseFromDb(params dynamic[] args);
-    dynamic TransformAccessToMsSql(params dynamic[] args);
-    dynamic WriteSichtweiseToDb(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic CopyOpenedDocs(params dynamic[] args);
-    dynamic WriteAllFilesFromDiscToDb(params dynamic[] args);
-    dynamic GetDatas(params dynamic[] args);
-    dynamic WriteFileInfoDataToDb(params dynamic[] args);
-    dynamic DeleteDrsFallDataSichtFile(params dynamic[] args);
-    dynamic GetFileDataFromDb(params dynamic[] args);
-    dynamic ReadAllFilesFromDbToDisc(params dynamic[] args);
-    dynamic WriteDataToDb(params dynamic[] args);
-    dynamic GetKopfFussValues(params dynamic[] args);
-    dynamic GetKopfDotPfade(params dynamic[] args);
-    dynamic GetAusgabePath(params dynamic[] args);
+    void DeleteCompleteStarkSchwachDataForFall(int fallnummer);
+    short GetSichtweiseFromDb(int fallnummer, int zmsdId);
+    bool TransformAccessToMsSql(int fallnummer, int zmsdId, short sichtweiseAlt, string quellVerzeichnis);
+    bool WriteSichtweiseToDb(int fallnummer, int zmsdId, short sichtweise);
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> browsedFiles, int sichtweise);
+    System.Collections.Generic.IList<string> CopyOpenedDocs(string openDocsPath, string ausgabePath, System.Collections.Generic.IList<string> filesToRestore);
+    bool WriteAllFilesFromDiscToDb(int fallnummer, int zmsdId, string zipFile, Sichtweisen sichtweise);
+    IDrsLightAllData GetDatas(int zmsdId, int knotenId, string progPath);
+    int WriteFileInfoDataToDb(int fallnummer, int zmsdId, string fragenId, Sichtweisen sichtweise, int refId, string ausgabePath, System.Data.DataTable files);
+    void DeleteDrsFallDataSichtFile(int zmsdId, int fallnummer, Sichtweisen sichtweise);
+    System.Collections.Generic.IList<string> GetFileDataFromDb(int knotenId);
+    bool ReadAllFilesFromDbToDisc(int fallnummer, int zmsdId, Sichtweisen sichtweise, string ausgabePath);
+    void WriteDataToDb(int fallnummer, int zmsdId, int knotenId, string calcValue, string calcValue2, short sichtweise, short actCalc);
+    string GetKopfFussValues();
+    System.Collections.Generic.IList<string> GetKopfDotPfade();
+    string GetAusgabePath();
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string validationMessage);
   }
+  /// <summary>The company report (Urep) wizard's data set (existing reports, periods, settings, templates) and the report it writes.</summary>
   public interface IWizardUrepService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic GetProtocolPeriods(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic SetCancelValueForWizardPages(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> anseFileData);
+    string GetProtocolPeriods(System.Data.DataSet dataSet);
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    void SetCancelValueForWizardPages();
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string entityName);
   }
+  /// <summary>
+  /// The Zgv wizard's data (annual figures as XBRL to a rating group's data centre): table 0 the periods (newest first:
+  /// [0] chosen 1|0, [1] text, [2] from, [3] to as yyyyMMdd, [4] HiLoKey); table 1 one row: [0] status, [1] years before,
+  /// [2] client, [3] street, [4] company name, [5] town, [6] postcode, [7] the data view (HTML), [8] the XBRL file name,
+  /// [9] whose office data (KanzleiDatenSelect); table 2 the group data (DbTabelConstants.MdtZgvColNames[1..]: member
+  /// number, group 1..5 as Int16); table 3 the office data (MdtAllgZgvColNames: advisor number, name, street, town, postcode).
+  /// </summary>
   public interface IWizardZgvService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic GetFibuBeraterMdtVersion(params dynamic[] args);
-    dynamic SaveSendeDaten(params dynamic[] args);
-    dynamic SaveDlgDbDaten(params dynamic[] args);
-    dynamic CheckXmlOnError(params dynamic[] args);
-    dynamic UpdateKanzleiDaten(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages();
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    /// <summary>"advisor|client|version" of the accounting data, empty when unknown.</summary>
+    string GetFibuBeraterMdtVersion();
+    bool SaveSendeDaten(int dateFrom, int dateTo, string xmlName, string verbundName, string verbundMitglieds);
+    bool SaveDlgDbDaten(System.Data.DataSet dataSet);
+    /// <summary>0 when the XBRL file written last is there and well formed, else an error state (228).</summary>
+    int CheckXmlOnError();
+    void UpdateKanzleiDaten(System.Data.DataSet dataSet);
     int CreateHtmlFile(System.Data.DataSet dataSet, out string fileErrorName);
   }
   /// <summary>The XBRL export wizard's data (table 0 the periods, table 1 the settings row) and the export.</summary>
@@ -497,7 +575,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     BranchenreportAnwender,
     PowerPoint,
     Simulationstool,
-    Kundenkontakte,
+    /// <summary>12: the flow code StdReportDlg hands over for its Excel workbook (Anse.xlsx).</summary>
+    Kundenkontakte = 12,
     StaerkenSchwaechen,
     DocsVerwalt,
     DossierAnlauf,

@@ -77,22 +77,24 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   }
   public static class DbTabelConstants
   {
-    public static readonly string[] MdtZgvColNames = { };
-    public static readonly string[] MdtAllgZgvColNames = { };
+    public static readonly string[] MdtZgvColNames = { "Fallnummer", "Mitgliedsnummer", "Verbund" };
+    public static readonly string[] MdtAllgZgvColNames = { "Beraternummer", "Kanzleiname", "Strasse", "Ort", "Plz" };
   }
   public enum DbTableHgbMidiasAttributes
   {
     DbTableHgbMidiasAttributes_InterneObjektId
   }
+  /// <summary>The views of the question catalogue's answers, numbered as the views (Sichtweisen) they are given in.</summary>
   public enum EAnseUeFragenModus
   {
-    Berater,
-    Eigen,
-    Fremd
+    Eigen = 0,
+    Berater = 1,
+    Fremd = 2
   }
+  /// <summary>Whether the message window offers a choice (Yes); 0 is the plain message.</summary>
   public enum EDlgAuswahl
   {
-    Yes
+    Yes = 1
   }
   public enum EDlgCloseResult
   {
@@ -123,22 +125,21 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     ResumeAssi
   }
   public interface IAnseRefSysCalcService { }
+  /// <summary>Uploads to the data centre (Rechenzentrum) through the communication manager: returns the data centre's
+  /// receipt number, -1 when the upload failed.</summary>
   public interface IAnseRzKommService
   {
-    dynamic SendRzRequest(params dynamic[] args);
+    int SendRzRequest(Torderel.CC.Interfaces.ICCManager ccManager, string rzData);
   }
   public interface IAuswData
   {
     int ReportId { get; set; }
     string Title { get; set; }
   }
+  /// <summary>An evaluation's charts (their titles, by index).</summary>
   public interface IAuswGrafikInfos
   {
-    dynamic Grafiken { get; set; }
-  }
-  public interface ICCManager
-  {
-    dynamic Dispose(params dynamic[] args);
+    System.Collections.Generic.IList<string> Grafiken { get; set; }
   }
   /// <summary>Reads the chart settings a chart's settings file holds.</summary>
   public interface IChartFxReadService
@@ -169,9 +170,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     int Rechnungslegungszweck { get; set; }
     int BereichAbwIntegriertDate { get; set; }
   }
+  /// <summary>The office export dialog's settings: the caller (OfficeDlgAppearenceOptions), the target list's headline, the chosen evaluations ("ReportId;chart mask;Title").</summary>
   public interface IOfficeDlgTempParams
   {
-    dynamic ListAuswertungen { get; set; }
+    int AufrufBertExcel { get; set; }
+    string TargetHeadline { get; set; }
+    System.Collections.Generic.IList<string> ListAuswertungen { get; set; }
   }
   public interface IPropertyExplorerWorkItem
   {
@@ -183,24 +187,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     System.Security.SecureString ReadRatRepKey();
     void Read();
   }
-  public interface ISettingsDialogWorkItem
-  {
-    dynamic CreateRootItem(params dynamic[] args);
-    dynamic MainViewName { get; set; }
-    dynamic StyleProperties { get; set; }
-    dynamic SettingsKey { get; set; }
-    dynamic ShowDialog(params dynamic[] args);
-  }
   /// <summary>The settings dialog: the pages registered with it are shown in a tree and committed on OK.</summary>
   public interface ISettingsNavigatorWorkItem
   {
     System.Collections.Generic.IList<Torderel.Raltevan.BusinessComponents.Basisdienste.Einstellungen.Interface.IAnwendungsSettingsWorkItem> AnwendungsSettingsWorkItems { get; }
     string ExplicitHelpLinkInfo { get; set; }
   }
+  /// <summary>An entry of the chart choice tree: the evaluation (report id) and its chart's index (-1 the evaluation itself).</summary>
   public interface ITreeChartData
   {
-    dynamic AuswerteNummer { get; set; }
-    dynamic GrafikIndex { get; set; }
+    int AuswerteNummer { get; set; }
+    int GrafikIndex { get; set; }
   }
   public enum IndivPropertyGreen
   {
@@ -227,8 +224,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   }
   public enum KanzleiDatenSelect
   {
-    BetreuerDaten,
-    DatenHolen
+    DatenHolen = 1,
+    BetreuerDaten = 2
   }
   public enum OfficeConverterReturnCode
   {
@@ -243,45 +240,41 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   {
     OfficeSystemVariante_OpenXML
   }
-  public class OptionsDialogStyleProperties
-  {
-    public dynamic DialogSize { get; set; }
-    public dynamic MaximumTreeWidth { get; set; }
-    public dynamic OptionsStyleType { get; set; }
-    public dynamic ShowResetButton { get; set; }
-  }
-  public enum OptionsDialogStyleType
-  {
-    WithImages
-  }
+  /// <summary>The outputs of the question catalogue (its action codes: 0 Word, 1 PDF, 2 document archive, 3 print).</summary>
   public enum RaltevanActionAction
   {
-    dmsExportD,
-    openWithoutSaveExportD,
-    pdfExport,
-    wordExport
+    wordExport = 0,
+    pdfExport = 1,
+    dmsExportD = 2,
+    openWithoutSaveExportD = 3
   }
+  /// <summary>
+  /// The results of the question catalogue's outputs: 0 done, -1 cancelled by the user, 1 no tab data; else the
+  /// error numbers of its messages (30 general, 31 no temp file, 32 file not writable, 34 Word export failed).
+  /// </summary>
   public enum RaltevanActionValue
   {
-    StarkeSchwachenanalyseAllGo,
-    StarkeSchwachenanalyseCanceled,
-    StarkeSchwachenanalyseConvertAllTabTxt,
-    StarkeSchwachenanalyseFilenameProblems,
-    StarkeSchwachenanalyseSomethingCouldNotBeCreated,
-    StarkeSchwachenanalyseTempFileCouldNotBeCreated,
-    StarkeSchwachenanalyseTheFileCouldNotBeCreated
+    StarkeSchwachenanalyseAllGo = 0,
+    StarkeSchwachenanalyseCanceled = -1,
+    StarkeSchwachenanalyseConvertAllTabTxt = 1,
+    StarkeSchwachenanalyseSomethingCouldNotBeCreated = 30,
+    StarkeSchwachenanalyseTempFileCouldNotBeCreated = 31,
+    StarkeSchwachenanalyseFilenameProblems = 33,
+    StarkeSchwachenanalyseTheFileCouldNotBeCreated = 34
   }
+  /// <summary>Ids of IAnseFileService.GetRaltevanPath: the output folder (5) and the temp folder (3).</summary>
   public enum RaltevanPath
   {
-    ArchiveRoot,
-    ArchiveTemp
+    ArchiveRoot = 5,
+    ArchiveTemp = 3
   }
   public enum RatingServiceReturnValue
   {
     BranchHasNoIndustryBenchmark,
     NonPermissableBranch,
     NonPermissableBranchWithPlz,
-    UnknownBranch
+    UnknownBranch,
+    Ok
   }
   public enum ReturnValue
   {
