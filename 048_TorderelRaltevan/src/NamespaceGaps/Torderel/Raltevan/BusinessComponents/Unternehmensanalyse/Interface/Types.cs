@@ -412,15 +412,22 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     void UpdatePeriods(System.Data.DataSet dataSet);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string filename);
   }
+  /// <summary>
+  /// The PowerPoint wizard's data: table 0 the stored reports (Col_Selected, Dateiname, Referenzposition, OfficeVariante),
+  /// table 1 the balance sheets (BranchenbrBilanzen), table 2 the variables (BranchenbrVariablen), table 3 the employees of
+  /// up to five years (BranchenbrMitarbeiter), table 4 the HGB template (DbTableHgbMidiasAttributes: [0] name, [1] folder,
+  /// [3] file, [8] the presentation's name).
+  /// </summary>
   public interface IWizardPowerPointService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic SetCancelValueForWizardPages(params dynamic[] args);
-    dynamic SwitchHgbMidiasPeriods(params dynamic[] args);
-    dynamic GetEmployeesFromDatenbank(params dynamic[] args);
-    dynamic WriteRefSysInfosForHgbPresentation(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> storedReports);
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    void SetCancelValueForWizardPages();
+    void SwitchHgbMidiasPeriods(System.Data.DataSet dataSet);
+    void GetEmployeesFromDatenbank(System.Data.DataSet dataSet);
+    void WriteRefSysInfosForHgbPresentation(IAnseRefSysCalcService refSysCalcService, System.Data.DataSet dataSet);
+    /// <summary>Keeps the employees; unless cancel, writes the presentation and hands back its file store description (or a stored report's name).</summary>
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string logFilename);
   }
   /// <summary>
@@ -443,11 +450,18 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     string UploadXbrl();
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string anseDbKey);
   }
+  /// <summary>
+  /// The SimTool wizard's data: table 0 the stored simulations (Col_Selected, Dateiname, Referenzposition, OfficeVariante),
+  /// table 1 the periods (text, from, to, HiLoKey; newest first), table 2 one row: [0] choice (1 new simulation, 2 a stored
+  /// one, 3 comparison), [1] check code of the choice (0 fine), [2] number of stored simulations, [3] the period (row of
+  /// table 1, -1 none), [4] years before, [5] status, [6] the new simulation's name; table 3 the stored simulations to compare with.
+  /// </summary>
   public interface IWizardSimToolService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> storedFiles);
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    /// <summary>Writes a new simulation (or takes the chosen one) and hands back the file store's description or name of it.</summary>
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string path);
   }
   /// <summary>
@@ -487,7 +501,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
   }
   /// <summary>
   /// The Zgv wizard's data (annual figures as XBRL to a rating group's data centre): table 0 the periods (newest first:
-  /// [0] chosen 1|0, [1] text, [2] from, [3] to as yyyyMMdd, [4] HiLoKey); table 1 one row: [0] status, [1] years before,
+  /// [0] chosen 1|0, [1] text, [2] from, [3] to as yyyyMMdd, [4] HiLoKey); table 1 one row: [0] the chosen period (row of table 0, -1 none), [1] years before,
   /// [2] client, [3] street, [4] company name, [5] town, [6] postcode, [7] the data view (HTML), [8] the XBRL file name,
   /// [9] whose office data (KanzleiDatenSelect); table 2 the group data (DbTabelConstants.MdtZgvColNames[1..]: member
   /// number, group 1..5 as Int16); table 3 the office data (MdtAllgZgvColNames: advisor number, name, street, town, postcode).
