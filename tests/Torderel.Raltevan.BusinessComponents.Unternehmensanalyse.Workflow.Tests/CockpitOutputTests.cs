@@ -23,7 +23,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
     {
         private const string CockpitId = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.AnseCockPitWorkItem";
         private static readonly string IrwFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
-        private static bool periodsCreated;
         private static bool irwRenewed;
         private readonly ShellFixture shell;
 
@@ -33,9 +32,18 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             this.Prepare();
         }
 
-        /// <summary>Closes the cockpits opened (as the user closes their views).</summary>
+        /// <summary>Closes the cockpits opened (as the user closes their views) and takes this test's periods out of the case store again.</summary>
         public void Dispose()
         {
+            Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business.AnseCaseStore.Change(store =>
+            {
+                foreach (System.Data.DataRow period in store.Tables["Zeitraeume"].Rows.Cast<System.Data.DataRow>().Where(row => (int)row["DateFrom"] >= 20400101 && (int)row["DateFrom"] <= 20441231).ToList())
+                {
+                    period.Delete();
+                }
+
+                return 0;
+            });
             this.shell.OnUi(() =>
             {
                 IWorkspace workspace = this.shell.Root.Workspaces.Get(Torderel.Framework.PresentationModel.PresentationModelConstants.ShellWorkspace);
@@ -79,6 +87,20 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.StartsWith("%PDF-", pdf);
             Assert.Contains("(Betriebsergebnis", pdf);
             Assert.Contains("75.000,00", pdf);
+        }
+
+        [Fact]
+        public void AViewWithoutPdfProfileStopsThePdfBeforeTheDocumentManagementWithAMessage()
+        {
+            string archive = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-dms");
+            if (Directory.Exists(archive)) Directory.Delete(archive, true);
+            // the toolbar's view 77 ("plan;prognosis;end of actuals;...|view|drilldown"): the PDF server has no profile 77
+            AnseCockPitWorkItem item = this.RunCockpit("0;0;0;0|77|-1");
+
+            IAsyncResult running = this.shell.Start(() => item.CockpitToDokOrgPdf());
+            string message = Assert.Single(this.CloseMessagesUntilDone(running));
+            Assert.NotEqual("Dokument ablegen", message);
+            Assert.False(Directory.Exists(archive) && Directory.GetFiles(archive).Length > 0);
         }
 
         [Fact]
@@ -144,10 +166,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.All(outputs, output => Assert.True(this.Executable(output), output));
         }
 
-        private AnseCockPitWorkItem RunCockpit()
+        private AnseCockPitWorkItem RunCockpit(string toolbarInfo = null)
         {
             var item = this.shell.GetWorkItem<AnseCockPitWorkItem>(CockpitId);
-            this.shell.OnUi(() => item.Run());
+            this.shell.OnUi(() =>
+            {
+                item.State["Torderel.Raltevan.ApplicationComponents.Anse.CockPitToolPlanBarInfo"] = toolbarInfo;
+                item.Run();
+            });
             return item;
         }
 
@@ -162,7 +188,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         }
 
         /// <summary>
-        /// The client's accounting (IRW, written anew once a run) and the case store's actual periods: 2040 turnover
+        /// The client's accounting (IRW, written anew once a run) and the case store's actual periods (for the test): 2040 turnover
         /// 200,000, material 80,000, personnel 50,000; 2041 turnover 250,000, material 100,000, personnel 60,000,
         /// rent 15,000; 2043 turnover 100,000, material 30,000.
         /// </summary>
@@ -193,14 +219,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 accounting.Buchung("2043", "3400", new DateTime(2043, 4, 30), "2", "EUR", "1200", 30000m, "S", "DE");
             }
 
-            if (!periodsCreated)
-            {
-                var periods = this.shell.OnUi(() => this.shell.Root.Services.Get<IAllPeriodReadService>());
-                periods.CreatePeriodInWinPart(20400101, 20401231, 101, 0, "Ist 2040", 1);
-                periods.CreatePeriodInWinPart(20410101, 20411231, 101, 0, "Ist 2041", 1);
-                periods.CreatePeriodInWinPart(20430101, 20431231, 101, 0, "Ist 2043", 1);
-                periodsCreated = true;
-            }
+            var periods = this.shell.OnUi(() => this.shell.Root.Services.Get<IAllPeriodReadService>());
+            periods.CreatePeriodInWinPart(20400101, 20401231, 101, 0, "Ist 2040", 1);
+            periods.CreatePeriodInWinPart(20410101, 20411231, 101, 0, "Ist 2041", 1);
+            periods.CreatePeriodInWinPart(20430101, 20431231, 101, 0, "Ist 2043", 1);
 
             // the PDF server's profiles (appSettings TORDEREL.PDFIntegration.ProfilesFile): the cockpit's view 51
             string profiles = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-pdfprofiles.xml");
