@@ -70,7 +70,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.True((int)stored["Referenzposition"] > 0);
 
             Assert.Equal("0", RunDocFileVerwalt("071"));
-            string record = File.ReadAllText(Path.Combine(folder, "Dateiliste.txt")).Split('?').Single(r => r.EndsWith(";Bank2065.zip"));
+            var files = (AnseFileService)shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
+            string record = File.ReadAllText(files.BrowseListFile(Assistent.PowerPoint)).Split('?').Single(r => r.EndsWith(";Bank2065.zip"));
 
             Assert.Equal("0", RunDocFileVerwalt("072;2;" + record));
 

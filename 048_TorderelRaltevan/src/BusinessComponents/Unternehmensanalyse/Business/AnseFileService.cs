@@ -21,8 +21,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
     [Service(typeof(IAnseFileService))]
     public class AnseFileService : IAnseFileService
     {
-        /// <summary>The list of an assistant's stored documents that the browsing step leaves in its working folder.</summary>
-        public const string BrowseListFileName = "Dateiliste.txt";
+        /// <summary>The browse list of an assistant's stored documents (see <see cref="PrepareAssistentenBrowsing"/>).</summary>
+        public string BrowseListFile(Assistent assistent)
+        {
+            return Path.Combine(GetRaltevanPath((int)RaltevanPath.ArchiveTemp), "Dateiliste" + ((int)assistent).ToString(CultureInfo.InvariantCulture) + ".txt");
+        }
 
         private const string StoreFileName = "Dateien.xml";
         internal static readonly object Sync = new object();
@@ -89,7 +92,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
         /// <summary>
         /// The assistant's stored documents (of the case, where one is given), also written as file descriptions
-        /// ("?"-separated) to <see cref="BrowseListFileName"/> in its working folder for the Office side to choose from.
+        /// ("?"-separated) to the browse list "Dateiliste&lt;assistant number&gt;.txt" in the temp folder for the Office side
+        /// to choose from (not in the working folder, whose content is packed as a whole by some assistants).
         /// </summary>
         public IList<IAnseFileData> PrepareAssistentenBrowsing(Assistent assistent, bool returnList = true, int fallnummer = 0)
         {
@@ -101,14 +105,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                     .Where(r => (int)r["Assistent"] == (int)StoreAssistent(assistent) && (fallnummer <= 0 || (int)r["Fallnummer"] == fallnummer))
                     .OrderBy(r => (int)r["Id"]).ToList();
             }
-            string folder = WorkingFolder(assistent, OfficeFileKennung.None, fallnummer);
-            Directory.CreateDirectory(folder);
             var list = new StringBuilder();
             foreach (DataRow row in rows)
             {
                 list.Append(FileInfosOf(row)).Append('?');
             }
-            File.WriteAllText(Path.Combine(folder, BrowseListFileName), list.ToString(), Encoding.UTF8);
+            File.WriteAllText(BrowseListFile(assistent), list.ToString(), Encoding.UTF8);
             return returnList ? rows.Select(ToData).ToList() : null;
         }
 
