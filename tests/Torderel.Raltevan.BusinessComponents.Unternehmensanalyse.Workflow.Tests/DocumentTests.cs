@@ -403,5 +403,29 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(@"{\rtf1 Notiz 2067}", File.ReadAllText(Path.Combine(Ausgabe, "Notiz2067.rtf")));
             Assert.Equal("2", RunDocFileVerwalt("142;067;Bericht2067.docx"));
         }
+
+        /// <summary>
+        /// DocFileVerwalt, the Excel workbook (kind 12, StdReportDlg's "122"/"123"): step 3 stores Anse.xlsx zipped and
+        /// clears only its own files from the shared output folder; step 2 brings the workbook back.
+        /// </summary>
+        [Fact]
+        public void ExcelWorkbookIsStoredAndOtherFilesOfTheOutputFolderStay()
+        {
+            Directory.CreateDirectory(Ausgabe);
+            File.WriteAllText(Path.Combine(Ausgabe, "Anse.xlsx"), "Kennzahlen 2068");
+            File.WriteAllText(Path.Combine(Ausgabe, "Fremd2068.txt"), "bleibt");
+
+            RunDocFileVerwalt("123| ");
+            Assert.False(File.Exists(Path.Combine(Ausgabe, "Anse.xlsx")));
+            Assert.False(File.Exists(Path.Combine(Ausgabe, "AnseExcel.zip")));
+            Assert.Equal("bleibt", File.ReadAllText(Path.Combine(Ausgabe, "Fremd2068.txt")));
+
+            RunDocFileVerwalt("122| ");
+            Assert.Equal("Kennzahlen 2068", File.ReadAllText(Path.Combine(Ausgabe, "Anse.xlsx")));
+            Assert.Equal("bleibt", File.ReadAllText(Path.Combine(Ausgabe, "Fremd2068.txt")));
+            File.Delete(Path.Combine(Ausgabe, "Fremd2068.txt"));
+            RunDocFileVerwalt("124| ");
+            Assert.False(File.Exists(Path.Combine(Ausgabe, "Anse.xlsx")));
+        }
     }
 }

@@ -52,21 +52,54 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         }
 
         /// <summary>
-        /// Removes the working copies of the assistant's folder (in the shared output and temp folders its files only;
-        /// the sub folders of the other assistants stay).
+        /// Removes the working copies of the assistant's folder: its own folder is emptied with its sub folders; in the
+        /// shared output and temp folders only the assistant's stored documents (of the case, where one is given) and
+        /// the files packed in them go.
         /// </summary>
         public void DeleteAllEntries(Assistent assistent, int fallnummer = 0)
         {
             string folder = WorkingFolder(assistent, OfficeFileKennung.None, fallnummer);
-            DeleteFiles(folder, name => true);
-            // An assistant's own folder goes with its sub folders (e.g. the rating folder's documents).
-            if (Directory.Exists(folder) && !IsSharedFolder(folder))
+            if (!Directory.Exists(folder))
             {
+                return;
+            }
+            if (!IsSharedFolder(folder))
+            {
+                DeleteFiles(folder, name => true);
                 foreach (string sub in Directory.GetDirectories(folder))
                 {
                     Directory.Delete(sub, true);
                 }
+                return;
             }
+            var names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            lock (Sync)
+            {
+                foreach (DataRow row in ReadStore().Tables[0].Rows)
+                {
+                    if ((int)row["Assistent"] != (int)StoreAssistent(assistent) || (fallnummer > 0 && (int)row["Fallnummer"] != fallnummer))
+                    {
+                        continue;
+                    }
+                    string name = (string)row["Dateiname"];
+                    names.Add(name);
+                    string content = ContentFile((int)row["Id"]);
+                    if (name.EndsWith(".zip", StringComparison.OrdinalIgnoreCase) && File.Exists(content))
+                    {
+                        using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(content))
+                        {
+                            foreach (ICSharpCode.SharpZipLib.Zip.ZipEntry entry in zip)
+                            {
+                                if (entry.IsFile)
+                                {
+                                    names.Add(Path.GetFileName(entry.Name));
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            DeleteFiles(folder, names.Contains);
         }
 
         /// <summary>The output and the temp folder hold the folders of the other assistants.</summary>
