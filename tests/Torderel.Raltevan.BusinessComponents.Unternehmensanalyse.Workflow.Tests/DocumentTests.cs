@@ -427,5 +427,66 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             RunDocFileVerwalt("124| ");
             Assert.False(File.Exists(Path.Combine(Ausgabe, "Anse.xlsx")));
         }
+
+        /// <summary>The package manager's report entry: its id is the evaluation number.</summary>
+        public sealed class PaketReport
+        {
+            public string ReportId { get; set; }
+        }
+
+        private sealed class StaleChart : Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings
+        {
+            public string Title => "alt";
+        }
+
+        /// <summary>
+        /// AnsePakete: on the package manager's chart preparation it puts the charts of the report's evaluation (over the
+        /// stored years) into the event's charts, dropping what they held; an id that names no evaluation gets none.
+        /// </summary>
+        [Fact]
+        public void PackageManagerGetsTheChartsOfTheReportsEvaluation()
+        {
+            const string topic = "Torderel.Raltevan.BusinessComponents.Basisdienste.PaketManager.ChartPreparation";
+            IAllPeriodReadService periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
+            try
+            {
+                periods.CreatePeriodInWinPart(20650101, 20651231, 101, 0, "GJ 2065", 0);
+                periods.CreatePeriodInWinPart(20660101, 20661231, 101, 0, "GJ 2066", 0);
+                var item = shell.GetWorkItem<WorkItem>(Prefix + "AnsePaketeWorkItem");
+                var charts = new System.Collections.Generic.Dictionary<int, Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings> { { 7, new StaleChart() } };
+                var args = new ChartEventArgs { Charts = charts, ReportItem = new PaketReport { ReportId = "1" } };
+                shell.OnUi(() =>
+                {
+                    item.Run();
+                    var eventTopic = shell.Root.EventTopics.Get(topic) ?? shell.Root.EventTopics.AddNew<Torderel.Framework.EventModel.EventTopic>(topic);
+                    eventTopic.Fire(this, args, shell.Root, Torderel.Framework.EventModel.PublicationScope.Global);
+                });
+                Assert.Equal(new[] { "Umsatzerlöse", "Aufwandsstruktur", "Entwicklung des Betriebsergebnisses" }, charts.OrderBy(c => c.Key).Select(c => c.Value.Title));
+
+                args.ReportItem = new PaketReport { ReportId = "Deckblatt" };
+                shell.OnUi(() =>
+                {
+                    shell.Root.EventTopics.Get(topic).Fire(this, args, shell.Root, Torderel.Framework.EventModel.PublicationScope.Global);
+                    item.Terminate();
+                });
+                Assert.Empty(charts);
+            }
+            finally
+            {
+                AnseCaseStoreRemove(20650101, 20660101);
+            }
+        }
+
+        private static void AnseCaseStoreRemove(params int[] datesFrom)
+        {
+            Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business.AnseCaseStore.Change(data =>
+            {
+                foreach (DataRow row in data.Tables["Zeitraeume"].Rows.Cast<DataRow>().Where(r => datesFrom.Contains((int)r["DateFrom"])).ToList())
+                {
+                    row.Delete();
+                }
+                return true;
+            });
+        }
     }
 }
