@@ -488,5 +488,28 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 return true;
             });
         }
+
+        /// <summary>A template can be taken over as it is only when the case has all the periods its columns name.</summary>
+        [Fact]
+        public void TemplateIsTakenOverOnlyWhenTheCaseHasItsPeriods()
+        {
+            IIndivHtmlService service = shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
+            IAllPeriodReadService periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
+            service.SaveSettings("2067,Perioden 2067|;;;|0,0,2,20670101,20671231,101,20660101,20661231,101,0,-1;");
+            short id = (short)service.GetAllVorlagenNames().Rows.Cast<DataRow>().Single(r => (string)r[1] == "Perioden 2067")[0];
+            try
+            {
+                IIndivSettings template = service.GetVorlageDbEinstellung(id, true).Value;
+                periods.CreatePeriodInWinPart(20670101, 20671231, 101, 0, "GJ 2067", 0);
+                Assert.False(service.CheckVorlagenUebernahme(template));
+                periods.CreatePeriodInWinPart(20660101, 20661231, 101, 0, "GJ 2066", 0);
+                Assert.True(service.CheckVorlagenUebernahme(template));
+            }
+            finally
+            {
+                AnseCaseStoreRemove(20670101, 20660101);
+                service.DeleteVorlage(id.ToString());
+            }
+        }
     }
 }
