@@ -511,5 +511,30 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 service.DeleteVorlage(id.ToString());
             }
         }
+
+        /// <summary>
+        /// DocFileVerwalt, deleting a case (kind 17, status 0): the case's stored rating archive and description go, the
+        /// other cases' stay.
+        /// </summary>
+        [Fact]
+        public void DeletingACaseRemovesItsStoredRatingAndDescription()
+        {
+            foreach (int fall in new[] { 66, 68 })
+            {
+                string rating = Path.Combine(Ausgabe, "F0" + fall, "Rating");
+                Directory.CreateDirectory(rating);
+                File.WriteAllText(Path.Combine(rating, "antworten.xml"), "Fall " + fall);
+                RunDocFileVerwalt("133;" + fall);
+            }
+            File.WriteAllText(Path.Combine(Ausgabe, "Fall2068.rtf"), @"{\rtf1 Fall 2068}");
+            Assert.Equal("1", RunDocFileVerwalt("143;068;Fall2068.rtf"));
+            Func<int, string[]> stored = fall => StoredFiles().Rows.Cast<DataRow>().Where(r => (int)r["Fallnummer"] == fall).Select(r => (string)r["Dateiname"]).OrderBy(n => n).ToArray();
+            Assert.Equal(new[] { "Fall2068.zip", "SSRating.zip" }, stored(68));
+
+            RunDocFileVerwalt("170;068;Fall2068");
+
+            Assert.Empty(stored(68));
+            Assert.Equal(new[] { "SSRating.zip" }, stored(66));
+        }
     }
 }
