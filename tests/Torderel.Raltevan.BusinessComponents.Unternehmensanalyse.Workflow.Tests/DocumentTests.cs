@@ -70,7 +70,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.True((int)stored["Referenzposition"] > 0);
 
             Assert.Equal("0", RunDocFileVerwalt("071"));
-            string record = File.ReadAllText(Path.Combine(folder, "Dateiliste.txt")).Split('?').Single(r => r.EndsWith(";Bank2065.zip"));
+            var files = (AnseFileService)shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
+            string record = File.ReadAllText(files.BrowseListFile(Assistent.PowerPoint)).Split('?').Single(r => r.EndsWith(";Bank2065.zip"));
 
             Assert.Equal("0", RunDocFileVerwalt("072;2;" + record));
 
@@ -401,6 +402,139 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal("1", RunDocFileVerwalt("142;067;Notiz2067.rtf"));
             Assert.Equal(@"{\rtf1 Notiz 2067}", File.ReadAllText(Path.Combine(Ausgabe, "Notiz2067.rtf")));
             Assert.Equal("2", RunDocFileVerwalt("142;067;Bericht2067.docx"));
+        }
+
+        /// <summary>
+        /// DocFileVerwalt, the Excel workbook (kind 12, StdReportDlg's "122"/"123"): step 3 stores Anse.xlsx zipped and
+        /// clears only its own files from the shared output folder; step 2 brings the workbook back.
+        /// </summary>
+        [Fact]
+        public void ExcelWorkbookIsStoredAndOtherFilesOfTheOutputFolderStay()
+        {
+            Directory.CreateDirectory(Ausgabe);
+            File.WriteAllText(Path.Combine(Ausgabe, "Anse.xlsx"), "Kennzahlen 2068");
+            File.WriteAllText(Path.Combine(Ausgabe, "Fremd2068.txt"), "bleibt");
+
+            RunDocFileVerwalt("123| ");
+            Assert.False(File.Exists(Path.Combine(Ausgabe, "Anse.xlsx")));
+            Assert.False(File.Exists(Path.Combine(Ausgabe, "AnseExcel.zip")));
+            Assert.Equal("bleibt", File.ReadAllText(Path.Combine(Ausgabe, "Fremd2068.txt")));
+
+            RunDocFileVerwalt("122| ");
+            Assert.Equal("Kennzahlen 2068", File.ReadAllText(Path.Combine(Ausgabe, "Anse.xlsx")));
+            Assert.Equal("bleibt", File.ReadAllText(Path.Combine(Ausgabe, "Fremd2068.txt")));
+            File.Delete(Path.Combine(Ausgabe, "Fremd2068.txt"));
+            RunDocFileVerwalt("124| ");
+            Assert.False(File.Exists(Path.Combine(Ausgabe, "Anse.xlsx")));
+        }
+
+        /// <summary>The package manager's report entry: its id is the evaluation number.</summary>
+        public sealed class PaketReport
+        {
+            public string ReportId { get; set; }
+        }
+
+        private sealed class StaleChart : Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings
+        {
+            public string Title => "alt";
+        }
+
+        /// <summary>
+        /// AnsePakete: on the package manager's chart preparation it puts the charts of the report's evaluation (over the
+        /// stored years) into the event's charts, dropping what they held; an id that names no evaluation gets none.
+        /// </summary>
+        [Fact]
+        public void PackageManagerGetsTheChartsOfTheReportsEvaluation()
+        {
+            const string topic = "Torderel.Raltevan.BusinessComponents.Basisdienste.PaketManager.ChartPreparation";
+            IAllPeriodReadService periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
+            try
+            {
+                periods.CreatePeriodInWinPart(20650101, 20651231, 101, 0, "GJ 2065", 0);
+                periods.CreatePeriodInWinPart(20660101, 20661231, 101, 0, "GJ 2066", 0);
+                var item = shell.GetWorkItem<WorkItem>(Prefix + "AnsePaketeWorkItem");
+                var charts = new System.Collections.Generic.Dictionary<int, Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings> { { 7, new StaleChart() } };
+                var args = new ChartEventArgs { Charts = charts, ReportItem = new PaketReport { ReportId = "1" } };
+                shell.OnUi(() =>
+                {
+                    item.Run();
+                    var eventTopic = shell.Root.EventTopics.Get(topic) ?? shell.Root.EventTopics.AddNew<Torderel.Framework.EventModel.EventTopic>(topic);
+                    eventTopic.Fire(this, args, shell.Root, Torderel.Framework.EventModel.PublicationScope.Global);
+                });
+                Assert.Equal(new[] { "Umsatzerlöse", "Aufwandsstruktur", "Entwicklung des Betriebsergebnisses" }, charts.OrderBy(c => c.Key).Select(c => c.Value.Title));
+
+                args.ReportItem = new PaketReport { ReportId = "Deckblatt" };
+                shell.OnUi(() =>
+                {
+                    shell.Root.EventTopics.Get(topic).Fire(this, args, shell.Root, Torderel.Framework.EventModel.PublicationScope.Global);
+                    item.Terminate();
+                });
+                Assert.Empty(charts);
+            }
+            finally
+            {
+                AnseCaseStoreRemove(20650101, 20660101);
+            }
+        }
+
+        private static void AnseCaseStoreRemove(params int[] datesFrom)
+        {
+            Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business.AnseCaseStore.Change(data =>
+            {
+                foreach (DataRow row in data.Tables["Zeitraeume"].Rows.Cast<DataRow>().Where(r => datesFrom.Contains((int)r["DateFrom"])).ToList())
+                {
+                    row.Delete();
+                }
+                return true;
+            });
+        }
+
+        /// <summary>A template can be taken over as it is only when the case has all the periods its columns name.</summary>
+        [Fact]
+        public void TemplateIsTakenOverOnlyWhenTheCaseHasItsPeriods()
+        {
+            IIndivHtmlService service = shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
+            IAllPeriodReadService periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
+            service.SaveSettings("2067,Perioden 2067|;;;|0,0,2,20670101,20671231,101,20660101,20661231,101,0,-1;");
+            short id = (short)service.GetAllVorlagenNames().Rows.Cast<DataRow>().Single(r => (string)r[1] == "Perioden 2067")[0];
+            try
+            {
+                IIndivSettings template = service.GetVorlageDbEinstellung(id, true).Value;
+                periods.CreatePeriodInWinPart(20670101, 20671231, 101, 0, "GJ 2067", 0);
+                Assert.False(service.CheckVorlagenUebernahme(template));
+                periods.CreatePeriodInWinPart(20660101, 20661231, 101, 0, "GJ 2066", 0);
+                Assert.True(service.CheckVorlagenUebernahme(template));
+            }
+            finally
+            {
+                AnseCaseStoreRemove(20670101, 20660101);
+                service.DeleteVorlage(id.ToString());
+            }
+        }
+
+        /// <summary>
+        /// DocFileVerwalt, deleting a case (kind 17, status 0): the case's stored rating archive and description go, the
+        /// other cases' stay.
+        /// </summary>
+        [Fact]
+        public void DeletingACaseRemovesItsStoredRatingAndDescription()
+        {
+            foreach (int fall in new[] { 66, 68 })
+            {
+                string rating = Path.Combine(Ausgabe, "F0" + fall, "Rating");
+                Directory.CreateDirectory(rating);
+                File.WriteAllText(Path.Combine(rating, "antworten.xml"), "Fall " + fall);
+                RunDocFileVerwalt("133;" + fall);
+            }
+            File.WriteAllText(Path.Combine(Ausgabe, "Fall2068.rtf"), @"{\rtf1 Fall 2068}");
+            Assert.Equal("1", RunDocFileVerwalt("143;068;Fall2068.rtf"));
+            Func<int, string[]> stored = fall => StoredFiles().Rows.Cast<DataRow>().Where(r => (int)r["Fallnummer"] == fall).Select(r => (string)r["Dateiname"]).OrderBy(n => n).ToArray();
+            Assert.Equal(new[] { "Fall2068.zip", "SSRating.zip" }, stored(68));
+
+            RunDocFileVerwalt("170;068;Fall2068");
+
+            Assert.Empty(stored(68));
+            Assert.Equal(new[] { "SSRating.zip" }, stored(66));
         }
     }
 }

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>Job 2: the Zgv wizard (annual figures as XBRL to a rating group's data centre), run by its id. Years 2060-2064, plan periods.</summary>
+    /// <summary>Job 2: the Zgv wizard (annual figures as XBRL to a rating group's data centre), run by its id. Years 2060-2064.</summary>
     [Collection("Shell")]
     public class ZgvWizardTests
     {
@@ -21,30 +21,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             this.shell = shell;
         }
 
-        /// <summary>The accounting data of 2062/2063 and their plan periods (status 2: the newest plan periods of the store).</summary>
-        private void Periods()
-        {
-            string irw = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
-            if (Directory.Exists(irw)) Directory.Delete(irw, true);
-            var accounting = new Torderel.Stubs.IRW.IrwDatenbestand(irw);
-            accounting.Wirtschaftsjahr("2062", new DateTime(2062, 1, 1), new DateTime(2062, 12, 31), 4);
-            accounting.Wirtschaftsjahr("2063", new DateTime(2063, 1, 1), new DateTime(2063, 12, 31), 4);
-            accounting.Buchung("2062", "8400", new DateTime(2062, 6, 30), "1", "EUR", "1200", 90000m, "H", "DE");
-            accounting.Buchung("2063", "8400", new DateTime(2063, 6, 30), "1", "EUR", "1200", 120000m, "H", "DE");
-            accounting.Buchung("2063", "4120", new DateTime(2063, 7, 31), "2", "EUR", "1200", 30000m, "S", "DE");
-            var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
-            foreach (int year in new[] { 2062, 2063 })
-            {
-                int from = year * 10000 + 101, to = year * 10000 + 1231;
-                if (!periods.ExistPeriod(0, from, to, 201))
-                    Assert.Equal(0, periods.CreatePeriodInWinPart(from, to, 201, 0, "Plan " + year, 1));
-            }
-        }
-
         [Fact]
         public void ZgvWizardWritesTheXbrlFileOfTheChosenYearsAndKeepsTheDialogData()
         {
-            Periods();
+            WizardYears.PlanPeriods(shell);
             var item = shell.GetWorkItem<WorkItem>(Id);
             IAsyncResult running = shell.Start(() => item.Run());
             Form wizard = shell.WaitForFormWith("lstSteps", running);
@@ -58,7 +38,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 ShellFixture.Find<TextBox>(wizard, "txtMitgliedsnummer").Text = "M-4711";
                 ShellFixture.Find<ComboBox>(wizard, "cmbVerbund").SelectedIndex = 3;
                 next.PerformClick();
-                ShellFixture.Find<ComboBox>(wizard, "cmbBilanzstatus").SelectedIndex = 1;
+                ComboBox period = ShellFixture.Find<ComboBox>(wizard, "cmbZeitraum");
+                period.SelectedIndex = period.Items.Cast<object>().Select(p => p.ToString()).ToList().FindIndex(p => p.EndsWith("Plan 2063", StringComparison.Ordinal));
                 ShellFixture.Find<NumericUpDown>(wizard, "numVorjahre").Value = 1;
                 next.PerformClick();
                 ShellFixture.Find<RadioButton>(wizard, "rbBetreuerDaten").Checked = true;

@@ -21,8 +21,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
     [Service(typeof(IAnseFileService))]
     public class AnseFileService : IAnseFileService
     {
-        /// <summary>The list of an assistant's stored documents that the browsing step leaves in its working folder.</summary>
-        public const string BrowseListFileName = "Dateiliste.txt";
+        /// <summary>The browse list of an assistant's stored documents (see <see cref="PrepareAssistentenBrowsing"/>).</summary>
+        public string BrowseListFile(Assistent assistent)
+        {
+            return Path.Combine(GetRaltevanPath((int)RaltevanPath.ArchiveTemp), "Dateiliste" + ((int)assistent).ToString(CultureInfo.InvariantCulture) + ".txt");
+        }
 
         private const string StoreFileName = "Dateien.xml";
         internal static readonly object Sync = new object();
@@ -49,21 +52,54 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         }
 
         /// <summary>
-        /// Removes the working copies of the assistant's folder (in the shared output and temp folders its files only;
-        /// the sub folders of the other assistants stay).
+        /// Removes the working copies of the assistant's folder: its own folder is emptied with its sub folders; in the
+        /// shared output and temp folders only the assistant's stored documents (of the case, where one is given) and
+        /// the files packed in them go.
         /// </summary>
         public void DeleteAllEntries(Assistent assistent, int fallnummer = 0)
         {
             string folder = WorkingFolder(assistent, OfficeFileKennung.None, fallnummer);
-            DeleteFiles(folder, name => true);
-            // An assistant's own folder goes with its sub folders (e.g. the rating folder's documents).
-            if (Directory.Exists(folder) && !IsSharedFolder(folder))
+            if (!Directory.Exists(folder))
             {
+                return;
+            }
+            if (!IsSharedFolder(folder))
+            {
+                DeleteFiles(folder, name => true);
                 foreach (string sub in Directory.GetDirectories(folder))
                 {
                     Directory.Delete(sub, true);
                 }
+                return;
             }
+            var names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            lock (Sync)
+            {
+                foreach (DataRow row in ReadStore().Tables[0].Rows)
+                {
+                    if ((int)row["Assistent"] != (int)StoreAssistent(assistent) || (fallnummer > 0 && (int)row["Fallnummer"] != fallnummer))
+                    {
+                        continue;
+                    }
+                    string name = (string)row["Dateiname"];
+                    names.Add(name);
+                    string content = ContentFile((int)row["Id"]);
+                    if (name.EndsWith(".zip", StringComparison.OrdinalIgnoreCase) && File.Exists(content))
+                    {
+                        using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(content))
+                        {
+                            foreach (ICSharpCode.SharpZipLib.Zip.ZipEntry entry in zip)
+                            {
+                                if (entry.IsFile)
+                                {
+                                    names.Add(Path.GetFileName(entry.Name));
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            DeleteFiles(folder, names.Contains);
         }
 
         /// <summary>The output and the temp folder hold the folders of the other assistants.</summary>
@@ -89,7 +125,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
         /// <summary>
         /// The assistant's stored documents (of the case, where one is given), also written as file descriptions
-        /// ("?"-separated) to <see cref="BrowseListFileName"/> in its working folder for the Office side to choose from.
+        /// ("?"-separated) to the browse list "Dateiliste&lt;assistant number&gt;.txt" in the temp folder for the Office side
+        /// to choose from (not in the working folder, whose content is packed as a whole by some assistants).
         /// </summary>
         public IList<IAnseFileData> PrepareAssistentenBrowsing(Assistent assistent, bool returnList = true, int fallnummer = 0)
         {
@@ -101,14 +138,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                     .Where(r => (int)r["Assistent"] == (int)StoreAssistent(assistent) && (fallnummer <= 0 || (int)r["Fallnummer"] == fallnummer))
                     .OrderBy(r => (int)r["Id"]).ToList();
             }
-            string folder = WorkingFolder(assistent, OfficeFileKennung.None, fallnummer);
-            Directory.CreateDirectory(folder);
             var list = new StringBuilder();
             foreach (DataRow row in rows)
             {
                 list.Append(FileInfosOf(row)).Append('?');
             }
-            File.WriteAllText(Path.Combine(folder, BrowseListFileName), list.ToString(), Encoding.UTF8);
+            File.WriteAllText(BrowseListFile(assistent), list.ToString(), Encoding.UTF8);
             return returnList ? rows.Select(ToData).ToList() : null;
         }
 
