@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Linq;
 
 using Torderel.Framework.Collections;
+using Torderel.Framework.ConfigurationModel;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.Messages;
 using Torderel.Framework.PlugInModel;
@@ -31,6 +32,8 @@ namespace Torderel.Framework.Windows.Forms.Messages
 		private readonly List<string> turnedOffMessages = new List<string>();
 		private readonly Dictionary<string, IMessageObject> cache = new Dictionary<string, IMessageObject>();
 		private IMessageListener defaultListener;
+		private MessageManagerSetup setup;
+		private bool setupApplied;
 
 		public MessageManager()
 		{
@@ -40,6 +43,17 @@ namespace Torderel.Framework.Windows.Forms.Messages
 		/// <summary>The work item the manager serves (the root work item); listeners and providers are built in it.</summary>
 		[ServiceDependency(Required = false)]
 		public WorkItem WorkItem { get; set; }
+
+		/// <summary>
+		/// The configured message providers (section Torderel.Framework.Messages.MessageManagerSetup); they are built
+		/// at the first message asked for, when the work item and its type catalog are there.
+		/// </summary>
+		[ConfigurationDependency(typeof(MessageManagerSetup), NotPresentBehavior = NotPresentBehavior.Skip)]
+		public MessageManagerSetup Setup
+		{
+			get { return this.setup; }
+			set { this.setup = value; }
+		}
 
 		public bool UseCache { get; set; }
 
@@ -176,9 +190,23 @@ namespace Torderel.Framework.Windows.Forms.Messages
 			Guard.ArgumentNotNull(providerType, "providerType");
 			Guard.TypeIsAssignableFromType(typeof(IMessageProvider), providerType, "providerType");
 
-			var provider = WorkItem != null
-				? (IMessageProvider)WorkItem.Items.AddNew(providerType, key)
-				: (IMessageProvider)Activator.CreateInstance(providerType);
+			IMessageProvider provider;
+			if (providerType.GetConstructor(new[] { typeof(string), typeof(IDictionary<string, object>) }) != null)
+			{
+				// a provider built from its key and custom parameters (MessageProviderCustomParameterKeys)
+				provider = (IMessageProvider)Activator.CreateInstance(providerType, key, parameters ?? new Dictionary<string, object>());
+				if (WorkItem != null)
+				{
+					WorkItem.Items.Add(provider, key);
+				}
+			}
+			else
+			{
+				provider = WorkItem != null
+					? (IMessageProvider)WorkItem.Items.AddNew(providerType, key)
+					: (IMessageProvider)Activator.CreateInstance(providerType);
+			}
+
 			AddMessageProvider(key ?? provider.Key, provider);
 			return provider;
 		}
@@ -277,6 +305,7 @@ namespace Torderel.Framework.Windows.Forms.Messages
 				return null;
 			}
 
+			ApplySetup();
 			IMessageObject message = null;
 			if (messageId != null && UseCache && this.cache.TryGetValue(messageId, out IMessageObject cached))
 			{
@@ -558,6 +587,20 @@ namespace Torderel.Framework.Windows.Forms.Messages
 			}
 
 			return found;
+		}
+
+		private void ApplySetup()
+		{
+			if (this.setupApplied || this.setup == null)
+			{
+				return;
+			}
+
+			this.setupApplied = true;
+			foreach (MessageProviderSetup provider in this.setup.MessageProviders)
+			{
+				AddNewMessageProvider(provider.Key, provider.TypeKeyRef, provider.CustomParameters);
+			}
 		}
 
 		private Type ResolveType(string typeKeyRef)
