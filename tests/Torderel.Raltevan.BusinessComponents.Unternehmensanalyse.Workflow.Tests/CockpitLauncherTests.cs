@@ -49,7 +49,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             AppDomain domain = AppDomain.CreateDomain("launcher", null, new AppDomainSetup { ApplicationBase = program, ConfigurationFile = config });
             try
             {
-                var launcher = (LauncherShell)domain.CreateInstanceFromAndUnwrap(typeof(LauncherShell).Assembly.Location, typeof(LauncherShell).FullName);
+                // a copy of this assembly: Mono shares an assembly's resolved references between the domains that load it from one path
+                string copy = Path.Combine(data, Path.GetFileName(typeof(LauncherShell).Assembly.Location));
+                foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "xunit.*.dll").Concat(new[] { typeof(LauncherShell).Assembly.Location }))
+                    File.Copy(file, Path.Combine(data, Path.GetFileName(file)), true);
+                var launcher = (LauncherShell)domain.CreateInstanceFromAndUnwrap(copy, typeof(LauncherShell).FullName);
                 launcher.Start();
                 IList<string> messages = launcher.FileTheCockpit("Analysecockpit 2044");
                 launcher.Close();
