@@ -195,5 +195,48 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             var files = shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
             Assert.Contains(files.PrepareAssistentenBrowsing(Assistent.UREP_ANSE), file => file.Dateiname == "Urep2051.docx");
         }
+
+        [Fact]
+        public void UrepWizardFinishesOnAnExistingReportOnlyWithExactlyOneChosen()
+        {
+            Periods2050And2051();
+            var files = shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
+            string folder = files.GetRaltevanPath(5);
+            Directory.CreateDirectory(Path.Combine(folder, "UReport"));
+            File.WriteAllText(Path.Combine(folder, "UReport", "Bestand2052.docx"), "stored report");
+            Assert.True(files.WriteSingleFileToDb(Assistent.UREP_ANSE, "0;0;" + (int)OfficeFileKennung.UREPVORLAGE + ";-1;1;20520101;1200;docx;Bestand2052.docx",
+                OfficeFileKennung.UREPVORLAGE, string.Empty, 0, true));
+
+            var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.UrepWizardWorkItem");
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form wizard = shell.WaitForFormWith("lstSteps", running);
+            shell.Finish(shell.Start(() =>
+            {
+                ShellFixture.Find<RadioButton>(wizard, "rbVorhanden").Checked = true;
+                Button next = ShellFixture.Find<Button>(wizard, "btnNext");
+                next.PerformClick();
+                next.PerformClick();   // the existing reports
+                Assert.Contains("Bestand2052", ShellFixture.Find<CheckedListBox>(wizard, "lstBerichte").Items.Cast<string>());
+            }));
+            // none chosen: a message, the wizard stays
+            IAsyncResult finishing = shell.Start(() => ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick());
+            Form message = shell.WaitForNewForm(finishing, wizard);
+            shell.OnUi(() => message.Close());
+            shell.Finish(finishing);
+            Assert.True(shell.OnUi(() => wizard.Visible));
+
+            File.Delete(Path.Combine(folder, "UReport", "Bestand2052.docx"));
+            shell.Finish(shell.Start(() =>
+            {
+                CheckedListBox reports = ShellFixture.Find<CheckedListBox>(wizard, "lstBerichte");
+                reports.SetItemChecked(reports.Items.IndexOf("Bestand2052"), true);
+                ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
+            }));
+            shell.Finish(running);
+
+            Assert.Equal("1", shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.UrepWizardReturnCode"]));
+            // the stored report is back in the working folder for its layout
+            Assert.Equal("stored report", File.ReadAllText(Path.Combine(folder, "UReport", "Bestand2052.docx")));
+        }
     }
 }
