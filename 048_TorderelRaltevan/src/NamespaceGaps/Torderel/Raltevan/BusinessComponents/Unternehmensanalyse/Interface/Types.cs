@@ -164,34 +164,40 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     int ErrorNumberPlanPrognoseUpdate { get; set; }
     string AnseInstallationPath { get; set; }
   }
+  /// <summary>
+  /// The documents of the "delete documents" dialog, one table per tab (0 presentations ... 11 others): columns
+  /// Col_1 name, Col_2 date, Col_3 stored id (-1 a file only), Col_4 case, Col_Selected (1 marked), Col_6 kind,
+  /// Col_7 stored file name, Col_8 Office variant.
+  /// </summary>
   public interface IDocsDeleteDlgService
   {
-    dynamic GetRaltevanAusgabePath(params dynamic[] args);
-    dynamic IsFileLocked(params dynamic[] args);
-    dynamic DeleteFilesInFolder(params dynamic[] args);
-    dynamic GetDocuments(params dynamic[] args);
-    dynamic GetRaltevanTempDocDeletePath(params dynamic[] args);
-    dynamic DeleteDocuments(params dynamic[] args);
+    string GetRaltevanAusgabePath();
+    int IsFileLocked(System.IO.FileInfo file);
+    void DeleteFilesInFolder();
+    System.Data.DataTable GetDocuments(int tab);
+    string GetRaltevanTempDocDeletePath();
+    int DeleteDocuments(System.Data.DataTable documents, int tab, bool deleteFromFileSystem);
   }
+  /// <summary>The question catalogue of a company (zmsd id) in a case: the catalogue per view with its answers, the tabs, the working folders.</summary>
   public interface IDrsLightAllData
   {
-    dynamic ListTabsTableInfo { get; set; }
-    dynamic ErmittleTabenForTreeItem(params dynamic[] args);
-    dynamic DictCalcRootItem { get; set; }
-    dynamic SichtweiseStart { get; set; }
-    dynamic ResourceNotAnswered { get; set; }
-    dynamic ResourceTextEigen { get; set; }
-    dynamic ResourceTextBerater { get; set; }
-    dynamic ResourceTextFremd { get; set; }
-    dynamic RaltevanTempOpenDocsPath210 { get; set; }
-    dynamic RaltevanTempAusgabePath210 { get; set; }
-    dynamic ZmsdId { get; set; }
-    dynamic Fallnummer { get; set; }
-    dynamic EnvironmentApplicationDataRaltevanFolder { get; set; }
-    dynamic CompPath210 { get; set; }
-    dynamic DictUserStartTaben { get; set; }
-    dynamic RaltevanAusgabePath { get; set; }
-    dynamic RaltevanTempPath { get; set; }
+    System.Collections.Generic.IList<ITabsTableInfos> ListTabsTableInfo { get; set; }
+    void ErmittleTabenForTreeItem(int knotenId, System.Collections.Generic.IList<ITabsTableInfos> tabs);
+    System.Collections.Generic.IDictionary<short, IFragenIdHierarchie> DictCalcRootItem { get; set; }
+    Sichtweisen SichtweiseStart { get; set; }
+    string ResourceNotAnswered { get; set; }
+    string ResourceTextEigen { get; set; }
+    string ResourceTextBerater { get; set; }
+    string ResourceTextFremd { get; set; }
+    string RaltevanTempOpenDocsPath210 { get; set; }
+    string RaltevanTempAusgabePath210 { get; set; }
+    int ZmsdId { get; set; }
+    int Fallnummer { get; set; }
+    string EnvironmentApplicationDataRaltevanFolder { get; set; }
+    string CompPath210 { get; set; }
+    System.Collections.Generic.IDictionary<int, short> DictUserStartTaben { get; set; }
+    string RaltevanAusgabePath { get; set; }
+    string RaltevanTempPath { get; set; }
   }
   /// <summary>
   /// The success comparison over time (Erfolgszeitvergleich): the income statement of the analysis' periods side by
@@ -245,35 +251,43 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     /// <summary>Creates the case; returns an error text, empty when the case was created.</summary>
     string ResultsToWin(int bilanzjahr, int mandant, int klient, string klientName);
   }
+  /// <summary>A question (or group) of the catalogue with its answer in one view: grade and texts; the children below it.</summary>
   public interface IFragenIdHierarchie
   {
-    dynamic Note { get; set; }
-    dynamic ErlaeuterungsText { get; set; }
-    dynamic BegruendungText { get; set; }
-    dynamic MassnahmeText { get; set; }
-    dynamic FragenId { get; set; }
-    dynamic Children { get; set; }
-    dynamic Texte { get; set; }
+    decimal? Note { get; set; }
+    string ErlaeuterungsText { get; set; }
+    string BegruendungText { get; set; }
+    string MassnahmeText { get; set; }
+    string FragenId { get; set; }
+    System.Collections.Generic.IList<IFragenIdHierarchie> Children { get; set; }
+    string Texte { get; set; }
+    IFragenIdHierarchie FindItemByFragenid(string fragenId);
   }
+  /// <summary>The mode of the message window (with a choice or not) and the choice it was closed with.</summary>
   public interface IHtmlErrorMsgService
   {
-    dynamic SetDlgCloseResult(params dynamic[] args);
-    dynamic GetDlgAuswahl(params dynamic[] args);
+    void SetDlgCloseResult(int closeResult);
+    int GetDlgAuswahl();
   }
+  /// <summary>
+  /// The individual analysis' settings (columns with their periods) of the case and its templates (Vorlagen). A
+  /// settings string is "T0 year,template name|;;;|" and per column "Berater,Mandant,Vergleichsart,from,to,HiLoKey,
+  /// compare from,compare to,compare HiLoKey,percent basis,trend periods (from|to|HiLoKey@...) or -1;".
+  /// </summary>
   public interface IIndivHtmlService
   {
-    dynamic SaveSettings(params dynamic[] args);
-    dynamic GetDbEinstellungen(params dynamic[] args);
-    dynamic GetAllVorlagenNames(params dynamic[] args);
-    dynamic GetProzentBasisValue(params dynamic[] args);
-    dynamic GetMandantValue(params dynamic[] args);
-    dynamic GetBmIdFromBeraterMandant(params dynamic[] args);
-    dynamic RefSysDelete(params dynamic[] args);
-    dynamic ImportVorlage(params dynamic[] args);
-    dynamic GetVorlageDbEinstellung(params dynamic[] args);
-    dynamic RenameVorlage(params dynamic[] args);
-    dynamic DeleteVorlage(params dynamic[] args);
-    dynamic CheckVorlagenUebernahme(params dynamic[] args);
+    void SaveSettings(string settings);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IIndivSettings> GetDbEinstellungen();
+    System.Data.DataTable GetAllVorlagenNames();
+    string GetProzentBasisValue(string nummer);
+    string GetMandantValue(string mandantenTransferInfo);
+    int GetBmIdFromBeraterMandant(int berater, int mandant);
+    void RefSysDelete();
+    bool ImportVorlage(string settings);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IIndivSettings> GetVorlageDbEinstellung(int fallId, bool preview);
+    bool RenameVorlage(string fallIdAndName);
+    bool DeleteVorlage(string fallId);
+    bool CheckVorlagenUebernahme(IIndivSettings settings);
   }
   /// <summary>The months of the stored periods, offered for an individual column's own choice of periods.</summary>
   public interface IIndivPeriodChoosingService
@@ -360,14 +374,34 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Data.DataSet> GetAllReports(int auswertungsart, int excel);
     void ResultsToWin(string results);
   }
+  /// <summary>A tab of the question catalogue: its kind, rank, question and (for a question) the question's description and answer grades.</summary>
   public interface ITabsTableInfos
   {
-    dynamic ActChoosedSichtweiseQualitativ { get; set; }
-    dynamic KindOfTab { get; set; }
-    dynamic Rang { get; set; }
-    dynamic AusgabeChoosedRisks { get; set; }
-    dynamic FragenId { get; set; }
-    dynamic QualitativInfos { get; set; }
+    short ActChoosedSichtweiseQualitativ { get; set; }
+    TabenArten KindOfTab { get; set; }
+    int Rang { get; set; }
+    short AusgabeChoosedRisks { get; set; }
+    string FragenId { get; set; }
+    IQualitativInfos QualitativInfos { get; set; }
+  }
+  /// <summary>The description of a qualitative question and its answer grades (index = grade).</summary>
+  public interface IQualitativInfos
+  {
+    string DimensionText { get; set; }
+    string BereichText { get; set; }
+    string RisikoText { get; set; }
+    string IndikatorText { get; set; }
+    string FrageText { get; set; }
+    string Hypothese { get; set; }
+    int Abstufungen { get; set; }
+    string Bezug { get; set; }
+    System.Collections.Generic.IList<IQualityRadioValue> ListQualityRadioValues { get; set; }
+  }
+  /// <summary>An answer grade: short and long text.</summary>
+  public interface IQualityRadioValue
+  {
+    string KurzText { get; set; }
+    string LangText { get; set; }
   }
   /// <summary>The reports wizard's data set (the existing reports, periods, choice, templates, chapters) and the report it writes.</summary>
   public interface IWizardBerichteService
@@ -378,58 +412,81 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     void UpdatePeriods(System.Data.DataSet dataSet);
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string filename);
   }
+  /// <summary>
+  /// The PowerPoint wizard's data: table 0 the stored reports (Col_Selected, Dateiname, Referenzposition, OfficeVariante),
+  /// table 1 the balance sheets (BranchenbrBilanzen), table 2 the variables (BranchenbrVariablen), table 3 the employees of
+  /// up to five years (BranchenbrMitarbeiter), table 4 the HGB template (DbTableHgbMidiasAttributes: [0] name, [1] folder,
+  /// [3] file, [8] the presentation's name).
+  /// </summary>
   public interface IWizardPowerPointService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic SetCancelValueForWizardPages(params dynamic[] args);
-    dynamic SwitchHgbMidiasPeriods(params dynamic[] args);
-    dynamic GetEmployeesFromDatenbank(params dynamic[] args);
-    dynamic WriteRefSysInfosForHgbPresentation(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> storedReports);
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    void SetCancelValueForWizardPages();
+    void SwitchHgbMidiasPeriods(System.Data.DataSet dataSet);
+    void GetEmployeesFromDatenbank(System.Data.DataSet dataSet);
+    void WriteRefSysInfosForHgbPresentation(IAnseRefSysCalcService refSysCalcService, System.Data.DataSet dataSet);
+    /// <summary>Keeps the employees; unless cancel, writes the presentation and hands back its file store description (or a stored report's name).</summary>
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string logFilename);
   }
+  /// <summary>
+  /// The rating report wizard's data (table 0 the stored reports, 1 the balance sheets of the case, 2 the one row of
+  /// entries, 3 the bank, 4 the five years with their employees), its checks, the data preview and the XBRL upload.
+  /// </summary>
   public interface IWizardRatRepService
   {
-    dynamic CheckBranche(params dynamic[] args);
-    dynamic SetCancelValueForWizardPages(params dynamic[] args);
-    dynamic GetEmployeesFromDatenbank(params dynamic[] args);
-    dynamic FillRatRepUploadedYear(params dynamic[] args);
-    dynamic CalcYears(params dynamic[] args);
-    dynamic CheckXmlOnError(params dynamic[] args);
-    dynamic GetDefaultnameRatingreport(params dynamic[] args);
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic GetProtocolPeriods(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
-    dynamic UploadXbrl(params dynamic[] args);
+    RatingServiceReturnValue CheckBranche(string branche);
+    void SetCancelValueForWizardPages();
+    void GetEmployeesFromDatenbank(System.Data.DataSet dataSet);
+    void FillRatRepUploadedYear(System.Data.DataSet dataSet);
+    string CalcYears(System.Data.DataSet dataSet);
+    int CheckXmlOnError();
+    string GetDefaultnameRatingreport();
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> browsedFiles);
+    string GetProtocolPeriods(System.Data.DataSet dataSet);
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    string UploadXbrl();
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, bool cancel, out string anseDbKey);
   }
+  /// <summary>
+  /// The SimTool wizard's data: table 0 the stored simulations (Col_Selected, Dateiname, Referenzposition, OfficeVariante),
+  /// table 1 the periods (text, from, to, HiLoKey; newest first), table 2 one row: [0] choice (1 new simulation, 2 a stored
+  /// one, 3 comparison), [1] check code of the choice (0 fine), [2] number of stored simulations, [3] the period (row of
+  /// table 1, -1 none), [4] years before, [5] status, [6] the new simulation's name; table 3 the stored simulations to compare with.
+  /// </summary>
   public interface IWizardSimToolService
   {
-    dynamic InitValues(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic UpdatePeriods(params dynamic[] args);
+    void InitValues();
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> storedFiles);
+    void UpdatePeriods(System.Data.DataSet dataSet);
+    /// <summary>Writes a new simulation (or takes the chosen one) and hands back the file store's description or name of it.</summary>
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string path);
   }
+  /// <summary>
+  /// The strengths/weaknesses analysis (DRS light) and its question catalogue (component W0000210): the chosen view
+  /// (Sichtweise) per case and company (zmsd id), the answers per catalogue node, the files attached to questions,
+  /// the catalogue data the question catalogue shows and puts into Word.
+  /// </summary>
   public interface IWizardStarkSchwachService
   {
-    dynamic DeleteCompleteStarkSchwachDataForFall(params dynamic[] args);
-    dynamic GetSichtweiseFromDb(params dynamic[] args);
-    dynamic TransformAccessToMsSql(params dynamic[] args);
-    dynamic WriteSichtweiseToDb(params dynamic[] args);
-    dynamic GetValuesForWizardPages(params dynamic[] args);
-    dynamic CopyOpenedDocs(params dynamic[] args);
-    dynamic WriteAllFilesFromDiscToDb(params dynamic[] args);
-    dynamic GetDatas(params dynamic[] args);
-    dynamic WriteFileInfoDataToDb(params dynamic[] args);
-    dynamic DeleteDrsFallDataSichtFile(params dynamic[] args);
-    dynamic GetFileDataFromDb(params dynamic[] args);
-    dynamic ReadAllFilesFromDbToDisc(params dynamic[] args);
-    dynamic WriteDataToDb(params dynamic[] args);
-    dynamic GetKopfFussValues(params dynamic[] args);
-    dynamic GetKopfDotPfade(params dynamic[] args);
-    dynamic GetAusgabePath(params dynamic[] args);
+    void DeleteCompleteStarkSchwachDataForFall(int fallnummer);
+    short GetSichtweiseFromDb(int fallnummer, int zmsdId);
+    bool TransformAccessToMsSql(int fallnummer, int zmsdId, short sichtweiseAlt, string quellVerzeichnis);
+    bool WriteSichtweiseToDb(int fallnummer, int zmsdId, short sichtweise);
+    System.Data.DataSet GetValuesForWizardPages(System.Collections.Generic.IList<IAnseFileData> browsedFiles, int sichtweise);
+    System.Collections.Generic.IList<string> CopyOpenedDocs(string openDocsPath, string ausgabePath, System.Collections.Generic.IList<string> filesToRestore);
+    bool WriteAllFilesFromDiscToDb(int fallnummer, int zmsdId, string zipFile, Sichtweisen sichtweise);
+    IDrsLightAllData GetDatas(int zmsdId, int knotenId, string progPath);
+    int WriteFileInfoDataToDb(int fallnummer, int zmsdId, string fragenId, Sichtweisen sichtweise, int refId, string ausgabePath, System.Data.DataTable files);
+    void DeleteDrsFallDataSichtFile(int zmsdId, int fallnummer, Sichtweisen sichtweise);
+    System.Collections.Generic.IList<string> GetFileDataFromDb(int knotenId);
+    bool ReadAllFilesFromDbToDisc(int fallnummer, int zmsdId, Sichtweisen sichtweise, string ausgabePath);
+    void WriteDataToDb(int fallnummer, int zmsdId, int knotenId, string calcValue, string calcValue2, short sichtweise, short actCalc);
+    string GetKopfFussValues();
+    System.Collections.Generic.IList<string> GetKopfDotPfade();
+    string GetAusgabePath();
     bool SetValuesFromWizardPages(System.Data.DataSet dataSet, out string validationMessage);
   }
   /// <summary>The company report (Urep) wizard's data set (existing reports, periods, settings, templates) and the report it writes.</summary>
@@ -444,7 +501,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
   }
   /// <summary>
   /// The Zgv wizard's data (annual figures as XBRL to a rating group's data centre): table 0 the periods (newest first:
-  /// [0] chosen 1|0, [1] text, [2] from, [3] to as yyyyMMdd, [4] HiLoKey); table 1 one row: [0] status, [1] years before,
+  /// [0] chosen 1|0, [1] text, [2] from, [3] to as yyyyMMdd, [4] HiLoKey); table 1 one row: [0] the chosen period (row of table 0, -1 none), [1] years before,
   /// [2] client, [3] street, [4] company name, [5] town, [6] postcode, [7] the data view (HTML), [8] the XBRL file name,
   /// [9] whose office data (KanzleiDatenSelect); table 2 the group data (DbTabelConstants.MdtZgvColNames[1..]: member
   /// number, group 1..5 as Int16); table 3 the office data (MdtAllgZgvColNames: advisor number, name, street, town, postcode).
