@@ -31,8 +31,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             return shell.OnUi(() => !form.IsDisposed && form.Visible);
         }
 
-        [Fact]
-        public void StandardReportDialogWritesTheChosenReports()
+        /// <summary>The accounting of 2052 (turnover 80.000, personnel 20.000) and its period in the case store.</summary>
+        private void Period2052()
         {
             string irw = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
             if (Directory.Exists(irw)) Directory.Delete(irw, true);
@@ -41,28 +41,43 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             accounting.Buchung("2052", "8400", new DateTime(2052, 3, 31), "1", "EUR", "1200", 80000m, "H", "DE");
             accounting.Buchung("2052", "4120", new DateTime(2052, 5, 31), "2", "EUR", "1200", 20000m, "S", "DE");
             var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
-            periods.CreatePeriodInWinPart(20520101, 20521231, 101, 0, "Ist 2052", 1);
-            // evaluation mask 6002 is the kind 2
-            string docx = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Standardberichte_2.docx");
-            if (File.Exists(docx)) File.Delete(docx);
+            if (!periods.ExistPeriod(0, 20520101, 20521231, 101)) periods.CreatePeriodInWinPart(20520101, 20521231, 101, 0, "Ist 2052", 1);
+        }
 
+        /// <summary>Runs the standard report dialog on the settings, keeps the named reports chosen and confirms.</summary>
+        private void StandardReports(string settings, bool manual, params string[] chosen)
+        {
             var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.StdReportDlgWorkItem");
             shell.OnUi(() =>
             {
-                item.State["Torderel.Raltevan.ApplicationComponents.Anse.ReportChooseDlgSettings"] = "6002;0";
+                item.State["Torderel.Raltevan.ApplicationComponents.Anse.ReportChooseDlgSettings"] = settings;
                 item.Run();
             });
             Form dialog = DialogWith("lstBerichte");
             shell.OnUi(() =>
             {
                 CheckedListBox reports = ShellFixture.Find<CheckedListBox>(dialog, "lstBerichte");
-                reports.SetItemChecked(reports.Items.IndexOf("Zeiträume"), false);
-                ShellFixture.Find<CheckBox>(dialog, "chkManuell").Checked = true;
+                for (int i = 0; i < reports.Items.Count; i++)
+                {
+                    reports.SetItemChecked(i, chosen.Contains((string)reports.Items[i]));
+                }
+                ShellFixture.Find<CheckBox>(dialog, "chkManuell").Checked = manual;
                 ShellFixture.Find<Button>(dialog, "btnOk").PerformClick();
             });
-
             Assert.False(Shown(dialog));
             Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
+        }
+
+        [Fact]
+        public void StandardReportDialogWritesTheChosenReports()
+        {
+            Period2052();
+            // evaluation mask 6002 is the kind 2
+            string docx = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Standardberichte_2.docx");
+            if (File.Exists(docx)) File.Delete(docx);
+
+            StandardReports("6002;0", true, "Ertragslage", "Kennzahlen");
+
             using (WordprocessingDocument document = WordprocessingDocument.Open(docx, false))
             {
                 var paragraphs = document.MainDocumentPart.Document.Body.Descendants<DocumentFormat.OpenXml.Wordprocessing.Paragraph>().Select(p => p.InnerText).ToList();
@@ -73,6 +88,39 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 string text = document.MainDocumentPart.Document.Body.InnerText;
                 Assert.Contains("Betriebsergebnis", text);
                 Assert.Contains("60.000,00", text);
+            }
+        }
+
+        [Fact]
+        public void StandardReportsToExcelGoIntoTheClientsStoredWorkbookSheetBySheet()
+        {
+            Period2052();
+            StandardReports("6006;1", false, "Ertragslage");
+            StandardReports("6006;1", false, "Kennzahlen");
+
+            // the workbook is kept zipped in the file store: unpacked by the program's compression service
+            var files = shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
+            Assert.Single(files.ReadFromDb(Assistent.Kundenkontakte, "AnseExcel.zip", OfficeFileKennung.KundenkontakteExcel));
+            string unpacked = Path.Combine(Path.GetTempPath(), "anse-excel-" + Guid.NewGuid().ToString("N"));
+            var compression = shell.OnUi(() => shell.Root.Services.Get<Torderel.Framework.Compression.ICompressionService>());
+            compression.OpenDiskArchive(Path.Combine(files.GetRaltevanPath(5), "AnseExcel.zip")).ExtractTo(unpacked, null, null);
+            try
+            {
+                using (var workbook = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(Path.Combine(unpacked, "Anse.xlsx"), false))
+                {
+                    var sheets = workbook.WorkbookPart.Workbook.Descendants<DocumentFormat.OpenXml.Spreadsheet.Sheet>().ToList();
+                    Assert.Equal(new[] { "Ertragslage", "Kennzahlen" }, sheets.Select(sheet => sheet.Name.Value));
+                    var rows = ((DocumentFormat.OpenXml.Packaging.WorksheetPart)workbook.WorkbookPart.GetPartById(sheets[0].Id)).Worksheet
+                        .Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>().Select(row => row.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(cell => cell.InnerText).ToList()).ToList();
+                    int column = rows[0].IndexOf("01.01.2052 - 31.12.2052");
+                    decimal Value(string name) => decimal.Parse(rows.Single(row => row[0] == name)[column], System.Globalization.CultureInfo.InvariantCulture);
+                    Assert.Equal(80000m, Value("Umsatzerlöse"));
+                    Assert.Equal(60000m, Value("Betriebsergebnis"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(unpacked, true);
             }
         }
 

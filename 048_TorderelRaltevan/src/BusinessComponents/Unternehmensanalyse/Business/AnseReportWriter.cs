@@ -132,22 +132,16 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                 var content = new List<OpenXmlElement> { Paragraph(title, true) };
                 content.AddRange(lines.Where(line => !string.IsNullOrEmpty(line)).Select(line => Paragraph(line, false)));
 
-                var values = periods.Select(period => XbrlExportService.Sum((int)period["DateFrom"], (int)period["DateTo"])).ToList();
-                var headings = new[] { string.Empty }.Concat(periods.Select(period => period["Von"] + " - " + period["Bis"])).ToList();
                 foreach (string chapter in chapters.Distinct().Where(Chapters.Contains))
                 {
                     content.Add(Paragraph(chapter, true));
-                    switch (chapter)
+                    if (chapter == ChapterZeitraeume)
                     {
-                        case ChapterErtragslage:
-                            content.Add(Ertragslage(headings, values));
-                            break;
-                        case ChapterKennzahlen:
-                            content.Add(Kennzahlen(headings, values));
-                            break;
-                        default:
-                            content.AddRange(periods.Select(period => Paragraph((period["Von"] + " - " + period["Bis"] + "  " + period["Bezeichnung"]).TrimEnd(), false)));
-                            break;
+                        content.AddRange(periods.Select(period => Paragraph((period["Von"] + " - " + period["Bis"] + "  " + period["Bezeichnung"]).TrimEnd(), false)));
+                    }
+                    else
+                    {
+                        content.Add(TableOf(ChapterRows(chapter, periods)));
                     }
                 }
 
@@ -174,26 +168,53 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             }
         }
 
-        /// <summary>The income statement positions and the operating result (revenues less costs) a row each.</summary>
-        private static Table Ertragslage(IList<string> headings, IList<decimal[]> values)
+        /// <summary>
+        /// The table of a chapter: a heading row (empty, then "from - to" of each period), then a row a value: its name,
+        /// then its value of each period (decimal; null where there is none). Ertragslage: the income statement
+        /// positions and the operating result (revenues less costs); Kennzahlen: gross profit, personnel and return on
+        /// sales in % of the net sales; Zeiträume: a row a period ("from - to name").
+        /// </summary>
+        public static IList<object[]> ChapterRows(string chapter, IList<DataRow> periods)
         {
-            Table table = NewTable(headings);
-            for (int p = 0; p < XbrlExportService.Positions.Length; p++)
+            var rows = new List<object[]>();
+            if (chapter == ChapterZeitraeume)
             {
-                table.Append(Row(new[] { XbrlExportService.Positions[p].Text }.Concat(values.Select(v => Format(v[p])))));
+                rows.AddRange(periods.Select(period => new object[] { (period["Von"] + " - " + period["Bis"] + "  " + period["Bezeichnung"]).TrimEnd() }));
+                return rows;
             }
 
-            table.Append(Row(new[] { "Betriebsergebnis" }.Concat(values.Select(v => Format(Result(v))))));
-            return table;
+            var values = periods.Select(period => XbrlExportService.Sum((int)period["DateFrom"], (int)period["DateTo"])).ToList();
+            rows.Add(new object[] { string.Empty }.Concat(periods.Select(period => (object)(period["Von"] + " - " + period["Bis"]))).ToArray());
+            object[] Row(string name, Func<decimal[], decimal?> value) => new object[] { name }.Concat(values.Select(v => (object)value(v))).ToArray();
+            if (chapter == ChapterErtragslage)
+            {
+                for (int p = 0; p < XbrlExportService.Positions.Length; p++)
+                {
+                    int position = p;
+                    rows.Add(Row(XbrlExportService.Positions[p].Text, v => v[position]));
+                }
+                rows.Add(Row("Betriebsergebnis", v => Result(v)));
+            }
+            else if (chapter == ChapterKennzahlen)
+            {
+                rows.Add(Row("Rohertragsquote %", v => Quote(v[0] - v[2], v[0])));
+                rows.Add(Row("Personalaufwandsquote %", v => Quote(v[3], v[0])));
+                rows.Add(Row("Umsatzrendite %", v => Quote(Result(v), v[0])));
+            }
+            return rows;
         }
 
-        /// <summary>Gross profit, personnel and return on sales in % of the net sales ("-" without sales).</summary>
-        private static Table Kennzahlen(IList<string> headings, IList<decimal[]> values)
+        private static Table TableOf(IList<object[]> rows)
         {
-            Table table = NewTable(headings);
-            table.Append(Row(new[] { "Rohertragsquote %" }.Concat(values.Select(v => Quote(v[0] - v[2], v[0])))));
-            table.Append(Row(new[] { "Personalaufwandsquote %" }.Concat(values.Select(v => Quote(v[3], v[0])))));
-            table.Append(Row(new[] { "Umsatzrendite %" }.Concat(values.Select(v => Quote(Result(v), v[0])))));
+            var table = new Table(new TableProperties(new TableBorders(
+                new TopBorder { Val = BorderValues.Single, Size = 4 },
+                new BottomBorder { Val = BorderValues.Single, Size = 4 },
+                new InsideHorizontalBorder { Val = BorderValues.Single, Size = 4 },
+                new InsideVerticalBorder { Val = BorderValues.Single, Size = 4 })));
+            foreach (object[] row in rows)
+            {
+                table.Append(new TableRow(row.Select(cell => new TableCell(Paragraph(cell is decimal value ? Format(value) : cell as string ?? "-", false)))));
+            }
             return table;
         }
 
@@ -207,25 +228,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return result;
         }
 
-        private static string Quote(decimal part, decimal whole)
+        private static decimal? Quote(decimal part, decimal whole)
         {
-            return whole == 0m ? "-" : Format(Math.Round(part * 100m / whole, 2));
+            return whole == 0m ? (decimal?)null : Math.Round(part * 100m / whole, 2);
         }
 
         private static string Format(decimal value)
         {
             return value.ToString("N2", AmountCulture);
-        }
-
-        private static Table NewTable(IEnumerable<string> headings)
-        {
-            var table = new Table(new TableProperties(new TableBorders(
-                new TopBorder { Val = BorderValues.Single, Size = 4 },
-                new BottomBorder { Val = BorderValues.Single, Size = 4 },
-                new InsideHorizontalBorder { Val = BorderValues.Single, Size = 4 },
-                new InsideVerticalBorder { Val = BorderValues.Single, Size = 4 })));
-            table.Append(Row(headings));
-            return table;
         }
 
         private static Paragraph Paragraph(string text, bool bold)
@@ -239,9 +249,5 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return new Paragraph(run);
         }
 
-        private static TableRow Row(IEnumerable<string> cells)
-        {
-            return new TableRow(cells.Select(cell => new TableCell(Paragraph(cell, false))));
-        }
     }
 }

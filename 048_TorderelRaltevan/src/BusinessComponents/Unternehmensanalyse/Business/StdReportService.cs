@@ -13,11 +13,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
     /// <summary>
     /// The standard reports of the analysis: each chapter of the report writer (<see cref="AnseReportWriter.Chapters"/>)
     /// is a standard report with its number (1, 2, ...), offered for every evaluation kind. The chosen ones are written
-    /// on all periods of the case store as one Word document "Standardberichte_&lt;kind&gt;.docx" into the output folder.
+    /// on all periods of the case store as one Word document "Standardberichte_&lt;kind&gt;.docx" into the output folder,
+    /// or, with Excel chosen, as sheets of the client's workbook "Anse.xlsx" there.
     /// </summary>
     [Service(typeof(IStdReportService))]
     public class StdReportService : IStdReportService
     {
+        /// <summary>The client's Excel workbook in the output folder (the document management unpacks and stores it).</summary>
+        public const string ExcelWorkbook = "Anse.xlsx";
+
         /// <summary>Table 0: [0] name, [1] Col_Selected (1 chosen, all at first), [2] number; table 1: [0] add a manual document (false).</summary>
         public RaltevanServiceResultValueBase<DataSet> GetAllReports(int auswertungsart, int excel)
         {
@@ -37,7 +41,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
         /// <summary>
         /// Writes the chosen reports of "manual;excel;kind*number|name@number|name@...": their chapters on all periods,
-        /// with a section of its own text when a manual document is added. Nothing is written without a chosen report.
+        /// with a section of its own text when a manual document is added (Word); with Excel (1) a sheet a report.
+        /// Nothing is written without a chosen report.
         /// </summary>
         public void ResultsToWin(string results)
         {
@@ -62,6 +67,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             if (head[0] == "1")
             {
                 lines.Add("Eigener Text:");
+            }
+
+            if (head[1] == "1")
+            {
+                // into the client's workbook, which the document management put into the output folder
+                AnseExcelWriter.Write(Path.Combine(AnseReportWriter.OutputFolder(null), ExcelWorkbook), periods.Rows.Cast<DataRow>().ToList(), chapters);
+                return;
             }
 
             AnseReportWriter.Write(Path.Combine(AnseReportWriter.OutputFolder(null), "Standardberichte_" + head[2] + ".docx"), null, "Standardberichte", lines,
