@@ -14,7 +14,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
     /// The reports wizard's data and the report it writes. The data set:
     /// tables 0, 3, 4, 5 the documents to choose (0 the existing reports, 3 the program's templates, 4 the office's
     /// templates, 5 the client's templates): [0] name, [1] Col_Selected (1 chosen), [2] date, [3] time, [4] type,
-    /// [5] file name, [6] where it lies (Ablage);
+    /// [5] file name, [6] where it lies (Ablage), [7] Col_3 the file store's id (0 for a file outside it);
     /// table 1 the periods of the case store (<see cref="AnseReportWriter.PeriodTable"/>);
     /// table 2 one row: [0] main choice (1 new report, 2 existing report), [1] data state (0 usable, 1 no periods),
     /// [2] first and [3] last period (index into table 1, -1 none), [4] report name, [5] client, [6] title,
@@ -31,12 +31,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         public const string TemplateFolderSetting = "Torderel.Raltevan.Unternehmensanalyse.BerichtsvorlagenPath";
 
         private readonly IAnseFileService fileService;
+        private readonly IDocsDeleteDlgService docsService;
         private string klient = string.Empty;
 
         [InjectionConstructor]
-        public WizardBerichteService([ServiceDependency] IAnseFileService fileService)
+        public WizardBerichteService([ServiceDependency] IAnseFileService fileService, [ServiceDependency] IDocsDeleteDlgService docsService)
         {
             this.fileService = fileService;
+            this.docsService = docsService;
         }
 
         public void InitValues()
@@ -88,6 +90,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             {
                 chapters.Rows.Add(chapter, 1);
             }
+            // the stored documents' ids, by which the document management deletes them (its tabs 1 reports, 2 report templates)
+            StoreIds(reports, 1);
+            StoreIds(client, 2);
 
             auswahl.Rows.Add(1, 0, -1, -1, "Bericht", this.klient, "Bericht zur Unternehmensanalyse", string.Empty, 1, 0);
             UpdatePeriods(data);
@@ -225,6 +230,16 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return Path.IsPathRooted(folder) ? folder : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder);
         }
 
+        private void StoreIds(DataTable documents, int tab)
+        {
+            DataTable stored = this.docsService?.GetDocuments(tab);
+            foreach (DataRow row in documents.Rows)
+            {
+                DataRow match = stored?.Rows.Cast<DataRow>().FirstOrDefault(document => string.Equals(document["Col_1"] as string, (string)row[5], StringComparison.OrdinalIgnoreCase));
+                row["Col_3"] = match == null ? 0 : (int)match["Col_3"];
+            }
+        }
+
         private static DataRow Chosen(DataTable documents)
         {
             var chosen = documents.Rows.Cast<DataRow>().Where(row => (int)row[1] == 1).ToList();
@@ -240,6 +255,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             {
                 table.Columns.Add(column, typeof(string));
             }
+            table.Columns.Add("Col_3", typeof(int));
             return table;
         }
 
@@ -273,7 +289,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             table.Rows.Add(Path.GetFileNameWithoutExtension(fileName), 0,
                 written == DateTime.MinValue ? string.Empty : written.ToString("dd.MM.yyyy"),
                 written == DateTime.MinValue ? string.Empty : written.ToString("HH:mm"),
-                Path.GetExtension(fileName).TrimStart('.').ToLowerInvariant(), fileName, path);
+                Path.GetExtension(fileName).TrimStart('.').ToLowerInvariant(), fileName, path, 0);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 {
     /// <summary>
     /// The company report (Urep) wizard's data and the report it writes. The data set:
-    /// table 0 the existing reports (of the file store): [0] name (file name without extension), [1] Col_Selected, [2] date, [3] where it lies, [4] file name;
+    /// table 0 the existing reports (of the file store): [0] name (file name without extension), [1] Col_Selected, [2] date, [3] where it lies, [4] file name, [5] Col_3 the file store's id;
     /// table 1 the periods of the case store (<see cref="AnseReportWriter.PeriodTable"/>);
     /// table 2 one row (Int16 flags 1 yes / 0 no): [0] record, [1] cover page, [2] table of contents, [3] key figures,
     /// [4] threshold of a notable change in hundredths of a percent (int), [5] periods ascending (1) or descending,
@@ -31,12 +31,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
     {
         private const string SettingsKey = "Urep.Einstellungen";
         private readonly IAnseFileService fileService;
+        private readonly IDocsDeleteDlgService docsService;
         private DataRow fall;
 
         [InjectionConstructor]
-        public WizardUrepService([ServiceDependency] IAnseFileService fileService)
+        public WizardUrepService([ServiceDependency] IAnseFileService fileService, [ServiceDependency] IDocsDeleteDlgService docsService)
         {
             this.fileService = fileService;
+            this.docsService = docsService;
         }
 
         public void InitValues()
@@ -53,6 +55,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             reports.Columns.Add("Datum", typeof(string));
             reports.Columns.Add("Ablage", typeof(string));
             reports.Columns.Add("Dateiname", typeof(string));
+            reports.Columns.Add("Col_3", typeof(int));
             data.Tables.Add(AnseReportWriter.PeriodTable("Zeitraeume"));
             DataTable settings = data.Tables.Add("Einstellungen");
             var types = new Dictionary<int, Type> { { 4, typeof(int) }, { 21, typeof(int) } };
@@ -72,9 +75,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             templates.Columns.Add("Pfad", typeof(string));
 
             string folder = AnseReportWriter.OutputFolder("UReport");
+            DataTable stored = this.docsService?.GetDocuments(4);
             foreach (IAnseFileData file in anseFileData ?? new List<IAnseFileData>())
             {
-                AddReport(reports, file?.Dateiname, Path.Combine(folder, file?.Dateiname ?? string.Empty));
+                AddReport(reports, stored, file?.Dateiname, Path.Combine(folder, file?.Dateiname ?? string.Empty));
             }
             string office = this.fileService?.GetRaltevanPath(12);
             if (!string.IsNullOrEmpty(office) && Directory.Exists(office))
@@ -271,14 +275,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             }
         }
 
-        private static void AddReport(DataTable table, string fileName, string path)
+        private static void AddReport(DataTable table, DataTable stores, string fileName, string path)
         {
             if (string.IsNullOrEmpty(fileName))
             {
                 return;
             }
 
-            table.Rows.Add(Path.GetFileNameWithoutExtension(fileName), 0, File.Exists(path) ? File.GetLastWriteTime(path).ToString("dd.MM.yyyy") : string.Empty, path, fileName);
+            // the stored document's id, by which the document management deletes it (its tab 4 user reports)
+            DataRow stored = stores?.Rows.Cast<DataRow>().FirstOrDefault(document => string.Equals(document["Col_1"] as string, fileName, StringComparison.OrdinalIgnoreCase));
+            table.Rows.Add(Path.GetFileNameWithoutExtension(fileName), 0, File.Exists(path) ? File.GetLastWriteTime(path).ToString("dd.MM.yyyy") : string.Empty, path, fileName,
+                stored == null ? 0 : (int)stored["Col_3"]);
         }
     }
 }
