@@ -65,7 +65,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
                 RadioButton button = subs[i];
                 button.CheckedChanged += (s, e) =>
                 {
-                    if (button.Checked && !Filling)
+                    if (button.Checked && !Filling && !Holds(8, value))
                     {
                         Set(auswahl, 8, value);
                         Execute("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.BerichteAuswSubRadioChanged");
@@ -77,11 +77,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         private void Main(bool chosen, int value)
         {
             sub.Enabled = neu.Checked;
-            if (chosen && !Filling)
+            if (chosen && !Filling && !Holds(0, value))
             {
                 Set(auswahl, 0, value);
                 Execute("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.BerichteAuswMainRadioChanged");
             }
+        }
+
+        /// <summary>True when the choice's column holds the value already (a radio button checked again on getting the focus).</summary>
+        private bool Holds(int column, int value)
+        {
+            return auswahl != null && auswahl.Rows.Count > 0 && (int)auswahl.Rows[0][column] == value;
         }
 
         protected override void Bind(UIWorkItem item)
@@ -158,6 +164,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
                 Set(auswahl, 9, update.Checked ? 1 : 0);
                 Execute("PHA_TestCheckBerichteAktualisieren");
             };
+        }
+
+        /// <summary>True when the choice's column holds the value already (a radio button checked again on getting the focus).</summary>
+        private bool Holds(int column, int value)
+        {
+            return auswahl != null && auswahl.Rows.Count > 0 && (int)auswahl.Rows[0][column] == value;
         }
 
         protected override void Bind(UIWorkItem item)

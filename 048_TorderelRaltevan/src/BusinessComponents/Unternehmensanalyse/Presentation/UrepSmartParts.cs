@@ -58,7 +58,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
         private void Choose(bool chosen, short value)
         {
-            if (chosen && !Filling)
+            // a radio button checked again on getting the focus changes nothing
+            if (chosen && !Filling && Settings != null && Settings.Rows.Count > 0 && (short)Settings.Rows[0][13] != value)
             {
                 Set(Settings, 13, value);
                 Execute("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.UreportAuswRadioChanged");
