@@ -111,7 +111,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 next.PerformClick();
                 ShellFixture.Find<RadioButton>(wizard, "rbKanzleiVorlage").Checked = true;
                 next.PerformClick();   // the template page, now on
+            }));
+            // no template chosen: a message, the page stays
+            IAsyncResult refused = shell.Start(() => ShellFixture.Find<Button>(wizard, "btnNext").PerformClick());
+            Form message = shell.WaitForNewForm(refused, wizard);
+            shell.OnUi(() => message.Close());
+            shell.Finish(refused);
+            shell.Finish(shell.Start(() =>
+            {
+                Button next = ShellFixture.Find<Button>(wizard, "btnNext");
                 CheckedListBox documents = ShellFixture.Find<CheckedListBox>(wizard, "lstDokumente");
+                Assert.True(documents.Visible);
                 documents.SetItemChecked(documents.Items.IndexOf("Vorlage2052"), true);
                 next.PerformClick();
                 ChoosePeriod(ShellFixture.Find<ComboBox>(wizard, "cmbVon"), "2050");
