@@ -21,11 +21,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
     [Service(typeof(IAnseFileService))]
     public class AnseFileService : IAnseFileService
     {
-        /// <summary>The list of an assistant's stored documents that the browsing step leaves in its working folder.</summary>
-        public const string BrowseListFileName = "Dateiliste.txt";
+        /// <summary>The browse list of an assistant's stored documents (see <see cref="PrepareAssistentenBrowsing"/>).</summary>
+        public string BrowseListFile(Assistent assistent)
+        {
+            return Path.Combine(GetRaltevanPath((int)RaltevanPath.ArchiveTemp), "Dateiliste" + ((int)assistent).ToString(CultureInfo.InvariantCulture) + ".txt");
+        }
 
         private const string StoreFileName = "Dateien.xml";
-        private static readonly object Sync = new object();
+        internal static readonly object Sync = new object();
 
         public string GetRaltevanPath(int pathId)
         {
@@ -49,12 +52,62 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         }
 
         /// <summary>
-        /// Removes the working copies of the assistant's folder (files only; the output folder's sub folders of
-        /// other assistants stay).
+        /// Removes the working copies of the assistant's folder: its own folder is emptied with its sub folders; in the
+        /// shared output and temp folders only the assistant's stored documents (of the case, where one is given) and
+        /// the files packed in them go.
         /// </summary>
         public void DeleteAllEntries(Assistent assistent, int fallnummer = 0)
         {
-            DeleteFiles(WorkingFolder(assistent, OfficeFileKennung.None, fallnummer), name => true);
+            string folder = WorkingFolder(assistent, OfficeFileKennung.None, fallnummer);
+            if (!Directory.Exists(folder))
+            {
+                return;
+            }
+            if (!IsSharedFolder(folder))
+            {
+                DeleteFiles(folder, name => true);
+                foreach (string sub in Directory.GetDirectories(folder))
+                {
+                    Directory.Delete(sub, true);
+                }
+                return;
+            }
+            var names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            lock (Sync)
+            {
+                foreach (DataRow row in ReadStore().Tables[0].Rows)
+                {
+                    if ((int)row["Assistent"] != (int)StoreAssistent(assistent) || (fallnummer > 0 && (int)row["Fallnummer"] != fallnummer))
+                    {
+                        continue;
+                    }
+                    string name = (string)row["Dateiname"];
+                    names.Add(name);
+                    string content = ContentFile((int)row["Id"]);
+                    if (name.EndsWith(".zip", StringComparison.OrdinalIgnoreCase) && File.Exists(content))
+                    {
+                        using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(content))
+                        {
+                            foreach (ICSharpCode.SharpZipLib.Zip.ZipEntry entry in zip)
+                            {
+                                if (entry.IsFile)
+                                {
+                                    names.Add(Path.GetFileName(entry.Name));
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            DeleteFiles(folder, names.Contains);
+        }
+
+        /// <summary>The output and the temp folder hold the folders of the other assistants.</summary>
+        private bool IsSharedFolder(string folder)
+        {
+            string full = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar);
+            return string.Equals(full, Path.GetFullPath(GetRaltevanPath((int)RaltevanPath.ArchiveRoot)).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase)
+                || string.Equals(full, Path.GetFullPath(GetRaltevanPath((int)RaltevanPath.ArchiveTemp)).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>Removes the working copies of the assistant's folder named so, with or without extension.</summary>
@@ -72,7 +125,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
         /// <summary>
         /// The assistant's stored documents (of the case, where one is given), also written as file descriptions
-        /// ("?"-separated) to <see cref="BrowseListFileName"/> in its working folder for the Office side to choose from.
+        /// ("?"-separated) to the browse list "Dateiliste&lt;assistant number&gt;.txt" in the temp folder for the Office side
+        /// to choose from (not in the working folder, whose content is packed as a whole by some assistants).
         /// </summary>
         public IList<IAnseFileData> PrepareAssistentenBrowsing(Assistent assistent, bool returnList = true, int fallnummer = 0)
         {
@@ -84,14 +138,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                     .Where(r => (int)r["Assistent"] == (int)StoreAssistent(assistent) && (fallnummer <= 0 || (int)r["Fallnummer"] == fallnummer))
                     .OrderBy(r => (int)r["Id"]).ToList();
             }
-            string folder = WorkingFolder(assistent, OfficeFileKennung.None, fallnummer);
-            Directory.CreateDirectory(folder);
             var list = new StringBuilder();
             foreach (DataRow row in rows)
             {
                 list.Append(FileInfosOf(row)).Append('?');
             }
-            File.WriteAllText(Path.Combine(folder, BrowseListFileName), list.ToString(), Encoding.UTF8);
+            File.WriteAllText(BrowseListFile(assistent), list.ToString(), Encoding.UTF8);
             return returnList ? rows.Select(ToData).ToList() : null;
         }
 
@@ -473,7 +525,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return Path.Combine(StoreFolder, id.ToString(CultureInfo.InvariantCulture) + ".dat");
         }
 
-        private static void Remove(DataRow row)
+        internal static void Remove(DataRow row)
         {
             string content = ContentFile((int)row["Id"]);
             row.Delete();
@@ -501,7 +553,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return data;
         }
 
-        private static DataSet ReadStore()
+        internal static DataSet ReadStore()
         {
             DataSet data = CreateSchema();
             string file = Path.Combine(StoreFolder, StoreFileName);
@@ -512,7 +564,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return data;
         }
 
-        private static bool ChangeStore(Func<DataTable, bool> change)
+        internal static bool ChangeStore(Func<DataTable, bool> change)
         {
             lock (Sync)
             {

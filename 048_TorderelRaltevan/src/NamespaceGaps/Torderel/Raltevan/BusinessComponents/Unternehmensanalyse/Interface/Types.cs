@@ -13,8 +13,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     int RenamePeriodsInWinPart(string periods, string bezeichnung);
     int DateFormattedToNumber(string date);
     int GetHiLoKeyFromStrings(string level, string version, string periodSet);
-    dynamic ExistPeriods(params dynamic[] args);
-    dynamic GetAllIrwYears(params dynamic[] args);
+    /// <summary>"1" when all the periods ("from,to,HiLoKey;" each) exist, else a flag (1|0) per period, comma-separated.</summary>
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<string> ExistPeriods(int zmsdId, string periods);
+    /// <summary>The fiscal years of the accounting starting within the limits (yyyyMMdd; -1: no limit); table 0 from, to (texts yyyyMMdd), ...</summary>
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Data.DataSet> GetAllIrwYears(int dateFrom, int dateTo);
     string GetMonthAddtionAutomaticDatasForAddition(System.Data.DataSet dataSource, int dateFrom, int dateTo, int monthCount);
     int DoMonthAddtionAutomatic(string target, string dateFrom, string dateTo, int version, string bezeichnung, bool option, bool overwrite);
     int DoMonthAddtionIndividual(string target, string months, string bezeichnung, bool overwrite);
@@ -70,17 +72,20 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     void SetKbAbcEinst(System.Collections.Generic.IList<decimal> settings);
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<int>> GetAuswDataEinst();
     void SetAuswDataEinst(System.Collections.Generic.IList<int> settings);
-    dynamic GetBwaEinst(params dynamic[] args);
-    dynamic SetBwaEinst(params dynamic[] args);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IBwaStammdaten> GetBwaEinst();
+    void SetBwaEinst(IBwaStammdaten settings);
     void SetProzChangeValues(int value);
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<int> GetProzChangeValues();
-    dynamic SetActualValues(params dynamic[] args);
-    dynamic CheckAccountsCount(params dynamic[] args);
-    dynamic GetActualValues(params dynamic[] args);
+    /// <summary>The actualization setting packed: tens the check box (1|0), units the radio choice.</summary>
+    void SetActualValues(int value);
+    /// <summary>The number of accounts of the client's accounting.</summary>
+    int CheckAccountsCount();
+    /// <summary>Radio choice and check box (1|0) of the actualization.</summary>
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<int>> GetActualValues();
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<decimal>> GetKbErfolgEinst();
     void SetKbErfolgEinst(System.Collections.Generic.IList<decimal> settings);
-    dynamic SetMeldungsValues(params dynamic[] args);
-    dynamic GetMeldungsValues(params dynamic[] args);
+    void SetMeldungsValues(System.Collections.Generic.IList<bool> values);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<bool>> GetMeldungsValues();
   }
   /// <summary>The evaluations: their tree (items' Data is IAuswData), their charts by report id, the helpers on them.</summary>
   public interface IAuswSteInfo
@@ -101,20 +106,30 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     /// <summary>How many years the evaluation's category shows.</summary>
     int MatchKategorieToCountOfYears(int reportId);
   }
+  /// <summary>
+  /// The BWA settings: which BWA of the accounting the analysis takes (radio: 0 form 01, 1 form 04, 2 form 07,
+  /// 3 a manual one), the choice in each form's list, a check box and a text; the lists' contents come from the
+  /// accounting's BWA master data.
+  /// </summary>
   public interface IBwaStammdaten
   {
-    dynamic Clone(params dynamic[] args);
-    dynamic RadioSelectedIndex { get; set; }
-    dynamic CheckBoxSelection { get; set; }
-    dynamic TextBoxText { get; set; }
-    dynamic ComboBoxBwa01Selection { get; set; }
-    dynamic ComboBoxBwa04Selection { get; set; }
-    dynamic ComboBoxBwa07Selection { get; set; }
-    dynamic ComboBoxManuellSelection { get; set; }
-    dynamic BwaStammdatenActComboContentIsEqual(params dynamic[] args);
-    dynamic BwaStammdatenSelected { get; set; }
-    dynamic BwaStammdatenSelectedIsEqual(params dynamic[] args);
-    dynamic CopyBwaContent(params dynamic[] args);
+    IBwaStammdaten Clone();
+    int RadioSelectedIndex { get; set; }
+    bool CheckBoxSelection { get; set; }
+    string TextBoxText { get; set; }
+    string ComboBoxBwa01Selection { get; set; }
+    string ComboBoxBwa04Selection { get; set; }
+    string ComboBoxBwa07Selection { get; set; }
+    string ComboBoxManuellSelection { get; set; }
+    System.Collections.Generic.IList<string> ComboBoxBwa01Content { get; }
+    System.Collections.Generic.IList<string> ComboBoxBwa04Content { get; }
+    System.Collections.Generic.IList<string> ComboBoxBwa07Content { get; }
+    System.Collections.Generic.IList<string> ComboBoxManuellContent { get; }
+    bool BwaStammdatenActComboContentIsEqual(IBwaStammdaten other);
+    /// <summary>The choices (radio, check box, text, the four lists' selections) as texts.</summary>
+    System.Collections.Generic.IList<string> BwaStammdatenSelected { get; }
+    bool BwaStammdatenSelectedIsEqual(System.Collections.Generic.IList<string> selected);
+    void CopyBwaContent(IBwaStammdaten source);
   }
   /// <summary>The charts an evaluation offers for a number of years, and their entries in the chart choice tree.</summary>
   public interface IChartFxVorschauService
@@ -149,14 +164,19 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     int ErrorNumberPlanPrognoseUpdate { get; set; }
     string AnseInstallationPath { get; set; }
   }
+  /// <summary>
+  /// The documents of the "delete documents" dialog, one table per tab (0 presentations ... 11 others): columns
+  /// Col_1 name, Col_2 date, Col_3 stored id (-1 a file only), Col_4 case, Col_Selected (1 marked), Col_6 kind,
+  /// Col_7 stored file name, Col_8 Office variant.
+  /// </summary>
   public interface IDocsDeleteDlgService
   {
-    dynamic GetRaltevanAusgabePath(params dynamic[] args);
-    dynamic IsFileLocked(params dynamic[] args);
-    dynamic DeleteFilesInFolder(params dynamic[] args);
-    dynamic GetDocuments(params dynamic[] args);
-    dynamic GetRaltevanTempDocDeletePath(params dynamic[] args);
-    dynamic DeleteDocuments(params dynamic[] args);
+    string GetRaltevanAusgabePath();
+    int IsFileLocked(System.IO.FileInfo file);
+    void DeleteFilesInFolder();
+    System.Data.DataTable GetDocuments(int tab);
+    string GetRaltevanTempDocDeletePath();
+    int DeleteDocuments(System.Data.DataTable documents, int tab, bool deleteFromFileSystem);
   }
   /// <summary>The question catalogue of a company (zmsd id) in a case: the catalogue per view with its answers, the tabs, the working folders.</summary>
   public interface IDrsLightAllData
@@ -179,26 +199,45 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     string RaltevanAusgabePath { get; set; }
     string RaltevanTempPath { get; set; }
   }
+  /// <summary>
+  /// The success comparison over time (Erfolgszeitvergleich): the income statement of the analysis' periods side by
+  /// side, in the standard positions (midiAs) or account by account (individual), with the plan periods (budget) or
+  /// without, shown in tabs (tables of values, changes, chart).
+  /// </summary>
   public interface IErfolgZeitvergleichBusinessDataService
   {
-    dynamic GetErfolgZeitvergleichGridDesignData(params dynamic[] args);
-    dynamic TerminateWinData(params dynamic[] args);
-    dynamic GeterfolgZeitvergleichTabsDesignData(params dynamic[] args);
-    dynamic MakeKontenaufspaltung(params dynamic[] args);
-    dynamic ToWordPdfPrintDokorg(params dynamic[] args);
+    IErfolgZeitvergleichGrid GetErfolgZeitvergleichGridDesignData();
+    /// <summary>Ends the comparison's data (the last tab was closed).</summary>
+    void TerminateWinData();
+    IErfolgZeitvergleichTab GeterfolgZeitvergleichTabsDesignData();
+    void MakeKontenaufspaltung(int perNummer, int varianznummer, bool midias);
+    void ToWordPdfPrintDokorg(int forwhat, int aktiveSubTab, int tabenNummer, string pdfFilename, bool individuell);
+    /// <summary>The comparison's values; null with an error text "kind|text" (2: a message) when there is nothing to compare.</summary>
     IErfolgZeitvergleichData GetErfolgZeitvergleichData(bool individuell, bool withBudget, IErfolgZeitvergleichGrid gridInfos, out string errormsg);
   }
+  /// <summary>The comparison's values: a table per tab (table name = the tab's number); first column the line, then one per period.</summary>
   public interface IErfolgZeitvergleichData
   {
-    dynamic GrafikInfoFilename { get; set; }
+    string GrafikInfoFilename { get; set; }
+    System.Data.DataSet Tabellen { get; }
   }
+  /// <summary>The grid's design: the standard positions (lines of the midiAs view) and the number format.</summary>
   public interface IErfolgZeitvergleichGrid
   {
-
+    System.Collections.Generic.IList<string> Positionen { get; }
+    string Zahlenformat { get; }
   }
+  /// <summary>The tabs of the comparison.</summary>
   public interface IErfolgZeitvergleichTab
   {
-    dynamic Tabs { get; set; }
+    System.Collections.Generic.IList<IErfolgZeitvergleichTabInfo> Tabs { get; }
+  }
+  /// <summary>A tab: its number, title and the number of its chosen sub tab.</summary>
+  public interface IErfolgZeitvergleichTabInfo
+  {
+    int Nummer { get; }
+    string Titel { get; }
+    int SelectedTabNummer { get; set; }
   }
   /// <summary>
   /// Data of the "new case" dialog: the start values (one row of eight columns: balance year,
@@ -224,25 +263,31 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     string Texte { get; set; }
     IFragenIdHierarchie FindItemByFragenid(string fragenId);
   }
+  /// <summary>The mode of the message window (with a choice or not) and the choice it was closed with.</summary>
   public interface IHtmlErrorMsgService
   {
-    dynamic SetDlgCloseResult(params dynamic[] args);
-    dynamic GetDlgAuswahl(params dynamic[] args);
+    void SetDlgCloseResult(int closeResult);
+    int GetDlgAuswahl();
   }
+  /// <summary>
+  /// The individual analysis' settings (columns with their periods) of the case and its templates (Vorlagen). A
+  /// settings string is "T0 year,template name|;;;|" and per column "Berater,Mandant,Vergleichsart,from,to,HiLoKey,
+  /// compare from,compare to,compare HiLoKey,percent basis,trend periods (from|to|HiLoKey@...) or -1;".
+  /// </summary>
   public interface IIndivHtmlService
   {
-    dynamic SaveSettings(params dynamic[] args);
-    dynamic GetDbEinstellungen(params dynamic[] args);
-    dynamic GetAllVorlagenNames(params dynamic[] args);
-    dynamic GetProzentBasisValue(params dynamic[] args);
-    dynamic GetMandantValue(params dynamic[] args);
-    dynamic GetBmIdFromBeraterMandant(params dynamic[] args);
-    dynamic RefSysDelete(params dynamic[] args);
-    dynamic ImportVorlage(params dynamic[] args);
-    dynamic GetVorlageDbEinstellung(params dynamic[] args);
-    dynamic RenameVorlage(params dynamic[] args);
-    dynamic DeleteVorlage(params dynamic[] args);
-    dynamic CheckVorlagenUebernahme(params dynamic[] args);
+    void SaveSettings(string settings);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IIndivSettings> GetDbEinstellungen();
+    System.Data.DataTable GetAllVorlagenNames();
+    string GetProzentBasisValue(string nummer);
+    string GetMandantValue(string mandantenTransferInfo);
+    int GetBmIdFromBeraterMandant(int berater, int mandant);
+    void RefSysDelete();
+    bool ImportVorlage(string settings);
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IIndivSettings> GetVorlageDbEinstellung(int fallId, bool preview);
+    bool RenameVorlage(string fallIdAndName);
+    bool DeleteVorlage(string fallId);
+    bool CheckVorlagenUebernahme(IIndivSettings settings);
   }
   /// <summary>The months of the stored periods, offered for an individual column's own choice of periods.</summary>
   public interface IIndivPeriodChoosingService
@@ -262,9 +307,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     dynamic CloneStartUpData(params dynamic[] args);
     dynamic VorschauNecassery { get; set; }
   }
+  /// <summary>The BWA master data of the client's accounting (IRW).</summary>
   public interface IIrwBwaService
   {
-    dynamic GetBwaStammdaten(params dynamic[] args);
+    /// <summary>A copy of the settings with the lists' contents as the accounting has them now.</summary>
+    Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IBwaStammdaten> GetBwaStammdaten(IBwaStammdaten settings);
   }
   /// <summary>A fiscal year of the accounting (IRW) as the company analysis takes it over; dates are yyyyMMdd.</summary>
   public interface IIrwPeriodData

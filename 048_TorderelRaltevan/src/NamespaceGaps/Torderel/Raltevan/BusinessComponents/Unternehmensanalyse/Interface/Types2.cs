@@ -100,9 +100,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     Berater = 1,
     Fremd = 2
   }
+  /// <summary>Whether the message window offers a choice (Yes); 0 is the plain message.</summary>
   public enum EDlgAuswahl
   {
-    Yes
+    Yes = 1
   }
   public enum EDlgCloseResult
   {
@@ -117,13 +118,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     Success,
     WrongFiscalYear
   }
+  /// <summary>The columns of the IRW years' browse table: from, to, status text, with data (1|0), included (1|0).</summary>
   public enum EnumIrwBrowse
   {
     Rel_DateFrom,
     Rel_DateTo,
-    Rel_Included,
     Rel_Info,
-    Rel_MahnModule
+    Rel_MahnModule,
+    Rel_Included
   }
   public enum FromAssiKennung
   {
@@ -148,9 +150,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   {
     System.Collections.Generic.IList<string> Grafiken { get; set; }
   }
+  /// <summary>Reads the chart settings a chart's settings file holds.</summary>
   public interface IChartFxReadService
   {
-    dynamic GetXmlFileSettings(params dynamic[] args);
+    Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings GetXmlFileSettings(string filename);
   }
   public interface IEbilanzDataService { }
   public interface IHelpExplorerWorkItem
@@ -159,14 +162,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   }
   public interface IIrwBranchenwerteService
   {
-    dynamic EbilanzDataService { get; set; }
-    dynamic ReadDatas(params dynamic[] args);
+    IEbilanzDataService EbilanzDataService { get; set; }
+    bool ReadDatas(ICompleteCockPitData completeCockPitData);
     dynamic EbilanzResult { get; set; }
   }
   public interface IIrwDrdDataService
   {
-    dynamic ReadDrdRueckDatas(params dynamic[] args);
-    dynamic CheckOposTeilnahme(params dynamic[] args);
+    bool ReadDrdRueckDatas(ICompleteCockPitData completeCockPitData);
+    int CheckOposTeilnahme();
   }
   /// <summary>An area of an IRW fiscal year: booked up to (yyyyMMdd), id, accounting purpose, deviating integrated end.</summary>
   public interface IIrwPeriodDataImBereich
@@ -187,15 +190,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   {
     dynamic CreateToolWindow(params dynamic[] args);
   }
+  /// <summary>The core key of the rating and branch data (the password of their archives).</summary>
   public interface IRsCoreKeyService
   {
-    dynamic ReadRatRepKey(params dynamic[] args);
-    dynamic Read(params dynamic[] args);
+    System.Security.SecureString ReadRatRepKey();
+    void Read();
   }
+  /// <summary>The settings dialog: the pages registered with it are shown in a tree and committed on OK.</summary>
   public interface ISettingsNavigatorWorkItem
   {
-    dynamic AnwendungsSettingsWorkItems { get; set; }
-    dynamic ExplicitHelpLinkInfo { get; set; }
+    System.Collections.Generic.IList<Torderel.Raltevan.BusinessComponents.Basisdienste.Einstellungen.Interface.IAnwendungsSettingsWorkItem> AnwendungsSettingsWorkItems { get; }
+    string ExplicitHelpLinkInfo { get; set; }
   }
   /// <summary>An entry of the chart choice tree: the evaluation (report id) and its chart's index (-1 the evaluation itself).</summary>
   public interface ITreeChartData
