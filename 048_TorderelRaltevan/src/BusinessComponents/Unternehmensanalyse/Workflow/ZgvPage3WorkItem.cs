@@ -50,7 +50,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                 }
             }
 
-            (Parent as XbrlWizardWorkItem)?.EasyMessageShow("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00071", null, "");
+            (Parent as ZgvWizardWorkItem)?.EasyMessageShow("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00071", null, "");
 
             return false;
         }
