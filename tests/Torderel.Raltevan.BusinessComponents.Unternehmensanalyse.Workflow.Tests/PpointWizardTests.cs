@@ -95,5 +95,32 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             // the industry report takes the employees of all its years but the oldest (its base year)
             Assert.Equal(new[] { 7.5m }, shown);
         }
+
+        /// <summary>A stored report chosen on page 2 comes back from the file store as it is (the start clears the working folder).</summary>
+        [Fact]
+        public void StoredReportIsTakenFromTheFileStore()
+        {
+            string name = "Gespeichert2063_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            NewReport(name, 10, out string stored);
+            string file = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Praesentationen", name + ".pptx");
+
+            var item = shell.GetWorkItem<WorkItem>(Id);
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form wizard = shell.WaitForFormWith("lstSteps", running);
+            Assert.False(File.Exists(file));
+            IAsyncResult steps = shell.Start(() =>
+            {
+                ShellFixture.Find<RadioButton>(wizard, "rbVorhandenerBericht").Checked = true;
+                ShellFixture.Find<Button>(wizard, "btnNext").PerformClick();
+                CheckedListBox reports = ShellFixture.Find<CheckedListBox>(wizard, "clbBerichte");
+                reports.SetItemChecked(reports.Items.IndexOf(name + ".pptx"), true);
+                ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
+            });
+            shell.Finish(steps);
+            shell.Finish(running);
+
+            Assert.Equal(stored, shell.OnUi(() => item.State[ReturnCode] as string));
+            Assert.Equal(3, Slides(file).Count);
+        }
     }
 }
