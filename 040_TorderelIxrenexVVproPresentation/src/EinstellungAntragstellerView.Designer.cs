@@ -520,7 +520,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             // 
             this.cbProRata.AutoSize = true;
             this.extendedTableLayoutPanel1.SetColumnSpan(this.cbProRata, 5);
-            this.cbProRata.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindingSourceEinstellungenAntragsteller, "AntragstellerUseDefaultProRata", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cbProRata.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindingSourceEinstellungenAntragsteller, "AntragstellerUseDefaultProRata", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cbProRata.Location = new System.Drawing.Point(0, 225);
             this.cbProRata.Margin = new System.Windows.Forms.Padding(0, 0, 0, 0);
             this.cbProRata.Name = "cbProRata";

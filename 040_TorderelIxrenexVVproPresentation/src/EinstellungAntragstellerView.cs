@@ -251,7 +251,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             // The controller is assigned to the binding source before any other step. Every field
             // binding in the designer points at controller properties through it, and the designer
             // only sets its type.
+            // Taking the controller is no change of the current item (Mono's binding source reports one).
+            this.bindingSourceEinstellungenAntragsteller.CurrentItemChanged -= this.bindingSourceEinstellungenAntragsteller_CurrentItemChanged;
             this.bindingSourceEinstellungenAntragsteller.DataSource = this.controller;
+            this.bindingSourceEinstellungenAntragsteller.CurrentItemChanged += this.bindingSourceEinstellungenAntragsteller_CurrentItemChanged;
 
             this.gridUnternehmensaktivitatet.OwnerWorkItem = this.controller.WorkItem;
             // The grid key is also the key under which ReadGridSettings looks up stored column

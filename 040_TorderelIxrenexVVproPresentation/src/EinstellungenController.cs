@@ -27,7 +27,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
     /// selected entry, saving writes the entry back into the mask and publishes the mask again so
     /// that the business layer stores it.
     /// </summary>
-    public sealed class EinstellungenController : Controller, IDisposable
+    public sealed class EinstellungenController : Controller, IDisposable, IBuilderAware
     {
         private const string MaskeStateKey = "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.EinstellungenMaske";
 
@@ -67,6 +67,19 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.ZVInBearbeitungLock = new List<ILock>();
             dsSupplierCountrys.Tables[0].Rows.Add("DE", "Deutschland");
             dsRefundCountrysGermanyOnly.Tables[0].Rows.Add("DE", "Deutschland");
+        }
+
+        /// <summary>The settings work item gets the presentations of the screens' menu entries.</summary>
+        void IBuilderAware.OnBuiltUp(string id)
+        {
+            if (this.WorkItem != null)
+            {
+                VVproPresentations.Register(this.WorkItem.Services.Get<IPresentationManager>(true), this.WorkItem);
+            }
+        }
+
+        void IBuilderAware.OnTearingDown()
+        {
         }
 
         #region Properties

@@ -62,7 +62,13 @@ namespace Torderel.Framework.Windows.Controls
                 {
                     this.ValueMember = valueMember;
                     this.DisplayMember = displayMember;
+
+                    // Clearing the selection leaves the bound value as it is (Mono's binding would
+                    // write the empty selection into the bound property).
+                    var bindings = this.DataBindings.Cast<Binding>().Where(b => b.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged).ToList();
+                    bindings.ForEach(b => b.DataSourceUpdateMode = DataSourceUpdateMode.Never);
                     this.SelectedIndex = -1;
+                    bindings.ForEach(b => b.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged);
                 }
             }
         }

@@ -48,8 +48,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Assert.Contains("Paket " + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterPaketeEvent", "Antragspaket.Alle", "AntragspaketDarstellungView", "Paket " + mandant));
                 Assert.Contains("Paket " + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterProtokolleButtonAusfuehren", "Protokolle.Alle", "BzstProtocolViewView", "Paket " + mandant));
 
-                // The settings (as the application screen opens them) with the client's applicant.
-                string[] settings = program.ShowSettings();
+                // The settings (as the application screen opens them) with the client's applicant on its page.
+                string[] settings = program.ShowSettings("Antragsteller " + mandant);
                 Assert.Contains("Übernehmen", settings);
                 Assert.Contains("Antragsteller " + mandant, settings);
 
@@ -116,15 +116,14 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
             /// <summary>
             /// The settings, opened by the settings manager as the application screen opens them: the texts of the
-            /// screen and the applicant of the client's settings its controller holds for its pages.
+            /// screen, then those of the applicant page chosen in its tree (once the expected one is among them).
             /// </summary>
-            public string[] ShowSettings()
+            public string[] ShowSettings(string expected)
             {
                 this.OnUi(() => this.Root.Services.Get<IVVproSettingsManager>(true).ShowSettingsManager(settingsStartPage.SkinSite, false, null));
                 string[] texts = this.TextsOf("EinstellungenView", "Übernehmen");
-                string applicant = null;
-                this.OnUi(() => applicant = ((Torderel.Ixrenex.VVpro.Presentation.EinstellungenView)View("EinstellungenView")).Controller.EinstellungenMaske.ApplicantNameFree);
-                return texts.Concat(new[] { applicant }).ToArray();
+                this.OnUi(() => All(View("EinstellungenView")).OfType<Torderel.Framework.Windows.Controls.ExtendedTree>().First().GetNodeByKey("Antragsteller").Selected = true);
+                return texts.Concat(this.TextsOf("EinstellungAntragstellerView", expected) ?? new string[0]).ToArray();
             }
 
             /// <summary>The settings pages' certificate wizard topic with a certificate mask of the name.</summary>
