@@ -189,6 +189,16 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             }, (screen, logic) => screen.Items.RegisterDependency(screen.Items.AddNew<BzstProtocolViewController>()));
         }
 
+        /// <summary>
+        /// The receipts overview's "receipts from accounting": the import of postings of an IRW
+        /// account sheet as receipts, for the client's IRW fiscal years.
+        /// </summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Beleg.BelegImportIRW", ThreadOption.UserInterface)]
+        public void OnBelegImportIRW(object sender, EventArgs e)
+        {
+            this.OpenScreen(typeof(ImportIRWView), "Import IRW", new Dictionary<string, object>(), (screen, logic) => logic.LoadWirtschaftsjahre());
+        }
+
         /// <summary>The settings pages' "certificate wizard": the wizard for the representative's certificate mask.</summary>
         [EventSubscription("Torderel.Ixrenex.VVpro.Events.ZertifikateZertifikatWizard", ThreadOption.UserInterface)]
         public void OnZertifikatWizard(object sender, DataEventArgs<structZertifikatWizardMaske> e)

@@ -60,7 +60,8 @@ namespace Torderel.Framework.Windows.Controls
                 base.DataSource = list;
                 if (list != null)
                 {
-                    this.ValueMember = valueMember;
+                    // Without a value member the value is the first column's (a row's key).
+                    this.ValueMember = string.IsNullOrEmpty(valueMember) && list is DataTable table && table.Columns.Count > 0 ? table.Columns[0].ColumnName : valueMember;
                     this.DisplayMember = displayMember;
 
                     // Clearing the selection leaves the bound value as it is (Mono's binding would

@@ -2,11 +2,11 @@
 // in the client's IRW data folder as XML data sets (the layout VVpro's IRW import reads):
 //   Wirtschaftsjahre.xml            fiscal years (Wj, Beginn, Ende)
 //   <Wj>/Mandant.xml                client settings (SachkontenExtendedLaenge)
-//   <Wj>/Kontoblatt.xml             accounts (KontoNr, Bezeichnung)
+//   <Wj>/Kontoblatt.xml             accounts (KontoNr, Beschriftung)
 //   <Wj>/Lieferanten.xml            supplier accounts (KontoNr, KontoBezeichnungKurz, Strasse, PLZ, Ort, Nation, UStIdNr)
 //   <Wj>/Buchungen.xml              postings (Id, KontoNr, Belegdatum, BelegNr, HerkunftsKz, Waehrung,
 //                                   GegenkontoNr, EingegUmsatz, EingegSollHabenKz, UmsatzSoll, UmsatzHaben,
-//                                   DigiBelegSource, DigiBelegId, Erstattungsstaat)
+//                                   DigiBelegVerknuepft, DigiBelegSource, DigiBelegId, Erstattungsstaat, StapelNr, Text)
 // Bookkeeping through this class (years, accounts, suppliers, postings) writes those files.
 namespace Torderel.Stubs.IRW
 {
@@ -33,7 +33,7 @@ namespace Torderel.Stubs.IRW
 
         public void Konto(string wj, string kontoNr, string bezeichnung)
         {
-            this.Add(Path.Combine(wj, "Kontoblatt.xml"), new[] { "KontoNr", "Bezeichnung" }, kontoNr, bezeichnung);
+            this.Add(Path.Combine(wj, "Kontoblatt.xml"), new[] { "KontoNr", "Beschriftung" }, kontoNr, bezeichnung);
         }
 
         public void Lieferant(string wj, string kontoNr, string name, string strasse, string plz, string ort, string nation, string ustIdNr)
@@ -47,9 +47,9 @@ namespace Torderel.Stubs.IRW
             var id = Guid.NewGuid();
             string amount = umsatz.ToString("0.00", CultureInfo.GetCultureInfo("de-DE"));
             this.Add(Path.Combine(wj, "Buchungen.xml"),
-                new[] { "Id", "KontoNr", "Belegdatum", "BelegNr", "HerkunftsKz", "Waehrung", "GegenkontoNr", "EingegUmsatz", "EingegSollHabenKz", "UmsatzSoll", "UmsatzHaben", "DigiBelegSource", "DigiBelegId", "Erstattungsstaat" },
+                new[] { "Id", "KontoNr", "Belegdatum", "BelegNr", "HerkunftsKz", "Waehrung", "GegenkontoNr", "EingegUmsatz", "EingegSollHabenKz", "UmsatzSoll", "UmsatzHaben", "DigiBelegVerknuepft", "DigiBelegSource", "DigiBelegId", "Erstattungsstaat", "StapelNr", "Text" },
                 id.ToString(), kontoNr, belegdatum.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), belegNr, "IRW", waehrung, gegenkontoNr, amount, sollHaben,
-                sollHaben == "S" ? amount : "0,00", sollHaben == "H" ? amount : "0,00", string.Empty, string.Empty, erstattungsstaat);
+                sollHaben == "S" ? amount : "0,00", sollHaben == "H" ? amount : "0,00", "0", string.Empty, string.Empty, erstattungsstaat, string.Empty, string.Empty);
             return id;
         }
 

@@ -28,12 +28,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             VVproDatabase.EnsureCreated();
             string guid = Guid.NewGuid().ToString();
             int mandant = new Random().Next(1000, 99999);
-            var domain = AppDomain.CreateDomain("VVpro", null, new AppDomainSetup
-            {
-                ApplicationBase = ProgramFolder,
-                ConfigurationFile = Path.Combine(ProgramFolder, "Torderel.Ixrenex.VVpro.Launcher.exe.config"),
-            });
-            var program = (ProgramDriver)domain.CreateInstanceFromAndUnwrap(typeof(ProgramDriver).Assembly.Location, typeof(ProgramDriver).FullName);
+            var program = Driver(Path.Combine(ProgramFolder, "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
             try
             {
                 program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2024", "Mandant=" + mandant, "Berater=4711");
@@ -62,11 +57,40 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        /// <summary>The driver of the launcher's program in an application domain of the program's folder with the configuration file.</summary>
+        internal static ProgramDriver Driver(string configurationFile)
+        {
+            var domain = AppDomain.CreateDomain("VVpro", null, new AppDomainSetup
+            {
+                ApplicationBase = ProgramFolder,
+                ConfigurationFile = configurationFile,
+            });
+            return (ProgramDriver)domain.CreateInstanceFromAndUnwrap(typeof(ProgramDriver).Assembly.Location, typeof(ProgramDriver).FullName);
+        }
+
+        /// <summary>The launcher's configuration with the app settings added, as a file of its own.</summary>
+        internal static string Configuration(params string[] keysAndValues)
+        {
+            var config = System.Xml.Linq.XDocument.Load(Path.Combine(ProgramFolder, "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
+            var appSettings = config.Root.Element("appSettings");
+            for (int i = 0; i < keysAndValues.Length; i += 2)
+            {
+                appSettings.Add(new System.Xml.Linq.XElement("add", new System.Xml.Linq.XAttribute("key", keysAndValues[i]), new System.Xml.Linq.XAttribute("value", keysAndValues[i + 1])));
+            }
+
+            string file = Path.Combine(Path.GetTempPath(), "vvpro-launcher-" + Guid.NewGuid().ToString("N") + ".config");
+            config.Save(file);
+            return file;
+        }
+
         /// <summary>Runs the launcher's program in its application domain and drives it on its UI thread.</summary>
         public sealed class ProgramDriver : MarshalByRefObject
         {
             private object program;
             private Form shell;
+
+            /// <summary>The culture of the program's UI thread (a German user's by default of the machine's).</summary>
+            public string Culture { get; set; }
 
             public void Start(params string[] arguments)
             {
@@ -86,6 +110,11 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                         failure = e;
                     }
                 }) { IsBackground = true };
+                if (this.Culture != null)
+                {
+                    thread.CurrentCulture = thread.CurrentUICulture = new System.Globalization.CultureInfo(this.Culture);
+                }
+
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();
                 DateTime end = DateTime.UtcNow.AddSeconds(40);
@@ -132,6 +161,92 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 this.OnUi(() => this.Root.EventTopics["Torderel.Ixrenex.VVpro.Events.ZertifikateZertifikatWizard"].Fire(this, new DataEventArgs<structZertifikatWizardMaske>(new structZertifikatWizardMaske { ZertifikatNameFree = name }), this.Root, PublicationScope.Global));
                 return this.TextsOf("ZertifikatWizardView", name);
             }
+
+            /// <summary>Clicks the button or link of the name in the view of the type name (not waiting for what the click opens modally).</summary>
+            public void Click(string viewName, string controlName)
+            {
+                Control control = null;
+                this.OnUi(() => control = All(View(viewName)).First(c => c.Name == controlName));
+                this.shell.BeginInvoke(new Action(() =>
+                {
+                    if (control is LinkLabel link)
+                    {
+                        typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links.Count > 0 ? link.Links[0] : null) });
+                    }
+                    else
+                    {
+                        ((Button)control).PerformClick();
+                    }
+                }));
+                Thread.Sleep(300);
+            }
+
+            /// <summary>Whether the control of the name in the view of the type name is shown and enabled.</summary>
+            public bool Usable(string viewName, string controlName)
+            {
+                bool usable = false;
+                this.OnUi(() =>
+                {
+                    var control = All(View(viewName)).First(c => c.Name == controlName);
+                    usable = control.Visible && control.Enabled;
+                });
+                return usable;
+            }
+
+            /// <summary>Chooses the entry of the index in the combo box of the name.</summary>
+            public void Choose(string viewName, string comboName, int index)
+            {
+                this.OnUi(() => ((ComboBox)All(View(viewName)).First(c => c.Name == comboName)).SelectedIndex = index);
+            }
+
+            /// <summary>Ticks the check box of the name.</summary>
+            public void Tick(string viewName, string checkBoxName)
+            {
+                this.OnUi(() => ((CheckBox)All(View(viewName)).First(c => c.Name == checkBoxName)).Checked = true);
+            }
+
+            /// <summary>Ticks the rows of the grid of the name that show the text (in the grid's check box column).</summary>
+            public void TickRows(string viewName, string gridName, string text)
+            {
+                this.OnUi(() =>
+                {
+                    var grid = (DataGridView)All(View(viewName)).First(c => c.Name == gridName);
+                    foreach (DataGridViewRow row in grid.Rows)
+                    {
+                        if (row.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == text))
+                        {
+                            row.Cells.Cast<DataGridViewCell>().First(c => c.OwningColumn is DataGridViewCheckBoxColumn).Value = true;
+                        }
+                    }
+                });
+            }
+
+            /// <summary>The texts of the message box shown (at most 10 s), which is then closed; null when none comes.</summary>
+            public string[] CloseMessage()
+            {
+                string[] texts = null;
+                DateTime end = DateTime.UtcNow.AddSeconds(10);
+                while (texts == null && DateTime.UtcNow < end)
+                {
+                    Thread.Sleep(200);
+                    this.OnUi(() =>
+                    {
+                        var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                        if (box != null)
+                        {
+                            // Mono's message box draws its text itself.
+                            var message = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string;
+                            texts = All(box).Select(c => c.Text).Concat(new[] { box.Text, message }).ToArray();
+                            box.Close();
+                        }
+                    });
+                }
+
+                return texts;
+            }
+
+            /// <summary>The texts of the view of the type name once the expected one is among them (at most 10 s).</summary>
+            public string[] Texts(string viewName, string expected) => this.TextsOf(viewName, expected);
 
             private string[] TextsOf(string viewName, string expected)
             {

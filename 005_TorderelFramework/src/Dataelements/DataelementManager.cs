@@ -12,9 +12,10 @@ namespace Torderel.Framework.Dataelements
 {
     /// <summary>
     /// The data element manager of a program: keeps the project inventories registered with it by
-    /// key and answers data element look-ups from them. Project inventories are built by
-    /// providers (data element dictionaries) that are not part of this framework build; creating
-    /// one by provider is refused with <see cref="NotSupportedException"/>.
+    /// key and answers data element look-ups from them. A project inventory is built in memory by
+    /// a provider type given (<see cref="IProjectInventoryProvider"/>); providers named by a type
+    /// key (data element dictionaries) are not part of this framework build and are refused with
+    /// <see cref="NotSupportedException"/>.
     /// </summary>
     [Service(typeof(IDataelementManager))]
     public class DataelementManager : IDataelementManager
@@ -47,10 +48,24 @@ namespace Torderel.Framework.Dataelements
         public IProjectInventory AddNewProjectInventory(string key, string providerTypeKeyRef, IDictionary<string, object> providerParameters, string languageName) => throw NoProvider(key);
         public IProjectInventory AddNewProjectInventory(string key, string providerTypeKeyRef, IDictionary<string, object> providerParameters, string languageName, bool includeDescriptions, SortKeys? sortKey) => throw NoProvider(key);
         public IProjectInventory AddNewProjectInventory(string key, string providerTypeKeyRef, IDictionary<string, object> providerParameters, string languageName, bool includeDescriptions, SortKeys? sortKey, IDataelementsFilter dataelementsFilter) => throw NoProvider(key);
-        public IProjectInventory AddNewProjectInventory(string key, Type providerType, IDictionary<string, object> providerParameters) => throw NoProvider(key);
-        public IProjectInventory AddNewProjectInventory(string key, Type providerType, IDictionary<string, object> providerParameters, string languageName) => throw NoProvider(key);
-        public IProjectInventory AddNewProjectInventory(string key, Type providerType, IDictionary<string, object> providerParameters, string languageName, bool includeDescriptions, SortKeys? sortKey) => throw NoProvider(key);
-        public IProjectInventory AddNewProjectInventory(string key, Type providerType, IDictionary<string, object> providerParameters, string languageName, bool includeDescriptions, SortKeys? sortKey, IDataelementsFilter dataelementsFilter) => throw NoProvider(key);
+        /// <summary>
+        /// Builds the project inventory of the key in memory by the provider of the type (created
+        /// with the parameters where given) and registers it.
+        /// </summary>
+        public IProjectInventory AddNewProjectInventory(string key, Type providerType, IDictionary<string, object> providerParameters)
+        {
+            Guard.ArgumentNotNullOrEmptyString(key, nameof(key));
+            Guard.ArgumentNotNull(providerType, nameof(providerType));
+            var provider = (IProjectInventoryProvider)(providerParameters == null ? Activator.CreateInstance(providerType) : Activator.CreateInstance(providerType, providerParameters));
+            var inventory = new ProjectInventory(key);
+            provider.GetProjectInventoryData(inventory);
+            this.AddProjectInventory(key, inventory);
+            return inventory;
+        }
+
+        public IProjectInventory AddNewProjectInventory(string key, Type providerType, IDictionary<string, object> providerParameters, string languageName) => this.AddNewProjectInventory(key, providerType, providerParameters);
+        public IProjectInventory AddNewProjectInventory(string key, Type providerType, IDictionary<string, object> providerParameters, string languageName, bool includeDescriptions, SortKeys? sortKey) => this.AddNewProjectInventory(key, providerType, providerParameters);
+        public IProjectInventory AddNewProjectInventory(string key, Type providerType, IDictionary<string, object> providerParameters, string languageName, bool includeDescriptions, SortKeys? sortKey, IDataelementsFilter dataelementsFilter) => this.AddNewProjectInventory(key, providerType, providerParameters);
 
         public bool ContainsProjectInventory(string key)
         {

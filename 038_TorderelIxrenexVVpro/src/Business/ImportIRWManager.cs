@@ -20,7 +20,33 @@ namespace Torderel.Ixrenex.VVpro.Business
     [Service(typeof(IImportIRWManager))]
     public class ImportIRWManager : IImportIRWManager
     {
-        public DataSet GetWirtschaftsjahre() => Read(Path.Combine(Folder(null), "Wirtschaftsjahre.xml"));
+        /// <summary>
+        /// The fiscal years as the import screens list them: key (Wj, the begin as yyyyMMdd), the
+        /// year shown (begin - end) and the IRW data folder, in this order.
+        /// </summary>
+        public DataSet GetWirtschaftsjahre()
+        {
+            string folder = Folder(null);
+            var years = Read(Path.Combine(folder, "Wirtschaftsjahre.xml"));
+            var table = new DataTable("DataTable");
+            table.Columns.Add("Wj");
+            table.Columns.Add("Wirtschaftsjahr");
+            table.Columns.Add("DataPath");
+            foreach (DataRow year in years.Tables[0].Rows)
+            {
+                table.Rows.Add(year["Wj"], Shown(year["Beginn"]) + " - " + Shown(year["Ende"]), folder);
+            }
+
+            var set = new DataSet("IRW");
+            set.Tables.Add(table);
+            return set;
+        }
+
+        private static string Shown(object date)
+        {
+            DateTime value;
+            return DateTime.TryParse(Convert.ToString(date, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture, DateTimeStyles.None, out value) ? value.ToString("dd.MM.yyyy", CultureInfo.InvariantCulture) : Convert.ToString(date, CultureInfo.InvariantCulture);
+        }
 
         public DataSet GetKontoblatt(string wj, string dataPath) => Read(Path.Combine(Folder(dataPath), wj ?? string.Empty, "Kontoblatt.xml"));
 
@@ -31,6 +57,13 @@ namespace Torderel.Ixrenex.VVpro.Business
         {
             var all = Read(Path.Combine(Folder(kontoblatt.DataPath), kontoblatt.Wj ?? string.Empty, "Buchungen.xml"));
             var result = all.Clone();
+
+            // The screen notes per posting why its digital receipt cannot be taken (none yet).
+            if (!result.Tables[0].Columns.Contains("DigiBelegError"))
+            {
+                result.Tables[0].Columns.Add("DigiBelegError", typeof(int)).DefaultValue = 0;
+            }
+
             foreach (DataRow row in all.Tables[0].Rows)
             {
                 DateTime date;

@@ -3,6 +3,7 @@ namespace Torderel.Ixrenex.VVpro.Business
     using System;
     using System.Collections.Generic;
     using System.Configuration;
+    using System.Data;
     using System.Drawing;
     using System.Globalization;
     using System.IO;
@@ -191,11 +192,41 @@ namespace Torderel.Ixrenex.VVpro.Business
 
         public bool IstZertifikatHinzuAendernErlaubt(bool showMessage) => this.Nutzungskontrolle()?.ZertifikatHinzufuegenUndAendernErlaubt() ?? false;
 
-        public bool HasIrwLeistungen() => false;
+        public bool HasIrwLeistungen() => this.GetIRWLeistungen().Count > 0;
 
-        public IList<ContextIRWLeistung> GetIRWLeistungen() => new List<ContextIRWLeistung>();
+        /// <summary>The client's fiscal years kept by the accounting product (IRW), none where no IRW data folder is set up.</summary>
+        public IList<ContextIRWLeistung> GetIRWLeistungen()
+        {
+            var leistungen = new List<ContextIRWLeistung>();
+            DataSet years;
+            try
+            {
+                years = this.workItem.Services.Get<IImportIRWManager>(true).GetWirtschaftsjahre();
+            }
+            catch (DirectoryNotFoundException)
+            {
+                return leistungen;
+            }
 
-        public ContextIRWLeistung? GetIrwLeistungForWj(string wj, string dataPath) => null;
+            foreach (DataRow year in years.Tables[0].Rows)
+            {
+                leistungen.Add(new ContextIRWLeistung
+                {
+                    WirtschaftsjahrBegin = Convert.ToString(year["Wj"], CultureInfo.InvariantCulture),
+                    DataPath = Convert.ToString(year["DataPath"], CultureInfo.InvariantCulture),
+                    BeraterNummer = this.currentContext.BeraterNummer,
+                    MandantNummer = this.currentContext.MandantNummer
+                });
+            }
+
+            return leistungen;
+        }
+
+        public ContextIRWLeistung? GetIrwLeistungForWj(string wj, string dataPath)
+        {
+            var found = this.GetIRWLeistungen().Where(l => l.WirtschaftsjahrBegin == wj && l.DataPath == dataPath).ToList();
+            return found.Count > 0 ? found[0] : (ContextIRWLeistung?)null;
+        }
 
         public void UpdateLueState(long ereignis)
         {

@@ -76,8 +76,6 @@ namespace Torderel.Ixrenex.VVpro.Business
                 supplier.IsActive = true;
                 data.WriteSupplier(supplier);
             }
-
-            this.WorkItemOrFail.State[KeyPrefix + "ImportIRWLieferanten"] = data.ReadLieferantenFuerMandant(idMandant).Count;
         }
 
         [StateChanged(KeyPrefix + "AuslesenKontoblatt")]
@@ -95,7 +93,10 @@ namespace Torderel.Ixrenex.VVpro.Business
         {
             if (e.NewValue is structAuslesenIRW)
             {
-                this.WorkItemOrFail.State[KeyPrefix + "GUIAnbindung.ImportIRWBelege"] = this.Irw.GetKontobuchungen((structAuslesenIRW)e.NewValue);
+                // The supplier accounts of the fiscal year first: the postings' counter accounts are looked up in them.
+                var request = (structAuslesenIRW)e.NewValue;
+                this.WorkItemOrFail.State[KeyPrefix + "ImportIRWLieferanten"] = this.Irw.GetLieferanten(request.Wj, request.DataPath);
+                this.WorkItemOrFail.State[KeyPrefix + "GUIAnbindung.ImportIRWBelege"] = this.Irw.GetKontobuchungen(request);
             }
         }
 
@@ -132,12 +133,36 @@ namespace Torderel.Ixrenex.VVpro.Business
                 beleg.VatAmount = source.VATAmount;
                 beleg.DeductibleVatAmount = source.VATAmount;
                 beleg.IrwBruttobetrag = source.IRWBruttobetrag;
+                beleg.IdSupplier = string.IsNullOrEmpty(source.LieferantNameFree) ? (int?)null : this.SupplierFromIRW(source).IdSupplier;
                 imported.Add(data.WriteVVBeleg(beleg, null) ?? beleg);
                 count++;
             }
 
             this.RefreshBelege();
             this.WorkItemOrFail.State[KeyPrefix + "BelegeImportiertJaNein"] = count > 0;
+        }
+
+        /// <summary>The client's supplier of the posting's supplier account (name and VAT id), added when the client has none such.</summary>
+        private ISupplier SupplierFromIRW(IImportIRWBelege source)
+        {
+            var data = this.Data;
+            var existing = data.ReadLieferantenFuerMandant(this.Mandant).FirstOrDefault(s => s.NameFree == source.LieferantNameFree && (s.VatIdentificationNumber ?? string.Empty) == (source.LieferantVATIdentification ?? string.Empty));
+            if (existing != null)
+            {
+                return existing;
+            }
+
+            var supplier = data.CreateInstance<ISupplier>();
+            supplier.IdMandant = this.Mandant;
+            supplier.NameFree = source.LieferantNameFree;
+            supplier.Street = source.LieferantStreet;
+            supplier.BuildingIdentifier = source.LieferantBuildingIdentifier;
+            supplier.PostCode = source.LieferantPostCode;
+            supplier.City = source.LieferantCity;
+            supplier.CountryCode = source.LieferantCountry;
+            supplier.VatIdentificationNumber = source.LieferantVATIdentification;
+            supplier.IsActive = true;
+            return data.WriteSupplier(supplier) ?? supplier;
         }
     }
 }
