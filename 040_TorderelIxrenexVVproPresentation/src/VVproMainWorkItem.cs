@@ -189,6 +189,46 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             }, (screen, logic) => screen.Items.RegisterDependency(screen.Items.AddNew<BzstProtocolViewController>()));
         }
 
+        /// <summary>The receipts overview's "new receipt": an empty receipt in its own work item.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Beleg.Neu", ThreadOption.UserInterface)]
+        public void OnBelegNeu(object sender, EventArgs e)
+        {
+            // The mask of a receipt not yet stored: the client's suppliers to choose from.
+            this.OpenBeleg("Neuer Beleg", this.Services.Get<IObjectCopyManager>(true).CopyVVBelegToIBelegMaske(this.Services.Get<IDataManager>(true).CreateInstance<IVVBeleg>()));
+        }
+
+        /// <summary>The receipts overview's and application's "open receipt": the receipt of the id (-1: a new one) in its own work item.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Beleg.Anzeigen", ThreadOption.UserInterface)]
+        public void OnBelegAnzeigen(object sender, DataEventArgs<int> e)
+        {
+            if (e.Data < 0)
+            {
+                this.OnBelegNeu(sender, e);
+                return;
+            }
+
+            var beleg = this.Services.Get<IDataManager>(true).ReadSingleVVBeleg(e.Data);
+            if (beleg != null)
+            {
+                this.OpenBeleg("Beleg " + beleg.ReferenceNumber, this.Services.Get<IObjectCopyManager>(true).CopyVVBelegToIBelegMaske(beleg));
+            }
+        }
+
+        /// <summary>The receipt screen with the mask, the choice lists of the data element inventory and the countries' currencies.</summary>
+        private void OpenBeleg(string titel, IBelegMaske maske)
+        {
+            var countryCurrency = new System.Data.DataTable("CountryCurrency");
+            countryCurrency.Columns.Add("Country", typeof(string));
+            countryCurrency.Columns.Add("Currency", typeof(string));
+            countryCurrency.Columns.Add("GueltigAb", typeof(DateTime));
+            this.OpenScreen(typeof(BelegNeuView), titel + " " + Guid.NewGuid().ToString("N"), new Dictionary<string, object>
+            {
+                { "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.BelegMaskeDatenelemente", this.Services.Get<IDataManager>(true).GetNewBelegMaskeDatenelemente() },
+                { "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.BelegMaskeListCountryCurrency", countryCurrency },
+                { VVproBusinessLogic.BelegMaskeKey, maske }
+            });
+        }
+
         /// <summary>
         /// The receipts overview's "receipts from accounting": the import of postings of an IRW
         /// account sheet as receipts, for the client's IRW fiscal years.

@@ -16,6 +16,12 @@ namespace Torderel.Framework.Windows.Controls
 
         private TextBoxTypes textBoxType = TextBoxTypes.Text;
 
+        /// <summary>The box may take its container's (transparent) background.</summary>
+        public ExtendedTextBox()
+        {
+            this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         /// <summary>The kinds of value the box takes.</summary>
         public enum TextBoxTypes
         {

@@ -199,6 +199,20 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 this.OnUi(() => ((ComboBox)All(View(viewName)).First(c => c.Name == comboName)).SelectedIndex = index);
             }
 
+            /// <summary>Types the text into the field of the name (leaving it, as the user moves on).</summary>
+            public void Type(string viewName, string fieldName, string text)
+            {
+                this.OnUi(() =>
+                {
+                    var field = All(View(viewName)).First(c => c.Name == fieldName);
+                    field.Text = text;
+                    foreach (Binding binding in field.DataBindings)
+                    {
+                        binding.WriteValue();
+                    }
+                });
+            }
+
             /// <summary>Ticks the check box of the name.</summary>
             public void Tick(string viewName, string checkBoxName)
             {
