@@ -82,6 +82,36 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         {
         }
 
+        /// <summary>
+        /// The suppliers page's "suppliers from accounting": the import of IRW supplier accounts in
+        /// the program's dialog, in a work item of its own; the suppliers it adds join the page.
+        /// </summary>
+        [StateChanged("Torderel.Ixrenex.VVpro.StateKeys.ImportIRW.RunImportLieferantIRW", ThreadOption.UserInterface)]
+        public void OnRunImportLieferantIRW(object sender, StateChangedEventArgs e)
+        {
+            var import = this.WorkItem.WorkItems.AddNew<UIWorkItem>();
+            VVproPresentations.Register(this.WorkItem.Services.Get<IPresentationManager>(true), import);
+            import.Run();
+            var logic = import.Items.AddNew<VVproBusinessLogic>();
+            logic.LoadWirtschaftsjahre();
+
+            // The dialog takes the controller of its work item (it creates none).
+            import.Items.RegisterDependency(import.Items.AddNew<ImportLieferantIRWController>());
+            var root = (UIWorkItem)(this.WorkItem.RootWorkItem ?? this.WorkItem);
+            var dialogs = root.Workspaces.Get(PresentationModelConstants.DefaultDialogWorkspace);
+            var view = import.Services.Get<ISmartPartManager>(true).AddNewSmartPart(typeof(ImportLieferantIRWView).FullName + "." + Guid.NewGuid().ToString("N"), typeof(ImportLieferantIRWView), import);
+            dialogs.Show(view);
+
+            // The dialog is modal: the import is done when it is closed.
+            if (this.einstellungenMaske != null)
+            {
+                this.einstellungenMaske.Supplier = logic.LoadEinstellungen().Supplier;
+                this.FillSupplier();
+            }
+
+            import.Terminate();
+        }
+
         #region Properties
 
         /// <summary>The settings mask the screen edits.</summary>

@@ -38,6 +38,8 @@ namespace Torderel.Framework.Windows.Controls
 
         public ExtendedGrid DropDownControl => this.dropDownControl;
 
+        private bool takingDataSource;
+
         public WorkItem OwnerWorkItem { get; set; }
 
         public bool ColumnHeadersVisible
@@ -52,25 +54,33 @@ namespace Torderel.Framework.Windows.Controls
             get => this.dataSource;
             set
             {
-                this.dataSource = value;
-                var list = value is DataSet dataSet ? (dataSet.Tables.Count > 0 ? dataSet.Tables[0] : null) : value;
-                this.dropDownControl.DataSource = list;
-                var valueMember = this.ValueMember;
-                var displayMember = this.DisplayMember;
-                base.DataSource = list;
-                if (list != null)
+                // Taking a data source selects nothing: no selection change is reported meanwhile.
+                this.takingDataSource = true;
+                try
                 {
-                    // Without a value member the value is the first column's (a row's key).
-                    this.ValueMember = string.IsNullOrEmpty(valueMember) && list is DataTable table && table.Columns.Count > 0 ? table.Columns[0].ColumnName : valueMember;
-                    this.DisplayMember = displayMember;
-
-                    // Clearing the selection leaves the bound value as it is (Mono's binding would
-                    // write the empty selection into the bound property).
-                    var bindings = this.DataBindings.Cast<Binding>().Where(b => b.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged).ToList();
-                    bindings.ForEach(b => b.DataSourceUpdateMode = DataSourceUpdateMode.Never);
-                    this.SelectedIndex = -1;
-                    bindings.ForEach(b => b.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged);
+                    this.TakeDataSource(value);
                 }
+                finally
+                {
+                    this.takingDataSource = false;
+                }
+            }
+        }
+
+        private void TakeDataSource(object value)
+        {
+            this.dataSource = value;
+            var list = value is DataSet dataSet ? (dataSet.Tables.Count > 0 ? dataSet.Tables[0] : null) : value;
+            this.dropDownControl.DataSource = list;
+            var valueMember = this.ValueMember;
+            var displayMember = this.DisplayMember;
+            base.DataSource = list;
+            if (list != null)
+            {
+                // Without a value member the value is the first column's (a row's key).
+                this.ValueMember = string.IsNullOrEmpty(valueMember) && list is DataTable table && table.Columns.Count > 0 ? table.Columns[0].ColumnName : valueMember;
+                this.DisplayMember = displayMember;
+                this.SelectedIndex = -1;
             }
         }
 
@@ -122,8 +132,21 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
+        protected override void OnSelectedValueChanged(EventArgs e)
+        {
+            if (!this.takingDataSource)
+            {
+                base.OnSelectedValueChanged(e);
+            }
+        }
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
+            if (this.takingDataSource)
+            {
+                return;
+            }
+
             base.OnSelectedIndexChanged(e);
             this.SelectedItemChanged?.Invoke(this, EventArgs.Empty);
             this.SelectedRowChanged?.Invoke(this, new SelectedItemChangedEventArgs(this.SelectedRow));

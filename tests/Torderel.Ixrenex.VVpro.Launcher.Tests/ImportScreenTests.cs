@@ -57,5 +57,59 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Directory.Delete(irw, true);
             }
         }
+    
+        [Fact]
+        public void SettingsSuppliersPageImportsTheTickedIRWSupplierAccountsAsSuppliersOfTheClient()
+        {
+            VVproDatabase.EnsureCreated();
+            int mandant = new Random().Next(1000, 99999);
+            string irw = Path.Combine(Path.GetTempPath(), "vvpro-irw-" + Guid.NewGuid().ToString("N"));
+            var buchhaltung = new IrwDatenbestand(irw);
+            buchhaltung.Wirtschaftsjahr("20190101", new DateTime(2019, 1, 1), new DateTime(2019, 12, 31), 1);
+            buchhaltung.Lieferant("20190101", "700020", "Hôtel Paris " + mandant, "Rue de Rivoli 5", "75001", "Paris", "FR", "FR 12345678901");
+
+            var program = ScreenTests.Driver(ScreenTests.Configuration("Torderel.Ixrenex.VVpro.IRWDataPath", irw));
+            program.Culture = "de-DE";
+            try
+            {
+                string guid = Guid.NewGuid().ToString();
+                program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
+
+                program.ShowSettingsPage("Lieferanten");
+                Assert.NotNull(program.Texts("EinstellungenLieferantenView", "Lieferant aus Rechnungswesen importieren"));
+                Assert.True(program.Usable("EinstellungenLieferantenView", "ellLieferantIRW"));
+                program.Click("EinstellungenLieferantenView", "ellLieferantIRW");
+                Assert.NotNull(program.Texts("ImportLieferantIRWView", "&Importieren"));
+
+                program.Choose("ImportLieferantIRWView", "gridcomboWJ", 0);
+                Assert.Contains("Hôtel Paris " + mandant, program.Texts("ImportLieferantIRWView", "Hôtel Paris " + mandant));
+                program.TickRows("ImportLieferantIRWView", "gridLieferanten", "Hôtel Paris " + mandant);
+                program.Click("ImportLieferantIRWView", "btnImportieren");
+                Assert.Equal("Rue de Rivoli\t5\tFR\t12345678901", Wait(() => VVproDatabase.Mysql(
+                    "SELECT Street, BuildingIdentifier, CountryCode, VatIdentificationNumber FROM u_vsa_Supplier WHERE IdMandant = " + id + " AND NameFree = 'Hôtel Paris " + mandant + "'")));
+
+                // Closing the dialog, the page lists the supplier.
+                Assert.NotNull(program.CloseMessage());
+                Assert.Contains("Hôtel Paris " + mandant, program.Texts("EinstellungenLieferantenView", "Hôtel Paris " + mandant));
+            }
+            finally
+            {
+                program.Stop();
+                Directory.Delete(irw, true);
+            }
+        }
+
+        private static string Wait(Func<string> query)
+        {
+            string result = query();
+            for (int i = 0; i < 25 && string.IsNullOrEmpty(result); i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                result = query();
+            }
+
+            return result;
+        }
     }
 }

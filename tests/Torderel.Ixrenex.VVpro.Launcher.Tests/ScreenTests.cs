@@ -11,6 +11,9 @@ using Torderel.Ixrenex.VVpro.Business;
 using Torderel.Ixrenex.VVpro.Interface;
 using Xunit;
 
+// One program at a time: Mono's drawing library (libgdiplus with pango) is not safe for several UI threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
     /// <summary>
@@ -88,6 +91,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         {
             private object program;
             private Form shell;
+            private Thread thread;
 
             /// <summary>The culture of the program's UI thread (a German user's by default of the machine's).</summary>
             public string Culture { get; set; }
@@ -117,6 +121,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();
+                this.thread = thread;
                 DateTime end = DateTime.UtcNow.AddSeconds(40);
                 while (this.shell == null && failure == null && DateTime.UtcNow < end)
                 {
@@ -149,10 +154,17 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             /// </summary>
             public string[] ShowSettings(string expected)
             {
+                string[] texts = this.ShowSettingsPage("Antragsteller");
+                return texts.Concat(this.TextsOf("EinstellungAntragstellerView", expected) ?? new string[0]).ToArray();
+            }
+
+            /// <summary>The settings, opened as the application screen opens them, with the page of the node key chosen in their tree: the texts of the screen.</summary>
+            public string[] ShowSettingsPage(string nodeKey)
+            {
                 this.OnUi(() => this.Root.Services.Get<IVVproSettingsManager>(true).ShowSettingsManager(settingsStartPage.SkinSite, false, null));
                 string[] texts = this.TextsOf("EinstellungenView", "Übernehmen");
-                this.OnUi(() => All(View("EinstellungenView")).OfType<Torderel.Framework.Windows.Controls.ExtendedTree>().First().GetNodeByKey("Antragsteller").Selected = true);
-                return texts.Concat(this.TextsOf("EinstellungAntragstellerView", expected) ?? new string[0]).ToArray();
+                this.OnUi(() => All(View("EinstellungenView")).OfType<Torderel.Framework.Windows.Controls.ExtendedTree>().First().GetNodeByKey(nodeKey).Selected = true);
+                return texts;
             }
 
             /// <summary>The settings pages' certificate wizard topic with a certificate mask of the name.</summary>
@@ -281,6 +293,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 {
                     this.OnUi(() => this.Root.Services.Get<ITorderelManager>(true).ExitApplication(null));
                 }
+
+                // The program's UI thread ends before another program starts (the drawing library is used by one at a time).
+                this.thread?.Join(TimeSpan.FromSeconds(10));
             }
 
             private void OnUi(Action action)

@@ -191,6 +191,12 @@ namespace Torderel.Framework.Windows.Forms
 				info = provider.GetSmartPartInfo(typeof(TSmartPartInfo));
 			}
 
+			// An adapter shows the control it adapts with that control's information.
+			if (info == null && smartPart is IWindow window && window.IsAdapter && window.PlatformObject is ISmartPartInfoProvider adapted)
+			{
+				info = adapted.GetSmartPartInfo(typeof(TSmartPartInfo));
+			}
+
 			if (info == null && WorkItem != null)
 			{
 				info = WorkItem.GetSmartPartInfo<TSmartPartInfo>(smartPart);
