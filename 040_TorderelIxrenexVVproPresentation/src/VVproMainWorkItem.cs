@@ -189,6 +189,39 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             }, (screen, logic) => screen.Items.RegisterDependency(screen.Items.AddNew<BzstProtocolViewController>()));
         }
 
+        /// <summary>The overviews' "new package": an empty application package in its own work item.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Antragspaket.Neu", ThreadOption.UserInterface)]
+        public void OnAntragspaketNeu(object sender, EventArgs e)
+        {
+            this.OpenPaket("Neues Antragspaket", this.Services.Get<IDataManager>(true).GetNewAntragsPaketMaske(), new List<int>());
+        }
+
+        /// <summary>The packages overview's "open package": the package of the id with its applications in its own work item.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Antragspaket.Anzeigen", ThreadOption.UserInterface)]
+        public void OnAntragspaketAnzeigen(object sender, DataEventArgs<int> e)
+        {
+            var dataManager = this.Services.Get<IDataManager>(true);
+            var paket = dataManager.ReadSingleVATRefundApplicationPackage(e.Data);
+            if (paket == null)
+            {
+                return;
+            }
+
+            var antraege = dataManager.ReadAntraegeFuerMandant(this.Services.Get<ITorderelManager>(true).CurrentContext.InternalMandantId)
+                .Where(a => a.IdVatRefundApplicationPackage == e.Data).Select(a => a.IdVatRefundApplication).ToList();
+            this.OpenPaket("Antragspaket " + paket.PaketName, this.Services.Get<IObjectCopyManager>(true).CopyVATRefundApplicationPackageToIAntragspaketMaske(paket), antraege);
+        }
+
+        /// <summary>The package screen with the mask and its applications; the screen takes the controller of its work item (it creates none).</summary>
+        private void OpenPaket(string titel, IAntragspaketMaske maske, List<int> antraege)
+        {
+            this.OpenScreen(typeof(AntragspaketNeuView), titel + " " + Guid.NewGuid().ToString("N"), new Dictionary<string, object>
+            {
+                { VVproBusinessLogic.PaketMaskeKey, maske },
+                { VVproBusinessLogic.PaketAntraegeKey, antraege }
+            }, (screen, logic) => screen.Items.RegisterDependency(screen.Items.AddNew<AntragspaketNeuController>()));
+        }
+
         /// <summary>The receipts overview's "new receipt": an empty receipt in its own work item.</summary>
         [EventSubscription("Torderel.Ixrenex.VVpro.Events.Beleg.Neu", ThreadOption.UserInterface)]
         public void OnBelegNeu(object sender, EventArgs e)

@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Torderel.Ixrenex.VVpro.Launcher.Tests
+{
+    /// <summary>The application package screen, opened from the packages overview and saved, as a (German) user would.</summary>
+    public class PackageScreenTests
+    {
+        [Fact]
+        public void PackagesOverviewsNewPackageLinkOpensThePackageScreenThatSavesThePackage()
+        {
+            VVproDatabase.EnsureCreated();
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.Driver(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
+            program.Culture = "de-DE";
+            try
+            {
+                string guid = Guid.NewGuid().ToString();
+                program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
+
+                program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterPaketeEvent", "Antragspaket.Alle", "AntragspaketDarstellungView", "Antragspakete");
+                program.Click("AntragspaketDarstellungView", "ellNeuesPaket");
+                Assert.NotNull(program.Texts("AntragspaketNeuView", "Paketname:"));
+
+                program.Type("AntragspaketNeuView", "txtPaketname", "Paket " + mandant);
+                program.Click("AntragspaketNeuView", "btnSpeichern");
+                string saved = null;
+                for (int i = 0; i < 25 && string.IsNullOrEmpty(saved); i++)
+                {
+                    System.Threading.Thread.Sleep(200);
+                    saved = VVproDatabase.Mysql("SELECT COUNT(*) FROM u_vsa_VATRefundApplicationPackage WHERE IdMandant = " + id + " AND PaketName = 'Paket " + mandant + "' HAVING COUNT(*) > 0");
+                }
+
+                Assert.Equal("1", saved);
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+    }
+}
