@@ -295,7 +295,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 }
 
                 // The program's UI thread ends before another program starts (the drawing library is used by one at a time).
-                this.thread?.Join(TimeSpan.FromSeconds(10));
+                this.thread?.Join(TimeSpan.FromSeconds(5));
             }
 
             private void OnUi(Action action)
