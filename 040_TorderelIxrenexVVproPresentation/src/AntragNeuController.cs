@@ -3,12 +3,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Torderel.Framework.Dataelements;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.ServiceModel;
 using Torderel.Framework.StateModel;
 using Torderel.Ixrenex.VVpro.Business;
+using Torderel.Ixrenex.VVpro.Data;
 using Torderel.Ixrenex.VVpro.Interface;
 using Torderel.Ixrenex.VVpro.Interface.States;
 
@@ -37,9 +39,15 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public bool bZVRueckfrage;
 
         [InjectionConstructor]
-        public AntragNeuController([ServiceDependency] ITorderelManager torderelManager)
+        public AntragNeuController([ServiceDependency] ITorderelManager torderelManager, [ServiceDependency] IDataManager dataManager)
         {
             this.torderelManager = torderelManager;
+
+            // The refund countries: the EU member states of the data element inventory but DE.
+            foreach (ISingleValue value in dataManager.GetNewBelegMaskeDatenelemente().deCountryEU.SingleValues.Where(v => v.InternalValue != "DE"))
+            {
+                this.dsRefundCountrys.Tables[0].Rows.Add(value.InternalValue, value.DisplayString);
+            }
         }
 
         [State("Torderel.Ixrenex.VVpro.StateKeys.AntragMaske.Titel")]

@@ -85,7 +85,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.SuspendLayout();
 
             // bindingSourceAntragNeu
-            this.bindingSourceAntragNeu.DataSource = typeof(Torderel.Ixrenex.VVpro.Presentation.AntragNeuController);
+            // The fields are bound when the controller becomes the data source (Mono binds paths into
+            // the mask only to the data source they were added with).
+            this.bindingSourceAntragNeu.DataSourceChanged += (sender, e) => this.pendingBindings.RemoveAll(b => { b.Key.DataBindings.Add(b.Value); return true; });
             this.bindingSourceAntragNeu.CurrentItemChanged += new System.EventHandler(this.bindingSourceAntragNeu_CurrentItemChanged);
 
             // windowSmartPartInfo1
@@ -98,7 +100,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             Label(this.extendedLabel14, "Erstattungsstaat:");
             this.comboRefundCountry.Name = "comboRefundCountry";
             this.comboRefundCountry.Dock = DockStyle.Fill;
-            this.comboRefundCountry.DataBindings.Add(new Binding("SelectedValue", this.bindingSourceAntragNeu, "AntragMaske.RefundCountry", true, DataSourceUpdateMode.OnPropertyChanged));
+            this.Bind(this.comboRefundCountry, new Binding("SelectedValue", this.bindingSourceAntragNeu, "AntragMaske.RefundCountry", true, DataSourceUpdateMode.OnPropertyChanged));
             Label(this.extendedLabel19, "Vergütungszeitraum von:");
             Text(this.datetimeRefundPeriodStart, "datetimeRefundPeriodStart", "AntragMaske.RefundPeriodStart");
             this.datetimeRefundPeriodStart.TextBoxType = ExtendedTextBox.TextBoxTypes.Date;
@@ -142,7 +144,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             Label(this.extendedLabel13, "Zustellvertreter:");
             this.gridcomboZustellvertreter.Name = "gridcomboZustellvertreter";
             this.gridcomboZustellvertreter.Dock = DockStyle.Top;
-            this.gridcomboZustellvertreter.DataBindings.Add(new Binding("SelectedValue", this.bindingSourceAntragNeu, "AntragMaske.IdRepresentative", true, DataSourceUpdateMode.OnPropertyChanged));
+            this.Bind(this.gridcomboZustellvertreter, new Binding("SelectedValue", this.bindingSourceAntragNeu, "AntragMaske.IdRepresentative", true, DataSourceUpdateMode.OnPropertyChanged));
             this.bcRepresentative.Name = "bcRepresentative";
             this.bcRepresentative.Dock = DockStyle.Fill;
             this.bcRepresentative.DoubleClick += new System.EventHandler(this.bcRepresentative_DoubleClick);
@@ -282,7 +284,14 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             textBox.Name = name;
             textBox.Dock = DockStyle.Fill;
             textBox.CaptionAlign = CaptionAlignment.None;
-            textBox.DataBindings.Add(new Binding("Text", this.bindingSourceAntragNeu, dataMember, true, DataSourceUpdateMode.OnValidation));
+            this.Bind(textBox, new Binding("Text", this.bindingSourceAntragNeu, dataMember, true, DataSourceUpdateMode.OnValidation));
+        }
+
+        private readonly System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Control, Binding>> pendingBindings = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Control, Binding>>();
+
+        private void Bind(Control control, Binding binding)
+        {
+            this.pendingBindings.Add(new System.Collections.Generic.KeyValuePair<Control, Binding>(control, binding));
         }
 
         private static void Check(ExtendedCheckBox checkBox, string name, string text)

@@ -109,7 +109,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public void OnAntragNeu(object sender, EventArgs e)
         {
             var dataManager = this.Services.Get<IDataManager>(true);
-            var maske = dataManager.GetNewAntragMaske();
+
+            // The mask of an application not yet stored, with its choices (representatives, bank accounts).
+            var maske = this.Services.Get<IObjectCopyManager>(true).CopyVATRefundApplicationToIAntragsMaske(dataManager.CreateInstance<IVATRefundApplication>());
             maske.Antragsart = "Erstantrag";
             this.OpenScreen(typeof(AntragNeuView), "Neuer Antrag", new Dictionary<string, object>
             {

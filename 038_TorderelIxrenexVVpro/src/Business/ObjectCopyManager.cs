@@ -105,6 +105,32 @@ namespace Torderel.Ixrenex.VVpro.Business
                 maske.ApplicantVATIdentificationNumber = applicant.VatIdentificationNumber;
             }
 
+            // The choices of the mask: the active representatives and the client's active bank accounts.
+            int idMandant = antrag.IdMandant != 0 ? antrag.IdMandant : this.workItem.Services.Get<ITorderelManager>(true).CurrentContext.InternalMandantId;
+            maske.Representatives = data.ReadAllRepresentative().Where(r => r.IsActive).Select(r =>
+            {
+                var m = data.GetNewMaskeRepresentativesList();
+                m.idRepresentative = r.IdRepresentative;
+                m.RepresentativeNameFree = r.NameFree;
+                m.RepresentativeStreet = r.Street;
+                m.RepresentativeBuildingIdentifier = r.BuildingIdentifier;
+                m.RepresentativePostCode = r.PostCode;
+                m.RepresentativeCity = r.City;
+                m.RepresentativeCountry = r.CountryCode;
+                return m;
+            }).ToList();
+            maske.BankAccounts = data.ReadBankverbindungFuerMandant(idMandant).Where(b => b.IsActive).Select(b =>
+            {
+                var account = data.GetNewBankAccount();
+                account.Id = b.IdDetailedBankAccount;
+                account.OwnerType = b.OwnerType;
+                account.OwnerName = b.OwnerName;
+                account.IBAN = b.Iban;
+                account.BIC = b.Bic;
+                account.Currency = b.Currency;
+                return account;
+            }).ToList();
+
             return maske;
         }
 
