@@ -20,7 +20,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
 
-                program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Belege");
+                program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Neuen Beleg erfassen");
                 program.Click("BelegDarstellungView", "ellNeuerBeleg");
                 Assert.Contains("Sachverhalt:", program.Texts("BelegNeuView", "Sachverhalt:"));
 
