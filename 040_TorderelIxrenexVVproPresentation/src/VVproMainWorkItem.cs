@@ -109,7 +109,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public void OnAntragNeu(object sender, EventArgs e)
         {
             var dataManager = this.Services.Get<IDataManager>(true);
-            var maske = dataManager.GetNewAntragMaske();
+
+            // The mask of an application not yet stored, with its choices (representatives, bank accounts).
+            var maske = this.Services.Get<IObjectCopyManager>(true).CopyVATRefundApplicationToIAntragsMaske(dataManager.CreateInstance<IVATRefundApplication>());
             maske.Antragsart = "Erstantrag";
             this.OpenScreen(typeof(AntragNeuView), "Neuer Antrag", new Dictionary<string, object>
             {
@@ -187,6 +189,89 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 { "Torderel.Ixrenex.VVpro.StateKeys.BzstProtocolView.Titel", "Übermittlungsprotokolle" },
                 { "Torderel.Ixrenex.VVpro.StateKeys.BzstProtocolView.UebermittlungsProtokolle", verwaltung.GetProtocol(ProtokollFilter.All).ToList() }
             }, (screen, logic) => screen.Items.RegisterDependency(screen.Items.AddNew<BzstProtocolViewController>()));
+        }
+
+        /// <summary>The overviews' "new package": an empty application package in its own work item.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Antragspaket.Neu", ThreadOption.UserInterface)]
+        public void OnAntragspaketNeu(object sender, EventArgs e)
+        {
+            this.OpenPaket("Neues Antragspaket", this.Services.Get<IDataManager>(true).GetNewAntragsPaketMaske(), new List<int>());
+        }
+
+        /// <summary>The packages overview's "open package": the package of the id with its applications in its own work item.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Antragspaket.Anzeigen", ThreadOption.UserInterface)]
+        public void OnAntragspaketAnzeigen(object sender, DataEventArgs<int> e)
+        {
+            var dataManager = this.Services.Get<IDataManager>(true);
+            var paket = dataManager.ReadSingleVATRefundApplicationPackage(e.Data);
+            if (paket == null)
+            {
+                return;
+            }
+
+            var antraege = dataManager.ReadAntraegeFuerMandant(this.Services.Get<ITorderelManager>(true).CurrentContext.InternalMandantId)
+                .Where(a => a.IdVatRefundApplicationPackage == e.Data).Select(a => a.IdVatRefundApplication).ToList();
+            this.OpenPaket("Antragspaket " + paket.PaketName, this.Services.Get<IObjectCopyManager>(true).CopyVATRefundApplicationPackageToIAntragspaketMaske(paket), antraege);
+        }
+
+        /// <summary>The package screen with the mask and its applications; the screen takes the controller of its work item (it creates none).</summary>
+        private void OpenPaket(string titel, IAntragspaketMaske maske, List<int> antraege)
+        {
+            this.OpenScreen(typeof(AntragspaketNeuView), titel + " " + Guid.NewGuid().ToString("N"), new Dictionary<string, object>
+            {
+                { VVproBusinessLogic.PaketMaskeKey, maske },
+                { VVproBusinessLogic.PaketAntraegeKey, antraege }
+            }, (screen, logic) => screen.Items.RegisterDependency(screen.Items.AddNew<AntragspaketNeuController>()));
+        }
+
+        /// <summary>The receipts overview's "new receipt": an empty receipt in its own work item.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Beleg.Neu", ThreadOption.UserInterface)]
+        public void OnBelegNeu(object sender, EventArgs e)
+        {
+            // The mask of a receipt not yet stored: the client's suppliers to choose from.
+            this.OpenBeleg("Neuer Beleg", this.Services.Get<IObjectCopyManager>(true).CopyVVBelegToIBelegMaske(this.Services.Get<IDataManager>(true).CreateInstance<IVVBeleg>()));
+        }
+
+        /// <summary>The receipts overview's and application's "open receipt": the receipt of the id (-1: a new one) in its own work item.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Beleg.Anzeigen", ThreadOption.UserInterface)]
+        public void OnBelegAnzeigen(object sender, DataEventArgs<int> e)
+        {
+            if (e.Data < 0)
+            {
+                this.OnBelegNeu(sender, e);
+                return;
+            }
+
+            var beleg = this.Services.Get<IDataManager>(true).ReadSingleVVBeleg(e.Data);
+            if (beleg != null)
+            {
+                this.OpenBeleg("Beleg " + beleg.ReferenceNumber, this.Services.Get<IObjectCopyManager>(true).CopyVVBelegToIBelegMaske(beleg));
+            }
+        }
+
+        /// <summary>The receipt screen with the mask, the choice lists of the data element inventory and the countries' currencies.</summary>
+        private void OpenBeleg(string titel, IBelegMaske maske)
+        {
+            var countryCurrency = new System.Data.DataTable("CountryCurrency");
+            countryCurrency.Columns.Add("Country", typeof(string));
+            countryCurrency.Columns.Add("Currency", typeof(string));
+            countryCurrency.Columns.Add("GueltigAb", typeof(DateTime));
+            this.OpenScreen(typeof(BelegNeuView), titel + " " + Guid.NewGuid().ToString("N"), new Dictionary<string, object>
+            {
+                { "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.BelegMaskeDatenelemente", this.Services.Get<IDataManager>(true).GetNewBelegMaskeDatenelemente() },
+                { "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.BelegMaskeListCountryCurrency", countryCurrency },
+                { VVproBusinessLogic.BelegMaskeKey, maske }
+            });
+        }
+
+        /// <summary>
+        /// The receipts overview's "receipts from accounting": the import of postings of an IRW
+        /// account sheet as receipts, for the client's IRW fiscal years.
+        /// </summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Beleg.BelegImportIRW", ThreadOption.UserInterface)]
+        public void OnBelegImportIRW(object sender, EventArgs e)
+        {
+            this.OpenScreen(typeof(ImportIRWView), "Import IRW", new Dictionary<string, object>(), (screen, logic) => logic.LoadWirtschaftsjahre());
         }
 
         /// <summary>The settings pages' "certificate wizard": the wizard for the representative's certificate mask.</summary>

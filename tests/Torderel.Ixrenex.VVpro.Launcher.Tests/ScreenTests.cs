@@ -11,6 +11,9 @@ using Torderel.Ixrenex.VVpro.Business;
 using Torderel.Ixrenex.VVpro.Interface;
 using Xunit;
 
+// One program at a time: Mono's drawing library (libgdiplus with pango) is not safe for several UI threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
     /// <summary>
@@ -28,12 +31,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             VVproDatabase.EnsureCreated();
             string guid = Guid.NewGuid().ToString();
             int mandant = new Random().Next(1000, 99999);
-            var domain = AppDomain.CreateDomain("VVpro", null, new AppDomainSetup
-            {
-                ApplicationBase = ProgramFolder,
-                ConfigurationFile = Path.Combine(ProgramFolder, "Torderel.Ixrenex.VVpro.Launcher.exe.config"),
-            });
-            var program = (ProgramDriver)domain.CreateInstanceFromAndUnwrap(typeof(ProgramDriver).Assembly.Location, typeof(ProgramDriver).FullName);
+            var program = Driver(Path.Combine(ProgramFolder, "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
             try
             {
                 program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2024", "Mandant=" + mandant, "Berater=4711");
@@ -48,8 +46,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Assert.Contains("Paket " + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterPaketeEvent", "Antragspaket.Alle", "AntragspaketDarstellungView", "Paket " + mandant));
                 Assert.Contains("Paket " + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterProtokolleButtonAusfuehren", "Protokolle.Alle", "BzstProtocolViewView", "Paket " + mandant));
 
-                // The settings (as the application screen opens them) with the client's applicant.
-                string[] settings = program.ShowSettings();
+                // The settings (as the application screen opens them) with the client's applicant on its page.
+                string[] settings = program.ShowSettings("Antragsteller " + mandant);
                 Assert.Contains("Übernehmen", settings);
                 Assert.Contains("Antragsteller " + mandant, settings);
 
@@ -62,11 +60,41 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        /// <summary>The driver of the launcher's program in an application domain of the program's folder with the configuration file.</summary>
+        internal static ProgramDriver Driver(string configurationFile)
+        {
+            var domain = AppDomain.CreateDomain("VVpro", null, new AppDomainSetup
+            {
+                ApplicationBase = ProgramFolder,
+                ConfigurationFile = configurationFile,
+            });
+            return (ProgramDriver)domain.CreateInstanceFromAndUnwrap(typeof(ProgramDriver).Assembly.Location, typeof(ProgramDriver).FullName);
+        }
+
+        /// <summary>The launcher's configuration with the app settings added, as a file of its own.</summary>
+        internal static string Configuration(params string[] keysAndValues)
+        {
+            var config = System.Xml.Linq.XDocument.Load(Path.Combine(ProgramFolder, "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
+            var appSettings = config.Root.Element("appSettings");
+            for (int i = 0; i < keysAndValues.Length; i += 2)
+            {
+                appSettings.Add(new System.Xml.Linq.XElement("add", new System.Xml.Linq.XAttribute("key", keysAndValues[i]), new System.Xml.Linq.XAttribute("value", keysAndValues[i + 1])));
+            }
+
+            string file = Path.Combine(Path.GetTempPath(), "vvpro-launcher-" + Guid.NewGuid().ToString("N") + ".config");
+            config.Save(file);
+            return file;
+        }
+
         /// <summary>Runs the launcher's program in its application domain and drives it on its UI thread.</summary>
         public sealed class ProgramDriver : MarshalByRefObject
         {
             private object program;
             private Form shell;
+            private Thread thread;
+
+            /// <summary>The culture of the program's UI thread (a German user's by default of the machine's).</summary>
+            public string Culture { get; set; }
 
             public void Start(params string[] arguments)
             {
@@ -86,8 +114,14 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                         failure = e;
                     }
                 }) { IsBackground = true };
+                if (this.Culture != null)
+                {
+                    thread.CurrentCulture = thread.CurrentUICulture = new System.Globalization.CultureInfo(this.Culture);
+                }
+
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();
+                this.thread = thread;
                 DateTime end = DateTime.UtcNow.AddSeconds(40);
                 while (this.shell == null && failure == null && DateTime.UtcNow < end)
                 {
@@ -116,15 +150,21 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
             /// <summary>
             /// The settings, opened by the settings manager as the application screen opens them: the texts of the
-            /// screen and the applicant of the client's settings its controller holds for its pages.
+            /// screen, then those of the applicant page chosen in its tree (once the expected one is among them).
             /// </summary>
-            public string[] ShowSettings()
+            public string[] ShowSettings(string expected)
+            {
+                string[] texts = this.ShowSettingsPage("Antragsteller");
+                return texts.Concat(this.TextsOf("EinstellungAntragstellerView", expected) ?? new string[0]).ToArray();
+            }
+
+            /// <summary>The settings, opened as the application screen opens them, with the page of the node key chosen in their tree: the texts of the screen.</summary>
+            public string[] ShowSettingsPage(string nodeKey)
             {
                 this.OnUi(() => this.Root.Services.Get<IVVproSettingsManager>(true).ShowSettingsManager(settingsStartPage.SkinSite, false, null));
                 string[] texts = this.TextsOf("EinstellungenView", "Übernehmen");
-                string applicant = null;
-                this.OnUi(() => applicant = ((Torderel.Ixrenex.VVpro.Presentation.EinstellungenView)View("EinstellungenView")).Controller.EinstellungenMaske.ApplicantNameFree);
-                return texts.Concat(new[] { applicant }).ToArray();
+                this.OnUi(() => All(View("EinstellungenView")).OfType<Torderel.Framework.Windows.Controls.ExtendedTree>().First().GetNodeByKey(nodeKey).Selected = true);
+                return texts;
             }
 
             /// <summary>The settings pages' certificate wizard topic with a certificate mask of the name.</summary>
@@ -133,6 +173,106 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 this.OnUi(() => this.Root.EventTopics["Torderel.Ixrenex.VVpro.Events.ZertifikateZertifikatWizard"].Fire(this, new DataEventArgs<structZertifikatWizardMaske>(new structZertifikatWizardMaske { ZertifikatNameFree = name }), this.Root, PublicationScope.Global));
                 return this.TextsOf("ZertifikatWizardView", name);
             }
+
+            /// <summary>Clicks the button or link of the name in the view of the type name (not waiting for what the click opens modally).</summary>
+            public void Click(string viewName, string controlName)
+            {
+                Control control = null;
+                this.OnUi(() => control = All(View(viewName)).First(c => c.Name == controlName));
+                this.shell.BeginInvoke(new Action(() =>
+                {
+                    if (control is LinkLabel link)
+                    {
+                        typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links.Count > 0 ? link.Links[0] : null) });
+                    }
+                    else
+                    {
+                        ((Button)control).PerformClick();
+                    }
+                }));
+                Thread.Sleep(300);
+            }
+
+            /// <summary>Whether the control of the name in the view of the type name is shown and enabled.</summary>
+            public bool Usable(string viewName, string controlName)
+            {
+                bool usable = false;
+                this.OnUi(() =>
+                {
+                    var control = All(View(viewName)).First(c => c.Name == controlName);
+                    usable = control.Visible && control.Enabled;
+                });
+                return usable;
+            }
+
+            /// <summary>Chooses the entry of the index in the combo box of the name.</summary>
+            public void Choose(string viewName, string comboName, int index)
+            {
+                this.OnUi(() => ((ComboBox)All(View(viewName)).First(c => c.Name == comboName)).SelectedIndex = index);
+            }
+
+            /// <summary>Types the text into the field of the name (leaving it, as the user moves on).</summary>
+            public void Type(string viewName, string fieldName, string text)
+            {
+                this.OnUi(() =>
+                {
+                    var field = All(View(viewName)).First(c => c.Name == fieldName);
+                    field.Text = text;
+                    foreach (Binding binding in field.DataBindings)
+                    {
+                        binding.WriteValue();
+                    }
+                });
+            }
+
+            /// <summary>Ticks the check box of the name.</summary>
+            public void Tick(string viewName, string checkBoxName)
+            {
+                this.OnUi(() => ((CheckBox)All(View(viewName)).First(c => c.Name == checkBoxName)).Checked = true);
+            }
+
+            /// <summary>Ticks the rows of the grid of the name that show the text (in the grid's check box column).</summary>
+            public void TickRows(string viewName, string gridName, string text)
+            {
+                this.OnUi(() =>
+                {
+                    var grid = (DataGridView)All(View(viewName)).First(c => c.Name == gridName);
+                    foreach (DataGridViewRow row in grid.Rows)
+                    {
+                        if (row.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == text))
+                        {
+                            row.Cells.Cast<DataGridViewCell>().First(c => c.OwningColumn is DataGridViewCheckBoxColumn).Value = true;
+                        }
+                    }
+                });
+            }
+
+            /// <summary>The texts of the message box shown (at most 10 s), which is then closed; null when none comes.</summary>
+            public string[] CloseMessage()
+            {
+                string[] texts = null;
+                DateTime end = DateTime.UtcNow.AddSeconds(10);
+                while (texts == null && DateTime.UtcNow < end)
+                {
+                    Thread.Sleep(200);
+                    this.OnUi(() =>
+                    {
+                        var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                        if (box != null)
+                        {
+                            // Mono's message box draws its text itself.
+                            var message = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string;
+                            texts = All(box).Select(c => c.Text).Concat(new[] { box.Text, message }).ToArray();
+                            box.Close();
+                        }
+                    });
+                }
+
+                return texts;
+            }
+
+            /// <summary>The texts of the view of the type name once the expected one is among them (at most 10 s).</summary>
+            public string[] Texts(string viewName, string expected) => this.TextsOf(viewName, expected);
 
             private string[] TextsOf(string viewName, string expected)
             {
@@ -153,6 +293,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 {
                     this.OnUi(() => this.Root.Services.Get<ITorderelManager>(true).ExitApplication(null));
                 }
+
+                // The program's UI thread ends before another program starts (the drawing library is used by one at a time).
+                this.thread?.Join(TimeSpan.FromSeconds(5));
             }
 
             private void OnUi(Action action)
