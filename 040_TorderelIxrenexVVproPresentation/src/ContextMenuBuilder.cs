@@ -46,6 +46,14 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             if (contextMenuBody == null)
             {
                 contextMenuBody = gridCommandBarHost.AddNewControlTemplate(BodyContextMenuKey, BodyContextMenuKey, CommandBarControlTemplateStyle.PopupMenu);
+
+                // A menu entry runs the action of its key (routed to the view's action target).
+                var workItem = ownerWI;
+                gridCommandBarHost.CommandBarHostEvent += (sender, e) =>
+                {
+                    if (e.EventType == CommandBarHostEventType.RunCommand)
+                        workItem.Services.Get<Torderel.Framework.ActionModel.IActionManager>()?.GetAction(e.ControlTemplate.Key)?.Execute();
+                };
             }
 
             // Makes the grid open the template built here on a right-click in its body.

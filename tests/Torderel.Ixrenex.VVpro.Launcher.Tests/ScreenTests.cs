@@ -247,6 +247,61 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 });
             }
 
+            /// <summary>
+            /// Right-clicks the row of the grid of the name that shows the text (selecting it) and clicks the entry of the key
+            /// in the context menu that opens (not waiting for what it opens modally).
+            /// </summary>
+            public void ContextMenu(string viewName, string gridName, string rowText, string entryKey)
+            {
+                ToolStripItem entry = null;
+                this.OnUi(() =>
+                {
+                    var grid = (DataGridView)All(View(viewName)).First(c => c.Name == gridName);
+                    var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == rowText));
+                    grid.FindForm().ActiveControl = grid;
+                    grid.ClearSelection();
+                    grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    row.Selected = true;
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
+                    typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.ContextMenuStrip, new object[] { new System.ComponentModel.CancelEventArgs() });
+                    entry = grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Name == entryKey);
+                });
+                this.shell.BeginInvoke(new Action(() => entry.PerformClick()));
+                Thread.Sleep(300);
+            }
+
+            /// <summary>The texts of the message box shown (at most 10 s), answered with its button of the result; null when none comes.</summary>
+            public string[] Answer(DialogResult answer)
+            {
+                string[] texts = null;
+                DateTime end = DateTime.UtcNow.AddSeconds(10);
+                while (texts == null && DateTime.UtcNow < end)
+                {
+                    Thread.Sleep(200);
+                    this.OnUi(() =>
+                    {
+                        var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                        if (box != null)
+                        {
+                            var message = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string;
+                            texts = All(box).Select(c => c.Text).Concat(new[] { box.Text, message }).ToArray();
+                            var names = new Dictionary<DialogResult, string> { { DialogResult.Yes, "Ja" }, { DialogResult.No, "Nein" }, { DialogResult.OK, "OK" }, { DialogResult.Cancel, "Abbrechen" } };
+                            var button = All(box).OfType<Button>().FirstOrDefault(b => b.DialogResult == answer || b.Text.Replace("&", string.Empty) == answer.ToString() || b.Text.Replace("&", string.Empty) == names[answer]);
+                            if (button != null)
+                            {
+                                button.PerformClick();
+                            }
+                            else
+                            {
+                                box.Close();
+                            }
+                        }
+                    });
+                }
+
+                return texts;
+            }
+
             /// <summary>The texts of the message box shown (at most 10 s), which is then closed; null when none comes.</summary>
             public string[] CloseMessage()
             {

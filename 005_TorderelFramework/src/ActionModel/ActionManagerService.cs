@@ -570,6 +570,20 @@ namespace Torderel.Framework.ActionModel
 		#endregion
 
 		/// <summary>
+		/// Routes the actions of the object a view publishes as its activated action context to its
+		/// <see cref="ActionTargetAttribute"/> / <see cref="ActionStatusAttribute"/> methods.
+		/// </summary>
+		[Torderel.Framework.EventModel.EventSubscription(EventTopics.ActivateActionContext)]
+		public void OnActivateActionContext(object sender, ActionContextEventArgs e)
+		{
+			if (e.ActionContext != null && e.PerformRoutesUpdate)
+			{
+				UpdateActionTargetRoutes(e.ActionContext);
+				UpdateActionStatusRoutes(e.ActionContext);
+			}
+		}
+
+		/// <summary>
 		/// Called by the context levels when the active contexts changed.
 		/// </summary>
 		internal void OnActiveContextsChanged()

@@ -8,13 +8,17 @@ namespace Torderel.Ixrenex.VVpro.Business
     using System.Xml.Linq;
     using Torderel.Framework.Diagnostics;
     using Torderel.Framework.Messages;
+    using Torderel.Framework.ObjectBuilder;
     using Torderel.Framework.PlugInModel;
+    using Torderel.Framework.ServiceModel;
+    using Torderel.Framework.WorkItemModel;
 
     /// <summary>
     /// The program's messages: texts by message id from the message sources (XML files whose
     /// elements carry an id attribute and Title/Text children; parameters as {0}, {1}...), shown
     /// modally as message box or listed in the trace (the tool window list). A message id no
-    /// source knows is shown by its id.
+    /// source knows is shown by its id. A message the framework's message manager knows (the program's
+    /// message data file) is asked with its answers, and the user's answer is returned.
     /// </summary>
     [Service(typeof(IMessageService))]
     public class MessageService : IMessageService
@@ -24,6 +28,14 @@ namespace Torderel.Ixrenex.VVpro.Business
         private readonly Dictionary<string, KeyValuePair<string, string>> messages = new Dictionary<string, KeyValuePair<string, string>>(StringComparer.OrdinalIgnoreCase);
 
         private readonly List<string> toolWindow = new List<string>();
+
+        private readonly WorkItem workItem;
+
+        [InjectionConstructor]
+        public MessageService([ServiceDependency] WorkItem workItem)
+        {
+            this.workItem = workItem;
+        }
 
         /// <summary>The messages listed in the tool window.</summary>
         public IList<string> ToolWindowMessages => this.toolWindow.AsReadOnly();
@@ -54,6 +66,13 @@ namespace Torderel.Ixrenex.VVpro.Business
 
         public MessageResult ShowModal(bool irwPlugInModeEnabled, string messageId, params object[] parameters)
         {
+            var mo = messageId == null ? null : this.workItem?.Services.Get<IMessageManager>()?.GetMessageObject(messageId);
+            if (mo != null)
+            {
+                mo.SetTextParams(parameters);
+                return this.Show(mo.Title, mo.TextWithReplacedParameters, mo.Answers);
+            }
+
             KeyValuePair<string, string> message;
             var title = this.messages.TryGetValue(messageId ?? string.Empty, out message) ? message.Key : null;
             return this.Show(title, this.Text(messageId, parameters));
@@ -65,11 +84,13 @@ namespace Torderel.Ixrenex.VVpro.Business
 
         public void RemoveGlobalMessagesInToolWindow() => this.toolWindow.Clear();
 
-        private MessageResult Show(string title, string text)
+        private MessageResult Show(string title, string text, ICollection<string> answers = null)
         {
             Tracer.Information(TraceCategory, "Message: " + text);
-            var result = MessageBox.Show(text ?? string.Empty, string.IsNullOrEmpty(title) ? "EU-Vorsteuervergütung" : title, MessageBoxButtons.OK, MessageBoxIcon.Information);
-            return result == DialogResult.OK ? MessageResult.Ok : MessageResult.Cancel;
+            var buttons = answers == null || !answers.Contains(MessageAnswers.Yes) ? (answers != null && answers.Contains(MessageAnswers.Cancel) ? MessageBoxButtons.OKCancel : MessageBoxButtons.OK)
+                : answers.Contains(MessageAnswers.Cancel) ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo;
+            var result = MessageBox.Show(text ?? string.Empty, string.IsNullOrEmpty(title) ? "EU-Vorsteuervergütung" : title, buttons, buttons == MessageBoxButtons.OK || buttons == MessageBoxButtons.OKCancel ? MessageBoxIcon.Information : MessageBoxIcon.Question);
+            return result == DialogResult.OK ? MessageResult.Ok : result == DialogResult.Yes ? MessageResult.Yes : result == DialogResult.No ? MessageResult.No : MessageResult.Cancel;
         }
 
         private string Text(string messageId, object[] parameters)

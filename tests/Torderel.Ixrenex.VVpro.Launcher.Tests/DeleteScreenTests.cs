@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Torderel.Ixrenex.VVpro.Launcher.Tests
+{
+    /// <summary>Deleting from the overviews, as a (German) user would: the question of the message data file, answered.</summary>
+    public class DeleteScreenTests
+    {
+        [Fact]
+        public void ReceiptsOverviewsDeleteAsksAndDeletesTheReceiptOnYes()
+        {
+            VVproDatabase.EnsureCreated();
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.Driver(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
+            program.Culture = "de-DE";
+            try
+            {
+                string guid = Guid.NewGuid().ToString();
+                program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2024", "Mandant=" + mandant, "Berater=4711");
+                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
+                VVproDatabase.Mysql("INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode, IssuingDate) VALUES (" + id + ", 'RE-" + mandant + "', 'AT', '2024-03-01')");
+                Assert.Contains("RE-" + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "RE-" + mandant));
+
+                // No keeps the receipt.
+                program.ContextMenu("BelegDarstellungView", "gridBelegUebersicht", "RE-" + mandant, "VVpro.Beleg.Delete");
+                Assert.Contains("Belege löschen?", program.Answer(DialogResult.No));
+                System.Threading.Thread.Sleep(500);
+                Assert.Equal("1", VVproDatabase.Mysql("SELECT COUNT(*) FROM u_vsa_VVBeleg WHERE IdMandant = " + id));
+
+                // Yes deletes it.
+                program.ContextMenu("BelegDarstellungView", "gridBelegUebersicht", "RE-" + mandant, "VVpro.Beleg.Delete");
+                Assert.Contains("Belege löschen?", program.Answer(DialogResult.Yes));
+                string count = null;
+                for (int i = 0; i < 25 && count != "0"; i++)
+                {
+                    System.Threading.Thread.Sleep(200);
+                    count = VVproDatabase.Mysql("SELECT COUNT(*) FROM u_vsa_VVBeleg WHERE IdMandant = " + id);
+                }
+
+                Assert.Equal("0", count);
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+    }
+}
