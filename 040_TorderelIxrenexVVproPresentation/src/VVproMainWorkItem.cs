@@ -318,6 +318,13 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             }
 
             child.Run();
+
+            // The transmission data a package's "send" publishes (its package file made) opens the transmission screen.
+            child.State.StateChanged += (sender, e) =>
+            {
+                if (e.Key == VVproBusinessLogic.UebertragungsInfosKey && viewType != typeof(UebertragungView))
+                    this.OpenScreen(typeof(UebertragungView), "Übertragung " + Guid.NewGuid().ToString("N"), new Dictionary<string, object> { { e.Key, e.NewValue } }, (screen, l) => screen.Items.RegisterDependency(screen.Items.AddNew<UebertragungController>()));
+            };
             var logic = child.Items.AddNew<VVproBusinessLogic>();
             load?.Invoke(child, logic);
 

@@ -247,6 +247,48 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 });
             }
 
+            /// <summary>A valid package of the client (an application with bank account and NACE activity), made by the business logic as the screens make it; its id.</summary>
+            public int NewValidPackage(string name)
+            {
+                int id = 0;
+                this.OnUi(() =>
+                {
+                    var screen = this.Root.WorkItems.FindByType<Torderel.Ixrenex.VVpro.Presentation.VVproMainWorkItem>().First().WorkItems.AddNew<Torderel.Framework.PresentationModel.UIWorkItem>();
+                    screen.Run();
+                    var logic = screen.Items.AddNew<VVproBusinessLogic>();
+                    var data = screen.Services.Get<Torderel.Ixrenex.VVpro.Data.IDataManager>(true);
+                    var konto = data.CreateInstance<Torderel.Ixrenex.VVpro.Data.IDetailedBankAccount>();
+                    konto.OwnerName = "Muster GmbH";
+                    konto.Iban = "DE89370400440532013000";
+                    konto.Bic = "COBADEFFXXX";
+                    konto.Currency = "EUR";
+                    konto = data.WriteDetailedBankAccount(konto);
+                    var antrag = data.GetNewAntragMaske();
+                    antrag.RefundCountry = "AT";
+                    antrag.RefundPeriodStart = new DateTime(2019, 1, 1);
+                    antrag.RefundPeriodEnd = new DateTime(2019, 6, 30);
+                    antrag.IdDetailedBankAccount = konto.IdDetailedBankAccount;
+                    var nace = data.GetNewNaceCode();
+                    nace.Code = "62.01";
+                    antrag.NaceCodes = new List<Torderel.Ixrenex.VVpro.Interface.States.INaceCode> { nace };
+                    var saved = logic.SaveAntrag(antrag);
+                    var paket = data.GetNewAntragsPaketMaske();
+                    paket.Name = name;
+                    logic.SavePaket(paket);
+                    logic.SetPaketAntraege(paket.Id, new List<int> { saved.IdVatRefundApplication });
+                    id = paket.Id;
+                    screen.Terminate();
+                });
+                return id;
+            }
+
+            /// <summary>Publishes the topic with the id; the texts the view of the name shows (once the expected one is among them, at most 10 s).</summary>
+            public string[] PublishId(string topic, int id, string viewName, string expected)
+            {
+                this.OnUi(() => this.Root.EventTopics[topic].Fire(this, new DataEventArgs<int>(id), this.Root, PublicationScope.Global));
+                return this.TextsOf(viewName, expected);
+            }
+
             /// <summary>
             /// Right-clicks the row of the grid of the name that shows the text (selecting it) and clicks the entry of the key
             /// in the context menu that opens (not waiting for what it opens modally).

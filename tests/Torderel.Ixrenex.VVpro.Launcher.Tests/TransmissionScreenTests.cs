@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Torderel.Ixrenex.VVpro.Launcher.Tests
+{
+    /// <summary>The transmission screen, opened by the package screen's "send", as a (German) user would: up to the licence's refusal.</summary>
+    public class TransmissionScreenTests
+    {
+        [Fact]
+        public void PackageScreensSendOpensTheTransmissionWithItsEstimateAsksThePasswordAndTheLicenceRefusesTheUpload()
+        {
+            VVproDatabase.EnsureCreated();
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.Driver(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
+            program.Culture = "de-DE";
+            try
+            {
+                program.Start("ClientGuid=" + Guid.NewGuid(), "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+                int paket = program.NewValidPackage("Paket " + mandant);
+                Assert.Contains("Paket " + mandant, program.PublishId("Torderel.Ixrenex.VVpro.Events.Antragspaket.Anzeigen", paket, "AntragspaketNeuView", "Paket " + mandant));
+
+                program.Click("AntragspaketNeuView", "btnSenden");
+                string[] texts = program.Texts("UebertragungView", "Übertragung starten");
+                Assert.Contains(texts, t => t != null && t.EndsWith(" MB"));
+                Assert.Contains(texts, t => t != null && t.Contains("dauert die Übertragung voraussichtlich"));
+
+                // Without a password the screen asks for it.
+                program.Click("UebertragungView", "btnUebertragungStarten");
+                Assert.Contains("EVV00051", program.Answer(DialogResult.OK));
+
+                // With one, the licence check refuses the upload: nothing is sent.
+                program.Type("UebertragungView", "txtPasswort", "geheim");
+                program.Click("UebertragungView", "btnUebertragungStarten");
+                Assert.Contains("EVV00202", program.Answer(DialogResult.OK));
+                Assert.Equal("NULL", VVproDatabase.Mysql("SELECT IFNULL(SentDateTime, 'NULL') FROM u_vsa_VATRefundApplicationPackage WHERE IdVATRefundApplicationPackage = " + paket));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+    }
+}
