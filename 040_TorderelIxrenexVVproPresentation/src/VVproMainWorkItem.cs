@@ -274,6 +274,15 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.OpenScreen(typeof(ImportIRWView), "Import IRW", new Dictionary<string, object>(), (screen, logic) => logic.LoadWirtschaftsjahre());
         }
 
+        /// <summary>The bank accounts page's "import from master data": the client's SDD bank accounts to take over.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.BankkontoImportieren", ThreadOption.UserInterface)]
+        public void OnBankkontoImportieren(object sender, EventArgs e)
+        {
+            VVproBusinessLogic logic = null;
+            this.OpenScreen(typeof(EinstellungenBankkontenSDDView), "Bankkonten SDD " + Guid.NewGuid().ToString("N"), new Dictionary<string, object>(), (screen, l) => logic = l);
+            logic.LoadSddBankkonten();
+        }
+
         /// <summary>The settings pages' "certificate wizard": the wizard for the representative's certificate mask.</summary>
         [EventSubscription("Torderel.Ixrenex.VVpro.Events.ZertifikateZertifikatWizard", ThreadOption.UserInterface)]
         public void OnZertifikatWizard(object sender, DataEventArgs<structZertifikatWizardMaske> e)

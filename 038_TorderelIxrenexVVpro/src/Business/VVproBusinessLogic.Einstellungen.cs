@@ -284,13 +284,13 @@ namespace Torderel.Ixrenex.VVpro.Business
             shown.SupplierNoDelete = string.Join(";", noDeleteSupplier);
         }
 
-        /// <summary>The bank accounts the client's SDD addressees hold, published for the SDD bank account screen.</summary>
+        /// <summary>The client's SDD addressee with its bank accounts, published for the SDD bank account screen.</summary>
         public IList<Torderel.Ixrenex.VVpro.ExternalComponents.ISddAdressat> LoadSddBankkonten()
         {
             Guid sddMandant;
             var sdd = this.Services.Get<Torderel.Ixrenex.VVpro.ExternalComponents.ISddAccess>();
             var list = sdd != null && Guid.TryParse(this.Torderel.CurrentContext.SddMandantGuid, out sddMandant)
-                ? sdd.GetSddAdressatenFromMandant(sddMandant)
+                ? sdd.GetExistingSddAdressatenFromBrowsing(sddMandant)
                 : new List<Torderel.Ixrenex.VVpro.ExternalComponents.ISddAdressat>();
             this.WorkItemOrFail.State[KeyPrefix + "GUIAnbindung.UebergebeneSDDBankkontoAnzeigen"] = list;
             return list;

@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Torderel.Ixrenex.VVpro.Launcher.Tests
+{
+    /// <summary>The bank accounts from the SDD master data, taken over from the settings' bank accounts page as a (German) user would.</summary>
+    public class SddBankAccountScreenTests
+    {
+        private static readonly string ProgramFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin"));
+
+        [Fact]
+        public void BankAccountsPagesImportShowsTheClientsSddBankAccountsAndTakesThemOver()
+        {
+            VVproDatabase.EnsureCreated();
+            int mandant = new Random().Next(1000, 99999);
+            string guid = Guid.NewGuid().ToString();
+
+            // The SDD data service's master data (the stand-in's browse document) with the client as the company holding the bank account.
+            string folder = Path.Combine(Path.GetTempPath(), "vvpro-sdd-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string browse = File.ReadAllText(Path.Combine(ProgramFolder, "..", "stubs", "SddProxy", "data", "Torderel.Sdd.Contract.Browse.1.2.xml"));
+            File.WriteAllText(Path.Combine(folder, "Torderel.Sdd.Contract.Browse.1.2.xml"), browse.Replace("7a2c9b63-2d4f-4b9f-8a76-1c3e8e2f5b02", guid));
+
+            var program = ScreenTests.Driver(ScreenTests.Configuration("Torderel.Sdd.Data.ClientPlugIn.DataDirectory", folder));
+            program.Culture = "de-DE";
+            try
+            {
+                program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
+
+                program.ShowSettingsPage("Bankkonten (Antragsteller)");
+                program.Texts("EinstellungenBankkontenView", "Neues Bankkonto anlegen");
+                program.Click("EinstellungenBankkontenView", "ellNeuesBankkonto");
+                program.Click("EinstellungenBankkontenView", "ellBankkontoImportieren");
+                Assert.Contains("DE02120300000000202051", program.Texts("EinstellungenBankkontenSDDView", "DE02120300000000202051"));
+
+                program.Click("EinstellungenBankkontenSDDView", "buttonOK");
+                string saved = null;
+                for (int i = 0; i < 25 && string.IsNullOrEmpty(saved); i++)
+                {
+                    System.Threading.Thread.Sleep(200);
+                    saved = VVproDatabase.Mysql("SELECT CONCAT_WS('|', OwnerName, BIC) FROM u_vsa_DetailedBankAccount WHERE IdMandant = " + id + " AND IBAN = 'DE02120300000000202051'");
+                }
+
+                Assert.Equal("Muster GmbH|BYLADEM1001", saved);
+            }
+            finally
+            {
+                program.Stop();
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
