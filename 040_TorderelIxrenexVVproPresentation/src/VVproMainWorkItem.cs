@@ -279,8 +279,21 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public void OnBankkontoImportieren(object sender, EventArgs e)
         {
             VVproBusinessLogic logic = null;
-            this.OpenScreen(typeof(EinstellungenBankkontenSDDView), "Bankkonten SDD " + Guid.NewGuid().ToString("N"), new Dictionary<string, object>(), (screen, l) => logic = l);
+            this.OpenScreen(typeof(EinstellungenBankkontenSDDView), "Bankkonten SDD " + Guid.NewGuid().ToString("N"), new Dictionary<string, object>(), (screen, l) =>
+            {
+                logic = l;
+                this.sddBankkonten = screen;
+            });
             logic.LoadSddBankkonten();
+        }
+
+        private WorkItem sddBankkonten;
+
+        /// <summary>The SDD bank accounts screen's close (after taking the accounts over).</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.SDDBankkontoAnzeigenSchliessen", ThreadOption.UserInterface)]
+        public void OnSddBankkontoAnzeigenSchliessen(object sender, EventArgs e)
+        {
+            this.sddBankkonten?.Terminate();
         }
 
         /// <summary>The settings pages' "certificate wizard": the wizard for the representative's certificate mask.</summary>

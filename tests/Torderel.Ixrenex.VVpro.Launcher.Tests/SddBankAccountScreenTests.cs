@@ -44,6 +44,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 }
 
                 Assert.Equal("Muster GmbH|BYLADEM1001", saved);
+                Assert.Null(program.Texts("EinstellungenBankkontenSDDView", "-"));
             }
             finally
             {
