@@ -205,6 +205,18 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 return usable;
             }
 
+            /// <summary>Selects the row of the grid of the name that shows the text (as a click on it does).</summary>
+            public void Select(string viewName, string gridName, string rowText)
+            {
+                this.OnUi(() =>
+                {
+                    var grid = (DataGridView)All(View(viewName)).First(c => c.Name == gridName);
+                    var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == rowText));
+                    grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    row.Selected = true;
+                });
+            }
+
             /// <summary>Chooses the entry of the index in the combo box of the name.</summary>
             public void Choose(string viewName, string comboName, int index)
             {

@@ -19,7 +19,7 @@ namespace Torderel.Ixrenex.VVpro.Business
     {
         public const string EinstellungenMaskeKey = KeyPrefix + "GUIAnbindung.EinstellungenMaske";
         public const string RegistrierungsSchritteKey = KeyPrefix + "GUIAnbindung.RegistrierungsProzessSchritte";
-        private const string ChecklistRepresentativeKey = KeyPrefix + "Registrierung.IdZustellvertreter";
+        internal const string ChecklistRepresentativeKey = KeyPrefix + "Registrierung.IdZustellvertreter";
 
         private static readonly string[] ProzessSchrittKeys =
         {

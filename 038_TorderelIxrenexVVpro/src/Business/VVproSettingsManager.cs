@@ -22,6 +22,8 @@ namespace Torderel.Ixrenex.VVpro.Business
         public const string SettingsWorkItemKey = "Torderel.Ixrenex.VVpro.WorkItemKeys.Einstellungen";
         public const string SettingsViewTypeName = "Torderel.Ixrenex.VVpro.Presentation.EinstellungenView, Torderel.Ixrenex.VVpro.Presentation";
         public const string SettingsControllerTypeName = "Torderel.Ixrenex.VVpro.Presentation.EinstellungenController, Torderel.Ixrenex.VVpro.Presentation";
+        public const string ChecklistViewTypeName = "Torderel.Ixrenex.VVpro.Presentation.RegistrierungsprozessView, Torderel.Ixrenex.VVpro.Presentation";
+        public const string ChecklistControllerTypeName = "Torderel.Ixrenex.VVpro.Presentation.RegistrierungsprozessController, Torderel.Ixrenex.VVpro.Presentation";
 
         private readonly WorkItem workItem;
 
@@ -60,6 +62,13 @@ namespace Torderel.Ixrenex.VVpro.Business
             settings.State[VVproBusinessLogic.EinstellungenMaskeKey] = maske;
             this.SettingsWorkItem = settings;
 
+            // The representatives page's checklist: the representative's registration steps, once published, are shown.
+            settings.State.StateChanged += (sender, e) =>
+            {
+                if (e.Key == VVproBusinessLogic.RegistrierungsSchritteKey)
+                    this.ShowCheckliste(settings, e.NewValue);
+            };
+
             var smartParts = settings.Services.Get<ISmartPartManager>();
             var shell = settings.Services.Get<IShellWorkspace>();
             var viewType = Type.GetType(SettingsViewTypeName, false);
@@ -82,6 +91,18 @@ namespace Torderel.Ixrenex.VVpro.Business
 
                 shell.Show(smartParts.AddNewSmartPart(SettingsWorkItemKey, viewType, settings));
             }
+        }
+
+        /// <summary>The registration checklist of the representative in a work item of its own, whose business logic stores the steps taken over.</summary>
+        private void ShowCheckliste(UIWorkItem settings, object schritte)
+        {
+            var checklist = settings.WorkItems.AddNew<UIWorkItem>();
+            checklist.State[VVproBusinessLogic.RegistrierungsSchritteKey] = schritte;
+            checklist.State[VVproBusinessLogic.ChecklistRepresentativeKey] = settings.State[VVproBusinessLogic.ChecklistRepresentativeKey];
+            checklist.Items.AddNew<VVproBusinessLogic>();
+            var controllerType = Type.GetType(ChecklistControllerTypeName, true);
+            checklist.Items.RegisterDependency(controllerType, null, checklist.Items.AddNew(controllerType));
+            checklist.Services.Get<IShellWorkspace>(true).Show(checklist.Services.Get<ISmartPartManager>(true).AddNewSmartPart(ChecklistViewTypeName + "." + Guid.NewGuid().ToString("N"), Type.GetType(ChecklistViewTypeName, true), checklist));
         }
     }
 }
