@@ -217,6 +217,12 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 });
             }
 
+            /// <summary>Chooses the node of the key in the tree of the view (the page it stands for is shown).</summary>
+            public void ChooseNode(string viewName, string nodeKey)
+            {
+                this.OnUi(() => All(View(viewName)).OfType<Torderel.Framework.Windows.Controls.ExtendedTree>().First().GetNodeByKey(nodeKey).Selected = true);
+            }
+
             /// <summary>Chooses the entry of the index in the combo box of the name.</summary>
             public void Choose(string viewName, string comboName, int index)
             {
@@ -354,6 +360,38 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 }
 
                 return texts;
+            }
+
+            /// <summary>
+            /// Chooses the file in the file dialog shown (at most 10 s): its name typed into the dialog's file name box, then
+            /// the dialog's open button; the names of the dialog's controls (for a failure) when there is none.
+            /// </summary>
+            public string ChooseFile(string path)
+            {
+                string controls = null;
+                DateTime end = DateTime.UtcNow.AddSeconds(10);
+                while (controls == null && DateTime.UtcNow < end)
+                {
+                    Thread.Sleep(200);
+                    this.OnUi(() =>
+                    {
+                        var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                        if (dialog != null)
+                        {
+                            controls = string.Join("|", All(dialog).Select(c => c.GetType().Name + ":" + c.Name + ":" + c.Text));
+                            var name = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
+                            var open = All(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "Open" || b.Text.Replace("&", string.Empty) == "Öffnen");
+                            if (name != null && open != null)
+                            {
+                                name.Text = path;
+                                open.PerformClick();
+                                controls = string.Empty;
+                            }
+                        }
+                    });
+                }
+
+                return controls;
             }
 
             /// <summary>The texts of the message box shown (at most 10 s), which is then closed; null when none comes.</summary>
