@@ -27,31 +27,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
     }
 
     /// <summary>
-    /// Settings page of the percentage change: the one value (percent) of State "...AnseSettingsProzAend", edited
-    /// in place; the work item compares and commits.
+    /// A settings page on a list of values of the work item's State (its key), edited in place: the values are shown
+    /// when the work item is set, a control's change is written back into the list; the work item compares and commits.
     /// </summary>
-    [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ChangeProzSmartPart")]
-    public class ChangeProzSmartPart : UserControl
+    public abstract class AnseSettingsListSmartPart<T> : UserControl
     {
-        private const string SettingsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.AnseSettingsProzAend";
-        private readonly NumericUpDown numProzent;
-        private IList<int> settings;
+        private readonly string settingsKey;
+        private UIWorkItem workItem;
 
-        public ChangeProzSmartPart()
+        protected AnseSettingsListSmartPart(string settingsKey)
         {
-            Name = "ChangeProzSmartPart";
-            Width = 300;
-            Height = 60;
-            Controls.Add(new Label { Text = "Veränderung ab (%)", Left = 10, Top = 12, Width = 120 });
-            numProzent = new NumericUpDown { Name = "numProzent", Left = 140, Top = 10, Width = 80, Minimum = 0, Maximum = 999 };
-            numProzent.ValueChanged += (s, e) =>
-            {
-                if (settings != null && settings.Count > 0)
-                {
-                    settings[0] = (int)numProzent.Value;
-                }
-            };
-            Controls.Add(numProzent);
+            this.settingsKey = settingsKey;
         }
 
         [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
@@ -61,16 +47,94 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             set
             {
                 workItem = value;
-                IList<int> values = value?.State[SettingsKey] as IList<int>;
-                if (values != null && values.Count > 0)
+                IList<T> values = value?.State[settingsKey] as IList<T>;
+                Settings = null;
+                if (values != null)
                 {
-                    numProzent.Value = Math.Max(numProzent.Minimum, Math.Min(numProzent.Maximum, values[0]));
+                    Show(values);
                 }
-                settings = values;
+                Settings = values;
             }
         }
 
-        private UIWorkItem workItem;
+        /// <summary>The list edited; null while its values are shown.</summary>
+        protected IList<T> Settings { get; private set; }
+
+        /// <summary>Shows the values in the page's controls.</summary>
+        protected abstract void Show(IList<T> values);
+    }
+
+    /// <summary>
+    /// A settings page of limits in percent: one labelled field a value of the list, written back when changed.
+    /// </summary>
+    public abstract class AnseSettingsLimitsSmartPart : AnseSettingsListSmartPart<decimal>
+    {
+        private readonly NumericUpDown[] limits;
+
+        protected AnseSettingsLimitsSmartPart(string settingsKey, string[] labels, string namePrefix)
+            : base(settingsKey)
+        {
+            limits = new NumericUpDown[labels.Length];
+            for (int i = 0; i < limits.Length; i++)
+            {
+                int index = i;
+                Controls.Add(new Label { Text = labels[i], Left = 10, Top = 12 + i * 28, Width = 120 });
+                limits[i] = new NumericUpDown { Name = namePrefix + i, Left = 140, Top = 10 + i * 28, Width = 80, DecimalPlaces = 2, Minimum = 0, Maximum = 100 };
+                limits[i].ValueChanged += (s, e) =>
+                {
+                    if (Settings != null && index < Settings.Count)
+                    {
+                        Settings[index] = limits[index].Value;
+                    }
+                };
+                Controls.Add(limits[i]);
+            }
+        }
+
+        protected override void Show(IList<decimal> values)
+        {
+            for (int i = 0; i < limits.Length && i < values.Count; i++)
+            {
+                limits[i].Value = Math.Max(limits[i].Minimum, Math.Min(limits[i].Maximum, values[i]));
+            }
+        }
+    }
+
+    /// <summary>
+    /// Settings page of the percentage change: the one value (percent) of State "...AnseSettingsProzAend", edited
+    /// in place; the work item compares and commits.
+    /// </summary>
+    [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ChangeProzSmartPart")]
+    public class ChangeProzSmartPart : AnseSettingsListSmartPart<int>
+    {
+        private const string SettingsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.AnseSettingsProzAend";
+        private readonly NumericUpDown numProzent;
+
+        public ChangeProzSmartPart()
+            : base(SettingsKey)
+        {
+            Name = "ChangeProzSmartPart";
+            Width = 300;
+            Height = 60;
+            Controls.Add(new Label { Text = "Veränderung ab (%)", Left = 10, Top = 12, Width = 120 });
+            numProzent = new NumericUpDown { Name = "numProzent", Left = 140, Top = 10, Width = 80, Minimum = 0, Maximum = 999 };
+            numProzent.ValueChanged += (s, e) =>
+            {
+                if (Settings != null && Settings.Count > 0)
+                {
+                    Settings[0] = (int)numProzent.Value;
+                }
+            };
+            Controls.Add(numProzent);
+        }
+
+        protected override void Show(IList<int> values)
+        {
+            if (values.Count > 0)
+            {
+                numProzent.Value = Math.Max(numProzent.Minimum, Math.Min(numProzent.Maximum, values[0]));
+            }
+        }
     }
 
     /// <summary>
@@ -78,15 +142,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
     /// (index 0, 1), edited in place; "Anzahl Konten" fires "...CheckAnzahlKonten" to the work item.
     /// </summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.DataActSmartPart")]
-    public class DataActSmartPart : UserControl
+    public class DataActSmartPart : AnseSettingsListSmartPart<int>
     {
         private const string SettingsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.AnseSettingsActual";
         private const string CheckAccountsTopic = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.CheckAnzahlKonten";
         private readonly RadioButton[] choices = new RadioButton[3];
         private readonly CheckBox chkAktual;
-        private IList<int> settings;
 
         public DataActSmartPart()
+            : base(SettingsKey)
         {
             Name = "DataActSmartPart";
             Width = 320;
@@ -98,9 +162,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
                 choices[i] = new RadioButton { Name = "rdoAktual" + i, Text = texts[i], Left = 10, Top = 10 + i * 26, Width = 250 };
                 choices[i].CheckedChanged += (s, e) =>
                 {
-                    if (choices[index].Checked && settings != null && settings.Count > 1)
+                    if (choices[index].Checked && Settings != null && Settings.Count > 1)
                     {
-                        settings[0] = index;
+                        Settings[0] = index;
                     }
                 };
                 Controls.Add(choices[i]);
@@ -108,39 +172,28 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             chkAktual = new CheckBox { Name = "chkAktual", Text = "Ungeprüfte Daten übernehmen", Left = 10, Top = 92, Width = 250 };
             chkAktual.CheckedChanged += (s, e) =>
             {
-                if (settings != null && settings.Count > 1)
+                if (Settings != null && Settings.Count > 1)
                 {
-                    settings[1] = chkAktual.Checked ? 1 : 0;
+                    Settings[1] = chkAktual.Checked ? 1 : 0;
                 }
             };
             Controls.Add(chkAktual);
             var btnAnzahlKonten = new Button { Name = "btnAnzahlKonten", Text = "Anzahl Konten", Left = 10, Top = 124, Width = 120 };
-            btnAnzahlKonten.Click += (s, e) => workItem?.EventTopics[CheckAccountsTopic]?.Fire(this, EventArgs.Empty, workItem, PublicationScope.WorkItem);
+            btnAnzahlKonten.Click += (s, e) => WorkItem?.EventTopics[CheckAccountsTopic]?.Fire(this, EventArgs.Empty, WorkItem, PublicationScope.WorkItem);
             Controls.Add(btnAnzahlKonten);
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Show(IList<int> values)
         {
-            get { return workItem; }
-            set
+            if (values.Count > 1)
             {
-                workItem = value;
-                IList<int> values = value?.State[SettingsKey] as IList<int>;
-                settings = null;
-                if (values != null && values.Count > 1)
+                if (values[0] >= 0 && values[0] < choices.Length)
                 {
-                    if (values[0] >= 0 && values[0] < choices.Length)
-                    {
-                        choices[values[0]].Checked = true;
-                    }
-                    chkAktual.Checked = values[1] == 1;
+                    choices[values[0]].Checked = true;
                 }
-                settings = values;
+                chkAktual.Checked = values[1] == 1;
             }
         }
-
-        private UIWorkItem workItem;
     }
 
     /// <summary>
@@ -148,51 +201,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
     /// place; the work item compares and commits.
     /// </summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ErfolgSmartPart")]
-    public class ErfolgSmartPart : UserControl
+    public class ErfolgSmartPart : AnseSettingsLimitsSmartPart
     {
         private const string SettingsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.AnseSettingsKbErfolg";
-        private readonly NumericUpDown[] limits = new NumericUpDown[7];
-        private IList<decimal> settings;
 
         public ErfolgSmartPart()
+            : base(SettingsKey, Enumerable.Range(1, 7).Select(i => "Kennzahl " + i + " (%)").ToArray(), "numKennzahl")
         {
             Name = "ErfolgSmartPart";
             Width = 300;
             Height = 220;
-            for (int i = 0; i < limits.Length; i++)
-            {
-                int index = i;
-                Controls.Add(new Label { Text = "Kennzahl " + (i + 1) + " (%)", Left = 10, Top = 12 + i * 28, Width = 120 });
-                limits[i] = new NumericUpDown { Name = "numKennzahl" + i, Left = 140, Top = 10 + i * 28, Width = 80, DecimalPlaces = 2, Minimum = 0, Maximum = 100 };
-                limits[i].ValueChanged += (s, e) =>
-                {
-                    if (settings != null && index < settings.Count)
-                    {
-                        settings[index] = limits[index].Value;
-                    }
-                };
-                Controls.Add(limits[i]);
-            }
         }
-
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
-        {
-            get { return workItem; }
-            set
-            {
-                workItem = value;
-                IList<decimal> values = value?.State[SettingsKey] as IList<decimal>;
-                settings = null;
-                for (int i = 0; values != null && i < limits.Length && i < values.Count; i++)
-                {
-                    limits[i].Value = Math.Max(limits[i].Minimum, Math.Min(limits[i].Maximum, values[i]));
-                }
-                settings = values;
-            }
-        }
-
-        private UIWorkItem workItem;
     }
 
     /// <summary>
@@ -200,13 +219,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
     /// offered: its box is disabled), edited in place.
     /// </summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.MeldungenSmartPart")]
-    public class MeldungenSmartPart : UserControl
+    public class MeldungenSmartPart : AnseSettingsListSmartPart<int>
     {
         private const string SettingsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.AnseSettingsMeldung";
         private readonly CheckBox[] switches = new CheckBox[4];
-        private IList<int> settings;
 
         public MeldungenSmartPart()
+            : base(SettingsKey)
         {
             Name = "MeldungenSmartPart";
             Width = 320;
@@ -217,34 +236,23 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
                 switches[i] = new CheckBox { Name = "chkMeldung" + i, Text = "Meldung " + (i + 1) + " nicht mehr anzeigen", Left = 10, Top = 10 + i * 26, Width = 280 };
                 switches[i].CheckedChanged += (s, e) =>
                 {
-                    if (settings != null && index < settings.Count && settings[index] != -1)
+                    if (Settings != null && index < Settings.Count && Settings[index] != -1)
                     {
-                        settings[index] = switches[index].Checked ? 1 : 0;
+                        Settings[index] = switches[index].Checked ? 1 : 0;
                     }
                 };
                 Controls.Add(switches[i]);
             }
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Show(IList<int> values)
         {
-            get { return workItem; }
-            set
+            for (int i = 0; i < switches.Length && i < values.Count; i++)
             {
-                workItem = value;
-                IList<int> values = value?.State[SettingsKey] as IList<int>;
-                settings = null;
-                for (int i = 0; values != null && i < switches.Length && i < values.Count; i++)
-                {
-                    switches[i].Checked = values[i] == 1;
-                    switches[i].Enabled = values[i] != -1;
-                }
-                settings = values;
+                switches[i].Checked = values[i] == 1;
+                switches[i].Enabled = values[i] != -1;
             }
         }
-
-        private UIWorkItem workItem;
     }
 
     /// <summary>
@@ -252,13 +260,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
     /// "...AnseSettingsReportCreate", edited in place.
     /// </summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.AuswDatenSmartPart")]
-    public class AuswDatenSmartPart : UserControl
+    public class AuswDatenSmartPart : AnseSettingsListSmartPart<int>
     {
         private const string SettingsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.AnseSettingsReportCreate";
         private readonly CheckBox[] selections = new CheckBox[8];
-        private IList<int> settings;
 
         public AuswDatenSmartPart()
+            : base(SettingsKey)
         {
             Name = "AuswDatenSmartPart";
             Width = 320;
@@ -269,33 +277,22 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
                 selections[i] = new CheckBox { Name = "chkAuswahl" + i, Text = "Daten " + (i + 1) + " auswerten", Left = 10, Top = 10 + i * 26, Width = 280 };
                 selections[i].CheckedChanged += (s, e) =>
                 {
-                    if (settings != null && index < settings.Count)
+                    if (Settings != null && index < Settings.Count)
                     {
-                        settings[index] = selections[index].Checked ? 1 : 0;
+                        Settings[index] = selections[index].Checked ? 1 : 0;
                     }
                 };
                 Controls.Add(selections[i]);
             }
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Show(IList<int> values)
         {
-            get { return workItem; }
-            set
+            for (int i = 0; i < selections.Length && i < values.Count; i++)
             {
-                workItem = value;
-                IList<int> values = value?.State[SettingsKey] as IList<int>;
-                settings = null;
-                for (int i = 0; values != null && i < selections.Length && i < values.Count; i++)
-                {
-                    selections[i].Checked = values[i] == 1;
-                }
-                settings = values;
+                selections[i].Checked = values[i] == 1;
             }
         }
-
-        private UIWorkItem workItem;
     }
 
     /// <summary>
