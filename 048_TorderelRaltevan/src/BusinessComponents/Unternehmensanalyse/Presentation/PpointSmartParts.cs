@@ -77,21 +77,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
     public class PpointPage2SmartPart : UserControl
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.PpointWizardPage2Params";
-        private readonly CheckedListBox reports = new CheckedListBox { Name = "clbBerichte", Dock = DockStyle.Fill, CheckOnClick = true };
-        private DataTable table;
+        private readonly DocumentChoiceList reports = new DocumentChoiceList { Name = "clbBerichte", Dock = DockStyle.Fill };
         private UIWorkItem workItem;
 
         public PpointPage2SmartPart()
         {
             Name = "PpointPage2SmartPart";
             Controls.Add(reports);
-            reports.ItemCheck += (s, e) =>
-            {
-                if (table != null && e.Index < table.Rows.Count)
-                {
-                    table.Rows[e.Index]["Col_Selected"] = e.NewValue == CheckState.Checked ? 1 : 0;
-                }
-            };
         }
 
         [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
@@ -101,19 +93,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             set
             {
                 workItem = value;
-                table = null;
-                reports.Items.Clear();
-                DataTable values = value?.State[ParamsKey] as DataTable;
-                if (values == null)
-                {
-                    return;
-                }
-
-                foreach (DataRow row in values.Rows)
-                {
-                    reports.Items.Add(row["Dateiname"], (int)row["Col_Selected"] == 1);
-                }
-                table = values;
+                // [1] the file name
+                reports.Bind(value?.State[ParamsKey] as DataTable, 1);
             }
         }
     }

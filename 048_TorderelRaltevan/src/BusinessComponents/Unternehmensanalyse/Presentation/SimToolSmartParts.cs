@@ -84,27 +84,19 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
     public class SimToolPage2SmartPart : UserControl
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.SimToolWizardPage2Params";
-        private readonly CheckedListBox files = new CheckedListBox { Name = "clbSimulationen", Dock = DockStyle.Fill, CheckOnClick = true };
-        private DataTable table;
+        private readonly DocumentChoiceList files = new DocumentChoiceList { Name = "clbSimulationen", Dock = DockStyle.Fill };
         private UIWorkItem workItem;
 
         public SimToolPage2SmartPart()
         {
             Name = "SimToolPage2SmartPart";
             Controls.Add(files);
-            files.ItemCheck += (s, e) =>
-            {
-                if (table != null && e.Index < table.Rows.Count)
-                {
-                    table.Rows[e.Index]["Col_Selected"] = e.NewValue == CheckState.Checked ? 1 : 0;
-                }
-            };
             // the wizard hands over the stored simulations or those to compare with when the page is reached
             VisibleChanged += (s, e) =>
             {
                 if (Visible)
                 {
-                    Show(workItem?.State[ParamsKey] as DataTable);
+                    files.Bind(workItem?.State[ParamsKey] as DataTable, 1);
                 }
             };
         }
@@ -116,24 +108,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             set
             {
                 workItem = value;
-                Show(value?.State[ParamsKey] as DataTable);
+                // [1] the file name
+                files.Bind(value?.State[ParamsKey] as DataTable, 1);
             }
-        }
-
-        private void Show(DataTable values)
-        {
-            table = null;
-            files.Items.Clear();
-            if (values == null)
-            {
-                return;
-            }
-
-            foreach (DataRow row in values.Rows)
-            {
-                files.Items.Add(row["Dateiname"], (int)row["Col_Selected"] == 1);
-            }
-            table = values;
         }
     }
 

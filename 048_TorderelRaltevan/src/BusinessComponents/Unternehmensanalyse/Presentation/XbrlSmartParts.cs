@@ -102,12 +102,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
                 string file = settings != null && settings.Rows.Count > 0 ? settings.Rows[0][2] as string : null;
                 if (Visible && !string.IsNullOrEmpty(file) && File.Exists(file))
                 {
-                    // one line per table row, the cells parted by tabs
-                    string text = Regex.Replace(File.ReadAllText(file), "</(tr|h3)>", Environment.NewLine, RegexOptions.IgnoreCase);
-                    text = Regex.Replace(text, "</t[dh]>", "\t", RegexOptions.IgnoreCase);
-                    page.Text = WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", string.Empty));
+                    page.Text = HtmlPageText(file);
                 }
             };
+        }
+
+        /// <summary>The HTML page of the file as text: one line per table row, the cells parted by tabs.</summary>
+        internal static string HtmlPageText(string file)
+        {
+            string text = Regex.Replace(File.ReadAllText(file), "</(tr|h3)>", Environment.NewLine, RegexOptions.IgnoreCase);
+            text = Regex.Replace(text, "</t[dh]>", "\t", RegexOptions.IgnoreCase);
+            return WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", string.Empty));
         }
 
         [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Net;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Torderel.Framework.ActionModel;
 using Torderel.Framework.ObjectBuilder;
@@ -245,10 +243,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
                 string file = data != null && data.Tables[1].Rows.Count > 0 ? data.Tables[1].Rows[0][7] as string : null;
                 if (Visible && !string.IsNullOrEmpty(file) && File.Exists(file))
                 {
-                    // one line per table row, the cells parted by tabs
-                    string text = Regex.Replace(File.ReadAllText(file), "</(tr|h3)>", Environment.NewLine, RegexOptions.IgnoreCase);
-                    text = Regex.Replace(text, "</t[dh]>", "\t", RegexOptions.IgnoreCase);
-                    page.Text = WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", string.Empty));
+                    page.Text = XbrlPage3SmartPart.HtmlPageText(file);
                 }
             };
         }
