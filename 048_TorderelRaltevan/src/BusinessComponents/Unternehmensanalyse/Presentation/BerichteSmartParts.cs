@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Torderel.Framework.PresentationModel;
@@ -166,12 +165,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             };
         }
 
-        /// <summary>True when the choice's column holds the value already (a radio button checked again on getting the focus).</summary>
-        private bool Holds(int column, int value)
-        {
-            return auswahl != null && auswahl.Rows.Count > 0 && (int)auswahl.Rows[0][column] == value;
-        }
-
         protected override void Bind(UIWorkItem item)
         {
             DataSet data = item.State[ParamsKey] as DataSet;
@@ -251,24 +244,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
     /// <summary>Reports wizard, page 7 (protocol): what the report will be made of.</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.BerichtePage7SmartPart")]
-    public class BerichtePage7SmartPart : ReportPagePart
+    public class BerichtePage7SmartPart : ReportProtocolPart
     {
-        private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.BerichteWizardPage7Params";
-        private readonly ListBox protocol = new ListBox { Name = "lstProtokoll", Dock = DockStyle.Fill };
-
         public BerichtePage7SmartPart()
+            : base("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.BerichteWizardPage7Params")
         {
             Name = "BerichtePage7SmartPart";
-            Controls.Add(protocol);
-        }
-
-        protected override void Bind(UIWorkItem item)
-        {
-            protocol.Items.Clear();
-            foreach (string line in item.State[ParamsKey] as IList<string> ?? new List<string>())
-            {
-                protocol.Items.Add(line ?? string.Empty);
-            }
         }
     }
 }

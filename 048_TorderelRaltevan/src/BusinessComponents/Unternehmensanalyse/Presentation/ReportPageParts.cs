@@ -112,6 +112,28 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         }
     }
 
+    /// <summary>A report wizard's protocol page: the lines (State of the key, a list of texts) the report will be made of.</summary>
+    public class ReportProtocolPart : ReportPagePart
+    {
+        private readonly string paramsKey;
+        private readonly ListBox protocol = new ListBox { Name = "lstProtokoll", Dock = DockStyle.Fill };
+
+        protected ReportProtocolPart(string paramsKey)
+        {
+            this.paramsKey = paramsKey;
+            Controls.Add(protocol);
+        }
+
+        protected override void Bind(UIWorkItem item)
+        {
+            protocol.Items.Clear();
+            foreach (string line in item.State[paramsKey] as IList<string> ?? new List<string>())
+            {
+                protocol.Items.Add(line ?? string.Empty);
+            }
+        }
+    }
+
     /// <summary>
     /// A list of documents (or other entries) with a check box each, on a table with a "Col_Selected" column (1 checked,
     /// 0 not); the text shown is the given column's.

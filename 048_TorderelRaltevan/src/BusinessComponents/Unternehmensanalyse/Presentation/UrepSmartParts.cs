@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Torderel.Framework.PresentationModel;
@@ -255,24 +254,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
     /// <summary>Urep wizard, page 8 (protocol): the choices the report will be made of.</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.UrepPage8SmartPart")]
-    public class UrepPage8SmartPart : ReportPagePart
+    public class UrepPage8SmartPart : ReportProtocolPart
     {
-        private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.UrepWizardPage8Params";
-        private readonly ListBox protocol = new ListBox { Name = "lstProtokoll", Dock = DockStyle.Fill };
-
         public UrepPage8SmartPart()
+            : base("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.UrepWizardPage8Params")
         {
             Name = "UrepPage8SmartPart";
-            Controls.Add(protocol);
-        }
-
-        protected override void Bind(UIWorkItem item)
-        {
-            protocol.Items.Clear();
-            foreach (string line in item.State[ParamsKey] as IList<string> ?? new List<string>())
-            {
-                protocol.Items.Add(line ?? string.Empty);
-            }
         }
     }
 }
