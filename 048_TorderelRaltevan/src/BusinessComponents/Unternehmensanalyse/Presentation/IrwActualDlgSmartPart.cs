@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Globalization;
 using System.Windows.Forms;
 using Torderel.Framework.ActionModel;
 using Torderel.Framework.ObjectBuilder;
@@ -47,7 +46,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             lnkAllePruefen.LinkClicked += (s, e) =>
             {
                 Run(CheckAllAction);
-                Fill();
+                IrwDataGetDlgSmartPart.ShowYears(lstJahre, years);
             };
             btnOk.Click += (s, e) => Run(OkAction);
             btnCancel.Click += (s, e) => FindForm()?.Close();
@@ -61,21 +60,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             base.OnLoad(e);
             years = (WorkItem?.State[InitsKey] as DataSet)?.Tables[0];
             lnkAllePruefen.Visible = WorkItem?.State[LinkVisibleKey] as bool? == true;
-            Fill();
-        }
-
-        private void Fill()
-        {
-            lstJahre.Items.Clear();
-            if (years == null)
-            {
-                return;
-            }
-            foreach (DataRow row in years.Rows)
-            {
-                string text = string.Format(CultureInfo.CurrentCulture, "{0:d} - {1:d}  {2}", row[0], row[1], row[2]);
-                lstJahre.Items.Add(text, (int)row[3] == 1);
-            }
+            IrwDataGetDlgSmartPart.ShowYears(lstJahre, years);
         }
 
         private void Run(string action)

@@ -46,6 +46,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         {
             base.OnLoad(e);
             years = (WorkItem?.State[InitsKey] as DataSet)?.Tables[0];
+            ShowYears(lstJahre, years);
+        }
+
+        /// <summary>Shows the fiscal years of the table ([0] from, [1] to, [2] status text), ticked where [3] is 1.</summary>
+        internal static void ShowYears(CheckedListBox list, DataTable years)
+        {
+            list.Items.Clear();
             if (years == null)
             {
                 return;
@@ -54,7 +61,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             foreach (DataRow row in years.Rows)
             {
                 string text = string.Format(CultureInfo.CurrentCulture, "{0:d} - {1:d}  {2}", row[0], row[1], row[2]);
-                lstJahre.Items.Add(text, (int)row[3] == 1);
+                list.Items.Add(text, (int)row[3] == 1);
             }
         }
     }
