@@ -51,13 +51,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
     /// <summary>DRS light wizard, page 1 (general): determine the resolution value anew (1) or keep the stored one (2) (table 0 [0]).</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.DrsLightPage1SmartPart")]
-    public class DrsLightPage1SmartPart : UserControl
+    public class DrsLightPage1SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.DrsLightWizardPage1Params";
         private readonly RadioButton anew = new RadioButton { Name = "rbNeuBestimmen", Text = "Auflösungswert neu bestimmen", Left = 10, Top = 10, Width = 300 };
         private readonly RadioButton keep = new RadioButton { Name = "rbBeibehalten", Text = "Gespeicherten Auflösungswert beibehalten", Left = 10, Top = 36, Width = 300 };
         private DataTable values;
-        private UIWorkItem workItem;
 
         public DrsLightPage1SmartPart()
         {
@@ -67,43 +66,30 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             anew.CheckedChanged += (s, e) => Set(anew.Checked ? 1 : 2);
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
+            values = null;
+            DataTable table = item?.State[ParamsKey] as DataTable;
+            if (table == null || table.Rows.Count == 0)
             {
-                workItem = value;
-                values = null;
-                DataTable table = value?.State[ParamsKey] as DataTable;
-                if (table == null || table.Rows.Count == 0)
-                {
-                    return;
-                }
-
-                anew.Checked = (int)table.Rows[0][0] != 2;
-                keep.Checked = !anew.Checked;
-                values = table;
+                return;
             }
+
+            anew.Checked = (int)table.Rows[0][0] != 2;
+            keep.Checked = !anew.Checked;
+            values = table;
         }
 
-        private void Set(int choice)
-        {
-            if (values != null && values.Rows.Count > 0)
-            {
-                values.Rows[0][0] = choice;
-            }
-        }
+        private void Set(int choice) => SetFirstRow(values, 0, choice);
     }
 
     /// <summary>DRS light wizard, page 2 (entry): what the analysis starts from (table 0 [0]).</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.DrsLightPage2SmartPart")]
-    public class DrsLightPage2SmartPart : UserControl
+    public class DrsLightPage2SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.DrsLightWizardPage2Params";
         private readonly Label entry = new Label { Name = "lblEinstieg", Dock = DockStyle.Fill };
         private DataTable values;
-        private UIWorkItem workItem;
 
         public DrsLightPage2SmartPart()
         {
@@ -120,37 +106,24 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             };
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
-            {
-                workItem = value;
-                values = value?.State[ParamsKey] as DataTable;
-            }
+            values = item?.State[ParamsKey] as DataTable;
         }
     }
 
     /// <summary>DRS light wizard, page 3 (view): the view of the analysis (table 0 [2]), read again when shown (the stored one may have been taken).</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.DrsLightPage3SmartPart")]
-    public class DrsLightPage3SmartPart : UserControl
+    public class DrsLightPage3SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.DrsLightWizardPage3Params";
         private readonly SichtweiseButtons sichtweise;
         private DataTable values;
-        private UIWorkItem workItem;
 
         public DrsLightPage3SmartPart()
         {
             Name = "DrsLightPage3SmartPart";
-            sichtweise = new SichtweiseButtons(this, 10, value =>
-            {
-                if (values != null && values.Rows.Count > 0)
-                {
-                    values.Rows[0][2] = value;
-                }
-            });
+            sichtweise = new SichtweiseButtons(this, 10, value => SetFirstRow(values, 2, value));
             VisibleChanged += (s, e) =>
             {
                 if (Visible && values != null && values.Rows.Count > 0)
@@ -160,18 +133,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             };
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
+            values = item?.State[ParamsKey] as DataTable;
+            if (values != null && values.Rows.Count > 0)
             {
-                workItem = value;
-                values = value?.State[ParamsKey] as DataTable;
-                if (values != null && values.Rows.Count > 0)
-                {
-                    sichtweise.Show((int)values.Rows[0][2]);
-                }
+                sichtweise.Show((int)values.Rows[0][2]);
             }
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Torderel.Framework.ActionModel;
-using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.SmartParts;
 
@@ -13,7 +12,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
     /// industry report (0) or the HGB single-company one (1) (table 2 [3]).
     /// </summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.PpointPage1SmartPart")]
-    public class PpointPage1SmartPart : UserControl
+    public class PpointPage1SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.PpointWizardPage1Params";
         private const string ChoiceAction = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.PowerPointAuswRadioChanged";
@@ -24,7 +23,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         private readonly RadioButton midias = new RadioButton { Name = "rbBranchenbericht", Text = "Branchenbericht", Left = 10, Top = 10, Width = 250 };
         private readonly RadioButton hgb = new RadioButton { Name = "rbHgbEinzelunternehmen", Text = "HGB-Einzelunternehmen", Left = 10, Top = 36, Width = 250 };
         private DataTable variables;
-        private UIWorkItem workItem;
 
         public PpointPage1SmartPart()
         {
@@ -40,24 +38,18 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             hgb.CheckedChanged += (s, e) => Choose(hgb, 3, 1, KindAction);
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
+            DataTable table = item?.State[ParamsKey] as DataTable;
+            if (table == null || table.Rows.Count == 0)
             {
-                workItem = value;
-                DataTable table = value?.State[ParamsKey] as DataTable;
-                if (table == null || table.Rows.Count == 0)
-                {
-                    return;
-                }
-
-                int choice = (int)table.Rows[0][0];
-                (choice == 1 ? neu : choice == 0 ? vorhanden : geaendert).Checked = true;
-                ((int)table.Rows[0][3] == 1 ? hgb : midias).Checked = true;
-                variables = table;
+                return;
             }
+
+            int choice = (int)table.Rows[0][0];
+            (choice == 1 ? neu : choice == 0 ? vorhanden : geaendert).Checked = true;
+            ((int)table.Rows[0][3] == 1 ? hgb : midias).Checked = true;
+            variables = table;
         }
 
         private void Choose(RadioButton button, int column, int value, string action)
@@ -74,11 +66,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
     /// <summary>PowerPoint wizard, page 2 (stored reports): the report to open or to change (Col_Selected of table 0).</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.PpointPage2SmartPart")]
-    public class PpointPage2SmartPart : UserControl
+    public class PpointPage2SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.PpointWizardPage2Params";
         private readonly DocumentChoiceList reports = new DocumentChoiceList { Name = "clbBerichte", Dock = DockStyle.Fill };
-        private UIWorkItem workItem;
 
         public PpointPage2SmartPart()
         {
@@ -86,29 +77,22 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             Controls.Add(reports);
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
-            {
-                workItem = value;
-                // [1] the file name
-                reports.Bind(value?.State[ParamsKey] as DataTable, 1);
-            }
+            // [1] the file name
+            reports.Bind(item?.State[ParamsKey] as DataTable, 1);
         }
     }
 
     /// <summary>PowerPoint wizard, page 3 (years): the balance sheet (table 2 [6], a row of table 1; its area into [2]), the years before it [7] and the report's name [8].</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.PpointPage3SmartPart")]
-    public class PpointPage3SmartPart : UserControl
+    public class PpointPage3SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.PpointWizardPage3Params";
         private readonly ComboBox period = new ComboBox { Name = "cmbZeitraum", Left = 140, Top = 10, Width = 300, DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly NumericUpDown yearsBefore = new NumericUpDown { Name = "numVorjahre", Left = 140, Top = 40, Width = 60, Minimum = 0, Maximum = 4 };
         private readonly TextBox reportName = new TextBox { Name = "txtBerichtname", Left = 140, Top = 70, Width = 300 };
         private DataSet data;
-        private UIWorkItem workItem;
 
         public PpointPage3SmartPart()
         {
@@ -138,15 +122,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             };
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
-            {
-                workItem = value;
-                Show(value?.State[ParamsKey] as DataSet);
-            }
+            Show(item?.State[ParamsKey] as DataSet);
         }
 
         private void Show(DataSet values)
@@ -169,24 +147,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             data = values;
         }
 
-        private void Set(int column, object value)
-        {
-            if (data != null && data.Tables[2].Rows.Count > 0)
-            {
-                data.Tables[2].Rows[0][column] = value;
-            }
-        }
+        private void Set(int column, object value) => SetFirstRow(data?.Tables[2], column, value);
     }
 
     /// <summary>PowerPoint wizard, page 4 (employees): the employees liable to social insurance of the years (table 3 [3]); the years are filled when the page is reached.</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.PpointPage4SmartPart")]
-    public class PpointPage4SmartPart : UserControl
+    public class PpointPage4SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.PpointWizardPage4Params";
         private readonly Label[] years = new Label[5];
         private readonly NumericUpDown[] counts = new NumericUpDown[5];
         private DataTable employees;
-        private UIWorkItem workItem;
         private bool showing;
 
         public PpointPage4SmartPart()
@@ -218,17 +189,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             };
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
-            {
-                workItem = value;
-                DataSet values = value?.State[ParamsKey] as DataSet;
-                employees = values != null && values.Tables.Count > 3 ? values.Tables[3] : null;
-                Show();
-            }
+            DataSet values = item?.State[ParamsKey] as DataSet;
+            employees = values != null && values.Tables.Count > 3 ? values.Tables[3] : null;
+            Show();
         }
 
         private void Show()
@@ -248,13 +213,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
     /// <summary>PowerPoint wizard, HGB page: the HGB single-company presentation's template (table 4: [2] text, [1] folder, [3] file) and the presentation's name [8].</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.HgbPpointPage1SmartPart")]
-    public class HgbPpointPage1SmartPart : UserControl
+    public class HgbPpointPage1SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.HgbPpointWizardPage1Params";
         private readonly Label template = new Label { Name = "lblVorlage", Left = 10, Top = 10, Width = 450, Height = 40 };
         private readonly TextBox presentation = new TextBox { Name = "txtPraesentation", Left = 140, Top = 60, Width = 300 };
         private DataTable table;
-        private UIWorkItem workItem;
 
         public HgbPpointPage1SmartPart()
         {
@@ -262,34 +226,22 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             Controls.Add(template);
             Controls.Add(new Label { Text = "Präsentation", Left = 10, Top = 62, Width = 120 });
             Controls.Add(presentation);
-            presentation.TextChanged += (s, e) =>
-            {
-                if (table != null && table.Rows.Count > 0)
-                {
-                    table.Rows[0][8] = presentation.Text;
-                }
-            };
+            presentation.TextChanged += (s, e) => SetFirstRow(table, 8, presentation.Text);
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
+            table = null;
+            DataTable values = item?.State[ParamsKey] as DataTable;
+            if (values == null || values.Rows.Count == 0)
             {
-                workItem = value;
-                table = null;
-                DataTable values = value?.State[ParamsKey] as DataTable;
-                if (values == null || values.Rows.Count == 0)
-                {
-                    return;
-                }
-
-                DataRow row = values.Rows[0];
-                template.Text = row[2] + ": " + System.IO.Path.Combine(row[1] as string ?? string.Empty, (row[3] as string ?? string.Empty) + ".pptx");
-                presentation.Text = row[8] as string ?? string.Empty;
-                table = values;
+                return;
             }
+
+            DataRow row = values.Rows[0];
+            template.Text = row[2] + ": " + System.IO.Path.Combine(row[1] as string ?? string.Empty, (row[3] as string ?? string.Empty) + ".pptx");
+            presentation.Text = row[8] as string ?? string.Empty;
+            table = values;
         }
     }
 }

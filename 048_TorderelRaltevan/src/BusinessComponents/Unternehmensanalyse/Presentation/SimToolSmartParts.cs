@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Torderel.Framework.ActionModel;
-using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.SmartParts;
 
@@ -13,7 +12,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
     /// [1] the check code of the choice: 1 a stored simulation or 2 a comparison chosen while none is stored.
     /// </summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.SimToolPage1SmartPart")]
-    public class SimToolPage1SmartPart : UserControl
+    public class SimToolPage1SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.SimToolWizardPage1Params";
         private const string ChangedAction = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.SimToolAuswRadioChanged";
@@ -24,7 +23,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             new RadioButton { Name = "rbVergleich", Text = "Vergleich mit einer gespeicherten Simulation", Left = 10, Top = 62, Width = 300 },
         };
         private DataTable variables;
-        private UIWorkItem workItem;
 
         public SimToolPage1SmartPart()
         {
@@ -43,26 +41,20 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             }
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
+            DataTable table = item?.State[ParamsKey] as DataTable;
+            if (table == null || table.Rows.Count == 0)
             {
-                workItem = value;
-                DataTable table = value?.State[ParamsKey] as DataTable;
-                if (table == null || table.Rows.Count == 0)
-                {
-                    return;
-                }
-
-                int choice = (int)table.Rows[0][0];
-                if (choice >= 1 && choice <= choices.Length)
-                {
-                    choices[choice - 1].Checked = true;
-                }
-                variables = table;
+                return;
             }
+
+            int choice = (int)table.Rows[0][0];
+            if (choice >= 1 && choice <= choices.Length)
+            {
+                choices[choice - 1].Checked = true;
+            }
+            variables = table;
         }
 
         private void Choose(int choice)
@@ -81,11 +73,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
     /// <summary>SimTool wizard, page 2 (stored simulations): the simulation to open or compare with (Col_Selected of the table handed over).</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.SimToolPage2SmartPart")]
-    public class SimToolPage2SmartPart : UserControl
+    public class SimToolPage2SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.SimToolWizardPage2Params";
         private readonly DocumentChoiceList files = new DocumentChoiceList { Name = "clbSimulationen", Dock = DockStyle.Fill };
-        private UIWorkItem workItem;
 
         public SimToolPage2SmartPart()
         {
@@ -96,34 +87,27 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             {
                 if (Visible)
                 {
-                    files.Bind(workItem?.State[ParamsKey] as DataTable, 1);
+                    files.Bind(WorkItem?.State[ParamsKey] as DataTable, 1);
                 }
             };
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
-            {
-                workItem = value;
-                // [1] the file name
-                files.Bind(value?.State[ParamsKey] as DataTable, 1);
-            }
+            // [1] the file name
+            files.Bind(item?.State[ParamsKey] as DataTable, 1);
         }
     }
 
     /// <summary>SimTool wizard, page 3 (years): the period (table 2 [3], a row of table 1), the years before it [4] and the new simulation's name [6].</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.SimToolPage3SmartPart")]
-    public class SimToolPage3SmartPart : UserControl
+    public class SimToolPage3SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.SimToolWizardPage3Params";
         private readonly ComboBox period = new ComboBox { Name = "cmbZeitraum", Left = 140, Top = 10, Width = 300, DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly NumericUpDown yearsBefore = new NumericUpDown { Name = "numVorjahre", Left = 140, Top = 40, Width = 60, Minimum = 0, Maximum = 9 };
         private readonly TextBox fileName = new TextBox { Name = "txtDateiname", Left = 140, Top = 70, Width = 300 };
         private DataSet data;
-        private UIWorkItem workItem;
 
         public SimToolPage3SmartPart()
         {
@@ -137,39 +121,27 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             Controls.AddRange(new Control[] { period, yearsBefore, fileName });
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
+            DataSet values = item?.State[ParamsKey] as DataSet;
+            data = null;
+            if (values == null || values.Tables.Count < 3 || values.Tables[2].Rows.Count == 0)
             {
-                workItem = value;
-                DataSet values = value?.State[ParamsKey] as DataSet;
-                data = null;
-                if (values == null || values.Tables.Count < 3 || values.Tables[2].Rows.Count == 0)
-                {
-                    return;
-                }
-
-                DataRow row = values.Tables[2].Rows[0];
-                period.Items.Clear();
-                foreach (DataRow p in values.Tables[1].Rows)
-                {
-                    period.Items.Add(p[0]);
-                }
-                period.SelectedIndex = (int)row[3] < period.Items.Count ? (int)row[3] : -1;
-                yearsBefore.Value = Math.Max(0, Math.Min(yearsBefore.Maximum, (int)row[4]));
-                fileName.Text = row[6] as string ?? string.Empty;
-                data = values;
+                return;
             }
+
+            DataRow row = values.Tables[2].Rows[0];
+            period.Items.Clear();
+            foreach (DataRow p in values.Tables[1].Rows)
+            {
+                period.Items.Add(p[0]);
+            }
+            period.SelectedIndex = (int)row[3] < period.Items.Count ? (int)row[3] : -1;
+            yearsBefore.Value = Math.Max(0, Math.Min(yearsBefore.Maximum, (int)row[4]));
+            fileName.Text = row[6] as string ?? string.Empty;
+            data = values;
         }
 
-        private void Set(int column, object value)
-        {
-            if (data != null && data.Tables[2].Rows.Count > 0)
-            {
-                data.Tables[2].Rows[0][column] = value;
-            }
-        }
+        private void Set(int column, object value) => SetFirstRow(data?.Tables[2], column, value);
     }
 }

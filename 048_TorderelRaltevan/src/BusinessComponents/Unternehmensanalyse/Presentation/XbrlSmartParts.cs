@@ -5,7 +5,6 @@ using System.Net;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Torderel.Framework.EventModel;
-using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.SmartParts;
 
@@ -29,14 +28,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
     /// <summary>XBRL export, page 2 (periods): the status of the periods and the number of years before the newest (table 1 [0], [1]); the periods (table 0) for a look.</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.XbrlPage2SmartPart")]
-    public class XbrlPage2SmartPart : UserControl
+    public class XbrlPage2SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.XbrlWizardPage2Params";
         private readonly ComboBox status = new ComboBox { Name = "cmbBilanzstatus", Left = 140, Top = 10, Width = 120, DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly NumericUpDown yearsBefore = new NumericUpDown { Name = "numVorjahre", Left = 140, Top = 40, Width = 60, Minimum = 0, Maximum = 9 };
         private readonly ListBox periods = new ListBox { Name = "lstZeitraeume", Left = 10, Top = 72, Width = 400, Height = 150 };
         private DataSet data;
-        private UIWorkItem workItem;
 
         public XbrlPage2SmartPart()
         {
@@ -51,47 +49,34 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             Controls.Add(periods);
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
+            data = item?.State[ParamsKey] as DataSet;
+            if (data == null || data.Tables.Count < 2 || data.Tables[1].Rows.Count == 0)
             {
-                workItem = value;
-                data = value?.State[ParamsKey] as DataSet;
-                if (data == null || data.Tables.Count < 2 || data.Tables[1].Rows.Count == 0)
-                {
-                    return;
-                }
+                return;
+            }
 
-                DataRow settings = data.Tables[1].Rows[0];
-                status.SelectedIndex = (int)settings[0] == 2 ? 1 : (int)settings[0] == 1 ? 0 : -1;
-                yearsBefore.Value = Math.Max(0, Math.Min(yearsBefore.Maximum, (int)settings[1]));
-                periods.Items.Clear();
-                foreach (DataRow period in data.Tables[0].Rows)
-                {
-                    periods.Items.Add(period["Von"] + " - " + period["Bis"] + "  " + period["Bezeichnung"]);
-                }
+            DataRow settings = data.Tables[1].Rows[0];
+            status.SelectedIndex = (int)settings[0] == 2 ? 1 : (int)settings[0] == 1 ? 0 : -1;
+            yearsBefore.Value = Math.Max(0, Math.Min(yearsBefore.Maximum, (int)settings[1]));
+            periods.Items.Clear();
+            foreach (DataRow period in data.Tables[0].Rows)
+            {
+                periods.Items.Add(period["Von"] + " - " + period["Bis"] + "  " + period["Bezeichnung"]);
             }
         }
 
-        private void Set(int column, int value)
-        {
-            if (data != null && data.Tables.Count > 1 && data.Tables[1].Rows.Count > 0)
-            {
-                data.Tables[1].Rows[0][column] = value;
-            }
-        }
+        private void Set(int column, int value) => SetFirstRow(data != null && data.Tables.Count > 1 ? data.Tables[1] : null, column, value);
     }
 
     /// <summary>XBRL export, page 3 (data control): the data-control page of the values written (table 1 [2]), read as text when shown.</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.XbrlPage3SmartPart")]
-    public class XbrlPage3SmartPart : UserControl
+    public class XbrlPage3SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.XbrlWizardPage3Params";
         private readonly TextBox page = new TextBox { Name = "txtKontrolle", Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false };
         private DataTable settings;
-        private UIWorkItem workItem;
 
         public XbrlPage3SmartPart()
         {
@@ -115,21 +100,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             return WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", string.Empty));
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
-            {
-                workItem = value;
-                settings = value?.State[ParamsKey] as DataTable;
-            }
+            settings = item?.State[ParamsKey] as DataTable;
         }
     }
 
     /// <summary>XBRL export, page 4 (target): the analysis' output folder or a chosen one, and the file name (table 1 [4], [7], [8]).</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.XbrlPage4SmartPart")]
-    public class XbrlPage4SmartPart : UserControl
+    public class XbrlPage4SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.XbrlWizardPage4Params";
         private readonly RadioButton output = new RadioButton { Name = "rbAusgabeordner", Text = "Ausgabeordner der Analyse", Left = 10, Top = 10, Width = 300 };
@@ -137,7 +116,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         private readonly TextBox folder = new TextBox { Name = "txtPfad", Left = 100, Top = 36, Width = 300 };
         private readonly TextBox fileName = new TextBox { Name = "txtDateiname", Left = 100, Top = 66, Width = 300 };
         private DataTable settings;
-        private UIWorkItem workItem;
 
         public XbrlPage4SmartPart()
         {
@@ -152,34 +130,22 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             fileName.TextChanged += (s, e) => Set(8, fileName.Text);
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
+            settings = item?.State[ParamsKey] as DataTable;
+            if (settings == null || settings.Rows.Count == 0)
             {
-                workItem = value;
-                settings = value?.State[ParamsKey] as DataTable;
-                if (settings == null || settings.Rows.Count == 0)
-                {
-                    return;
-                }
-
-                DataRow row = settings.Rows[0];
-                folder.Text = row[7] as string ?? string.Empty;
-                fileName.Text = row[8] as string ?? string.Empty;
-                output.Checked = (int)row[4] == 1;
-                chosen.Checked = !output.Checked;
+                return;
             }
+
+            DataRow row = settings.Rows[0];
+            folder.Text = row[7] as string ?? string.Empty;
+            fileName.Text = row[8] as string ?? string.Empty;
+            output.Checked = (int)row[4] == 1;
+            chosen.Checked = !output.Checked;
         }
 
-        private void Set(int column, object value)
-        {
-            if (settings != null && settings.Rows.Count > 0)
-            {
-                settings.Rows[0][column] = value;
-            }
-        }
+        private void Set(int column, object value) => SetFirstRow(settings, column, value);
     }
 
     /// <summary>XBRL export, end page: where the file went, or the error text the wizard reports.</summary>

@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using Torderel.Framework.ActionModel;
-using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.SmartParts;
 
@@ -27,7 +26,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
     /// <summary>Zgv wizard, page 2 (company data): company name, town, postcode (table 1 [4], [5], [6]), member number and group (table 2 [0], [1]).</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ZgvPage2SmartPart")]
-    public class ZgvPage2SmartPart : UserControl
+    public class ZgvPage2SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ZgvWizardPage2Params";
         private readonly TextBox firma = new TextBox { Name = "txtFirmenname", Left = 140, Top = 10, Width = 260 };
@@ -36,7 +35,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         private readonly TextBox mitglied = new TextBox { Name = "txtMitgliedsnummer", Left = 140, Top = 100, Width = 160 };
         private readonly ComboBox verbund = new ComboBox { Name = "cmbVerbund", Left = 140, Top = 128, Width = 200, DropDownStyle = ComboBoxStyle.DropDownList };
         private DataSet data;
-        private UIWorkItem workItem;
 
         public ZgvPage2SmartPart()
         {
@@ -55,48 +53,35 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             Controls.AddRange(new Control[] { firma, ort, plz, mitglied, verbund });
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
+            DataSet values = item?.State[ParamsKey] as DataSet;
+            if (values == null || values.Tables.Count < 3 || values.Tables[1].Rows.Count == 0 || values.Tables[2].Rows.Count == 0)
             {
-                workItem = value;
-                DataSet values = value?.State[ParamsKey] as DataSet;
-                if (values == null || values.Tables.Count < 3 || values.Tables[1].Rows.Count == 0 || values.Tables[2].Rows.Count == 0)
-                {
-                    return;
-                }
-
-                DataRow send = values.Tables[1].Rows[0], group = values.Tables[2].Rows[0];
-                firma.Text = send[4] as string ?? string.Empty;
-                ort.Text = send[5] as string ?? string.Empty;
-                plz.Text = send[6] as string ?? string.Empty;
-                mitglied.Text = group[0] as string ?? string.Empty;
-                short nr = group[1] is short s ? s : (short)0;
-                verbund.SelectedIndex = nr >= 0 && nr < verbund.Items.Count ? nr : 0;
-                data = values;
+                return;
             }
+
+            DataRow send = values.Tables[1].Rows[0], group = values.Tables[2].Rows[0];
+            firma.Text = send[4] as string ?? string.Empty;
+            ort.Text = send[5] as string ?? string.Empty;
+            plz.Text = send[6] as string ?? string.Empty;
+            mitglied.Text = group[0] as string ?? string.Empty;
+            short nr = group[1] is short s ? s : (short)0;
+            verbund.SelectedIndex = nr >= 0 && nr < verbund.Items.Count ? nr : 0;
+            data = values;
         }
 
-        private void Set(int table, int column, object value)
-        {
-            if (data != null && data.Tables[table].Rows.Count > 0)
-            {
-                data.Tables[table].Rows[0][column] = value;
-            }
-        }
+        private void Set(int table, int column, object value) => SetFirstRow(data?.Tables[table], column, value);
     }
 
     /// <summary>Zgv wizard, page 3 (years): the period (table 1 [0], a row of table 0) and the years before it (table 1 [1]).</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ZgvPage3SmartPart")]
-    public class ZgvPage3SmartPart : UserControl
+    public class ZgvPage3SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ZgvWizardPage3Params";
         private readonly ComboBox period = new ComboBox { Name = "cmbZeitraum", Left = 140, Top = 10, Width = 300, DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly NumericUpDown yearsBefore = new NumericUpDown { Name = "numVorjahre", Left = 140, Top = 40, Width = 60, Minimum = 0, Maximum = 9 };
         private DataSet data;
-        private UIWorkItem workItem;
 
         public ZgvPage3SmartPart()
         {
@@ -109,39 +94,27 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             Controls.Add(yearsBefore);
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
+            DataSet values = item?.State[ParamsKey] as DataSet;
+            data = null;
+            if (values == null || values.Tables.Count < 2 || values.Tables[1].Rows.Count == 0)
             {
-                workItem = value;
-                DataSet values = value?.State[ParamsKey] as DataSet;
-                data = null;
-                if (values == null || values.Tables.Count < 2 || values.Tables[1].Rows.Count == 0)
-                {
-                    return;
-                }
-
-                DataRow settings = values.Tables[1].Rows[0];
-                period.Items.Clear();
-                foreach (DataRow row in values.Tables[0].Rows)
-                {
-                    period.Items.Add(row[1]);
-                }
-                period.SelectedIndex = (int)settings[0] < period.Items.Count ? (int)settings[0] : -1;
-                yearsBefore.Value = Math.Max(0, Math.Min(yearsBefore.Maximum, (int)settings[1]));
-                data = values;
+                return;
             }
+
+            DataRow settings = values.Tables[1].Rows[0];
+            period.Items.Clear();
+            foreach (DataRow row in values.Tables[0].Rows)
+            {
+                period.Items.Add(row[1]);
+            }
+            period.SelectedIndex = (int)settings[0] < period.Items.Count ? (int)settings[0] : -1;
+            yearsBefore.Value = Math.Max(0, Math.Min(yearsBefore.Maximum, (int)settings[1]));
+            data = values;
         }
 
-        private void Set(int column, int value)
-        {
-            if (data != null && data.Tables[1].Rows.Count > 0)
-            {
-                data.Tables[1].Rows[0][column] = value;
-            }
-        }
+        private void Set(int column, int value) => SetFirstRow(data?.Tables[1], column, value);
     }
 
     /// <summary>
@@ -149,7 +122,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
     /// name, street, town, postcode (table 3 [0]..[4]); "Daten holen" takes the office data kept last.
     /// </summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ZgvPage4SmartPart")]
-    public class ZgvPage4SmartPart : UserControl
+    public class ZgvPage4SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ZgvWizardPage4Params";
         private const string FetchAction = "Torderel.Raltevan.ApplicationComponents.Anse.ZgvIrwKanzleiDatenHolen";
@@ -165,7 +138,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             new TextBox { Name = "txtKanzleiPlz", Left = 140, Top = 152, Width = 80 },
         };
         private DataSet data;
-        private UIWorkItem workItem;
 
         public ZgvPage4SmartPart()
         {
@@ -187,15 +159,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             Controls.AddRange(new Control[] { taken, entered, fetch });
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
-            {
-                workItem = value;
-                Show(value?.State[ParamsKey] as DataSet);
-            }
+            Show(item?.State[ParamsKey] as DataSet);
         }
 
         private void Show(DataSet values)
@@ -216,23 +182,16 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             data = values;
         }
 
-        private void Set(int table, int column, object value)
-        {
-            if (data != null && data.Tables[table].Rows.Count > 0)
-            {
-                data.Tables[table].Rows[0][column] = value;
-            }
-        }
+        private void Set(int table, int column, object value) => SetFirstRow(data?.Tables[table], column, value);
     }
 
     /// <summary>Zgv wizard, page 5 (data view): the data view of the XBRL file (table 1 [7]), read as text when shown.</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ZgvPage5SmartPart")]
-    public class ZgvPage5SmartPart : UserControl
+    public class ZgvPage5SmartPart : WizardPagePart
     {
         private const string ParamsKey = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ZgvWizardPage5Params";
         private readonly TextBox page = new TextBox { Name = "txtDatenansicht", Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false };
         private DataSet data;
-        private UIWorkItem workItem;
 
         public ZgvPage5SmartPart()
         {
@@ -248,15 +207,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             };
         }
 
-        [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
-        public UIWorkItem WorkItem
+        protected override void Bind(UIWorkItem item)
         {
-            get { return workItem; }
-            set
-            {
-                workItem = value;
-                data = value?.State[ParamsKey] as DataSet;
-            }
+            data = item?.State[ParamsKey] as DataSet;
         }
     }
 }
