@@ -136,13 +136,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             }
 
             DataRow row = values.Tables[2].Rows[0];
-            period.Items.Clear();
-            foreach (DataRow balance in values.Tables[1].Rows)
-            {
-                period.Items.Add(balance["Text"]);
-            }
-            period.SelectedIndex = (int)row[6] < period.Items.Count ? (int)row[6] : -1;
-            yearsBefore.Value = Math.Max(0, Math.Min(yearsBefore.Maximum, (int)row[7]));
+            ShowPeriods(period, values.Tables[1], balance => balance["Text"], (int)row[6], yearsBefore, (int)row[7]);
             reportName.Text = row[8] as string ?? string.Empty;
             data = values;
         }

@@ -131,13 +131,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             }
 
             DataRow row = values.Tables[2].Rows[0];
-            period.Items.Clear();
-            foreach (DataRow p in values.Tables[1].Rows)
-            {
-                period.Items.Add(p[0]);
-            }
-            period.SelectedIndex = (int)row[3] < period.Items.Count ? (int)row[3] : -1;
-            yearsBefore.Value = Math.Max(0, Math.Min(yearsBefore.Maximum, (int)row[4]));
+            ShowPeriods(period, values.Tables[1], p => p[0], (int)row[3], yearsBefore, (int)row[4]);
             fileName.Text = row[6] as string ?? string.Empty;
             data = values;
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Windows.Forms;
 using Torderel.Framework.ObjectBuilder;
@@ -36,6 +37,21 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             {
                 table.Rows[0][column] = value;
             }
+        }
+
+        /// <summary>
+        /// Shows a period choice: the periods' texts in the list, the chosen one selected (none when it is not in the list)
+        /// and the years before it.
+        /// </summary>
+        protected static void ShowPeriods(ComboBox period, DataTable periods, Func<DataRow, object> text, int chosen, NumericUpDown yearsBefore, int years)
+        {
+            period.Items.Clear();
+            foreach (DataRow row in periods.Rows)
+            {
+                period.Items.Add(text(row));
+            }
+            period.SelectedIndex = chosen < period.Items.Count ? chosen : -1;
+            yearsBefore.Value = Math.Max(0, Math.Min(yearsBefore.Maximum, years));
         }
     }
 }

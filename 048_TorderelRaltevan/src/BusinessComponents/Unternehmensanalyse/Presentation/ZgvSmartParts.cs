@@ -104,13 +104,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             }
 
             DataRow settings = values.Tables[1].Rows[0];
-            period.Items.Clear();
-            foreach (DataRow row in values.Tables[0].Rows)
-            {
-                period.Items.Add(row[1]);
-            }
-            period.SelectedIndex = (int)settings[0] < period.Items.Count ? (int)settings[0] : -1;
-            yearsBefore.Value = Math.Max(0, Math.Min(yearsBefore.Maximum, (int)settings[1]));
+            ShowPeriods(period, values.Tables[0], row => row[1], (int)settings[0], yearsBefore, (int)settings[1]);
             data = values;
         }
 
