@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Torderel.Framework.ActionModel;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.SmartParts;
@@ -56,20 +55,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         private void Delete()
         {
             grdDocs.EndEdit();
-            IActionManager actionManager = WorkItem?.Services.Get<IActionManager>();
-            if (actionManager == null)
-            {
-                return;
-            }
-            ActionParameter parameter = actionManager.AddNewActionParameter(DeleteAction, this, null, new List<int> { tab });
-            try
-            {
-                actionManager.GetAction(DeleteAction)?.Execute();
-            }
-            finally
-            {
-                actionManager.RemoveActionParameter(parameter);
-            }
+            WorkItemActions.Execute(WorkItem, DeleteAction, this, new List<int> { tab });
         }
     }
 

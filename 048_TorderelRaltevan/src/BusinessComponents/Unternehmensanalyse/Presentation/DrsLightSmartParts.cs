@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Torderel.Framework.ActionModel;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.SmartParts;
@@ -199,22 +198,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
         private void OnOk()
         {
-            IActionManager actionManager = WorkItem?.Services.Get<IActionManager>();
-            if (actionManager == null)
-            {
-                return;
-            }
-
             var result = new List<int>();
-            ActionParameter parameter = actionManager.AddNewActionParameter(OkAction, this, null, result);
-            try
-            {
-                actionManager.GetAction(OkAction)?.Execute();
-            }
-            finally
-            {
-                actionManager.RemoveActionParameter(parameter);
-            }
+            WorkItemActions.Execute(WorkItem, OkAction, this, result);
             if (result.Contains((int)Interface.ReturnValue.AssiFinish))
             {
                 FindForm()?.Close();

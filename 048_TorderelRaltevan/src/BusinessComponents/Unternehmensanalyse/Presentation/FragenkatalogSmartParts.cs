@@ -163,21 +163,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
         private void Execute(string action, string parameterData)
         {
-            IActionManager actions = WorkItem?.Services.Get<IActionManager>();
-            if (actions == null)
-            {
-                return;
-            }
-
-            ActionParameter parameter = actions.AddNewActionParameter(Actions + action, this, null, parameterData);
-            try
-            {
-                actions.GetAction(Actions + action)?.Execute();
-            }
-            finally
-            {
-                actions.RemoveActionParameter(parameter);
-            }
+            WorkItemActions.Execute(WorkItem, Actions + action, this, parameterData);
         }
     }
 

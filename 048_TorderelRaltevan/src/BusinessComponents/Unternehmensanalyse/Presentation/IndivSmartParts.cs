@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Torderel.Framework.ActionModel;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
@@ -20,23 +19,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
         protected void Execute(string action, object data = null)
         {
-            IActionManager actionManager = WorkItem?.Services.Get<IActionManager>();
-            if (actionManager == null)
-            {
-                return;
-            }
-            ActionParameter parameter = data == null ? null : actionManager.AddNewActionParameter(action, this, null, data);
-            try
-            {
-                actionManager.GetAction(action)?.Execute();
-            }
-            finally
-            {
-                if (parameter != null)
-                {
-                    actionManager.RemoveActionParameter(parameter);
-                }
-            }
+            WorkItemActions.Execute(WorkItem, action, this, data);
         }
 
         protected static DataGridView ColumnGrid(string name)

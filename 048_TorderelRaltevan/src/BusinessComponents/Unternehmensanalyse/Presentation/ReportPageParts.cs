@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Torderel.Framework.ActionModel;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
 
@@ -66,28 +65,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         /// <summary>Runs the work item's action of the key, with the data as its parameter when given.</summary>
         protected void Execute(string actionKey, object data = null)
         {
-            if (Filling)
+            if (!Filling)
             {
-                return;
-            }
-
-            IActionManager actionManager = workItem?.Services.Get<IActionManager>();
-            if (actionManager == null)
-            {
-                return;
-            }
-
-            ActionParameter parameter = data == null ? null : actionManager.AddNewActionParameter(actionKey, this, null, data);
-            try
-            {
-                actionManager.GetAction(actionKey)?.Execute();
-            }
-            finally
-            {
-                if (parameter != null)
-                {
-                    actionManager.RemoveActionParameter(parameter);
-                }
+                WorkItemActions.Execute(workItem, actionKey, this, data);
             }
         }
 
