@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Torderel.Framework.ActionModel;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
 
@@ -66,28 +65,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         /// <summary>Runs the work item's action of the key, with the data as its parameter when given.</summary>
         protected void Execute(string actionKey, object data = null)
         {
-            if (Filling)
+            if (!Filling)
             {
-                return;
-            }
-
-            IActionManager actionManager = workItem?.Services.Get<IActionManager>();
-            if (actionManager == null)
-            {
-                return;
-            }
-
-            ActionParameter parameter = data == null ? null : actionManager.AddNewActionParameter(actionKey, this, null, data);
-            try
-            {
-                actionManager.GetAction(actionKey)?.Execute();
-            }
-            finally
-            {
-                if (parameter != null)
-                {
-                    actionManager.RemoveActionParameter(parameter);
-                }
+                WorkItemActions.Execute(workItem, actionKey, this, data);
             }
         }
 
@@ -109,6 +89,28 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
                 texts.Add((row["Von"] + " - " + row["Bis"] + " " + row["Bezeichnung"]).TrimEnd());
             }
             return texts.ToArray();
+        }
+    }
+
+    /// <summary>A report wizard's protocol page: the lines (State of the key, a list of texts) the report will be made of.</summary>
+    public class ReportProtocolPart : ReportPagePart
+    {
+        private readonly string paramsKey;
+        private readonly ListBox protocol = new ListBox { Name = "lstProtokoll", Dock = DockStyle.Fill };
+
+        protected ReportProtocolPart(string paramsKey)
+        {
+            this.paramsKey = paramsKey;
+            Controls.Add(protocol);
+        }
+
+        protected override void Bind(UIWorkItem item)
+        {
+            protocol.Items.Clear();
+            foreach (string line in item.State[paramsKey] as IList<string> ?? new List<string>())
+            {
+                protocol.Items.Add(line ?? string.Empty);
+            }
         }
     }
 
