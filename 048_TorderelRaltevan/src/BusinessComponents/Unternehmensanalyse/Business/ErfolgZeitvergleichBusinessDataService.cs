@@ -187,7 +187,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             Dictionary<string, string> names = IrwPeriodDataService.ReadIrwTables("Kontoblatt.xml")
                 .SelectMany(table => table.Rows.Cast<DataRow>())
                 .GroupBy(row => row["KontoNr"] as string ?? string.Empty)
-                .ToDictionary(group => group.Key, group => group.First()["Bezeichnung"] as string);
+                .ToDictionary(group => group.Key, group => group.First()["Beschriftung"] as string);
             return postings.Select(posting => posting.Konto).Where(konto => konto >= 2000 && konto <= 8999).Distinct().OrderBy(konto => konto)
                 .Select(konto =>
                 {
