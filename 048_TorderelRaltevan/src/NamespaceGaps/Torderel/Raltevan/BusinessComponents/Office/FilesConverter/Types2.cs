@@ -1,13 +1,13 @@
 namespace Torderel.Raltevan.BusinessComponents.Office.FilesConverter
 {
-  public class clOfficeKonverterService
-  {
-    public dynamic Konvertierungsauftrag(params dynamic[] args) { return null; }
-    public dynamic Commit(params dynamic[] args) { return null; }
-    public int Konvertierungsauftrag(string[] quellDateien, out offConvErfolg[] erfolge, out offConvFehler[] fehler, string zielPfad, string zielFormat, string passwort, string tempPfad, string optionen, bool anzeigen, int versuche, int flags, bool makrosLoeschen) { throw new System.NotImplementedException(); }
-  }
   public class offConvErfolg
   {
-    public dynamic iHinweiscode { get; set; }
+    /// <summary>0: converted; 1: converted, the macros were left out (not carried to the Open XML file).</summary>
+    public int iHinweiscode { get; set; }
+    public string sUrsprungsdatei { get; set; }
+    /// <summary>The converted file in the temp folder, moved beside the original by Commit.</summary>
+    public string sTempdatei { get; set; }
+    /// <summary>Where Commit puts the converted file (the original's folder and name, new extension).</summary>
+    public string sZieldatei { get; set; }
   }
 }
