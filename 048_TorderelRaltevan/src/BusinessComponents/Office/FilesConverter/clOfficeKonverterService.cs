@@ -102,9 +102,10 @@ namespace Torderel.Raltevan.BusinessComponents.Office.FilesConverter
           bool mitMakros = makros && !makrosLoeschen;
           if (mitMakros)
           {
-            endung = endung.Replace('x', 'm');
+            endung = endung.Substring(0, endung.Length - 1) + "m";
           }
-          string name = Path.GetFileNameWithoutExtension(quelle) + endung;
+          string pfad = quelle.Replace('\\', Path.DirectorySeparatorChar);
+          string name = Path.GetFileNameWithoutExtension(pfad) + endung;
           string tempDatei = Path.Combine(temp, Guid.NewGuid().ToString("N") + "_" + name);
           Directory.CreateDirectory(temp);
           schreiben(tempDatei);
@@ -117,7 +118,7 @@ namespace Torderel.Raltevan.BusinessComponents.Office.FilesConverter
             iHinweiscode = makros && !mitMakros ? HinweisMakrosEntfernt : 0,
             sUrsprungsdatei = quelle,
             sTempdatei = tempDatei,
-            sZieldatei = Path.Combine(string.IsNullOrEmpty(zielPfad) ? Path.GetDirectoryName(quelle) : zielPfad, name)
+            sZieldatei = Path.Combine(string.IsNullOrEmpty(zielPfad) ? Path.GetDirectoryName(pfad) : zielPfad, name)
           });
         }
         catch (NPOI.EncryptedDocumentException ex)

@@ -377,10 +377,43 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             }
         }
 
+        /// <summary>
+        /// Follows a stored legacy simulation workbook's conversion in its working folder (name.xls to name.xlsm): the
+        /// stored simulation documents of that base name kept in this folder (the legacy archive name.zip) are replaced
+        /// by the converted workbook as Open XML variant, keeping kind, case and reference (presentations point to it).
+        /// </summary>
         public void AktualisiereCrefo(string directory, string filename)
         {
-            // Follows a legacy workbook's conversion by the Office converter, which is not part of this program.
-            throw new NotSupportedException();
+            string file = Path.Combine(directory ?? "", filename ?? "").Replace('\\', Path.DirectorySeparatorChar);
+            if (string.IsNullOrEmpty(filename) || !File.Exists(file))
+            {
+                return;
+            }
+            string folder = Path.GetFullPath(Path.GetDirectoryName(file)).TrimEnd(Path.DirectorySeparatorChar);
+            string baseName = Path.GetFileNameWithoutExtension(file);
+            DateTime written = File.GetLastWriteTime(file);
+            ChangeStore(table =>
+            {
+                bool changed = false;
+                foreach (DataRow row in table.Rows)
+                {
+                    var kennung = (OfficeFileKennung)(int)row["Kennung"];
+                    if (Group(kennung) != OfficeFileKennung.Simulation
+                        || !string.Equals(Path.GetFileNameWithoutExtension((string)row["Dateiname"]), baseName, StringComparison.OrdinalIgnoreCase)
+                        || !string.Equals(Path.GetFullPath(WorkingFolder(Assistent.Simulationstool, kennung, (int)row["Fallnummer"])).TrimEnd(Path.DirectorySeparatorChar), folder, StringComparison.OrdinalIgnoreCase))
+                    {
+                        continue;
+                    }
+                    row["OfficeVariante"] = (int)OfficeSystemVariante.OfficeSystemVariante_OpenXML;
+                    row["Datum"] = ToInt(written.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+                    row["Uhrzeit"] = ToInt(written.ToString("HHmmss", CultureInfo.InvariantCulture));
+                    row["Endung"] = Path.GetExtension(file).TrimStart('.');
+                    row["Dateiname"] = Path.GetFileName(file);
+                    File.Copy(file, ContentFile((int)row["Id"]), true);
+                    changed = true;
+                }
+                return changed;
+            });
         }
 
         /// <summary>

@@ -82,8 +82,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
         /// <summary>
         /// Choice 1: writes the new simulation and stores it (path: its file description); choice 2: the chosen stored
-        /// simulation (path: its name). A comparison (3) needs the Office converter for the stored legacy workbooks,
-        /// which is not part of this program: false.
+        /// simulation (path: its name); choice 3 (comparison): the stored simulation chosen in the comparison list (path:
+        /// its name), once a period to compare with is chosen on page 3 (the wizard converts a legacy workbook).
         /// </summary>
         public bool SetValuesFromWizardPages(DataSet dataSet, out string path)
         {
@@ -102,6 +102,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                     DataRow chosen = dataSet.Tables[0].Rows.Cast<DataRow>().FirstOrDefault(row => (int)row["Col_Selected"] == 1);
                     path = chosen?["Dateiname"] as string ?? string.Empty;
                     return chosen != null;
+                case 3:
+                    DataRow compared = dataSet.Tables[3].Rows.Cast<DataRow>().FirstOrDefault(row => (int)row["Col_Selected"] == 1);
+                    path = compared?["Dateiname"] as string ?? string.Empty;
+                    return compared != null && (int)variables[3] >= 0 && (int)variables[3] < dataSet.Tables[1].Rows.Count;
                 default:
                     return false;
             }
