@@ -254,6 +254,59 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             }
         }
 
+        /// <summary>PowerPoint wizard, HGB single-company report: the shipped template is copied into the documents folder under the name given.</summary>
+        [Fact]
+        public void HgbSingleCompanyPresentationStartsFromTheShippedTemplate()
+        {
+            string copy = null;
+            var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
+            Assert.Equal(0, periods.CreatePeriodInWinPart(20700101, 20701231, PlanKey, 0, "Plan 2070", 1));
+            try
+            {
+                var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.PpointWizardWorkItem");
+                IAsyncResult running = shell.Start(() => item.Run());
+                Form wizard = shell.WaitForFormWith("lstSteps", running);
+                IAsyncResult steps = shell.Start(() =>
+                {
+                    ShellFixture.Find<RadioButton>(wizard, "rbNeuerBericht").Checked = true;
+                    ShellFixture.Find<RadioButton>(wizard, "rbHgbEinzelunternehmen").Checked = true;
+                    Button next = ShellFixture.Find<Button>(wizard, "btnNext");
+                    next.PerformClick();
+                    ComboBox period = ShellFixture.Find<ComboBox>(wizard, "cmbZeitraum");
+                    period.SelectedIndex = period.Items.Cast<object>().Select(p => p.ToString()).ToList().FindIndex(p => p.EndsWith("Plan 2070", StringComparison.Ordinal));
+                    ShellFixture.Find<NumericUpDown>(wizard, "numVorjahre").Value = 0;
+                    ShellFixture.Find<TextBox>(wizard, "txtBerichtname").Text = "HgbTest2070";
+                    next.PerformClick();   // the employees
+                    next.PerformClick();   // the HGB page
+                    // the presentation keeps the template's proposed name (Finish opens the copy under that name)
+                    copy = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ShellFixture.Find<TextBox>(wizard, "txtPraesentation").Text + ".pptx");
+                    File.Delete(copy);
+                    try
+                    {
+                        ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                        // the wizard has closed and hands the copy to the program registered for .pptx: none here under Mono
+                    }
+                });
+                shell.Finish(steps);
+                shell.Finish(running);
+
+                Assert.Equal("", shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.PowerPointWizardReturnCode"] as string));
+                using (PresentationDocument presentation = PresentationDocument.Open(copy, false))
+                {
+                    SlidePart slide = presentation.PresentationPart.SlideParts.Single();
+                    Assert.Contains("HGB-Einzelunternehmen", slide.Slide.InnerText);
+                }
+            }
+            finally
+            {
+                if (copy != null) File.Delete(copy);
+                RemovePeriods(20700101);
+            }
+        }
+
         private static void RemovePeriods(int dateFrom)
         {
             var data = new DataSet();

@@ -87,7 +87,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                 hgb.Columns.Add("Attribut" + i.ToString(CultureInfo.InvariantCulture), typeof(string));
             }
             string name = "HGB_Praesentation" + (klient.Length == 0 ? string.Empty : "_" + klient);
-            hgb.Rows.Add(name, Path.Combine(AnseCaseStore.DataPath, "Vorlagen", "HGB"), "HGB-Einzelunternehmen", "HGB_Praesentation", string.Empty, string.Empty, string.Empty, string.Empty, name);
+            // the office's own template in the data folder, else the one shipped beside the program
+            string vorlagen = Path.Combine(AnseCaseStore.DataPath, "Vorlagen", "HGB");
+            if (!File.Exists(Path.Combine(vorlagen, "HGB_Praesentation.pptx")))
+            {
+                vorlagen = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Vorlagen", "HGB");
+            }
+            hgb.Rows.Add(name, vorlagen, "HGB-Einzelunternehmen", "HGB_Praesentation", string.Empty, string.Empty, string.Empty, string.Empty, name);
+            // the HGB page copies the template into the documents folder only when there is one
+            variables.Rows[0][HgbVorlage] = File.Exists(Path.Combine(vorlagen, "HGB_Praesentation.pptx")) ? 1 : 0;
 
             UpdatePeriods(data);
             return data;
