@@ -307,6 +307,39 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             }
         }
 
+        /// <summary>Document file management, reports' step 9: a legacy Word document given is converted in place ("1").</summary>
+        [Fact]
+        public void DocumentManagementConvertsALegacyWordDocumentInPlace()
+        {
+            string folder = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Berichte");
+            Directory.CreateDirectory(folder);
+            string doc = Path.Combine(folder, "Brief2070_" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".doc");
+            LegacyFiles.Document(doc, "Sehr geehrte Damen und Herren,\r");
+            try
+            {
+                var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.DocFileVerwaltWorkItem");
+                string result = shell.OnUi(() =>
+                {
+                    item.State["Torderel.Raltevan.ApplicationComponents.Anse.DocsVerwaltAblauf"] = ((int)Assistent.WertenachweisBP).ToString("D2") + "9;" + doc;
+                    item.Run();
+                    string code = item.State["Torderel.Raltevan.ApplicationComponents.Anse.DocsVerwaltAblauf"] as string;
+                    item.Terminate();
+                    return code;
+                });
+
+                Assert.Equal("1", result);
+                using (WordprocessingDocument document = WordprocessingDocument.Open(Path.ChangeExtension(doc, ".docx"), false))
+                {
+                    Assert.Equal("Sehr geehrte Damen und Herren,", document.MainDocumentPart.Document.Body.InnerText);
+                }
+            }
+            finally
+            {
+                File.Delete(doc);
+                File.Delete(Path.ChangeExtension(doc, ".docx"));
+            }
+        }
+
         private static void RemovePeriods(int dateFrom)
         {
             var data = new DataSet();
