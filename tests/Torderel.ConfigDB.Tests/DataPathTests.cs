@@ -72,6 +72,17 @@ namespace Torderel.ConfigDB.Tests
         }
 
         [Fact]
+        public void MissingDataDirIsReportedAsTheMissingEntry()
+        {
+            TestEnvironment.Init();
+            PrepareComponent();
+
+            string[] result = new DataPathManagementBridge().GetDataCatListInfo(DataCatListInfo.DataDir, string.Empty, ComponentId);
+
+            Assert.Equal("17", result[0]);
+        }
+
+        [Fact]
         public void UnknownDataPathIdIsAnError()
         {
             TestEnvironment.Init();

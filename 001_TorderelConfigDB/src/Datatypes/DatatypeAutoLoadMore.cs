@@ -91,7 +91,7 @@ namespace Torderel.ConfigDB.Datatypes
 
         protected override void InternalLoad(bool bIgnoreErrors)
         {
-            exists = GetValueGenericAsObject(bIgnoreErrors) != null;
+            exists = GetValueGenericAsObject(true) != null;
         }
 
         protected override void InternalSave(bool bExceptionAsError, out IConfigDBError outConfigError)

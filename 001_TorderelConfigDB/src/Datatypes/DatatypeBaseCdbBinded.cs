@@ -198,7 +198,7 @@ namespace Torderel.ConfigDB.Datatypes
             return baseKey.GetKey(RelativeKeyPath);
         }
 
-        /// <summary>Reads the raw value; null when missing (and errors are ignored).</summary>
+        /// <summary>Reads the raw value; a missing entry gives null when errors are ignored, else a ConfigException.</summary>
         protected object GetValueGenericAsObject(bool bIgnoreErrors)
         {
             try
@@ -212,7 +212,7 @@ namespace Torderel.ConfigDB.Datatypes
                 {
                     return key.GetValueOrDefault(null);
                 }
-                if (!key.ExistsEntry(EntryName))
+                if (bIgnoreErrors && !key.ExistsEntry(EntryName))
                 {
                     return null;
                 }
