@@ -38,6 +38,26 @@ namespace Torderel.ConfigDB.Tests
         }
 
         [Fact]
+        public void WorkstationReadsTheConfigPathOfItsServer()
+        {
+            TestEnvironment.Init();
+            string server = "UTSRV" + Environment.TickCount % 10000;
+            TestEnvironment.NewServerFolder(server);
+            string dir = Path.Combine(Path.GetTempPath(), "cdbtest_cfg_" + Guid.NewGuid().ToString("N"));
+            IConfigDB db = ConfigDBFactory.CreateConfigDBInstance();
+            IConfigComponent onServer = db.GetServerDB(server).AddComponent("K0000129", "01.00");
+            onServer.SetInstallType(ConfigInstallType.Server, string.Empty);
+            onServer.ConfigPath = dir;
+            if (db.GetComponents().Any(c => c.ComponentId == "K0000129"))
+            {
+                db.RemoveComponent("K0000129");
+            }
+            db.AddComponent("K0000129", "01.00").SetInstallType(ConfigInstallType.Workstation, server);
+
+            Assert.Equal(dir, ConfigDBFactory.CreateConfigDBInstance().GetComponent("K0000129").ConfigPath);
+        }
+
+        [Fact]
         public void UnknownComponentIdIsAnError()
         {
             TestEnvironment.Init();
