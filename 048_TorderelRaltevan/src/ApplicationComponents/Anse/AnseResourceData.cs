@@ -3,6 +3,7 @@ using System.Resources;
 using Torderel.Framework.PlugInModel;
 using Torderel.Framework.ResourceDataModel;
 using Torderel.Framework.ServiceModel;
+using Torderel.Framework.WorkItemModel;
 using Torderel.Raltevan.ApplicationComponents.GlobalShares;
 
 namespace Torderel.Raltevan.ApplicationComponents.Anse
@@ -33,21 +34,22 @@ namespace Torderel.Raltevan.ApplicationComponents.Anse
     /// </summary>
     public sealed class AnseResourceDataPlugIn : IPlugIn
     {
-        private readonly IResourceDataManager resourceDataManager;
+        private readonly WorkItem workItem;
 
-        public AnseResourceDataPlugIn([ServiceDependency] IResourceDataManager resourceDataManager)
+        public AnseResourceDataPlugIn([ServiceDependency] WorkItem workItem)
         {
-            this.resourceDataManager = resourceDataManager;
+            this.workItem = workItem;
         }
 
         public void Connect()
         {
-            this.resourceDataManager.AddNewResourceDataHandler(ResourceDataHandlerKeys.Anse, typeof(AnseResourceDataHandler), null, null, null);
+            // the plug-in object is made before the services; they are there when it connects
+            this.workItem.Services.Get<IResourceDataManager>(true).AddNewResourceDataHandler(ResourceDataHandlerKeys.Anse, typeof(AnseResourceDataHandler), null, null, null);
         }
 
         public void Disconnect()
         {
-            this.resourceDataManager.RemoveResourceDataHandler(ResourceDataHandlerKeys.Anse);
+            this.workItem.Services.Get<IResourceDataManager>()?.RemoveResourceDataHandler(ResourceDataHandlerKeys.Anse);
         }
     }
 }
