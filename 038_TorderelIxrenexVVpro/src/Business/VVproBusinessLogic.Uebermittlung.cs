@@ -135,7 +135,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             {
                 this.Meldungen()?.ZeigeUebermittlungVerbotenMeldung(this.Torderel.IRWPlugInModeEnabled);
                 state[UebertragungsStatusKey] = "Übermittlung nicht erlaubt";
-                state[UebertragungBeendetKey] = false;
+                state[UebertragungBeendetKey] = state[UebertragungsStatusKey];
                 return false;
             }
 
@@ -147,7 +147,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             if (paket == null || paket.SentDateTime.HasValue || representative == null || zertifikat == null || xml == null)
             {
                 state[UebertragungsStatusKey] = "Paket, Zustellvertreter oder Zertifikat fehlt";
-                state[UebertragungBeendetKey] = false;
+                state[UebertragungBeendetKey] = state[UebertragungsStatusKey];
                 return false;
             }
 
@@ -155,7 +155,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             {
                 this.Services.Get<IMessageService>()?.ShowModal(this.Torderel.IRWPlugInModeEnabled, "EVV00051");
                 state[UebertragungsStatusKey] = "Passwort falsch";
-                state[UebertragungBeendetKey] = false;
+                state[UebertragungBeendetKey] = state[UebertragungsStatusKey];
                 return false;
             }
 
@@ -182,7 +182,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             data.WriteVATRefundApplicationPackage(paket, sent);
             state[UebertragungFortschrittKey] = 100;
             state[UebertragungsStatusKey] = "Übermittelt";
-            state[UebertragungBeendetKey] = true;
+            state[UebertragungBeendetKey] = state[UebertragungsStatusKey];
             this.RefreshPakete();
             return true;
         }
