@@ -119,17 +119,7 @@ namespace Torderel.Ixrenex.VVpro.Business
                 m.RepresentativeCountry = r.CountryCode;
                 return m;
             }).ToList();
-            maske.BankAccounts = data.ReadBankverbindungFuerMandant(idMandant).Where(b => b.IsActive).Select(b =>
-            {
-                var account = data.GetNewBankAccount();
-                account.Id = b.IdDetailedBankAccount;
-                account.OwnerType = b.OwnerType;
-                account.OwnerName = b.OwnerName;
-                account.IBAN = b.Iban;
-                account.BIC = b.Bic;
-                account.Currency = b.Currency;
-                return account;
-            }).ToList();
+            maske.BankAccounts = ActiveBankAccounts(data, idMandant);
 
             return maske;
         }
@@ -300,6 +290,22 @@ namespace Torderel.Ixrenex.VVpro.Business
             copy.Notiz = source.Notiz;
             copy.Typ = source.Typ;
             resultapp = data.WriteVATRefundApplication(copy, null) ?? copy;
+        }
+
+        /// <summary>The client's active bank accounts as the masks list them.</summary>
+        internal static List<IBankAccount> ActiveBankAccounts(IDataManager data, int idMandant)
+        {
+            return data.ReadBankverbindungFuerMandant(idMandant).Where(b => b.IsActive).Select(b =>
+            {
+                var account = data.GetNewBankAccount();
+                account.Id = b.IdDetailedBankAccount;
+                account.OwnerType = b.OwnerType;
+                account.OwnerName = b.OwnerName;
+                account.IBAN = b.Iban;
+                account.BIC = b.Bic;
+                account.Currency = b.Currency;
+                return account;
+            }).ToList();
         }
 
         private static decimal RefundableAmount(IVVBeleg beleg)

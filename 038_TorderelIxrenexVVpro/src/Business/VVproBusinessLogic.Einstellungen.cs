@@ -62,17 +62,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             }
 
             maske.Representatives = data.ReadAllRepresentative().Where(r => r.IsActive).Select(r => this.ToMaske(r)).ToList();
-            maske.Bankaccounts = data.ReadBankverbindungFuerMandant(idMandant).Where(b => b.IsActive).Select(b =>
-            {
-                var account = data.GetNewBankAccount();
-                account.Id = b.IdDetailedBankAccount;
-                account.OwnerType = b.OwnerType;
-                account.OwnerName = b.OwnerName;
-                account.IBAN = b.Iban;
-                account.BIC = b.Bic;
-                account.Currency = b.Currency;
-                return account;
-            }).ToList();
+            maske.Bankaccounts = ObjectCopyManager.ActiveBankAccounts(data, idMandant);
             maske.Supplier = data.ReadLieferantenFuerMandant(idMandant).Where(s => s.IsActive).Select(s =>
             {
                 var row = data.GetNewMaskeSupplierList();
