@@ -305,10 +305,7 @@ namespace Torderel.Framework.Windows.Forms.CommandBars
 		public void BeginUpdate()
 		{
 			this.updateCount++;
-			foreach (ICommandBar bar in this.commandBars)
-			{
-				((Control)bar.PlatformObject).SuspendLayout();
-			}
+			SuspendLayouts(this.commandBars.Select(bar => (Control)bar.PlatformObject));
 		}
 
 		public void EndUpdate()
@@ -324,9 +321,23 @@ namespace Torderel.Framework.Windows.Forms.CommandBars
 			}
 
 			this.updateCount--;
-			foreach (ICommandBar bar in this.commandBars)
+			ResumeLayouts(this.commandBars.Select(bar => (Control)bar.PlatformObject), invalidate);
+		}
+
+		/// <summary>Suspends the layout of the hosts' strips (command and status bars) during an update.</summary>
+		internal static void SuspendLayouts(IEnumerable<Control> strips)
+		{
+			foreach (Control strip in strips)
 			{
-				var strip = (Control)bar.PlatformObject;
+				strip.SuspendLayout();
+			}
+		}
+
+		/// <summary>Resumes the layout of the hosts' strips at the end of an update, repainting them when asked.</summary>
+		internal static void ResumeLayouts(IEnumerable<Control> strips, bool invalidate)
+		{
+			foreach (Control strip in strips)
+			{
 				strip.ResumeLayout(invalidate);
 				if (invalidate)
 				{

@@ -215,10 +215,7 @@ namespace Torderel.Framework.Windows.Forms.StatusBars
 		public void BeginUpdate()
 		{
 			this.updateCount++;
-			foreach (IStatusBar bar in this.statusBars)
-			{
-				((Control)bar.PlatformObject).SuspendLayout();
-			}
+			CommandBars.CommandBarHost.SuspendLayouts(this.statusBars.Select(bar => (Control)bar.PlatformObject));
 		}
 
 		public void EndUpdate()
@@ -234,15 +231,7 @@ namespace Torderel.Framework.Windows.Forms.StatusBars
 			}
 
 			this.updateCount--;
-			foreach (IStatusBar bar in this.statusBars)
-			{
-				var strip = (Control)bar.PlatformObject;
-				strip.ResumeLayout(invalidate);
-				if (invalidate)
-				{
-					strip.Invalidate();
-				}
-			}
+			CommandBars.CommandBarHost.ResumeLayouts(this.statusBars.Select(bar => (Control)bar.PlatformObject), invalidate);
 		}
 	}
 
