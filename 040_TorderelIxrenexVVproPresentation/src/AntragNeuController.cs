@@ -26,6 +26,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
     public sealed class AntragNeuController : Controller, IDisposable
     {
         private readonly ITorderelManager torderelManager;
+        private readonly IDataManager dataManager;
         private IAntragMaske antragMaske;
         private List<IBelegUebersicht> belege = new List<IBelegUebersicht>();
 
@@ -42,6 +43,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public AntragNeuController([ServiceDependency] ITorderelManager torderelManager, [ServiceDependency] IDataManager dataManager)
         {
             this.torderelManager = torderelManager;
+            this.dataManager = dataManager;
 
             // The refund countries: the EU member states of the data element inventory but DE.
             foreach (ISingleValue value in dataManager.GetNewBelegMaskeDatenelemente().deCountryEU.SingleValues.Where(v => v.InternalValue != "DE"))
@@ -75,6 +77,32 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 this.belege = value ?? new List<IBelegUebersicht>();
                 this.FillBelege();
             }
+        }
+
+        /// <summary>The receipts of the application as the business logic publishes them (receipts added).</summary>
+        [StateChanged("Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.BelegUebersicht", ThreadOption.UserInterface)]
+        public void OnBelegeChanged(object sender, StateChangedEventArgs e) => this.Belege = e.NewValue as List<IBelegUebersicht>;
+
+        /// <summary>The business activities chosen in the activity choice join the application.</summary>
+        [StateChanged("Torderel.Ixrenex.VVpro.StateKeys.AuswahlUnternehmensaktivitaet.AddNACEToVATRefundApp", ThreadOption.UserInterface)]
+        public void OnAddNace(object sender, StateChangedEventArgs e)
+        {
+            if (this.antragMaske == null || !(e.NewValue is List<structNACE> chosen))
+            {
+                return;
+            }
+
+            this.antragMaske.NaceCodes = this.antragMaske.NaceCodes ?? new List<INaceCode>();
+            foreach (var n in chosen)
+            {
+                var nace = this.dataManager.GetNewNaceCode();
+                nace.Id = this.antragMaske.NaceCodes.Count + 1;
+                nace.Code = n.Code;
+                nace.Beschreibung = n.Beschreibung;
+                this.antragMaske.NaceCodes.Add(nace);
+            }
+
+            this.Fill();
         }
 
         public bool AdditionalChangedDirtyFlag { get; set; }
@@ -260,7 +288,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             var table = new DataTable("DataTable");
             foreach (var column in columns)
             {
-                table.Columns.Add(column);
+                // The ids are the records' (the combo boxes' values are matched with them).
+                table.Columns.Add(column, column == "Id" ? typeof(int) : typeof(string));
             }
 
             dataSet.Tables.Add(table);

@@ -118,9 +118,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             {
                 template = gridCommandBarHost.AddNewControlTemplate(menuItemKey, menuItemKey, controlTemplateStyle);
             }
-            // Text and image are only filled when still null, so values already set on the host's
-            // template are kept.
-            if (template.Text == null)
+            // Text and image are only filled when not yet set (a new template of the host shows
+            // its name), so values already set on the host's template are kept.
+            if (template.Text == null || template.Text == template.Name)
             {
                 template.Text = presentation.Text;
             }

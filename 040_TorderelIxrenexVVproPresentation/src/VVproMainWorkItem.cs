@@ -7,6 +7,7 @@ using Torderel.Framework.PresentationModel.ShellExtensions;
 using Torderel.Framework.PresentationModel.SmartParts;
 using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.SettingsModel;
+using Torderel.Framework.StateModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Ixrenex.VVpro.Business;
 using Torderel.Ixrenex.VVpro.Data;
@@ -132,17 +133,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 return;
             }
 
-            var maske = dataManager.GetNewAntragMaske();
-            maske.idVatRefundApplication = antrag.IdVatRefundApplication;
-            maske.RefundCountry = antrag.IdCountryIsoCode;
-            maske.RefundPeriodStart = antrag.RefundPeriodStart;
-            maske.RefundPeriodEnd = antrag.RefundPeriodEnd;
-            maske.SentDateTime = antrag.SentDateTime;
-            maske.Antragsart = antrag.Typ;
-            maske.ReferenceNumber = antrag.ReferenceNumber;
-            maske.Notiz = antrag.Notiz;
-            maske.IdDetailedBankAccount = antrag.IdDetailedBankAccount;
-            maske.IdRepresentative = antrag.IdRepresentative;
+            // The mask of the stored application with its choices (representatives, bank accounts).
+            var maske = this.Services.Get<IObjectCopyManager>(true).CopyVATRefundApplicationToIAntragsMaske(antrag);
             var titel = "Antrag " + (antrag.IdCountryIsoCode ?? string.Empty);
             this.OpenScreen(typeof(AntragNeuView), titel, new Dictionary<string, object>
             {
@@ -161,7 +153,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.OpenOverview(typeof(BelegDarstellungView), "Belege", new Dictionary<string, object>
             {
                 { "Torderel.Ixrenex.VVpro.StateKeys.BelegDarstellung.Titel", "Belege" }
-            }, (screen, logic) => logic.RefreshBelege());
+            }, (screen, logic) => logic.RefreshBelege(), (screen, logic) => logic.RefreshBelege());
         }
 
         /// <summary>The navigation's package entries ("Antragspaket.*"): the packages overview of the client.</summary>
@@ -176,7 +168,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 logic.RefreshPakete();
                 // The overview takes the controller of its work item (it creates none).
                 screen.Items.RegisterDependency(screen.Items.AddNew<AntragspaketDarstellungController>());
-            });
+            }, (screen, logic) => logic.RefreshPakete());
         }
 
         /// <summary>The navigation's protocol entries ("Protokolle.*"): the overview of the BZSt transmission protocols.</summary>
@@ -188,7 +180,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             {
                 { "Torderel.Ixrenex.VVpro.StateKeys.BzstProtocolView.Titel", "Übermittlungsprotokolle" },
                 { "Torderel.Ixrenex.VVpro.StateKeys.BzstProtocolView.UebermittlungsProtokolle", verwaltung.GetProtocol(ProtokollFilter.All).ToList() }
-            }, (screen, logic) => screen.Items.RegisterDependency(screen.Items.AddNew<BzstProtocolViewController>()));
+            }, (screen, logic) => screen.Items.RegisterDependency(screen.Items.AddNew<BzstProtocolViewController>()),
+            (screen, logic) => screen.Items.FindByType<BzstProtocolViewController>().First().UebermittlungsProtokolle = verwaltung.GetProtocol(ProtokollFilter.All).ToList());
         }
 
         /// <summary>The overviews' "new package": an empty application package in its own work item.</summary>
@@ -271,7 +264,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         [EventSubscription("Torderel.Ixrenex.VVpro.Events.Beleg.BelegImportIRW", ThreadOption.UserInterface)]
         public void OnBelegImportIRW(object sender, EventArgs e)
         {
-            this.OpenScreen(typeof(ImportIRWView), "Import IRW", new Dictionary<string, object>(), (screen, logic) => logic.LoadWirtschaftsjahre());
+            this.OpenScreen(typeof(ImportIRWView), "Import IRW", new Dictionary<string, object>(), (screen, logic) => logic.LoadWirtschaftsjahre(), true);
         }
 
         /// <summary>The bank accounts page's "import from master data": the client's SDD bank accounts to take over.</summary>
@@ -308,11 +301,12 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
         private readonly Dictionary<Type, KeyValuePair<WorkItem, ISmartPart>> overviews = new Dictionary<Type, KeyValuePair<WorkItem, ISmartPart>>();
 
-        /// <summary>An overview is opened once; a later navigation to it shows it again.</summary>
-        private void OpenOverview(Type viewType, string key, IDictionary<string, object> state, Action<WorkItem, VVproBusinessLogic> load)
+        /// <summary>An overview is opened once; a later navigation to it shows it again, its data read anew (<paramref name="reload"/>).</summary>
+        private void OpenOverview(Type viewType, string key, IDictionary<string, object> state, Action<WorkItem, VVproBusinessLogic> load, Action<WorkItem, VVproBusinessLogic> reload)
         {
             if (this.overviews.TryGetValue(viewType, out var open) && open.Key.Status != WorkItemStatus.Terminated)
             {
+                reload(open.Key, open.Key.Items.FindByType<VVproBusinessLogic>().First());
                 this.Services.Get<IShellWorkspace>(true).Show(open.Value);
                 return;
             }
@@ -328,11 +322,13 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
         /// <summary>
         /// Opens a screen in a child work item of its own (its state given, the business logic of
-        /// its requests added, then <paramref name="load"/> run on it) and shows it in the shell.
+        /// its requests added, then <paramref name="load"/> run on it) and shows it in the shell;
+        /// a <paramref name="dialog"/> in the program's dialog workspace, its work item ended when it is closed.
         /// </summary>
-        public ISmartPart OpenScreen(Type viewType, string key, IDictionary<string, object> state, Action<WorkItem, VVproBusinessLogic> load = null)
+        public ISmartPart OpenScreen(Type viewType, string key, IDictionary<string, object> state, Action<WorkItem, VVproBusinessLogic> load = null, bool dialog = false)
         {
-            var child = this.WorkItems.AddNew<UIWorkItem>();
+            var child = this.WorkItems.AddNew<VVproScreenWorkItem>();
+            child.Title = key;
             VVproPresentations.Register(this.Services.Get<IPresentationManager>(true), child);
             foreach (var entry in state)
             {
@@ -346,6 +342,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             {
                 if (e.Key == VVproBusinessLogic.UebertragungsInfosKey && viewType != typeof(UebertragungView))
                     this.OpenScreen(typeof(UebertragungView), "Übertragung " + Guid.NewGuid().ToString("N"), new Dictionary<string, object> { { e.Key, e.NewValue } }, (screen, l) => screen.Items.RegisterDependency(screen.Items.AddNew<UebertragungController>()));
+                else if (e.Key == VVproBusinessLogic.AntragUebersichtKey)
+                    this.State[e.Key] = e.NewValue;
+                else
+                    this.OpenAuswahl(child, e);
             };
             var logic = child.Items.AddNew<VVproBusinessLogic>();
             load?.Invoke(child, logic);
@@ -372,9 +372,83 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 }
             }
 
-            var view = this.Services.Get<ISmartPartManager>(true).AddNewSmartPart(viewType.FullName + "." + key, viewType, child);
-            this.Services.Get<IShellWorkspace>(true).Show(view);
+            child.SmartPartKey = viewType.FullName + "." + key;
+            var view = this.Services.Get<ISmartPartManager>(true).AddNewSmartPart(child.SmartPartKey, viewType, child);
+            if (dialog)
+            {
+                ((UIWorkItem)this.RootWorkItem).Workspaces.Get(PresentationModelConstants.DefaultDialogWorkspace).Show(view);
+                child.Terminate();
+            }
+            else
+            {
+                this.Services.Get<IShellWorkspace>(true).Show(view);
+            }
+
             return view;
+        }
+
+        /// <summary>
+        /// The screens' "add" links (their state of the refund country, of the package, of the number
+        /// of activities): the choice of the client's unlinked receipts of the country, of its
+        /// applications outside packages, of the business activities, as a dialog; what is chosen
+        /// goes to the screen.
+        /// </summary>
+        private void OpenAuswahl(WorkItem screen, StateChangedEventArgs e)
+        {
+            var data = this.Services.Get<IDataManager>(true);
+            var copy = this.Services.Get<IObjectCopyManager>(true);
+            int mandant = this.Services.Get<ITorderelManager>(true).CurrentContext.InternalMandantId;
+            Type viewType;
+            string choiceKey;
+            var state = new Dictionary<string, object>();
+            if (e.Key == Globals.StateKeys.ShowBelegAuswaehlen)
+            {
+                viewType = typeof(AuswahlBelegeView);
+                choiceKey = Globals.StateKeys.AddThisVVBelegeToApplication;
+                state[Globals.StateKeys.AuswahlBelege] = data.ReadBelegeFuerMandant(mandant).Where(b => !b.SentDateTime.HasValue && !b.IdVatRefundApplication.HasValue && b.IdCountryIsoCode == e.NewValue as string).Select(b =>
+                {
+                    var row = copy.CopyVVBelegToIBelegUebersicht(b);
+                    var auswahl = data.GetNewAuswahlBelege();
+                    auswahl.Id = row.Id;
+                    auswahl.IssuingDate = row.IssuingDate;
+                    auswahl.ReferenceNumber = row.ReferenceNumber;
+                    auswahl.EUSupplier = row.EUSupplier;
+                    auswahl.TaxableAmount = row.TaxableAmount;
+                    auswahl.VATAmount = row.VATAmount;
+                    auswahl.DeductibleVATAmount = row.DeductibleVATAmount;
+                    auswahl.DeductibleVATAmountAfterProRata = row.DeductibleVATAmountAfterProRata;
+                    auswahl.Country = row.Country;
+                    auswahl.DigiBeleg = row.DigiBeleg;
+                    auswahl.BelegValidierungErfolgreich = row.BelegValidierungErfolgreich;
+                    auswahl.AmountCurrency = row.AmountCurrency;
+                    return auswahl;
+                }).ToList();
+            }
+            else if (e.Key == Globals.StateKeys.ShowAntragAuswaehlen)
+            {
+                viewType = typeof(AuswahlAntraegeView);
+                choiceKey = Globals.StateKeys.AddThisApplicationsToPackage;
+                var imPaket = screen.State[VVproBusinessLogic.PaketAntraegeKey] as List<int> ?? new List<int>();
+                state[Globals.StateKeys.AuswahlAntraege] = data.ReadAntraegeFuerMandant(mandant).Where(a => !a.SentDateTime.HasValue && !a.IdVatRefundApplicationPackage.HasValue && !imPaket.Contains(a.IdVatRefundApplication))
+                    .Select(copy.CopyApplicationToIAntragUebersicht).ToList();
+            }
+            else if (e.Key == Globals.StateKeys.ShowNACEAuswaehlen)
+            {
+                viewType = typeof(AuswahlUnternehmensaktivitätView);
+                choiceKey = Globals.StateKeys.AddNACEToVATRefundApp;
+                state[Globals.StateKeys.CurNaceCount] = e.NewValue;
+                state[Globals.StateKeys.StateUnternehmensaktivitaetTreeData] = new System.Collections.Hashtable(data.ReadAllBusinessDescription().ToDictionary(n => n.NaceCode, n => n.Bezeichnung));
+            }
+            else
+            {
+                return;
+            }
+
+            this.OpenScreen(viewType, Guid.NewGuid().ToString("N"), state, (auswahl, logic) => auswahl.State.StateChanged += (sender, chosen) =>
+            {
+                if (chosen.Key == choiceKey)
+                    screen.State[choiceKey] = chosen.NewValue;
+            }, true);
         }
 
         /// <summary>Shows the main screen when the shell is built.</summary>

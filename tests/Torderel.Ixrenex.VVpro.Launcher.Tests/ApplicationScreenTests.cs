@@ -46,5 +46,80 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 VVproDatabase.Mysql("DELETE FROM u_vsa_Representative WHERE IdRepresentative = " + representative);
             }
         }
+
+        [Fact]
+        public void ApplicationKeepsItsChosenBankAccountAndShowsItWithItsRepresentativeWhenOpenedFromTheMainScreen()
+        {
+            VVproDatabase.EnsureCreated();
+            int mandant = new Random().Next(1000, 99999);
+            string guid = Guid.NewGuid().ToString();
+            VVproDatabase.Mysql("INSERT INTO u_vsa_Representative (NameFree, City, CountryCode, IsActive) VALUES ('Vertreter " + mandant + "', 'Köln', 'DE', 1)");
+            var program = ScreenTests.StartGerman(guid, mandant);
+            try
+            {
+                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
+                VVproDatabase.Mysql("INSERT INTO u_vsa_DetailedBankAccount (IdMandant, OwnerName, IBAN, BIC, Currency, IsActive) VALUES (" + id + ", 'Muster " + mandant + "', 'DE89370400440532013000', 'COBADEFFXXX', 'EUR', 1)");
+                string konto = VVproDatabase.Mysql("SELECT IdDetailedBankAccount FROM u_vsa_DetailedBankAccount WHERE IdMandant = " + id);
+
+                program.Click("AntragDarstellungView", "ellNeuerAntrag");
+                program.Texts("AntragNeuView", "Erstattungsstaat:");
+                program.Choose("AntragNeuView", "comboRefundCountry", 0);
+                program.Type("AntragNeuView", "datetimeRefundPeriodStart", "01.01.2019");
+                program.Type("AntragNeuView", "datetimeRefundPeriodEnd", "31.12.2019");
+                program.Choose("AntragNeuView", "gridcomboZustellvertreter", 0);
+                program.Choose("AntragNeuView", "gridcomboBankAccounts", 0);
+                program.Click("AntragNeuView", "btnSpeichernSchliessen");
+                Assert.Equal(konto, VVproDatabase.Awaited("SELECT IdDetailedBankAccount FROM u_vsa_VATRefundApplication WHERE IdMandant = " + id));
+                string vertreter = VVproDatabase.Mysql("SELECT r.NameFree FROM u_vsa_Representative r JOIN u_vsa_VATRefundApplication a ON a.IdRepresentative = r.IdRepresentative WHERE a.IdMandant = " + id);
+
+                // The main screen lists the saved application; opened from there, it shows its account and representative.
+                program.DoubleClick("AntragDarstellungView", "gridAntragsUebersicht", "AT");
+                string[] texts = program.Texts("AntragNeuView", "DE89370400440532013000");
+                Assert.Contains("DE89370400440532013000", texts);
+                Assert.Contains(vertreter, texts);
+            }
+            finally
+            {
+                program.Stop();
+                VVproDatabase.Mysql("DELETE FROM u_vsa_Representative WHERE NameFree = 'Vertreter " + mandant + "'");
+            }
+        }
+
+        [Fact]
+        public void ApplicationScreensLinksOpenTheChoicesOfReceiptsAndBusinessActivitiesAndTakeTheChosenOnesOver()
+        {
+            VVproDatabase.EnsureCreated();
+            int mandant = new Random().Next(1000, 99999);
+            string guid = Guid.NewGuid().ToString();
+            VVproDatabase.Mysql("INSERT IGNORE INTO u_vsa_BusinessDescription (NACECode, Bezeichnung) VALUES ('62', 'Dienstleistungen der Informationstechnologie'), ('62.0', 'Dienstleistungen der Informationstechnologie'), ('62.01', 'Programmierungstätigkeiten')");
+            var program = ScreenTests.StartGerman(guid, mandant);
+            try
+            {
+                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
+                VVproDatabase.Mysql("INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode, IssuingDate) VALUES (" + id + ", 'RE-" + mandant + "', 'AT', '2019-03-01')");
+                program.Click("AntragDarstellungView", "ellNeuerAntrag");
+                program.Texts("AntragNeuView", "Erstattungsstaat:");
+                program.Choose("AntragNeuView", "comboRefundCountry", 0);
+
+                // The client's receipts of the refund country to choose from; the ticked one joins the application.
+                program.Click("AntragNeuView", "ellAddVVBeleg");
+                Assert.Contains("RE-" + mandant, program.Texts("AuswahlBelegeView", "RE-" + mandant));
+                program.TickRows("AuswahlBelegeView", "gridAuswahlBelege", "RE-" + mandant);
+                program.Click("AuswahlBelegeView", "btnOK");
+                Assert.Contains("RE-" + mandant, program.Texts("AntragNeuView", "RE-" + mandant));
+                Assert.Equal("1", VVproDatabase.Mysql("SELECT COUNT(*) FROM u_vsa_VVBeleg b JOIN u_vsa_VATRefundApplication a ON a.IdVATRefundApplication = b.IdVATRefundApplication WHERE a.IdMandant = " + id));
+
+                // The business activities to choose from; the chosen one joins the application.
+                program.Click("AntragNeuView", "ellHinzufuegen");
+                program.Texts("AuswahlUnternehmensaktivitätView", "OK");
+                program.ChooseNode("AuswahlUnternehmensaktivitätView", "62.01");
+                program.Click("AuswahlUnternehmensaktivitätView", "btnOK");
+                Assert.Contains("Programmierungstätigkeiten", program.Texts("AntragNeuView", "Programmierungstätigkeiten"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
     }
 }

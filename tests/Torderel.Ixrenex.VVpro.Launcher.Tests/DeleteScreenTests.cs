@@ -47,5 +47,27 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Stop();
             }
         }
+
+        [Fact]
+        public void MainScreensContextMenuNamesItsEntriesAndDeletesTheApplicationOnYes()
+        {
+            VVproDatabase.EnsureCreated();
+            int mandant = new Random().Next(1000, 99999);
+            string guid = Guid.NewGuid().ToString();
+            VVproDatabase.Mysql("INSERT INTO u_vsa_Mandant (SddMandantGuid, Veranlagungsjahr, Beraternummer, Mandantennummer) VALUES ('" + guid + "', '2019', 4711, " + mandant + ");" +
+                "INSERT INTO u_vsa_VATRefundApplication (IdMandant, IdCountryISOCode, Typ, ReferenceNumber) VALUES (LAST_INSERT_ID(), 'AT', 'Erstantrag', 'A-" + mandant + "')");
+            var program = ScreenTests.StartGerman(guid, mandant);
+            try
+            {
+                Assert.Equal("Antrag ohne Belege löschen", program.ContextMenu("AntragDarstellungView", "gridAntragsUebersicht", "A-" + mandant, "VVpro.Antrag.Delete.OhneBelege"));
+                Assert.Contains("Anträge löschen?", program.Answer(DialogResult.Yes));
+                Assert.Equal("0", VVproDatabase.Awaited("SELECT IF(COUNT(*) = 0, '0', NULL) FROM u_vsa_VATRefundApplication WHERE ReferenceNumber = 'A-" + mandant + "'"));
+                Assert.DoesNotContain("A-" + mandant, program.Texts("AntragDarstellungView", "Neuen Antrag erfassen"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
     }
 }

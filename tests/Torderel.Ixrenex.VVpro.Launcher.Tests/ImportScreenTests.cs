@@ -100,6 +100,33 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        [Fact]
+        public void AccountingImportsCloseButtonClosesTheImportAndReturnsToTheReceiptsOverview()
+        {
+            VVproDatabase.EnsureCreated();
+            int mandant = new Random().Next(1000, 99999);
+            string irw = Path.Combine(Path.GetTempPath(), "vvpro-irw-" + Guid.NewGuid().ToString("N"));
+            new IrwDatenbestand(irw).Wirtschaftsjahr("20190101", new DateTime(2019, 1, 1), new DateTime(2019, 12, 31), 1);
+            var program = ScreenTests.Driver(ScreenTests.Configuration("Torderel.Ixrenex.VVpro.IRWDataPath", irw));
+            program.Culture = "de-DE";
+            try
+            {
+                program.Start("ClientGuid=" + Guid.NewGuid(), "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+                program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Belege aus Rechnungswesen");
+                program.Click("BelegDarstellungView", "ellImportIRW");
+                Assert.NotNull(program.Texts("ImportIRWView", "01.01.2019 - 31.12.2019"));
+
+                program.Click("ImportIRWView", "btnAbbrechen");
+                Assert.True(program.Gone("ImportIRWView"));
+                Assert.True(program.Usable("BelegDarstellungView", "ellImportIRW"));
+            }
+            finally
+            {
+                program.Stop();
+                Directory.Delete(irw, true);
+            }
+        }
+
         private static string Wait(Func<string> query)
         {
             string result = query();

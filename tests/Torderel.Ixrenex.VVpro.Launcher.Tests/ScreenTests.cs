@@ -60,6 +60,23 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        /// <summary>The launcher's program started for the client of the guid and number (2019, in German).</summary>
+        internal static ProgramDriver StartGerman(string guid, int mandant)
+        {
+            var program = Driver(Path.Combine(ProgramFolder, "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
+            program.Culture = "de-DE";
+            try
+            {
+                program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+                return program;
+            }
+            catch
+            {
+                program.Stop();
+                throw;
+            }
+        }
+
         /// <summary>The driver of the launcher's program in an application domain of the program's folder with the configuration file.</summary>
         internal static ProgramDriver Driver(string configurationFile)
         {
@@ -217,6 +234,18 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 });
             }
 
+            /// <summary>Double-clicks the row of the grid of the name that shows the text.</summary>
+            public void DoubleClick(string viewName, string gridName, string rowText)
+            {
+                this.OnUi(() =>
+                {
+                    var grid = (DataGridView)All(View(viewName)).First(c => c.Name == gridName);
+                    var cell = grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).First(c => Convert.ToString(c.Value) == rowText);
+                    grid.CurrentCell = cell;
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(cell.ColumnIndex, cell.RowIndex) });
+                });
+            }
+
             /// <summary>Chooses the node of the key in the tree of the view (the page it stands for is shown).</summary>
             public void ChooseNode(string viewName, string nodeKey)
             {
@@ -309,9 +338,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
             /// <summary>
             /// Right-clicks the row of the grid of the name that shows the text (selecting it) and clicks the entry of the key
-            /// in the context menu that opens (not waiting for what it opens modally).
+            /// in the context menu that opens (not waiting for what it opens modally); the entry's text.
             /// </summary>
-            public void ContextMenu(string viewName, string gridName, string rowText, string entryKey)
+            public string ContextMenu(string viewName, string gridName, string rowText, string entryKey)
             {
                 ToolStripItem entry = null;
                 this.OnUi(() =>
@@ -328,6 +357,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 });
                 this.shell.BeginInvoke(new Action(() => entry.PerformClick()));
                 Thread.Sleep(300);
+                return entry.Text;
             }
 
             /// <summary>The texts of the message box shown (at most 10 s), answered with its button of the result; null when none comes.</summary>
@@ -416,6 +446,19 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 }
 
                 return texts;
+            }
+
+            /// <summary>Whether the view of the type name is gone from the screen (waiting at most 10 s for it to go).</summary>
+            public bool Gone(string viewName)
+            {
+                bool shown = true;
+                for (int i = 0; i < 50 && shown; i++)
+                {
+                    Thread.Sleep(200);
+                    this.OnUi(() => shown = View(viewName) is Control view && view.Visible && view.FindForm()?.Visible == true);
+                }
+
+                return !shown;
             }
 
             /// <summary>The texts of the view of the type name once the expected one is among them (at most 10 s).</summary>

@@ -27,14 +27,14 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Assert.Contains(texts, t => t != null && t.EndsWith(" MB"));
                 Assert.Contains(texts, t => t != null && t.Contains("dauert die Übertragung voraussichtlich"));
 
-                // Without a password the screen asks for it.
+                // Without a password the screen asks for it (the texts of the message data file).
                 program.Click("UebertragungView", "btnUebertragungStarten");
-                Assert.Contains("EVV00051", program.Answer(DialogResult.OK));
+                Assert.Contains("Das Passwort des Zertifikats fehlt oder ist falsch.", program.Answer(DialogResult.OK));
 
                 // With one, the licence check refuses the upload: nothing is sent.
                 program.Type("UebertragungView", "txtPasswort", "geheim");
                 program.Click("UebertragungView", "btnUebertragungStarten");
-                Assert.Contains("EVV00202", program.Answer(DialogResult.OK));
+                Assert.Contains("Die Übermittlung ans BZSt ist ohne gültige Lizenz nicht möglich.", program.Answer(DialogResult.OK));
                 Assert.Equal("NULL", VVproDatabase.Mysql("SELECT IFNULL(SentDateTime, 'NULL') FROM u_vsa_VATRefundApplicationPackage WHERE IdVATRefundApplicationPackage = " + paket));
             }
             finally

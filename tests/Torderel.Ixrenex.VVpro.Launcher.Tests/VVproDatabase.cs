@@ -45,6 +45,19 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         /// <summary>Runs SQL as root in the vvpro database; the rows come back tab-separated.</summary>
         public static string Mysql(string sql) => Mysql("vvpro", sql);
 
+        /// <summary>The rows of the query once it gives any (asked again for at most 5 s, as the program writes them).</summary>
+        public static string Awaited(string sql)
+        {
+            string result = Mysql(sql);
+            for (int i = 0; i < 25 && (string.IsNullOrEmpty(result) || result == "NULL"); i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                result = Mysql(sql);
+            }
+
+            return result;
+        }
+
         private static string Mysql(string database, string sql)
         {
             var startInfo = new ProcessStartInfo("mysql", "-uroot --batch --skip-column-names" + (database == null ? string.Empty : " " + database))

@@ -178,6 +178,15 @@ namespace Torderel.Ixrenex.VVpro.Business
             maske.CurrencyRefundCountry = beleg.CurrencyRefundCountry;
             maske.UseProRata = beleg.ProRataRate.HasValue;
             maske.ProRataRate = beleg.ProRataRate;
+            // A new receipt takes the client's applicant's default pro-rata rate where the applicant uses one.
+            int mandant = this.workItem.Services.Get<ITorderelManager>(true).CurrentContext.InternalMandantId;
+            var applicant = beleg.IdVVBeleg == 0 ? data.ReadAllApplicant().FirstOrDefault(a => a.IdMandant == mandant) : null;
+            if (applicant != null && applicant.UseDefaultProRata)
+            {
+                maske.UseProRata = true;
+                maske.ProRataRate = applicant.DefaultProRataValue;
+            }
+
             maske.ReferenzIdIRWBuchung = beleg.ReferenzIdIrwBuchung ?? Guid.Empty;
             maske.ReferenzIdIrwBuchungGeneralumkehr = beleg.ReferenzIdIrwBuchungGeneralumkehr ?? Guid.Empty;
             maske.TaxableAmountDocument = beleg.TaxableAmount;

@@ -452,6 +452,12 @@ namespace Torderel.Ixrenex.VVpro.Business
             var ids = e.NewValue as List<int>;
             if (antragMaske != null && ids != null)
             {
+                // The receipts are linked to a stored application: a new one is stored first.
+                if (antragMaske.idVatRefundApplication == 0)
+                {
+                    this.SaveAntrag(antragMaske);
+                }
+
                 this.AddBelegeToAntrag(antragMaske.idVatRefundApplication, ids);
             }
         }
