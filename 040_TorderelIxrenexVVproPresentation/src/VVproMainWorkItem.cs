@@ -265,6 +265,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public void OnBelegImportIRW(object sender, EventArgs e)
         {
             this.OpenScreen(typeof(ImportIRWView), "Import IRW", new Dictionary<string, object>(), (screen, logic) => logic.LoadWirtschaftsjahre(), true);
+
+            // Closed, the import leaves the receipts overview read anew.
+            this.OnBelegeAnzeigen(sender, null);
         }
 
         /// <summary>The bank accounts page's "import from master data": the client's SDD bank accounts to take over.</summary>

@@ -46,10 +46,15 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Assert.Contains("Hotel Lisboa " + mandant, program.Texts("ImportIRWView", "Hotel Lisboa " + mandant));
                 program.Tick("ImportIRWView", "cbLieferanten");
                 program.Click("ImportIRWView", "btnImportieren");
-                Assert.NotNull(program.CloseMessage());
+                Assert.Contains("Der Import ist abgeschlossen.", program.CloseMessage());
 
                 Assert.Equal("IRW\t123.00\tHotel Lisboa " + mandant + "\t501964843", VVproDatabase.Mysql(
                     "SELECT b.Herkunft, CAST(b.TaxableAmount AS DECIMAL(12,2)), s.NameFree, s.VatIdentificationNumber FROM u_vsa_VVBeleg b JOIN u_vsa_Supplier s ON s.IdSupplier = b.IdSupplier WHERE b.IdMandant = " + id + " AND b.ReferenceNumber = 'R-" + mandant + "'"));
+
+                // Closed, the import leaves the receipts overview with the imported receipt.
+                program.Click("ImportIRWView", "btnAbbrechen");
+                Assert.True(program.Gone("ImportIRWView"));
+                Assert.Contains("R-" + mandant, program.Texts("BelegDarstellungView", "R-" + mandant));
             }
             finally
             {
@@ -92,33 +97,6 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 // Closing the dialog, the page lists the supplier.
                 Assert.NotNull(program.CloseMessage());
                 Assert.Contains("Hôtel Paris " + mandant, program.Texts("EinstellungenLieferantenView", "Hôtel Paris " + mandant));
-            }
-            finally
-            {
-                program.Stop();
-                Directory.Delete(irw, true);
-            }
-        }
-
-        [Fact]
-        public void AccountingImportsCloseButtonClosesTheImportAndReturnsToTheReceiptsOverview()
-        {
-            VVproDatabase.EnsureCreated();
-            int mandant = new Random().Next(1000, 99999);
-            string irw = Path.Combine(Path.GetTempPath(), "vvpro-irw-" + Guid.NewGuid().ToString("N"));
-            new IrwDatenbestand(irw).Wirtschaftsjahr("20190101", new DateTime(2019, 1, 1), new DateTime(2019, 12, 31), 1);
-            var program = ScreenTests.Driver(ScreenTests.Configuration("Torderel.Ixrenex.VVpro.IRWDataPath", irw));
-            program.Culture = "de-DE";
-            try
-            {
-                program.Start("ClientGuid=" + Guid.NewGuid(), "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
-                program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Belege aus Rechnungswesen");
-                program.Click("BelegDarstellungView", "ellImportIRW");
-                Assert.NotNull(program.Texts("ImportIRWView", "01.01.2019 - 31.12.2019"));
-
-                program.Click("ImportIRWView", "btnAbbrechen");
-                Assert.True(program.Gone("ImportIRWView"));
-                Assert.True(program.Usable("BelegDarstellungView", "ellImportIRW"));
             }
             finally
             {

@@ -370,7 +370,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                     Thread.Sleep(200);
                     this.OnUi(() =>
                     {
-                        var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                        var box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
                         if (box != null)
                         {
                             var message = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string;
@@ -434,7 +434,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                     Thread.Sleep(200);
                     this.OnUi(() =>
                     {
-                        var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                        var box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
                         if (box != null)
                         {
                             // Mono's message box draws its text itself.
