@@ -54,10 +54,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             int mandant = new Random().Next(1000, 99999);
             string guid = Guid.NewGuid().ToString();
             VVproDatabase.Mysql("INSERT INTO u_vsa_Representative (NameFree, City, CountryCode, IsActive) VALUES ('Vertreter " + mandant + "', 'Köln', 'DE', 1)");
-            var program = ScreenTests.StartGerman(guid, mandant);
+            var program = ScreenTests.StartGerman(guid, mandant, out string id);
             try
             {
-                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
                 VVproDatabase.Mysql("INSERT INTO u_vsa_DetailedBankAccount (IdMandant, OwnerName, IBAN, BIC, Currency, IsActive) VALUES (" + id + ", 'Muster " + mandant + "', 'DE89370400440532013000', 'COBADEFFXXX', 'EUR', 1)");
                 string konto = VVproDatabase.Mysql("SELECT IdDetailedBankAccount FROM u_vsa_DetailedBankAccount WHERE IdMandant = " + id);
 
@@ -92,10 +91,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             int mandant = new Random().Next(1000, 99999);
             string guid = Guid.NewGuid().ToString();
             VVproDatabase.Mysql("INSERT IGNORE INTO u_vsa_BusinessDescription (NACECode, Bezeichnung) VALUES ('62', 'Dienstleistungen der Informationstechnologie'), ('62.0', 'Dienstleistungen der Informationstechnologie'), ('62.01', 'Programmierungstätigkeiten')");
-            var program = ScreenTests.StartGerman(guid, mandant);
+            var program = ScreenTests.StartGerman(guid, mandant, out string id);
             try
             {
-                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
                 VVproDatabase.Mysql("INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode, IssuingDate) VALUES (" + id + ", 'RE-" + mandant + "', 'AT', '2019-03-01')");
                 program.Click("AntragDarstellungView", "ellNeuerAntrag");
                 program.Texts("AntragNeuView", "Erstattungsstaat:");

@@ -56,7 +56,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             string guid = Guid.NewGuid().ToString();
             VVproDatabase.Mysql("INSERT INTO u_vsa_Mandant (SddMandantGuid, Veranlagungsjahr, Beraternummer, Mandantennummer) VALUES ('" + guid + "', '2019', 4711, " + mandant + ");" +
                 "INSERT INTO u_vsa_VATRefundApplication (IdMandant, IdCountryISOCode, Typ, ReferenceNumber) VALUES (LAST_INSERT_ID(), 'AT', 'Erstantrag', 'A-" + mandant + "')");
-            var program = ScreenTests.StartGerman(guid, mandant);
+            var program = ScreenTests.StartGerman(guid, mandant, out string id);
             try
             {
                 Assert.Equal("Antrag ohne Belege löschen", program.ContextMenu("AntragDarstellungView", "gridAntragsUebersicht", "A-" + mandant, "VVpro.Antrag.Delete.OhneBelege"));

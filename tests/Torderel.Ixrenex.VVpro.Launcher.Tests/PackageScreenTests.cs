@@ -44,13 +44,11 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         [Fact]
         public void PackageScreensLinkOpensTheChoiceOfTheClientsApplicationsAndTheChosenOneIsSavedWithThePackage()
         {
-            VVproDatabase.EnsureCreated();
             int mandant = new Random().Next(1000, 99999);
             string guid = Guid.NewGuid().ToString();
-            var program = ScreenTests.StartGerman(guid, mandant);
+            var program = ScreenTests.StartGerman(guid, mandant, out string id);
             try
             {
-                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
                 VVproDatabase.Mysql("INSERT INTO u_vsa_VATRefundApplication (IdMandant, IdCountryISOCode, Typ, ReferenceNumber) VALUES (" + id + ", 'AT', 'Erstantrag', 'A-" + mandant + "')");
                 program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterPaketeEvent", "Antragspaket.Alle", "AntragspaketDarstellungView", "Neues Paket erstellen");
                 program.Click("AntragspaketDarstellungView", "ellNeuesPaket");

@@ -42,6 +42,18 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        /// <summary>A new receipt of the reference, opened from the receipts overview, its mandatory fields filled.</summary>
+        private static void NewReceipt(ScreenTests.ProgramDriver program, string reference)
+        {
+            program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Neuen Beleg erfassen");
+            program.Click("BelegDarstellungView", "ellNeuerBeleg");
+            program.Texts("BelegNeuView", "Sachverhalt:");
+            program.Choose("BelegNeuView", "gridcomboSachverhalt", 0);
+            program.Choose("BelegNeuView", "gridcomboRefundCountry", 0);
+            program.Type("BelegNeuView", "datetimeIssuingDate", "05.03.2019");
+            program.Type("BelegNeuView", "txtReferenceNumber", reference);
+        }
+
         private static string Wait(Func<string> query)
         {
             string result = query();
@@ -57,21 +69,12 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         [Fact]
         public void ReceiptScreensSaveAndCloseStoresTheReceiptAndReturnsToTheReceiptsOverview()
         {
-            VVproDatabase.EnsureCreated();
             int mandant = new Random().Next(1000, 99999);
             string guid = Guid.NewGuid().ToString();
-            var program = ScreenTests.StartGerman(guid, mandant);
+            var program = ScreenTests.StartGerman(guid, mandant, out string id);
             try
             {
-                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
-                program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Neuen Beleg erfassen");
-                program.Click("BelegDarstellungView", "ellNeuerBeleg");
-                program.Texts("BelegNeuView", "Sachverhalt:");
-                program.Choose("BelegNeuView", "gridcomboSachverhalt", 0);
-                program.Choose("BelegNeuView", "gridcomboRefundCountry", 0);
-                program.Choose("BelegNeuView", "gridcomboCurrencyDocument", 0);
-                program.Type("BelegNeuView", "datetimeIssuingDate", "05.03.2019");
-                program.Type("BelegNeuView", "txtReferenceNumber", "B-" + mandant);
+                NewReceipt(program, "B-" + mandant);
                 program.Click("BelegNeuView", "btnSpeichernSchliessen");
 
                 Assert.Equal("1", VVproDatabase.Awaited("SELECT COUNT(*) FROM u_vsa_VVBeleg WHERE IdMandant = " + id + " AND ReferenceNumber = 'B-" + mandant + "' HAVING COUNT(*) > 0"));
@@ -87,24 +90,14 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         [Fact]
         public void NewReceiptShowsTheApplicantsDefaultProRataRateAndSavesIt()
         {
-            VVproDatabase.EnsureCreated();
             int mandant = new Random().Next(1000, 99999);
             string guid = Guid.NewGuid().ToString();
-            var program = ScreenTests.StartGerman(guid, mandant);
+            var program = ScreenTests.StartGerman(guid, mandant, out string id);
             try
             {
-                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
                 VVproDatabase.Mysql("INSERT INTO u_vsa_Applicant (IdMandant, NameFree, CountryCode, UseDefaultProRata, DefaultProRataValue) VALUES (" + id + ", 'Antragsteller " + mandant + "', 'DE', 1, 80)");
-                program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Neuen Beleg erfassen");
-                program.Click("BelegDarstellungView", "ellNeuerBeleg");
-                program.Texts("BelegNeuView", "Sachverhalt:");
+                NewReceipt(program, "P-" + mandant);
                 Assert.True(program.Usable("BelegNeuView", "txtProRataDocument"));
-
-                program.Choose("BelegNeuView", "gridcomboSachverhalt", 0);
-                program.Choose("BelegNeuView", "gridcomboRefundCountry", 0);
-                program.Choose("BelegNeuView", "gridcomboCurrencyDocument", 0);
-                program.Type("BelegNeuView", "datetimeIssuingDate", "05.03.2019");
-                program.Type("BelegNeuView", "txtReferenceNumber", "P-" + mandant);
                 program.Click("BelegNeuView", "btnSpeichern");
                 Assert.Equal("80.00", VVproDatabase.Awaited("SELECT CAST(ProRataRate AS DECIMAL(5,2)) FROM u_vsa_VVBeleg WHERE IdMandant = " + id + " AND ReferenceNumber = 'P-" + mandant + "'"));
             }
@@ -117,13 +110,11 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         [Fact]
         public void ReceiptsOverviewShownAgainListsTheReceiptsStoredMeanwhile()
         {
-            VVproDatabase.EnsureCreated();
             int mandant = new Random().Next(1000, 99999);
             string guid = Guid.NewGuid().ToString();
-            var program = ScreenTests.StartGerman(guid, mandant);
+            var program = ScreenTests.StartGerman(guid, mandant, out string id);
             try
             {
-                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
                 Assert.DoesNotContain("RE-" + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Neuen Beleg erfassen"));
                 VVproDatabase.Mysql("INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode, IssuingDate) VALUES (" + id + ", 'RE-" + mandant + "', 'AT', '2019-03-01')");
                 Assert.Contains("RE-" + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "RE-" + mandant));

@@ -60,14 +60,16 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
-        /// <summary>The launcher's program started for the client of the guid and number (2019, in German).</summary>
-        internal static ProgramDriver StartGerman(string guid, int mandant)
+        /// <summary>The launcher's program started for the client of the guid and number (2019, in German); the client's id.</summary>
+        internal static ProgramDriver StartGerman(string guid, int mandant, out string id)
         {
+            VVproDatabase.EnsureCreated();
             var program = Driver(Path.Combine(ProgramFolder, "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
             program.Culture = "de-DE";
             try
             {
                 program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+                id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
                 return program;
             }
             catch
