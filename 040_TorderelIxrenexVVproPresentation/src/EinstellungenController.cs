@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -27,19 +28,21 @@ namespace Torderel.Ixrenex.VVpro.Presentation
     /// selected entry, saving writes the entry back into the mask and publishes the mask again so
     /// that the business layer stores it.
     /// </summary>
-    public sealed class EinstellungenController : Controller, IDisposable, IBuilderAware
+    public sealed class EinstellungenController : Controller, IDisposable, IBuilderAware, INotifyPropertyChanged
     {
         private const string MaskeStateKey = "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.EinstellungenMaske";
+        private const string Vollstaendig = "vollständig";
 
         private readonly IMessageService messageService;
         private readonly ITorderelManager torderelManager;
+        private readonly IDataManager dataManager;
         private readonly Dictionary<string, Control> createdSmartParts = new Dictionary<string, Control>();
         private IEinstellungenMaske einstellungenMaske;
         private bool dirty;
         private bool aendernSpeichernAktiv = true;
         private int maxNumberOfTabs = 10;
-        private bool useDeprecatedSigning;
-        private bool useDeprecatedSha1Signing;
+        private bool? useDeprecatedSigning;
+        private bool? useDeprecatedSha1Signing;
 
         public DataSet dsRepresentatives = NewDataSet("Id", "Name", "Straße", "PLZ", "Ort", "Land", "Standard", "BZSt-RegistrierungsProzessFortschritt", "Verknüpft");
         public DataSet dsBankaccounts = NewDataSet("Id", "Kontoinhaber", "IBAN", "BIC", "Kontowährung", "Kontotyp", "Locked", "Verknüpft");
@@ -60,12 +63,19 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public bool isZustellvertreterLockDirty;
 
         [InjectionConstructor]
-        public EinstellungenController([ServiceDependency] IMessageService messageService, [ServiceDependency] ITorderelManager torderelManager)
+        public EinstellungenController([ServiceDependency] IMessageService messageService, [ServiceDependency] ITorderelManager torderelManager, [ServiceDependency] IDataManager dataManager)
         {
             this.messageService = messageService;
             this.torderelManager = torderelManager;
+            this.dataManager = dataManager;
             this.ZVInBearbeitungLock = new List<ILock>();
-            dsSupplierCountrys.Tables[0].Rows.Add("DE", "Deutschland");
+
+            // The suppliers' countries: all countries of the data element inventory, as the receipt screen offers them.
+            foreach (var value in dataManager.GetNewBelegMaskeDatenelemente().deCountryAll.SingleValues)
+            {
+                dsSupplierCountrys.Tables[0].Rows.Add(value.InternalValue, value.DisplayString);
+            }
+
             dsRefundCountrysGermanyOnly.Tables[0].Rows.Add("DE", "Deutschland");
         }
 
@@ -112,6 +122,24 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             import.Terminate();
         }
 
+        /// <summary>
+        /// The SDD bank accounts screen closes once the accounts it hands over are stored: the bank
+        /// accounts page adds the client's accounts it does not list yet (those it is deleting left out).
+        /// </summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.SDDBankkontoAnzeigenSchliessen", ThreadOption.UserInterface)]
+        public void OnSddBankkontenUebernommen(object sender, EventArgs e)
+        {
+            if (this.einstellungenMaske == null)
+            {
+                return;
+            }
+
+            var listed = new HashSet<string>(this.Bankaccounts().Select(b => b.Id.ToString()).Concat((this.einstellungenMaske.BankaccountsToDelete ?? string.Empty).Split(';')));
+            var accounts = this.einstellungenMaske.Bankaccounts ?? (this.einstellungenMaske.Bankaccounts = new List<IBankAccount>());
+            accounts.AddRange(ObjectCopyManager.ActiveBankAccounts(this.dataManager, this.torderelManager.CurrentContext.InternalMandantId).Where(b => !listed.Contains(b.Id.ToString())));
+            this.FillBankaccounts();
+        }
+
         #region Properties
 
         /// <summary>The settings mask the screen edits.</summary>
@@ -122,6 +150,13 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             set
             {
                 this.einstellungenMaske = value;
+
+                // The applicant is in Germany, the one country the applicant page offers.
+                if (value != null && string.IsNullOrEmpty(value.ApplicantCountry))
+                {
+                    value.ApplicantCountry = (string)this.dsRefundCountrysGermanyOnly.Tables[0].Rows[0][0];
+                }
+
                 this.FillFromMaske();
             }
         }
@@ -304,6 +339,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 this.State["Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.EinstellungenSpeichern"] = this.einstellungenMaske;
             }
 
+            // The hidden signing options of the network page (Ctrl+Alt+F7), once shown.
+            this.SaveOption(this.useDeprecatedSigning, Einstellungen.UseDeprecatedSigning);
+            this.SaveOption(this.useDeprecatedSha1Signing, Einstellungen.UseDeprecatedSha1Algo);
+
             this.dirty = false;
         }
 
@@ -314,6 +353,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public void LoadAntragstellerAfterDataelements()
         {
             this.FillFromMaske();
+            this.OnPropertiesChanged();
         }
 
         public int GetNaceCount()
@@ -373,6 +413,17 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.ZustellvertreterSteuernummer = representative.RepresentativeTaxReferenceNumber;
             this.ZustellvertreterUstID = representative.RepresentativeVATIdentificationNumber;
             this.DefaultZustellvertreter = representative.DefaultZustellvertreter;
+            this.RegistrierungsProzessStatusText = this.Registrierungsstatus(representative.idRepresentative);
+            this.RegistrierungsProzessStatusFarbe = this.RegistrierungsProzessStatusText == Vollstaendig ? Color.Green : Color.Red;
+            this.OnPropertiesChanged();
+        }
+
+        /// <summary>The representative's BZSt registration: complete once all its steps are done.</summary>
+        private string Registrierungsstatus(int idRepresentative)
+        {
+            var schritte = VVproBusinessLogic.Registrierungsstatus(this.dataManager, idRepresentative);
+            return schritte.Schritt1_BopRegistrierungErfolgt && schritte.Schritt2_ElsterRegistrierungErfolgt && schritte.Schritt3_ElsterBasisKontoAktiviert
+                && schritte.Schritt4_ErstmalligerElsterPortalLogin && schritte.Schritt5_AntragELMA5Freischaltung && schritte.Schritt6_ELMA5ZertifikatGeneriert ? Vollstaendig : "unvollständig";
         }
 
         public void SaveRepresentative()
@@ -632,10 +683,29 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             }
         }
 
-        public bool GetUseDeprecatedSigning() { return this.useDeprecatedSigning; }
+        public bool GetUseDeprecatedSigning() { return this.StoredOption(ref this.useDeprecatedSigning, Einstellungen.UseDeprecatedSigning); }
         public void SetUseDeprecatedSigning(bool value) { this.useDeprecatedSigning = value; this.dirty = true; }
-        public bool GetUseDeprecatedSha1Signing() { return this.useDeprecatedSha1Signing; }
+        public bool GetUseDeprecatedSha1Signing() { return this.StoredOption(ref this.useDeprecatedSha1Signing, Einstellungen.UseDeprecatedSha1Algo); }
         public void SetUseDeprecatedSHA1Signing(bool value) { this.useDeprecatedSha1Signing = value; this.dirty = true; }
+
+        /// <summary>A hidden option as stored in the global settings, until it is changed here.</summary>
+        private bool StoredOption(ref bool? option, Einstellungen key)
+        {
+            if (!option.HasValue)
+            {
+                option = string.Equals(this.WorkItem.Services.Get<IVVproEinstellungenManager>(true).ReadEinstellung(EinstellungenScope.Global, key), bool.TrueString, StringComparison.OrdinalIgnoreCase);
+            }
+
+            return option.Value;
+        }
+
+        private void SaveOption(bool? option, Einstellungen key)
+        {
+            if (option.HasValue)
+            {
+                this.WorkItem.Services.Get<IVVproEinstellungenManager>(true).WriteEinstellung(EinstellungenScope.Global, key, option.Value.ToString());
+            }
+        }
 
         #endregion
 
@@ -670,6 +740,14 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         #endregion
 
         #region Helpers
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>The pages' bound fields show the controller's values again.</summary>
+        private void OnPropertiesChanged()
+        {
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(string.Empty));
+        }
 
         public void Dispose()
         {
@@ -723,7 +801,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             table.Clear();
             foreach (var r in this.Representatives())
             {
-                table.Rows.Add(r.idRepresentative, r.RepresentativeNameFree, r.RepresentativeStreet, r.RepresentativePostCode, r.RepresentativeCity, r.RepresentativeCountry, r.DefaultZustellvertreter, string.Empty, string.Empty);
+                table.Rows.Add(r.idRepresentative, r.RepresentativeNameFree, r.RepresentativeStreet, r.RepresentativePostCode, r.RepresentativeCity, r.RepresentativeCountry, r.DefaultZustellvertreter, this.Registrierungsstatus(r.idRepresentative), string.Empty);
             }
         }
 

@@ -151,6 +151,31 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
         }
 
         [Fact]
+        public void ReceiptCheck_RefusesAProRataRateOutsideItsDataElementsRange()
+        {
+            using (var program = new VVproProgram())
+            {
+                program.StartForNewClient();
+                var beleg = program.Data.GetNewBelegMaske();
+                beleg.BelegArt = "Rechnung";
+                beleg.RefundCountry = "AT";
+                beleg.IssuingDate = new DateTime(2019, 5, 6);
+                beleg.CurrencyDocument = beleg.CurrencyRefundCountry = "EUR";
+                beleg.TaxableAmountDocument = 100m;
+                beleg.VATAmountDocument = beleg.DeductibleVATAmountDocument = 20m;
+                beleg.UseProRata = true;
+                foreach (decimal rate in new[] { 100.5m, -1m, 100m })
+                {
+                    beleg.ProRataRate = rate;
+                    program.Screen.State[Key + "Beleg.SaveBeleg"] = beleg;
+                    program.Screen.State[Key + "Beleg.DoBelegValidation"] = beleg.IdBeleg;
+                    Assert.Equal(rate == 100m ? validationResults.Nothing : validationResults.WithErrors, program.Screen.State[VVproBusinessLogic.ValidationResultKey]);
+                    Assert.Equal(rate == 100m ? new string[0] : new[] { "EVV10001" }, program.Messages.ToolWindow);
+                }
+            }
+        }
+
+        [Fact]
         public void Job3_Package_IsValidated_EmptyNameRefused_ThenValidWithReferenceNumbers()
         {
             using (var program = new VVproProgram())

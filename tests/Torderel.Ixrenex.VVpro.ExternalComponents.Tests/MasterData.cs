@@ -2,13 +2,15 @@ using System;
 using System.IO;
 using System.Xml.Serialization;
 using Torderel.Ixrenex.VVpro.ExternalComponents;
+using Torderel.PFT.DataModelSdd.Contract.Core.V1_2;
 
 namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
 {
     /// <summary>
     /// The master data the SDD data service stand-in serves in the tests: a browse document of the
-    /// contract "Torderel.Sdd.Contract.Browse.1.2", written as the contract's own XML into the data
-    /// folder of app.config (SddData).
+    /// contract "Torderel.Sdd.Contract.Browse.1.2" and a core data document of the contract
+    /// "Torderel.PFT.DataModelSdd.Contract.Core.1.2" (the bank account's currency), written as the
+    /// contracts' own XML into the data folder of app.config (SddData).
     /// </summary>
     internal static class MasterData
     {
@@ -35,6 +37,13 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
                 using (var writer = new StreamWriter(Path.Combine("SddData", "Torderel.Sdd.Contract.Browse.1.2.xml")))
                 {
                     new XmlSerializer(typeof(Browse), new XmlAttributeOverrides()).Serialize(writer, Create());
+                }
+
+                var core = new SDD { Bankkonten = new BankkontoTypCollection() };
+                core.Bankkonten.Add(new BankkontoTyp { IBAN = "DE02120300000000202051", Zusatzdaten = new BankkontoTypZusatzdaten { Waehrung = "CHF" } });
+                using (var writer = new StreamWriter(Path.Combine("SddData", "Torderel.PFT.DataModelSdd.Contract.Core.1.2.xml")))
+                {
+                    new XmlSerializer(typeof(SDD), new XmlAttributeOverrides()).Serialize(writer, core);
                 }
 
                 written = true;

@@ -35,7 +35,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
         }
 
         [Fact]
-        public void A_company_is_read_with_its_bank_accounts()
+        public void A_company_is_read_with_its_bank_accounts_and_their_currency()
         {
             ISddAdressat adressat = new SddAccess().GetExistingSddAdressatenFromBrowsing(MasterData.CompanyId).Single();
 
@@ -47,6 +47,8 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
             Assert.Equal("BYLADEM1001", konto.BIC);
             Assert.Equal("12030000", konto.BLZ);
             Assert.Equal("1234567890", konto.Bankkonto);
+            Assert.Equal("DE", konto.Land);
+            Assert.Equal("CHF", konto.Waehrung);
         }
 
         [Fact]

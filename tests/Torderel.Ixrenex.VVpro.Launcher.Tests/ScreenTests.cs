@@ -229,6 +229,39 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 this.OnUi(() => ((ComboBox)All(View(viewName)).First(c => c.Name == comboName)).SelectedIndex = index);
             }
 
+            /// <summary>Chooses the entry shown as the text in the combo box of the name.</summary>
+            public void Choose(string viewName, string comboName, string text)
+            {
+                this.OnUi(() => { var combo = (ComboBox)All(View(viewName)).First(c => c.Name == comboName); combo.SelectedIndex = combo.FindStringExact(text); });
+            }
+
+            /// <summary>Presses the keys on the control of the name (its key-down handlers run).</summary>
+            public void Press(string viewName, string controlName, Keys keys) => this.Raise(viewName, controlName, "OnKeyDown", new KeyEventArgs(keys));
+
+            /// <summary>Leaves the field of the name (its leave handlers run, as when the user moves on).</summary>
+            public void Leave(string viewName, string fieldName) => this.Raise(viewName, fieldName, "OnLeave", EventArgs.Empty);
+
+            private void Raise(string viewName, string controlName, string method, EventArgs args)
+            {
+                this.OnUi(() => typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(All(View(viewName)).First(c => c.Name == controlName), new object[] { args }));
+            }
+
+            /// <summary>The text the control of the name shows.</summary>
+            public string Text(string viewName, string controlName)
+            {
+                string text = null;
+                this.OnUi(() => text = All(View(viewName)).First(c => c.Name == controlName).Text);
+                return text;
+            }
+
+            /// <summary>Whether the check box of the name is ticked.</summary>
+            public bool Checked(string viewName, string checkBoxName)
+            {
+                bool ticked = false;
+                this.OnUi(() => ticked = ((CheckBox)All(View(viewName)).First(c => c.Name == checkBoxName)).Checked);
+                return ticked;
+            }
+
             /// <summary>Types the text into the field of the name (leaving it, as the user moves on).</summary>
             public void Type(string viewName, string fieldName, string text)
             {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
-    /// <summary>The bank accounts from the SDD master data, taken over from the settings' bank accounts page as a (German) user would.</summary>
+    /// <summary>The bank accounts from the SDD master data (their currency from the core data), taken over from the settings' bank accounts page as a (German) user would.</summary>
     public class SddBankAccountScreenTests
     {
         private static readonly string ProgramFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin"));
@@ -16,11 +16,12 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             int mandant = new Random().Next(1000, 99999);
             string guid = Guid.NewGuid().ToString();
 
-            // The SDD data service's master data (the stand-in's browse document) with the client as the company holding the bank account.
+            // The SDD data service's master data (the stand-in's browse and core documents) with the client as the company holding a dollar account.
             string folder = Path.Combine(Path.GetTempPath(), "vvpro-sdd-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            string browse = File.ReadAllText(Path.Combine(ProgramFolder, "..", "stubs", "SddProxy", "data", "Torderel.Sdd.Contract.Browse.1.2.xml"));
-            File.WriteAllText(Path.Combine(folder, "Torderel.Sdd.Contract.Browse.1.2.xml"), browse.Replace("7a2c9b63-2d4f-4b9f-8a76-1c3e8e2f5b02", guid));
+            string data = Path.Combine(ProgramFolder, "..", "stubs", "SddProxy", "data");
+            File.WriteAllText(Path.Combine(folder, "Torderel.Sdd.Contract.Browse.1.2.xml"), File.ReadAllText(Path.Combine(data, "Torderel.Sdd.Contract.Browse.1.2.xml")).Replace("7a2c9b63-2d4f-4b9f-8a76-1c3e8e2f5b02", guid));
+            File.WriteAllText(Path.Combine(folder, "Torderel.PFT.DataModelSdd.Contract.Core.1.2.xml"), File.ReadAllText(Path.Combine(data, "Torderel.PFT.DataModelSdd.Contract.Core.1.2.xml")).Replace(">EUR<", ">USD<"));
 
             var program = ScreenTests.Driver(ScreenTests.Configuration("Torderel.Sdd.Data.ClientPlugIn.DataDirectory", folder));
             program.Culture = "de-DE";
@@ -33,18 +34,19 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Texts("EinstellungenBankkontenView", "Neues Bankkonto anlegen");
                 program.Click("EinstellungenBankkontenView", "ellNeuesBankkonto");
                 program.Click("EinstellungenBankkontenView", "ellBankkontoImportieren");
-                Assert.Contains("DE02120300000000202051", program.Texts("EinstellungenBankkontenSDDView", "DE02120300000000202051"));
+                Assert.Contains("USD", program.Texts("EinstellungenBankkontenSDDView", "DE02120300000000202051"));
 
                 program.Click("EinstellungenBankkontenSDDView", "buttonOK");
                 string saved = null;
                 for (int i = 0; i < 25 && string.IsNullOrEmpty(saved); i++)
                 {
                     System.Threading.Thread.Sleep(200);
-                    saved = VVproDatabase.Mysql("SELECT CONCAT_WS('|', OwnerName, BIC) FROM u_vsa_DetailedBankAccount WHERE IdMandant = " + id + " AND IBAN = 'DE02120300000000202051'");
+                    saved = VVproDatabase.Mysql("SELECT CONCAT_WS('|', OwnerName, BIC, Currency) FROM u_vsa_DetailedBankAccount WHERE IdMandant = " + id + " AND IBAN = 'DE02120300000000202051'");
                 }
 
-                Assert.Equal("Muster GmbH|BYLADEM1001", saved);
+                Assert.Equal("Muster GmbH|BYLADEM1001|USD", saved);
                 Assert.Null(program.Texts("EinstellungenBankkontenSDDView", "-"));
+                Assert.Contains("USD", program.Texts("EinstellungenBankkontenView", "DE02120300000000202051"));
             }
             finally
             {

@@ -165,25 +165,15 @@ namespace Torderel.Framework.Dataelements
     /// A data element whose permitted values are a list of single values (internal value and
     /// meaning), in the order they were added.
     /// </summary>
-    public class SingleValueEnumerationDataelement : ISingleValueEnumerationDataelement
+    public class SingleValueEnumerationDataelement : InMemoryDataelement, ISingleValueEnumerationDataelement
     {
         private readonly List<ISingleValue> singleValues = new List<ISingleValue>();
         private readonly object syncRoot = new object();
 
         public SingleValueEnumerationDataelement(int projectDeid, string shortname)
+            : base(projectDeid, shortname)
         {
-            Guard.ArgumentNotNull(shortname, nameof(shortname));
-            this.ProjectDeid = projectDeid;
-            this.Shortname = shortname;
         }
-
-        public int ProjectDeid { get; set; }
-
-        public string Shortname { get; set; }
-
-        public string Longname { get; set; }
-
-        public IProjectInventory ProjectInventory { get; set; }
 
         public object SyncRootSingleValues => this.syncRoot;
 
@@ -241,6 +231,31 @@ namespace Torderel.Framework.Dataelements
         void ISingleValueEnumerationDataelement.SetDisplayFormatString(string displayFormatString, bool overwriteExisting) => throw new NotSupportedException();
         void ISingleValueEnumerationDataelement.SetSingleValuesRepresentingTrueAndFalse(string internalValueOfTrue) => throw new NotSupportedException();
         bool ISingleValueEnumerationDataelement.HasTranslationForEachSingleValue(string languageName) => throw new NotSupportedException();
+    }
+
+    /// <summary>
+    /// The part of a data element that the in-memory forms share: its violet key, names and
+    /// inventory; whether a value lies in its value range is the form's own.
+    /// </summary>
+    public abstract class InMemoryDataelement : IDataelement
+    {
+        protected InMemoryDataelement(int projectDeid, string shortname)
+        {
+            Guard.ArgumentNotNull(shortname, nameof(shortname));
+            this.ProjectDeid = projectDeid;
+            this.Shortname = shortname;
+        }
+
+        public int ProjectDeid { get; set; }
+
+        public string Shortname { get; set; }
+
+        public string Longname { get; set; }
+
+        public IProjectInventory ProjectInventory { get; set; }
+
+        protected virtual ValueVerificationResult VerifyValue(object value) => throw new NotSupportedException();
+
         // The rest of IDataelement is not held by this in-memory form.
         object IDataelement.SyncRootExtensionNodes { get => throw new NotSupportedException(); }
         object IDataelement.SyncRootReplacements { get => throw new NotSupportedException(); }
@@ -297,8 +312,92 @@ namespace Torderel.Framework.Dataelements
         bool IDataelement.ContainsReplacementToInternationalDE(string nationName) => throw new NotSupportedException();
         IReplacement IDataelement.GetReplacementToInternationalDE(string nationName) => throw new NotSupportedException();
         IReplacement IDataelement.TryGetReplacementToInternationalDE(string nationName) => throw new NotSupportedException();
-        ValueVerificationResult IDataelement.IsPartOfValueRange(object value) => throw new NotSupportedException();
+        ValueVerificationResult IDataelement.IsPartOfValueRange(object value) => this.VerifyValue(value);
         // ICopyable: not held by this in-memory form.
+        object ICopyable.Copy(CopyMethods copyMethod) => throw new NotSupportedException();
+    }
+
+    /// <summary>
+    /// A data element whose permitted values are ranges (from, to; numbers in invariant notation,
+    /// both bounds included).
+    /// </summary>
+    public class RangeEnumerationDataelement : InMemoryDataelement, IRangeEnumerationDataelement
+    {
+        private readonly List<IRange> ranges = new List<IRange>();
+        private readonly object syncRoot = new object();
+
+        public RangeEnumerationDataelement(int projectDeid, string shortname)
+            : base(projectDeid, shortname)
+        {
+        }
+
+        public object SyncRootRanges => this.syncRoot;
+
+        public ReadOnlyCollection<IRange> Ranges
+        {
+            get { lock (this.syncRoot) { return this.ranges.ToList().AsReadOnly(); } }
+        }
+
+        public IRange AddNewRange(string from, string to)
+        {
+            Guard.ArgumentNotNull(from, nameof(from));
+            Guard.ArgumentNotNull(to, nameof(to));
+            var range = new Range { From = from, To = to, RangeEnumerationDataelement = this };
+            lock (this.syncRoot)
+            {
+                this.ranges.Add(range);
+            }
+
+            return range;
+        }
+
+        /// <summary>Whether the value (a number) lies in one of the ranges.</summary>
+        protected override ValueVerificationResult VerifyValue(object value)
+        {
+            decimal number;
+            try
+            {
+                number = Convert.ToDecimal(value, CultureInfo.InvariantCulture);
+            }
+            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+            {
+                return ValueVerificationResult.ConversionToSuitableTypeFailed;
+            }
+
+            return this.Ranges.Any(r => decimal.Parse(r.From, CultureInfo.InvariantCulture) <= number && number <= decimal.Parse(r.To, CultureInfo.InvariantCulture))
+                ? ValueVerificationResult.Ok
+                : ValueVerificationResult.OutOfValueRange;
+        }
+
+        // The rest of IRangeEnumerationDataelement is not held by this in-memory form.
+        void IRangeEnumerationDataelement.AddRange(IRange range) => throw new NotSupportedException();
+        bool IRangeEnumerationDataelement.ContainsRange(string from) => throw new NotSupportedException();
+        IRange IRangeEnumerationDataelement.GetRange(string from) => throw new NotSupportedException();
+        IRange IRangeEnumerationDataelement.TryGetRange(string from) => throw new NotSupportedException();
+        void IRangeEnumerationDataelement.RemoveRange(string from) => throw new NotSupportedException();
+        void IRangeEnumerationDataelement.RemoveAllRanges() => throw new NotSupportedException();
+        void IRangeEnumerationDataelement.SetDisplayFormatString(string displayFormatString, bool overwriteExisting) => throw new NotSupportedException();
+    }
+
+    /// <summary>A permitted range of a range enumeration data element: its bounds as text.</summary>
+    public class Range : IRange
+    {
+        public string From { get; set; }
+
+        public string To { get; set; }
+
+        public string DisplayFormatString { get; set; }
+
+        /// <summary>The bounds joined by "-".</summary>
+        public string DisplayString => this.From + "-" + this.To;
+
+        public IRangeEnumerationDataelement RangeEnumerationDataelement { get; set; }
+
+        // The rest of IRange is not held by this in-memory form.
+        object IRange.TypedFrom { get => throw new NotSupportedException(); }
+        object IRange.TypedTo { get => throw new NotSupportedException(); }
+        object IRange.GetTypedFrom(Type type) => throw new NotSupportedException();
+        object IRange.GetTypedTo(Type type) => throw new NotSupportedException();
         object ICopyable.Copy(CopyMethods copyMethod) => throw new NotSupportedException();
     }
 

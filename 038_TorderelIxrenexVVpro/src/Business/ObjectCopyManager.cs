@@ -293,7 +293,7 @@ namespace Torderel.Ixrenex.VVpro.Business
         }
 
         /// <summary>The client's active bank accounts as the masks list them.</summary>
-        internal static List<IBankAccount> ActiveBankAccounts(IDataManager data, int idMandant)
+        public static List<IBankAccount> ActiveBankAccounts(IDataManager data, int idMandant)
         {
             return data.ReadBankverbindungFuerMandant(idMandant).Where(b => b.IsActive).Select(b =>
             {

@@ -344,10 +344,12 @@ namespace Torderel.Ixrenex.VVpro.Business
             }
         }
 
+        public RegistrierungsProzessSchritte GetRegistrierungsstatus(int idZustellvertreter) => Registrierungsstatus(this.Data, idZustellvertreter);
+
         /// <summary>The registration steps of a representative, one stored row a step ("1" = done).</summary>
-        public RegistrierungsProzessSchritte GetRegistrierungsstatus(int idZustellvertreter)
+        public static RegistrierungsProzessSchritte Registrierungsstatus(IDataManager data, int idZustellvertreter)
         {
-            var done = new HashSet<string>(this.Data.ReadAllBZStRegistrierungsprozess()
+            var done = new HashSet<string>(data.ReadAllBZStRegistrierungsprozess()
                 .Where(p => p.IdRepresentative == idZustellvertreter && p.ProzessSchrittStatus == "1")
                 .Select(p => p.ProzessSchrittKey));
             return new RegistrierungsProzessSchritte

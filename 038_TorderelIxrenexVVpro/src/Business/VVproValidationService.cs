@@ -7,6 +7,7 @@ namespace Torderel.Ixrenex.VVpro.Business
     using System.Linq;
     using System.Numerics;
     using System.Text.RegularExpressions;
+    using Torderel.Framework.Dataelements;
     using Torderel.Framework.ObjectBuilder;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.ServiceModel;
@@ -17,8 +18,9 @@ namespace Torderel.Ixrenex.VVpro.Business
 
     /// <summary>
     /// The validation of receipts, applications and packages before they are sent: every field of
-    /// their masks that carries a NotNullValidator must be filled (its message id is listed in
-    /// the tool window), an application's receipts and a package's applications are validated
+    /// their masks that carries a NotNullValidator must be filled and every field bound to a data
+    /// element must lie in the element's value range (its message id is listed in the tool
+    /// window), an application's receipts and a package's applications are validated
     /// with them and a package needs at least one application. What passes is marked valid with
     /// the validation version; the format checks of the entry fields (IBAN, BIC, e-mail, ...) are
     /// here too.
@@ -59,7 +61,7 @@ namespace Torderel.Ixrenex.VVpro.Business
                 return validationResults.Nothing;
             }
 
-            var errors = this.MissingRequiredFields(this.Copy.CopyVVBelegToIBelegMaske(beleg));
+            var errors = this.InvalidFields(this.Copy.CopyVVBelegToIBelegMaske(beleg));
             if (errors == 0 && beleg.SentDateTime == null)
             {
                 beleg.BelegValidierungErfolgreichMitVersion = ValidationVersion;
@@ -88,7 +90,7 @@ namespace Torderel.Ixrenex.VVpro.Business
                 return validationResults.Nothing;
             }
 
-            int errors = this.MissingRequiredFields(this.Copy.CopyVATRefundApplicationToIAntragsMaske(antrag));
+            int errors = this.InvalidFields(this.Copy.CopyVATRefundApplicationToIAntragsMaske(antrag));
             if (antrag.RefundPeriodStart.HasValue && antrag.RefundPeriodEnd.HasValue && antrag.RefundPeriodStart > antrag.RefundPeriodEnd)
             {
                 this.Messages?.ShowInToolwindow("EVV10001");
@@ -120,7 +122,7 @@ namespace Torderel.Ixrenex.VVpro.Business
                 return validationResults.Nothing;
             }
 
-            int errors = this.MissingRequiredFields(this.Copy.CopyVATRefundApplicationPackageToIAntragspaketMaske(paket));
+            int errors = this.InvalidFields(this.Copy.CopyVATRefundApplicationPackageToIAntragspaketMaske(paket));
             var antraege = data.ReadAntraegeFuerPaket(idVATRefundApplicationPackage);
             if (antraege.Count == 0)
             {
@@ -208,28 +210,42 @@ namespace Torderel.Ixrenex.VVpro.Business
                 && this.IsKontoinhaberValid(account.OwnerName, showErrorMessage, true);
         }
 
-        /// <summary>Lists the message of every NotNullValidator field of the mask left empty; returns their number.</summary>
-        private int MissingRequiredFields(object maske)
+        /// <summary>
+        /// Lists the message of every NotNullValidator field of the mask left empty and of every
+        /// filled data element field whose value is outside the element's value range; returns their number.
+        /// </summary>
+        private int InvalidFields(object maske)
         {
             int errors = 0;
             foreach (var property in maske.GetType().GetProperties())
             {
-                var rule = property.GetCustomAttributes(typeof(NotNullValidatorAttribute), true).Cast<NotNullValidatorAttribute>().FirstOrDefault();
-                if (rule == null)
-                {
-                    continue;
-                }
-
                 object value = property.GetValue(maske, null);
+                var rule = property.GetCustomAttributes(typeof(NotNullValidatorAttribute), true).Cast<NotNullValidatorAttribute>().FirstOrDefault();
                 bool empty = value == null || (value is string && string.IsNullOrWhiteSpace((string)value)) || (value is ICollection && ((ICollection)value).Count == 0);
-                if (empty)
+                if (rule != null && empty)
                 {
                     this.Messages?.ShowInToolwindow(rule.ValidationMessageId ?? "EVV10000");
+                    errors++;
+                }
+
+                var dataelement = property.GetCustomAttributes(typeof(DataelementAttribute), true).Cast<DataelementAttribute>().FirstOrDefault();
+                if (dataelement != null && !empty && this.OutOfRange(dataelement, value))
+                {
+                    this.Messages?.ShowInToolwindow(dataelement.ValidationMessageId);
                     errors++;
                 }
             }
 
             return errors;
+        }
+
+        /// <summary>Whether the value is outside the value range of the attribute's data element (one the inventory lacks sets none).</summary>
+        private bool OutOfRange(DataelementAttribute attribute, object value)
+        {
+            var dataelement = attribute.ProjectDeid.HasValue
+                ? this.workItem.Services.Get<IDataelementManager>(true).GetProjectInventory(attribute.ProjectInventoryKey).TryGetDataelement(attribute.ProjectDeid.Value)
+                : null;
+            return dataelement != null && dataelement.IsPartOfValueRange(value) != ValueVerificationResult.Ok;
         }
 
         private bool Check(string value, bool emptyIsNotAllowed, bool showErrorMessage, string messageId, Func<string, bool> rule)

@@ -10,11 +10,12 @@ namespace Torderel.Ixrenex.VVpro.Globals
 {
     /// <summary>
     /// The data element inventory of the application (<see cref="InventoryKeys.Main"/>): the choice
-    /// lists the receipt and import screens read from it by violet key.
+    /// lists the receipt and import screens read from it by violet key, and the
+    /// value ranges the receipt check applies.
     /// <list type="bullet">
     /// <item>2 – all countries (ISO 3166 code, name), 5 – the EU member states (refund countries, DE included),</item>
     /// <item>3 – currencies (ISO 4217 code, name), 20 – languages (ISO 639-1 code, name),</item>
-    /// <item>10003 – the kind of receipt (Sachverhalt).</item>
+    /// <item>10003 – the kind of receipt (Sachverhalt), 10026 – a receipt's pro-rata rate (0 to 100 per cent).</item>
     /// </list>
     /// </summary>
     public class VVproProjectInventoryProvider : IProjectInventoryProvider
@@ -24,6 +25,7 @@ namespace Torderel.Ixrenex.VVpro.Globals
         public const int CountryEU = 5;
         public const int LanguagesISO639 = 20;
         public const int Sachverhalt = 10003;
+        public const int ProRataSatz = 10026;
 
         private static readonly string[,] EuMemberStates =
         {
@@ -80,11 +82,15 @@ namespace Torderel.Ixrenex.VVpro.Globals
             sachverhalt.AddNewSingleValue("Rechnung", "Rechnung");
             sachverhalt.AddNewSingleValue("Einfuhrdokument", "Einfuhrdokument");
 
+            var proRataSatz = new RangeEnumerationDataelement(ProRataSatz, "ProRataSatz");
+            proRataSatz.AddNewRange("0", "100");
+
             inventory.AddDataelement(countryAll);
             inventory.AddDataelement(currency);
             inventory.AddDataelement(countryEU);
             inventory.AddDataelement(languages);
             inventory.AddDataelement(sachverhalt);
+            inventory.AddDataelement(proRataSatz);
         }
     }
 

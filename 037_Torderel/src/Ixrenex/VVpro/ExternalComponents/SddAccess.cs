@@ -144,6 +144,32 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
                     </FilterExpression>";
 
         /// <summary>
+        /// Contract of the SDD core data
+        /// </summary>
+        private const string DATA_CONTRACT_CORE_SDD = "Torderel.PFT.DataModelSdd.Contract.Core.1.2";
+
+        /// <summary>
+        /// Name of Data Objekt Sdd core data Element
+        /// </summary>
+        private const string elementNameBankkonto = "Bankkonto";
+
+        /// <summary>
+        /// FilterExpression of SDD access: a bank account by its IBAN, with its additional data
+        /// </summary>
+        private const string filterExpressionBankkonto = @"
+                    <FilterExpression>
+                      <ComparisonExpression operator=""Equals"">
+                            <LeftOperand>
+                              <Field name=""IBAN""/>
+                            </LeftOperand>
+                            <RightOperand>
+                              <Literal type=""String"" value=""{0}""/>
+                            </RightOperand>
+                          </ComparisonExpression>
+                          <ShowColumns list=""@ID,IBAN,Zusatzdaten""/>
+                    </FilterExpression>";
+
+        /// <summary>
         /// Name of Data Objekt Sdd Element
         /// </summary>
         private const string elementName = "SchnellInformation";
@@ -503,9 +529,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
                             bv.BankverbindungTimestamp = bank.AenderungsTimestamp;
                             bv.BLZ = bank.Bankkonto.Bank.Nummer.ToString();
                             bv.Land = bank.Bankkonto.Bank.Land;
-                            // Waehrung is filled from the bank's Land value, so currency and
-                            // country hold the same value.
-                            bv.Waehrung = bank.Bankkonto.Bank.Land;
+                            bv.Waehrung = GetWaehrung(bv.IBAN);
 
                             yield return bv;
                         }
@@ -1147,6 +1171,35 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
             }
 
             return ko;
+        }
+
+        /// <summary>
+        /// Gets the currency of a bank account from the SDD core data.
+        /// </summary>
+        /// <param name="iban">The IBAN of the bank account</param>
+        /// <returns>The ISO 4217 code of the account's currency (data element 2719), null when none is stored</returns>
+        private static string GetWaehrung(string iban)
+        {
+            IRequestHelper requestHelper = Proxy.Instance.RequestHelper;
+            IRequestHandler requestHandler = Proxy.Instance.RequestHandler;
+
+            // Create core data request for the bank account with the IBAN
+            Request requestKonto = requestHelper.CreateDataObjectCollectionAccessReadRequest(elementNameBankkonto, DATA_CONTRACT_CORE_SDD, DATA_ENVIRONMENT_DEFAULT, string.Format(CultureInfo.InvariantCulture, filterExpressionBankkonto, iban));
+            using (Response response = requestHandler.Execute(requestKonto))
+            {
+                if (response.HasData)
+                {
+                    foreach (Torderel.PFT.DataModelSdd.Contract.Core.V1_2.BankkontoTyp konto in response.Get<Torderel.PFT.DataModelSdd.Contract.Core.V1_2.SDD>().Bankkonten)
+                    {
+                        if (konto.Zusatzdaten != null && !string.IsNullOrEmpty(konto.Zusatzdaten.Waehrung))
+                        {
+                            return konto.Zusatzdaten.Waehrung;
+                        }
+                    }
+                }
+            }
+
+            return null;
         }
 
         /// <summary>

@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Torderel.Ixrenex.VVpro.Launcher.Tests
+{
+    /// <summary>The values the settings pages store and show, entered and taken over (Übernehmen) as a (German) user does.</summary>
+    public class SettingsValuesScreenTests
+    {
+        [Fact]
+        public void ApplicantIsStoredInGermany_SupplierInViennaInAustria()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            string guid = Guid.NewGuid().ToString();
+            var program = Start(guid, mandant);
+            try
+            {
+                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
+                Assert.Contains("Deutschland", program.ShowSettings("Deutschland"));
+
+                program.ChooseNode("EinstellungenView", "Lieferanten");
+                program.Click("EinstellungenLieferantenView", "ellNeuerLieferant");
+                program.Type("EinstellungenLieferantenView", "txtName", "Heuriger " + mandant);
+                program.Leave("EinstellungenLieferantenView", "txtName");
+                program.Type("EinstellungenLieferantenView", "txtOrt", "Wien");
+                program.Choose("EinstellungenLieferantenView", "gridcomboLand", "Österreich");
+                program.Click("EinstellungenLieferantenView", "btnAendernSpeichern");
+                program.Click("EinstellungenView", "btnOk");
+
+                Assert.Equal("DE|AT", Saved("SELECT CONCAT_WS('|', a.CountryCode, s.CountryCode) FROM u_vsa_Applicant a JOIN u_vsa_Supplier s ON s.IdMandant = a.IdMandant WHERE a.IdMandant = " + id + " AND s.NameFree = 'Heuriger " + mandant + "'"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
+        public void RepresentativesShowTheirRegistrationStatus()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            VVproDatabase.Mysql("INSERT INTO u_vsa_Representative (NameFree, City, CountryCode, IsActive) VALUES ('Registriert " + mandant + "', 'Köln', 'DE', 1), ('Neu " + mandant + "', 'Bonn', 'DE', 1)");
+            string ids = VVproDatabase.Mysql("SELECT GROUP_CONCAT(IdRepresentative) FROM u_vsa_Representative WHERE NameFree IN ('Registriert " + mandant + "', 'Neu " + mandant + "')");
+            VVproDatabase.Mysql("INSERT INTO u_vsa_BZStRegistrierungsprozess (IdRepresentative, ProzessSchrittKey, ProzessSchrittStatus) SELECT r.IdRepresentative, k.ProzessSchrittKey, '1' FROM u_vsa_Representative r, (SELECT 'Schritt1_BopRegistrierungErfolgt' ProzessSchrittKey UNION SELECT 'Schritt2_ElsterRegistrierungErfolgt' UNION SELECT 'Schritt3_ElsterBasisKontoAktiviert' UNION SELECT 'Schritt4_ErstmalligerElsterPortalLogin' UNION SELECT 'Schritt5_AntragELMA5Freischaltung' UNION SELECT 'Schritt6_ELMA5ZertifikatGeneriert') k WHERE r.NameFree = 'Registriert " + mandant + "'");
+            var program = Start(Guid.NewGuid().ToString(), mandant);
+            try
+            {
+                program.ShowSettingsPage("Zustellvertreter");
+                Assert.Contains("Neu " + mandant, program.Texts("EinstellungZustellvertreterView", "Neu " + mandant));
+                program.Select("EinstellungZustellvertreterView", "gridRepresentatives", "Registriert " + mandant);
+                Assert.Equal("Registriert " + mandant + "|vollständig", program.Text("EinstellungZustellvertreterView", "txtName") + "|" + program.Text("EinstellungZustellvertreterView", "txtStatusRegistrierung"));
+                program.Select("EinstellungZustellvertreterView", "gridRepresentatives", "Neu " + mandant);
+                Assert.Equal("unvollständig", program.Text("EinstellungZustellvertreterView", "txtStatusRegistrierung"));
+            }
+            finally
+            {
+                program.Stop();
+                VVproDatabase.Mysql("DELETE FROM u_vsa_BZStRegistrierungsprozess WHERE IdRepresentative IN (" + ids + "); DELETE FROM u_vsa_Representative WHERE IdRepresentative IN (" + ids + ")");
+            }
+        }
+
+        [Fact]
+        public void HiddenSigningOptionsOfTheNetworkPageAreStoredAndShownAgain()
+        {
+            const string Options = "SELECT GROUP_CONCAT(CONCAT(Art, '=', Wert) ORDER BY Art) FROM u_vsa_EinstellungenGlobal WHERE Art IN ('UseDeprecatedSigning', 'UseDeprecatedSha1Algo')";
+            VVproDatabase.EnsureCreated();
+            VVproDatabase.Mysql("DELETE FROM u_vsa_EinstellungenGlobal WHERE Art IN ('UseDeprecatedSigning', 'UseDeprecatedSha1Algo')");
+            var program = Start(Guid.NewGuid().ToString(), new Random().Next(1000, 99999));
+            try
+            {
+                program.ShowSettingsPage("Netzwerkeinstellungen");
+                program.Press("EinstellungenView", "treeEinstellungen", Keys.Control | Keys.Alt | Keys.F7);
+                Assert.True(program.Usable("EinstellungenGlobalView", "cbUseDeprecatedOpenSSLSigning"));
+                Assert.False(program.Checked("EinstellungenGlobalView", "cbUseDeprecatedOpenSSLSigning"));
+                program.Tick("EinstellungenGlobalView", "cbUseDeprecatedOpenSSLSigning");
+                program.Click("EinstellungenView", "btnOk");
+                Assert.Equal("UseDeprecatedSha1Algo=False,UseDeprecatedSigning=True", Saved(Options));
+
+                program.ShowSettingsPage("Netzwerkeinstellungen");
+                program.Press("EinstellungenView", "treeEinstellungen", Keys.Control | Keys.Alt | Keys.F7);
+                Assert.True(program.Checked("EinstellungenGlobalView", "cbUseDeprecatedOpenSSLSigning"));
+                Assert.False(program.Checked("EinstellungenGlobalView", "cbUseDeprecatedSHA1Signing"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        private static ScreenTests.ProgramDriver Start(string guid, int mandant)
+        {
+            VVproDatabase.EnsureCreated();
+            var program = ScreenTests.Driver(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
+            program.Culture = "de-DE";
+            program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+            return program;
+        }
+
+        /// <summary>The row the query gives once it gives one (at most 5 s).</summary>
+        private static string Saved(string query)
+        {
+            string saved = null;
+            for (int i = 0; i < 25 && (string.IsNullOrEmpty(saved) || saved == "NULL"); i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                saved = VVproDatabase.Mysql(query);
+            }
+
+            return saved;
+        }
+    }
+}
