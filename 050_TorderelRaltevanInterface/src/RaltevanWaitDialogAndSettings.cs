@@ -17,9 +17,23 @@ namespace Torderel.Raltevan.Interface
     /// </summary>
     public interface IEinstellungsDatenAll
     {
-        dynamic TabeAusgeben { get; set; }
+        EinstellungenAusgeben TabeAusgeben { get; set; }
 
-        dynamic TabeAuswertungen { get; set; }
+        EinstellungenAuswertungen TabeAuswertungen { get; set; }
+    }
+
+    /// <summary>The output settings (tab "Ausgeben").</summary>
+    public class EinstellungenAusgeben
+    {
+        public string Pfadpdfdatei { get; set; }
+
+        public int StandardPDFProfil { get; set; }
+    }
+
+    /// <summary>The evaluation settings (tab "Auswertungen").</summary>
+    public class EinstellungenAuswertungen
+    {
+        public int Vorlagekopffuss { get; set; }
     }
 
     /// <summary>Progress display of a wait dialog.</summary>

@@ -429,7 +429,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         }
 
         /// <summary>The package manager's report entry: its id is the evaluation number.</summary>
-        public sealed class PaketReport
+        public sealed class PaketReport : IChartReportItem
         {
             public string ReportId { get; set; }
         }

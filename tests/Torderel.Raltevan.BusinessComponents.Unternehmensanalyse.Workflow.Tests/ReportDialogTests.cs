@@ -256,27 +256,27 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         /// <summary>A column of an individual evaluation, as the evaluation hands it to the period choice.</summary>
         private sealed class Column : ISpaltenSettings
         {
-            public dynamic Vergleichsart { get; set; }
-            public dynamic SpalteOk(params dynamic[] args) => true;
-            public dynamic DatumVonActual { get; set; }
-            public dynamic DatumVonVergleich { get; set; }
-            public dynamic Spaltennummer { get; set; } = 1;
-            public dynamic ZmsdId { get; set; } = 1;
-            public dynamic HiLoKeyActual { get; set; }
-            public dynamic DatumBisActual { get; set; }
-            public dynamic HiLoKeyVergleich { get; set; }
-            public dynamic DatumBisVergleich { get; set; }
-            public dynamic ProzentVariable { get; set; }
-            public dynamic Berater { get; set; }
-            public dynamic Mandant { get; set; }
-            public dynamic ProzentVariableText { get; set; }
-            public dynamic MandantenTransferInfo { get; set; }
-            public dynamic MandantName { get; set; }
-            public dynamic MandantTyp { get; set; }
-            public dynamic BmId { get; set; }
-            public dynamic PeriodChooseInfo { get; set; }
-            public dynamic TrendDurchId { get; set; }
-            public dynamic PropertyGreen { get; set; }
+            public int Vergleichsart { get; set; }
+            public string SpalteOk() => "";
+            public int DatumVonActual { get; set; }
+            public int DatumVonVergleich { get; set; }
+            public int Spaltennummer { get; set; } = 1;
+            public int ZmsdId { get; set; } = 1;
+            public int HiLoKeyActual { get; set; }
+            public int DatumBisActual { get; set; }
+            public int HiLoKeyVergleich { get; set; }
+            public int DatumBisVergleich { get; set; }
+            public int ProzentVariable { get; set; }
+            public int Berater { get; set; }
+            public int Mandant { get; set; }
+            public string ProzentVariableText { get; set; }
+            public string MandantenTransferInfo { get; set; }
+            public string MandantName { get; set; }
+            public string MandantTyp { get; set; }
+            public int BmId { get; set; }
+            public int PeriodChooseInfo { get; set; }
+            public int TrendDurchId { get; set; }
+            public IndivPropertyGreen PropertyGreen { get; set; }
             public IList<ITrendDurchPeriodInfo> TrendDurchsettings { get; set; }
         }
     }

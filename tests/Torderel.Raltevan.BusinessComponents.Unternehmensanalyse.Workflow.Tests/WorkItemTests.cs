@@ -20,16 +20,19 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             this.shell = shell;
         }
 
-        /// <summary>Job 4: a new case is created through the "new case" dialog.</summary>
+        /// <summary>Job 4: a new case is created through the "new case" dialog, then its fiscal years are fetched from the accounting.</summary>
         [Fact]
-        public void NewCaseDialogCreatesTheCaseAndEnds()
+        public void NewCaseDialogCreatesTheCaseAndFetchesItsFiscalYears()
         {
+            string irw = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
+            if (Directory.Exists(irw)) Directory.Delete(irw, true);
+            new Torderel.Stubs.IRW.IrwDatenbestand(irw).Wirtschaftsjahr("2013", new DateTime(2013, 1, 1), new DateTime(2013, 12, 31), 4);
             var item = shell.GetWorkItem<WorkItem>(Prefix + "FallNeuDlgWorkItem");
             shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.FallNeuDlgSettings"] = 1);
 
             IAsyncResult running = shell.Start(() => item.Run());
             Form dialog = shell.WaitForFormWith("FallNeuDlgSmartPart", running);
-            shell.OnUi(() =>
+            IAsyncResult ok = shell.Start(() =>
             {
                 Assert.True(ShellFixture.Find<CheckBox>(dialog, "chkNuko").Checked);
                 ShellFixture.Find<NumericUpDown>(dialog, "numBilanzjahr").Value = 2023;
@@ -37,6 +40,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 ShellFixture.Find<TextBox>(dialog, "txtKlient").Text = "Muster GmbH";
                 ShellFixture.Find<Button>(dialog, "btnOk").PerformClick();
             });
+            Form fetch = shell.WaitForFormWith("IrwDataGetDlgSmartPart", ok);
+            shell.OnUi(() =>
+            {
+                ShellFixture.Find<CheckedListBox>(fetch, "lstJahre").SetItemChecked(0, true);
+                ShellFixture.Find<Button>(fetch, "btnOk").PerformClick();
+            });
+            shell.Finish(ok);
 
             DataTable cases = Stored("Faelle");
             Assert.NotNull(cases);
@@ -44,6 +54,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(4711, created["Mandant"]);
             Assert.Equal(2023, created["Bilanzjahr"]);
             Assert.Equal("Muster GmbH", created["KlientName"]);
+            Assert.Single(Stored("Zeitraeume").Rows.Cast<DataRow>(), row => (int)row["DateFrom"] == 20130101 && (string)row["Bezeichnung"] == "WJ 2013");
             Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
         }
 

@@ -168,6 +168,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             }
         }
 
+        /// <summary>Writes the table as a Word document (replacing one of that name): the title, then the column names and the rows.</summary>
+        public static void WriteTable(string file, string title, DataTable table)
+        {
+            var rows = new List<object[]> { table.Columns.Cast<DataColumn>().Select(column => (object)(column.Ordinal == 0 ? string.Empty : column.ColumnName)).ToArray() };
+            rows.AddRange(table.Rows.Cast<DataRow>().Select(row => row.ItemArray.Select(cell => cell is DBNull ? null : cell).ToArray()));
+            using (WordprocessingDocument document = WordprocessingDocument.Create(file, WordprocessingDocumentType.Document))
+            {
+                document.AddMainDocumentPart().Document = new Document(new Body(Paragraph(title, true), TableOf(rows)));
+            }
+        }
+
         /// <summary>
         /// The table of a chapter: a heading row (empty, then "from - to" of each period), then a row a value: its name,
         /// then its value of each period (decimal; null where there is none). Ertragslage: the income statement

@@ -41,22 +41,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
     public class EinstellungsDatenAll : IEinstellungsDatenAll
     {
-        public dynamic TabeAusgeben { get; set; }
+        public EinstellungenAusgeben TabeAusgeben { get; set; }
 
-        public dynamic TabeAuswertungen { get; set; }
-    }
-
-    /// <summary>The output settings (tab "Ausgeben").</summary>
-    public class EinstellungenAusgeben
-    {
-        public string Pfadpdfdatei { get; set; }
-
-        public int StandardPDFProfil { get; set; }
-    }
-
-    /// <summary>The evaluation settings (tab "Auswertungen").</summary>
-    public class EinstellungenAuswertungen
-    {
-        public int Vorlagekopffuss { get; set; }
+        public EinstellungenAuswertungen TabeAuswertungen { get; set; }
     }
 }

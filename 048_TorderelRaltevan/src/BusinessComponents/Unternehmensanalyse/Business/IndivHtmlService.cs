@@ -31,7 +31,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             }
             Change(table =>
             {
-                string name = ((string)parsed.Vorlagenname).Trim();
+                string name = parsed.Vorlagenname.Trim();
                 short id = string.IsNullOrEmpty(name) ? (short)0 : NextId(table);
                 DataRow row = table.Rows.Find(id) ?? table.Rows.Add(id, name, "");
                 row["Einstellungen"] = settings;
@@ -77,7 +77,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         public bool ImportVorlage(string settings)
         {
             IndivSettings parsed = IndivSettings.Parse(settings);
-            if (parsed == null || string.IsNullOrWhiteSpace((string)parsed.Vorlagenname))
+            if (parsed == null || string.IsNullOrWhiteSpace(parsed.Vorlagenname))
             {
                 return false;
             }
@@ -136,7 +136,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             }
             var periods = new HashSet<string>(AnseCaseStore.Read().Tables["Zeitraeume"].Rows.Cast<DataRow>()
                 .Select(r => Key(r["DateFrom"], r["DateTo"], r["HiLoKey"])));
-            foreach (ISpaltenSettings column in (IEnumerable<ISpaltenSettings>)settings.Spaltensettings)
+            foreach (ISpaltenSettings column in settings.Spaltensettings)
             {
                 var needed = new List<string>();
                 if (column.TrendDurchsettings != null && column.TrendDurchsettings.Count > 0)
@@ -162,26 +162,60 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return true;
         }
 
+        /// <summary>
+        /// The percent basis of the column "number;" (with its basis now: "number;variable;text") chosen among the
+        /// positions of the income statement (variable: the position's number from 1): "variable(8) text(18)", empty
+        /// when none was chosen.
+        /// </summary>
         public string GetProzentBasisValue(string nummer)
         {
-            // Chosen in the evaluation program's own selection dialog, which is not part of this program.
-            throw new NotSupportedException();
+            string[] parts = (nummer ?? string.Empty).Split(';');
+            int now = parts.Length > 1 && int.TryParse(parts[1], out int variable) ? variable - 1 : -1;
+            List<string> positions = ErfolgZeitvergleichBusinessDataService.Positions.Select(position => position.Text).ToList();
+            int chosen = InternalShares.AuswahlDialog.Choose("Prozentbasis der Spalte " + parts[0], positions, now);
+            return chosen < 0 ? string.Empty : (chosen + 1).ToString("D8", CultureInfo.InvariantCulture) + " " + Fixed(positions[chosen], 18);
         }
 
+        /// <summary>
+        /// The client of a column chosen among the clients of the case store (client data id: the client's number,
+        /// no adviser): "id(8) adviser(8) client(8) name(30)", empty when none was chosen.
+        /// </summary>
         public string GetMandantValue(string mandantenTransferInfo)
         {
-            // Chosen in the client selection of the office's client data, which is not part of this program.
-            throw new NotSupportedException();
+            List<DataRow> clients = AnseCaseStore.Read().Tables["Faelle"].Rows.Cast<DataRow>()
+                .GroupBy(row => (int)row["Mandant"]).Select(group => group.First()).OrderBy(row => (int)row["Mandant"]).ToList();
+            int chosen = InternalShares.AuswahlDialog.Choose("Mandant", clients.Select(row => row["Mandant"] + " " + row["KlientName"]));
+            if (chosen < 0)
+            {
+                return string.Empty;
+            }
+            int mandant = (int)clients[chosen]["Mandant"];
+            return string.Join(" ", mandant.ToString("D8", CultureInfo.InvariantCulture), 0.ToString("D8", CultureInfo.InvariantCulture),
+                mandant.ToString("D8", CultureInfo.InvariantCulture), Fixed(clients[chosen]["KlientName"] as string, 30));
         }
 
+        /// <summary>The client's newest case (its number), 0 when the case store has none of the client.</summary>
         public int GetBmIdFromBeraterMandant(int berater, int mandant)
         {
-            throw new NotSupportedException();
+            return AnseCaseStore.Read().Tables["Faelle"].Rows.Cast<DataRow>().Where(row => (int)row["Mandant"] == mandant)
+                .OrderByDescending(row => (int)row["Bilanzjahr"]).Select(row => (int)row["Fallnummer"]).FirstOrDefault();
         }
 
+        /// <summary>Deletes the case's own settings (its columns and the periods they refer to); the templates stay.</summary>
         public void RefSysDelete()
         {
-            throw new NotSupportedException();
+            Change(table =>
+            {
+                DataRow row = table.Rows.Find((short)0);
+                row?.Delete();
+                return row != null;
+            });
+        }
+
+        private static string Fixed(string text, int length)
+        {
+            text = text ?? string.Empty;
+            return text.Length > length ? text.Substring(0, length) : text.PadRight(length);
         }
 
         private static string Key(object from, object to, object hiLoKey)
@@ -235,29 +269,28 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         {
             private string startUp = "";
 
-            public dynamic Spaltensettings { get; set; } = new List<ISpaltenSettings>();
-            public dynamic Vorlagenname { get; set; } = "";
-            public dynamic T0Jahr { get; set; } = 0;
-            public dynamic NewT0Jahr { get; set; } = 0;
-            public dynamic FallId { get; set; } = 0;
-            public dynamic BmId { get; set; } = 0;
-            public dynamic VorschauNecassery { get; set; } = false;
+            public IList<ISpaltenSettings> Spaltensettings { get; set; } = new List<ISpaltenSettings>();
+            public string Vorlagenname { get; set; } = "";
+            public int T0Jahr { get; set; }
+            public int NewT0Jahr { get; set; }
+            public int FallId { get; set; }
+            public int BmId { get; set; }
+            public bool VorschauNecassery { get; set; }
 
             /// <summary>Changed since loaded: its columns differ from the loaded ones.</summary>
-            public dynamic HasChanged(params dynamic[] args)
+            public bool HasChanged()
             {
                 return !string.Equals(ColumnsString(), startUp, StringComparison.Ordinal);
             }
 
-            public dynamic CloneStartUpData(params dynamic[] args)
+            public string CloneStartUpData()
             {
                 return startUp;
             }
 
-            public dynamic CopyStartUpData(params dynamic[] args)
+            public void CopyStartUpData(string startUpData)
             {
-                startUp = args.Length > 0 ? (string)args[0] ?? "" : "";
-                return null;
+                startUp = startUpData ?? "";
             }
 
             public IndivSettings StartUp()
@@ -327,7 +360,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
             private string ColumnsString()
             {
-                return string.Join(";", ((IEnumerable<ISpaltenSettings>)Spaltensettings).Select(s =>
+                return string.Join(";", Spaltensettings.Select(s =>
                     string.Join(",", (object)s.Berater, s.Mandant, s.Vergleichsart, s.DatumVonActual, s.DatumBisActual, s.HiLoKeyActual,
                         s.DatumVonVergleich, s.DatumBisVergleich, s.HiLoKeyVergleich, s.ProzentVariable)
                     + "," + string.Join("@", s.TrendDurchsettings.Select(t => t.DateFrom + "|" + t.DateTo + "|" + t.HiLoKey))));
@@ -342,30 +375,30 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         /// <summary>One column: its client (Berater, Mandant), kind of comparison (0 none, 1 actual, 2 compared, 3/4 trend), periods and percent basis.</summary>
         private sealed class SpaltenSettings : ISpaltenSettings
         {
-            public dynamic Vergleichsart { get; set; } = 0;
-            public dynamic DatumVonActual { get; set; } = 0;
-            public dynamic DatumVonVergleich { get; set; } = 0;
-            public dynamic Spaltennummer { get; set; } = 0;
-            public dynamic ZmsdId { get; set; } = 0;
-            public dynamic HiLoKeyActual { get; set; } = 0;
-            public dynamic DatumBisActual { get; set; } = 0;
-            public dynamic HiLoKeyVergleich { get; set; } = 0;
-            public dynamic DatumBisVergleich { get; set; } = 0;
-            public dynamic ProzentVariable { get; set; } = 0;
-            public dynamic Berater { get; set; } = 0;
-            public dynamic Mandant { get; set; } = 0;
-            public dynamic ProzentVariableText { get; set; } = "";
-            public dynamic MandantenTransferInfo { get; set; } = "";
-            public dynamic MandantName { get; set; } = "";
-            public dynamic MandantTyp { get; set; } = 0;
-            public dynamic BmId { get; set; } = 0;
-            public dynamic PeriodChooseInfo { get; set; } = "";
-            public dynamic TrendDurchId { get; set; } = 0;
-            public dynamic PropertyGreen { get; set; } = 0;
+            public int Vergleichsart { get; set; }
+            public int DatumVonActual { get; set; }
+            public int DatumVonVergleich { get; set; }
+            public int Spaltennummer { get; set; }
+            public int ZmsdId { get; set; }
+            public int HiLoKeyActual { get; set; }
+            public int DatumBisActual { get; set; }
+            public int HiLoKeyVergleich { get; set; }
+            public int DatumBisVergleich { get; set; }
+            public int ProzentVariable { get; set; }
+            public int Berater { get; set; }
+            public int Mandant { get; set; }
+            public string ProzentVariableText { get; set; } = "";
+            public string MandantenTransferInfo { get; set; } = "";
+            public string MandantName { get; set; } = "";
+            public string MandantTyp { get; set; } = "";
+            public int BmId { get; set; }
+            public int PeriodChooseInfo { get; set; }
+            public int TrendDurchId { get; set; }
+            public IndivPropertyGreen PropertyGreen { get; set; }
             public IList<ITrendDurchPeriodInfo> TrendDurchsettings { get; set; } = new List<ITrendDurchPeriodInfo>();
 
             /// <summary>"" when the column names the periods its kind of comparison needs, else the text key of what is missing.</summary>
-            public dynamic SpalteOk(params dynamic[] args)
+            public string SpalteOk()
             {
                 int art = Vergleichsart;
                 bool complete = art <= 0

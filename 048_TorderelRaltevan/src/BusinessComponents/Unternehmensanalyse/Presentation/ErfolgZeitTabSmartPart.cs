@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Torderel.Framework.ActionModel;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
@@ -15,7 +16,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
     /// "...ErfolgZeitvergleichAktuelleTabenNummer"; none or unknown: the first tab) from the comparison's data
     /// ("...ErfolgZeitvergleichData") in the grid "grdWerte" (number format of "...ErfolgZeitvergleichGridDesignData"),
     /// the tab's title in "lblTitel". The links "lnkTab&lt;number&gt;" to the other tabs (and "lnkAnsicht" to the same
-    /// tab in the other view) fire "...ErfolgZeitvergleichLinkClicked" to the managing work item.
+    /// tab in the other view) fire "...ErfolgZeitvergleichLinkClicked" to the managing work item, "lnkKontenaufspaltung"
+    /// fires "...ErfolgZeitvergleichKontenaufspaltung" for the selected value ("period;line;midiAs": the indexes in
+    /// the values' table). The buttons put the tab out through its work item's actions (print, Word, PDF, document
+    /// management), enabled as their status says.
     /// </summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.ErfolgZeitTabSmartPart")]
     public class ErfolgZeitTabSmartPart : UserControl
@@ -24,6 +28,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         private readonly Label lblTitel;
         private readonly DataGridView grdWerte;
         private readonly FlowLayoutPanel pnlLinks;
+        private readonly FlowLayoutPanel pnlAusgabe;
+        private static readonly string[,] Outputs =
+        {
+            { "btnDrucken", "Drucken", "Torderel.Raltevan.Common.Drucken" },
+            { "btnWord", "Word", "Torderel.Raltevan.Common.Weitergeben" },
+            { "btnPdf", "PDF", "Torderel.Raltevan.Common.Exportieren" },
+            { "btnDokumentenverwaltung", "Dokumentenverwaltung", "Torderel.Raltevan.Common.Dokumentenverwaltung" },
+        };
 
         public ErfolgZeitTabSmartPart()
         {
@@ -33,6 +45,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             Height = 400;
             lblTitel = new Label { Name = "lblTitel", Dock = DockStyle.Top, Height = 24 };
             pnlLinks = new FlowLayoutPanel { Name = "pnlLinks", Dock = DockStyle.Bottom, Height = 28 };
+            pnlAusgabe = new FlowLayoutPanel { Name = "pnlAusgabe", Dock = DockStyle.Top, Height = 32 };
             grdWerte = new DataGridView
             {
                 Name = "grdWerte",
@@ -45,6 +58,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             };
             Controls.Add(grdWerte);
             Controls.Add(pnlLinks);
+            Controls.Add(pnlAusgabe);
             Controls.Add(lblTitel);
         }
 
@@ -88,6 +102,44 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
                 AddLink("lnkTab" + other.Nummer, other.Titel, other.Nummer, individuell);
             }
             AddLink("lnkAnsicht", individuell ? "Standardansicht" : "Kontenansicht", tab.Nummer, !individuell);
+            var breakdown = new LinkLabel { Name = "lnkKontenaufspaltung", Text = "Kontenaufspaltung", AutoSize = true };
+            breakdown.LinkClicked += (s, e) => Kontenaufspaltung(data.Tabellen.Tables[0], individuell);
+            pnlLinks.Controls.Add(breakdown);
+
+            IActionManager actions = workItem.Services.Get<IActionManager>();
+            pnlAusgabe.Controls.Clear();
+            for (int i = 0; i < Outputs.GetLength(0); i++)
+            {
+                string action = Outputs[i, 2];
+                IAction output = actions?.GetAction(action);
+                output?.QueryStatus();
+                var button = new Button { Name = Outputs[i, 0], Text = Outputs[i, 1], AutoSize = true, Enabled = output?.Status?.Executable == true };
+                button.Click += (s, e) =>
+                {
+                    // several tabs may be open: this tab's work item answers the outputs
+                    actions.UpdateActionTargetRoutes(workItem);
+                    actions.UpdateActionStatusRoutes(workItem);
+                    actions.GetAction(action)?.Execute();
+                };
+                pnlAusgabe.Controls.Add(button);
+            }
+        }
+
+        /// <summary>The selected value's period and line (their indexes in the values' table) to the managing work item.</summary>
+        private void Kontenaufspaltung(DataTable values, bool individuell)
+        {
+            DataGridViewCell cell = grdWerte.CurrentCell;
+            int period = cell == null ? -1 : values.Columns.IndexOf(grdWerte.Columns[cell.ColumnIndex].DataPropertyName) - 1;
+            string line = cell == null ? null : grdWerte.Rows[cell.RowIndex].Cells[0].Value as string;
+            int row = values.Rows.IndexOf(values.Rows.Cast<DataRow>().FirstOrDefault(value => (string)value[0] == line));
+            if (period < 0 || row < 0)
+            {
+                return;
+            }
+
+            Torderel.Framework.WorkItemModel.WorkItem manager = workItem?.Parent;
+            manager?.EventTopics[Prefix + "ErfolgZeitvergleichKontenaufspaltung"]?.Fire(this,
+                new DataEventArgs<string>(period + ";" + row + ";" + (individuell ? 0 : 1)), manager, PublicationScope.WorkItem);
         }
 
         private void AddLink(string name, string text, int tab, bool individuell)

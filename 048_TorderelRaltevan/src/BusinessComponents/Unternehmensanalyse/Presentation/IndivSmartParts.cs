@@ -29,6 +29,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             grid.Columns.Add("Vergleichsart", "Vergleichsart");
             grid.Columns.Add("Zeitraum", "Zeitraum");
             grid.Columns.Add("Vergleich", "Vergleichszeitraum");
+            grid.Columns.Add("Mandant", "Mandant");
+            grid.Columns.Add("Prozentbasis", "Prozentbasis");
             return grid;
         }
 
@@ -39,17 +41,23 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             {
                 return;
             }
-            foreach (ISpaltenSettings column in (IEnumerable<ISpaltenSettings>)settings.Spaltensettings)
+            foreach (ISpaltenSettings column in settings.Spaltensettings)
             {
-                grid.Rows.Add((object)column.Spaltennummer, column.Vergleichsart, column.DatumVonActual + "-" + column.DatumBisActual, column.DatumVonVergleich + "-" + column.DatumBisVergleich);
+                grid.Rows.Add(column.Spaltennummer, column.Vergleichsart, column.DatumVonActual + "-" + column.DatumBisActual, column.DatumVonVergleich + "-" + column.DatumBisVergleich,
+                    column.MandantName, column.ProzentVariableText);
             }
         }
     }
 
-    /// <summary>The individual analysis: its columns (State "...AnseIndivHtmlSettings"), the template windows and OK.</summary>
+    /// <summary>
+    /// The individual analysis: its columns (State "...AnseIndivHtmlSettings"), the selected column's periods, percent
+    /// basis and client (each handed to its action), the template windows and OK; Ctrl+Shift+Delete deletes the
+    /// reference system.
+    /// </summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.IndivHtmlSmartPart")]
     public class IndivHtmlSmartPart : IndivSmartPartBase
     {
+        private const string Actions = "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.";
         private readonly DataGridView grdSpalten;
 
         public IndivHtmlSmartPart()
@@ -58,7 +66,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             Width = 560;
             Height = 320;
             grdSpalten = ColumnGrid("grdSpalten");
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34 };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 68 };
+            buttons.Controls.Add(ColumnButton("btnZeitraeume", "Zeiträume...", Actions + "ParamsForIndivZrAuswahl"));
+            buttons.Controls.Add(ColumnButton("btnProzentbasis", "Prozentbasis...", Actions + "ParamsForProzentbasisAuswahl"));
+            buttons.Controls.Add(ColumnButton("btnMandant", "Mandant...", Actions + "ParamsForMandantenAuswahl"));
             buttons.Controls.Add(Button("btnVorlageOpen", "Vorlage öffnen...", "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.IndivAuswVorlageOpenDlg"));
             buttons.Controls.Add(Button("btnVorlageSave", "Als Vorlage speichern...", "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.IndivAuswVorlageSaveDlg"));
             buttons.Controls.Add(Button("btnVorlageVerwalt", "Vorlagen verwalten...", "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.IndivAuswVorlageVerwaltDlg"));
@@ -75,6 +86,33 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             var button = new Button { Name = name, Text = text, AutoSize = true };
             button.Click += (s, e) => Execute(action);
             return button;
+        }
+
+        /// <summary>A button handing the selected column to the action, then showing the columns as they are now.</summary>
+        private Button ColumnButton(string name, string text, string action)
+        {
+            var button = new Button { Name = name, Text = text, AutoSize = true };
+            button.Click += (s, e) =>
+            {
+                var settings = WorkItem?.State["Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.AnseIndivHtmlSettings"] as IIndivSettings;
+                int row = grdSpalten.CurrentCell?.RowIndex ?? -1;
+                if (settings?.Spaltensettings != null && row >= 0 && row < settings.Spaltensettings.Count)
+                {
+                    Execute(action, settings.Spaltensettings[row]);
+                    ShowColumns(grdSpalten, settings);
+                }
+            };
+            return button;
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == (Keys.Control | Keys.Shift | Keys.Delete))
+            {
+                Execute(Actions + "IndivAuswSpecialKeyHack");
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -165,7 +203,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         {
             base.OnLoad(e);
             settings = WorkItem?.State["Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.AnseIndivVorschauHtmlSettings"] as IIndivSettings;
-            lblVorlage.Text = settings == null ? "" : (string)settings.Vorlagenname;
+            lblVorlage.Text = settings == null ? "" : settings.Vorlagenname;
             ShowColumns(grdSpalten, settings);
         }
     }

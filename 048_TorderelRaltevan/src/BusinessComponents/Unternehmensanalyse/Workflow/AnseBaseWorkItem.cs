@@ -507,6 +507,86 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
             }
         } //PurePdfErzeugung()
 
+        /// <summary>
+        /// Makes the PDF of the Word document through the PDF server with the analysis' profile <paramref name="pdfsetting"/>;
+        /// <paramref name="prepare"/> (when given) runs once the profile is checked, before the document is printed to PDF
+        /// (e.g. to write the document). Returns 0, or the error: 52 the profile id is unknown, 51 it has no parameter
+        /// set, 53 the target name is empty, 54 the PDF failed; -1 its security settings are incomplete (never shown).
+        /// </summary>
+        public static int PdfErzeugung(int pdfsetting, string docxFilename, string dotxVorlageFilename, string pdffilename, Action prepare)
+        {
+            int errornumber = 0;
+
+            PDFParamManager oPDFParamManager = null;
+
+            try
+            {
+                // The PDF server's class (CLSID D5DE5B5B-9595-47D8-8085-F9E3D1F1A732) is created through its interop
+                // class, as in FragenkatalogWorkItem; Mono has no unmanaged activation by CLSID.
+                oPDFParamManager = new PDFParamManager();
+                oPDFParamManager.Init("W0000002", string.Empty);
+
+                PDFParamset oPDFParam = null;
+
+                if (oPDFParamManager.GetParamDisplayFromID(pdfsetting) is PDFParamDisplay oPDFParamDisplay)
+                {
+                    object paramset = oPDFParamDisplay.GetParamSet();
+
+                    // The parameter set is fetched twice. The object passed to SetParamSet is the
+                    // first one, while the later PDF creation uses the cast second one.
+                    oPDFParam = oPDFParamDisplay.GetParamSet() as PDFParamset;
+                    if (oPDFParam != null)
+                    {
+                        if (((IPDFSecuritySettings)oPDFParam.SecuritySettings).CompleteSecuritySettings() != 0)
+                        {
+                            errornumber = -1;
+                        }
+                        else
+                        {
+                            oPDFParamManager.SetParamSet(paramset);
+                        }
+                    }
+                    else
+                    {
+                        errornumber = 51;
+                    }
+                }
+                else
+                {
+                    errornumber = 52;
+                }
+
+                if (errornumber == 0)
+                {
+                    if (string.IsNullOrEmpty(pdffilename) || string.IsNullOrWhiteSpace(pdffilename))
+                    {
+                        errornumber = 53;
+                    }
+                }
+
+                if (errornumber == 0)
+                {
+                    prepare?.Invoke();
+                    PurePdfErzeugung(oPDFParam, docxFilename, dotxVorlageFilename, pdffilename);
+                }
+            }
+            catch (Exception)
+            {
+                errornumber = 54;
+            }
+            finally
+            {
+                if (oPDFParamManager != null && System.Runtime.InteropServices.Marshal.IsComObject(oPDFParamManager))
+                {
+                    // A COM manager is released in finally even when initialising it failed part way;
+                    // a managed server object has no COM reference to release.
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oPDFParamManager);
+                }
+            }
+
+            return errornumber;
+        }
+
         public static void AfterPdfCleanupFiles(bool isDms, string pdffilename)
         {
             try
@@ -537,6 +617,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 
         public int DmsAufruf(string pdfDefaultPath)
 		{
+			return DmsAufruf(ActionManager, pdfDefaultPath);
+		}
+
+		/// <summary>Hands the PDF to the document management through the action manager's action (see above).</summary>
+		public static int DmsAufruf(IActionManager actionManager, string pdfDefaultPath)
+		{
 			// der Rückgabewert vom DMS aus AnseAllgemein
 			// konkret:
 			// -1 => User hat "Abbruch" gedrückt
@@ -548,13 +634,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 
 			ActionParameter actionData = null;
 
-			var action = ActionManager.GetAction("Torderel.Raltevan.ApplicationComponents.Anse.AnseAllgemeinDmsStart");
+			var action = actionManager.GetAction("Torderel.Raltevan.ApplicationComponents.Anse.AnseAllgemeinDmsStart");
             if (action != null)
             {
                 try
                 {
                     IList<string> actionDataValues = new List<string>() { pdfDefaultPath };
-                    actionData = ActionManager.AddNewActionParameter("Torderel.Raltevan.ApplicationComponents.Anse.AnseAllgemeinDmsStart", null, null, actionDataValues);
+                    actionData = actionManager.AddNewActionParameter("Torderel.Raltevan.ApplicationComponents.Anse.AnseAllgemeinDmsStart", null, null, actionDataValues);
 
                     action.Execute();
 
@@ -579,7 +665,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                     // The parameter is always removed, so a later call cannot read a stale result.
                     if (actionData != null)
                     {
-                        ActionManager.RemoveActionParameter(actionData);
+                        actionManager.RemoveActionParameter(actionData);
                     }
                 }
             }

@@ -1405,70 +1405,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
         private int PdfCreation(int selectionindex, bool useKopFussZeile, string kopfFussValues, int pdfsetting, string docxFilename, string dotxVorlageFilename, string pdffilename, string waitDlgStatustext)
         {
             IRaltevanWaitDlgInOwnThread raltevanWaitdlg = null;
-            int errornumber = KeinFehler;
-
-            TORDEREL.PDFIntegration.Interop.PDFDirectorBase.PDFParamManager oPDFParamManager = null;
-
             try
             {
-                // The PDF server's class (CLSID D5DE5B5B-9595-47D8-8085-F9E3D1F1A732) is created through its interop
-                // class, as in FragenkatalogWorkItem; Mono has no unmanaged activation by CLSID.
-                oPDFParamManager = new TORDEREL.PDFIntegration.Interop.PDFDirectorBase.PDFParamManager();
-                oPDFParamManager.Init("W0000002", string.Empty);
-
-                TORDEREL.PDFIntegration.Interop.PDFDirectorBase.PDFParamset oPDFParam = null;
-
-                // PDF errors: 52 means the profile id is unknown, 51 means there is no parameter
-                // set, and 53 means the target name is empty. -1 means the security settings are
-                // incomplete, and it is never shown by the caller.
-                if (oPDFParamManager.GetParamDisplayFromID(pdfsetting) is TORDEREL.PDFIntegration.Interop.PDFDirectorBase.PDFParamDisplay oPDFParamDisplay)
-                {
-                    object paramset = oPDFParamDisplay.GetParamSet();
-
-                    // The parameter set is fetched twice. The object passed to SetParamSet is the
-                    // first one, while the later PDF creation uses the cast second one.
-                    oPDFParam = oPDFParamDisplay.GetParamSet() as TORDEREL.PDFIntegration.Interop.PDFDirectorBase.PDFParamset;
-                    if (oPDFParam != null)
-                    {
-                        if (((TORDEREL.PDFIntegration.Interop.PDFDirectorBase.IPDFSecuritySettings)oPDFParam.SecuritySettings).CompleteSecuritySettings() != 0)
-                        {
-                            errornumber = -1;
-                        }
-                        else
-                        {
-                            oPDFParamManager.SetParamSet(paramset);
-                        }
-                    }
-                    else
-                    {
-                        errornumber = 51;
-                    }
-                }
-                else
-                {
-                    errornumber = 52;
-                }
-
-                if (errornumber == KeinFehler)
-                {
-                    if (string.IsNullOrEmpty(pdffilename) || string.IsNullOrWhiteSpace(pdffilename))
-                    {
-                        errornumber = 53;
-                    }
-                }
-
-                if (errornumber == KeinFehler)
+                return AnseBaseWorkItem.PdfErzeugung(pdfsetting, docxFilename, dotxVorlageFilename, pdffilename, () =>
                 {
                     raltevanWaitdlg = this.ShowWaitDlg(waitDlgStatustext);
                     // Its result is ignored here, so a missing Word subscriber does not stop the
                     // PDF step.
                     this.WordDocumentCreation(selectionindex, docxFilename, useKopFussZeile, kopfFussValues, dotxVorlageFilename);
-                    AnseBaseWorkItem.PurePdfErzeugung(oPDFParam, docxFilename, dotxVorlageFilename, pdffilename);
-                }
-            }
-            catch (Exception)
-            {
-                errornumber = 54;
+                });
             }
             finally
             {
@@ -1476,16 +1421,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                 {
                     raltevanWaitdlg.Close();
                 }
-
-                if (oPDFParamManager != null && Marshal.IsComObject(oPDFParamManager))
-                {
-                    // A COM manager is released in finally even when initialising it failed part way;
-                    // a managed server object has no COM reference to release.
-                    Marshal.ReleaseComObject(oPDFParamManager);
-                }
             }
-
-            return errornumber;
         }
 
         /// <summary>

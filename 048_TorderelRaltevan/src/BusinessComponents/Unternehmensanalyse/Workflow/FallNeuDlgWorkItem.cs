@@ -167,6 +167,17 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
         }
 
         /// <summary>
+        /// The new case's accounting data: its fiscal years are fetched through the "fetch data" dialog of the accounting
+        /// (IrwDataGetDlgWorkItem), shown after this dialog.
+        /// </summary>
+        [ActionTarget("Torderel.Raltevan.ApplicationComponents.Anse.GetIrwDataAtFallNeuDlg")]
+        public void GetIrwDataAtFallNeuDlg()
+        {
+            // beside this dialog's work item, which ends when its dialog closes
+            WorkItemManager.GetWorkItem(Parent ?? this, "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.IrwDataGetDlgWorkItem")?.Run();
+        }
+
+        /// <summary>
         /// Shows the errors passed as an IList&lt;int&gt; action parameter: one id gives a single
         /// message, several ids a message list, an empty list nothing.
         /// </summary>

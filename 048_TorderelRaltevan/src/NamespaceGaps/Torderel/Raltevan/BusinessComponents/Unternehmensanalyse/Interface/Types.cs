@@ -294,18 +294,23 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
   {
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Data.DataSet> GetYearMonthSplittet(bool nurGanzeJahre, int zmsdId);
   }
+  /// <summary>
+  /// The individual analysis' settings: its columns, the T0 year, the template's name and id (0: the case's own
+  /// settings), the client (BmId) and whether a template's preview is needed; changed against the data it was loaded
+  /// with (CloneStartUpData hands that data to another settings object's CopyStartUpData).
+  /// </summary>
   public interface IIndivSettings
   {
-    dynamic Spaltensettings { get; set; }
-    dynamic Vorlagenname { get; set; }
-    dynamic T0Jahr { get; set; }
-    dynamic HasChanged(params dynamic[] args);
-    dynamic NewT0Jahr { get; set; }
-    dynamic FallId { get; set; }
-    dynamic BmId { get; set; }
-    dynamic CopyStartUpData(params dynamic[] args);
-    dynamic CloneStartUpData(params dynamic[] args);
-    dynamic VorschauNecassery { get; set; }
+    System.Collections.Generic.IList<ISpaltenSettings> Spaltensettings { get; set; }
+    string Vorlagenname { get; set; }
+    int T0Jahr { get; set; }
+    bool HasChanged();
+    int NewT0Jahr { get; set; }
+    int FallId { get; set; }
+    int BmId { get; set; }
+    void CopyStartUpData(string startUpData);
+    string CloneStartUpData();
+    bool VorschauNecassery { get; set; }
   }
   /// <summary>The BWA master data of the client's accounting (IRW).</summary>
   public interface IIrwBwaService
@@ -343,29 +348,34 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<IOfficeDlgTempParams> GetOfficeDlgEinstellungen();
     void ResultsToWin(IOfficeDlgTempParams tempParams);
   }
+  /// <summary>
+  /// A column of the individual analysis: its client (ZmsdId, Berater, Mandant, name, type, BmId), kind of comparison
+  /// (0 none, 1 actual, 2 compared, 3/4 trend), periods (yyyyMMdd, HiLoKey), percent basis (variable and its text),
+  /// own periods (trend or average) and marks; SpalteOk is "" when complete, else the text key of what is missing.
+  /// </summary>
   public interface ISpaltenSettings
   {
-    dynamic Vergleichsart { get; set; }
-    dynamic SpalteOk(params dynamic[] args);
-    dynamic DatumVonActual { get; set; }
-    dynamic DatumVonVergleich { get; set; }
-    dynamic Spaltennummer { get; set; }
-    dynamic ZmsdId { get; set; }
-    dynamic HiLoKeyActual { get; set; }
-    dynamic DatumBisActual { get; set; }
-    dynamic HiLoKeyVergleich { get; set; }
-    dynamic DatumBisVergleich { get; set; }
-    dynamic ProzentVariable { get; set; }
-    dynamic Berater { get; set; }
-    dynamic Mandant { get; set; }
-    dynamic ProzentVariableText { get; set; }
-    dynamic MandantenTransferInfo { get; set; }
-    dynamic MandantName { get; set; }
-    dynamic MandantTyp { get; set; }
-    dynamic BmId { get; set; }
-    dynamic PeriodChooseInfo { get; set; }
-    dynamic TrendDurchId { get; set; }
-    dynamic PropertyGreen { get; set; }
+    int Vergleichsart { get; set; }
+    string SpalteOk();
+    int DatumVonActual { get; set; }
+    int DatumVonVergleich { get; set; }
+    int Spaltennummer { get; set; }
+    int ZmsdId { get; set; }
+    int HiLoKeyActual { get; set; }
+    int DatumBisActual { get; set; }
+    int HiLoKeyVergleich { get; set; }
+    int DatumBisVergleich { get; set; }
+    int ProzentVariable { get; set; }
+    int Berater { get; set; }
+    int Mandant { get; set; }
+    string ProzentVariableText { get; set; }
+    string MandantenTransferInfo { get; set; }
+    string MandantName { get; set; }
+    string MandantTyp { get; set; }
+    int BmId { get; set; }
+    int PeriodChooseInfo { get; set; }
+    int TrendDurchId { get; set; }
+    IndivPropertyGreen PropertyGreen { get; set; }
     System.Collections.Generic.IList<ITrendDurchPeriodInfo> TrendDurchsettings { get; set; }
   }
   /// <summary>The standard reports of an evaluation kind (table 0: name, chosen (1|0), number; table 1: add a manual document) and their output.</summary>

@@ -70,10 +70,16 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     Branchenbr_Var_Mitarbeiter_checkbox_auswahl = 5,
     Branchenbr_Variablen_tablename = 2
   }
+  /// <summary>The charts (by index) of the package manager's report item (its ReportId: the evaluation's number as text).</summary>
   public class ChartEventArgs : System.EventArgs
   {
-    public dynamic Charts { get; set; }
-    public dynamic ReportItem { get; set; }
+    public System.Collections.Generic.IDictionary<int, Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings> Charts { get; set; }
+    public IChartReportItem ReportItem { get; set; }
+  }
+  /// <summary>A report of the package manager, by its id.</summary>
+  public interface IChartReportItem
+  {
+    string ReportId { get; }
   }
   public enum Checkradios
   {
@@ -208,12 +214,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     int AuswerteNummer { get; set; }
     int GrafikIndex { get; set; }
   }
+  /// <summary>A column's marks, combined as flags.</summary>
+  [System.Flags]
   public enum IndivPropertyGreen
   {
-    OneZeileBWVergleich,
-    OneZeileETBasis,
-    WithCopyZahl,
-    WithZeile
+    OneZeileBWVergleich = 1,
+    OneZeileETBasis = 2,
+    WithCopyZahl = 4,
+    WithZeile = 8
   }
   /// <summary>The use the IRW data dialog is called for (the first appearance value; the plain dialog's default is 1).</summary>
   public enum IrwDataGenutzteEinstellungenEnumeration
