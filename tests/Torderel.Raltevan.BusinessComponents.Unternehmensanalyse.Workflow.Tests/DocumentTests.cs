@@ -242,6 +242,85 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.True(service.DeleteVorlage(template[0].ToString()));
         }
 
+        /// <summary>
+        /// Job 3: the selected column of the individual analysis takes its client, percent basis and own periods from the
+        /// view's buttons (each chosen in its window); OK keeps them.
+        /// </summary>
+        [Fact]
+        public void IndividualAnalysisColumnTakesClientPercentBasisAndPeriodsFromItsButtons()
+        {
+            IIndivHtmlService service = shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
+            service.SaveSettings("2069, |;;;|0,0,1,0,0,0,0,0,0,0,-1;");
+            shell.OnUi(() => shell.Root.Services.Get<IFallNeuDataService>()).ResultsToWin(2069, 4769, 0, "Vergleich GmbH");
+            shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>()).CreatePeriodInWinPart(20690101, 20691231, 101, 0, "GJ 2069", 0);
+            try
+            {
+                var item = shell.GetWorkItem<WorkItem>(Prefix + "IndivHtmlWorkItem");
+                IAsyncResult running = shell.Start(() => item.Run());
+                Form analysis = shell.WaitForFormWith("grdSpalten", running);
+                DataGridView columns = ShellFixture.Find<DataGridView>(analysis, "grdSpalten");
+                shell.OnUi(() => columns.CurrentCell = columns.Rows[0].Cells[0]);
+
+                Choose(analysis, "btnMandant", "4769 Vergleich GmbH");
+                Choose(analysis, "btnProzentbasis", "Umsatzerlöse");
+                IAsyncResult choosing = shell.Start(() => ShellFixture.Find<Button>(analysis, "btnZeitraeume").PerformClick());
+                Form months = shell.WaitForFormWith("lstMonate", choosing);
+                shell.OnUi(() =>
+                {
+                    CheckedListBox list = ShellFixture.Find<CheckedListBox>(months, "lstMonate");
+                    list.SetItemChecked(list.Items.IndexOf("01/2069 GJ 2069"), true);
+                    ShellFixture.Find<Button>(months, "btnOk").PerformClick();
+                });
+                shell.Finish(choosing);
+                Assert.Equal(new object[] { "Vergleich GmbH", "Umsatzerlöse" }, shell.OnUi(() => new[] { columns.Rows[0].Cells["Mandant"].Value, columns.Rows[0].Cells["Prozentbasis"].Value }));
+                shell.OnUi(() => ShellFixture.Find<Button>(analysis, "btnOk").PerformClick());
+
+                ISpaltenSettings kept = Assert.Single(service.GetDbEinstellungen().Value.Spaltensettings);
+                Assert.Equal(4769, kept.Mandant);
+                Assert.Equal(1, kept.ProzentVariable);
+                Assert.Equal("20690101-20690131", Assert.Single(kept.TrendDurchsettings).DateFrom + "-" + kept.TrendDurchsettings[0].DateTo);
+                Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
+            }
+            finally
+            {
+                AnseCaseStoreRemove(20690101);
+                AnseCaseStore.Change(data => { data.Tables["Faelle"].Select("Mandant = 4769").ToList().ForEach(row => row.Delete()); return true; });
+            }
+        }
+
+        /// <summary>The individual analysis' special key deletes the reference system (the case's own columns) once Yes is answered.</summary>
+        [Fact]
+        public void SpecialKeyDeletesTheCasesColumnsOnYes()
+        {
+            IIndivHtmlService service = shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
+            service.SaveSettings("2069, |;;;|0,0,1,0,0,0,0,0,0,0,-1;0,0,2,0,0,0,0,0,0,0,-1;");
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "IndivHtmlWorkItem");
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form analysis = shell.WaitForFormWith("grdSpalten", running);
+
+            IAsyncResult pressing = shell.Start(() => typeof(Control).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(analysis.Controls.Find("IndivHtmlSmartPart", true).OfType<InternalShares.IndivHtmlSmartPart>().Single(), new object[] { new Message(), Keys.Control | Keys.Shift | Keys.Delete }));
+            Form question = shell.WaitForNewForm(pressing, analysis);
+            shell.OnUi(() => MessageTests.AllControls(question).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
+            shell.Finish(pressing);
+
+            Assert.Equal(0, Assert.Single(service.GetDbEinstellungen().Value.Spaltensettings).Vergleichsart);
+            shell.OnUi(() => analysis.Close());
+        }
+
+        /// <summary>Clicks the individual analysis' button and chooses the line in the window it opens.</summary>
+        private void Choose(Form analysis, string button, string line)
+        {
+            IAsyncResult choosing = shell.Start(() => ShellFixture.Find<Button>(analysis, button).PerformClick());
+            Form choice = shell.WaitForFormWith("lstEintraege", choosing);
+            shell.OnUi(() =>
+            {
+                ShellFixture.Find<ListBox>(choice, "lstEintraege").SelectedItem = line;
+                ShellFixture.Find<Button>(choice, "btnOk").PerformClick();
+            });
+            shell.Finish(choosing);
+        }
+
         /// <summary>Writes an industry data archive branchen.dat encrypted with the password.</summary>
         private static string IndustryData(string password)
         {

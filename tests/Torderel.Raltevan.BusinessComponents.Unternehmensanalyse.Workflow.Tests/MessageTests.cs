@@ -38,7 +38,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal("Dokumente löschen?", shell.OnUi(() => manager.GetMessageObject("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00457").Text));
         }
 
-        private static IEnumerable<Control> AllControls(Control parent)
+        internal static IEnumerable<Control> AllControls(Control parent)
         {
             foreach (Control control in parent.Controls)
             {

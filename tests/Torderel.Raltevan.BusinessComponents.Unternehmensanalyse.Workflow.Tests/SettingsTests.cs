@@ -259,9 +259,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 {
                     Assert.Equal(new object[] { 100000m, 120000m }, Line(values, "Umsatzerlöse"));
                     Assert.Equal(new object[] { 60000m, 48000m }, Line(values, "Betriebsergebnis"));
-                    ((LinkLabel)values.Controls.Find("lnkTab1200", true).Single()).GetType()
-                        .GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(values.Controls.Find("lnkTab1200", true).Single(), new object[] { new LinkLabelLinkClickedEventArgs(null) });
+                    Click(values, "lnkTab1200");
                 });
                 Control changes = shell.OnUi(() => FindComparisonTab("Veränderung zur Vorperiode %"));
                 shell.OnUi(() => Assert.Equal(new object[] { 20m }, Line(changes, "Umsatzerlöse", "01.01.2049 - 31.12.2049")));
@@ -273,6 +271,94 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 shell.OnUi(() => workspace.Close(ShownPart(workspace, changes)));
                 Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
             }
+        }
+
+        /// <summary>Job 2: the account breakdown of the selected value lists its line's accounts in its period, each with its part.</summary>
+        [Fact]
+        public void AccountBreakdownListsTheAccountsOfTheSelectedValue()
+        {
+            using (ComparedYears())
+            {
+                WorkItem item = RunComparison(110000);
+                Control values = shell.OnUi(() => FindComparisonTab("Erfolgsrechnung"));
+                IAsyncResult clicking = shell.Start(() =>
+                {
+                    var grid = ShellFixture.Find<DataGridView>(values, "grdWerte");
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(row => (string)row.Cells[0].Value == "Betriebsergebnis")
+                        .Cells[grid.Columns.Cast<DataGridViewColumn>().Single(column => column.HeaderText == "01.01.2049 - 31.12.2049").Index];
+                    Click(values, "lnkKontenaufspaltung");
+                });
+                Form breakdown = shell.WaitForFormWith("lstEintraege", clicking);
+                string[] accounts = shell.OnUi(() => ShellFixture.Find<ListBox>(breakdown, "lstEintraege").Items.Cast<string>().ToArray());
+                shell.OnUi(() => breakdown.Close());
+                shell.Finish(clicking);
+
+                Assert.Equal(new[] { "3400 Wareneingang: -42.000,00", "4120: -30.000,00", "8400 Erlöse: 120.000,00" }, accounts);
+                shell.OnUi(() => item.Terminate());
+            }
+        }
+
+        /// <summary>Job 1: the chart tab is put out from its own button, here as a PDF (standard PDF profile) into the document management.</summary>
+        [Fact]
+        public void SuccessComparisonChartIsFiledInTheDocumentManagementFromItsButton()
+        {
+            string archive = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-dms");
+            if (Directory.Exists(archive)) Directory.Delete(archive, true);
+            string profiles = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-pdfprofiles.xml");
+            if (!File.Exists(profiles)) File.WriteAllText(profiles, "<Profiles><Profile Id=\"51\" Name=\"Standard\" Tool=\"1\" /></Profiles>");
+            Business.AnseCaseStore.Change(store => store.Tables["Einstellungen"].Rows.Add("StandardPDFProfil", "51"));
+            try
+            {
+                using (ComparedYears())
+                {
+                    WorkItem item = RunComparison(130000);
+                    Control chart = shell.OnUi(() => FindComparisonTab("Grafik"));
+                    IAsyncResult filing = shell.Start(() => ShellFixture.Find<Button>(chart, "btnDokumentenverwaltung").PerformClick());
+                    Form dialog = shell.WaitForFormWith("txtBezeichnung", filing);
+                    shell.OnUi(() =>
+                    {
+                        ShellFixture.Find<TextBox>(dialog, "txtBezeichnung").Text = "Erfolgszeitvergleich 2049";
+                        ShellFixture.Find<Button>(dialog, "btnAblegen").PerformClick();
+                    });
+                    shell.Finish(filing);
+                    shell.OnUi(() => item.Terminate());
+                }
+            }
+            finally
+            {
+                Business.AnseCaseStore.Change(store => { store.Tables["Einstellungen"].Rows.Find("StandardPDFProfil").Delete(); return 0; });
+            }
+
+            string pdf = System.Text.Encoding.GetEncoding(1252).GetString(File.ReadAllBytes(Path.Combine(archive, "Erfolgszeitvergleich 2049.pdf")));
+            Assert.StartsWith("%PDF-", pdf);
+            Assert.Contains("(Betriebsergebnis", pdf);
+            Assert.Contains("120.000,00", pdf);
+        }
+
+        /// <summary>Without a PDF profile (none set: the PDF server knows no profile 0) the chart's PDF stops with a message and nothing is filed.</summary>
+        [Fact]
+        public void SuccessComparisonChartWithoutPdfProfileTellsSoAndFilesNothing()
+        {
+            string archive = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-dms");
+            if (Directory.Exists(archive)) Directory.Delete(archive, true);
+            using (ComparedYears())
+            {
+                WorkItem item = RunComparison(130000);
+                Control chart = shell.OnUi(() => FindComparisonTab("Grafik"));
+                IAsyncResult filing = shell.Start(() => ShellFixture.Find<Button>(chart, "btnDokumentenverwaltung").PerformClick());
+                Form message = shell.WaitForNewForm(filing);
+                Assert.Empty(shell.OnUi(() => message.Controls.Find("txtBezeichnung", true)));
+                shell.OnUi(() => message.Close());
+                shell.Finish(filing);
+                Assert.False(Directory.Exists(archive));
+                shell.OnUi(() => item.Terminate());
+            }
+        }
+
+        private static void Click(Control parent, string link)
+        {
+            typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(parent.Controls.Find(link, true).Single(), new object[] { new LinkLabelLinkClickedEventArgs(null) });
         }
 
         /// <summary>The start view's digits choose the tab (hundreds), the view (tens: accounts) and the budget (units: plan periods' columns).</summary>
