@@ -81,12 +81,18 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 ShellFixture.Find<Button>(dialog, "btnAblegen").PerformClick();
             });
             Assert.Empty(this.CloseMessagesUntilDone(running));
-            string filed = Path.Combine(archive, "Analysecockpit 2041.pdf");
+            AssertFiledPdf("Analysecockpit 2041", "75.000,00");
+        }
+
+        /// <summary>The document management's archive holds the PDF of the name, with the operating result and the value.</summary>
+        internal static void AssertFiledPdf(string name, string value)
+        {
+            string filed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-dms", name + ".pdf");
             Assert.True(File.Exists(filed), filed);
             string pdf = System.Text.Encoding.GetEncoding(1252).GetString(File.ReadAllBytes(filed));
             Assert.StartsWith("%PDF-", pdf);
             Assert.Contains("(Betriebsergebnis", pdf);
-            Assert.Contains("75.000,00", pdf);
+            Assert.Contains(value, pdf);
         }
 
         [Fact]

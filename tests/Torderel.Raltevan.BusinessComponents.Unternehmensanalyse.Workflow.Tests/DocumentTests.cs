@@ -205,12 +205,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         [Fact]
         public void IndividualAnalysisSavesItsColumnsAsTemplateAndOpensIt()
         {
-            IIndivHtmlService service = shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
-            service.SaveSettings("2065, |;;;|0,0,1,0,0,0,0,0,0,0,-1;0,0,2,0,0,0,0,0,0,0,-1;");
-            var item = shell.GetWorkItem<WorkItem>(Prefix + "IndivHtmlWorkItem");
-
-            IAsyncResult running = shell.Start(() => item.Run());
-            Form analysis = shell.WaitForFormWith("grdSpalten", running);
+            IIndivHtmlService service = IndivService;
+            Form analysis = OpenAnalysis("2065, |;;;|0,0,1,0,0,0,0,0,0,0,-1;0,0,2,0,0,0,0,0,0,0,-1;");
             Assert.Equal(2, shell.OnUi(() => ShellFixture.Find<DataGridView>(analysis, "grdSpalten").Rows.Count));
 
             IAsyncResult saving = shell.Start(() => ShellFixture.Find<Button>(analysis, "btnVorlageSave").PerformClick());
@@ -249,15 +245,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         [Fact]
         public void IndividualAnalysisColumnTakesClientPercentBasisAndPeriodsFromItsButtons()
         {
-            IIndivHtmlService service = shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
-            service.SaveSettings("2069, |;;;|0,0,1,0,0,0,0,0,0,0,-1;");
             shell.OnUi(() => shell.Root.Services.Get<IFallNeuDataService>()).ResultsToWin(2069, 4769, 0, "Vergleich GmbH");
             shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>()).CreatePeriodInWinPart(20690101, 20691231, 101, 0, "GJ 2069", 0);
             try
             {
-                var item = shell.GetWorkItem<WorkItem>(Prefix + "IndivHtmlWorkItem");
-                IAsyncResult running = shell.Start(() => item.Run());
-                Form analysis = shell.WaitForFormWith("grdSpalten", running);
+                Form analysis = OpenAnalysis("2069, |;;;|0,0,1,0,0,0,0,0,0,0,-1;");
                 DataGridView columns = ShellFixture.Find<DataGridView>(analysis, "grdSpalten");
                 shell.OnUi(() => columns.CurrentCell = columns.Rows[0].Cells[0]);
 
@@ -275,11 +267,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 Assert.Equal(new object[] { "Vergleich GmbH", "Umsatzerlöse" }, shell.OnUi(() => new[] { columns.Rows[0].Cells["Mandant"].Value, columns.Rows[0].Cells["Prozentbasis"].Value }));
                 shell.OnUi(() => ShellFixture.Find<Button>(analysis, "btnOk").PerformClick());
 
-                ISpaltenSettings kept = Assert.Single(service.GetDbEinstellungen().Value.Spaltensettings);
+                ISpaltenSettings kept = Assert.Single(IndivService.GetDbEinstellungen().Value.Spaltensettings);
                 Assert.Equal(4769, kept.Mandant);
                 Assert.Equal(1, kept.ProzentVariable);
                 Assert.Equal("20690101-20690131", Assert.Single(kept.TrendDurchsettings).DateFrom + "-" + kept.TrendDurchsettings[0].DateTo);
-                Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
+                Assert.False(shell.OnUi(() => analysis.Visible));
             }
             finally
             {
@@ -292,11 +284,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         [Fact]
         public void SpecialKeyDeletesTheCasesColumnsOnYes()
         {
-            IIndivHtmlService service = shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
-            service.SaveSettings("2069, |;;;|0,0,1,0,0,0,0,0,0,0,-1;0,0,2,0,0,0,0,0,0,0,-1;");
-            var item = shell.GetWorkItem<WorkItem>(Prefix + "IndivHtmlWorkItem");
-            IAsyncResult running = shell.Start(() => item.Run());
-            Form analysis = shell.WaitForFormWith("grdSpalten", running);
+            IIndivHtmlService service = IndivService;
+            Form analysis = OpenAnalysis("2069, |;;;|0,0,1,0,0,0,0,0,0,0,-1;0,0,2,0,0,0,0,0,0,0,-1;");
 
             IAsyncResult pressing = shell.Start(() => typeof(Control).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .Invoke(analysis.Controls.Find("IndivHtmlSmartPart", true).OfType<InternalShares.IndivHtmlSmartPart>().Single(), new object[] { new Message(), Keys.Control | Keys.Shift | Keys.Delete }));
@@ -306,6 +295,16 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
 
             Assert.Equal(0, Assert.Single(service.GetDbEinstellungen().Value.Spaltensettings).Vergleichsart);
             shell.OnUi(() => analysis.Close());
+        }
+
+        private IIndivHtmlService IndivService => shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
+
+        /// <summary>Stores the case's settings of the individual analysis and runs it by its id: its window.</summary>
+        private Form OpenAnalysis(string settings)
+        {
+            IndivService.SaveSettings(settings);
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "IndivHtmlWorkItem");
+            return shell.WaitForFormWith("grdSpalten", shell.Start(() => item.Run()));
         }
 
         /// <summary>Clicks the individual analysis' button and chooses the line in the window it opens.</summary>
@@ -409,11 +408,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         [Fact]
         public void TemplateIsRenamedFromTheManagementWindow()
         {
-            IIndivHtmlService service = shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
-            service.SaveSettings("2066,Plan 2066|;;;|0,0,1,0,0,0,0,0,0,0,-1;");
-            var item = shell.GetWorkItem<WorkItem>(Prefix + "IndivHtmlWorkItem");
-            IAsyncResult running = shell.Start(() => item.Run());
-            Form analysis = shell.WaitForFormWith("grdSpalten", running);
+            IIndivHtmlService service = IndivService;
+            Form analysis = OpenAnalysis("2066,Plan 2066|;;;|0,0,1,0,0,0,0,0,0,0,-1;");
 
             IAsyncResult managing = shell.Start(() => ShellFixture.Find<Button>(analysis, "btnVorlageVerwalt").PerformClick());
             Form manage = shell.WaitForFormWith("btnRename", managing);

@@ -146,7 +146,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         {
             var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
             periods.CreatePeriodInWinPart(20530701, 20540630, 101, 0, "WJ 2053/54", 1);
-            var column = new Column();
+            var indiv = shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
+            indiv.SaveSettings("2053, |;;;|0,0,3,0,0,0,0,0,0,0,-1;");
+            ISpaltenSettings column = indiv.GetDbEinstellungen().Value.Spaltensettings[0];
 
             var item = shell.GetWorkItem<IndivZeitraumAuswahlWorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.IndivZeitraumAuswahlWorkItem");
             shell.OnUi(() =>
@@ -251,33 +253,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 Assert.True(paragraphs.IndexOf("Kennzahlen") < paragraphs.IndexOf("Ertragslage"), string.Join(" | ", paragraphs));
                 Assert.DoesNotContain("Zeiträume", paragraphs);
             }
-        }
-
-        /// <summary>A column of an individual evaluation, as the evaluation hands it to the period choice.</summary>
-        private sealed class Column : ISpaltenSettings
-        {
-            public int Vergleichsart { get; set; }
-            public string SpalteOk() => "";
-            public int DatumVonActual { get; set; }
-            public int DatumVonVergleich { get; set; }
-            public int Spaltennummer { get; set; } = 1;
-            public int ZmsdId { get; set; } = 1;
-            public int HiLoKeyActual { get; set; }
-            public int DatumBisActual { get; set; }
-            public int HiLoKeyVergleich { get; set; }
-            public int DatumBisVergleich { get; set; }
-            public int ProzentVariable { get; set; }
-            public int Berater { get; set; }
-            public int Mandant { get; set; }
-            public string ProzentVariableText { get; set; }
-            public string MandantenTransferInfo { get; set; }
-            public string MandantName { get; set; }
-            public string MandantTyp { get; set; }
-            public int BmId { get; set; }
-            public int PeriodChooseInfo { get; set; }
-            public int TrendDurchId { get; set; }
-            public IndivPropertyGreen PropertyGreen { get; set; }
-            public IList<ITrendDurchPeriodInfo> TrendDurchsettings { get; set; }
         }
     }
 }

@@ -329,10 +329,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 Business.AnseCaseStore.Change(store => { store.Tables["Einstellungen"].Rows.Find("StandardPDFProfil").Delete(); return 0; });
             }
 
-            string pdf = System.Text.Encoding.GetEncoding(1252).GetString(File.ReadAllBytes(Path.Combine(archive, "Erfolgszeitvergleich 2049.pdf")));
-            Assert.StartsWith("%PDF-", pdf);
-            Assert.Contains("(Betriebsergebnis", pdf);
-            Assert.Contains("120.000,00", pdf);
+            CockpitOutputTests.AssertFiledPdf("Erfolgszeitvergleich 2049", "120.000,00");
         }
 
         /// <summary>Without a PDF profile (none set: the PDF server knows no profile 0) the chart's PDF stops with a message and nothing is filed.</summary>
