@@ -25,25 +25,6 @@ namespace Torderel {
             // not lost.
             mTorderel.Initialize();
 
-            var info = mTorderel.GetSigninInfo();
-            if (!string.IsNullOrEmpty(info.User)) {
-                this.textBoxUser.Text = info.User;
-                if (!string.IsNullOrEmpty(info.Password)) {
-                    string aRessageOut = "";
-                    // Only a stored password triggers an automatic sign-in; with just a user name
-                    // the form opens prefilled.
-                    if (!mTorderel.SignIn(info.User, info.Password, info.SigninMethod, ref aRessageOut)) {
-                        this.SetMessage(true, !string.IsNullOrEmpty(aRessageOut) ? aRessageOut : mTorderel.Translate("Failed to sign in"));
-                        FormShow();
-                    } else {
-                        // A successful automatic sign-in returns early and leaves the form hidden,
-                        // so the checkbox sync, FormShow and ApplyCurrentLanguage below are
-                        // skipped.
-                        return;
-                    } // if (!mTorderel.SignIn(info.User, info.Password, info.SigninMethod, ref aRessageOut)) else
-                } // if (!string.IsNullOrEmpty(info.Password))
-            } // if (!string.IsNullOrEmpty(info.User))
-
             // The handler is detached while the stored value is loaded; otherwise setting Checked
             // would write the same value straight back through SetWindowsStartup.
             this.checkBoxWindowsStartup.CheckedChanged -= this.checkBoxWindowsStartup_CheckedChanged;
@@ -55,6 +36,25 @@ namespace Torderel {
             this.checkBoxAutoRegister.CheckedChanged -= this.checkBoxAutoRegister_CheckedChanged;
             this.checkBoxAutoRegister.Checked = mTorderel.GetAutoRegister();
             this.checkBoxAutoRegister.CheckedChanged += this.checkBoxAutoRegister_CheckedChanged;
+
+            var info = mTorderel.GetSigninInfo();
+            if (!string.IsNullOrEmpty(info.User)) {
+                this.textBoxUser.Text = info.User;
+                if (!string.IsNullOrEmpty(info.Password)) {
+                    string aRessageOut = "";
+                    // Only a stored password triggers an automatic sign-in; with just a user name
+                    // the form opens prefilled.
+                    if (!mTorderel.SignIn(info.User, info.Password, info.SigninMethod, ref aRessageOut)) {
+                        this.SetMessage(true, !string.IsNullOrEmpty(aRessageOut) ? aRessageOut : mTorderel.Translate("Failed to sign in"));
+                        FormShow();
+                    } else {
+                        // A successful automatic sign-in returns early and leaves the form hidden
+                        // (FormShow below is skipped); the tick-boxes above are already loaded for
+                        // when it is shown later, and Initialize applied the language.
+                        return;
+                    } // if (!mTorderel.SignIn(info.User, info.Password, info.SigninMethod, ref aRessageOut)) else
+                } // if (!string.IsNullOrEmpty(info.Password))
+            } // if (!string.IsNullOrEmpty(info.User))
 
             FormShow();
 

@@ -134,6 +134,7 @@ namespace Torderel
             };
 
             mTorderelBusinessLayer = new BL();
+            mTorderelBusinessLayer.SetForm(new BaseForm(mTorderelBusinessLayer));
             mTorderelBusinessLayer.OnMakeCall += MakeCallEvent;
 
             mNamedPipeServerUser.OnGuiLog += GuiLogEvent;

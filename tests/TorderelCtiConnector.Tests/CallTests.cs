@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using OfficePartner;
+using Torderel;
 using Torderel.Cti.Buddylib;
 using Xunit;
 
@@ -8,7 +10,7 @@ namespace TorderelCtiConnector.Tests
 {
     /// <summary>
     /// Jobs 3, 5 and 6: call events from the event hub reach the office program; click-to-dial
-    /// from the office program; the office program asks for a call.
+    /// and hang-up from the office program; the office program asks for a call.
     /// </summary>
     [Collection("Connector")]
     public class CallTests
@@ -114,6 +116,22 @@ namespace TorderelCtiConnector.Tests
             Assert.Equal("A-1001", history.AdressatenId);
             Assert.Equal("+493012345678", history.CalledNumber);
             Assert.Equal(ENUM_CALLSTATE.ENUM_CALLSTATE_ANSWERED, history.CallState);
+        }
+
+        [Fact]
+        public void Drop_FromTheOfficeProgram_LogsTheAnsweredCallAsEnded()
+        {
+            string callId = Push("drop-" + Guid.NewGuid().ToString("N"), "inbound", "+493012345678", "ringing");
+            string syncId = F.WaitForReceived(callId, "NewCall").Data.SyncID;
+            Push(callId, "inbound", "+493012345678", "answered");
+            F.WaitForReceived(callId, "CallStateChanged");
+
+            // A fault would stop in the connector's error message box; Drop returns at once.
+            Assert.True(Task.Run(() => OfficePartnerNotification.Drop(callId)).Wait(10000), "Drop did not return");
+            // The call table's Drop row, built from the answered call's row.
+            CallTableData drop = ((BL)ConnectorFixture.Field(F.Connector, "mTorderelBusinessLayer")).TableData.Single(r => r.Action == ActionType.Drop && r.SyncID == syncId);
+            Assert.Equal(ENUM_CALLSTATE.ENUM_CALLSTATE_ENDED, drop.CallState);
+            Assert.Equal("A-1001", drop.AdressatenID);
         }
     }
 }

@@ -34,6 +34,7 @@ namespace TorderelCtiConnector.Tests
         public MainForm Form;
         internal global::Torderel.TorderelCtiConnector Connector;
         public readonly bool FormVisibleAfterStart;
+        public readonly bool AutoRegisterTickedAfterStart;
         /// <summary>What the stand-ins did, for the messages of failed waits.</summary>
         public readonly List<string> StandInLog = new List<string>();
         private readonly Thread mUiThread;
@@ -71,17 +72,18 @@ namespace TorderelCtiConnector.Tests
             Cloud.Log += line => { lock (StandInLog) StandInLog.Add("cloud: " + line); };
             Phone.Start();
 
-            // Stored credentials, as "Keep me signed in" leaves them.
+            // Stored credentials, as "Keep me signed in" leaves them, and "Automatically register all calls" ticked.
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegistryKey))
             {
                 key.SetValue("User", User);
                 key.SetValue("Password", CredentialCodec.Encrypt(Password));
                 key.SetValue("SigninMethod", "");
+                key.SetValue("AutoRegisterCalls", 1);
             }
 
             ManualResetEvent ready = new ManualResetEvent(false);
             Exception failure = null;
-            bool visible = false;
+            bool visible = false, autoRegister = false;
             mUiThread = new Thread(() =>
             {
                 try
@@ -91,6 +93,7 @@ namespace TorderelCtiConnector.Tests
                     mUiContext = SynchronizationContext.Current;
                     Form = new MainForm();
                     visible = Form.Visible;
+                    autoRegister = ((CheckBox)Field(Form, "checkBoxAutoRegister")).Checked;
                     Connector = (global::Torderel.TorderelCtiConnector)typeof(MainForm).GetField("mTorderel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
                 }
                 catch (Exception ex)
@@ -108,6 +111,7 @@ namespace TorderelCtiConnector.Tests
             if (failure != null)
                 throw failure;
             FormVisibleAfterStart = visible;
+            AutoRegisterTickedAfterStart = autoRegister;
         }
 
         public static int FreePort()

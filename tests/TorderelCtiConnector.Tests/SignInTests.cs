@@ -53,6 +53,8 @@ namespace TorderelCtiConnector.Tests
         {
             // MainForm's constructor signed in with the stored user and password and kept the form hidden.
             Assert.False(F.FormVisibleAfterStart);
+            // It still loaded the stored "Automatically register all calls" for when it shows (sign-out).
+            Assert.True(F.AutoRegisterTickedAfterStart);
             F.EnsureSignedIn();
             Assert.Equal(ConnectorFixture.User, F.Cloud.UserForToken(F.SecurityToken).User);
         }

@@ -100,6 +100,13 @@ namespace OfficePartner
             control.Dial(aCallData);
         }
 
+        /// <summary>Hang-up: tells the connector to drop the call aCallId.</summary>
+        public static void Drop(string aCallId)
+        {
+            ITorderelCtiControl control = FindConnector() as ITorderelCtiControl ?? throw new InvalidOperationException("The CTI connector is not running.");
+            control.Drop(new CallData { CallID = aCallId });
+        }
+
         /// <summary>Asks the connector for the call aCallId; the answer fills the returned object.</summary>
         public static CallData GetCallData(string aCallId)
         {

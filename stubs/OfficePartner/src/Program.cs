@@ -1,6 +1,6 @@
 // Stand-in for the office program as a console: it starts TorderelCtiConnector.exe in its own
 // process (the running object table stand-in is per process), prints what the connector reports,
-// and takes commands:  dial <number> [adressatenId] [name] [datasource] | history <callId> | calls | quit
+// and takes commands:  dial <number> [adressatenId] [name] [datasource] | drop <callId> | history <callId> | calls | quit
 using System;
 using System.IO;
 using System.Reflection;
@@ -24,7 +24,7 @@ namespace OfficePartner
                 Thread ui = new Thread(() => connector.EntryPoint!.Invoke(null, new object[] { args }));
                 ui.SetApartmentState(ApartmentState.STA);
                 ui.Start();
-                Console.WriteLine("Office program stand-in running; commands: dial <number> [adressatenId] [name] [datasource] | history <callId> | calls | quit");
+                Console.WriteLine("Office program stand-in running; commands: dial <number> [adressatenId] [name] [datasource] | drop <callId> | history <callId> | calls | quit");
 
                 string? line;
                 while (ui.IsAlive && (line = Console.ReadLine()) != null)
@@ -44,6 +44,9 @@ namespace OfficePartner
                                     DataSource = words.Length > 4 ? words[4] : "TORDEREL_Adressaten",
                                     SyncID = Guid.NewGuid().ToString()
                                 });
+                                break;
+                            case "drop":
+                                OfficePartnerNotification.Drop(words.Length > 1 ? words[1] : "");
                                 break;
                             case "history":
                                 Console.WriteLine("[office] " + new ReceivedCall { Method = "GetCallData", Data = OfficePartnerNotification.GetCallData(words.Length > 1 ? words[1] : "") });
