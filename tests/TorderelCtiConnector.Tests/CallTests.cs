@@ -31,6 +31,16 @@ namespace TorderelCtiConnector.Tests
             return aCallId;
         }
 
+        /// <summary>An incoming call from Mueller GmbH, rung and answered; aSyncId is the office program's record id.</summary>
+        private string AnsweredCall(string aPrefix, out string aSyncId)
+        {
+            string callId = Push(aPrefix + Guid.NewGuid().ToString("N"), "inbound", "+493012345678", "ringing");
+            aSyncId = F.WaitForReceived(callId, "NewCall").Data.SyncID;
+            Push(callId, "inbound", "+493012345678", "answered");
+            F.WaitForReceived(callId, "CallStateChanged");
+            return callId;
+        }
+
         [Fact]
         public void IncomingCall_IsLookedUpAndReportedFromRingingToEnded()
         {
@@ -106,10 +116,7 @@ namespace TorderelCtiConnector.Tests
         [Fact]
         public void GetCallData_ReturnsTheLatestStateOfALoggedCall()
         {
-            string callId = Push("hist-" + Guid.NewGuid().ToString("N"), "inbound", "+493012345678", "ringing");
-            string syncId = F.WaitForReceived(callId, "NewCall").Data.SyncID;
-            Push(callId, "inbound", "+493012345678", "answered");
-            F.WaitForReceived(callId, "CallStateChanged");
+            string callId = AnsweredCall("hist-", out string syncId);
 
             CallData history = OfficePartnerNotification.GetCallData(callId);
             Assert.Equal(syncId, history.SyncID);
@@ -121,10 +128,7 @@ namespace TorderelCtiConnector.Tests
         [Fact]
         public void Drop_FromTheOfficeProgram_LogsTheAnsweredCallAsEnded()
         {
-            string callId = Push("drop-" + Guid.NewGuid().ToString("N"), "inbound", "+493012345678", "ringing");
-            string syncId = F.WaitForReceived(callId, "NewCall").Data.SyncID;
-            Push(callId, "inbound", "+493012345678", "answered");
-            F.WaitForReceived(callId, "CallStateChanged");
+            string callId = AnsweredCall("drop-", out string syncId);
 
             // A fault would stop in the connector's error message box; Drop returns at once.
             Assert.True(Task.Run(() => OfficePartnerNotification.Drop(callId)).Wait(10000), "Drop did not return");
