@@ -75,7 +75,10 @@ namespace Torderel.ProCheckViewer
             root.InitializeRootWorkItem(builder);
             var businessController = new BusinessController(root);
 
-            return app.Run(new MainWindow(arguments, businessController));
+            // The window opens the archive when the application runs, so a missing file or a broken archive reaches the
+            // exception window.
+            app.Startup += (sender, e) => new MainWindow(arguments, businessController).Show();
+            return app.Run();
         }
 
         private static Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)

@@ -79,7 +79,7 @@ namespace Torderel.VGS.Tests
         {
         }
 
-        private sealed class RecordingExceptionInfoService : IExceptionInfoService
+        internal sealed class RecordingExceptionInfoService : IExceptionInfoService
         {
             public List<Tuple<string, Exception>> Shown { get; } = new List<Tuple<string, Exception>>();
 

@@ -70,6 +70,15 @@ namespace Torderel.VGS.Wpf.Tests
         }
 
         [Fact]
+        public void MissingFileAndBrokenArchiveStopTheImporter()
+        {
+            // The viewer's window opens the file as the application runs; the exception goes to its error window.
+            Assert.Throws<FileNotFoundException>(() => new Importer(archive, null));
+            File.WriteAllText(archive, "kein Archiv");
+            Assert.Throws<InvalidDataException>(() => new Importer(archive, null));
+        }
+
+        [Fact]
         public void HandOverToProCheckReportsMissingFileAndMissingProCheck()
         {
             Assert.Equal(ImportSuccess.FileNotFound, ProCheck.Import(archive));

@@ -1,14 +1,17 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Documents;
 using System.Windows.Input;
 using Torderel.ProCheckViewer.Business;
 using Torderel.ProCheckViewer.Environment;
 using Torderel.ProCheckViewer.Interfaces;
 using Torderel.VGS.BusinessCore.DataExchange;
 using Torderel.VGS.BusinessCore.MainController.Business;
+using Torderel.VGS.ClientPlugIn.Presentation.Wpf.GuiParts.Converter;
 using Torderel.VGS.Data;
 
 namespace Torderel.ProCheckViewer.Presentation
@@ -28,7 +31,7 @@ namespace Torderel.ProCheckViewer.Presentation
         private readonly StackPanel breadcrumb = new StackPanel { Orientation = Orientation.Horizontal };
         private readonly WrapPanel tiles = new WrapPanel();
         private readonly TreeView tree = new TreeView();
-        private readonly ListBox processView = new ListBox();
+        private readonly ListBox processView = new ListBox { HorizontalContentAlignment = HorizontalAlignment.Stretch };
         private readonly IList<int> searchFields;
 
         internal MainWindow(StartArguments arguments, BusinessController businessController)
@@ -111,6 +114,7 @@ namespace Torderel.ProCheckViewer.Presentation
             body.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
             body.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
             Grid.SetColumn(processView, 1);
+            ScrollViewer.SetHorizontalScrollBarVisibility(processView, ScrollBarVisibility.Disabled);
             body.Children.Add(navigation);
             body.Children.Add(processView);
 
@@ -187,15 +191,67 @@ namespace Torderel.ProCheckViewer.Presentation
             }
         }
 
+        /// <summary>The opened archive; 011's Viewer extracts an embedded working aid through it.</summary>
+        public Importer Importer => importer;
+
         /// <inheritdoc />
         public void Open(string processUniqueId)
         {
+            OpenProcess(processUniqueId, null);
+        }
+
+        /// <summary>
+        /// Shows the points of a process with their details, benefit, responsibility and working aids, and selects the
+        /// point <paramref name="activityUniqueId"/> (the target of a process link, which 011's Viewer opens here).
+        /// </summary>
+        public void OpenProcess(string processUniqueId, string activityUniqueId)
+        {
             if (importer == null || string.IsNullOrEmpty(processUniqueId))
                 return;
-            IProcess process = importer.GetProcess(processUniqueId);
-            processView.ItemsSource = process?.ActivitiesBase
-                .Select(a => a.ActivityType == ActivityType.ProcessInformation ? process.ProcessName : new string(' ', a.ActivityEbene * 4) + a.ActivityNr + " " + a.ActivityName)
-                .ToList();
+            IProcess process = importer.GetProcess(processUniqueId, true);
+            processView.Items.Clear();
+            foreach (IActivityBase activity in process?.ActivitiesBase ?? new List<IActivityBase>())
+            {
+                var item = new ListBoxItem { Content = CreatePoint(process, activity) };
+                processView.Items.Add(item);
+                if (activity.ActivityUniqueID == activityUniqueId)
+                {
+                    processView.SelectedItem = item;
+                    processView.ScrollIntoView(item);
+                }
+            }
+        }
+
+        private static UIElement CreatePoint(IProcess process, IActivityBase activity)
+        {
+            var point = new StackPanel { Margin = new Thickness(activity.ActivityEbene * 16, 4, 4, 8) };
+            string title = activity.ActivityType == ActivityType.ProcessInformation ? process.ProcessName : activity.ActivityNr + " " + activity.ActivityName;
+            point.Children.Add(new TextBlock { Text = title, FontWeight = FontWeights.Bold, TextWrapping = TextWrapping.Wrap });
+            if (!string.IsNullOrEmpty(activity.Qualification?.QualificationName))
+                point.Children.Add(new TextBlock { Text = "Zuständigkeit: " + activity.Qualification.QualificationName });
+            AddRtf(point, "Detailinfo", activity.ActivityDetail);
+            AddRtf(point, "Ziel/Nutzen", activity.ActivityZielNutzen);
+            if (activity.CallingFunctions.Count > 0)
+                point.Children.Add(new TextBlock { Text = "Arbeitshilfen", FontStyle = FontStyles.Italic });
+            foreach (ICallingFunction function in activity.CallingFunctions)
+            {
+                // The viewer starts its own functions only (files of the archive, links, other processes).
+                var link = new Hyperlink(new Run(function.Bezeichnung)) { IsEnabled = Viewer.IsSupportedFunctionKey(function.FunctionKey), ToolTip = function.Beschreibung };
+                link.Click += (sender, e) => Viewer.StartFunction(function);
+                point.Children.Add(new TextBlock(link) { Margin = new Thickness(8, 0, 0, 0) });
+            }
+
+            return point;
+        }
+
+        /// <summary>A text of the point (RTF or plain) under its caption; nothing for an empty text.</summary>
+        private static void AddRtf(Panel point, string caption, string rtf)
+        {
+            if (string.IsNullOrEmpty(rtf))
+                return;
+            point.Children.Add(new TextBlock { Text = caption, FontStyle = FontStyles.Italic });
+            var document = (FlowDocument)new RtfToFlowDocumentConverter().Convert(rtf, typeof(FlowDocument), null, CultureInfo.CurrentCulture);
+            point.Children.Add(new RichTextBox(document) { IsReadOnly = true, BorderThickness = new Thickness(0) });
         }
 
         private void HandOverToProCheck()
