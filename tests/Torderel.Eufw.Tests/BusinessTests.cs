@@ -70,6 +70,8 @@ namespace Torderel.Eufw.Tests
             CurrencyCalculatorServiceReturn triangulated = calculator.CurrencyCalculate(fixedRates);
             Assert.Equal(335.38m, triangulated.Result);
             Assert.Equal(51.129m, triangulated.IntermediateResult);
+            // into the euro itself it is rounded once: 500 FRF = 76.2245 EUR -> 76.22
+            Assert.Equal(76.22m, calculator.CurrencyCalculate(new CurrencyCalculatorServiceParams(500m, "FRF", "EUR", 0m)).Result);
 
             var euroArea = new CurrencyCalculatorServiceParams(0m, "DEM", "FRF", 0m) { Date = new DateTime(2003, 5, 5) };
             Assert.True(calculator.CurrencyCanCalculate(euroArea));

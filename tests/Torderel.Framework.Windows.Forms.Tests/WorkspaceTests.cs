@@ -151,6 +151,25 @@ namespace Torderel.Framework.Windows.Forms.Tests
             }
         }
 
+        [Fact]
+        public void WindowWorkspaceSizesTheWindowFromTheViewOrItsInfo()
+        {
+            using (var windows = new WindowWorkspace())
+            {
+                var view = new UserControl { Size = new System.Drawing.Size(640, 420) };
+                var sized = new UserControl();
+
+                windows.Show(view, new WindowSmartPartInfo { Title = "Einstellungen" });
+                windows.Show(sized, new WindowSmartPartInfo { Size = new System.Drawing.Size(500, 300) });
+
+                Assert.Equal(new System.Drawing.Size(640, 420), view.FindForm().ClientSize);
+                Assert.Equal(new System.Drawing.Size(640, 420), view.Size);
+                Assert.Equal(new System.Drawing.Size(500, 300), sized.FindForm().ClientSize);
+                windows.Close(view);
+                windows.Close(sized);
+            }
+        }
+
         private static string Name(object smartPart, object first)
         {
             return smartPart == first ? "first" : "second";

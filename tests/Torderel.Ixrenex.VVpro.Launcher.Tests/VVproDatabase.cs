@@ -7,7 +7,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
     /// <summary>
     /// The database of the launcher's configuration (bin/Torderel.Ixrenex.VVpro.Launcher.exe.config): database
     /// vvpro and user vvpro on the MariaDB server of 127.0.0.1, with the data layer's tables and procedures
-    /// (032_TorderelIxrenexVVproData/sql) loaded when the database is new. Runs the mysql client as root (unix
+    /// (032_TorderelIxrenexVVproData/sql) loaded when the database is new, and the lock table of the locking manager
+    /// (046_TorderelVGMData/sql/02_locking.sql). Runs the mysql client as root (unix
     /// socket), as on a machine where only mysqld_safe was started.
     /// </summary>
     internal static class VVproDatabase
@@ -29,6 +30,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                     "CREATE USER IF NOT EXISTS 'vvpro'@'127.0.0.1' IDENTIFIED BY 'vvpro';" +
                     "CREATE USER IF NOT EXISTS 'vvpro'@'localhost' IDENTIFIED BY 'vvpro';" +
                     "GRANT ALL PRIVILEGES ON vvpro.* TO 'vvpro'@'127.0.0.1', 'vvpro'@'localhost';" +
+                    File.ReadAllText(Path.Combine(ScriptDirectory(), "..", "..", "046_TorderelVGMData", "sql", "02_locking.sql")) +
+                    "GRANT SELECT, INSERT, DELETE ON TORDEREL.u_LOCK_Sperren TO 'vvpro'@'127.0.0.1', 'vvpro'@'localhost';" +
                     "FLUSH PRIVILEGES;");
                 if (Mysql(null, "SELECT COUNT(*) FROM information_schema.tables WHERE table_schema = 'vvpro'") == "0")
                 {

@@ -78,7 +78,9 @@ namespace Torderel.VGM.Data.Tests
         [Fact]
         public void ContractLock_IsReportedOnlyWhileSomeoneElseHoldsIt()
         {
+            // two programs on one database: the lock table shows one program's lock to the other
             using (var program = new VgmProgram())
+            using (var other = new VgmProgram())
             {
                 program.Context.ClientGuid = Guid.NewGuid();
                 IVGMDataManager manager = program.VgmDataManager;
@@ -87,18 +89,27 @@ namespace Torderel.VGM.Data.Tests
                 // The probe released its own lock again.
                 Assert.False(manager.IsVertragAccessLocked(12, 500));
 
-                var locking = program.Root.Services.Get<ILockingManager<ITorderelSqlConnection>>();
+                var locking = other.Root.Services.Get<ILockingManager<ITorderelSqlConnection>>();
                 var constraints = new LockingConstraints { ApplicationPartId = 12 };
                 constraints.AdditionalConstraints.Add("Begriff1", 500);
                 constraints.AdditionalConstraints.Add("Begriff4", program.Context.ClientGuid.ToString());
                 ILockingResult held = locking.AddLock("LOck", constraints);
                 Assert.Equal(LockingResultType.Success, held.ResultType);
+                Assert.Equal(Environment.UserName + "|" + Environment.MachineName + "|12|500", VgmDatabase.Mysql(null,
+                    "SELECT CONCAT_WS('|', Benutzer, Arbeitsplatz, AnwendTeilID, Begriff1) FROM TORDEREL.u_LOCK_Sperren WHERE SperrID = " + held.AssignedLock.LockId));
 
                 Assert.True(manager.IsVertragAccessLocked(12, 500));
                 Assert.False(manager.IsVertragAccessLocked(12, 501));
                 Assert.False(manager.IsVertragAccessLocked(13, 500));
+                ILock conflict = Assert.Single(program.Root.Services.Get<ILockingManager<ITorderelSqlConnection>>().AddLock("LOck", constraints).ConflictingLocks);
+                Assert.Equal(held.AssignedLock.LockId, conflict.LockId);
+                Assert.Equal(Environment.MachineName, conflict.WorkStationName);
 
-                locking.RemoveLock("LOck", held.AssignedLock);
+                Assert.Equal(1, locking.RemoveLock("LOck", held.AssignedLock));
+                Assert.False(manager.IsVertragAccessLocked(12, 500));
+                // the locks still held end with the other program (its root work item)
+                Assert.Equal(LockingResultType.Success, locking.AddLock("LOck", constraints).ResultType);
+                other.Root.Dispose();
                 Assert.False(manager.IsVertragAccessLocked(12, 500));
             }
         }

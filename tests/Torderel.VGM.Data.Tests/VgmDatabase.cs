@@ -33,7 +33,7 @@ namespace Torderel.VGM.Data.Tests
                     "GRANT ALL PRIVILEGES ON " + Database + ".* TO 'vgm_test'@'127.0.0.1', 'vgm_test'@'localhost';");
                 Mysql(Database, File.ReadAllText(Path.Combine(ScriptDirectory(), "01_tables.sql")));
                 Mysql(null, File.ReadAllText(Path.Combine(ScriptDirectory(), "02_locking.sql")) +
-                    "GRANT SELECT ON TORDEREL.u_LOCK_Sperren TO 'vgm_test'@'127.0.0.1', 'vgm_test'@'localhost'; FLUSH PRIVILEGES;");
+                    "GRANT SELECT, INSERT, DELETE ON TORDEREL.u_LOCK_Sperren TO 'vgm_test'@'127.0.0.1', 'vgm_test'@'localhost'; FLUSH PRIVILEGES;");
                 created = true;
             }
         }

@@ -147,11 +147,12 @@ namespace Torderel.Framework.Windows.Forms
 
 		public void OnShow(Control smartPart, WindowSmartPartInfo info)
 		{
+			// the form is sized from the view and its info before the view is docked into it
 			var form = new Form();
-			smartPart.Dock = DockStyle.Fill;
-			form.Controls.Add(smartPart);
 			this.windows[smartPart] = form;
 			OnApplySmartPartInfo(smartPart, info);
+			smartPart.Dock = DockStyle.Fill;
+			form.Controls.Add(smartPart);
 
 			form.Activated += (sender, e) =>
 			{

@@ -125,9 +125,9 @@ namespace Torderel.Interop.DVEuFwWkMain003.Table
             decimal marketAmount = amount;
             if (sourceEuro > 0m && s.IsoKey != "EUR")
             {
-                // national currency -> euro on the way
+                // national currency -> euro on the way, rounded to 3 decimals only between two national currencies
                 decimal euro = amount / sourceEuro;
-                marketAmount = Round(euro, EuroIntermediateDecimals, 1);
+                marketAmount = targetEuro > 0m && t.IsoKey != "EUR" ? Round(euro, EuroIntermediateDecimals, 1) : euro;
                 result.Rnd1 = euro - marketAmount;
             }
 
