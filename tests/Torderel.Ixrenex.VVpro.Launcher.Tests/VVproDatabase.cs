@@ -20,19 +20,20 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         {
             lock (Sync)
             {
-                if (created)
-                {
-                    return;
-                }
-
                 Mysql(null,
                     "CREATE DATABASE IF NOT EXISTS vvpro CHARACTER SET utf8mb4;" +
                     "CREATE USER IF NOT EXISTS 'vvpro'@'127.0.0.1' IDENTIFIED BY 'vvpro';" +
                     "CREATE USER IF NOT EXISTS 'vvpro'@'localhost' IDENTIFIED BY 'vvpro';" +
                     "GRANT ALL PRIVILEGES ON vvpro.* TO 'vvpro'@'127.0.0.1', 'vvpro'@'localhost';" +
+                    // the lock table lies in the database TORDEREL, which the VGS tests drop: made again for each test
                     File.ReadAllText(Path.Combine(ScriptDirectory(), "..", "..", "046_TorderelVGMData", "sql", "02_locking.sql")) +
                     "GRANT SELECT, INSERT, DELETE ON TORDEREL.u_LOCK_Sperren TO 'vvpro'@'127.0.0.1', 'vvpro'@'localhost';" +
                     "FLUSH PRIVILEGES;");
+                if (created)
+                {
+                    return;
+                }
+
                 if (Mysql(null, "SELECT COUNT(*) FROM information_schema.tables WHERE table_schema = 'vvpro'") == "0")
                 {
                     foreach (string script in new[] { "01_tables.sql", "02_crud_procedures.sql", "03_custom_procedures.sql" })
