@@ -7,7 +7,10 @@
 //   <Wj>/Buchungen.xml              postings (Id, KontoNr, Belegdatum, BelegNr, HerkunftsKz, Waehrung,
 //                                   GegenkontoNr, EingegUmsatz, EingegSollHabenKz, UmsatzSoll, UmsatzHaben,
 //                                   DigiBelegVerknuepft, DigiBelegSource, DigiBelegId, Erstattungsstaat, StapelNr, Text)
-// Bookkeeping through this class (years, accounts, suppliers, postings) writes those files.
+//   Ebilanz.xml                     the client's e-balance master data (Branchenschluessel: the WZ key of its industry)
+//   Branchenwerte.xml               the industry values of the industry report (Branchenschluessel, Bezeichnung, Jahr,
+//                                   Kennzahl, Wert), read by the industry report stand-in (Branchenberichte/)
+// Bookkeeping through this class (years, accounts, suppliers, postings, e-balance data, industry values) writes those files.
 namespace Torderel.Stubs.IRW
 {
     using System;
@@ -51,6 +54,20 @@ namespace Torderel.Stubs.IRW
                 id.ToString(), kontoNr, belegdatum.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), belegNr, "IRW", waehrung, gegenkontoNr, amount, sollHaben,
                 sollHaben == "S" ? amount : "0,00", sollHaben == "H" ? amount : "0,00", "0", string.Empty, string.Empty, erstattungsstaat, string.Empty, string.Empty);
             return id;
+        }
+
+        /// <summary>Sets the client's industry (WZ key) in its e-balance data.</summary>
+        public void Ebilanz(string branchenschluessel)
+        {
+            File.Delete(Path.Combine(this.dataPath, "Ebilanz.xml"));
+            this.Add("Ebilanz.xml", new[] { "Branchenschluessel" }, branchenschluessel);
+        }
+
+        /// <summary>An industry value of the industry report: the KPI's value in the industry for the year.</summary>
+        public void Branchenwert(string branchenschluessel, string bezeichnung, int jahr, string kennzahl, decimal wert)
+        {
+            this.Add("Branchenwerte.xml", new[] { "Branchenschluessel", "Bezeichnung", "Jahr", "Kennzahl", "Wert" },
+                branchenschluessel, bezeichnung, jahr.ToString(CultureInfo.InvariantCulture), kennzahl, wert.ToString(CultureInfo.InvariantCulture));
         }
 
         private void Add(string file, string[] columns, params string[] values)

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DocumentFormat.OpenXml.Packaging;
+using Torderel.ConfigDB;
 using Torderel.Framework.ActionModel;
 using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface;
@@ -44,6 +45,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
 
                 return 0;
             });
+            this.CloseCockpits();
+        }
+
+        private void CloseCockpits()
+        {
             this.shell.OnUi(() =>
             {
                 IWorkspace workspace = this.shell.Root.Workspaces.Get(Torderel.Framework.PresentationModel.PresentationModelConstants.ShellWorkspace);
@@ -56,6 +62,50 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                     }
                 }
             });
+        }
+
+        /// <summary>
+        /// Ticked in the cockpit: the industry values of the client's industry (the industry report component R0000397's
+        /// plug-ins, installed in its program folder) and the debtors' open items of the accounting.
+        /// </summary>
+        [Fact]
+        public void TickingIndustryValuesAndDebtorsShowsThemBesideTheKpis()
+        {
+            var accounting = new Torderel.Stubs.IRW.IrwDatenbestand(IrwFolder);
+            accounting.Ebilanz("47.11");
+            accounting.Branchenwert("47.11", "Einzelhandel", 2041, "Rohertragsquote %", 35.5m);
+            accounting.Konto("2043", "10001", "Müller GmbH");
+            // a sale to the debtor (booked on his account) and his part payment to the bank
+            accounting.Buchung("2043", "10001", new DateTime(2043, 3, 31), "5", "EUR", "8400", 100000m, "S", "DE");
+            accounting.Buchung("2043", "1200", new DateTime(2043, 4, 30), "6", "EUR", "10001", 60000m, "S", "DE");
+            string prog = FragenkatalogTests.Install("R0000397");
+            foreach (string plugIn in new[] { "Interface", "Data" })
+            {
+                string file = "Torderel.Irw.BusinessComponents.Branchenberichte.Shared." + plugIn + ".dll";
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(prog, file), true);
+            }
+
+            this.CloseCockpits();
+            this.shell.OnUi(() => this.shell.Root.Services.Add<IConfigDBManager>(new ConfigDBManager()));
+            try
+            {
+                // started from the toolbar with the debtors' drill-down ("plan;prognosis|view|drill-down")
+                this.RunCockpit("0;0|51|1");
+                Control view = this.shell.OnUi(() => System.Windows.Forms.Application.OpenForms.Cast<Form>().SelectMany(form => form.Controls.Find("CockpitView", true)).Single());
+                Assert.Empty(this.CloseMessagesUntilDone(this.shell.Start(() => ShellFixture.Find<CheckBox>(view, "chkBranchenwerte").Checked = true)));
+                DataGridView grid = this.shell.OnUi(() => ShellFixture.Find<DataGridView>(view, "gridKennzahlen"));
+                Assert.Equal("35,50", this.shell.OnUi(() => grid.Rows.Cast<DataGridViewRow>().Single(row => (string)row.Cells[0].Value == "Rohertragsquote %").Cells["BR20410101"].Value));
+                Assert.Equal("Branche: Einzelhandel", this.shell.OnUi(() => ShellFixture.Find<Label>(view, "lblBranche").Text));
+
+                Assert.Empty(this.CloseMessagesUntilDone(this.shell.Start(() => ShellFixture.Find<CheckBox>(view, "chkDebitoren").Checked = true)));
+                DataGridView debtors = this.shell.OnUi(() => ShellFixture.Find<DataGridView>(view, "gridDebitoren"));
+                Assert.Equal(new[] { "10001 Müller GmbH: 40.000,00" }, this.shell.OnUi(() => debtors.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value + ": " + row.Cells[1].Value).ToArray()));
+            }
+            finally
+            {
+                this.shell.OnUi(() => this.shell.Root.Services.Remove<IConfigDBManager>());
+                ConfigDBFactory.CreateConfigDBInstance().RemoveComponent("R0000397");
+            }
         }
 
         [Fact]

@@ -254,11 +254,20 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             }
         }
 
-        /// <summary>PowerPoint wizard, HGB single-company report: the shipped template is copied into the documents folder under the name given.</summary>
+        /// <summary>
+        /// PowerPoint wizard, HGB single-company report: the shipped template is copied into the documents folder under the
+        /// name given, with the reference system's KPIs of the chosen year (from the accounting) as info texts.
+        /// </summary>
         [Fact]
-        public void HgbSingleCompanyPresentationStartsFromTheShippedTemplate()
+        public void HgbSingleCompanyPresentationStartsFromTheShippedTemplateWithTheReferenceTexts()
         {
             string copy = null;
+            string irw = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-irw");
+            if (Directory.Exists(irw)) Directory.Delete(irw, true);
+            var accounting = new Torderel.Stubs.IRW.IrwDatenbestand(irw);
+            accounting.Wirtschaftsjahr("2070", new DateTime(2070, 1, 1), new DateTime(2070, 12, 31), 4);
+            accounting.Buchung("2070", "8400", new DateTime(2070, 3, 31), "1", "EUR", "1200", 120000m, "H", "DE");
+            accounting.Buchung("2070", "3400", new DateTime(2070, 4, 30), "2", "EUR", "1200", 30000m, "S", "DE");
             var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
             Assert.Equal(0, periods.CreatePeriodInWinPart(20700101, 20701231, PlanKey, 0, "Plan 2070", 1));
             try
@@ -298,6 +307,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 {
                     SlidePart slide = presentation.PresentationPart.SlideParts.Single();
                     Assert.Contains("HGB-Einzelunternehmen", slide.Slide.InnerText);
+                    Assert.Contains("Kennzahlen 01.01.2070 - 31.12.2070", slide.Slide.InnerText);
+                    Assert.Contains("Rohertragsquote %: 75,00", slide.Slide.InnerText);
                 }
             }
             finally

@@ -37,7 +37,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         [Fact]
         public void QuestionCatalogueSavesTheAnswerAndPutsTheCatalogueIntoWord()
         {
-            string prog = InstallCatalogue();
+            string prog = Install("W0000210");
             File.WriteAllText(Path.Combine(prog, "Fragenkatalog.xml"),
                 "<Fragenkatalog Knoten=\"" + RootNode + "\" Text=\"Fragenkatalog\">" +
                 "<Frage Knoten=\"5810\" Id=\"1\" Text=\"Unternehmensführung\">" +
@@ -101,7 +101,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         public void FilesAddedToAQuestionAreListedForItAndKeptWithTheCompanyWhenTheCatalogueCloses()
         {
             const int zmsd = 2059;
-            string prog = InstallCatalogue();
+            string prog = Install("W0000210");
             File.WriteAllText(Path.Combine(prog, "Fragenkatalog.xml"),
                 "<Fragenkatalog Knoten=\"" + RootNode + "\" Text=\"Fragenkatalog\"><Frage Knoten=\"5910\" Id=\"1\" Text=\"Markt\">" +
                 "<Frage Knoten=\"5911\" Id=\"1.1\" Text=\"Wie entwickelt sich der Markt?\"><Note Wert=\"1\" Kurz=\"wachsend\" Lang=\"wachsend\"/></Frage></Frage></Fragenkatalog>");
@@ -156,22 +156,22 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             }
         }
 
-        /// <summary>The program folder of the question catalogue's component W0000210, registered as installed where needed.</summary>
-        private static string InstallCatalogue()
+        /// <summary>The program folder of the component (e.g. the question catalogue's W0000210), registered as installed where needed.</summary>
+        internal static string Install(string componentId)
         {
             IConfigDB db = ConfigDBFactory.CreateConfigDBInstance();
-            if (db.GetComponents().Any(c => c.ComponentId == "W0000210"))
+            if (db.GetComponents().Any(c => c.ComponentId == componentId))
             {
-                db.RemoveComponent("W0000210");
+                db.RemoveComponent(componentId);
             }
-            IConfigComponent component = db.AddComponent("W0000210", "1.0");
+            IConfigComponent component = db.AddComponent(componentId, "1.0");
             component.SetInstallType(ConfigInstallType.Standalone, string.Empty);
-            component.FixedProgDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-w0000210");
+            component.FixedProgDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "anse-test-" + componentId.ToLowerInvariant());
             component.ProgDir = "Programm";
-            component.ProgDirExtension = "W210";
+            component.ProgDirExtension = componentId.Substring(0, 1) + componentId.Substring(5);
             db = ConfigDBFactory.CreateConfigDBInstance();
-            db.GetComponent("W0000210").GetComponentOrPackageVersionBaseKey(true, true, false).GetKey("InstallInfos").GetEntry("InstallCanceled").Value = 0u;
-            string folder = db.GetComponent("W0000210").ProgPath;
+            db.GetComponent(componentId).GetComponentOrPackageVersionBaseKey(true, true, false).GetKey("InstallInfos").GetEntry("InstallCanceled").Value = 0u;
+            string folder = db.GetComponent(componentId).ProgPath;
             Directory.CreateDirectory(folder);
             return folder;
         }

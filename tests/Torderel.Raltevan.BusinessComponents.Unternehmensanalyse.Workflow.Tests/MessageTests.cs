@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Torderel.Framework.Messages;
 using Xunit;
@@ -36,6 +38,38 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
 
             Assert.Equal(MessageResult.Yes, result);
             Assert.Equal("Dokumente löschen?", shell.OnUi(() => manager.GetMessageObject("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00457").Text));
+        }
+
+        /// <summary>Every message id the analysis' code shows (its id strings) has its text in the message file.</summary>
+        [Fact]
+        public void EveryMessageTheAnalysisShowsHasItsText()
+        {
+            Module module = typeof(AnseCockPitWorkItem).Assembly.ManifestModule;
+            var ids = new SortedSet<string>();
+            const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;
+            foreach (MethodBase method in module.GetTypes().SelectMany(type => type.GetMethods(all).Cast<MethodBase>().Concat(type.GetConstructors(all))))
+            {
+                byte[] il = method.GetMethodBody()?.GetILAsByteArray() ?? new byte[0];
+                for (int i = 0; i + 4 < il.Length; i++)
+                {
+                    // ldstr with a user string token (a byte sequence that only looks like one does not resolve)
+                    if (il[i] != 0x72 || il[i + 4] != 0x70) continue;
+                    string text;
+                    try
+                    {
+                        text = module.ResolveString(BitConverter.ToInt32(il, i + 1));
+                    }
+                    catch (ArgumentException)
+                    {
+                        continue;
+                    }
+                    if (text != null && Regex.IsMatch(text, @"^Torderel\.Raltevan\.BusinessComponents\.Unternehmensanalyse\.InternalShares\.\d{5}$")) ids.Add(text);
+                }
+            }
+
+            Assert.True(ids.Count > 150, ids.Count.ToString());
+            var manager = shell.OnUi(() => shell.Root.Services.Get<IMessageManager>());
+            Assert.Empty(ids.Where(id => string.IsNullOrEmpty(shell.OnUi(() => manager.GetMessageObject(id, MessageNotFoundBehaviour.Null, true)?.Text))));
         }
 
         private static IEnumerable<Control> AllControls(Control parent)

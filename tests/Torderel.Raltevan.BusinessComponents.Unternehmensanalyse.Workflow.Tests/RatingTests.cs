@@ -24,6 +24,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             this.shell = shell;
         }
 
+        /// <summary>The report and the entries (the self-assessment of page 8 among them) are kept for the next report.</summary>
         [Fact]
         public void RatingReportWizardUploadsTheTakenYearsToTheDataCentreAndKeepsTheReport()
         {
@@ -99,6 +100,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
 
                 Steps(() =>
                 {
+                    ShellFixture.Find<TextBox>(wizard, "txtSelbstbild").Text = "Marktführer in der Region";
                     next.PerformClick();
                     ShellFixture.Find<TextBox>(wizard, "txtBerichtsname").Text = "Rating 2057";
                     next.PerformClick();
@@ -122,6 +124,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             var data = service.GetValuesForWizardPages(null);
             Assert.Contains(data.Tables[0].Rows.Cast<System.Data.DataRow>(), row => (string)row["Name"] == "Rating 2057");
             Assert.Equal("80331", data.Tables[2].Rows[0]["Plz"]);
+            Assert.Equal("Marktführer in der Region", data.Tables[2].Rows[0]["Selbstbild"]);
         }
 
         /// <summary>The periods of this file are newer than the other tests' ones: they leave the shared case store again.</summary>

@@ -106,7 +106,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
 
             IAsyncResult click = shell.Start(() => ShellFixture.Find<Button>(view, "btnAnzahlKonten").PerformClick());
             Form shown = shell.WaitForNewForm(click);
-            string text = shell.OnUi(() => string.Join(" ", shown.Controls.Cast<Control>().Select(control => control.Text)) + " " + shown.Text);
+            string text = shell.MessageText(shown);
             shell.OnUi(() => shown.Close());
             shell.Finish(click);
             Assert.Contains(message, text);

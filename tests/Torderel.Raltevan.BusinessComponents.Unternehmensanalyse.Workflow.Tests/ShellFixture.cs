@@ -161,6 +161,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             return System.Windows.Forms.Application.OpenForms.Cast<Form>().ToArray();
         }
 
+        /// <summary>The text of a shown message box (Mono's message box paints it; it keeps it in its field msgbox_text).</summary>
+        public string MessageText(Form box)
+        {
+            return OnUi(() => box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(box) as string);
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();

@@ -115,7 +115,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             data.Tables[2].Rows[0][1] = (short)0;
             var page = shell.GetWorkItem<ZgvPage2WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.ZgvPage2WorkItem");
             page.DataSetValues = data;
-            Assert.Equal(2, shell.OnUi(() => page.Validate()));
+            // the problems are listed in one message
+            int problems = -1;
+            IAsyncResult validating = shell.Start(() => problems = page.Validate());
+            Form list = shell.WaitForNewForm(validating);
+            string text = shell.MessageText(list);
+            shell.OnUi(() => list.Close());
+            shell.Finish(validating);
+            Assert.Equal(2, problems);
+            Assert.Contains("Bitte geben Sie den Verbund an.", text);
 
             data.Tables[1].Rows[0][6] = "90402";
             data.Tables[2].Rows[0][1] = (short)5;

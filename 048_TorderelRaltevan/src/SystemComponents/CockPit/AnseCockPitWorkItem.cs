@@ -12,6 +12,9 @@ using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Raltevan.Kernel;
 using Torderel.Raltevan.SystemComponents.Cockpit.Interface;
+using CheckBox = System.Windows.Forms.CheckBox;
+using Control = System.Windows.Forms.Control;
+using Label = System.Windows.Forms.Label;
 
 namespace Torderel.Raltevan.SystemComponents.CockPit
 {
@@ -19,7 +22,9 @@ namespace Torderel.Raltevan.SystemComponents.CockPit
     /// The cockpit itself, run by the analysis' cockpit work item: it shows the KPIs of its data sources (State
     /// "...RefSysValuesStateConstant") in the workspace it is given (State "...CockpitCallerWorkSpaceKeyStateConstant")
     /// and writes them as a Word document when the analysis asks for it (topic "...AnseCockPitToWord.Event": mode "2",
-    /// template index, target file).
+    /// template index, target file). Its start-up settings (State "...CockpitStartUpSettingStateConstant") offer the
+    /// industry values ([10], -1 not offered, 1 ticked) and the debtors' return data ([11]); ticking them asks the analysis
+    /// to read them, which answers with the topics that show them.
     /// </summary>
     [WorkItem("Torderel.Raltevan.SystemComponents.CockPit.AnseCockPitWorkItem")]
     public class AnseCockPitWorkItem : RaltevanWorkItemBase
@@ -27,6 +32,7 @@ namespace Torderel.Raltevan.SystemComponents.CockPit
         private const string WorkspaceState = "Torderel.Raltevan.SystemComponents.CockPit.CockpitCallerWorkSpaceKeyStateConstant";
         private const string RefSysValuesState = "Torderel.Raltevan.SystemComponents.CockPit.RefSysValuesStateConstant";
         private const string StartUpSettingState = "Torderel.Raltevan.SystemComponents.CockPit.CockpitStartUpSettingStateConstant";
+        private const string Topic = "topic://Torderel.Raltevan.SystemComponents.Update.";
 
         private CockpitDataSources sources;
         private CockpitView view;
@@ -44,7 +50,34 @@ namespace Torderel.Raltevan.SystemComponents.CockPit
 
             this.view = new CockpitView();
             this.view.ShowValues(this.sources);
+            this.view.Offer(State[StartUpSettingState] as IList<int>);
+            this.view.BranchenwerteTicked += (s, e) => this.BranchenwerteLesen?.Invoke(this, e);
+            this.view.DebitorenTicked += (s, e) => this.DrdRueckDatenLesen?.Invoke(this, e);
             workspace.Show(this.view);
+        }
+
+        [EventPublication(Topic + "AnseCockPitBranchenwerteRead.Event", PublicationScope.Application)]
+        public event EventHandler<DataEventArgs<bool>> BranchenwerteLesen;
+
+        [EventPublication(Topic + "AnseCockPitDrdRueckDaten.Event", PublicationScope.Application)]
+        public event EventHandler<DataEventArgs<bool>> DrdRueckDatenLesen;
+
+        [EventSubscription(Topic + "AnseCockPitBrancheShow.Event")]
+        public void BranchenwerteZeigen(object sender, DataEventArgs<bool> show)
+        {
+            this.view?.ShowBranchenwerte(show.Data, this.sources);
+        }
+
+        [EventSubscription(Topic + "AnseCockPitAktuelleBrancheSet.Event")]
+        public void AktuelleBrancheSetzen(object sender, DataEventArgs<string> branche)
+        {
+            this.view?.SetBranche(branche.Data);
+        }
+
+        [EventSubscription(Topic + "AnseCockPitDrdShow.Event")]
+        public void DebitorenZeigen(object sender, DataEventArgs<bool> show)
+        {
+            this.view?.ShowDebitoren(show.Data, this.sources);
         }
 
         /// <summary>Writes the cockpit's KPIs into the Word document named in the transfer data.</summary>
@@ -96,18 +129,101 @@ namespace Torderel.Raltevan.SystemComponents.CockPit
         }
     }
 
-    /// <summary>The cockpit's table: one row a KPI, one column a fiscal year.</summary>
+    /// <summary>
+    /// The cockpit's table: one row a KPI, one column a fiscal year, and where shown a column of industry values per year
+    /// ("BR" and the year's start); above it the boxes for the industry values and the debtors with the industry's name,
+    /// below it the debtors' open balances.
+    /// </summary>
     [SmartPart("Torderel.Raltevan.SystemComponents.CockPit.CockpitView")]
     public class CockpitView : UserControl
     {
         private static readonly CultureInfo ValueCulture = CultureInfo.GetCultureInfo("de-DE");
         private readonly DataGridView gridKennzahlen;
+        private readonly CheckBox chkBranchenwerte = new CheckBox { Name = "chkBranchenwerte", Text = "Branchenwerte", Width = 130, Visible = false };
+        private readonly CheckBox chkDebitoren = new CheckBox { Name = "chkDebitoren", Text = "Debitoren", Left = 140, Width = 110, Visible = false };
+        private readonly Label lblBranche = new Label { Name = "lblBranche", Left = 260, Top = 4, Width = 400 };
+        private readonly DataGridView gridDebitoren = new DataGridView { Name = "gridDebitoren", Dock = DockStyle.Bottom, Height = 120, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false, Visible = false };
+        private bool showing;
 
         public CockpitView()
         {
             Name = "CockpitView";
             gridKennzahlen = new DataGridView { Name = "gridKennzahlen", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false };
-            Controls.Add(gridKennzahlen);
+            var boxes = new Panel { Dock = DockStyle.Top, Height = 26 };
+            boxes.Controls.AddRange(new Control[] { chkBranchenwerte, chkDebitoren, lblBranche });
+            gridDebitoren.Columns.Add("Debitor", "Debitor");
+            gridDebitoren.Columns.Add("Saldo", "Offene Posten");
+            Controls.AddRange(new Control[] { gridKennzahlen, boxes, gridDebitoren });
+            chkBranchenwerte.CheckedChanged += (s, e) => Ticked(BranchenwerteTicked, chkBranchenwerte);
+            chkDebitoren.CheckedChanged += (s, e) => Ticked(DebitorenTicked, chkDebitoren);
+        }
+
+        /// <summary>The industry values box was ticked or cleared by the user.</summary>
+        public event EventHandler<DataEventArgs<bool>> BranchenwerteTicked;
+
+        /// <summary>The debtors box was ticked or cleared by the user.</summary>
+        public event EventHandler<DataEventArgs<bool>> DebitorenTicked;
+
+        /// <summary>Offers the boxes the start-up settings allow ([10] industry values, [11] debtors; -1 not offered, 1 ticked).</summary>
+        public void Offer(IList<int> settings)
+        {
+            this.showing = true;
+            chkBranchenwerte.Visible = settings?.Count > 10 && settings[10] != -1;
+            chkBranchenwerte.Checked = chkBranchenwerte.Visible && settings[10] == 1;
+            chkDebitoren.Visible = settings?.Count > 11 && settings[11] != -1;
+            chkDebitoren.Checked = chkDebitoren.Visible && settings[11] == 1;
+            this.showing = false;
+        }
+
+        public void ShowBranchenwerte(bool show, CockpitDataSources sources)
+        {
+            Follow(chkBranchenwerte, show);
+            foreach (DataGridViewColumn column in gridKennzahlen.Columns.Cast<DataGridViewColumn>().Where(column => column.Name.StartsWith("BR", StringComparison.Ordinal)).ToList())
+            {
+                gridKennzahlen.Columns.Remove(column);
+            }
+
+            foreach (CockpitWJData year in show ? sources.DictOfWJData.Values.Where(year => year.Branchenwerte.Count > 0) : Enumerable.Empty<CockpitWJData>())
+            {
+                int column = gridKennzahlen.Columns.Add("BR" + year.DateFrom, "Branche " + Heading(year));
+                foreach (DataGridViewRow row in gridKennzahlen.Rows)
+                {
+                    row.Cells[column].Value = year.Branchenwerte.TryGetValue((string)row.Cells[0].Value, out decimal value) ? Format(value) : "-";
+                }
+            }
+        }
+
+        public void SetBranche(string branche)
+        {
+            lblBranche.Text = string.IsNullOrEmpty(branche) ? string.Empty : "Branche: " + branche;
+        }
+
+        public void ShowDebitoren(bool show, CockpitDataSources sources)
+        {
+            Follow(chkDebitoren, show);
+            gridDebitoren.Rows.Clear();
+            foreach (KeyValuePair<string, decimal> debitor in show ? sources.DictDebitorData : new Dictionary<string, decimal>())
+            {
+                gridDebitoren.Rows.Add(debitor.Key, Format(debitor.Value));
+            }
+
+            gridDebitoren.Visible = show;
+        }
+
+        /// <summary>The box follows what is shown, without asking again.</summary>
+        private void Follow(CheckBox box, bool show)
+        {
+            this.showing = true;
+            box.Checked = show;
+            this.showing = false;
+        }
+
+        private void Ticked(EventHandler<DataEventArgs<bool>> handler, CheckBox box)
+        {
+            if (!this.showing)
+            {
+                handler?.Invoke(this, new DataEventArgs<bool>(box.Checked));
+            }
         }
 
         public static string Heading(CockpitWJData year)

@@ -216,7 +216,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             this.current = null;
         }
 
-        private static void Calculate(CockpitDataSources sources, int istEnd)
+        internal static void Calculate(CockpitDataSources sources, int istEnd)
         {
             CockpitWJData previous = null;
             foreach (CockpitWJData year in sources.DictOfWJData.Values)
@@ -338,12 +338,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return data.Tables.Count > 0 ? data.Tables[0] : null;
         }
 
-        private static int Date(string text)
+        internal static int Date(string text)
         {
             return DateTime.TryParseExact(text, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime date) ? date.Year * 10000 + date.Month * 100 + date.Day : 0;
         }
 
-        private static decimal Amount(object value)
+        internal static decimal Amount(object value)
         {
             return decimal.TryParse(value as string, NumberStyles.Number, AmountCulture, out decimal amount) ? amount : 0m;
         }

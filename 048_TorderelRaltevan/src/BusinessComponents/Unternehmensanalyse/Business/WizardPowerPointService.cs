@@ -87,12 +87,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                 hgb.Columns.Add("Attribut" + i.ToString(CultureInfo.InvariantCulture), typeof(string));
             }
             string name = "HGB_Praesentation" + (klient.Length == 0 ? string.Empty : "_" + klient);
-            // the office's own template in the data folder, else the one shipped beside the program
-            string vorlagen = Path.Combine(AnseCaseStore.DataPath, "Vorlagen", "HGB");
-            if (!File.Exists(Path.Combine(vorlagen, "HGB_Praesentation.pptx")))
-            {
-                vorlagen = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Vorlagen", "HGB");
-            }
+            string vorlagen = HgbTemplateFolder();
             hgb.Rows.Add(name, vorlagen, "HGB-Einzelunternehmen", "HGB_Praesentation", string.Empty, string.Empty, string.Empty, string.Empty, name);
             // the HGB page copies the template into the documents folder only when there is one
             variables.Rows[0][HgbVorlage] = File.Exists(Path.Combine(vorlagen, "HGB_Praesentation.pptx")) ? 1 : 0;
@@ -166,9 +161,38 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             }
         }
 
-        /// <summary>The reference system's texts belong to the HGB template's own slides; the presentation written here has none.</summary>
+        /// <summary>
+        /// The reference system's KPIs of the chosen balance sheet as info texts of the HGB presentation: the template is
+        /// copied into the temp folder with the texts added to its first slide, and table 4 names that copy ([1] folder),
+        /// which the HGB page then copies under the presentation's name.
+        /// </summary>
         public void WriteRefSysInfosForHgbPresentation(IAnseRefSysCalcService refSysCalcService, DataSet dataSet)
         {
+            DataRow variables = dataSet?.Tables.Count > 4 && dataSet.Tables[2].Rows.Count > 0 ? dataSet.Tables[2].Rows[0] : null;
+            DataRow hgb = variables != null && dataSet.Tables[4].Rows.Count > 0 ? dataSet.Tables[4].Rows[0] : null;
+            int index = variables == null ? -1 : (int)variables[Zeitraum];
+            string template = hgb == null ? null : Path.Combine(HgbTemplateFolder(), hgb[3] + ".pptx");
+            if (refSysCalcService == null || index < 0 || index >= dataSet.Tables[1].Rows.Count || !File.Exists(template))
+            {
+                return;
+            }
+
+            DataRow balance = dataSet.Tables[1].Rows[index];
+            int from = (int)balance["DateFrom"], to = (int)balance["DateTo"];
+            var lines = new List<string> { "Kennzahlen " + Text(from) + " - " + Text(to) };
+            lines.AddRange(refSysCalcService.CalcKennzahlen(from, to).Select(kennzahl => kennzahl.Key + ": " + (kennzahl.Value.HasValue ? kennzahl.Value.Value.ToString("N2", German) : "-")));
+            string folder = Path.Combine(Path.GetTempPath(), "Raltevan", "HGB");
+            Directory.CreateDirectory(folder);
+            File.Copy(template, Path.Combine(folder, Path.GetFileName(template)), true);
+            PresentationWriter.AddLines(Path.Combine(folder, Path.GetFileName(template)), lines);
+            hgb[1] = folder;
+        }
+
+        /// <summary>The HGB presentation's template folder: the office's own in the data folder, else the one shipped beside the program.</summary>
+        private static string HgbTemplateFolder()
+        {
+            string vorlagen = Path.Combine(AnseCaseStore.DataPath, "Vorlagen", "HGB");
+            return File.Exists(Path.Combine(vorlagen, "HGB_Praesentation.pptx")) ? vorlagen : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Vorlagen", "HGB");
         }
 
         public bool SetValuesFromWizardPages(DataSet dataSet, bool cancel, out string logFilename)

@@ -18,8 +18,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
     /// status*100+version), newest first; table 2 one row of entries (see the column names below: [0] date, [1] postcode, [10] branch (WZ code),
     /// [11] 1 = without branch comparison, [12] check code of page 1, [13] report name, [14] 1 new report / 2 an
     /// existing one, [16] size id, [17] index of the last year taken, [18] 1 = with branch comparison, [19] data
-    /// preview wanted, [20] contract accepted, [22] the data preview, [26] the client, [27] the return code); table 3
-    /// the bank (index of the bank list); table 4 five years (from, to, status, employee status, employees, taken).
+    /// preview wanted, [20] contract accepted, [22] the data preview, [26] the client, [27] the return code, [28] the
+    /// self-assessment of page 8); table 3 the bank (index of the bank list); table 4 five years (from, to, status, employee status, employees, taken).
     /// The entries of the case are kept in the case store ("RatRep.Eingaben"), the reports as "RatRep.Berichte".
     /// The upload writes the XBRL instance of the income statement of the taken years (the XBRL export) into the
     /// output folder and hands it to the data centre's program RATREP.
@@ -37,7 +37,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             "Datum", "Plz", "Ort", "Strasse", "Rechtsform", "Firma", "Ansprechpartner", "Gruendungsjahr", "Mitarbeiterklasse",
             "Umsatzklasse", "Branche", "OhneBranchenvergleich", "Pruefcode", "Berichtsname", "Auswahl", "Fallnummer", "SizeId",
             "LetzterIndex", "Branchenvergleich", "Datenvorschau", "Vertrag", "Bilanzstatus", "Vorschau", "Programm", "Berater",
-            "Mandant", "Klient", "Rueckgabe",
+            "Mandant", "Klient", "Rueckgabe", "Selbstbild",
         };
 
         private DataRow fall;
@@ -75,7 +75,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             for (int i = 0; i < EntryColumns.Length; i++)
             {
                 Type type = i == 0 ? typeof(DateTime) : (i >= 7 && i <= 9) ? typeof(short)
-                    : (i >= 1 && i <= 6) || i == 10 || i == 13 || i == 22 || i == 23 || i == 26 ? typeof(string) : typeof(int);
+                    : (i >= 1 && i <= 6) || i == 10 || i == 13 || i == 22 || i == 23 || i == 26 || i == 28 ? typeof(string) : typeof(int);
                 entries.Columns.Add(EntryColumns[i], type);
             }
             DataRow row = entries.NewRow();
@@ -356,7 +356,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             }
 
             DataRow from = stored.Tables[0].Rows[0], to = data.Tables[2].Rows[0];
-            foreach (string column in new[] { "Plz", "Ort", "Strasse", "Rechtsform", "Firma", "Ansprechpartner", "Branche", "Berichtsname", "Berater" })
+            foreach (string column in new[] { "Plz", "Ort", "Strasse", "Rechtsform", "Firma", "Ansprechpartner", "Branche", "Berichtsname", "Berater", "Selbstbild" })
             {
                 if (from.Table.Columns.Contains(column))
                 {

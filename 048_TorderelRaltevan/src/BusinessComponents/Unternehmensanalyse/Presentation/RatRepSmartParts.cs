@@ -333,17 +333,25 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         }
     }
 
-    /// <summary>Page 8: the company's self-assessment (free text).</summary>
+    /// <summary>Page 8: the company's self-assessment (free text, [28]).</summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.RatRepPage8SmartPart")]
     public class RatRepPage8SmartPart : RatRepPageSmartPart
     {
+        private readonly TextBox text = new TextBox { Name = "txtSelbstbild", Left = 10, Top = 10, Width = 500, Height = 200, Multiline = true };
+
         public RatRepPage8SmartPart() : base(8)
         {
-            Controls.Add(new TextBox { Name = "txtSelbstbild", Left = 10, Top = 10, Width = 500, Height = 200, Multiline = true });
+            text.TextChanged += (s, e) => Set("Selbstbild", text.Text);
+            Controls.Add(text);
         }
 
         protected override void Bind(object parameters)
         {
+            var data = parameters as DataSet;
+            Entries = null;
+            DataRow entries = data?.Tables.Count > 2 ? FirstRow(data.Tables[2]) : null;
+            text.Text = entries?["Selbstbild"] as string ?? string.Empty;
+            Entries = entries;
         }
     }
 

@@ -1666,7 +1666,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
         /// <summary>
         /// The check fails when the config service is missing, when component R0000397 is not
         /// installed, or when there is no plug-in manager. Otherwise both industry-report
-        /// assemblies are registered from the component's program path. Contains prevents
+        /// assemblies are registered from the component's program path and activated. Contains prevents
         /// registering them twice across sessions.
         /// </summary>
         private static bool LoadPluginEbilanzDataService(WorkItem workItem)
@@ -1709,6 +1709,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                         configComponentBranchenbericht.ProgPath));
             }
 
+            // their services are registered when the plug-ins are activated
+            plugInManager.ActivatePlugIns();
             return true;
         }
     }

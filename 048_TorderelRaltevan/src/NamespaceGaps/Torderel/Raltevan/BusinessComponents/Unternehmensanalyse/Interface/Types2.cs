@@ -133,7 +133,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     NewAssi,
     ResumeAssi
   }
-  public interface IAnseRefSysCalcService { }
+  /// <summary>The reference system's values of a period of the case: its KPIs (name and value, null without one), as the cockpit works them out.</summary>
+  public interface IAnseRefSysCalcService
+  {
+    System.Collections.Generic.IList<System.Collections.Generic.KeyValuePair<string, decimal?>> CalcKennzahlen(int dateFrom, int dateTo);
+  }
   /// <summary>Uploads to the data centre (Rechenzentrum) through the communication manager: returns the data centre's
   /// receipt number, -1 when the upload failed.</summary>
   public interface IAnseRzKommService

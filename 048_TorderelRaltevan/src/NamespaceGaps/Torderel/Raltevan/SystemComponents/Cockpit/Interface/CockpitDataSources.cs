@@ -17,16 +17,17 @@ namespace Torderel.Raltevan.SystemComponents.Cockpit.Interface
         /// <summary>The fiscal years' data, keyed by the year's start date (yyyyMMdd).</summary>
         public IDictionary<int, CockpitWJData> DictOfWJData { get; private set; }
 
-        /// <summary>The debtor (DRD return) data, by debtor.</summary>
+        /// <summary>The debtor (DRD return) data: the open balance by debtor ("number name").</summary>
         public IDictionary<string, decimal> DictDebitorData { get; private set; }
     }
 
-    /// <summary>One fiscal year (period) of the cockpit: its dates, base values and KPIs (by name, in order).</summary>
+    /// <summary>One fiscal year (period) of the cockpit: its dates, base values, KPIs (by name, in order) and industry values.</summary>
     public class CockpitWJData
     {
         public CockpitWJData()
         {
             Kennzahlen = new List<KeyValuePair<string, decimal?>>();
+            Branchenwerte = new Dictionary<string, decimal>();
         }
 
         public int DateFrom { get; set; }
@@ -53,5 +54,8 @@ namespace Torderel.Raltevan.SystemComponents.Cockpit.Interface
 
         /// <summary>The KPIs in display order; null where a KPI has no value (e.g. a quota without turnover).</summary>
         public IList<KeyValuePair<string, decimal?>> Kennzahlen { get; private set; }
+
+        /// <summary>The industry values of the year (by KPI name), read by the industry values service.</summary>
+        public IDictionary<string, decimal> Branchenwerte { get; private set; }
     }
 }
