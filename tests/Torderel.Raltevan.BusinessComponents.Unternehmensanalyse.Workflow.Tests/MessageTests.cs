@@ -72,7 +72,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Empty(ids.Where(id => string.IsNullOrEmpty(shell.OnUi(() => manager.GetMessageObject(id, MessageNotFoundBehaviour.Null, true)?.Text))));
         }
 
-        private static IEnumerable<Control> AllControls(Control parent)
+        internal static IEnumerable<Control> AllControls(Control parent)
         {
             foreach (Control control in parent.Controls)
             {

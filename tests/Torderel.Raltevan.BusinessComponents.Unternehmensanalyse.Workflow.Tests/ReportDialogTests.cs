@@ -146,7 +146,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         {
             var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
             periods.CreatePeriodInWinPart(20530701, 20540630, 101, 0, "WJ 2053/54", 1);
-            var column = new Column();
+            var indiv = shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
+            indiv.SaveSettings("2053, |;;;|0,0,3,0,0,0,0,0,0,0,-1;");
+            ISpaltenSettings column = indiv.GetDbEinstellungen().Value.Spaltensettings[0];
 
             var item = shell.GetWorkItem<IndivZeitraumAuswahlWorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.IndivZeitraumAuswahlWorkItem");
             shell.OnUi(() =>
@@ -251,33 +253,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 Assert.True(paragraphs.IndexOf("Kennzahlen") < paragraphs.IndexOf("Ertragslage"), string.Join(" | ", paragraphs));
                 Assert.DoesNotContain("Zeiträume", paragraphs);
             }
-        }
-
-        /// <summary>A column of an individual evaluation, as the evaluation hands it to the period choice.</summary>
-        private sealed class Column : ISpaltenSettings
-        {
-            public dynamic Vergleichsart { get; set; }
-            public dynamic SpalteOk(params dynamic[] args) => true;
-            public dynamic DatumVonActual { get; set; }
-            public dynamic DatumVonVergleich { get; set; }
-            public dynamic Spaltennummer { get; set; } = 1;
-            public dynamic ZmsdId { get; set; } = 1;
-            public dynamic HiLoKeyActual { get; set; }
-            public dynamic DatumBisActual { get; set; }
-            public dynamic HiLoKeyVergleich { get; set; }
-            public dynamic DatumBisVergleich { get; set; }
-            public dynamic ProzentVariable { get; set; }
-            public dynamic Berater { get; set; }
-            public dynamic Mandant { get; set; }
-            public dynamic ProzentVariableText { get; set; }
-            public dynamic MandantenTransferInfo { get; set; }
-            public dynamic MandantName { get; set; }
-            public dynamic MandantTyp { get; set; }
-            public dynamic BmId { get; set; }
-            public dynamic PeriodChooseInfo { get; set; }
-            public dynamic TrendDurchId { get; set; }
-            public dynamic PropertyGreen { get; set; }
-            public IList<ITrendDurchPeriodInfo> TrendDurchsettings { get; set; }
         }
     }
 }
