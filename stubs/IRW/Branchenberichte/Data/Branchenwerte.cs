@@ -55,7 +55,7 @@ namespace Torderel.Irw.BusinessComponents.Branchenberichte.Shared.Data
     {
         public IEbilanzDataService EbilanzDataService { get; set; }
 
-        public dynamic EbilanzResult { get; set; }
+        public EbilanzErgebnis EbilanzResult { get; set; }
 
         /// <summary>
         /// true when values were found for a year; else EbilanzResult's code says why: no industry values at all
@@ -93,13 +93,5 @@ namespace Torderel.Irw.BusinessComponents.Branchenberichte.Shared.Data
             result.ErrorCode = found ? EbiErrorCode.Success : EbiErrorCode.WrongFiscalYear;
             return found;
         }
-    }
-
-    /// <summary>The outcome of reading the industry values and the industry's name.</summary>
-    public class EbilanzErgebnis
-    {
-        public EbiErrorCode ErrorCode { get; set; }
-
-        public string BranchenBezeichnung { get; set; }
     }
 }

@@ -174,7 +174,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   {
     IEbilanzDataService EbilanzDataService { get; set; }
     bool ReadDatas(ICompleteCockPitData completeCockPitData);
-    dynamic EbilanzResult { get; set; }
+    EbilanzErgebnis EbilanzResult { get; set; }
+  }
+  /// <summary>The outcome of reading the industry values and the industry's name.</summary>
+  public class EbilanzErgebnis
+  {
+    public EbiErrorCode ErrorCode { get; set; }
+    public string BranchenBezeichnung { get; set; }
   }
   public interface IIrwDrdDataService
   {
