@@ -149,7 +149,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, name), "content of " + name);
             IAnseFileService service = shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
-            Assert.True(service.WriteSingleFileToDb(assistent, "0;" + fallnummer.ToString("D03") + ";" + (int)kennung + ";-1;1;20670315;1015;docx;" + name + "?", kennung, "", fallnummer, true));
+            Assert.True(service.WriteSingleFileToDb(assistent, "0;" + fallnummer.ToString("D03") + ";" + (int)kennung + ";-1;1;20670315;101530;docx;" + name + "?", kennung, "", fallnummer, true));
             return service;
         }
 
@@ -170,7 +170,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 var rows = ((DataTable)ShellFixture.Find<DataGridView>(tab, "grdDocs").DataSource).Rows.Cast<DataRow>();
                 DataRow row = Assert.Single(rows, r => (string)r["Col_1"] == "Fall2067.docx");
                 Assert.Equal(67, row["Col_4"]);
-                Assert.Equal(new DateTime(2067, 3, 15, 10, 15, 0), row["Col_2"]);
+                Assert.Equal(new DateTime(2067, 3, 15, 10, 15, 30), row["Col_2"]);
                 ShellFixture.Find<Button>(dialog, "btnClose").PerformClick();
             });
             shell.Finish(running);

@@ -53,20 +53,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         public void StartDialogTakesOverTheOldAnalysisOfTheCase()
         {
             const int zmsdId = 2064, fall = 64;
-            // the old archive SSRating.zip of the case in the file store: Dokumente\fall.ini names the old view (0 compact)
-            string folder = Path.Combine(Path.GetTempPath(), "drs-alt-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            using (var zip = new ZipArchive(File.Create(Path.Combine(folder, "SSRating.zip")), ZipArchiveMode.Create))
-            {
-                using (var ini = new StreamWriter(zip.CreateEntry("Dokumente/fall.ini").Open()))
-                    ini.Write("[Fall]\r\nSichtweise=0\r\n");
-                using (var doc = new StreamWriter(zip.CreateEntry("Dokumente/Notiz.txt").Open()))
-                    doc.Write("Gespräch mit der Geschäftsführung");
-            }
-            var files = shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
-            string infos = string.Join(";", "0", fall.ToString("D03"), ((int)OfficeFileKennung.StarkSchwachZip).ToString(), "0", "0", "20640101", "120000", "zip", "SSRating.zip");
-            Assert.True(files.WriteSingleFileToDb(Assistent.Transfer, infos, OfficeFileKennung.StarkSchwachZip, folder, fall, true));
-            Directory.Delete(folder, true);
+            OldAnalysis(fall, Sichtweisen.Kompakt);
 
             var start = new List<int> { zmsdId, fall };
             var item = shell.GetWorkItem<WorkItem>(Prefix + "DrsLightCallWorkItem");
@@ -89,6 +76,51 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             using (var zip = new ZipArchive(File.OpenRead(Path.Combine(restored, "drs.zip")), ZipArchiveMode.Read))
                 Assert.Contains("Notiz.txt", zip.Entries.Select(entry => entry.Name));
             Directory.Delete(restored, true);
+        }
+
+        /// <summary>The old archive SSRating.zip of the case in the file store: Dokumente\fall.ini names the old view.</summary>
+        private void OldAnalysis(int fall, Sichtweisen view)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "drs-alt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            using (var zip = new ZipArchive(File.Create(Path.Combine(folder, "SSRating.zip")), ZipArchiveMode.Create))
+            {
+                using (var ini = new StreamWriter(zip.CreateEntry("Dokumente/fall.ini").Open()))
+                    ini.Write("[Fall]\r\nSichtweise=" + (int)view + "\r\n");
+                using (var doc = new StreamWriter(zip.CreateEntry("Dokumente/Notiz.txt").Open()))
+                    doc.Write("Gespräch mit der Geschäftsführung");
+            }
+            var files = shell.OnUi(() => shell.Root.Services.Get<IAnseFileService>());
+            string infos = string.Join(";", "0", fall.ToString("D03"), ((int)OfficeFileKennung.StarkSchwachZip).ToString(), "0", "0", "20640101", "120000", "zip", "SSRating.zip");
+            Assert.True(files.WriteSingleFileToDb(Assistent.Transfer, infos, OfficeFileKennung.StarkSchwachZip, folder, fall, true));
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>Page 1 of a case with a stored analysis offers to keep it; chosen anew, its view is not taken over.</summary>
+        [Fact]
+        public void WizardTakesTheStoredViewOnlyWhenKeptOnPageOne()
+        {
+            const int fall = 61;
+            OldAnalysis(fall, Sichtweisen.Erweitert);
+            foreach (bool keep in new[] { false, true })
+            {
+                var item = shell.GetWorkItem<WorkItem>(Prefix + "DrsLightWizardWorkItem");
+                shell.OnUi(() => item.State[StartKey] = new List<int> { 2061, fall });
+                IAsyncResult running = shell.Start(() => item.Run());
+                Form wizard = shell.WaitForFormWith("lstSteps", running);
+                IAsyncResult steps = shell.Start(() =>
+                {
+                    Assert.True(ShellFixture.Find<RadioButton>(wizard, "rbBeibehalten").Checked);
+                    ShellFixture.Find<RadioButton>(wizard, keep ? "rbBeibehalten" : "rbNeuBestimmen").Checked = true;
+                    Button next = ShellFixture.Find<Button>(wizard, "btnNext");
+                    next.PerformClick();
+                    next.PerformClick();
+                    Assert.True(ShellFixture.Find<RadioButton>(wizard, keep ? "rbErweitert" : "rbMittel").Checked);
+                    ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
+                });
+                shell.Finish(steps);
+                shell.Finish(running);
+            }
         }
 
         [Fact]

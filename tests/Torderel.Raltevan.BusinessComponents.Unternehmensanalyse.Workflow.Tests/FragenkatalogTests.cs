@@ -72,7 +72,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 // Word: written into the output folder, then opened by the system's program for it (a message where there is none)
                 string docx = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "StarkSchwachBewertung_" + DateTime.Now.Day + "_" + DateTime.Now.Month + "_" + DateTime.Now.Year + ".docx");
                 if (File.Exists(docx)) File.Delete(docx);
-                IAsyncResult word = shell.Start(() => item.CockpitToWord());
+                IAsyncResult word = shell.Start(() => ShellFixture.Find<Button>(view, "btnWord").PerformClick());
                 CloseMessagesUntilDone(word);
                 Assert.True(File.Exists(docx), docx);
                 using (WordprocessingDocument document = WordprocessingDocument.Open(docx, false))

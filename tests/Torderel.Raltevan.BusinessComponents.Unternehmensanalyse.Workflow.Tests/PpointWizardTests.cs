@@ -35,8 +35,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             }
         }
 
-        /// <summary>Runs the wizard for a new report of 2063 and the year before; the employees on page 4 as shown, then as entered.</summary>
-        private List<decimal> NewReport(string name, decimal employees, out string code)
+        /// <summary>
+        /// Runs the wizard for a new report of 2063 and the year before; the employees on page 4 as shown, then as entered.
+        /// Given a presentation's name, the HGB single-company report under that name (on the HGB page).
+        /// </summary>
+        private List<decimal> NewReport(string name, decimal employees, out string code, string hgb = null)
         {
             WizardYears.PlanPeriods(shell);
             var shown = new List<decimal>();
@@ -46,6 +49,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             IAsyncResult steps = shell.Start(() =>
             {
                 ShellFixture.Find<RadioButton>(wizard, "rbNeuerBericht").Checked = true;
+                ShellFixture.Find<RadioButton>(wizard, "rbHgbEinzelunternehmen").Checked = hgb != null;
                 Button next = ShellFixture.Find<Button>(wizard, "btnNext");
                 next.PerformClick();
                 ComboBox period = ShellFixture.Find<ComboBox>(wizard, "cmbZeitraum");
@@ -60,9 +64,21 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                     shown.Add(count.Value);
                     count.Value = employees;
                 }
+                if (hgb != null)
+                {
+                    next.PerformClick();
+                    ShellFixture.Find<TextBox>(wizard, "txtPraesentation").Text = hgb;
+                }
                 ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
             });
-            shell.Finish(steps);
+            try
+            {
+                shell.Finish(steps);
+            }
+            catch (System.Reflection.TargetInvocationException e) when (hgb != null && e.InnerException is System.ComponentModel.Win32Exception)
+            {
+                // the HGB presentation is then opened by the system's program for it; Mono has none
+            }
             shell.Finish(running);
             code = shell.OnUi(() => item.State[ReturnCode] as string);
             return shown;
@@ -84,6 +100,24 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Contains("2063: 10 Mitarbeiter, Umsatz je Mitarbeiter 12.000,00 EUR", slides[2]);
             // kept in the file store: the wizard read it back and hands over "Open XML;reference"
             Assert.Matches("^1;[1-9][0-9]*$", code);
+        }
+
+        /// <summary>The HGB single-company report: the template is copied under the name given on the HGB page and that presentation is taken.</summary>
+        [Fact]
+        public void HgbPresentationIsTakenUnderTheNameGiven()
+        {
+            string name = "HGB2063_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string copy = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), name + ".pptx");
+            try
+            {
+                NewReport("Branchenbericht2063", 10, out string code, name);
+                Assert.True(File.Exists(copy), copy);
+                Assert.Equal(string.Empty, code);
+            }
+            finally
+            {
+                File.Delete(copy);
+            }
         }
 
         /// <summary>The employees entered for the years are kept and offered again on the next report.</summary>

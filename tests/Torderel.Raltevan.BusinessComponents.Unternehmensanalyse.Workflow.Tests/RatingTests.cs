@@ -41,6 +41,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             {
                 periods.CreatePeriodInWinPart(year * 10000 + 101, year * 10000 + 1231, (Set << 16) + 101, 0, "Ist " + year, 1);
             }
+            // the office's advisor number, as the office data of the Zgv wizard keep it
+            Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business.AnseCaseStore.Change(store =>
+            {
+                System.Data.DataTable settings = store.Tables["Einstellungen"];
+                (settings.Rows.Find("Zgv.Kanzlei.Beraternummer") ?? settings.Rows.Add("Zgv.Kanzlei.Beraternummer", null))["Wert"] = "29457";
+                return 0;
+            });
             try
             {
                 RunWizard();
@@ -110,6 +117,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 Assert.Equal("RR122057", order[0]);
                 Assert.Equal("RATREP", order[1]);
                 Assert.Contains("Year=2057", order);
+                Assert.Contains("Berater=29457", order);
                 string instance = Encoding.UTF8.GetString(dataCentre.ReadOrderData(1));
                 Assert.Contains("P20570101_20571231", instance);
                 Assert.Contains("350000.00", instance);

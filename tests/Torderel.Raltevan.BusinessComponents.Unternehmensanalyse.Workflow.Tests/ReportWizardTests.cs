@@ -51,6 +51,22 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             }
         }
 
+        /// <summary>Runs the reports wizard on to the template page of a new report from the templates of the choice (its radio button).</summary>
+        private Form NewReportFrom(string templates, out WorkItem item, out IAsyncResult running)
+        {
+            var wizardItem = item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.BerichteWizardWorkItem");
+            running = shell.Start(() => wizardItem.Run());
+            Form wizard = shell.WaitForFormWith("lstSteps", running);
+            shell.Finish(shell.Start(() =>
+            {
+                Button next = ShellFixture.Find<Button>(wizard, "btnNext");
+                next.PerformClick();
+                ShellFixture.Find<RadioButton>(wizard, templates).Checked = true;
+                next.PerformClick();   // the template page, now on
+            }));
+            return wizard;
+        }
+
         [Fact]
         public void ReportsWizardWritesANewReportOnTheChosenPeriods()
         {
@@ -102,16 +118,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             string docx = Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Berichte", "Kanzlei2051.docx");
 
             // a new report from the office's template
-            var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.BerichteWizardWorkItem");
-            IAsyncResult running = shell.Start(() => item.Run());
-            Form wizard = shell.WaitForFormWith("lstSteps", running);
-            shell.Finish(shell.Start(() =>
-            {
-                Button next = ShellFixture.Find<Button>(wizard, "btnNext");
-                next.PerformClick();
-                ShellFixture.Find<RadioButton>(wizard, "rbKanzleiVorlage").Checked = true;
-                next.PerformClick();   // the template page, now on
-            }));
+            Form wizard = NewReportFrom("rbKanzleiVorlage", out WorkItem item, out IAsyncResult running);
             // no template chosen: a message, the page stays
             IAsyncResult refused = shell.Start(() => ShellFixture.Find<Button>(wizard, "btnNext").PerformClick());
             Form message = shell.WaitForNewForm(refused, wizard);
@@ -162,6 +169,31 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.StartsWith("Kanzlei Muster & Partner", text);
             Assert.Contains("Umsatzerlöse150.000,00", text);
             Assert.DoesNotContain("100.000,00", text);
+        }
+
+        /// <summary>"From a template of the program": the template shipped beside the program (Vorlagen\Berichte) is offered and taken.</summary>
+        [Fact]
+        public void ReportsWizardWritesAReportFromTheProgramsTemplate()
+        {
+            Periods2050And2051();
+            Form wizard = NewReportFrom("rbTorderelVorlage", out WorkItem _, out IAsyncResult running);
+            shell.Finish(shell.Start(() =>
+            {
+                Button next = ShellFixture.Find<Button>(wizard, "btnNext");
+                CheckedListBox documents = ShellFixture.Find<CheckedListBox>(wizard, "lstDokumente");
+                documents.SetItemChecked(documents.Items.IndexOf("Standardbericht"), true);
+                next.PerformClick();
+                ChoosePeriod(ShellFixture.Find<ComboBox>(wizard, "cmbVon"), "2051");
+                ChoosePeriod(ShellFixture.Find<ComboBox>(wizard, "cmbBis"), "2051");
+                ShellFixture.Find<TextBox>(wizard, "txtBerichtsname").Text = "Programm2051";
+                next.PerformClick();
+                ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
+            }));
+            shell.Finish(running);
+
+            string text = Text(Path.Combine(ShellFixture.DataFolder, "Ausgabe", "Berichte", "Programm2051.docx"));
+            Assert.StartsWith("UnternehmensanalyseBericht zur Unternehmensanalyse", text);
+            Assert.Contains("Umsatzerlöse150.000,00", text);
         }
 
         [Fact]

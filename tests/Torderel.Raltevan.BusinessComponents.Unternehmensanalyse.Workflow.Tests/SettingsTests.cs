@@ -224,6 +224,48 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         }
 
         /// <summary>
+        /// "Check all fiscal years" of the refresh dialog: a year not taken over is not current; taken over after the check
+        /// it is, until the accounting of that year changes.
+        /// </summary>
+        [Fact]
+        public void CheckingAllYearsComparesTheAccountingWithTheYearTakenOver()
+        {
+            var accounting = new Torderel.Stubs.IRW.IrwDatenbestand(FreshIrwFolder());
+            accounting.Wirtschaftsjahr("2046", new DateTime(2046, 1, 1), new DateTime(2046, 12, 31), 4);
+            accounting.Wirtschaftsjahr("2047", new DateTime(2047, 1, 1), new DateTime(2047, 12, 31), 4);
+            using (new RemovedAfterwards(20460101))
+            using (new RemovedAfterwards(20470101))
+            {
+                Assert.Equal("nicht aktuell", CheckAllYears(true));
+                Assert.Equal("aktuell", CheckAllYears(false));
+                accounting.Buchung("2047", "1200", new DateTime(2047, 3, 31), "1", "EUR", "8400", 100m, "S", "DE");
+                Assert.Equal("nicht aktuell", CheckAllYears(false));
+            }
+        }
+
+        /// <summary>The refresh dialog (2046 outdated, 2047 not checked) checks all years by its link: 2047's state; taken over by OK or cancelled.</summary>
+        private string CheckAllYears(bool take)
+        {
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "IrwActualDlgWorkItem");
+            shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.ActualizeDlgSettings"] = "0;0;2@20460101,0,1");
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form dialog = shell.WaitForFormWith("IrwActualDlgSmartPart", running);
+            string state = shell.OnUi(() =>
+            {
+                LinkLabel link = ShellFixture.Find<LinkLabel>(dialog, "lnkAllePruefen");
+                link.GetType().GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(null) });
+                var years = ShellFixture.Find<CheckedListBox>(dialog, "lstJahre");
+                string text = (string)years.Items[1];
+                years.SetItemChecked(1, take);
+                ShellFixture.Find<Button>(dialog, take ? "btnOk" : "btnCancel").PerformClick();
+                return text.Substring(text.LastIndexOf("  ", StringComparison.Ordinal) + 2);
+            });
+            shell.Finish(running);
+            return state;
+        }
+
+        /// <summary>
         /// The refresh shows its dialog only in case 2 with a year not current; case 2 with every year current ends at
         /// once, another case refreshes the outdated years without a dialog. Years after the reference year stay unticked.
         /// </summary>

@@ -74,6 +74,29 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Matches("^1;[1-9][0-9]*$", code);
         }
 
+        /// <summary>The simulation written is listed with the time it was written on the simulations' tab of the delete documents dialog.</summary>
+        [Fact]
+        public void WrittenSimulationIsListedInTheDeleteDocumentsDialog()
+        {
+            string name = "SimListed2063_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            NewSimulation(name);
+            DateTime after = DateTime.Now;
+
+            var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.DocsDeletePageWorkItem");
+            shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.DocsDeleteInputDlgSetting"] = 50);
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form dialog = shell.WaitForFormWith("tvViews", running);
+            shell.OnUi(() =>
+            {
+                var tab = dialog.Controls.Find("DocsDeleteSimToolSmartPart", true).Single();
+                var rows = ((System.Data.DataTable)ShellFixture.Find<DataGridView>(tab, "grdDocs").DataSource).Rows.Cast<System.Data.DataRow>();
+                Assert.InRange((DateTime)Assert.Single(rows, r => (string)r["Col_1"] == name + ".xlsx")["Col_2"], before, after);
+                ShellFixture.Find<Button>(dialog, "btnClose").PerformClick();
+            });
+            shell.Finish(running);
+        }
+
         /// <summary>A stored simulation chosen on page 2 comes back from the file store (the start clears the working folder).</summary>
         [Fact]
         public void StoredSimulationIsTakenFromTheFileStore()

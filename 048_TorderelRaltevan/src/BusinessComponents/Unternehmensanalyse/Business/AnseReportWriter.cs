@@ -43,12 +43,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return folder;
         }
 
-        /// <summary>The file store's description of a written file: "0;case;kind;reference (-1 new);Open XML (1);yyyyMMdd;HHmm;extension;name".</summary>
+        /// <summary>The file store's description of a written file: "0;case;kind;reference (-1 new);Open XML (1);yyyyMMdd;HHmmss;extension;name".</summary>
         public static string FileInfos(Interface.OfficeFileKennung kennung, string file)
         {
             DateTime written = File.GetLastWriteTime(file);
             return string.Join(";", "0", "0", ((int)kennung).ToString(CultureInfo.InvariantCulture), "-1", "1",
-                written.ToString("yyyyMMdd", CultureInfo.InvariantCulture), written.ToString("HHmm", CultureInfo.InvariantCulture),
+                written.ToString("yyyyMMdd", CultureInfo.InvariantCulture), written.ToString("HHmmss", CultureInfo.InvariantCulture),
                 Path.GetExtension(file).TrimStart('.'), Path.GetFileName(file));
         }
 

@@ -25,7 +25,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             { 2, new[] { OfficeFileKennung.AnseMitwirkungsberichte, OfficeFileKennung.BranchenabgleichDWG } },
             { 3, new[] { OfficeFileKennung.Export, OfficeFileKennung.WertenachweisBP } },
             { 4, new[] { OfficeFileKennung.UREPVORLAGE, OfficeFileKennung.BranchenabgleichSchulung } },
-            { 5, new[] { OfficeFileKennung.Simulation, OfficeFileKennung.Komplettdatei } },
+            { 5, new[] { OfficeFileKennung.Simulation, OfficeFileKennung.Komplettdatei, OfficeFileKennung.SimTool } },
             { 6, new[] { OfficeFileKennung.KundenkontakteExcel } },
             { 7, new[] { OfficeFileKennung.Starkschwach, OfficeFileKennung.StarkschwachProzessanalyse, OfficeFileKennung.StarkschwachDossier } },
             { 8, new[] { OfficeFileKennung.Beschreibung } },
@@ -88,7 +88,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                     int datum = (int)stored["Datum"];
                     int uhrzeit = (int)stored["Uhrzeit"];
                     DateTime written = datum > 10000101
-                        ? new DateTime(datum / 10000, datum / 100 % 100, datum % 100, uhrzeit / 100 % 24, uhrzeit % 100, 0)
+                        ? new DateTime(datum / 10000, datum / 100 % 100, datum % 100, uhrzeit / 10000 % 24, uhrzeit / 100 % 100, uhrzeit % 100)
                         : DateTime.MinValue;
                     table.Rows.Add(stored["Dateiname"], written, stored["Id"], stored["Fallnummer"], 0, kind.ToString(), stored["Dateiname"], (short)(int)stored["OfficeVariante"]);
                 }

@@ -95,6 +95,30 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             return protocol;
         }
 
+        /// <summary>
+        /// The accounting's timestamp of each fiscal year beginning from dateFrom to dateTo (the last change of the year's
+        /// data) against the period taken over for it: current (1) when that period was taken with this timestamp, else 0.
+        /// </summary>
+        public string CheckTimestamps(int dateFrom, int dateTo)
+        {
+            string path = IrwDataPath;
+            DataTable years = path == null ? null : ReadTable(Path.Combine(path, "Wirtschaftsjahre.xml"));
+            var states = new List<string>();
+            foreach (DataRow year in years?.Rows.Cast<DataRow>() ?? Enumerable.Empty<DataRow>())
+            {
+                int begin = ToDate((string)year["Beginn"]);
+                string folder = Path.Combine(path, (string)year["Wj"]);
+                if (begin < dateFrom || begin > dateTo || !Directory.Exists(folder))
+                {
+                    continue;
+                }
+                string timestamp = Directory.GetFiles(folder).Select(File.GetLastWriteTimeUtc).DefaultIfEmpty().Max().ToString("yyyyMMddHHmmssfffffff", CultureInfo.InvariantCulture);
+                bool current = Periods().Any(period => (int)period["DateFrom"] == begin && IsActual(period) && (period["IrwTimestamp"] as string ?? string.Empty).EndsWith(";" + timestamp, StringComparison.Ordinal));
+                states.Add(string.Join(",", begin.ToString(CultureInfo.InvariantCulture), current ? "1" : "0", "1", timestamp));
+            }
+            return string.Join(";", states);
+        }
+
         private static bool IsActual(DataRow period)
         {
             return ((int)period["HiLoKey"] & 0xFFFF) / 100 == StatusActual;

@@ -89,6 +89,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             row["Branchenvergleich"] = 1;
             row["Bilanzstatus"] = 1;
             row["Programm"] = DataCentreProgram;
+            // the office's advisor number (the office data kept by the Zgv wizard, DbTabelConstants.MdtAllgZgvColNames[0])
+            row["Berater"] = int.TryParse(Setting(WizardZgvService.OfficeKey + DbTabelConstants.MdtAllgZgvColNames[0]), out int berater) ? berater : 0;
             row["Mandant"] = this.fall == null ? 0 : (int)this.fall["Mandant"];
             row["Klient"] = this.fall?["KlientName"] as string ?? string.Empty;
             entries.Rows.Add(row);
@@ -356,7 +358,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
             }
 
             DataRow from = stored.Tables[0].Rows[0], to = data.Tables[2].Rows[0];
-            foreach (string column in new[] { "Plz", "Ort", "Strasse", "Rechtsform", "Firma", "Ansprechpartner", "Branche", "Berichtsname", "Berater" })
+            foreach (string column in new[] { "Plz", "Ort", "Strasse", "Rechtsform", "Firma", "Ansprechpartner", "Branche", "Berichtsname" })
             {
                 if (from.Table.Columns.Contains(column))
                 {

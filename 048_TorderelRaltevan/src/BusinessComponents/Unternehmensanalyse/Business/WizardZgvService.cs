@@ -20,7 +20,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
     [Service(typeof(IWizardZgvService))]
     public class WizardZgvService : IWizardZgvService
     {
-        private const string OfficeKey = "Zgv.Kanzlei.";
+        internal const string OfficeKey = "Zgv.Kanzlei.";
         private const int StatusFactor = 100;
 
         private DataRow fall;

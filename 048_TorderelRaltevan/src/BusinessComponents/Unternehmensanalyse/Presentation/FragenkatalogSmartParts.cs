@@ -20,7 +20,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
     /// <summary>
     /// The question catalogue (State FragenkatalogInits): the catalogue's tree in the start view; for the chosen
     /// question its grade and explanation, saved through the action DrsLightSaveDataToDb ("node|view|grade|texts"),
-    /// its files (action DrsLightFilesForFragenId, "node|question"); the output takes the chosen node (all its tabs).
+    /// its files (action DrsLightFilesForFragenId, "node|question"); the output takes the chosen node (all its tabs):
+    /// printed, to Word, exported as PDF or handed to the document management (the actions the WorkItem handles, offered
+    /// as their status allows).
     /// A smart part of its own (no adapter): the WorkItem knows its closing by this view itself.
     /// </summary>
     [SmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.FragenKatalogSmartPart")]
@@ -31,6 +33,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         private readonly ComboBox note = new ComboBox { Name = "cmbNote", Left = 500, Top = 10, Width = 260, DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly TextBox explanation = new TextBox { Name = "txtErlaeuterung", Left = 500, Top = 40, Width = 260, Height = 80, Multiline = true };
         private readonly Label question = new Label { Name = "lblFrage", Left = 380, Top = 130, Width = 380, Height = 60 };
+        private readonly Dictionary<string, Button> outputs = new Dictionary<string, Button>();
         private IDrsLightAllData data;
         private UIWorkItem workItem;
 
@@ -51,6 +54,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             };
             tree.AfterSelect += (s, e) => ShowChosen();
             Controls.AddRange(new Control[] { tree, note, explanation, question, save, files });
+            foreach (var output in new[] { ("btnDrucken", "Drucken", "Drucken"), ("btnWord", "Word", "Weitergeben"), ("btnPdf", "PDF", "Exportieren"), ("btnDokumentenverwaltung", "Dokumentenverwaltung", "Dokumentenverwaltung") })
+            {
+                string action = "Torderel.Raltevan.Common." + output.Item3;
+                var button = new Button { Name = output.Item1, Text = output.Item2, Left = 380 + outputs.Count * 100, Top = 240, Width = 95 };
+                button.Click += (s, e) => WorkItemActions.Execute(WorkItem, action, this, null);
+                outputs.Add(action, button);
+                Controls.Add(button);
+            }
         }
 
         [Dependency(NotPresentBehavior = NotPresentBehavior.ReturnNull)]
@@ -62,6 +73,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
                 workItem = value;
                 data = value?.State["Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.FragenkatalogInits"] as IDrsLightAllData;
                 Fill();
+                foreach (KeyValuePair<string, Button> output in outputs)
+                {
+                    IAction action = value?.Services.Get<IActionManager>()?.GetAction(output.Key);
+                    action?.QueryStatus();
+                    output.Value.Enabled = action?.Status?.Executable == true;
+                }
             }
         }
 

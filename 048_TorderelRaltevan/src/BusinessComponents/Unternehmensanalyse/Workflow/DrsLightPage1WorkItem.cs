@@ -136,6 +136,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
         private void RunWizardPage()
         {
             Torderel.Framework.Diagnostics.Tracer.Information(TraceCategories.Default, "DrsLightPage1WorkItem: RunWizardPage");
+            if (DataTableVariables != null && DataTableVariables.Rows.Count > 0)
+            {
+                State["Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.DrsLightWizardPage1Params"] = DataTableVariables;
+            }
             SmartPartPage = SmartPartManager.AddNewSmartPart("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.DrsLightPage1SmartPart", "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.DrsLightPage1SmartPart", this);
         }
         #endregion

@@ -348,6 +348,21 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
             }
         }
 
+        /// <summary>
+        /// "Check all fiscal years": the state of the years beginning in the parameter's range ("from;to") goes into the
+        /// list that is the parameter's source, in the form of the timestamps given at the start.
+        /// </summary>
+        [ActionTarget("Torderel.Raltevan.ApplicationComponents.Anse.DatenHolenLinkTimeStampCheck")]
+        public void TimeStampCheck()
+        {
+            ActionParameter parameter = this.ActionManager.GetActionParameter("Torderel.Raltevan.ApplicationComponents.Anse.DatenHolenLinkTimeStampCheck");
+            string[] range = (parameter?.Data as string)?.Split(';');
+            if (parameter?.Source is IList<string> timestamps && range?.Length == 2 && int.TryParse(range[0], out int from) && int.TryParse(range[1], out int to))
+            {
+                timestamps.Add(Services.Get<IIrwPeriodDataService>()?.CheckTimestamps(from, to) ?? string.Empty);
+            }
+        }
+
         private string GetTimeStampText(int wjbeginn)
         {
             if (this.dictTimestampValues.ContainsKey(wjbeginn))

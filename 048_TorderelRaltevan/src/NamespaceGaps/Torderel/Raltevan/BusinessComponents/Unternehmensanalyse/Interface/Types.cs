@@ -336,6 +336,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface {
     /// <summary>Takes the fiscal years of the XML over; the location of a protocol of the years not taken, empty when all were.</summary>
     string ResultsToWin(string xml, int dialog, int limitDateFrom, int profitTransfer);
     Torderel.Raltevan.Interface.RaltevanServiceResultValueBase<System.Collections.Generic.IList<IIrwPeriodData>> GetDatas();
+    /// <summary>The state of the fiscal years beginning from dateFrom to dateTo: "begin,1 current|0 not,1,timestamp" each, ";"-separated.</summary>
+    string CheckTimestamps(int dateFrom, int dateTo);
   }
   /// <summary>The office export dialog's settings (who calls it, the target list's headline) and the hand-over of the chosen evaluations.</summary>
   public interface IOfficeDlgTempService

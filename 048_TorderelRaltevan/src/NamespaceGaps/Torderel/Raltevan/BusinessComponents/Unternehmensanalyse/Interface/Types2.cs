@@ -89,9 +89,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     public static readonly string[] MdtZgvColNames = { "Fallnummer", "Mitgliedsnummer", "Verbund" };
     public static readonly string[] MdtAllgZgvColNames = { "Beraternummer", "Kanzleiname", "Strasse", "Ort", "Plz" };
   }
+  /// <summary>The columns of the PowerPoint wizard's HGB template table (table 4) its callers read: [8] the presentation's name.</summary>
   public enum DbTableHgbMidiasAttributes
   {
-    DbTableHgbMidiasAttributes_InterneObjektId
+    DbTableHgbMidiasAttributes_InterneObjektId = 8
   }
   /// <summary>The views of the question catalogue's answers, numbered as the views (Sichtweisen) they are given in.</summary>
   public enum EAnseUeFragenModus
