@@ -70,10 +70,16 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     Branchenbr_Var_Mitarbeiter_checkbox_auswahl = 5,
     Branchenbr_Variablen_tablename = 2
   }
+  /// <summary>The charts (by index) of the package manager's report item (its ReportId: the evaluation's number as text).</summary>
   public class ChartEventArgs : System.EventArgs
   {
-    public dynamic Charts { get; set; }
-    public dynamic ReportItem { get; set; }
+    public System.Collections.Generic.IDictionary<int, Torderel.Raltevan.SystemComponents.Report.Interface.IChartFxSettings> Charts { get; set; }
+    public IChartReportItem ReportItem { get; set; }
+  }
+  /// <summary>A report of the package manager, by its id.</summary>
+  public interface IChartReportItem
+  {
+    string ReportId { get; }
   }
   public enum Checkradios
   {
@@ -134,7 +140,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     NewAssi,
     ResumeAssi
   }
-  public interface IAnseRefSysCalcService { }
+  /// <summary>The reference system's values of a period of the case: its KPIs (name and value, null without one), as the cockpit works them out.</summary>
+  public interface IAnseRefSysCalcService
+  {
+    System.Collections.Generic.IList<System.Collections.Generic.KeyValuePair<string, decimal?>> CalcKennzahlen(int dateFrom, int dateTo);
+  }
   /// <summary>Uploads to the data centre (Rechenzentrum) through the communication manager: returns the data centre's
   /// receipt number, -1 when the upload failed.</summary>
   public interface IAnseRzKommService
@@ -165,7 +175,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
   {
     IEbilanzDataService EbilanzDataService { get; set; }
     bool ReadDatas(ICompleteCockPitData completeCockPitData);
-    dynamic EbilanzResult { get; set; }
+    EbilanzErgebnis EbilanzResult { get; set; }
+  }
+  /// <summary>The outcome of reading the industry values and the industry's name.</summary>
+  public class EbilanzErgebnis
+  {
+    public EbiErrorCode ErrorCode { get; set; }
+    public string BranchenBezeichnung { get; set; }
   }
   public interface IIrwDrdDataService
   {
@@ -209,12 +225,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Interface
     int AuswerteNummer { get; set; }
     int GrafikIndex { get; set; }
   }
+  /// <summary>A column's marks, combined as flags.</summary>
+  [System.Flags]
   public enum IndivPropertyGreen
   {
-    OneZeileBWVergleich,
-    OneZeileETBasis,
-    WithCopyZahl,
-    WithZeile
+    OneZeileBWVergleich = 1,
+    OneZeileETBasis = 2,
+    WithCopyZahl = 4,
+    WithZeile = 8
   }
   /// <summary>The use the IRW data dialog is called for (the first appearance value; the plain dialog's default is 1).</summary>
   public enum IrwDataGenutzteEinstellungenEnumeration
