@@ -398,6 +398,11 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         /// </summary>
         private void OpenAuswahl(WorkItem screen, StateChangedEventArgs e)
         {
+            if (e.Key != Globals.StateKeys.ShowBelegAuswaehlen && e.Key != Globals.StateKeys.ShowAntragAuswaehlen && e.Key != Globals.StateKeys.ShowNACEAuswaehlen)
+            {
+                return;
+            }
+
             var data = this.Services.Get<IDataManager>(true);
             var copy = this.Services.Get<IObjectCopyManager>(true);
             int mandant = this.Services.Get<ITorderelManager>(true).CurrentContext.InternalMandantId;
@@ -435,16 +440,12 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 state[Globals.StateKeys.AuswahlAntraege] = data.ReadAntraegeFuerMandant(mandant).Where(a => !a.SentDateTime.HasValue && !a.IdVatRefundApplicationPackage.HasValue && !imPaket.Contains(a.IdVatRefundApplication))
                     .Select(copy.CopyApplicationToIAntragUebersicht).ToList();
             }
-            else if (e.Key == Globals.StateKeys.ShowNACEAuswaehlen)
+            else
             {
                 viewType = typeof(AuswahlUnternehmensaktivitätView);
                 choiceKey = Globals.StateKeys.AddNACEToVATRefundApp;
                 state[Globals.StateKeys.CurNaceCount] = e.NewValue;
                 state[Globals.StateKeys.StateUnternehmensaktivitaetTreeData] = new System.Collections.Hashtable(data.ReadAllBusinessDescription().ToDictionary(n => n.NaceCode, n => n.Bezeichnung));
-            }
-            else
-            {
-                return;
             }
 
             this.OpenScreen(viewType, Guid.NewGuid().ToString("N"), state, (auswahl, logic) => auswahl.State.StateChanged += (sender, chosen) =>
