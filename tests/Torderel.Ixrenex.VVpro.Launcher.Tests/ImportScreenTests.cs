@@ -46,10 +46,15 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Assert.Contains("Hotel Lisboa " + mandant, program.Texts("ImportIRWView", "Hotel Lisboa " + mandant));
                 program.Tick("ImportIRWView", "cbLieferanten");
                 program.Click("ImportIRWView", "btnImportieren");
-                Assert.NotNull(program.CloseMessage());
+                Assert.Contains("Der Import ist abgeschlossen.", program.CloseMessage());
 
                 Assert.Equal("IRW\t123.00\tHotel Lisboa " + mandant + "\t501964843", VVproDatabase.Mysql(
                     "SELECT b.Herkunft, CAST(b.TaxableAmount AS DECIMAL(12,2)), s.NameFree, s.VatIdentificationNumber FROM u_vsa_VVBeleg b JOIN u_vsa_Supplier s ON s.IdSupplier = b.IdSupplier WHERE b.IdMandant = " + id + " AND b.ReferenceNumber = 'R-" + mandant + "'"));
+
+                // Closed, the import leaves the receipts overview with the imported receipt.
+                program.Click("ImportIRWView", "btnAbbrechen");
+                Assert.True(program.Gone("ImportIRWView"));
+                Assert.Contains("R-" + mandant, program.Texts("BelegDarstellungView", "R-" + mandant));
             }
             finally
             {

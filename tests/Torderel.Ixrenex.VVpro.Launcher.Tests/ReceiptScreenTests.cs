@@ -42,6 +42,18 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        /// <summary>A new receipt of the reference, opened from the receipts overview, its mandatory fields filled.</summary>
+        private static void NewReceipt(ScreenTests.ProgramDriver program, string reference)
+        {
+            program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Neuen Beleg erfassen");
+            program.Click("BelegDarstellungView", "ellNeuerBeleg");
+            program.Texts("BelegNeuView", "Sachverhalt:");
+            program.Choose("BelegNeuView", "gridcomboSachverhalt", 0);
+            program.Choose("BelegNeuView", "gridcomboRefundCountry", 0);
+            program.Type("BelegNeuView", "datetimeIssuingDate", "05.03.2019");
+            program.Type("BelegNeuView", "txtReferenceNumber", reference);
+        }
+
         private static string Wait(Func<string> query)
         {
             string result = query();
@@ -52,6 +64,65 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
 
             return result;
+        }
+
+        [Fact]
+        public void ReceiptScreensSaveAndCloseStoresTheReceiptAndReturnsToTheReceiptsOverview()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            string guid = Guid.NewGuid().ToString();
+            var program = ScreenTests.StartGerman(guid, mandant, out string id);
+            try
+            {
+                NewReceipt(program, "B-" + mandant);
+                program.Click("BelegNeuView", "btnSpeichernSchliessen");
+
+                Assert.Equal("1", VVproDatabase.Awaited("SELECT COUNT(*) FROM u_vsa_VVBeleg WHERE IdMandant = " + id + " AND ReferenceNumber = 'B-" + mandant + "' HAVING COUNT(*) > 0"));
+                Assert.True(program.Gone("BelegNeuView"));
+                Assert.True(program.Usable("BelegDarstellungView", "ellNeuerBeleg"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
+        public void NewReceiptShowsTheApplicantsDefaultProRataRateAndSavesIt()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            string guid = Guid.NewGuid().ToString();
+            var program = ScreenTests.StartGerman(guid, mandant, out string id);
+            try
+            {
+                VVproDatabase.Mysql("INSERT INTO u_vsa_Applicant (IdMandant, NameFree, CountryCode, UseDefaultProRata, DefaultProRataValue) VALUES (" + id + ", 'Antragsteller " + mandant + "', 'DE', 1, 80)");
+                NewReceipt(program, "P-" + mandant);
+                Assert.True(program.Usable("BelegNeuView", "txtProRataDocument"));
+                program.Click("BelegNeuView", "btnSpeichern");
+                Assert.Equal("80.00", VVproDatabase.Awaited("SELECT CAST(ProRataRate AS DECIMAL(5,2)) FROM u_vsa_VVBeleg WHERE IdMandant = " + id + " AND ReferenceNumber = 'P-" + mandant + "'"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
+        public void ReceiptsOverviewShownAgainListsTheReceiptsStoredMeanwhile()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            string guid = Guid.NewGuid().ToString();
+            var program = ScreenTests.StartGerman(guid, mandant, out string id);
+            try
+            {
+                Assert.DoesNotContain("RE-" + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Neuen Beleg erfassen"));
+                VVproDatabase.Mysql("INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode, IssuingDate) VALUES (" + id + ", 'RE-" + mandant + "', 'AT', '2019-03-01')");
+                Assert.Contains("RE-" + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "RE-" + mandant));
+            }
+            finally
+            {
+                program.Stop();
+            }
         }
     }
 }

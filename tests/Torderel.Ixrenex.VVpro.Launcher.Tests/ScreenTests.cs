@@ -60,6 +60,25 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        /// <summary>The launcher's program started for the client of the guid and number (2019, in German); the client's id.</summary>
+        internal static ProgramDriver StartGerman(string guid, int mandant, out string id)
+        {
+            VVproDatabase.EnsureCreated();
+            var program = Driver(Path.Combine(ProgramFolder, "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
+            program.Culture = "de-DE";
+            try
+            {
+                program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+                id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
+                return program;
+            }
+            catch
+            {
+                program.Stop();
+                throw;
+            }
+        }
+
         /// <summary>The driver of the launcher's program in an application domain of the program's folder with the configuration file.</summary>
         internal static ProgramDriver Driver(string configurationFile)
         {
@@ -217,6 +236,18 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 });
             }
 
+            /// <summary>Double-clicks the row of the grid of the name that shows the text.</summary>
+            public void DoubleClick(string viewName, string gridName, string rowText)
+            {
+                this.OnUi(() =>
+                {
+                    var grid = (DataGridView)All(View(viewName)).First(c => c.Name == gridName);
+                    var cell = grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).First(c => Convert.ToString(c.Value) == rowText);
+                    grid.CurrentCell = cell;
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(cell.ColumnIndex, cell.RowIndex) });
+                });
+            }
+
             /// <summary>Chooses the node of the key in the tree of the view (the page it stands for is shown).</summary>
             public void ChooseNode(string viewName, string nodeKey)
             {
@@ -342,9 +373,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
             /// <summary>
             /// Right-clicks the row of the grid of the name that shows the text (selecting it) and clicks the entry of the key
-            /// in the context menu that opens (not waiting for what it opens modally).
+            /// in the context menu that opens (not waiting for what it opens modally); the entry's text.
             /// </summary>
-            public void ContextMenu(string viewName, string gridName, string rowText, string entryKey)
+            public string ContextMenu(string viewName, string gridName, string rowText, string entryKey)
             {
                 ToolStripItem entry = null;
                 this.OnUi(() =>
@@ -361,6 +392,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 });
                 this.shell.BeginInvoke(new Action(() => entry.PerformClick()));
                 Thread.Sleep(300);
+                return entry.Text;
             }
 
             /// <summary>The texts of the message box shown (at most 10 s), answered with its button of the result; null when none comes.</summary>
@@ -373,7 +405,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                     Thread.Sleep(200);
                     this.OnUi(() =>
                     {
-                        var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                        var box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
                         if (box != null)
                         {
                             var message = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string;
@@ -437,7 +469,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                     Thread.Sleep(200);
                     this.OnUi(() =>
                     {
-                        var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                        var box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
                         if (box != null)
                         {
                             // Mono's message box draws its text itself.
@@ -449,6 +481,19 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 }
 
                 return texts;
+            }
+
+            /// <summary>Whether the view of the type name is gone from the screen (waiting at most 10 s for it to go).</summary>
+            public bool Gone(string viewName)
+            {
+                bool shown = true;
+                for (int i = 0; i < 50 && shown; i++)
+                {
+                    Thread.Sleep(200);
+                    this.OnUi(() => shown = View(viewName) is Control view && view.Visible && view.FindForm()?.Visible == true);
+                }
+
+                return !shown;
             }
 
             /// <summary>The texts of the view of the type name once the expected one is among them (at most 10 s).</summary>
