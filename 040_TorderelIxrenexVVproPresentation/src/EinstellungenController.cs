@@ -197,6 +197,15 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public string LieferantUStID { get; set; }
         public bool LieferantFavorit { get; set; }
 
+        // Bank account being edited (the bank accounts page's entry page)
+        public string BankkontoInhaber { get; set; }
+        public string BankkontoIBAN { get; set; }
+        public string BankkontoBIC { get; set; }
+        public string BankkontoWaehrung { get; set; }
+
+        /// <summary>The bank account being edited was chosen, cleared, or opened or closed for input.</summary>
+        public event EventHandler BankverbindungChanged;
+
         // Network settings
         public bool UseProxy { get { return this.einstellungenMaske != null && this.einstellungenMaske.UseProxy; } set { SetMaske(m => m.UseProxy = value); } }
         public string ProxyAddress { get { return Maske(m => m.ProxyAddress); } set { SetMaske(m => m.ProxyAddress = value); } }
@@ -241,10 +250,11 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             }
         }
 
-        /// <summary>Shows a bank connection editor in the page's workspace.</summary>
+        /// <summary>Shows the bank connection's entry page (the bank account being edited) in the page's workspace.</summary>
         public void LoadBankverbindungSmartPart(object bankverbindung)
         {
-            this.WorkItem.State["Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.Bankverbindung"] = bankverbindung;
+            this.CreateSmartPart("Bankverbindung", typeof(BankverbindungView));
+            ((IWorkspace)bankverbindung).Show(this.WorkItem.SmartParts["Bankverbindung"]);
         }
 
         public void ShowRegistrierungsCheckliste()
@@ -457,13 +467,36 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             if (account != null)
             {
                 this.idBankkonto = account.Id;
+                this.BankkontoInhaber = account.OwnerName;
+                this.BankkontoIBAN = account.IBAN;
+                this.BankkontoBIC = account.BIC;
+                this.BankkontoWaehrung = account.Currency;
+                this.BankverbindungChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
+        /// <summary>The account being edited into the mask (a new one, of a negative id, added to it).</summary>
         public void SaveBankkonto()
         {
             if (this.einstellungenMaske != null)
             {
+                var account = this.Bankaccounts().FirstOrDefault(b => b.Id == this.idBankkonto);
+                if (account == null)
+                {
+                    account = this.DataManager().GetNewBankAccount();
+                    account.Id = this.idBankkonto;
+                    if (this.einstellungenMaske.Bankaccounts == null)
+                    {
+                        this.einstellungenMaske.Bankaccounts = new List<IBankAccount>();
+                    }
+
+                    this.einstellungenMaske.Bankaccounts.Add(account);
+                }
+
+                account.OwnerName = this.BankkontoInhaber;
+                account.IBAN = this.BankkontoIBAN;
+                account.BIC = this.BankkontoBIC;
+                account.Currency = this.BankkontoWaehrung;
                 this.einstellungenMaske.BankaccountsToUpdate = AppendId(this.einstellungenMaske.BankaccountsToUpdate, this.idBankkonto);
             }
 
@@ -484,23 +517,24 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.dirty = true;
         }
 
+        /// <summary>The mandatory fields of the account being edited (owner, IBAN, BIC) are given.</summary>
         public bool CheckBankverbindung()
         {
-            return this.CheckIbanIsValidWithCurrentBlzAndKontonummer();
+            return new[] { this.BankkontoInhaber, this.BankkontoIBAN, this.BankkontoBIC }.All(v => !string.IsNullOrWhiteSpace(v));
         }
 
-        /// <summary>The IBAN check digits (ISO 13616, mod 97) of the account being edited.</summary>
+        /// <summary>The IBAN check digits (ISO 13616, mod 97) of the account being edited; a wrong IBAN is told.</summary>
         public bool CheckIbanIsValidWithCurrentBlzAndKontonummer()
         {
-            var account = this.Bankaccounts().FirstOrDefault(b => b.Id == this.idBankkonto);
-            if (account == null || string.IsNullOrWhiteSpace(account.IBAN))
+            if (string.IsNullOrWhiteSpace(this.BankkontoIBAN))
             {
                 return true;
             }
 
-            var iban = account.IBAN.Replace(" ", string.Empty).ToUpperInvariant();
+            var iban = this.BankkontoIBAN.Replace(" ", string.Empty).ToUpperInvariant();
             if (iban.Length < 5)
             {
+                Inform("Die IBAN ist ungültig.");
                 return false;
             }
 
@@ -512,17 +546,24 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 remainder = value > 9 ? ((remainder * 100) + value) % 97 : ((remainder * 10) + value) % 97;
             }
 
+            if (remainder != 1)
+            {
+                Inform("Die IBAN ist ungültig.");
+            }
+
             return remainder == 1;
         }
 
         public void EnableBankverbindungInput()
         {
             this.BankkontoInAenderung = true;
+            this.BankverbindungChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public void DisableBankverbindungInput()
         {
             this.BankkontoInAenderung = false;
+            this.BankverbindungChanged?.Invoke(this, EventArgs.Empty);
         }
 
         #endregion
@@ -601,6 +642,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.ZustellvertreterName = this.ZustellvertreterStrasse = this.ZustellvertreterHausnummer = this.ZustellvertreterPLZ = this.ZustellvertreterOrt = null;
             this.ZustellvertreterCountry = this.ZustellvertreterEmail = this.ZustellvertreterTelefonnummer = this.ZustellvertreterSteuernummer = this.ZustellvertreterUstID = null;
             this.DefaultZustellvertreter = false;
+            this.BankkontoInhaber = this.BankkontoIBAN = this.BankkontoBIC = this.BankkontoWaehrung = null;
+            this.BankverbindungChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public bool IsDeleteAllowed()

@@ -99,9 +99,19 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             if (this.MainView == null)
             {
                 this.MainView = this.Services.Get<ISmartPartManager>(true).AddNewSmartPart(MainViewKey, typeof(AntragDarstellungView), this);
+
+                // The navigation to the overviews beside it.
+                this.WorkItems.AddNew<NavigationWorkItem>(Globals.InstanceKeys.NavigationWorkItem).Run();
             }
 
             shell.Show(this.MainView);
+        }
+
+        /// <summary>The navigation's application entries ("Antraege.*", which the overview filters by): the overview shown again.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Filter.FilterAntraegeEvent", ThreadOption.UserInterface)]
+        public void OnAntraegeAnzeigen(object sender, DataEventArgs<string> e)
+        {
+            this.ShowMainScreen(this.Services.Get<IShellWorkspace>(true));
         }
 
         /// <summary>The overview's "new application": an empty application in its own work item.</summary>
@@ -158,16 +168,19 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         [EventSubscription("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", ThreadOption.UserInterface)]
         public void OnBelegeAnzeigen(object sender, DataEventArgs<string> e)
         {
+            bool open = this.IsOpen(typeof(BelegDarstellungView));
             this.OpenOverview(typeof(BelegDarstellungView), "Belege", new Dictionary<string, object>
             {
                 { "Torderel.Ixrenex.VVpro.StateKeys.BelegDarstellung.Titel", "Belege" }
             }, (screen, logic) => logic.RefreshBelege());
+            this.FilterNewOverview(open, "Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", e);
         }
 
         /// <summary>The navigation's package entries ("Antragspaket.*"): the packages overview of the client.</summary>
         [EventSubscription("Torderel.Ixrenex.VVpro.Events.Filter.FilterPaketeEvent", ThreadOption.UserInterface)]
         public void OnPaketeAnzeigen(object sender, DataEventArgs<string> e)
         {
+            bool open = this.IsOpen(typeof(AntragspaketDarstellungView));
             this.OpenOverview(typeof(AntragspaketDarstellungView), "Antragspakete", new Dictionary<string, object>
             {
                 { "Torderel.Ixrenex.VVpro.StateKeys.AntragspaketDarstellung.Titel", "Antragspakete" }
@@ -177,6 +190,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 // The overview takes the controller of its work item (it creates none).
                 screen.Items.RegisterDependency(screen.Items.AddNew<AntragspaketDarstellungController>());
             });
+            this.FilterNewOverview(open, "Torderel.Ixrenex.VVpro.Events.Filter.FilterPaketeEvent", e);
         }
 
         /// <summary>The navigation's protocol entries ("Protokolle.*"): the overview of the BZSt transmission protocols.</summary>
@@ -184,11 +198,27 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public void OnProtokolleAnzeigen(object sender, DataEventArgs<string> e)
         {
             var verwaltung = this.Services.Get<IUebermittlungsProtokollVerwaltung>(true);
+            bool open = this.IsOpen(typeof(BzstProtocolViewView));
             this.OpenOverview(typeof(BzstProtocolViewView), "Übermittlungsprotokolle", new Dictionary<string, object>
             {
                 { "Torderel.Ixrenex.VVpro.StateKeys.BzstProtocolView.Titel", "Übermittlungsprotokolle" },
                 { "Torderel.Ixrenex.VVpro.StateKeys.BzstProtocolView.UebermittlungsProtokolle", verwaltung.GetProtocol(ProtokollFilter.All).ToList() }
             }, (screen, logic) => screen.Items.RegisterDependency(screen.Items.AddNew<BzstProtocolViewController>()));
+            this.FilterNewOverview(open, "Torderel.Ixrenex.VVpro.Events.Filter.FilterProtokolleButtonAusfuehren", e);
+        }
+
+        private bool IsOpen(Type viewType) => this.overviews.TryGetValue(viewType, out var open) && open.Key.Status != WorkItemStatus.Terminated;
+
+        /// <summary>
+        /// An overview that a navigation entry's topic opened subscribed to the topic only then: the topic is published
+        /// again, so that the new overview shows the entry's filter.
+        /// </summary>
+        private void FilterNewOverview(bool wasOpen, string topic, DataEventArgs<string> e)
+        {
+            if (!wasOpen)
+            {
+                this.EventTopics[topic].Fire(this, e, this, PublicationScope.Global);
+            }
         }
 
         /// <summary>The overviews' "new package": an empty application package in its own work item.</summary>

@@ -101,6 +101,23 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
+        /// <summary>The value of the selected item (null without selection); setting null clears the selection.</summary>
+        public new object SelectedValue
+        {
+            get => base.SelectedValue;
+            set
+            {
+                if (value == null)
+                {
+                    this.SelectedIndex = -1;
+                }
+                else
+                {
+                    base.SelectedValue = value;
+                }
+            }
+        }
+
         /// <summary>Shows the values of the members joined by the separator.</summary>
         public void SetDisplayMembers(string[] members, string separator)
         {

@@ -338,6 +338,9 @@ namespace Torderel.Framework.Windows.Controls
         public ExtendedBusinessCard()
         {
             this.Controls.Add(this.textArea);
+
+            // The text area covers the card: a double-click on it is the card's.
+            this.textArea.DoubleClick += (sender, e) => this.OnDoubleClick(e);
         }
 
         public BusinessCardTextArea TextArea => this.textArea;

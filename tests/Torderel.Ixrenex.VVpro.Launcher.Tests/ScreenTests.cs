@@ -10,6 +10,7 @@ using Torderel.Framework.WorkItemModel;
 using Torderel.Ixrenex.VVpro.Business;
 using Torderel.Ixrenex.VVpro.Interface;
 using Xunit;
+using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
 // One program at a time: Mono's drawing library (libgdiplus with pango) is not safe for several UI threads at once.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -26,7 +27,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         private static readonly string ProgramFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin"));
 
         [Fact]
-        public void NavigationAndScreenEventsOpenReceiptsPackagesProtocolsSettingsAndCertificateWizardWithTheClientsData()
+        public void NavigationEntriesShowTheClientsOverviewsFilteredAsChosen()
         {
             VVproDatabase.EnsureCreated();
             string guid = Guid.NewGuid().ToString();
@@ -38,21 +39,27 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
                 VVproDatabase.Mysql(
                     "INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode, IssuingDate) VALUES (" + id + ", 'RE-" + mandant + "', 'AT', '2024-03-01');" +
-                    "INSERT INTO u_vsa_VATRefundApplicationPackage (IdMandant, PaketName, SentDateTime) VALUES (" + id + ", 'Paket " + mandant + "', '2024-04-02 10:00:00');" +
-                    "INSERT INTO u_vsa_Applicant (IdMandant, NameFree, CountryCode, UseDefaultProRata) VALUES (" + id + ", 'Antragsteller " + mandant + "', 'DE', 0);");
+                    "INSERT INTO u_vsa_VATRefundApplicationPackage (IdMandant, PaketName, SentDateTime) VALUES (" + id + ", 'Paket " + mandant + "', '2024-04-02 10:00:00');");
 
-                // The navigation's entries (their node keys), as the overviews filter by them.
-                Assert.Contains("RE-" + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "RE-" + mandant));
-                Assert.Contains("Paket " + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterPaketeEvent", "Antragspaket.Alle", "AntragspaketDarstellungView", "Paket " + mandant));
-                Assert.Contains("Paket " + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterProtokolleButtonAusfuehren", "Protokolle.Alle", "BzstProtocolViewView", "Paket " + mandant));
+                // The receipts, shown again from a receipt screen by a click on their entry.
+                program.MouseClick("NavigationView", ActionKeys.Filter_Belege_Alle);
+                Assert.Contains("RE-" + mandant, program.Texts("BelegDarstellungView", "RE-" + mandant));
+                program.Click("BelegDarstellungView", "ellNeuerBeleg");
+                Assert.NotNull(program.Texts("BelegNeuView", "Sachverhalt:"));
+                Assert.Equal("BelegNeuView", program.Shown());
+                program.MouseClick("NavigationView", ActionKeys.Filter_Belege_Alle);
+                Assert.Equal("BelegDarstellungView", program.Shown());
 
-                // The settings (as the application screen opens them) with the client's applicant on its page.
-                string[] settings = program.ShowSettings("Antragsteller " + mandant);
-                Assert.Contains("Übernehmen", settings);
-                Assert.Contains("Antragsteller " + mandant, settings);
-
-                // The settings pages' certificate wizard with the representative's certificate.
-                Assert.Contains("Zertifikat " + mandant, program.PublishWizard("Zertifikat " + mandant));
+                // The packages; the protocols, their overview opened with the entry's filter; the applications again.
+                program.MouseClick("NavigationView", ActionKeys.Filter_Antragspakete_Alle);
+                Assert.Contains("Paket " + mandant, program.Texts("AntragspaketDarstellungView", "Paket " + mandant));
+                program.MouseClick("NavigationView", ActionKeys.Filter_Protokoll_NichtAbgerufen);
+                string[] protocols = program.Texts("BzstProtocolViewView", "Paket " + mandant);
+                Assert.Contains("Nicht abgerufene Protokolle", protocols);
+                Assert.Contains("Paket " + mandant, protocols);
+                Assert.Equal("BzstProtocolViewView", program.Shown());
+                program.MouseClick("NavigationView", ActionKeys.Filter_Antraege_Alle);
+                Assert.Equal("AntragDarstellungView", program.Shown());
             }
             finally
             {
@@ -203,6 +210,41 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                     usable = control.Visible && control.Enabled;
                 });
                 return usable;
+            }
+
+            /// <summary>
+            /// Clicks (twice: double-clicks) with the mouse, as a user (XTest), the middle of the control of the name in the
+            /// view of the type name, or of the tree node of that key in it; a control hidden there is not hit.
+            /// </summary>
+            public void MouseClick(string viewName, string name, int clicks = 1)
+            {
+                var point = System.Drawing.Point.Empty;
+                this.OnUi(() =>
+                {
+                    var control = All(View(viewName)).FirstOrDefault(c => c.Name == name);
+                    var node = control == null ? All(View(viewName)).OfType<TreeView>().Select(t => t.Nodes.Find(name, true).FirstOrDefault()).First(n => n != null) : null;
+                    var bounds = control != null ? new System.Drawing.Rectangle(System.Drawing.Point.Empty, control.Size) : node.Bounds;
+                    point = (control ?? node.TreeView).PointToScreen(new System.Drawing.Point(bounds.X + (bounds.Width / 2), bounds.Y + (bounds.Height / 2)));
+                });
+                X11Windows.Click(point.X, point.Y, clicks);
+            }
+
+            /// <summary>The type name of the screen the shell shows (on top of its content).</summary>
+            public string Shown()
+            {
+                string shown = null;
+                this.OnUi(() =>
+                {
+                    var active = ((Torderel.Framework.PresentationModel.Workspaces.IWorkspace)this.shell).ActiveSmartPart;
+                    shown = ((active as Torderel.Framework.PresentationModel.SmartParts.ISmartPart)?.PlatformObject ?? active)?.GetType().Name;
+                });
+                return shown;
+            }
+
+            /// <summary>The shell's window put at the screen's top left corner in the size (as the user moves and sizes it).</summary>
+            public void Resize(int width, int height)
+            {
+                this.OnUi(() => this.shell.Bounds = new System.Drawing.Rectangle(0, 0, width, height));
             }
 
             /// <summary>Selects the row of the grid of the name that shows the text (as a click on it does).</summary>

@@ -65,14 +65,33 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             try
             {
                 TranslateCoordinates(display, window, RootWindow(display), x, y, out int rootX, out int rootY, out _);
-                FakeMotion(display, -1, rootX, rootY, 0);
+                Click(rootX, rootY, 1);
+            }
+            finally
+            {
+                CloseX(display);
+            }
+        }
+
+        /// <summary>Moves the mouse to (x, y) of the screen and clicks the left button the number of times (XTest; twice: a double-click).</summary>
+        public static void Click(int x, int y, int clicks)
+        {
+            IntPtr display = OpenX(IntPtr.Zero);
+            try
+            {
+                FakeMotion(display, -1, x, y, 0);
                 Flush(display);
                 Thread.Sleep(300);
-                FakeButton(display, 1, true, 0);
-                Flush(display);
-                Thread.Sleep(150);
-                FakeButton(display, 1, false, 0);
-                Flush(display);
+                for (int i = 0; i < clicks; i++)
+                {
+                    FakeButton(display, 1, true, 0);
+                    Flush(display);
+                    Thread.Sleep(60);
+                    FakeButton(display, 1, false, 0);
+                    Flush(display);
+                    Thread.Sleep(60);
+                }
+
                 Thread.Sleep(300);
             }
             finally

@@ -1,6 +1,7 @@
 namespace Torderel.Ixrenex.VVpro.Business
 {
     using System;
+    using System.Threading;
     using Torderel.Framework.ObjectBuilder;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.PresentationModel;
@@ -25,6 +26,9 @@ namespace Torderel.Ixrenex.VVpro.Business
         public const string ChecklistViewTypeName = "Torderel.Ixrenex.VVpro.Presentation.RegistrierungsprozessView, Torderel.Ixrenex.VVpro.Presentation";
         public const string ChecklistControllerTypeName = "Torderel.Ixrenex.VVpro.Presentation.RegistrierungsprozessController, Torderel.Ixrenex.VVpro.Presentation";
 
+        /// <summary>The keys of the settings tree's nodes of the start pages (in the order of <see cref="settingsStartPage"/>).</summary>
+        private static readonly string[] StartPageNodeKeys = { "Antragsteller", "Zustellvertreter", "Dokumentenmanagement", "Bankkonten (Antragsteller)", "Zustellvertreter" };
+
         private readonly WorkItem workItem;
 
         [InjectionConstructor]
@@ -45,7 +49,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             var settings = root.WorkItems.AddNew<UIWorkItem>(SettingsWorkItemKey);
             var logic = settings.Items.AddNew<VVproBusinessLogic>();
             var maske = logic.LoadEinstellungen();
-            maske.Parameter = erstbestückungsModus ? "Erstbestueckung" : startPage.ToString();
+            maske.Parameter = erstbestückungsModus ? "Erstbestueckung" : StartPageNodeKeys[(int)startPage];
             switch (startPage)
             {
                 case settingsStartPage.Zustellvertreter:
@@ -63,10 +67,14 @@ namespace Torderel.Ixrenex.VVpro.Business
             this.SettingsWorkItem = settings;
 
             // The representatives page's checklist: the representative's registration steps, once published, are shown.
+            // OK (once the settings are saved) and Abbrechen end the settings: the shell shows again the screen they
+            // were opened from.
             settings.State.StateChanged += (sender, e) =>
             {
                 if (e.Key == VVproBusinessLogic.RegistrierungsSchritteKey)
                     this.ShowCheckliste(settings, e.NewValue);
+                else if ((e.Key == "CloseMode" && "Cancel".Equals(e.NewValue)) || (e.Key == "MandatoryOK" && true.Equals(e.NewValue) && "OK".Equals(settings.State["CloseMode"])))
+                    SynchronizationContext.Current.Post(state => settings.Terminate(), null);
             };
 
             var smartParts = settings.Services.Get<ISmartPartManager>();
