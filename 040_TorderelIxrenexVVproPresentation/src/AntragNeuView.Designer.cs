@@ -25,7 +25,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.tableLayoutPanel1 = new ExtendedTableLayoutPanel();
             this.extendedCollapsiblePanel1 = new ExtendedCollapsiblePanel(150);
             this.tableLayoutPanel3 = new ExtendedTableLayoutPanel();
-            this.extendedCollapsiblePanel2 = new ExtendedCollapsiblePanel(230);
+            this.extendedCollapsiblePanel2 = new ExtendedCollapsiblePanel(340);
             this.tableLayoutPanel2 = new ExtendedTableLayoutPanel();
             this.extendedCollapsiblePanel3 = new ExtendedCollapsiblePanel(260);
             this.extendedTableLayoutPanel1 = new ExtendedTableLayoutPanel();
@@ -252,7 +252,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.tableLayoutPanel1.RowCount = 4;
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 160F));
-            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 260F));
+            // Tall enough for the bank connection's fields with its buttons below them.
+            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 370F));
             this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
             this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             this.tableLayoutPanel1.Controls.Add(this.extendedCollapsiblePanel1, 0, 0);

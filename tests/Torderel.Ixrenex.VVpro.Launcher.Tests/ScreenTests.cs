@@ -200,14 +200,14 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Thread.Sleep(300);
             }
 
-            /// <summary>Whether the control of the name in the view of the type name is shown and enabled.</summary>
+            /// <summary>Whether the control of the name in the view of the type name is shown and enabled (a text field: not read-only).</summary>
             public bool Usable(string viewName, string controlName)
             {
                 bool usable = false;
                 this.OnUi(() =>
                 {
                     var control = All(View(viewName)).First(c => c.Name == controlName);
-                    usable = control.Visible && control.Enabled;
+                    usable = control.Visible && control.Enabled && !(control is TextBoxBase field && field.ReadOnly);
                 });
                 return usable;
             }
@@ -229,15 +229,21 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 X11Windows.Click(point.X, point.Y, clicks);
             }
 
-            /// <summary>The type name of the screen the shell shows (on top of its content).</summary>
-            public string Shown()
+            /// <summary>The type name of the screen the shell shows (on top of its content), once it is the expected one (at most 10 s).</summary>
+            public string Shown(string expected = null)
             {
                 string shown = null;
-                this.OnUi(() =>
+                DateTime end = DateTime.UtcNow.AddSeconds(10);
+                do
                 {
-                    var active = ((Torderel.Framework.PresentationModel.Workspaces.IWorkspace)this.shell).ActiveSmartPart;
-                    shown = ((active as Torderel.Framework.PresentationModel.SmartParts.ISmartPart)?.PlatformObject ?? active)?.GetType().Name;
-                });
+                    Thread.Sleep(100);
+                    this.OnUi(() =>
+                    {
+                        var active = ((Torderel.Framework.PresentationModel.Workspaces.IWorkspace)this.shell).ActiveSmartPart;
+                        shown = ((active as Torderel.Framework.PresentationModel.SmartParts.ISmartPart)?.PlatformObject ?? active)?.GetType().Name;
+                    });
+                }
+                while (expected != null && shown != expected && DateTime.UtcNow < end);
                 return shown;
             }
 
@@ -372,11 +378,11 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Thread.Sleep(300);
             }
 
-            /// <summary>The texts of the message box shown (at most 10 s), answered with its button of the result; null when none comes.</summary>
-            public string[] Answer(DialogResult answer)
+            /// <summary>The texts of the message box shown (at most the seconds), answered with its button of the result; null when none comes.</summary>
+            public string[] Answer(DialogResult answer, int seconds = 10)
             {
                 string[] texts = null;
-                DateTime end = DateTime.UtcNow.AddSeconds(10);
+                DateTime end = DateTime.UtcNow.AddSeconds(seconds);
                 while (texts == null && DateTime.UtcNow < end)
                 {
                     Thread.Sleep(200);

@@ -1,7 +1,7 @@
 namespace Torderel.Ixrenex.VVpro.Business
 {
     using System;
-    using System.Threading;
+    using System.Windows.Forms;
     using Torderel.Framework.ObjectBuilder;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.PresentationModel;
@@ -67,14 +67,15 @@ namespace Torderel.Ixrenex.VVpro.Business
             this.SettingsWorkItem = settings;
 
             // The representatives page's checklist: the representative's registration steps, once published, are shown.
-            // OK (once the settings are saved) and Abbrechen end the settings: the shell shows again the screen they
-            // were opened from.
+            // OK (once the settings are saved) and Abbrechen end the settings, after their click: the shell shows again
+            // the screen they were opened from.
+            ISmartPart view = null;
             settings.State.StateChanged += (sender, e) =>
             {
                 if (e.Key == VVproBusinessLogic.RegistrierungsSchritteKey)
                     this.ShowCheckliste(settings, e.NewValue);
                 else if ((e.Key == "CloseMode" && "Cancel".Equals(e.NewValue)) || (e.Key == "MandatoryOK" && true.Equals(e.NewValue) && "OK".Equals(settings.State["CloseMode"])))
-                    SynchronizationContext.Current.Post(state => settings.Terminate(), null);
+                    ((Control)view.PlatformObject).BeginInvoke(new Action(settings.Terminate));
             };
 
             var smartParts = settings.Services.Get<ISmartPartManager>();
@@ -97,7 +98,8 @@ namespace Torderel.Ixrenex.VVpro.Business
                     }
                 }
 
-                shell.Show(smartParts.AddNewSmartPart(SettingsWorkItemKey, viewType, settings));
+                view = smartParts.AddNewSmartPart(SettingsWorkItemKey, viewType, settings);
+                shell.Show(view);
             }
         }
 

@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Torderel.Ixrenex.VVpro.Launcher.Tests
+{
+    /// <summary>The settings, opened from the new application's business cards and bank buttons as a (German) user would, closed back to it.</summary>
+    public class SettingsScreenTests
+    {
+        [Fact]
+        public void ApplicationsCardsOpenTheSettingsWhoseAbbrechenAndOkReturnToItOkStoringANewRepresentative()
+        {
+            VVproDatabase.EnsureCreated();
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.Driver(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
+            program.Culture = "de-DE";
+            try
+            {
+                string guid = Guid.NewGuid().ToString();
+                program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
+                VVproDatabase.Mysql("INSERT INTO u_vsa_Applicant (IdMandant, NameFree, CountryCode, UseDefaultProRata) VALUES (" + id + ", 'Antragsteller " + mandant + "', 'DE', 0);" +
+                    "INSERT INTO u_vsa_Representative (NameFree, City, CountryCode, IsActive) VALUES ('Vertreter-alt " + mandant + "', 'Bonn', 'DE', 1)");
+                program.Resize(1280, 1000);
+                program.Click("AntragDarstellungView", "ellNeuerAntrag");
+                program.Texts("AntragNeuView", "Erstattungsstaat:");
+
+                // The applicant's card: the applicant page; Abbrechen returns to the application.
+                program.MouseClick("AntragNeuView", "bcApplicant", 2);
+                Assert.Contains("Antragsteller " + mandant, program.Texts("EinstellungAntragstellerView", "Antragsteller " + mandant));
+                program.Click("EinstellungenView", "btnAbbrechen");
+                Assert.Equal("AntragNeuView", program.Shown("AntragNeuView"));
+
+                // The representative's card: the representatives page, where a new one is entered (the page asks
+                // whether to store the one its list chose meanwhile: no); OK stores it and returns.
+                program.MouseClick("AntragNeuView", "bcRepresentative", 2);
+                program.Texts("EinstellungZustellvertreterView", "Vertreter-alt " + mandant);
+                program.Click("EinstellungZustellvertreterView", "ellNeuerZustellvertreter");
+                while (program.Answer(DialogResult.No, 2) != null)
+                {
+                }
+
+                program.Type("EinstellungZustellvertreterView", "txtName", "Vertreter " + mandant);
+                program.Type("EinstellungZustellvertreterView", "txtStrasse", "Domkloster");
+                program.Type("EinstellungZustellvertreterView", "txtHausnummer", "4");
+                program.Type("EinstellungZustellvertreterView", "txtPLZ", "50667");
+                program.Type("EinstellungZustellvertreterView", "txtOrt", "Köln");
+                program.Type("EinstellungZustellvertreterView", "txtUstID", "123456789");
+                program.Type("EinstellungZustellvertreterView", "txtTelefonnummer", "0221 123");
+                program.Type("EinstellungZustellvertreterView", "txtEmail", "vertreter@example.org");
+                program.Choose("EinstellungZustellvertreterView", "gridcomboLand", 0);
+                program.Click("EinstellungZustellvertreterView", "btnAendernSpeichern");
+                program.Click("EinstellungenView", "btnOk");
+                Assert.Equal("AntragNeuView", program.Shown("AntragNeuView"));
+                Assert.Equal("Domkloster\t50667\tKöln\tDE", VVproDatabase.Mysql("SELECT Street, PostCode, City, CountryCode FROM u_vsa_Representative WHERE NameFree = 'Vertreter " + mandant + "'"));
+            }
+            finally
+            {
+                program.Stop();
+                VVproDatabase.Mysql("DELETE FROM u_vsa_Representative WHERE NameFree IN ('Vertreter " + mandant + "', 'Vertreter-alt " + mandant + "')");
+            }
+        }
+
+        [Fact]
+        public void ApplicationsBankButtonsOpenTheBankAccountsPageWhereAnAccountIsEnteredByHand()
+        {
+            VVproDatabase.EnsureCreated();
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.Driver(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
+            program.Culture = "de-DE";
+            try
+            {
+                string guid = Guid.NewGuid().ToString();
+                program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+                string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
+                program.Resize(1280, 1000);
+                program.Click("AntragDarstellungView", "ellNeuerAntrag");
+                program.Texts("AntragNeuView", "Erstattungsstaat:");
+
+                // "Neu": the bank accounts page with the entry page open for the new account.
+                program.MouseClick("AntragNeuView", "btnKontoNeu");
+                Assert.Contains("Bankkonten (Antragsteller)", program.Texts("EinstellungenView", "Bankkonten (Antragsteller)"));
+                Assert.True(program.Usable("BankverbindungView", "txtIBAN"));
+                program.Type("BankverbindungView", "txtKontoinhaber", "Muster GmbH " + mandant);
+                program.Type("BankverbindungView", "txtIBAN", "DE89 3704 0044 0532 0130 00");
+                program.Type("BankverbindungView", "txtBIC", "COBADEFFXXX");
+                program.Type("BankverbindungView", "txtKontowaehrung", "EUR");
+                program.Click("EinstellungenBankkontenView", "btnAendernSpeichern");
+                program.Click("EinstellungenView", "btnOk");
+                Assert.Equal("AntragNeuView", program.Shown("AntragNeuView"));
+                Assert.Equal("Muster GmbH " + mandant + "\tCOBADEFFXXX\tEUR", VVproDatabase.Mysql("SELECT OwnerName, BIC, Currency FROM u_vsa_DetailedBankAccount WHERE IdMandant = " + id));
+
+                // "Ändern": the bank accounts page listing it.
+                program.MouseClick("AntragNeuView", "btnKontoSpeichernAendern");
+                Assert.Contains("Bankkonten (Antragsteller)", program.Texts("EinstellungenView", "Bankkonten (Antragsteller)"));
+                Assert.Contains("Muster GmbH " + mandant, program.Texts("EinstellungenBankkontenView", "Muster GmbH " + mandant));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+    }
+}
