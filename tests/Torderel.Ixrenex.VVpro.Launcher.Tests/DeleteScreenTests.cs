@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
@@ -22,7 +23,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2024", "Mandant=" + mandant, "Berater=4711");
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
                 VVproDatabase.Mysql("INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode, IssuingDate) VALUES (" + id + ", 'RE-" + mandant + "', 'AT', '2024-03-01')");
-                Assert.Contains("RE-" + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "RE-" + mandant));
+                program.MouseClick("NavigationView", ActionKeys.Filter_Belege_Alle);
+                Assert.Contains("RE-" + mandant, program.Texts("BelegDarstellungView", "RE-" + mandant));
 
                 // No keeps the receipt.
                 program.ContextMenu("BelegDarstellungView", "gridBelegUebersicht", "RE-" + mandant, "VVpro.Beleg.Delete");

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Torderel.Stubs.IRW;
 using Xunit;
+using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
@@ -32,7 +33,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
 
                 // The receipts overview (navigation "all receipts") offers the receipts from accounting.
-                program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Belege aus Rechnungswesen");
+                program.MouseClick("NavigationView", ActionKeys.Filter_Belege_Alle);
+                program.Texts("BelegDarstellungView", "Belege aus Rechnungswesen");
                 Assert.True(program.Usable("BelegDarstellungView", "ellImportIRW"));
                 program.Click("BelegDarstellungView", "ellImportIRW");
                 Assert.NotNull(program.Texts("ImportIRWView", "01.01.2019 - 31.12.2019"));

@@ -26,13 +26,22 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             try
             {
                 program.Start("ClientGuid=" + Guid.NewGuid(), "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
-                Assert.Contains("Zertifikat " + mandant, program.PublishWizard("Zertifikat " + mandant));
+                // The representatives page's new representative (leaving the one its list chose: no) and its certificate.
+                program.ShowSettingsPage("Zustellvertreter");
+                program.Texts("EinstellungZustellvertreterView", "Neuen Zustellvertreter anlegen");
+                program.Click("EinstellungZustellvertreterView", "ellNeuerZustellvertreter");
+                while (program.Answer(System.Windows.Forms.DialogResult.No, 2) != null)
+                {
+                }
 
-                program.ChooseNode("ZertifikatWizardView", "PEMWaehlen");
+                program.Click("EinstellungZustellvertreterView", "ellHinzufuegen");
+                Assert.NotNull(program.Texts("ZertifikatWizardView", "&Weiter >"));
+
+                program.MouseClick("ZertifikatWizardView", "PEMWaehlen");
                 program.Texts("StepPEMwaehlenView", string.Empty);
                 program.Click("StepPEMwaehlenView", "button1");
                 Assert.Equal(string.Empty, program.ChooseFile(pem));
-                program.ChooseNode("ZertifikatWizardView", "PPKErstellen");
+                program.MouseClick("ZertifikatWizardView", "PPKErstellen");
                 program.Texts("StepPuttygenView", string.Empty);
                 Assert.True(program.Usable("StepPuttygenView", "btnPuttyGen"));
                 program.Click("StepPuttygenView", "btnPuttyGen");

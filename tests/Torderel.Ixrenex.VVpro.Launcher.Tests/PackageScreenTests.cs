@@ -1,10 +1,11 @@
 using System;
 using System.IO;
 using Xunit;
+using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
-    /// <summary>The application package screen, opened from the packages overview and saved, as a (German) user would.</summary>
+    /// <summary>The application package screen, opened from the packages overview (navigation "all packages") and saved, as a (German) user would.</summary>
     public class PackageScreenTests
     {
         [Fact]
@@ -20,7 +21,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
 
-                program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterPaketeEvent", "Antragspaket.Alle", "AntragspaketDarstellungView", "Neues Paket erstellen");
+                program.MouseClick("NavigationView", ActionKeys.Filter_Antragspakete_Alle);
+                program.Texts("AntragspaketDarstellungView", "Neues Paket erstellen");
                 program.Click("AntragspaketDarstellungView", "ellNeuesPaket");
                 Assert.NotNull(program.Texts("AntragspaketNeuView", "Paketname:"));
 

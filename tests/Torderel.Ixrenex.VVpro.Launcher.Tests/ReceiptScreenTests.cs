@@ -1,10 +1,11 @@
 using System;
 using System.IO;
 using Xunit;
+using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
-    /// <summary>The receipt screen, opened from the receipts overview and saved, as a (German) user would.</summary>
+    /// <summary>The receipt screen, opened from the receipts overview (navigation "all receipts") and saved, as a (German) user would.</summary>
     public class ReceiptScreenTests
     {
         [Fact]
@@ -20,7 +21,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
 
-                program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Neuen Beleg erfassen");
+                program.MouseClick("NavigationView", ActionKeys.Filter_Belege_Alle);
+                program.Texts("BelegDarstellungView", "Neuen Beleg erfassen");
                 program.Click("BelegDarstellungView", "ellNeuerBeleg");
                 Assert.Contains("Sachverhalt:", program.Texts("BelegNeuView", "Sachverhalt:"));
 

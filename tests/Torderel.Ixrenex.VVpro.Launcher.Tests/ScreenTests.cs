@@ -5,10 +5,8 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Torderel.Framework.EventModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Ixrenex.VVpro.Business;
-using Torderel.Ixrenex.VVpro.Interface;
 using Xunit;
 using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
@@ -19,8 +17,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
     /// <summary>
     /// The launcher's program run in-process (in an application domain of the program's folder with the launcher's
-    /// configuration, under the X display): the screens of 040 opened on the topics and services the code opens
-    /// them by, each checked for the client's data from the database.
+    /// configuration, under the X display) and driven as a user does, by clicks from its start: here the navigation
+    /// to the overviews, each checked for the client's data from the database.
     /// </summary>
     public class ScreenTests
     {
@@ -148,37 +146,17 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
             private WorkItem Root => (WorkItem)this.program?.GetType().GetProperty("RootWorkItem").GetValue(this.program);
 
-            /// <summary>Publishes the topic with the key; the texts the view of the name shows (once the expected one is among them, at most 10 s).</summary>
-            public string[] Publish(string topic, string key, string viewName, string expected)
-            {
-                this.OnUi(() => this.Root.EventTopics[topic].Fire(this, new DataEventArgs<string>(key), this.Root, PublicationScope.Global));
-                return this.TextsOf(viewName, expected);
-            }
-
             /// <summary>
-            /// The settings, opened by the settings manager as the application screen opens them: the texts of the
-            /// screen, then those of the applicant page chosen in its tree (once the expected one is among them).
+            /// The settings, opened as a user does: the main screen's new application, its applicant's business card
+            /// double-clicked; then the page of the node key chosen in their tree by a click.
             /// </summary>
-            public string[] ShowSettings(string expected)
+            public void ShowSettingsPage(string nodeKey)
             {
-                string[] texts = this.ShowSettingsPage("Antragsteller");
-                return texts.Concat(this.TextsOf("EinstellungAntragstellerView", expected) ?? new string[0]).ToArray();
-            }
-
-            /// <summary>The settings, opened as the application screen opens them, with the page of the node key chosen in their tree: the texts of the screen.</summary>
-            public string[] ShowSettingsPage(string nodeKey)
-            {
-                this.OnUi(() => this.Root.Services.Get<IVVproSettingsManager>(true).ShowSettingsManager(settingsStartPage.SkinSite, false, null));
-                string[] texts = this.TextsOf("EinstellungenView", "Übernehmen");
-                this.OnUi(() => All(View("EinstellungenView")).OfType<Torderel.Framework.Windows.Controls.ExtendedTree>().First().GetNodeByKey(nodeKey).Selected = true);
-                return texts;
-            }
-
-            /// <summary>The settings pages' certificate wizard topic with a certificate mask of the name.</summary>
-            public string[] PublishWizard(string name)
-            {
-                this.OnUi(() => this.Root.EventTopics["Torderel.Ixrenex.VVpro.Events.ZertifikateZertifikatWizard"].Fire(this, new DataEventArgs<structZertifikatWizardMaske>(new structZertifikatWizardMaske { ZertifikatNameFree = name }), this.Root, PublicationScope.Global));
-                return this.TextsOf("ZertifikatWizardView", name);
+                this.Click("AntragDarstellungView", "ellNeuerAntrag");
+                this.TextsOf("AntragNeuView", "Erstattungsstaat:");
+                this.MouseClick("AntragNeuView", "bcApplicant", 2);
+                this.TextsOf("EinstellungenView", "Übernehmen");
+                this.MouseClick("EinstellungenView", nodeKey);
             }
 
             /// <summary>Clicks the button or link of the name in the view of the type name (not waiting for what the click opens modally).</summary>
@@ -214,17 +192,34 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
             /// <summary>
             /// Clicks (twice: double-clicks) with the mouse, as a user (XTest), the middle of the control of the name in the
-            /// view of the type name, or of the tree node of that key in it; a control hidden there is not hit.
+            /// view of the type name, else of the tree node of that key in it, else of the grid cell showing that text; a
+            /// control hidden there is not hit.
             /// </summary>
             public void MouseClick(string viewName, string name, int clicks = 1)
             {
                 var point = System.Drawing.Point.Empty;
                 this.OnUi(() =>
                 {
-                    var control = All(View(viewName)).FirstOrDefault(c => c.Name == name);
-                    var node = control == null ? All(View(viewName)).OfType<TreeView>().Select(t => t.Nodes.Find(name, true).FirstOrDefault()).First(n => n != null) : null;
-                    var bounds = control != null ? new System.Drawing.Rectangle(System.Drawing.Point.Empty, control.Size) : node.Bounds;
-                    point = (control ?? node.TreeView).PointToScreen(new System.Drawing.Point(bounds.X + (bounds.Width / 2), bounds.Y + (bounds.Height / 2)));
+                    var controls = All(View(viewName)).ToList();
+                    var owner = controls.FirstOrDefault(c => c.Name == name);
+                    var bounds = owner == null ? System.Drawing.Rectangle.Empty : new System.Drawing.Rectangle(System.Drawing.Point.Empty, owner.Size);
+                    foreach (var tree in controls.OfType<TreeView>().Where(t => owner == null && t.Nodes.Find(name, true).Length > 0))
+                    {
+                        owner = tree;
+                        bounds = tree.Nodes.Find(name, true)[0].Bounds;
+                    }
+
+                    foreach (var grid in controls.OfType<DataGridView>().Where(g => owner == null))
+                    {
+                        var cell = grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).FirstOrDefault(c => Convert.ToString(c.Value) == name);
+                        if (cell != null)
+                        {
+                            owner = grid;
+                            bounds = grid.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, true);
+                        }
+                    }
+
+                    point = owner.PointToScreen(new System.Drawing.Point(bounds.X + (bounds.Width / 2), bounds.Y + (bounds.Height / 2)));
                 });
                 X11Windows.Click(point.X, point.Y, clicks);
             }
@@ -263,12 +258,6 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                     grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
                     row.Selected = true;
                 });
-            }
-
-            /// <summary>Chooses the node of the key in the tree of the view (the page it stands for is shown).</summary>
-            public void ChooseNode(string viewName, string nodeKey)
-            {
-                this.OnUi(() => All(View(viewName)).OfType<Torderel.Framework.Windows.Controls.ExtendedTree>().First().GetNodeByKey(nodeKey).Selected = true);
             }
 
             /// <summary>Chooses the entry of the index in the combo box of the name.</summary>
@@ -346,13 +335,6 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                     screen.Terminate();
                 });
                 return id;
-            }
-
-            /// <summary>Publishes the topic with the id; the texts the view of the name shows (once the expected one is among them, at most 10 s).</summary>
-            public string[] PublishId(string topic, int id, string viewName, string expected)
-            {
-                this.OnUi(() => this.Root.EventTopics[topic].Fire(this, new DataEventArgs<int>(id), this.Root, PublicationScope.Global));
-                return this.TextsOf(viewName, expected);
             }
 
             /// <summary>

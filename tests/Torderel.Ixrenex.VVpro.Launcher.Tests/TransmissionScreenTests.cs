@@ -3,10 +3,11 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
-    /// <summary>The transmission screen, opened by the package screen's "send", as a (German) user would: up to the licence's refusal.</summary>
+    /// <summary>The transmission screen, opened by the "send" of a package opened from the packages overview, as a (German) user would: up to the licence's refusal.</summary>
     public class TransmissionScreenTests
     {
         [Fact]
@@ -20,7 +21,13 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             {
                 program.Start("ClientGuid=" + Guid.NewGuid(), "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
                 int paket = program.NewValidPackage("Paket " + mandant);
-                Assert.Contains("Paket " + mandant, program.PublishId("Torderel.Ixrenex.VVpro.Events.Antragspaket.Anzeigen", paket, "AntragspaketNeuView", "Paket " + mandant));
+                program.MouseClick("NavigationView", ActionKeys.Filter_Antragspakete_Alle);
+                program.Texts("AntragspaketDarstellungView", "Paket " + mandant);
+
+                // The package's row chosen, then double-clicked.
+                program.MouseClick("AntragspaketDarstellungView", "Paket " + mandant);
+                program.MouseClick("AntragspaketDarstellungView", "Paket " + mandant, 2);
+                Assert.Contains("Paket " + mandant, program.Texts("AntragspaketNeuView", "Paket " + mandant));
 
                 program.Click("AntragspaketNeuView", "btnSenden");
                 string[] texts = program.Texts("UebertragungView", "Übertragung starten");
