@@ -336,9 +336,11 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.dirty = false;
         }
 
+        /// <summary>The pages' "Ändern"/"Übernehmen" button (bound to <see cref="AendernSpeichernAktiv"/>) enabled or not.</summary>
         public void EnableAendernSpeichern(bool enable)
         {
             this.aendernSpeichernAktiv = enable;
+            this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(this.AendernSpeichernAktiv)));
         }
 
         /// <summary>Publishes the mask so the business layer stores it.</summary>

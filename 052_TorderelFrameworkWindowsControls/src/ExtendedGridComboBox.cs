@@ -109,6 +109,16 @@ namespace Torderel.Framework.Windows.Controls
             {
                 if (value == null)
                 {
+                    // The bound member is handed null for no selection (Mono's binding would hand it DBNull,
+                    // which a string or nullable member cannot take).
+                    foreach (Binding binding in this.DataBindings)
+                    {
+                        if (binding.PropertyName == nameof(this.SelectedValue) && binding.DataSourceNullValue is DBNull)
+                        {
+                            binding.DataSourceNullValue = null;
+                        }
+                    }
+
                     this.SelectedIndex = -1;
                 }
                 else

@@ -147,13 +147,17 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             private WorkItem Root => (WorkItem)this.program?.GetType().GetProperty("RootWorkItem").GetValue(this.program);
 
             /// <summary>
-            /// The settings, opened as a user does: the main screen's new application, its applicant's business card
-            /// double-clicked; then the page of the node key chosen in their tree by a click.
+            /// The settings, opened as a user does: the application shown (else the main screen's new one), its applicant's
+            /// business card double-clicked; then the page of the node key chosen in their tree by a click.
             /// </summary>
             public void ShowSettingsPage(string nodeKey)
             {
-                this.Click("AntragDarstellungView", "ellNeuerAntrag");
-                this.TextsOf("AntragNeuView", "Erstattungsstaat:");
+                if (this.Shown() != "AntragNeuView")
+                {
+                    this.Click("AntragDarstellungView", "ellNeuerAntrag");
+                    this.TextsOf("AntragNeuView", "Erstattungsstaat:");
+                }
+
                 this.MouseClick("AntragNeuView", "bcApplicant", 2);
                 this.TextsOf("EinstellungenView", "Übernehmen");
                 this.MouseClick("EinstellungenView", nodeKey);

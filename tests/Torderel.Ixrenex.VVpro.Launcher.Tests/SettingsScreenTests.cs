@@ -11,20 +11,14 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         [Fact]
         public void ApplicationsCardsOpenTheSettingsWhoseAbbrechenAndOkReturnToItOkStoringANewRepresentative()
         {
-            VVproDatabase.EnsureCreated();
             int mandant = new Random().Next(1000, 99999);
-            var program = ScreenTests.Driver(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
-            program.Culture = "de-DE";
+            string guid = Guid.NewGuid().ToString();
+            var program = Start(guid, mandant);
             try
             {
-                string guid = Guid.NewGuid().ToString();
-                program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
                 VVproDatabase.Mysql("INSERT INTO u_vsa_Applicant (IdMandant, NameFree, CountryCode, UseDefaultProRata) VALUES (" + id + ", 'Antragsteller " + mandant + "', 'DE', 0);" +
                     "INSERT INTO u_vsa_Representative (NameFree, City, CountryCode, IsActive) VALUES ('Vertreter-alt " + mandant + "', 'Bonn', 'DE', 1)");
-                program.Resize(1280, 1000);
-                program.Click("AntragDarstellungView", "ellNeuerAntrag");
-                program.Texts("AntragNeuView", "Erstattungsstaat:");
 
                 // The applicant's card: the applicant page; Abbrechen returns to the application.
                 program.MouseClick("AntragNeuView", "bcApplicant", 2);
@@ -50,10 +44,15 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Type("EinstellungZustellvertreterView", "txtTelefonnummer", "0221 123");
                 program.Type("EinstellungZustellvertreterView", "txtEmail", "vertreter@example.org");
                 program.Choose("EinstellungZustellvertreterView", "gridcomboLand", 0);
+                Assert.True(program.Usable("EinstellungZustellvertreterView", "btnAendernSpeichern"));
                 program.Click("EinstellungZustellvertreterView", "btnAendernSpeichern");
                 program.Click("EinstellungenView", "btnOk");
                 Assert.Equal("AntragNeuView", program.Shown("AntragNeuView"));
                 Assert.Equal("Domkloster\t50667\tKöln\tDE", VVproDatabase.Mysql("SELECT Street, PostCode, City, CountryCode FROM u_vsa_Representative WHERE NameFree = 'Vertreter " + mandant + "'"));
+
+                // Opened again (the page's lock was released with the settings), the page lists it.
+                program.MouseClick("AntragNeuView", "bcRepresentative", 2);
+                Assert.Contains("Vertreter " + mandant, program.Texts("EinstellungZustellvertreterView", "Vertreter " + mandant));
             }
             finally
             {
@@ -65,18 +64,12 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         [Fact]
         public void ApplicationsBankButtonsOpenTheBankAccountsPageWhereAnAccountIsEnteredByHand()
         {
-            VVproDatabase.EnsureCreated();
             int mandant = new Random().Next(1000, 99999);
-            var program = ScreenTests.Driver(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
-            program.Culture = "de-DE";
+            string guid = Guid.NewGuid().ToString();
+            var program = Start(guid, mandant);
             try
             {
-                string guid = Guid.NewGuid().ToString();
-                program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
-                program.Resize(1280, 1000);
-                program.Click("AntragDarstellungView", "ellNeuerAntrag");
-                program.Texts("AntragNeuView", "Erstattungsstaat:");
 
                 // "Neu": the bank accounts page with the entry page open for the new account.
                 program.MouseClick("AntragNeuView", "btnKontoNeu");
@@ -100,6 +93,19 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             {
                 program.Stop();
             }
+        }
+
+        /// <summary>The program started for a new client, its window sized 1280x1000, with a new application (the main screen's link).</summary>
+        private static ScreenTests.ProgramDriver Start(string guid, int mandant)
+        {
+            VVproDatabase.EnsureCreated();
+            var program = ScreenTests.Driver(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
+            program.Culture = "de-DE";
+            program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+            program.Resize(1280, 1000);
+            program.Click("AntragDarstellungView", "ellNeuerAntrag");
+            program.Texts("AntragNeuView", "Erstattungsstaat:");
+            return program;
         }
     }
 }

@@ -17,9 +17,10 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             try
             {
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
-                Assert.Contains("Deutschland", program.ShowSettings("Deutschland"));
+                program.ShowSettingsPage("Antragsteller");
+                Assert.Contains("Deutschland", program.Texts("EinstellungAntragstellerView", "Deutschland"));
 
-                program.ChooseNode("EinstellungenView", "Lieferanten");
+                program.MouseClick("EinstellungenView", "Lieferanten");
                 program.Click("EinstellungenLieferantenView", "ellNeuerLieferant");
                 program.Type("EinstellungenLieferantenView", "txtName", "Heuriger " + mandant);
                 program.Leave("EinstellungenLieferantenView", "txtName");
