@@ -65,6 +65,16 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        /// <summary>The launcher's program started (German culture, year 2019) for the client of the GUID and number.</summary>
+        internal static ProgramDriver Start(string guid, int mandant)
+        {
+            VVproDatabase.EnsureCreated();
+            var program = Driver(Path.Combine(ProgramFolder, "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
+            program.Culture = "de-DE";
+            program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+            return program;
+        }
+
         /// <summary>The driver of the launcher's program in an application domain of the program's folder with the configuration file.</summary>
         internal static ProgramDriver Driver(string configurationFile)
         {

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -98,10 +97,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         /// <summary>The program started for a new client, its window sized 1280x1000, with a new application (the main screen's link).</summary>
         private static ScreenTests.ProgramDriver Start(string guid, int mandant)
         {
-            VVproDatabase.EnsureCreated();
-            var program = ScreenTests.Driver(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
-            program.Culture = "de-DE";
-            program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+            var program = ScreenTests.Start(guid, mandant);
             program.Resize(1280, 1000);
             program.Click("AntragDarstellungView", "ellNeuerAntrag");
             program.Texts("AntragNeuView", "Erstattungsstaat:");

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,7 +12,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         {
             int mandant = new Random().Next(1000, 99999);
             string guid = Guid.NewGuid().ToString();
-            var program = Start(guid, mandant);
+            var program = ScreenTests.Start(guid, mandant);
             try
             {
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
@@ -44,7 +43,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             VVproDatabase.Mysql("INSERT INTO u_vsa_Representative (NameFree, City, CountryCode, IsActive) VALUES ('Registriert " + mandant + "', 'Köln', 'DE', 1), ('Neu " + mandant + "', 'Bonn', 'DE', 1)");
             string ids = VVproDatabase.Mysql("SELECT GROUP_CONCAT(IdRepresentative) FROM u_vsa_Representative WHERE NameFree IN ('Registriert " + mandant + "', 'Neu " + mandant + "')");
             VVproDatabase.Mysql("INSERT INTO u_vsa_BZStRegistrierungsprozess (IdRepresentative, ProzessSchrittKey, ProzessSchrittStatus) SELECT r.IdRepresentative, k.ProzessSchrittKey, '1' FROM u_vsa_Representative r, (SELECT 'Schritt1_BopRegistrierungErfolgt' ProzessSchrittKey UNION SELECT 'Schritt2_ElsterRegistrierungErfolgt' UNION SELECT 'Schritt3_ElsterBasisKontoAktiviert' UNION SELECT 'Schritt4_ErstmalligerElsterPortalLogin' UNION SELECT 'Schritt5_AntragELMA5Freischaltung' UNION SELECT 'Schritt6_ELMA5ZertifikatGeneriert') k WHERE r.NameFree = 'Registriert " + mandant + "'");
-            var program = Start(Guid.NewGuid().ToString(), mandant);
+            var program = ScreenTests.Start(Guid.NewGuid().ToString(), mandant);
             try
             {
                 program.ShowSettingsPage("Zustellvertreter");
@@ -67,7 +66,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             const string Options = "SELECT GROUP_CONCAT(CONCAT(Art, '=', Wert) ORDER BY Art) FROM u_vsa_EinstellungenGlobal WHERE Art IN ('UseDeprecatedSigning', 'UseDeprecatedSha1Algo')";
             VVproDatabase.EnsureCreated();
             VVproDatabase.Mysql("DELETE FROM u_vsa_EinstellungenGlobal WHERE Art IN ('UseDeprecatedSigning', 'UseDeprecatedSha1Algo')");
-            var program = Start(Guid.NewGuid().ToString(), new Random().Next(1000, 99999));
+            var program = ScreenTests.Start(Guid.NewGuid().ToString(), new Random().Next(1000, 99999));
             try
             {
                 program.ShowSettingsPage("Netzwerkeinstellungen");
@@ -87,15 +86,6 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             {
                 program.Stop();
             }
-        }
-
-        private static ScreenTests.ProgramDriver Start(string guid, int mandant)
-        {
-            VVproDatabase.EnsureCreated();
-            var program = ScreenTests.Driver(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
-            program.Culture = "de-DE";
-            program.Start("ClientGuid=" + guid, "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
-            return program;
         }
 
         /// <summary>The row the query gives once it gives one (at most 5 s).</summary>
