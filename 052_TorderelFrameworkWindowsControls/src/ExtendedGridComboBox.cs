@@ -101,6 +101,33 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
+        /// <summary>The value of the selected item (null without selection); setting null clears the selection.</summary>
+        public new object SelectedValue
+        {
+            get => base.SelectedValue;
+            set
+            {
+                if (value == null)
+                {
+                    // The bound member is handed null for no selection (Mono's binding would hand it DBNull,
+                    // which a string or nullable member cannot take).
+                    foreach (Binding binding in this.DataBindings)
+                    {
+                        if (binding.PropertyName == nameof(this.SelectedValue) && binding.DataSourceNullValue is DBNull)
+                        {
+                            binding.DataSourceNullValue = null;
+                        }
+                    }
+
+                    this.SelectedIndex = -1;
+                }
+                else
+                {
+                    base.SelectedValue = value;
+                }
+            }
+        }
+
         /// <summary>Shows the values of the members joined by the separator.</summary>
         public void SetDisplayMembers(string[] members, string separator)
         {

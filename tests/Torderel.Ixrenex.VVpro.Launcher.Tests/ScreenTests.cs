@@ -5,11 +5,10 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Torderel.Framework.EventModel;
 using Torderel.Framework.WorkItemModel;
 using Torderel.Ixrenex.VVpro.Business;
-using Torderel.Ixrenex.VVpro.Interface;
 using Xunit;
+using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
 // One program at a time: Mono's drawing library (libgdiplus with pango) is not safe for several UI threads at once.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -18,15 +17,15 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
     /// <summary>
     /// The launcher's program run in-process (in an application domain of the program's folder with the launcher's
-    /// configuration, under the X display): the screens of 040 opened on the topics and services the code opens
-    /// them by, each checked for the client's data from the database.
+    /// configuration, under the X display) and driven as a user does, by clicks from its start: here the navigation
+    /// to the overviews, each checked for the client's data from the database.
     /// </summary>
     public class ScreenTests
     {
         private static readonly string ProgramFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin"));
 
         [Fact]
-        public void NavigationAndScreenEventsOpenReceiptsPackagesProtocolsSettingsAndCertificateWizardWithTheClientsData()
+        public void NavigationEntriesShowTheClientsOverviewsFilteredAsChosen()
         {
             VVproDatabase.EnsureCreated();
             string guid = Guid.NewGuid().ToString();
@@ -38,27 +37,36 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
                 VVproDatabase.Mysql(
                     "INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode, IssuingDate) VALUES (" + id + ", 'RE-" + mandant + "', 'AT', '2024-03-01');" +
-                    "INSERT INTO u_vsa_VATRefundApplicationPackage (IdMandant, PaketName, SentDateTime) VALUES (" + id + ", 'Paket " + mandant + "', '2024-04-02 10:00:00');" +
-                    "INSERT INTO u_vsa_Applicant (IdMandant, NameFree, CountryCode, UseDefaultProRata) VALUES (" + id + ", 'Antragsteller " + mandant + "', 'DE', 0);");
+                    "INSERT INTO u_vsa_VATRefundApplicationPackage (IdMandant, PaketName, SentDateTime) VALUES (" + id + ", 'Paket " + mandant + "', '2024-04-02 10:00:00');");
 
-                // The navigation's entries (their node keys), as the overviews filter by them.
-                Assert.Contains("RE-" + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "RE-" + mandant));
-                Assert.Contains("Paket " + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterPaketeEvent", "Antragspaket.Alle", "AntragspaketDarstellungView", "Paket " + mandant));
-                Assert.Contains("Paket " + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterProtokolleButtonAusfuehren", "Protokolle.Alle", "BzstProtocolViewView", "Paket " + mandant));
+                // The receipts, shown again from a receipt screen by a click on their entry.
+                program.MouseClick("NavigationView", ActionKeys.Filter_Belege_Alle);
+                Assert.Contains("RE-" + mandant, program.Texts("BelegDarstellungView", "RE-" + mandant));
+                program.Click("BelegDarstellungView", "ellNeuerBeleg");
+                Assert.NotNull(program.Texts("BelegNeuView", "Sachverhalt:"));
+                Assert.Equal("BelegNeuView", program.Shown());
+                program.MouseClick("NavigationView", ActionKeys.Filter_Belege_Alle);
+                Assert.Equal("BelegDarstellungView", program.Shown());
 
-                // The settings (as the application screen opens them) with the client's applicant on its page.
-                string[] settings = program.ShowSettings("Antragsteller " + mandant);
-                Assert.Contains("Übernehmen", settings);
-                Assert.Contains("Antragsteller " + mandant, settings);
-
-                // The settings pages' certificate wizard with the representative's certificate.
-                Assert.Contains("Zertifikat " + mandant, program.PublishWizard("Zertifikat " + mandant));
+                // The packages; the protocols, their overview opened with the entry's filter; the applications again.
+                program.MouseClick("NavigationView", ActionKeys.Filter_Antragspakete_Alle);
+                Assert.Contains("Paket " + mandant, program.Texts("AntragspaketDarstellungView", "Paket " + mandant));
+                program.MouseClick("NavigationView", ActionKeys.Filter_Protokoll_NichtAbgerufen);
+                string[] protocols = program.Texts("BzstProtocolViewView", "Paket " + mandant);
+                Assert.Contains("Nicht abgerufene Protokolle", protocols);
+                Assert.Contains("Paket " + mandant, protocols);
+                Assert.Equal("BzstProtocolViewView", program.Shown());
+                program.MouseClick("NavigationView", ActionKeys.Filter_Antraege_Alle);
+                Assert.Equal("AntragDarstellungView", program.Shown());
             }
             finally
             {
                 program.Stop();
             }
         }
+
+        /// <summary>The launcher's program started for the client of the guid and number (2019, in German).</summary>
+        internal static ProgramDriver Start(string guid, int mandant) => StartGerman(guid, mandant, out _);
 
         /// <summary>The launcher's program started for the client of the guid and number (2019, in German); the client's id.</summary>
         internal static ProgramDriver StartGerman(string guid, int mandant, out string id)
@@ -160,37 +168,21 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
             private WorkItem Root => (WorkItem)this.program?.GetType().GetProperty("RootWorkItem").GetValue(this.program);
 
-            /// <summary>Publishes the topic with the key; the texts the view of the name shows (once the expected one is among them, at most 10 s).</summary>
-            public string[] Publish(string topic, string key, string viewName, string expected)
-            {
-                this.OnUi(() => this.Root.EventTopics[topic].Fire(this, new DataEventArgs<string>(key), this.Root, PublicationScope.Global));
-                return this.TextsOf(viewName, expected);
-            }
-
             /// <summary>
-            /// The settings, opened by the settings manager as the application screen opens them: the texts of the
-            /// screen, then those of the applicant page chosen in its tree (once the expected one is among them).
+            /// The settings, opened as a user does: the application shown (else the main screen's new one), its applicant's
+            /// business card double-clicked; then the page of the node key chosen in their tree by a click.
             /// </summary>
-            public string[] ShowSettings(string expected)
+            public void ShowSettingsPage(string nodeKey)
             {
-                string[] texts = this.ShowSettingsPage("Antragsteller");
-                return texts.Concat(this.TextsOf("EinstellungAntragstellerView", expected) ?? new string[0]).ToArray();
-            }
+                if (this.Shown() != "AntragNeuView")
+                {
+                    this.Click("AntragDarstellungView", "ellNeuerAntrag");
+                    this.TextsOf("AntragNeuView", "Erstattungsstaat:");
+                }
 
-            /// <summary>The settings, opened as the application screen opens them, with the page of the node key chosen in their tree: the texts of the screen.</summary>
-            public string[] ShowSettingsPage(string nodeKey)
-            {
-                this.OnUi(() => this.Root.Services.Get<IVVproSettingsManager>(true).ShowSettingsManager(settingsStartPage.SkinSite, false, null));
-                string[] texts = this.TextsOf("EinstellungenView", "Übernehmen");
-                this.OnUi(() => All(View("EinstellungenView")).OfType<Torderel.Framework.Windows.Controls.ExtendedTree>().First().GetNodeByKey(nodeKey).Selected = true);
-                return texts;
-            }
-
-            /// <summary>The settings pages' certificate wizard topic with a certificate mask of the name.</summary>
-            public string[] PublishWizard(string name)
-            {
-                this.OnUi(() => this.Root.EventTopics["Torderel.Ixrenex.VVpro.Events.ZertifikateZertifikatWizard"].Fire(this, new DataEventArgs<structZertifikatWizardMaske>(new structZertifikatWizardMaske { ZertifikatNameFree = name }), this.Root, PublicationScope.Global));
-                return this.TextsOf("ZertifikatWizardView", name);
+                this.MouseClick("AntragNeuView", "bcApplicant", 2);
+                this.TextsOf("EinstellungenView", "Übernehmen");
+                this.MouseClick("EinstellungenView", nodeKey);
             }
 
             /// <summary>Clicks the button or link of the name in the view of the type name (not waiting for what the click opens modally).</summary>
@@ -212,16 +204,74 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Thread.Sleep(300);
             }
 
-            /// <summary>Whether the control of the name in the view of the type name is shown and enabled.</summary>
+            /// <summary>Whether the control of the name in the view of the type name is shown and enabled (a text field: not read-only).</summary>
             public bool Usable(string viewName, string controlName)
             {
                 bool usable = false;
                 this.OnUi(() =>
                 {
                     var control = All(View(viewName)).First(c => c.Name == controlName);
-                    usable = control.Visible && control.Enabled;
+                    usable = control.Visible && control.Enabled && !(control is TextBoxBase field && field.ReadOnly);
                 });
                 return usable;
+            }
+
+            /// <summary>
+            /// Clicks (twice: double-clicks) with the mouse, as a user (XTest), the middle of the control of the name in the
+            /// view of the type name, else of the tree node of that key in it, else of the grid cell showing that text; a
+            /// control hidden there is not hit.
+            /// </summary>
+            public void MouseClick(string viewName, string name, int clicks = 1)
+            {
+                var point = System.Drawing.Point.Empty;
+                this.OnUi(() =>
+                {
+                    var controls = All(View(viewName)).ToList();
+                    var owner = controls.FirstOrDefault(c => c.Name == name);
+                    var bounds = owner == null ? System.Drawing.Rectangle.Empty : new System.Drawing.Rectangle(System.Drawing.Point.Empty, owner.Size);
+                    foreach (var tree in controls.OfType<TreeView>().Where(t => owner == null && t.Nodes.Find(name, true).Length > 0))
+                    {
+                        owner = tree;
+                        bounds = tree.Nodes.Find(name, true)[0].Bounds;
+                    }
+
+                    foreach (var grid in controls.OfType<DataGridView>().Where(g => owner == null))
+                    {
+                        var cell = grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).FirstOrDefault(c => Convert.ToString(c.Value) == name);
+                        if (cell != null)
+                        {
+                            owner = grid;
+                            bounds = grid.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, true);
+                        }
+                    }
+
+                    point = owner.PointToScreen(new System.Drawing.Point(bounds.X + (bounds.Width / 2), bounds.Y + (bounds.Height / 2)));
+                });
+                X11Windows.Click(point.X, point.Y, clicks);
+            }
+
+            /// <summary>The type name of the screen the shell shows (on top of its content), once it is the expected one (at most 10 s).</summary>
+            public string Shown(string expected = null)
+            {
+                string shown = null;
+                DateTime end = DateTime.UtcNow.AddSeconds(10);
+                do
+                {
+                    Thread.Sleep(100);
+                    this.OnUi(() =>
+                    {
+                        var active = ((Torderel.Framework.PresentationModel.Workspaces.IWorkspace)this.shell).ActiveSmartPart;
+                        shown = ((active as Torderel.Framework.PresentationModel.SmartParts.ISmartPart)?.PlatformObject ?? active)?.GetType().Name;
+                    });
+                }
+                while (expected != null && shown != expected && DateTime.UtcNow < end);
+                return shown;
+            }
+
+            /// <summary>The shell's window put at the screen's top left corner in the size (as the user moves and sizes it).</summary>
+            public void Resize(int width, int height)
+            {
+                this.OnUi(() => this.shell.Bounds = new System.Drawing.Rectangle(0, 0, width, height));
             }
 
             /// <summary>Selects the row of the grid of the name that shows the text (as a click on it does).</summary>
@@ -364,13 +414,6 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 return id;
             }
 
-            /// <summary>Publishes the topic with the id; the texts the view of the name shows (once the expected one is among them, at most 10 s).</summary>
-            public string[] PublishId(string topic, int id, string viewName, string expected)
-            {
-                this.OnUi(() => this.Root.EventTopics[topic].Fire(this, new DataEventArgs<int>(id), this.Root, PublicationScope.Global));
-                return this.TextsOf(viewName, expected);
-            }
-
             /// <summary>
             /// Right-clicks the row of the grid of the name that shows the text (selecting it) and clicks the entry of the key
             /// in the context menu that opens (not waiting for what it opens modally); the entry's text.
@@ -395,11 +438,11 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 return entry.Text;
             }
 
-            /// <summary>The texts of the message box shown (at most 10 s), answered with its button of the result; null when none comes.</summary>
-            public string[] Answer(DialogResult answer)
+            /// <summary>The texts of the message box shown (at most the seconds), answered with its button of the result; null when none comes.</summary>
+            public string[] Answer(DialogResult answer, int seconds = 10)
             {
                 string[] texts = null;
-                DateTime end = DateTime.UtcNow.AddSeconds(10);
+                DateTime end = DateTime.UtcNow.AddSeconds(seconds);
                 while (texts == null && DateTime.UtcNow < end)
                 {
                     Thread.Sleep(200);
