@@ -92,17 +92,24 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 return;
             }
 
-            this.antragMaske.NaceCodes = this.antragMaske.NaceCodes ?? new List<INaceCode>();
+            this.antragMaske.NaceCodes = AddNace(this.dataManager, this.antragMaske.NaceCodes, chosen);
+            this.Fill();
+        }
+
+        /// <summary>The codes with the chosen business activities added (numbered on).</summary>
+        internal static List<INaceCode> AddNace(IDataManager dataManager, List<INaceCode> codes, List<structNACE> chosen)
+        {
+            codes = codes ?? new List<INaceCode>();
             foreach (var n in chosen)
             {
-                var nace = this.dataManager.GetNewNaceCode();
-                nace.Id = this.antragMaske.NaceCodes.Count + 1;
+                var nace = dataManager.GetNewNaceCode();
+                nace.Id = codes.Count + 1;
                 nace.Code = n.Code;
                 nace.Beschreibung = n.Beschreibung;
-                this.antragMaske.NaceCodes.Add(nace);
+                codes.Add(nace);
             }
 
-            this.Fill();
+            return codes;
         }
 
         public bool AdditionalChangedDirtyFlag { get; set; }

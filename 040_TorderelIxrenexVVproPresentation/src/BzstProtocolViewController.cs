@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.PresentationModel;
@@ -13,12 +14,12 @@ namespace Torderel.Ixrenex.VVpro.Presentation
     /// packages. They come from the state "BzstProtocolView.UebermittlungsProtokolle" or, when the
     /// user picks a filter, from the protocol administration service.
     /// </summary>
-    public sealed class BzstProtocolViewController : Controller
+    public sealed class BzstProtocolViewController : Controller, INotifyPropertyChanged
     {
         private List<IUebermittlungsProtokoll> uebermittlungsProtokolle = new List<IUebermittlungsProtokoll>();
 
-        /// <summary>Raised when the protocol list was replaced (the view's binding source listens).</summary>
-        public event EventHandler UebermittlungsProtokolleChanged;
+        /// <summary>Raised when the protocol list was replaced (the view's binding sources listen).</summary>
+        public event PropertyChangedEventHandler PropertyChanged;
 
         [State("Torderel.Ixrenex.VVpro.StateKeys.BzstProtocolView.Titel")]
         public string Titel { get; set; }
@@ -31,7 +32,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             set
             {
                 this.uebermittlungsProtokolle = value ?? new List<IUebermittlungsProtokoll>();
-                this.UebermittlungsProtokolleChanged?.Invoke(this, EventArgs.Empty);
+                this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(this.UebermittlungsProtokolle)));
             }
         }
 

@@ -40,7 +40,6 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         private IEinstellungenMaske einstellungenMaske;
         private bool dirty;
         private bool aendernSpeichernAktiv = true;
-        private int maxNumberOfTabs = 10;
         private bool? useDeprecatedSigning;
         private bool? useDeprecatedSha1Signing;
 
@@ -385,6 +384,25 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             return false;
         }
 
+        /// <summary>The applicant pages' "add business activity": the choice of the business activities, as an application's link opens it.</summary>
+        [StateChanged(Globals.StateKeys.ShowNACEAuswaehlen, ThreadOption.UserInterface)]
+        public void OnShowNace(object sender, StateChangedEventArgs e)
+        {
+            this.WorkItem.RootWorkItem.WorkItems.FindByType<VVproMainWorkItem>().FirstOrDefault()?.OpenAuswahl(this.WorkItem, e);
+        }
+
+        /// <summary>The business activities chosen there join the applicant's.</summary>
+        [StateChanged(Globals.StateKeys.AddNACEToVATRefundApp, ThreadOption.UserInterface)]
+        public void OnAddNace(object sender, StateChangedEventArgs e)
+        {
+            if (this.einstellungenMaske != null && e.NewValue is List<structNACE> chosen)
+            {
+                this.einstellungenMaske.NaceCodes = AntragNeuController.AddNace(this.dataManager, this.einstellungenMaske.NaceCodes, chosen);
+                this.FillNace();
+                this.dirty = true;
+            }
+        }
+
         public void LoadNace(string id)
         {
             this.WorkItem.State["Torderel.Ixrenex.VVpro.StateKeys.VATRefundApp.ShowNACEfromVATRefundApp"] = id;
@@ -710,21 +728,15 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
         public string GetMaxNumberOfTabs()
         {
-            var service = this.WorkItem.Services.Get<IMaxOpenTabsService>();
-            return (service != null ? service.GetMaxTabCount() : this.maxNumberOfTabs).ToString();
+            return this.WorkItem.Services.Get<IMaxOpenTabsService>(true).GetMaxTabCount().ToString();
         }
 
         public void SetMaxNumberOfTabs(string text)
         {
             int value;
-            if (int.TryParse(text, out value) && value > 0)
+            if (int.TryParse(text, out value))
             {
-                this.maxNumberOfTabs = value;
-                var service = this.WorkItem.Services.Get<IMaxOpenTabsService>();
-                if (service != null)
-                {
-                    service.SetMaxTabCount(value);
-                }
+                this.WorkItem.Services.Get<IMaxOpenTabsService>(true).SetMaxTabCount(value);
             }
         }
 
@@ -832,6 +844,11 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.FillRepresentatives();
             this.FillBankaccounts();
             this.FillSupplier();
+            this.FillNace();
+        }
+
+        private void FillNace()
+        {
             var nace = this.dsNace.Tables[0];
             nace.Clear();
             foreach (var code in this.einstellungenMaske?.NaceCodes ?? new List<INaceCode>())

@@ -423,10 +423,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         /// <summary>
         /// The screens' "add" links (their state of the refund country, of the package, of the number
         /// of activities): the choice of the client's unlinked receipts of the country, of its
-        /// applications outside packages, of the business activities, as a dialog; what is chosen
-        /// goes to the screen.
+        /// applications outside packages, of the business activities (also the settings' applicant pages'), as a dialog;
+        /// what is chosen goes to the screen.
         /// </summary>
-        private void OpenAuswahl(WorkItem screen, StateChangedEventArgs e)
+        internal void OpenAuswahl(WorkItem screen, StateChangedEventArgs e)
         {
             if (e.Key != Globals.StateKeys.ShowBelegAuswaehlen && e.Key != Globals.StateKeys.ShowAntragAuswaehlen && e.Key != Globals.StateKeys.ShowNACEAuswaehlen)
             {

@@ -76,6 +76,13 @@
             get => this.dataSource;
             set
             {
+                if (value != null && ReferenceEquals(value, this.dataSource))
+                {
+                    // Bound already (its changes show through the binding): set again, as on the standard grid, it changes
+                    // nothing, the selection included.
+                    return;
+                }
+
                 this.dataSource = value;
                 var list = value is DataSet dataSet ? (dataSet.Tables.Count > 0 ? dataSet.Tables[0] : null) : value;
                 this.BuildColumns(list);
@@ -580,11 +587,18 @@
         {
             base.OnKeyDown(e);
             this.KeyDown?.Invoke(this, e);
-            if (e.KeyCode == Keys.Enter && this.CurrentRow != null && !e.Handled)
+        }
+
+        /// <summary>Enter on a row is reported (<see cref="KeyCodeEnterSelectedRow"/>) instead of moving to the next row.</summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter && this.CurrentRow != null && this.KeyCodeEnterSelectedRow != null)
             {
-                this.KeyCodeEnterSelectedRow?.Invoke(this, new KeyCodeEnterEventArgs(new GridRow(this, this.CurrentRow)));
-                e.Handled = true;
+                this.KeyCodeEnterSelectedRow(this, new KeyCodeEnterEventArgs(new GridRow(this, this.CurrentRow)));
+                return true;
             }
+
+            return base.ProcessDataGridViewKey(e);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

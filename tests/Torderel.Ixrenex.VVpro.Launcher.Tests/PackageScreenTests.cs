@@ -42,33 +42,5 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Stop();
             }
         }
-
-        [Fact]
-        public void PackageScreensLinkOpensTheChoiceOfTheClientsApplicationsAndTheChosenOneIsSavedWithThePackage()
-        {
-            int mandant = new Random().Next(1000, 99999);
-            string guid = Guid.NewGuid().ToString();
-            var program = ScreenTests.StartGerman(guid, mandant, out string id);
-            try
-            {
-                VVproDatabase.Mysql("INSERT INTO u_vsa_VATRefundApplication (IdMandant, IdCountryISOCode, Typ, ReferenceNumber) VALUES (" + id + ", 'AT', 'Erstantrag', 'A-" + mandant + "')");
-                program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterPaketeEvent", "Antragspaket.Alle", "AntragspaketDarstellungView", "Neues Paket erstellen");
-                program.Click("AntragspaketDarstellungView", "ellNeuesPaket");
-                program.Type("AntragspaketNeuView", "txtPaketname", "Paket " + mandant);
-
-                program.Click("AntragspaketNeuView", "linkPaketHinzufuegen");
-                Assert.Contains("A-" + mandant, program.Texts("AuswahlAntraegeView", "A-" + mandant));
-                program.TickRows("AuswahlAntraegeView", "gridAuswahlAntraege", "A-" + mandant);
-                program.Click("AuswahlAntraegeView", "btnOK");
-                Assert.Contains("A-" + mandant, program.Texts("AntragspaketNeuView", "A-" + mandant));
-
-                program.Click("AntragspaketNeuView", "btnSpeichern");
-                Assert.Equal("Paket " + mandant, VVproDatabase.Awaited("SELECT p.PaketName FROM u_vsa_VATRefundApplicationPackage p JOIN u_vsa_VATRefundApplication a ON a.IdVATRefundApplicationPackage = p.IdVATRefundApplicationPackage WHERE a.IdMandant = " + id));
-            }
-            finally
-            {
-                program.Stop();
-            }
-        }
     }
 }

@@ -37,27 +37,32 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
                 VVproDatabase.Mysql(
                     "INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode, IssuingDate) VALUES (" + id + ", 'RE-" + mandant + "', 'AT', '2024-03-01');" +
-                    "INSERT INTO u_vsa_VATRefundApplicationPackage (IdMandant, PaketName, SentDateTime) VALUES (" + id + ", 'Paket " + mandant + "', '2024-04-02 10:00:00');");
+                    "INSERT INTO u_vsa_VATRefundApplicationPackage (IdMandant, PaketName, SentDateTime) VALUES (" + id + ", 'Paket " + mandant + "', '2024-04-02 10:00:00');" +
+                    "INSERT INTO u_vsa_VATRefundApplication (IdMandant, IdCountryISOCode, Typ, ReferenceNumber) VALUES (" + id + ", 'AT', 'Erstantrag', 'A-" + mandant + "')");
 
-                // The receipts, shown again from a receipt screen by a click on their entry.
-                program.MouseClick("NavigationView", ActionKeys.Filter_Belege_Alle);
-                Assert.Contains("RE-" + mandant, program.Texts("BelegDarstellungView", "RE-" + mandant));
-                program.Click("BelegDarstellungView", "ellNeuerBeleg");
-                Assert.NotNull(program.Texts("BelegNeuView", "Sachverhalt:"));
+                // The receipts: the receipt opened by Enter on its row; the overview shown again from it by a click on its
+                // entry; the sent ones without the receipt not sent.
+                Assert.Contains("RE-" + mandant, program.Navigate(ActionKeys.Filter_Belege_Alle, "BelegDarstellungView", "RE-" + mandant));
+                program.MouseClick("BelegDarstellungView", "RE-" + mandant);
+                X11Windows.Key("Return");
+                Assert.Contains("RE-" + mandant, program.Texts("BelegNeuView", "RE-" + mandant));
                 Assert.Equal("BelegNeuView", program.Shown());
                 program.MouseClick("NavigationView", ActionKeys.Filter_Belege_Alle);
                 Assert.Equal("BelegDarstellungView", program.Shown());
+                Assert.DoesNotContain("RE-" + mandant, program.Navigate(ActionKeys.Filter_Belege_Uebermittelt, "BelegDarstellungView", "Übermittelte Belege"));
 
-                // The packages; the protocols, their overview opened with the entry's filter; the applications again.
-                program.MouseClick("NavigationView", ActionKeys.Filter_Antragspakete_Alle);
-                Assert.Contains("Paket " + mandant, program.Texts("AntragspaketDarstellungView", "Paket " + mandant));
-                program.MouseClick("NavigationView", ActionKeys.Filter_Protokoll_NichtAbgerufen);
-                string[] protocols = program.Texts("BzstProtocolViewView", "Paket " + mandant);
+                // The packages (the sent one not among those not sent); the protocols, their overview opened with the
+                // entry's filter, the one not fetched not among those fetched; the applications (none sent).
+                Assert.Contains("Paket " + mandant, program.Navigate(ActionKeys.Filter_Antragspakete_Alle, "AntragspaketDarstellungView", "Paket " + mandant));
+                Assert.DoesNotContain("Paket " + mandant, program.Navigate(ActionKeys.Filter_Antragspakete_nichtUebermittelt, "AntragspaketDarstellungView", "Nicht übermittelte Antragspakete"));
+                string[] protocols = program.Navigate(ActionKeys.Filter_Protokoll_NichtAbgerufen, "BzstProtocolViewView", "Paket " + mandant);
                 Assert.Contains("Nicht abgerufene Protokolle", protocols);
                 Assert.Contains("Paket " + mandant, protocols);
                 Assert.Equal("BzstProtocolViewView", program.Shown());
-                program.MouseClick("NavigationView", ActionKeys.Filter_Antraege_Alle);
+                Assert.DoesNotContain("Paket " + mandant, program.Navigate(ActionKeys.Filter_Protokoll_Abgerufen, "BzstProtocolViewView", "Abgerufene Protokolle"));
+                Assert.Contains("A-" + mandant, program.Navigate(ActionKeys.Filter_Antraege_Alle, "AntragDarstellungView", "A-" + mandant));
                 Assert.Equal("AntragDarstellungView", program.Shown());
+                Assert.DoesNotContain("A-" + mandant, program.Navigate(ActionKeys.Filter_Antraege_Uebermittelt, "AntragDarstellungView", "Übermittelte Anträge"));
             }
             finally
             {
@@ -250,6 +255,13 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 X11Windows.Click(point.X, point.Y, clicks);
             }
 
+            /// <summary>Clicks the navigation's entry of the key; the texts of the overview of the type name, once the expected one is among them.</summary>
+            public string[] Navigate(string entryKey, string viewName, string expected)
+            {
+                this.MouseClick("NavigationView", entryKey);
+                return this.TextsOf(viewName, expected);
+            }
+
             /// <summary>The type name of the screen the shell shows (on top of its content), once it is the expected one (at most 10 s).</summary>
             public string Shown(string expected = null)
             {
@@ -377,41 +389,6 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                         }
                     }
                 });
-            }
-
-            /// <summary>A valid package of the client (an application with bank account and NACE activity), made by the business logic as the screens make it; its id.</summary>
-            public int NewValidPackage(string name)
-            {
-                int id = 0;
-                this.OnUi(() =>
-                {
-                    var screen = this.Root.WorkItems.FindByType<Torderel.Ixrenex.VVpro.Presentation.VVproMainWorkItem>().First().WorkItems.AddNew<Torderel.Framework.PresentationModel.UIWorkItem>();
-                    screen.Run();
-                    var logic = screen.Items.AddNew<VVproBusinessLogic>();
-                    var data = screen.Services.Get<Torderel.Ixrenex.VVpro.Data.IDataManager>(true);
-                    var konto = data.CreateInstance<Torderel.Ixrenex.VVpro.Data.IDetailedBankAccount>();
-                    konto.OwnerName = "Muster GmbH";
-                    konto.Iban = "DE89370400440532013000";
-                    konto.Bic = "COBADEFFXXX";
-                    konto.Currency = "EUR";
-                    konto = data.WriteDetailedBankAccount(konto);
-                    var antrag = data.GetNewAntragMaske();
-                    antrag.RefundCountry = "AT";
-                    antrag.RefundPeriodStart = new DateTime(2019, 1, 1);
-                    antrag.RefundPeriodEnd = new DateTime(2019, 6, 30);
-                    antrag.IdDetailedBankAccount = konto.IdDetailedBankAccount;
-                    var nace = data.GetNewNaceCode();
-                    nace.Code = "62.01";
-                    antrag.NaceCodes = new List<Torderel.Ixrenex.VVpro.Interface.States.INaceCode> { nace };
-                    var saved = logic.SaveAntrag(antrag);
-                    var paket = data.GetNewAntragsPaketMaske();
-                    paket.Name = name;
-                    logic.SavePaket(paket);
-                    logic.SetPaketAntraege(paket.Id, new List<int> { saved.IdVatRefundApplication });
-                    id = paket.Id;
-                    screen.Terminate();
-                });
-                return id;
             }
 
             /// <summary>

@@ -25,14 +25,12 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Click("EinstellungenView", "btnAbbrechen");
                 Assert.Equal("AntragNeuView", program.Shown("AntragNeuView"));
 
-                // The representative's card: the representatives page, where a new one is entered (the page asks
-                // whether to store the one its list chose meanwhile: no); OK stores it and returns.
+                // The representative's card: the representatives page, where a new one is entered (nothing changed yet,
+                // so nothing is asked); OK stores it and returns.
                 program.MouseClick("AntragNeuView", "bcRepresentative", 2);
                 program.Texts("EinstellungZustellvertreterView", "Vertreter-alt " + mandant);
                 program.Click("EinstellungZustellvertreterView", "ellNeuerZustellvertreter");
-                while (program.Answer(DialogResult.No, 2) != null)
-                {
-                }
+                Assert.Null(program.Answer(DialogResult.No, 2));
 
                 program.Type("EinstellungZustellvertreterView", "txtName", "Vertreter " + mandant);
                 program.Type("EinstellungZustellvertreterView", "txtStrasse", "Domkloster");

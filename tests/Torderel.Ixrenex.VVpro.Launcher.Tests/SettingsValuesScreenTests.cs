@@ -8,16 +8,23 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
     public class SettingsValuesScreenTests
     {
         [Fact]
-        public void ApplicantIsStoredInGermany_SupplierInViennaInAustria()
+        public void ApplicantIsStoredInGermanyWithTheBusinessActivityChosen_SupplierInViennaInAustria()
         {
             int mandant = new Random().Next(1000, 99999);
             string guid = Guid.NewGuid().ToString();
+            VVproDatabase.EnsureCreated();
+            VVproDatabase.Mysql("INSERT IGNORE INTO u_vsa_BusinessDescription (NACECode, Bezeichnung) VALUES ('62', 'Dienstleistungen der Informationstechnologie'), ('62.0', 'Dienstleistungen der Informationstechnologie'), ('62.01', 'Programmierungstätigkeiten')");
             var program = ScreenTests.Start(guid, mandant);
             try
             {
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
                 program.ShowSettingsPage("Antragsteller");
                 Assert.Contains("Deutschland", program.Texts("EinstellungAntragstellerView", "Deutschland"));
+                program.Click("EinstellungAntragstellerView", "ellUnternehmensaktivitaet");
+                program.Texts("AuswahlUnternehmensaktivitätView", "OK");
+                program.ChooseNode("AuswahlUnternehmensaktivitätView", "62.01");
+                program.Click("AuswahlUnternehmensaktivitätView", "btnOK");
+                Assert.Contains("Programmierungstätigkeiten", program.Texts("EinstellungAntragstellerView", "Programmierungstätigkeiten"));
 
                 program.MouseClick("EinstellungenView", "Lieferanten");
                 program.Click("EinstellungenLieferantenView", "ellNeuerLieferant");
@@ -28,7 +35,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Click("EinstellungenLieferantenView", "btnAendernSpeichern");
                 program.Click("EinstellungenView", "btnOk");
 
-                Assert.Equal("DE|AT", Saved("SELECT CONCAT_WS('|', a.CountryCode, s.CountryCode) FROM u_vsa_Applicant a JOIN u_vsa_Supplier s ON s.IdMandant = a.IdMandant WHERE a.IdMandant = " + id + " AND s.NameFree = 'Heuriger " + mandant + "'"));
+                Assert.Equal("DE|62.01|AT", Saved("SELECT CONCAT_WS('|', a.CountryCode, a.DefaultBusinessDescriptionList, s.CountryCode) FROM u_vsa_Applicant a JOIN u_vsa_Supplier s ON s.IdMandant = a.IdMandant WHERE a.IdMandant = " + id + " AND s.NameFree = 'Heuriger " + mandant + "'"));
             }
             finally
             {

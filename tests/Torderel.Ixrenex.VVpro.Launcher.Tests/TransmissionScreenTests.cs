@@ -1,33 +1,38 @@
 using System;
-using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
-    /// <summary>The transmission screen, opened by the "send" of a package opened from the packages overview, as a (German) user would: up to the licence's refusal.</summary>
+    /// <summary>
+    /// A package made on the package screen (opened from the packages overview, navigation "all packages"), its application
+    /// chosen by its link, saved and sent as a (German) user would: up to the licence's refusal.
+    /// </summary>
     public class TransmissionScreenTests
     {
         [Fact]
-        public void PackageScreensSendOpensTheTransmissionWithItsEstimateAsksThePasswordAndTheLicenceRefusesTheUpload()
+        public void PackageWithTheChosenApplicationIsSavedAndItsSendOpensTheTransmissionWithItsEstimateAsksThePasswordAndTheLicenceRefusesTheUpload()
         {
-            VVproDatabase.EnsureCreated();
             int mandant = new Random().Next(1000, 99999);
-            var program = ScreenTests.Driver(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", "Torderel.Ixrenex.VVpro.Launcher.exe.config"));
-            program.Culture = "de-DE";
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
             try
             {
-                program.Start("ClientGuid=" + Guid.NewGuid(), "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
-                int paket = program.NewValidPackage("Paket " + mandant);
-                program.MouseClick("NavigationView", ActionKeys.Filter_Antragspakete_Alle);
-                program.Texts("AntragspaketDarstellungView", "Paket " + mandant);
+                // A valid application of the client (bank account, business activity).
+                VVproDatabase.Mysql("INSERT INTO u_vsa_DetailedBankAccount (IdMandant, OwnerType, OwnerName, IBAN, BIC, Currency, IsActive) VALUES (" + id + ", 'applicant', 'Muster GmbH', 'DE89370400440532013000', 'COBADEFFXXX', 'EUR', 1);" +
+                    "INSERT INTO u_vsa_VATRefundApplication (IdMandant, IdCountryISOCode, Typ, ReferenceNumber, RefundPeriod_Start, RefundPeriod_End, Gueltig_ab, IdDetailedBankAccount, BusinessDescriptionList, IdApplicant, IdRepresentative) VALUES (" + id + ", 'AT', 'Antrag', 'A-" + mandant + "', '2019-01-01', '2019-06-30', '2019-01-01', LAST_INSERT_ID(), '62.01', 0, 0)");
 
-                // The package's row chosen, then double-clicked.
-                program.MouseClick("AntragspaketDarstellungView", "Paket " + mandant);
-                program.MouseClick("AntragspaketDarstellungView", "Paket " + mandant, 2);
-                Assert.Contains("Paket " + mandant, program.Texts("AntragspaketNeuView", "Paket " + mandant));
+                program.Navigate(ActionKeys.Filter_Antragspakete_Alle, "AntragspaketDarstellungView", "Neues Paket erstellen");
+                program.Click("AntragspaketDarstellungView", "ellNeuesPaket");
+                program.Type("AntragspaketNeuView", "txtPaketname", "Paket " + mandant);
+                program.Click("AntragspaketNeuView", "linkPaketHinzufuegen");
+                Assert.Contains("A-" + mandant, program.Texts("AuswahlAntraegeView", "A-" + mandant));
+                program.TickRows("AuswahlAntraegeView", "gridAuswahlAntraege", "A-" + mandant);
+                program.Click("AuswahlAntraegeView", "btnOK");
+                Assert.Contains("A-" + mandant, program.Texts("AntragspaketNeuView", "A-" + mandant));
+                program.Click("AntragspaketNeuView", "btnSpeichern");
+                string paket = VVproDatabase.Awaited("SELECT p.IdVATRefundApplicationPackage FROM u_vsa_VATRefundApplicationPackage p JOIN u_vsa_VATRefundApplication a ON a.IdVATRefundApplicationPackage = p.IdVATRefundApplicationPackage WHERE a.IdMandant = " + id + " AND p.PaketName = 'Paket " + mandant + "'");
+                Assert.NotEmpty(paket);
 
                 program.Click("AntragspaketNeuView", "btnSenden");
                 string[] texts = program.Texts("UebertragungView", "Übertragung starten");

@@ -6,8 +6,8 @@ using System.Threading;
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
     /// <summary>
-    /// The controls of a shown window (the Windows Forms controls are X child windows named by their text) and a
-    /// mouse click on one (through the XTest extension, as a user's click).
+    /// The controls of a shown window (the Windows Forms controls are X child windows named by their text), a mouse
+    /// click on one and a key pressed (through the XTest extension, as a user's click and key).
     /// </summary>
     internal static partial class X11Windows
     {
@@ -57,6 +57,27 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         [DllImport("libX11", EntryPoint = "XTranslateCoordinates")] private static extern bool TranslateCoordinates(IntPtr display, IntPtr source, IntPtr destination, int x, int y, out int destinationX, out int destinationY, out IntPtr child);
         [DllImport("libXtst.so.6", EntryPoint = "XTestFakeMotionEvent")] private static extern int FakeMotion(IntPtr display, int screen, int x, int y, ulong delay);
         [DllImport("libXtst.so.6", EntryPoint = "XTestFakeButtonEvent")] private static extern int FakeButton(IntPtr display, uint button, bool pressed, ulong delay);
+        [DllImport("libXtst.so.6", EntryPoint = "XTestFakeKeyEvent")] private static extern int FakeKey(IntPtr display, uint keycode, bool pressed, ulong delay);
+        [DllImport("libX11", EntryPoint = "XStringToKeysym")] private static extern IntPtr StringToKeysym(string name);
+        [DllImport("libX11", EntryPoint = "XKeysymToKeycode")] private static extern byte KeysymToKeycode(IntPtr display, IntPtr keysym);
+
+        /// <summary>Presses and releases the key of the X key name (e.g. "Return") on the window that has the focus (XTest).</summary>
+        public static void Key(string name)
+        {
+            IntPtr display = OpenX(IntPtr.Zero);
+            try
+            {
+                uint code = KeysymToKeycode(display, StringToKeysym(name));
+                FakeKey(display, code, true, 0);
+                FakeKey(display, code, false, 0);
+                Flush(display);
+                Thread.Sleep(300);
+            }
+            finally
+            {
+                CloseX(display);
+            }
+        }
 
         /// <summary>Moves the mouse to (x, y) of the window and clicks the left button (XTest).</summary>
         public static void Click(IntPtr window, int x, int y)

@@ -32,6 +32,7 @@ namespace Torderel.Ixrenex.VVpro.Business
         public const string PaketAntraegeKey = KeyPrefix + "AntragPaketMaske.Antraege";
         public const string ValidationResultKey = KeyPrefix + "Validierung.Ergebnis";
         private const string KorrekturQuelleKey = KeyPrefix + "Korrektur.IdVATRefundApplication";
+        private const string FilterKeyPrefix = KeyPrefix + "Filter.";
 
         private IDataManager Data => this.Services.Get<IDataManager>(true);
 
@@ -231,7 +232,7 @@ namespace Torderel.Ixrenex.VVpro.Business
         /// <summary>Publishes the current client's applications as overview rows.</summary>
         public List<IAntragUebersicht> RefreshAntraege()
         {
-            var list = this.Data.ReadAntraegeFuerMandant(this.Mandant).Select(a => this.Copy.CopyApplicationToIAntragUebersicht(a)).ToList();
+            var list = this.Filtered(AntragUebersichtKey, this.Data.ReadAntraegeFuerMandant(this.Mandant).Select(a => this.Copy.CopyApplicationToIAntragUebersicht(a)), a => a.SentDate);
             this.WorkItemOrFail.State[AntragUebersichtKey] = list;
             return list;
         }
@@ -541,7 +542,7 @@ namespace Torderel.Ixrenex.VVpro.Business
         /// <summary>Publishes the current client's receipts as overview rows.</summary>
         public List<IBelegUebersicht> RefreshBelege()
         {
-            var list = this.Data.ReadBelegeFuerMandant(this.Mandant).Select(b => this.Copy.CopyVVBelegToIBelegUebersicht(b)).ToList();
+            var list = this.Filtered(BelegUebersichtKey, this.Data.ReadBelegeFuerMandant(this.Mandant).Select(b => this.Copy.CopyVVBelegToIBelegUebersicht(b)), b => b.SentDate);
             if (!(this.WorkItemOrFail.State[AntragMaskeKey] is IAntragMaske))
             {
                 this.WorkItemOrFail.State[BelegUebersichtKey] = list;
@@ -732,8 +733,40 @@ namespace Torderel.Ixrenex.VVpro.Business
                 list.Add(row);
             }
 
+            list = this.Filtered(PaketUebersichtKey, list, p => p.UebermitteltAm);
             this.WorkItemOrFail.State[PaketUebersichtKey] = list;
             return list;
+        }
+
+        // ------------------------------------------------------------------ the overviews' filters
+
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Filter.FilterAntraege", ThreadOption.UserInterface)]
+        public void OnFilterAntraege(object sender, DataEventArgs<int> e) => this.SetFilter(AntragUebersichtKey, e.Data, () => this.RefreshAntraege());
+
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelege", ThreadOption.UserInterface)]
+        public void OnFilterBelege(object sender, DataEventArgs<int> e) => this.SetFilter(BelegUebersichtKey, e.Data, () => this.RefreshBelege());
+
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.Filter.FilterAntragspakete", ThreadOption.UserInterface)]
+        public void OnFilterAntragspakete(object sender, DataEventArgs<int> e) => this.SetFilter(PaketUebersichtKey, e.Data, () => this.RefreshPakete());
+
+        /// <summary>
+        /// The filter an overview publishes (1: all, 2: sent, 3: not sent) is kept in the root work item's state, so that
+        /// every later refresh of that overview keeps it; the overview of this work item is listed anew.
+        /// </summary>
+        private void SetFilter(string overviewKey, int filter, Action refresh)
+        {
+            this.WorkItemOrFail.RootWorkItem.State[FilterKeyPrefix + overviewKey] = filter;
+            if (this.WorkItemOrFail.State[overviewKey] != null)
+            {
+                refresh();
+            }
+        }
+
+        /// <summary>The rows of the overview's filter (sent: those with a sending date).</summary>
+        private List<T> Filtered<T>(string overviewKey, IEnumerable<T> rows, Func<T, DateTime?> sent)
+        {
+            var filter = this.WorkItemOrFail.RootWorkItem.State[FilterKeyPrefix + overviewKey] as int?;
+            return rows.Where(r => (filter != 2 && filter != 3) || sent(r).HasValue == (filter == 2)).ToList();
         }
     }
 }
