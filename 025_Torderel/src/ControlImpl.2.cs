@@ -133,6 +133,7 @@ namespace Torderel
                     callTableData.Direction = selelectedCallTableData.Direction;
                     callTableData.Note = selelectedCallTableData.Note;
                     callTableData.SyncID = selelectedCallTableData.SyncID;
+                    callTableData.CallID = selelectedCallTableData.CallID;
                 }
                 m_bl.TableData.Add(callTableData);
 

@@ -52,7 +52,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             try
             {
                 VVproDatabase.Mysql("INSERT INTO u_vsa_VATRefundApplication (IdMandant, IdCountryISOCode, Typ, ReferenceNumber) VALUES (" + id + ", 'AT', 'Erstantrag', 'A-" + mandant + "')");
-                program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterPaketeEvent", "Antragspaket.Alle", "AntragspaketDarstellungView", "Neues Paket erstellen");
+                program.Navigate(ActionKeys.Filter_Antragspakete_Alle, "AntragspaketDarstellungView", "Neues Paket erstellen");
                 program.Click("AntragspaketDarstellungView", "ellNeuesPaket");
                 program.Type("AntragspaketNeuView", "txtPaketname", "Paket " + mandant);
 

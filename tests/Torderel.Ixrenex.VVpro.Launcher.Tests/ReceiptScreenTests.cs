@@ -47,7 +47,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         /// <summary>A new receipt of the reference, opened from the receipts overview, its mandatory fields filled.</summary>
         private static void NewReceipt(ScreenTests.ProgramDriver program, string reference)
         {
-            program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Neuen Beleg erfassen");
+            program.Navigate(ActionKeys.Filter_Belege_Alle, "BelegDarstellungView", "Neuen Beleg erfassen");
             program.Click("BelegDarstellungView", "ellNeuerBeleg");
             program.Texts("BelegNeuView", "Sachverhalt:");
             program.Choose("BelegNeuView", "gridcomboSachverhalt", 0);
@@ -117,9 +117,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             var program = ScreenTests.StartGerman(guid, mandant, out string id);
             try
             {
-                Assert.DoesNotContain("RE-" + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "Neuen Beleg erfassen"));
+                Assert.DoesNotContain("RE-" + mandant, program.Navigate(ActionKeys.Filter_Belege_Alle, "BelegDarstellungView", "Neuen Beleg erfassen"));
                 VVproDatabase.Mysql("INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode, IssuingDate) VALUES (" + id + ", 'RE-" + mandant + "', 'AT', '2019-03-01')");
-                Assert.Contains("RE-" + mandant, program.Publish("Torderel.Ixrenex.VVpro.Events.Filter.FilterBelegeEvent", "Belege.Alle", "BelegDarstellungView", "RE-" + mandant));
+                Assert.Contains("RE-" + mandant, program.Navigate(ActionKeys.Filter_Belege_Alle, "BelegDarstellungView", "RE-" + mandant));
             }
             finally
             {

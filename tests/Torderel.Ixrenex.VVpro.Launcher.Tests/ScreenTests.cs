@@ -250,6 +250,13 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 X11Windows.Click(point.X, point.Y, clicks);
             }
 
+            /// <summary>Clicks the navigation's entry; the texts the overview of the name shows (once the expected one is among them, at most 10 s).</summary>
+            public string[] Navigate(string entryKey, string viewName, string expected)
+            {
+                this.MouseClick("NavigationView", entryKey);
+                return this.Texts(viewName, expected);
+            }
+
             /// <summary>The type name of the screen the shell shows (on top of its content), once it is the expected one (at most 10 s).</summary>
             public string Shown(string expected = null)
             {

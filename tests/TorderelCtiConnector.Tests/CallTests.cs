@@ -136,6 +136,8 @@ namespace TorderelCtiConnector.Tests
             CallTableData drop = ((BL)ConnectorFixture.Field(F.Connector, "mTorderelBusinessLayer")).TableData.Single(r => r.Action == ActionType.Drop && r.SyncID == syncId);
             Assert.Equal(ENUM_CALLSTATE.ENUM_CALLSTATE_ENDED, drop.CallState);
             Assert.Equal("A-1001", drop.AdressatenID);
+            // Asked afterwards, the office program is told the call has ended.
+            Assert.Equal(ENUM_CALLSTATE.ENUM_CALLSTATE_ENDED, OfficePartnerNotification.GetCallData(callId).CallState);
         }
     }
 }
