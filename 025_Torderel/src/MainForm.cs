@@ -25,17 +25,8 @@ namespace Torderel {
             // not lost.
             mTorderel.Initialize();
 
-            // The handler is detached while the stored value is loaded; otherwise setting Checked
-            // would write the same value straight back through SetWindowsStartup.
-            this.checkBoxWindowsStartup.CheckedChanged -= this.checkBoxWindowsStartup_CheckedChanged;
-            this.checkBoxWindowsStartup.Checked = mTorderel.GetWindowsStartup();
-            this.checkBoxWindowsStartup.CheckedChanged += this.checkBoxWindowsStartup_CheckedChanged;
-
-            // Same detach and reattach as above, so loading the stored value does not call
-            // SetAutoRegister.
-            this.checkBoxAutoRegister.CheckedChanged -= this.checkBoxAutoRegister_CheckedChanged;
-            this.checkBoxAutoRegister.Checked = mTorderel.GetAutoRegister();
-            this.checkBoxAutoRegister.CheckedChanged += this.checkBoxAutoRegister_CheckedChanged;
+            // The tick-boxes show the stored settings (see SettingsChangedEvent).
+            this.SettingsChangedEvent(this, EventArgs.Empty);
 
             var info = mTorderel.GetSigninInfo();
             if (!string.IsNullOrEmpty(info.User)) {
@@ -195,8 +186,9 @@ namespace Torderel {
         protected void CloseApplicationEvent(object? aSender, EventArgs aEventArgs) => this.Close();
         protected void LanguageChangedEvent(object? aSender, EventArgs aEventArgs) => this.ApplyCurrentLanguage();
         /// <summary>
-        /// Mirrors the constructor: handlers are detached while refreshing so the refresh does not
-        /// write the settings back.
+        /// Loads the stored settings into the tick-boxes: each handler is detached while its value
+        /// is loaded, otherwise setting Checked would write the same value straight back
+        /// (SetWindowsStartup, SetAutoRegister).
         /// </summary>
         protected void SettingsChangedEvent(object? aSender, EventArgs aEventArgs) {
             this.checkBoxWindowsStartup.CheckedChanged -= this.checkBoxWindowsStartup_CheckedChanged;
