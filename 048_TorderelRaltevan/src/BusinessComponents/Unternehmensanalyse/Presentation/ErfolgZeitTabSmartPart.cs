@@ -29,13 +29,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
         private readonly DataGridView grdWerte;
         private readonly FlowLayoutPanel pnlLinks;
         private readonly FlowLayoutPanel pnlAusgabe;
-        private static readonly string[,] Outputs =
-        {
-            { "btnDrucken", "Drucken", "Torderel.Raltevan.Common.Drucken" },
-            { "btnWord", "Word", "Torderel.Raltevan.Common.Weitergeben" },
-            { "btnPdf", "PDF", "Torderel.Raltevan.Common.Exportieren" },
-            { "btnDokumentenverwaltung", "Dokumentenverwaltung", "Torderel.Raltevan.Common.Dokumentenverwaltung" },
-        };
 
         public ErfolgZeitTabSmartPart()
         {
@@ -108,18 +101,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
 
             IActionManager actions = workItem.Services.Get<IActionManager>();
             pnlAusgabe.Controls.Clear();
-            for (int i = 0; i < Outputs.GetLength(0); i++)
+            foreach (var output in WorkItemActions.Outputs)
             {
-                string action = Outputs[i, 2];
-                IAction output = actions?.GetAction(action);
-                output?.QueryStatus();
-                var button = new Button { Name = Outputs[i, 0], Text = Outputs[i, 1], AutoSize = true, Enabled = output?.Status?.Executable == true };
+                var button = new Button { Name = output.Button, Text = output.Text, AutoSize = true, Enabled = WorkItemActions.Executable(workItem, output.Action) };
                 button.Click += (s, e) =>
                 {
                     // several tabs may be open: this tab's work item answers the outputs
                     actions.UpdateActionTargetRoutes(workItem);
                     actions.UpdateActionStatusRoutes(workItem);
-                    actions.GetAction(action)?.Execute();
+                    actions.GetAction(output.Action)?.Execute();
                 };
                 pnlAusgabe.Controls.Add(button);
             }

@@ -54,12 +54,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             };
             tree.AfterSelect += (s, e) => ShowChosen();
             Controls.AddRange(new Control[] { tree, note, explanation, question, save, files });
-            foreach (var output in new[] { ("btnDrucken", "Drucken", "Drucken"), ("btnWord", "Word", "Weitergeben"), ("btnPdf", "PDF", "Exportieren"), ("btnDokumentenverwaltung", "Dokumentenverwaltung", "Dokumentenverwaltung") })
+            foreach (var output in WorkItemActions.Outputs)
             {
-                string action = "Torderel.Raltevan.Common." + output.Item3;
-                var button = new Button { Name = output.Item1, Text = output.Item2, Left = 380 + outputs.Count * 100, Top = 240, Width = 95 };
-                button.Click += (s, e) => WorkItemActions.Execute(WorkItem, action, this, null);
-                outputs.Add(action, button);
+                var button = new Button { Name = output.Button, Text = output.Text, Left = 380 + outputs.Count * 100, Top = 240, Width = 95 };
+                button.Click += (s, e) => WorkItemActions.Execute(WorkItem, output.Action, this, null);
+                outputs.Add(output.Action, button);
                 Controls.Add(button);
             }
         }
@@ -75,9 +74,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
                 Fill();
                 foreach (KeyValuePair<string, Button> output in outputs)
                 {
-                    IAction action = value?.Services.Get<IActionManager>()?.GetAction(output.Key);
-                    action?.QueryStatus();
-                    output.Value.Enabled = action?.Status?.Executable == true;
+                    output.Value.Enabled = WorkItemActions.Executable(value, output.Key);
                 }
             }
         }
