@@ -14,79 +14,26 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
     // Workflow zur Ausgabe des Fragenkataloges
     public partial class FragenkatalogWorkItem : ZipHelperBaseWorkItem
     {
-        // erzeugt das PDF zu den übergebenen Parametern
+        // erzeugt das PDF zu den übergebenen Parametern: the PDF profile's checks and the PDF through the analysis' shared
+        // step (AnseBaseWorkItem.PdfErzeugung: 0, else 51-54 or -1); the Word document is written, under the wait dialog,
+        // once the checks have passed. The text the Word step passes back in wordresult is not checked here.
         private int PdfCreation(bool useKopFussZeile, int theKnotenId, int acttabenRang, string kopfFussValues, int pdfsetting, string docxFilename, string dotxVorlageFilename, string pdffilename, string waitDlgStatustext, out string wordresult)
         {
             IRaltevanWaitDlgInOwnThread waitdlg = null;
-            int errordisplay = 0;
-            wordresult = "";
-            PDFParamManager pdfpara = null;
+            string word = "";
             try
             {
-                pdfpara = new PDFParamManager();
-                pdfpara.Init("W0000002", string.Empty); // Unternehmensanalyse
-                PDFParamset currpdfparaset = null;
-                PDFParamDisplay currpdfpara = pdfpara.GetParamDisplayFromID(pdfsetting) as PDFParamDisplay;
-                if (currpdfpara != null)
+                return PdfErzeugung(pdfsetting, docxFilename, dotxVorlageFilename, pdffilename, () =>
                 {
-                    // GetParamSet is called twice. This first result keeps the set's default
-                    // values so they can be restored through SetParamSet once the security
-                    // settings are completed. The second result is the instance that gets
-                    // completed and is later passed to the PDF creation.
-                    var next = currpdfpara.GetParamSet(); // bei GetParamSet werden nur die standardwerte für eine Menge geliefert => erstmal sichern
-                    currpdfparaset = currpdfpara.GetParamSet() as PDFParamset;
-                    if (currpdfparaset != null)
-                    {
-                        // CompleteSecuritySettings ausführen, muss eigentlich die DLL selber machen
-                        IPDFSecuritySettings pdfsecsettings = (IPDFSecuritySettings)currpdfparaset.SecuritySettings;
-                        // A nonzero result from CompleteSecuritySettings returns -1. In that case
-                        // SetParamSet is skipped and neither the Word document nor the PDF is
-                        // produced.
-                        if (pdfsecsettings.CompleteSecuritySettings() != 0)
-                            errordisplay = -1;
-                        else
-                            pdfpara.SetParamSet(next); // die standardwerte der Menge wieder über einspielen
-                    }
-                    else errordisplay = 51;
-                }
-                else errordisplay = 52;
-
-                // A result of 0 means success. 51 means no parameter set, 52 means no parameter
-                // display for pdfsetting, and 53 means no PDF file name. Each check runs only
-                // while no earlier error is set, so the first failure decides the code. The
-                // IsNullOrWhiteSpace test also covers null and empty.
-                if (errordisplay == 0) // alles OK bis jetzt
-                    if (string.IsNullOrEmpty(pdffilename) || String.IsNullOrWhiteSpace(pdffilename))
-                        errordisplay = 53;
-
-                if (errordisplay == 0) // alles OK bis jetzt
-                {
-                    // The wait dialog opens only after every check has passed. The finally block
-                    // closes it on both the normal and the failure path.
                     waitdlg = ShowWaitDlg(waitDlgStatustext);
-                    // The Word document must exist before the conversion, because PurePdfErzeugung
-                    // reads docxFilename. The text passed back in wordresult is not checked here,
-                    // so the conversion is attempted even when the Word step reported a message.
-                    WordDocumentCreation(docxFilename, theKnotenId, acttabenRang, useKopFussZeile, kopfFussValues, dotxVorlageFilename, out wordresult);
-
-                    PurePdfErzeugung(currpdfparaset, docxFilename, dotxVorlageFilename, pdffilename);
-                }
-            }
-            catch (Exception)
-            {
-                // Any exception from setup, document creation or conversion becomes 54. The
-                // exception message is not passed on, so the caller only gets the code.
-                errordisplay = 54;
+                    WordDocumentCreation(docxFilename, theKnotenId, acttabenRang, useKopFussZeile, kopfFussValues, dotxVorlageFilename, out word);
+                });
             }
             finally
             {
                 waitdlg?.Close();
-                // The parameter manager is released as a COM object here, also after an exception.
-                // Otherwise the reference would stay alive until finalization.
-                // Only a real COM object can be released (the PDF server's stand-in is a managed class).
-                if (pdfpara != null && Marshal.IsComObject(pdfpara)) Marshal.ReleaseComObject(pdfpara);
+                wordresult = word;
             }
-            return errordisplay;
         }
 
         //==========================================================================================================================================================
