@@ -70,9 +70,6 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
-        /// <summary>The launcher's program started for the client of the guid and number (2019, in German).</summary>
-        internal static ProgramDriver Start(string guid, int mandant) => StartGerman(guid, mandant, out _);
-
         /// <summary>The launcher's program started for the client of the guid and number (2019, in German); the client's id.</summary>
         internal static ProgramDriver StartGerman(string guid, int mandant, out string id)
         {

@@ -95,7 +95,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         /// <summary>The program started for a new client, its window sized 1280x1000, with a new application (the main screen's link).</summary>
         private static ScreenTests.ProgramDriver Start(string guid, int mandant)
         {
-            var program = ScreenTests.Start(guid, mandant);
+            var program = ScreenTests.StartGerman(guid, mandant, out _);
             program.Resize(1280, 1000);
             program.Click("AntragDarstellungView", "ellNeuerAntrag");
             program.Texts("AntragNeuView", "Erstattungsstaat:");

@@ -14,7 +14,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             string guid = Guid.NewGuid().ToString();
             VVproDatabase.EnsureCreated();
             VVproDatabase.Mysql("INSERT IGNORE INTO u_vsa_BusinessDescription (NACECode, Bezeichnung) VALUES ('62', 'Dienstleistungen der Informationstechnologie'), ('62.0', 'Dienstleistungen der Informationstechnologie'), ('62.01', 'Programmierungstätigkeiten')");
-            var program = ScreenTests.Start(guid, mandant);
+            var program = ScreenTests.StartGerman(guid, mandant, out _);
             try
             {
                 string id = VVproDatabase.Mysql("SELECT IdMandant FROM u_vsa_Mandant WHERE SddMandantGuId = '" + guid + "'");
@@ -50,7 +50,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             VVproDatabase.Mysql("INSERT INTO u_vsa_Representative (NameFree, City, CountryCode, IsActive) VALUES ('Registriert " + mandant + "', 'Köln', 'DE', 1), ('Neu " + mandant + "', 'Bonn', 'DE', 1)");
             string ids = VVproDatabase.Mysql("SELECT GROUP_CONCAT(IdRepresentative) FROM u_vsa_Representative WHERE NameFree IN ('Registriert " + mandant + "', 'Neu " + mandant + "')");
             VVproDatabase.Mysql("INSERT INTO u_vsa_BZStRegistrierungsprozess (IdRepresentative, ProzessSchrittKey, ProzessSchrittStatus) SELECT r.IdRepresentative, k.ProzessSchrittKey, '1' FROM u_vsa_Representative r, (SELECT 'Schritt1_BopRegistrierungErfolgt' ProzessSchrittKey UNION SELECT 'Schritt2_ElsterRegistrierungErfolgt' UNION SELECT 'Schritt3_ElsterBasisKontoAktiviert' UNION SELECT 'Schritt4_ErstmalligerElsterPortalLogin' UNION SELECT 'Schritt5_AntragELMA5Freischaltung' UNION SELECT 'Schritt6_ELMA5ZertifikatGeneriert') k WHERE r.NameFree = 'Registriert " + mandant + "'");
-            var program = ScreenTests.Start(Guid.NewGuid().ToString(), mandant);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out _);
             try
             {
                 program.ShowSettingsPage("Zustellvertreter");
@@ -73,7 +73,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             const string Options = "SELECT GROUP_CONCAT(CONCAT(Art, '=', Wert) ORDER BY Art) FROM u_vsa_EinstellungenGlobal WHERE Art IN ('UseDeprecatedSigning', 'UseDeprecatedSha1Algo')";
             VVproDatabase.EnsureCreated();
             VVproDatabase.Mysql("DELETE FROM u_vsa_EinstellungenGlobal WHERE Art IN ('UseDeprecatedSigning', 'UseDeprecatedSha1Algo')");
-            var program = ScreenTests.Start(Guid.NewGuid().ToString(), new Random().Next(1000, 99999));
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), new Random().Next(1000, 99999), out _);
             try
             {
                 program.ShowSettingsPage("Netzwerkeinstellungen");
