@@ -443,15 +443,15 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.ZustellvertreterSteuernummer = representative.RepresentativeTaxReferenceNumber;
             this.ZustellvertreterUstID = representative.RepresentativeVATIdentificationNumber;
             this.DefaultZustellvertreter = representative.DefaultZustellvertreter;
-            this.RegistrierungsProzessStatusText = this.Registrierungsstatus(representative.idRepresentative);
+            this.RegistrierungsProzessStatusText = Registrierungsstatus(this.dataManager.ReadAllBZStRegistrierungsprozess(), representative.idRepresentative);
             this.RegistrierungsProzessStatusFarbe = this.RegistrierungsProzessStatusText == Vollstaendig ? Color.Green : Color.Red;
             this.OnPropertiesChanged();
         }
 
-        /// <summary>The representative's BZSt registration: complete once all its steps are done.</summary>
-        private string Registrierungsstatus(int idRepresentative)
+        /// <summary>The representative's BZSt registration among the stored steps: complete once all its steps are done.</summary>
+        private static string Registrierungsstatus(IEnumerable<IBZStRegistrierungsprozess> prozesse, int idRepresentative)
         {
-            var schritte = VVproBusinessLogic.Registrierungsstatus(this.dataManager, idRepresentative);
+            var schritte = VVproBusinessLogic.Registrierungsstatus(prozesse, idRepresentative);
             return schritte.Schritt1_BopRegistrierungErfolgt && schritte.Schritt2_ElsterRegistrierungErfolgt && schritte.Schritt3_ElsterBasisKontoAktiviert
                 && schritte.Schritt4_ErstmalligerElsterPortalLogin && schritte.Schritt5_AntragELMA5Freischaltung && schritte.Schritt6_ELMA5ZertifikatGeneriert ? Vollstaendig : "unvollständig";
         }
@@ -861,9 +861,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         {
             var table = this.dsRepresentatives.Tables[0];
             table.Clear();
+            var prozesse = this.dataManager.ReadAllBZStRegistrierungsprozess();
             foreach (var r in this.Representatives())
             {
-                table.Rows.Add(r.idRepresentative, r.RepresentativeNameFree, r.RepresentativeStreet, r.RepresentativePostCode, r.RepresentativeCity, r.RepresentativeCountry, r.DefaultZustellvertreter, this.Registrierungsstatus(r.idRepresentative), string.Empty);
+                table.Rows.Add(r.idRepresentative, r.RepresentativeNameFree, r.RepresentativeStreet, r.RepresentativePostCode, r.RepresentativeCity, r.RepresentativeCountry, r.DefaultZustellvertreter, Registrierungsstatus(prozesse, r.idRepresentative), string.Empty);
             }
         }
 

@@ -344,12 +344,12 @@ namespace Torderel.Ixrenex.VVpro.Business
             }
         }
 
-        public RegistrierungsProzessSchritte GetRegistrierungsstatus(int idZustellvertreter) => Registrierungsstatus(this.Data, idZustellvertreter);
+        public RegistrierungsProzessSchritte GetRegistrierungsstatus(int idZustellvertreter) => Registrierungsstatus(this.Data.ReadAllBZStRegistrierungsprozess(), idZustellvertreter);
 
-        /// <summary>The registration steps of a representative, one stored row a step ("1" = done).</summary>
-        public static RegistrierungsProzessSchritte Registrierungsstatus(IDataManager data, int idZustellvertreter)
+        /// <summary>The registration steps of a representative among the stored steps, one row a step ("1" = done).</summary>
+        public static RegistrierungsProzessSchritte Registrierungsstatus(IEnumerable<IBZStRegistrierungsprozess> prozesse, int idZustellvertreter)
         {
-            var done = new HashSet<string>(data.ReadAllBZStRegistrierungsprozess()
+            var done = new HashSet<string>(prozesse
                 .Where(p => p.IdRepresentative == idZustellvertreter && p.ProzessSchrittStatus == "1")
                 .Select(p => p.ProzessSchrittKey));
             return new RegistrierungsProzessSchritte
