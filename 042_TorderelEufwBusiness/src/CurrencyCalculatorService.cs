@@ -62,12 +62,10 @@ namespace Torderel.Eufw.Business
             // own return value is not used.
             var ergebnis = new DvEuFWKurseTypen.tRDT_CUR();
 
-            // Uses today's date, not currencyCalcParams.Date, so the rate the library applies
-            // depends on the day of the call.
             curFwChange(currencyCalcParams.BaseCurrency, currencyCalcParams.ForeignCurrency,
                        currencyCalcParams.Value, Convert.ToDouble(currencyCalcParams.ExchangeRate),
-                       (short)currencyCalcParams.Quotation, (short)DateTime.Today.Day, (short)DateTime.Today.Month,
-                       (short)DateTime.Today.Year, (short)currencyCalcParams.RoundingPos,
+                       (short)currencyCalcParams.Quotation, (short)currencyCalcParams.Date.Day, (short)currencyCalcParams.Date.Month,
+                       (short)currencyCalcParams.Date.Year, (short)currencyCalcParams.RoundingPos,
                        (short)currencyCalcParams.RoundingMode, ref ergebnis);
 
             // The native result is converted to decimal here, so its double precision carries into

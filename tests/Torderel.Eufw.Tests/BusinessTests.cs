@@ -51,7 +51,7 @@ namespace Torderel.Eufw.Tests
         [Fact]
         public void CalculatorConvertsWithRateQuotationAndRoundingAndChecksTheEuroZone()
         {
-            CurrencyTableFile.UseFresh(CurrencyTableFile.Rate(1, "EUR", "USD", "2024-01-01", 1.25));
+            CurrencyTableFile.UseFresh(CurrencyTableFile.Rate(1, "EUR", "USD", "2024-01-01", 1.25), CurrencyTableFile.Rate(2, "EUR", "USD", "2023-01-01", 1.6, to: "2023-12-31"));
             var calculator = shell.Root.Services.Get<ICurrencyCalculatorService>();
 
             // 100 USD into EUR with 1.25 USD per EUR (indirect quotation): 80 EUR
@@ -65,6 +65,8 @@ namespace Torderel.Eufw.Tests
             Assert.Equal(3.33m, calculator.CurrencyCalculate(third).Result);
             third.RoundingMode = EufwEnums.RoundingMode.Ceiling;
             Assert.Equal(3.34m, calculator.CurrencyCalculate(third).Result);
+            // without a rate the stored rate of the requested day applies: 100 USD at 1.6 USD per EUR in 2023
+            Assert.Equal(62.5m, calculator.CurrencyCalculate(new CurrencyCalculatorServiceParams(100m, "USD", "EUR", 0m) { Date = new DateTime(2023, 6, 1) }).Result);
             // between euro-area currencies the fixed rates apply, over the euro amount rounded to 3 decimals: 100 DEM -> 51.129 EUR -> 335.38 FRF
             var fixedRates = new CurrencyCalculatorServiceParams(100m, "DEM", "FRF", 0m);
             CurrencyCalculatorServiceReturn triangulated = calculator.CurrencyCalculate(fixedRates);

@@ -54,6 +54,26 @@ namespace Torderel.Eufw.Tests
         }
 
         [Fact]
+        public void CurrencyCalcWorkItemHandsTheQuotationToTheDialogAndGetsBackTheWholeRate()
+        {
+            CurrencyTableFile.UseFresh();
+            var calculator = shell.GetWorkItem<ICurrencyCalculatorWorkItem>(EufwConstants.WorkItems.CurrencyCalculator);
+            var parameters = new CurrencyDialogParams(100m, "EUR", "USD", "USD", 1.0836m, EufwEnums.Quotation.DirectQuotation, EufwEnums.Mask.CurrencyCalculator);
+            CurrencyDialogReturn result = null;
+
+            IAsyncResult running = shell.Start(() => result = calculator.Run(parameters));
+            Form dialog = shell.WaitForForm("CalculatorDialog", running);
+            string quotation = shell.OnUi(() => ShellFixture.Find<ComboBox>(dialog, "cmbNotierung").Text);
+            shell.OnUi(() => ShellFixture.Find<Button>(dialog, "btnOk").PerformClick());
+            shell.Finish(running);
+
+            // direct quotation: 1 USD costs 1.0836 EUR
+            Assert.Equal("Preisnotierung", quotation);
+            Assert.Equal(108.36m, result.Result);
+            Assert.Equal(1.0836m.ToString(System.Globalization.CultureInfo.CurrentCulture), result.ExchangeRateAsString);
+        }
+
+        [Fact]
         public void SelectForeignCurrencyShowsThePanelWithFixedEuroRatesAndRaisesItsEvents()
         {
             CurrencyTableFile.UseFresh();

@@ -98,9 +98,8 @@ namespace Torderel.Eufw.Interface.DataTypes
         public CurrencyDialogParams(string value, string baseCurrency, string foreignCurrency, string valueCurrency, string exchangeRate, Quotation quotation, Mask mask)
             : base(value, baseCurrency, foreignCurrency, exchangeRate)
         {
-            // The quotation argument is never stored, so Quotation keeps its default of Unknown
-            // unless it is set afterwards.
             this.ValueCurrency = valueCurrency;
+            this.Quotation = quotation;
             // Writing the field directly bypasses the Mask setter, though both do the same thing
             // today.
             this.maske = mask;
@@ -134,8 +133,8 @@ namespace Torderel.Eufw.Interface.DataTypes
         public CurrencyDialogParams(decimal value, string baseCurrency, string foreignCurrency, string valueCurrency, decimal exchangeRate, Quotation quotation, Mask mask)
             : base(value, baseCurrency, foreignCurrency, exchangeRate)
         {
-            // As in the string overload, the quotation is dropped and only the mask is taken.
             this.ValueCurrency = valueCurrency;
+            this.Quotation = quotation;
             this.maske = mask;
         }
 
@@ -198,6 +197,7 @@ namespace Torderel.Eufw.Interface.DataTypes
             // defaults: 6 digits before the point, 2 after, Left prefix, separators shown, empty
             // ISO filter.
             this.ValueCurrency = valueCurrency;
+            this.Quotation = quotation;
             this.maske = mask;
             this.PrefixMode = prefixMode;
             this.NumbersBeforeDecimalPoint = posBeforeDecPoint;
@@ -266,6 +266,7 @@ namespace Torderel.Eufw.Interface.DataTypes
             // This mirrors the string overload, except that no parsing happens, so it cannot throw
             // on the value or the rate.
             this.ValueCurrency = valueCurrency;
+            this.Quotation = quotation;
             this.maske = mask;
             this.PrefixMode = prefixMode;
             this.NumbersBeforeDecimalPoint = posBeforeDecPoint;

@@ -168,9 +168,7 @@ namespace Torderel.Eufw.Interface.DataTypes
         {
             get
             {
-                // "F" cuts the rate to two decimals here; the full precision is kept only in
-                // ExchangeRate.
-                return this.kurs.ToString("F", CultureInfo.CurrentCulture);
+                return this.kurs.ToString(CultureInfo.CurrentCulture);
             }
 
             set
