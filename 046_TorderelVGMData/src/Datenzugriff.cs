@@ -147,12 +147,11 @@ namespace Torderel.VGM.Data
             Datenpfad = sDatenpfad;
             Konfigpfad = sKonfigPfadMusterverwaltung; 
 
-            // Both checks test sDatenpfad, so the Konfigpfad argument is stored but never checked.
             if (!Directory.Exists(sDatenpfad))
             {
                 throw new ArgumentException("Datenpfad wurden nicht gefunden. (" + sDatenpfad + ")", nameof(sDatenpfad));
             }
-            if (!Directory.Exists(sDatenpfad))
+            if (!Directory.Exists(sKonfigPfadMusterverwaltung))
             {
                 throw new ArgumentException("Konfigpfad wurden nicht gefunden. (" + sKonfigPfadMusterverwaltung + ")", nameof(sKonfigPfadMusterverwaltung));
             }

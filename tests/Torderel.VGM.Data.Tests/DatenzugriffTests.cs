@@ -98,6 +98,16 @@ namespace Torderel.VGM.Data.Tests
         }
 
         [Fact]
+        public void MissingConfigurationPath_IsRefused()
+        {
+            using (var data = new TemplateData())
+            {
+                var refused = Assert.Throws<ArgumentException>(() => new Datenzugriff(data.Root, Path.Combine(data.Root, "fehlt")));
+                Assert.Equal("sKonfigPfadMusterverwaltung", refused.ParamName);
+            }
+        }
+
+        [Fact]
         public void DeletingAnOwnTemplate_RemovesOneLegalAreaAtATime_ThenTheTemplateAndItsFile()
         {
             using (var data = new TemplateData())
