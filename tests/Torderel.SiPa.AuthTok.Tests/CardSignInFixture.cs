@@ -45,13 +45,14 @@ namespace Torderel.SiPa.AuthTok.Tests
         public SmartCardServiceAdapter Adapter { get; }
 
         /// <summary>
-        /// Card in, PIN on the pad, sign-in with the card's certificate.
+        /// Card in (the shared one unless another is given), PIN on the pad, sign-in with the card's certificate.
         /// </summary>
-        public async Task SignInAsync()
+        public async Task SignInAsync(SmartCardStandIn other = null)
         {
-            this.Reader.Insert(Card);
+            SmartCardStandIn inserted = other ?? Card;
+            this.Reader.Insert(inserted);
             this.Reader.EnterPin(Pin);
-            AuthenticateResult result = await this.Adapter.AuthenticateAsync(null, Card.Certificate);
+            AuthenticateResult result = await this.Adapter.AuthenticateAsync(null, inserted.Certificate);
             if (result.ErrorState != AuthenticateResult.ErrorStateEnum.Successful)
             {
                 throw new InvalidOperationException("sign-in failed: " + result.ErrorState + " " + result.SmartCardExceptionMessage);

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Torderel.SiPa.AuthTok.Shared.Contract;
+using Torderel.Stubs.SmartCard;
 using Xunit;
 
 namespace Torderel.SiPa.AuthTok.Tests
@@ -26,6 +27,17 @@ namespace Torderel.SiPa.AuthTok.Tests
                 Assert.True(signIn.Adapter.IsAuthenticated);
                 Assert.Equal("Erika Mustermann", signIn.Adapter.UserName);
                 Assert.Equal(CardSignIn.Card.Certificate.SerialNumber, signIn.Adapter.SerialNumber);
+            }
+        }
+
+        [Fact]
+        public async Task AuthenticateAsync_TakesAnyTwentyDigitUserId()
+        {
+            using (CardSignIn signIn = new CardSignIn())
+            {
+                await signIn.SignInAsync(SmartCardStandIn.Create("Max Mustermann", "99999999999999999999", CardSignIn.Pin));
+
+                Assert.Equal("Max Mustermann", signIn.Adapter.UserName);
             }
         }
     }

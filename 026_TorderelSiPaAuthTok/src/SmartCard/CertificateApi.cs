@@ -161,10 +161,8 @@ internal partial class CertificateApi : IDisposable
                     if ( keyContainerName.StartsWith( "s;" ) )
                     {
                         string[] splitResult = keyContainerName.Split( ';' );
-                        // The id must be 20 characters and parse as a long; a long holds at most
-                        // 19 digits, so this succeeds only for signed 20-character values such as
-                        // a leading minus sign followed by 19 digits.
-                        if ( splitResult[1].Length == 20 && long.TryParse( splitResult[1], out long _ ) )
+                        // The id must be 20 characters and parse as an integer.
+                        if ( splitResult[1].Length == 20 && System.Numerics.BigInteger.TryParse( splitResult[1], out _ ) )
                         {
                             // An empty user id skips the match, so a certificate whose subject has
                             // no serial number is still accepted.
@@ -184,7 +182,7 @@ internal partial class CertificateApi : IDisposable
                         if ( keyContainerName.StartsWith( "e;" ) )
                         {
                             string[] splitResult = keyContainerName.Split( ';' );
-                            if ( splitResult[1].Length == 20 && long.TryParse( splitResult[1], out long _ ) )
+                            if ( splitResult[1].Length == 20 && System.Numerics.BigInteger.TryParse( splitResult[1], out _ ) )
                             {
                                 if ( string.IsNullOrEmpty( userId ) || splitResult[1] == userId )
                                 {

@@ -199,13 +199,12 @@ namespace Torderel.SiPa.AuthTok.SmartCard
 
                     if (File.Exists(filePath) == false)
                     {
-                        // The fallback holds only the directory without the file name, so the
-                        // existence check below tests a directory path.
                         filePath = Environment.CurrentDirectory;
                         if (!filePath.EndsWith(@"\"))
                         {
                             filePath += @"\";
                         }
+                        filePath += exeName;
                     }
                     if (File.Exists(filePath) == true)
                     {
