@@ -72,6 +72,24 @@ namespace Torderel.ConfigDB.Tests
         }
 
         [Fact]
+        public void DataPathDeletedBySelectionEntryIsRemovedFromDisk()
+        {
+            TestEnvironment.Init();
+            PrepareComponent();
+            string dir = Path.Combine(Path.GetTempPath(), "cdbtest_data_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var bridge = new DataPathManagementBridge();
+            long index = long.Parse(bridge.CreateAvailDir(string.Empty, ComponentId, "Data", dir, "Auswahl " + Path.GetFileName(dir).Substring(13, 8)).Last());
+            long selEntry = long.Parse(bridge.AddNewSelDir(ComponentId, "Data", "01.00", ComponentId, string.Empty, index).Last());
+            File.WriteAllText(Path.Combine(dir, "MANDANT.DAT"), "x");
+
+            string[] result = bridge.DeleteAvailDirBySelEntry(ComponentId, "Data", "01.00", selEntry, true, (long)ConfigAvailDirRemovePhysAction.DeletePhysFolderAndFiles, 1);
+            Assert.Equal("0", result[0]);
+
+            Assert.False(Directory.Exists(dir));
+        }
+
+        [Fact]
         public void MissingDataDirIsReportedAsTheMissingEntry()
         {
             TestEnvironment.Init();

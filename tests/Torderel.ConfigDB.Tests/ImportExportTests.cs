@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Torderel.ConfigDB;
 using Xunit;
@@ -49,6 +50,27 @@ namespace Torderel.ConfigDB.Tests
             IConfigKey a = intern.GetRootServer(server).GetKey("A");
             Assert.False(a.GetKey("B").ExistsEntry("X"));
             Assert.True(a.GetKey("B").ExistsEntry("Y"));
+            Assert.False(a.ExistsKey("C"));
+        }
+
+        [Fact]
+        public void ImportCdbStripsTheRegistryPrefixOfKeyAndDeleteLines()
+        {
+            TestEnvironment.Init();
+            string server = "UTCDB" + Environment.TickCount % 10000;
+            TestEnvironment.NewServerFolder(server);
+            var intern = ConfigDBFactory.CreateConfigDBInternInstance();
+            intern.Import(server, new StringReader("[A\\C]\r\n\"Y\"=\"2\"\r\n"));
+
+            intern.ImportCdb(new StringReader(string.Join(Environment.NewLine,
+                @"[HKEY_LOCAL_MACHINE\Software\DATEVeG\A\B]",
+                @"""X""=""1""",
+                @"[-HKEY_LOCAL_MACHINE\Software\DATEVeG\A\C]",
+                "")), "cdb://" + server + "/", true, out List<string> errors);
+
+            Assert.Empty(errors);
+            IConfigKey a = intern.GetRootServer(server).GetKey("A");
+            Assert.Equal("1", a.GetKey("B").GetEntry("X").Value);
             Assert.False(a.ExistsKey("C"));
         }
 

@@ -943,9 +943,8 @@ namespace Torderel.ConfigDB.BusinessLogic {
                 var selectedDirectory = new ConfigSelectedDirectory(dataCategory,
                                                                     new DatatypeDirPathInternalIndex((int) lSelEntry));
                 ThrowExceptionIfNotMatch(dataCategory.MainVersion, version, componentId);
-                // Only the selection's available directory is passed. The force and flag arguments
-                // are logged but not used.
-                dataCategory.DeleteAvailableDirectory(selectedDirectory.AvailableDirectory);
+                dataCategory.DeleteAvailableDirectory(selectedDirectory.AvailableDirectory, fDirEmptyForce,
+                                                      (ConfigAvailDirRemovePhysAction) fPhysFlags, fCDBFlags == 1);
                 return BuildSafeArrayForVoidReturn();
             };
             return Executer(callerInfo, r);

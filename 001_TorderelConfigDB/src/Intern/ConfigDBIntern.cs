@@ -962,12 +962,12 @@ namespace Torderel.ConfigDB.Intern
                 // Only lines with "HKEY_" at index 1 or 2 are rewritten, e.g. "[HKEY_..." or
                 // "[-HKEY_...". The text from there through the first "DATEVeG" is removed, so
                 // "[HKEY_LOCAL_MACHINE\Software\DATEVeG\A]" becomes "[\A]". If "DATEVeG" is
-                // absent, IndexOf gives -1 and Remove cuts "HKEY_".Length - 1 characters.
+                // absent, IndexOf gives -1 and Remove cuts 6 - indexOfHkey characters.
                 int indexOfHkey = line.IndexOf("HKEY_");
                 if (indexOfHkey > 0 && indexOfHkey < 3)
                 {
                     int indexOfReg = line.IndexOf("DATEVeG");
-                    line = line.Remove(indexOfHkey, indexOfReg + "DATEVeG".Length);
+                    line = line.Remove(indexOfHkey, indexOfReg + "DATEVeG".Length - indexOfHkey);
                     // A header that named only the prefix is left as a bare "[" and is closed
                     // again to "[]".
                     if (line.Length == 1)
