@@ -100,6 +100,20 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business.Tests
         }
 
         [Fact]
+        public void MapFromResultData_OfAYearIndex_WritesThatYearsResults()
+        {
+            TwoYears(1);
+            var results = new ResultDataContainer()
+                .With(new ZuVersteuerndesEinkommenResultData { StandardData = new StandardParams { Veranlagungszeitraum = 2024 }, ZuVersteuerndesEinkommen = 30000m })
+                .With(new ZuVersteuerndesEinkommenResultData { StandardData = new StandardParams { Veranlagungszeitraum = 2025 }, ZuVersteuerndesEinkommen = 45000m });
+
+            Assert.False(service.MapFromResultData(1, results, Params));
+
+            Assert.Equal(45000, store.LONG_DVAR(1479, 1));
+            Assert.Null(store.LONG_DVAR(1479, 0));
+        }
+
+        [Fact]
         public void MapFromResultData_ReportsValuesOutOfRange()
         {
             TwoYears(1);

@@ -264,9 +264,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         /// <returns>Gibt es Ergebnisse der Datengremäßen Berechnung (Jahr liegt außerhalb unseres Testerw-VZ-Bereichs) lautet der Rückgabewert True, andernfalls False</returns>
         public bool MapFromResultData(int yearIndex, DataContainerDictionary dataContainerDictionary)
         {
-            // Passes the first assessment year from index 0 as the filter, so only results of that
-            // year are mapped, whatever yearIndex is.
-            return MapFromResultData(yearIndex, FirstVz, dataContainerDictionary);
+            return MapFromResultData(yearIndex, FirstVz + yearIndex, dataContainerDictionary);
         }
 
         /// <summary>
