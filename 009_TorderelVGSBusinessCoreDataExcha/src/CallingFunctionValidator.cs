@@ -51,10 +51,10 @@ namespace Torderel.VGS.BusinessCore.DataExchange
                        x.FunctionKey == "VGS00010"))
             {
                 string processGuid =
-                    function.GetFunctionParameterValue(VGSParameterKeys.VGSCID_PROCESS_GUID);
+                    function.GetFunctionParameterValue(VGSParameterKeys.PROCESS_UNIQUEID_LINK);
 
                 string activityUniqueIdTarget =
-                    function.GetFunctionParameterValue(VGSParameterKeys.VGSCID_DESTINATION_ACTIVITY_UNIQUE_ID);
+                    function.GetFunctionParameterValue(VGSParameterKeys.UNIQUE_IDENTIFIER);
 
                 // A missing or empty process GUID marks both flags false without a lookup.
                 if (!string.IsNullOrEmpty(processGuid))
@@ -84,11 +84,11 @@ namespace Torderel.VGS.BusinessCore.DataExchange
 
         private void ValidateFileLinks(IEnumerable<ICallingFunction> callingFunctions)
         {
-            // Only links with function key VGS00001 have their browse argument rewritten.
+            // Only links with function key VGS00001 have their link rewritten.
             foreach (var function in callingFunctions.Where(x => x.FunctionKey == "VGS00001"))
             {
                 var functionParamValue =
-                    function.GetFunctionParameterValue(VGSParameterKeys.VGSCID_BROWSE_ARGUMENT);
+                    function.GetFunctionParameterValue(VGSParameterKeys.LINK);
 
                 if (!string.IsNullOrEmpty(functionParamValue))
                 {
@@ -111,7 +111,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange
                             : DataPath.WithoutPlaceholder(functionParamValue, null);
                     }
 
-                    function.SetFunctionParameter(VGSParameterKeys.VGSCID_BROWSE_ARGUMENT, filePath);
+                    function.SetFunctionParameter(VGSParameterKeys.LINK, filePath);
                 }
             }
         }

@@ -42,6 +42,12 @@ namespace Torderel.VGS.BusinessCore.DataExchange
             Guard.ArgumentNotNull(importerItem, "importerItem");
             Guard.ArgumentNotNull(oldGuidNewGuidDictionary, "oldGuidNewGuidDictionary");
 
+            // The tree is read again (after saving what is pending), so that the neighbours this
+            // entry is linked to are saved as they stand now, with the versions the import has
+            // stored since, not from an older copy.
+            TreeEntrySupplier.SaveModifications();
+            TreeEntrySupplier.Initialize();
+
             IResponseContainer rsp;
 
             var newlyCreated = importerItem.NewlyCreated;

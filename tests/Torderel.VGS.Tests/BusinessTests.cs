@@ -35,6 +35,7 @@ namespace Torderel.VGS.Tests
             {
                 ActivityName = "Belege anfordern",
                 ActivityDetail = "Alle Belege",
+                ActivityZielNutzen = "Steuerlast senken",
                 Qualification = new Qualification { QualificationShortName = "BH", QualificationName = "Buchhaltung" }
             };
             activity.CallingFunctions.Add(new CallingFunction { FunctionKey = "VGS00004", Bezeichnung = "Infoseite Finanzamt" });
@@ -42,7 +43,9 @@ namespace Torderel.VGS.Tests
             var byQualification = new ProcessSearch();
             var byLink = new ProcessSearch();
             var byDetail = new ProcessSearch();
+            var byBenefit = new ProcessSearch();
             Assert.True(SearchController.Search(activity, "buchhaltung", false, byQualification));
+            Assert.True(SearchController.Search(activity, "steuerlast", false, byBenefit));
             Assert.True(SearchController.Search(activity, "finanzamt", false, byLink));
             Assert.True(SearchController.Search(activity, "alle", false, byDetail));
             Assert.False(SearchController.Search(activity, "Kontoauszug", false, new ProcessSearch()));
@@ -51,6 +54,8 @@ namespace Torderel.VGS.Tests
             Assert.Equal(1, byLink.FindInVerknuepfung);
             Assert.Equal(1, byDetail.FindInDetail);
             Assert.Equal(0, byLink.FindInDetail);
+            Assert.Equal(1, byBenefit.FindInZielNutzen);
+            Assert.Equal(0, byBenefit.FindInDetail);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Torderel.VGS.BusinessCore.DataExchange;
 using Torderel.VGS.BusinessCore.DataExchange.OldFormat;
 using Torderel.VGS.BusinessCore.MainController.Business;
 using Torderel.VGS.Core;
@@ -64,6 +65,13 @@ namespace Torderel.VGS.Tests
             Assert.Equal("VGS00004", function.FunctionKey);
             Assert.Equal("www.example.org/info", function.GetFunctionParameterValue(VGSParameterKeys.LINK));
             Assert.True(importer.TreeEntryList.Any(t => t.TreeEntryName == "Ordner" && t.TreeEntryFolderKZ == 1));
+
+            // The viewer reads the file through the archive importer, its links with their targets.
+            using (var viewerImporter = new Importer(this.file, program.BusinessController))
+            {
+                var link = viewerImporter.GetProcess(uniqueId).ActivitiesBase.Single(a => a.ActivityUniqueID == uniqueId + "-11").CallingFunctions.Single();
+                Assert.Equal("www.example.org/info", link.GetFunctionParameterValue(VGSParameterKeys.LINK));
+            }
         }
     }
 }

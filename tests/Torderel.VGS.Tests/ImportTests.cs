@@ -12,7 +12,8 @@ namespace Torderel.VGS.Tests
 {
     /// <summary>
     /// Job 2: an archive is imported into the database through TreeUpdater, ProcessUpdater and
-    /// LinkUpdater: its folder and process become tree entries, its process a released process.
+    /// LinkUpdater: its folder and processes become tree entries, its processes released processes;
+    /// imported again, it updates the stored processes unless their entries are locked.
     /// </summary>
     public class ImportTests : IDisposable
     {
@@ -24,24 +25,19 @@ namespace Torderel.VGS.Tests
         }
 
         [Fact]
-        public void ArchiveIsImportedAsNewTreeEntriesAndReleasedProcess()
+        public void ArchiveIsImportedAsNewTreeEntriesAndReleasedProcesses()
         {
             var program = new VgsProgram();
             var uniqueId = "imp-" + Guid.NewGuid().ToString("N");
-            var tree = ExchangeData.StoreReleasedProcess(program, uniqueId, "Umsatzsteuer");
-            using (var exporter = new Exporter(this.archive, program.BusinessController))
-            {
-                exporter.Export(tree, false);
-            }
-
-            // The archive comes from another installation: its process is not in this database.
-            VgsDatabase.Mysql(VgsDatabase.Database, "DELETE FROM vorlage WHERE UniqueID = '" + uniqueId + "';");
+            var secondId = uniqueId + "-b";
+            ExportTwoProcesses(program, uniqueId, secondId);
 
             using (var importer = new Importer(this.archive, program.BusinessController, true))
             {
                 var items = new ImporterItems(importer);
                 Assert.True(items.All(i => i.NewlyCreated && i.Importable));
                 items.Single(i => i.UniqueID == uniqueId).Release = true;
+                items.Single(i => i.UniqueID == secondId).Release = true;
 
                 Assert.True(importer.Import(items, new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None }));
             }
@@ -53,10 +49,71 @@ namespace Torderel.VGS.Tests
                 new[] { "Belege anfordern", "Kontoauszuege pruefen", "Abschluss erstellen" },
                 process.ActivitiesBase.Where(a => a.ActivityType == ActivityType.Container).Select(a => a.ActivityName));
 
+            // Both processes keep their released version in the tree.
             var dbTree = program.BusinessController.DataController.GetTreeEntryList(new Dictionary<VGSParameterKeys, string>());
             var processEntry = dbTree.Single(t => t.ProcessUniqueID == uniqueId);
             Assert.Equal(process.Version, processEntry.ProcessVersionReleased);
+            Assert.Equal(1, dbTree.Single(t => t.ProcessUniqueID == secondId).ProcessVersionReleased);
             Assert.Equal("Ordner", dbTree.GetParent(processEntry).TreeEntryName);
+        }
+
+        [Fact]
+        public void ArchiveImportedAgainUpdatesTheStoredProcessesButNotLockedOnes()
+        {
+            var shell = new ShellPlugIns();
+            shell.Boot();
+            try
+            {
+                var program = new VgsProgram(shell.RootWorkItem);
+                var uniqueId = "reimp-" + Guid.NewGuid().ToString("N");
+                ExportTwoProcesses(program, uniqueId, uniqueId + "-b");
+                using (var importer = new Importer(this.archive, program.BusinessController, true))
+                {
+                    importer.Import(new ImporterItems(importer), new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None });
+                }
+
+                // Since then the first process was taken back in work, the second one locked for editing.
+                VgsDatabase.Mysql(VgsDatabase.Database, "UPDATE vorlage SET Status = 0, XmlText = REPLACE(XmlText, '<status>1</status>', '<status>0</status>') WHERE UniqueID = '" + uniqueId + "';");
+                var data = program.BusinessController.DataController;
+                var locked = (TreeEntry)data.GetTreeEntryList(new Dictionary<VGSParameterKeys, string>()).Single(t => t.ProcessUniqueID == uniqueId + "-b");
+                locked.TreeLockEditKZ = 1;
+                locked.TreeModifyAction = "Update";
+                data.SaveTreeEntryList(new TreeEntryList { locked });
+
+                using (var importer = new Importer(this.archive, program.BusinessController, true))
+                {
+                    var items = new ImporterItems(importer);
+                    Assert.Equal(new[] { true, true, false }, items.Select(i => i.Importable));
+                    items.Single(i => i.UniqueID == uniqueId).Release = true;
+                    Assert.True(importer.Import(items, new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None }));
+                }
+
+                // The import released the process again.
+                Assert.Equal(1, data.GetProcessDescriptors(new List<string> { uniqueId }).Max(d => d.Status));
+            }
+            finally
+            {
+                shell.Shutdown();
+            }
+        }
+
+        /// <summary>
+        /// Exports a folder with two released processes to the archive, as from another installation:
+        /// the processes are then removed from this database.
+        /// </summary>
+        private void ExportTwoProcesses(VgsProgram program, string uniqueId, string secondId)
+        {
+            var tree = ExchangeData.StoreReleasedProcess(program, uniqueId, "Umsatzsteuer");
+            var second = ExchangeData.StoreReleasedProcess(program, secondId, "Lohnsteuer")[1];
+            second.TreeEntryID = 3;
+            second.TreeEntryParentUniqueID = uniqueId + "-f";
+            tree.Add(second);
+            using (var exporter = new Exporter(this.archive, program.BusinessController))
+            {
+                exporter.Export(tree, false);
+            }
+
+            VgsDatabase.Mysql(VgsDatabase.Database, "DELETE FROM vorlage WHERE UniqueID IN ('" + uniqueId + "', '" + secondId + "');");
         }
     }
 }

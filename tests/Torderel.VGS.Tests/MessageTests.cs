@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Torderel.Framework.ApplicationModel;
-using Torderel.Framework.ConfigurationModel;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.EventModel;
 using Torderel.Framework.Messages;
@@ -20,7 +18,8 @@ namespace Torderel.VGS.Tests
 {
     /// <summary>
     /// Job 9: the checklists' messages (028's IVgsMessageManager) go through the framework's message manager, with the
-    /// plug-ins the factoring shell (030) loads (this assembly's .config); a recording listener stands for the message box.
+    /// plug-ins the factoring shell (030) loads and its message file (this assembly's .config); a recording listener stands
+    /// for the message box.
     /// </summary>
     public class MessageTests
     {
@@ -56,6 +55,13 @@ namespace Torderel.VGS.Tests
                 Assert.Equal(KnownMessageSeverities.Warning, message.Severity);
                 Assert.Equal(new[] { MessageAnswers.Ok }, message.Answers);
 
+                // A message shown by its id only takes its text from the checklists' message file.
+                shown.Messages.Clear();
+                businessController.StartFunction(new CallingFunction { FunctionKey = "VGS00008" }, null);
+                IMessageObject byId = Assert.Single(shown.Messages);
+                Assert.Equal("PCV00036", byId.MessageId);
+                Assert.Equal("Die Verknüpfung nennt keinen Prozess und kann nicht geöffnet werden.", byId.Text);
+
                 // The answer comes back by its name, as the checklist's closing question compares it.
                 Assert.Equal(new object[] { MessageAnswers.Yes }, businessController.VgsMessageManager.Show("PCV00004", "?", "Checkliste schließen", "YesNo", "Question", null));
             }
@@ -63,18 +69,6 @@ namespace Torderel.VGS.Tests
             {
                 application.Shutdown();
             }
-        }
-
-        private sealed class ShellPlugIns : ApplicationBase<WorkItem>
-        {
-            public ShellPlugIns()
-            {
-                ConfigurationProfile = new AppConfigProfile();
-            }
-
-            public void Boot() => Init();
-
-            public void Shutdown() => Terminate();
         }
 
         private sealed class RecordingListener : IMessageListener

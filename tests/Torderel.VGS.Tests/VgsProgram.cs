@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Torderel.Framework.ApplicationModel;
+using Torderel.Framework.ConfigurationModel;
 using Torderel.Framework.Data;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.WorkItemModel;
@@ -27,6 +29,14 @@ namespace Torderel.VGS.Tests
             this.Root.InitializeRootWorkItem(builder);
             this.Root.Services.AddNew<ConnectionManager, IConnectionManager>();
             this.BusinessController = new BusinessController(this.Root);
+        }
+
+        /// <summary>On the root WorkItem of the shell's plug-ins (<see cref="ShellPlugIns"/>).</summary>
+        public VgsProgram(WorkItem root)
+        {
+            VgsDatabase.EnsureCreated();
+            this.Root = root;
+            this.BusinessController = new BusinessController(root);
         }
 
         public WorkItem Root { get; }
@@ -65,5 +75,22 @@ namespace Torderel.VGS.Tests
         {
             return new ActivityBase { ActivityID = id, ActivityUniqueID = uniqueId, ActivityType = 1, ActivityEbene = level, ActivityName = name, ActivityDetail = detail, ActivityCheckKZ = 1 };
         }
+    }
+
+    /// <summary>
+    /// The plug-ins of the factoring shell (030) that the checklists join, as this assembly's .config names them:
+    /// the framework's services, message manager and connection manager, the configuration database, the desktop
+    /// host's services and the VGS business plug-in.
+    /// </summary>
+    internal sealed class ShellPlugIns : ApplicationBase<WorkItem>
+    {
+        public ShellPlugIns()
+        {
+            ConfigurationProfile = new AppConfigProfile();
+        }
+
+        public void Boot() => Init();
+
+        public void Shutdown() => Terminate();
     }
 }

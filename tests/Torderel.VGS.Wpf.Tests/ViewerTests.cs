@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using Torderel.ProCheckViewer.Business;
 using Torderel.ProCheckViewer.Environment;
 using Torderel.VGS.BusinessCore.DataExchange;
+using Torderel.VGS.Core;
 using Torderel.VGS.Data;
 using Torderel.VGS.DataContracts;
 using Xunit;
@@ -11,7 +13,8 @@ using Xunit;
 namespace Torderel.VGS.Wpf.Tests
 {
     /// <summary>
-    /// 008: the viewer's archive search (SearchControllerViewer over the Importer) and the hand-over to ProCheck.
+    /// 008: the viewer's archive search (SearchControllerViewer over the Importer, its fields from the start arguments), the
+    /// archive's links and the hand-over to ProCheck.
     /// </summary>
     public class ViewerTests : IDisposable
     {
@@ -59,13 +62,44 @@ namespace Torderel.VGS.Wpf.Tests
                 Assert.Equal(new[] { "Kontoauszuege pruefen", "Kontoauszuege pruefen" }, hits.Select(h => h.ProzesspunktBezeichnung));
                 Assert.Equal(new[] { "p-a", "p-b" }, hits.Select(h => search.GetUniqueId(h.ProcessID)));
 
-                // The process name is found on the header point, shown as the process information.
-                var byName = search.Search(new[] { (int)ISearchType.ProcessName }, "lohn");
+                // The fields come from the start argument -suchart; the process name is found on the header point, shown
+                // as the process information.
+                var byName = search.Search(new StartArguments(new[] { archive, "-suchart", "ProcessName" }).SearchFields, "lohn");
                 Assert.Equal("Prozessinformationen", byName.OfType<ProcessSearch>().Single().ProzesspunktBezeichnung);
                 Assert.Equal("p-b", search.GetUniqueId(byName.OfType<ProcessSearch>().Single().ProcessID));
 
+                Assert.Equal(2, search.Search(new StartArguments(new[] { archive, "-suchart", "ActivityName" }).SearchFields, "kontoauszuege").Count);
+
                 Assert.Null(search.Search(null, string.Empty));
                 Assert.Equal(string.Empty, search.GetUniqueId(3));
+            }
+        }
+
+        [Fact]
+        public void LinksOfTheArchiveLeadToItsFileAndItsProcess()
+        {
+            Process withLinks = SampleProcess("p-a", "Jahresabschluss GmbH");
+            var file = new CallingFunction { FunctionKey = "VGS00001" };
+            file.AddFunctionParameter(VGSParameterKeys.LINK, "hilfe.txt");
+            var process = new CallingFunction { FunctionKey = "VGS00008" };
+            process.AddFunctionParameter(VGSParameterKeys.PROCESS_UNIQUEID_LINK, "p-b");
+            process.AddFunctionParameter(VGSParameterKeys.UNIQUE_IDENTIFIER, "p-b-2");
+            withLinks.ActivitiesBase[1].CallingFunctions.Add(file);
+            withLinks.ActivitiesBase[1].CallingFunctions.Add(process);
+            WriteArchive(withLinks, SampleProcess("p-b", "Lohn"));
+            using (var zip = ZipFile.Open(archive, ZipArchiveMode.Update))
+                zip.WriteContent("hilfe.txt", "Arbeitshilfe");
+
+            using (var importer = new Importer(archive, null))
+            {
+                var links = importer.GetProcess("p-a", true).ActivitiesBase[1].CallingFunctions;
+
+                // The viewer extracts the file of the archive to the path the link names, then starts it.
+                string path = links[0].GetFunctionParameterValue(VGSParameterKeys.LINK);
+                importer.EmbeddedFiles.ExtractToTempFile(path);
+                Assert.Equal("Arbeitshilfe", File.ReadAllText(path));
+                Assert.Equal(bool.TrueString, links[1].GetFunctionParameterValue(VGSParameterKeys.VGSCID_ACTIVITY_EXISTS));
+                Assert.Equal(bool.TrueString, links[1].GetFunctionParameterValue(VGSParameterKeys.VGSCID_INNER_PROCESS_EXISTS));
             }
         }
 

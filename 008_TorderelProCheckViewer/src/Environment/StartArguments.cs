@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Torderel.ProCheckViewer.Converter;
 using Torderel.ProCheckViewer.Presentation;
+using Torderel.VGS.BusinessCore.MainController.Business;
 using Torderel.VGS.BusinessCore.MainController.Data;
 
 namespace Torderel.ProCheckViewer.Environment
@@ -61,12 +62,26 @@ namespace Torderel.ProCheckViewer.Environment
         public View View => (View)new StringToViewConverter().Convert(this[CommandLineParameter.TileView] ?? string.Empty, typeof(View), null, null);
 
         /// <summary>
-        /// The fields to search (-suchart: numbers or names of the search fields, separated by commas); empty for all fields.
+        /// The field the search compares (<see cref="ProcessSearchFields"/>) for each search field; the process name goes
+        /// under the number of the points' names, with which the viewer's search also looks at the process name
+        /// (ISearchType.ProcessName).
+        /// </summary>
+        private static readonly Dictionary<SearchField, ProcessSearchFields> ProcessSearchFieldOf = new Dictionary<SearchField, ProcessSearchFields>
+        {
+            { SearchField.ProcessName, ProcessSearchFields.NAME }, { SearchField.ActivityName, ProcessSearchFields.NAME },
+            { SearchField.Detail, ProcessSearchFields.DETAIL }, { SearchField.Benefit, ProcessSearchFields.BENEFIT },
+            { SearchField.Link, ProcessSearchFields.LINK }, { SearchField.Qualification, ProcessSearchFields.ZUSTAENDIGKEIT },
+            { SearchField.Note, ProcessSearchFields.NOTIZ }, { SearchField.ClientInformation, ProcessSearchFields.MANDANTENBESONDERHEIT }
+        };
+
+        /// <summary>
+        /// The fields to search (-suchart: numbers or names of the search fields, separated by commas), as the search compares
+        /// them; empty for all fields.
         /// </summary>
         public IList<int> SearchFields =>
             (this[CommandLineParameter.SearchType] ?? string.Empty)
                 .Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries)
-                .Select(s => Enum.TryParse(s.Trim(), true, out SearchField searchField) ? (int)searchField : 0)
+                .Select(s => Enum.TryParse(s.Trim(), true, out SearchField searchField) && ProcessSearchFieldOf.TryGetValue(searchField, out ProcessSearchFields processSearchField) ? (int)processSearchField : 0)
                 .Where(f => f != 0)
                 .ToList();
     }

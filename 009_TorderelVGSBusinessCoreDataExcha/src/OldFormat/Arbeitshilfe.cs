@@ -1,6 +1,7 @@
 namespace Torderel.VGS.BusinessCore.DataExchange.OldFormat
 {
     using System.Xml.Serialization;
+    using Torderel.VGS.Data;
 
     /// <summary>
     /// The lowercase property names are the XML element names, since no attribute renames them.
@@ -36,6 +37,16 @@ namespace Torderel.VGS.BusinessCore.DataExchange.OldFormat
         }
 
         public int defaultkz
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// The parameters of the work aid (e.g. the target of a link), as the .cxm export writes them.
+        /// </summary>
+        [XmlArrayItem("callingparameter")]
+        public CallingParameter[] funktionsparameter
         {
             get;
             set;

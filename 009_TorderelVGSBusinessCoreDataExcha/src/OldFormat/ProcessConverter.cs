@@ -204,6 +204,11 @@ namespace Torderel.VGS.BusinessCore.DataExchange.OldFormat
                         Position = ++position,
                     };
 
+                    foreach (var parameter in arbeitshilfe.funktionsparameter ?? new CallingParameter[0])
+                    {
+                        callingFunction.Parameters.Add(parameter);
+                    }
+
                     callingFunctions.Add(callingFunction);
                 }
             }

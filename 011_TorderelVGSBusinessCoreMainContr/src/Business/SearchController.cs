@@ -146,8 +146,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
 
         private static bool SearchFieldBenefit(IActivityBase activity, int searchField, string searchString, bool exactSearch, ProcessSearch processSearch)
         {
-            // Benefit also searches ActivityDetail, so a detail hit sets FindInZielNutzen as well.
-            if (searchField == (int)ProcessSearchFields.BENEFIT && SearchStringInRtf(activity.ActivityDetail, searchString, exactSearch))
+            if (searchField == (int)ProcessSearchFields.BENEFIT && SearchStringInRtf(activity.ActivityZielNutzen, searchString, exactSearch))
             {
                 processSearch.FindInZielNutzen = 1;
                 return true;
