@@ -201,9 +201,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
             if (foundAntragWithStatusSent)
             {
-                // When sent applications are found, only an OK answer stops here; any other answer
-                // falls through and still writes the delete request.
-                if (this.messageService.ShowModal(torderelManager.IRWPlugInModeEnabled, "EVV00020") == MessageResult.OK)
+                // When sent applications are found, Cancel stops here; OK writes the delete request.
+                if (this.messageService.ShowModal(torderelManager.IRWPlugInModeEnabled, "EVV00020") == MessageResult.Cancel)
                     return;
             }
             else

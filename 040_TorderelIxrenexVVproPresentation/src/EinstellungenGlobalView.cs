@@ -66,10 +66,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // Defaults are filled in without asking only when both the username and the port are
-            // empty. The address field is not part of this check. Otherwise the controller's
-            // confirmation decides.
-            if ((string.IsNullOrEmpty(txtProxyUsername.Text) && string.IsNullOrEmpty(txtProxyPort.Text)) )
+            // Defaults are filled in without asking only when both the address and the port they
+            // overwrite are empty. Otherwise the controller's confirmation decides.
+            if ((string.IsNullOrEmpty(txtProxyAdresse.Text) && string.IsNullOrEmpty(txtProxyPort.Text)) )
             {
                 txtProxyAdresse.Text = "socks.proxy-service.example";
                 txtProxyPort.Text = "1080";

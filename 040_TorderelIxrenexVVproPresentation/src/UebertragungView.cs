@@ -158,6 +158,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 				btnUebertragungStarten.Enabled = false;
 				btnAbbrechen.Enabled = false;
 				this.rtxtUebertragungsmeldungen.Text = "";
+				m_start = DateTime.Now;
 				this.controller.StarteUebertragung(this.txtPasswort.Text);  //Start
 			}
 			else
@@ -252,13 +253,11 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 				// that change nothing.
 				if (iBytesToTransfer > 0)
 				{
-					// m_start is set when the view is constructed and is never reset on start.
-					// Elapsed time therefore also counts the time before the click.
+					// Elapsed time since the start click.
 					DateTime jetzt=DateTime.Now;
 					TimeSpan ts = jetzt - m_start;
 
-					// Only hours, minutes and seconds are summed, and ts.Days is not included.
-					decimal verstrichen = ts.Hours * 3600 + ts.Minutes * 60 + ts.Seconds;
+					decimal verstrichen = ts.Days * 86400 + ts.Hours * 3600 + ts.Minutes * 60 + ts.Seconds;
                     decimal vergangen = verstrichen / 60;//am Schluss in min.
 					btnUebertragungStarten.Enabled = false;
 					// Each event carries an increment, which is accumulated into the running
@@ -277,10 +276,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 					else
 					{
 						pbFortschritt.Value = iBytesTransfered;
-                        // Elapsed minutes are scaled by 100 over the bar value, and the elapsed
-                        // part is then subtracted. For example, 5 min elapsed and a value of 50
-                        // give 5 * 100 / 50 - 5 = 5.
-                        vergangen = vergangen * 100 / pbFortschritt.Value - vergangen;//verbleibende Zeit in min.
+                        // Elapsed minutes are scaled by the bytes to transfer over the bytes
+                        // transferred, and the elapsed part is then subtracted. For example, 5 min
+                        // elapsed with half of the bytes transferred give 5 * 2 - 5 = 5.
+                        vergangen = vergangen * pbFortschritt.Maximum / pbFortschritt.Value - vergangen;//verbleibende Zeit in min.
                         vergangen = Math.Round(vergangen, 0);
 						this.labelRestdauer.Text = Convert.ToInt32(vergangen).ToString() + "min.";
 					}

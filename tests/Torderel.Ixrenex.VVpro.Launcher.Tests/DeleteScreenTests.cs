@@ -71,5 +71,29 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Stop();
             }
         }
+
+        [Fact]
+        public void MainScreensDeleteOfASentApplicationStopsOnCancel()
+        {
+            VVproDatabase.EnsureCreated();
+            int mandant = new Random().Next(1000, 99999);
+            string guid = Guid.NewGuid().ToString();
+            VVproDatabase.Mysql("INSERT INTO u_vsa_Mandant (SddMandantGuid, Veranlagungsjahr, Beraternummer, Mandantennummer) VALUES ('" + guid + "', '2019', 4711, " + mandant + ");" +
+                "INSERT INTO u_vsa_VATRefundApplication (IdMandant, IdCountryISOCode, Typ, ReferenceNumber, SentDateTime) VALUES (LAST_INSERT_ID(), 'AT', 'Erstantrag', 'A-" + mandant + "', '2019-04-02 10:00:00');" +
+                "INSERT INTO u_vsa_VATRefundApplication (IdMandant, IdCountryISOCode, Typ, ReferenceNumber) SELECT IdMandant, 'AT', 'Erstantrag', 'B-" + mandant + "' FROM u_vsa_Mandant WHERE SddMandantGuid = '" + guid + "'");
+            var program = ScreenTests.StartGerman(guid, mandant, out _);
+            try
+            {
+                // A sent and an unsent application chosen: Cancel deletes neither.
+                program.ContextMenu("AntragDarstellungView", "gridAntragsUebersicht", "A-" + mandant, "VVpro.Antrag.Delete.OhneBelege", "B-" + mandant);
+                Assert.Contains("Unter den gewählten Anträgen sind gesendete Anträge.", program.Answer(DialogResult.Cancel));
+                System.Threading.Thread.Sleep(1500);
+                Assert.Equal("2", VVproDatabase.Mysql("SELECT COUNT(*) FROM u_vsa_VATRefundApplication WHERE ReferenceNumber IN ('A-" + mandant + "', 'B-" + mandant + "')"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
     }
 }

@@ -366,6 +366,12 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 });
             }
 
+            /// <summary>Sets the state key of the work item of the view's controller to the value (as the business logic reports to it).</summary>
+            public void Report(string viewName, string key, object value)
+            {
+                this.OnUi(() => ((Torderel.Framework.PresentationModel.Controller)View(viewName).GetType().GetProperty("Controller").GetValue(View(viewName))).WorkItem.State[key] = value);
+            }
+
             /// <summary>Ticks the check box of the name.</summary>
             public void Tick(string viewName, string checkBoxName)
             {
@@ -389,10 +395,11 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
 
             /// <summary>
-            /// Right-clicks the row of the grid of the name that shows the text (selecting it) and clicks the entry of the key
-            /// in the context menu that opens (not waiting for what it opens modally); the entry's text.
+            /// Right-clicks the row of the grid of the name that shows the text (selecting it, with the row of the text also
+            /// selected where one is given) and clicks the entry of the key in the context menu that opens (not waiting for
+            /// what it opens modally); the entry's text.
             /// </summary>
-            public string ContextMenu(string viewName, string gridName, string rowText, string entryKey)
+            public string ContextMenu(string viewName, string gridName, string rowText, string entryKey, string alsoSelected = null)
             {
                 ToolStripItem entry = null;
                 this.OnUi(() =>
@@ -403,6 +410,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                     grid.ClearSelection();
                     grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
                     row.Selected = true;
+                    grid.Rows.Cast<DataGridViewRow>().Where(r => alsoSelected != null && r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == alsoSelected)).ToList().ForEach(r => r.Selected = true);
                     typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
                     typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.ContextMenuStrip, new object[] { new System.ComponentModel.CancelEventArgs() });
                     entry = grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Name == entryKey);

@@ -92,6 +92,24 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        [Fact]
+        public void DefaultProxyAsksBeforeOverwritingATypedAddress()
+        {
+            var program = Start(Guid.NewGuid().ToString(), new Random().Next(1000, 99999));
+            try
+            {
+                program.ShowSettingsPage("Netzwerkeinstellungen");
+                program.Type("EinstellungenGlobalView", "txtProxyAdresse", "proxy.example.org");
+                program.Click("EinstellungenGlobalView", "button1");
+                Assert.Contains("Sollen die vorhandenen Daten überschrieben werden?", program.Answer(DialogResult.No, 3) ?? new string[0]);
+                Assert.Equal("proxy.example.org", program.Text("EinstellungenGlobalView", "txtProxyAdresse"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
         /// <summary>The program started for a new client, its window sized 1280x1000, with a new application (the main screen's link).</summary>
         private static ScreenTests.ProgramDriver Start(string guid, int mandant)
         {
