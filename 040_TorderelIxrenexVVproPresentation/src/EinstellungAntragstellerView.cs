@@ -256,6 +256,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.bindingSourceEinstellungenAntragsteller.DataSource = this.controller;
             this.bindingSourceEinstellungenAntragsteller.CurrentItemChanged += this.bindingSourceEinstellungenAntragsteller_CurrentItemChanged;
 
+            // Mono's binding source passes no property change of its item on to the bindings: the rate field reads it itself.
+            this.controller.PropertyChanged += (sender, args) => { if (args.PropertyName == nameof(this.controller.AntragstellerUseDefaultProRata)) this.txtDefaultProRataSatz.DataBindings["Enabled"].ReadValue(); };
+
             this.gridUnternehmensaktivitatet.OwnerWorkItem = this.controller.WorkItem;
             // The grid key is also the key under which ReadGridSettings looks up stored column
             // settings, so renaming it loses saved layouts.

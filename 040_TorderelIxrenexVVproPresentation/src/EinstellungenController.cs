@@ -198,7 +198,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public string AntragstellerTelefonnummer { get { return Maske(m => m.ApplicantTelephoneNumber); } set { SetMaske(m => m.ApplicantTelephoneNumber = value); } }
         public string AntragstellerSteuernummer { get { return Maske(m => m.ApplicantTaxReferenceNumber); } set { SetMaske(m => m.ApplicantTaxReferenceNumber = value); } }
         public string AntragstellerUstID { get { return Maske(m => m.ApplicantVATIdentificationNumber); } set { SetMaske(m => m.ApplicantVATIdentificationNumber = value); } }
-        public bool AntragstellerUseDefaultProRata { get { return this.einstellungenMaske != null && this.einstellungenMaske.ApplicantUseDefaultProRata; } set { SetMaske(m => m.ApplicantUseDefaultProRata = value); } }
+        public bool AntragstellerUseDefaultProRata { get { return this.einstellungenMaske != null && this.einstellungenMaske.ApplicantUseDefaultProRata; } set { SetMaske(m => m.ApplicantUseDefaultProRata = value); this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(this.AntragstellerUseDefaultProRata))); } }
         public decimal? AntragstellerDefaultProRataValue { get { return this.einstellungenMaske != null ? this.einstellungenMaske.ApplicantDefaultProRataValue : null; } set { SetMaske(m => m.ApplicantDefaultProRataValue = value); } }
 
         // Registration with the BZSt

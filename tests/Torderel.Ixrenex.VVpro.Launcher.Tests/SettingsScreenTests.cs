@@ -93,6 +93,24 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         [Fact]
+        public void ApplicantsProRataTickOpensTheRateField()
+        {
+            var program = Start(Guid.NewGuid().ToString(), new Random().Next(1000, 99999));
+            try
+            {
+                program.ShowSettingsPage("Antragsteller");
+                Assert.False(program.Usable("EinstellungAntragstellerView", "txtDefaultProRataSatz"));
+                program.MouseClick("EinstellungAntragstellerView", "cbProRata");
+                Assert.True(program.Checked("EinstellungAntragstellerView", "cbProRata"));
+                Assert.True(program.Usable("EinstellungAntragstellerView", "txtDefaultProRataSatz"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
         public void DefaultProxyAsksBeforeOverwritingATypedAddress()
         {
             var program = Start(Guid.NewGuid().ToString(), new Random().Next(1000, 99999));
