@@ -13,7 +13,6 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             int mandant = new Random().Next(1000, 99999);
             string guid = Guid.NewGuid().ToString();
             VVproDatabase.EnsureCreated();
-            VVproDatabase.Mysql("INSERT IGNORE INTO u_vsa_BusinessDescription (NACECode, Bezeichnung) VALUES ('62', 'Dienstleistungen der Informationstechnologie'), ('62.0', 'Dienstleistungen der Informationstechnologie'), ('62.01', 'Programmierungstätigkeiten')");
             var program = ScreenTests.StartGerman(guid, mandant, out _);
             try
             {
