@@ -20,6 +20,7 @@ namespace Torderel.Framework.Windows.Controls
         public ExtendedTextBox()
         {
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            this.DataBindings.CollectionChanged += (sender, e) => { if (e.Action == CollectionChangeAction.Add) ((Binding)e.Element).Parse += this.ParseFormattedNumber; };
         }
 
         /// <summary>The kinds of value the box takes.</summary>
@@ -104,6 +105,17 @@ namespace Torderel.Framework.Windows.Controls
             }
 
             return text;
+        }
+
+        /// <summary>A bound number shown in the box's custom format (e.g. with thousands separators) is read back as that number.</summary>
+        private void ParseFormattedNumber(object sender, ConvertEventArgs e)
+        {
+            decimal number;
+            if (this.TorderelFormatType == FormatType.Custom && e.Value is string text && e.DesiredType != typeof(string)
+                && decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out number))
+            {
+                e.Value = Convert.ChangeType(number, Nullable.GetUnderlyingType(e.DesiredType) ?? e.DesiredType, CultureInfo.CurrentCulture);
+            }
         }
 
         protected override void OnValidating(CancelEventArgs e)

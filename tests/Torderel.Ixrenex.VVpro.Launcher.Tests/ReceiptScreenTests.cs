@@ -110,6 +110,27 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         [Fact]
+        public void AmountFrom1000TypedAndLeftWithTabIsShownGroupedAndSaved()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                NewReceipt(program, "T-" + mandant);
+                program.MouseClick("BelegNeuView", "txtTaxableAmountDocument");
+                foreach (string key in new[] { "1", "0", "0", "0", "Tab" })
+                    X11Windows.Key(key);
+                Assert.Equal("1.000,00", program.Text("BelegNeuView", "txtTaxableAmountDocument"));
+                program.Click("BelegNeuView", "btnSpeichern");
+                Assert.Equal("1000.00", VVproDatabase.Awaited("SELECT CAST(TaxableAmount AS DECIMAL(12,2)) FROM u_vsa_VVBeleg WHERE IdMandant = " + id + " AND ReferenceNumber = 'T-" + mandant + "'"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
         public void ReceiptsOverviewShownAgainListsTheReceiptsStoredMeanwhile()
         {
             int mandant = new Random().Next(1000, 99999);
