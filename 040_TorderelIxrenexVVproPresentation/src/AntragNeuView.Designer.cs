@@ -215,7 +215,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.ellAddVVBeleg.Name = "ellAddVVBeleg";
             this.ellAddVVBeleg.TextContent = "Belege hinzufügen";
             this.ellAddVVBeleg.UseDefaultImageContent = true;
-            this.ellAddVVBeleg.Dock = DockStyle.Fill;
+            this.ellAddVVBeleg.Dock = DockStyle.Top;
             this.ellAddVVBeleg.LinkClicked += new System.EventHandler(this.linkAddVVBeleg_LinkClicked);
             Check(this.cbErklaerung1, "cbErklaerung1", "Ich versichere, dass die Angaben vollständig und richtig sind.");
             Check(this.cbErklaerung2, "cbErklaerung2", "Im Vergütungszeitraum wurden im Erstattungsstaat keine steuerpflichtigen Umsätze ausgeführt.");

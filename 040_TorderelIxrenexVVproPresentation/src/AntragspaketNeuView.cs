@@ -534,7 +534,11 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                     int refPackage = Convert.ToInt32(referenceNumberPackage);
                     // Writing the package Id into this WorkItem state key is the only step here
                     // that asks for the XML to be created. The view itself never sends anything.
+                    // A package failing its validation gets no XML; its findings stand in the message window.
+                    this.controller.WorkItem.State[Business.VVproBusinessLogic.ValidationResultKey] = null;
                     this.controller.WorkItem.State["Torderel.Ixrenex.VVpro.Events.Antragspaket.XMLErstellen"] = refPackage;
+                    if (Equals(this.controller.WorkItem.State[Business.VVproBusinessLogic.ValidationResultKey], validationResults.WithErrors))
+                        this.controller.ShowValidationDoneMessage();
             }
             else
                 this.Controller.ShowMandatoryErrorMessage();

@@ -47,12 +47,16 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             {
                 contextMenuBody = gridCommandBarHost.AddNewControlTemplate(BodyContextMenuKey, BodyContextMenuKey, CommandBarControlTemplateStyle.PopupMenu);
 
-                // A menu entry runs the action of its key (routed to the view's action target).
+                // A menu entry runs the action of its key (routed to the view's action target), the grid
+                // focused first so that its view has activated its action context.
                 var workItem = ownerWI;
                 gridCommandBarHost.CommandBarHostEvent += (sender, e) =>
                 {
                     if (e.EventType == CommandBarHostEventType.RunCommand)
+                    {
+                        extendedGrid.Focus();
                         workItem.Services.Get<Torderel.Framework.ActionModel.IActionManager>()?.GetAction(e.ControlTemplate.Key)?.Execute();
+                    }
                 };
             }
 

@@ -377,6 +377,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                     this.OpenScreen(typeof(UebertragungView), "Übertragung " + Guid.NewGuid().ToString("N"), new Dictionary<string, object> { { e.Key, e.NewValue } }, (screen, l) => screen.Items.RegisterDependency(screen.Items.AddNew<UebertragungController>()));
                 else if (e.Key == VVproBusinessLogic.AntragUebersichtKey)
                     this.State[e.Key] = e.NewValue;
+                else if (e.Key == "CreateVVBeleg" && Equals(e.NewValue, enumCreateNew.newBeleg))
+                    this.OnBelegNeu(sender, e);
                 else
                     this.OpenAuswahl(child, e);
             };

@@ -99,8 +99,10 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Texts("AntragNeuView", "Erstattungsstaat:");
                 program.Choose("AntragNeuView", "comboRefundCountry", 0);
 
-                // The client's receipts of the refund country to choose from; the ticked one joins the application.
-                program.Click("AntragNeuView", "ellAddVVBeleg");
+                // The client's receipts of the refund country to choose from (the link clicked in the window sized to the
+                // screen); the ticked one joins the application.
+                program.Resize(1280, 1000);
+                program.MouseClick("AntragNeuView", "ellAddVVBeleg");
                 Assert.Contains("RE-" + mandant, program.Texts("AuswahlBelegeView", "RE-" + mandant));
                 program.TickRows("AuswahlBelegeView", "gridAuswahlBelege", "RE-" + mandant);
                 program.Click("AuswahlBelegeView", "btnOK");

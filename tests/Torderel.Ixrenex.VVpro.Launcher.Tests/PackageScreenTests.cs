@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
@@ -36,6 +37,10 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 }
 
                 Assert.Equal("1", saved);
+
+                // Sent without applications, it fails its validation: the program says where the findings stand.
+                program.Click("AntragspaketNeuView", "btnSenden");
+                Assert.Contains("Die Prüfung ist abgeschlossen. Das Ergebnis steht im Meldungsfenster.", program.Answer(DialogResult.OK));
             }
             finally
             {

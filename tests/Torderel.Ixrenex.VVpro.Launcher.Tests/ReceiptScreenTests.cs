@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
@@ -82,6 +83,37 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Assert.Equal("1", VVproDatabase.Awaited("SELECT COUNT(*) FROM u_vsa_VVBeleg WHERE IdMandant = " + id + " AND ReferenceNumber = 'B-" + mandant + "' HAVING COUNT(*) > 0"));
                 Assert.True(program.Gone("BelegNeuView"));
                 Assert.True(program.Usable("BelegDarstellungView", "ellNeuerBeleg"));
+
+                // The overview's entry lists it without a fault (the closed screen's parts answer the filter no more).
+                Assert.Contains("B-" + mandant, program.Navigate(ActionKeys.Filter_Belege_Alle, "BelegDarstellungView", "B-" + mandant));
+                Assert.Null(program.Answer(DialogResult.OK, 3));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
+        public void NewSupplierIsSavedFromTheReceiptScreenAndSaveAndNewWithAnEmptyMaskOpensAnEmptyReceipt()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                NewReceipt(program, "L-" + mandant);
+                program.Click("BelegNeuView", "btnLieferantNeu");
+                program.Type("BelegNeuView", "txtName", "Lieferant " + mandant);
+                program.Type("BelegNeuView", "txtCity", "Wien");
+                program.Leave("BelegNeuView", "txtCity");
+                program.Click("BelegNeuView", "btnLieferantSpeichernAendern");
+                Assert.Equal("Wien", VVproDatabase.Awaited("SELECT City FROM u_vsa_Supplier WHERE IdMandant = " + id + " AND NameFree = 'Lieferant " + mandant + "'"));
+
+                // The receipt is stored with its supplier and an empty receipt is shown.
+                program.Click("BelegNeuView", "btnSpeichernNeuLeer");
+                Assert.Equal("Lieferant " + mandant, VVproDatabase.Awaited("SELECT s.NameFree FROM u_vsa_VVBeleg b JOIN u_vsa_Supplier s ON s.IdSupplier = b.IdSupplier WHERE b.ReferenceNumber = 'L-" + mandant + "'"));
+                Assert.Equal("BelegNeuView", program.Shown("BelegNeuView"));
+                Assert.Equal(string.Empty, program.Text("BelegNeuView", "txtReferenceNumber"));
             }
             finally
             {

@@ -220,17 +220,17 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
             /// <summary>
             /// Clicks (twice: double-clicks) with the mouse, as a user (XTest), the middle of the control of the name in the
-            /// view of the type name, else of the tree node of that key in it, else of the grid cell showing that text; a
-            /// control hidden there is not hit.
+            /// view of the type name (of a link: of its text), else of the tree node of that key in it, else of the grid cell
+            /// showing that text; a control hidden there is not hit.
             /// </summary>
-            public void MouseClick(string viewName, string name, int clicks = 1)
+            public void MouseClick(string viewName, string name, int clicks = 1, uint button = 1)
             {
                 var point = System.Drawing.Point.Empty;
                 this.OnUi(() =>
                 {
                     var controls = All(View(viewName)).ToList();
                     var owner = controls.FirstOrDefault(c => c.Name == name);
-                    var bounds = owner == null ? System.Drawing.Rectangle.Empty : new System.Drawing.Rectangle(System.Drawing.Point.Empty, owner.Size);
+                    var bounds = owner == null ? System.Drawing.Rectangle.Empty : new System.Drawing.Rectangle(System.Drawing.Point.Empty, owner is LinkLabel ? new System.Drawing.Size(Math.Min(owner.Width, owner.PreferredSize.Width), owner.Height) : owner.Size);
                     foreach (var tree in controls.OfType<TreeView>().Where(t => owner == null && t.Nodes.Find(name, true).Length > 0))
                     {
                         owner = tree;
@@ -249,7 +249,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
                     point = owner.PointToScreen(new System.Drawing.Point(bounds.X + (bounds.Width / 2), bounds.Y + (bounds.Height / 2)));
                 });
-                X11Windows.Click(point.X, point.Y, clicks);
+                X11Windows.Click(point.X, point.Y, clicks, button);
             }
 
             /// <summary>Clicks the navigation's entry; the texts the overview of the name shows (once the expected one is among them, at most 10 s).</summary>
@@ -389,26 +389,26 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
 
             /// <summary>
-            /// Right-clicks the row of the grid of the name that shows the text (selecting it) and clicks the entry of the key
-            /// in the context menu that opens (not waiting for what it opens modally); the entry's text.
+            /// Right-clicks the row of the grid of the name that shows the text and clicks the entry of the key in the context
+            /// menu that opens (with the mouse, as a user; not waiting for what it opens modally); the entry's text.
             /// </summary>
             public string ContextMenu(string viewName, string gridName, string rowText, string entryKey)
             {
+                this.MouseClick(viewName, rowText, 1, 3);
                 ToolStripItem entry = null;
-                this.OnUi(() =>
+                var point = System.Drawing.Point.Empty;
+                for (int i = 0; i < 50 && entry == null; i++)
                 {
-                    var grid = (DataGridView)All(View(viewName)).First(c => c.Name == gridName);
-                    var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == rowText));
-                    grid.FindForm().ActiveControl = grid;
-                    grid.ClearSelection();
-                    grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                    row.Selected = true;
-                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
-                    typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.ContextMenuStrip, new object[] { new System.ComponentModel.CancelEventArgs() });
-                    entry = grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Name == entryKey);
-                });
-                this.shell.BeginInvoke(new Action(() => entry.PerformClick()));
-                Thread.Sleep(300);
+                    this.OnUi(() =>
+                    {
+                        var menu = ((DataGridView)All(View(viewName)).First(c => c.Name == gridName)).ContextMenuStrip;
+                        entry = menu.Visible ? menu.Items.Cast<ToolStripItem>().First(item => item.Name == entryKey) : null;
+                        point = entry == null ? point : menu.PointToScreen(new System.Drawing.Point(entry.Bounds.X + (entry.Bounds.Width / 2), entry.Bounds.Y + (entry.Bounds.Height / 2)));
+                    });
+                    Thread.Sleep(entry == null ? 200 : 0);
+                }
+
+                X11Windows.Click(point.X, point.Y, 1);
                 return entry.Text;
             }
 

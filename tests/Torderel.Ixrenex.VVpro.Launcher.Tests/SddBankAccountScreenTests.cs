@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
@@ -52,6 +53,25 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             {
                 program.Stop();
                 Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void BankAccountsPagesImportForAClientWithoutCentralDataShowsNoAccounts()
+        {
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), new Random().Next(1000, 99999), out _);
+            try
+            {
+                program.ShowSettingsPage("Bankkonten (Antragsteller)");
+                program.Texts("EinstellungenBankkontenView", "Neues Bankkonto anlegen");
+                program.Click("EinstellungenBankkontenView", "ellNeuesBankkonto");
+                program.MouseClick("EinstellungenBankkontenView", "ellBankkontoImportieren");
+                Assert.Contains("Abbrechen", program.Texts("EinstellungenBankkontenSDDView", "Abbrechen"));
+                Assert.Null(program.Answer(DialogResult.OK, 3));
+            }
+            finally
+            {
+                program.Stop();
             }
         }
     }

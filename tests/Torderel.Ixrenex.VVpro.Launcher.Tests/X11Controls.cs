@@ -94,8 +94,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
-        /// <summary>Moves the mouse to (x, y) of the screen and clicks the left button the number of times (XTest; twice: a double-click).</summary>
-        public static void Click(int x, int y, int clicks)
+        /// <summary>Moves the mouse to (x, y) of the screen and clicks the button (1 left, 3 right) the number of times (XTest; twice: a double-click).</summary>
+        public static void Click(int x, int y, int clicks, uint button = 1)
         {
             IntPtr display = OpenX(IntPtr.Zero);
             try
@@ -105,10 +105,10 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Thread.Sleep(300);
                 for (int i = 0; i < clicks; i++)
                 {
-                    FakeButton(display, 1, true, 0);
+                    FakeButton(display, button, true, 0);
                     Flush(display);
                     Thread.Sleep(60);
-                    FakeButton(display, 1, false, 0);
+                    FakeButton(display, button, false, 0);
                     Flush(display);
                     Thread.Sleep(60);
                 }

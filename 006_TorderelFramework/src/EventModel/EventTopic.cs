@@ -327,9 +327,10 @@ namespace Torderel.Framework.EventModel
 				this.synchronizationContext = threadOption == ThreadOption.UserInterface ? SynchronizationContext.Current : null;
 			}
 
+			/// <summary>A subscriber of a disposed work item has left the topic.</summary>
 			public bool IsAlive
 			{
-				get { return subscriber.IsAlive; }
+				get { return subscriber.IsAlive && !(workItem.Target is WorkItem owner && owner.IsDisposed); }
 			}
 
 			public bool Is(object otherSubscriber, string methodName)

@@ -282,7 +282,12 @@ namespace Torderel.Ixrenex.VVpro.Business
             var list = sdd != null && Guid.TryParse(this.Torderel.CurrentContext.SddMandantGuid, out sddMandant)
                 ? sdd.GetExistingSddAdressatenFromBrowsing(sddMandant)
                 : new List<Torderel.Ixrenex.VVpro.ExternalComponents.ISddAdressat>();
-            this.WorkItemOrFail.State[KeyPrefix + "GUIAnbindung.UebergebeneSDDBankkontoAnzeigen"] = list;
+            // The screen lists the first addressee's bank accounts: an addressee without any (a client without central data) is not handed over.
+            if (list.Count > 0 && list[0].Bankverbindungen != null)
+            {
+                this.WorkItemOrFail.State[KeyPrefix + "GUIAnbindung.UebergebeneSDDBankkontoAnzeigen"] = list;
+            }
+
             return list;
         }
 

@@ -288,13 +288,13 @@ namespace Torderel.Ixrenex.VVpro.Business
                 }
             }
 
-            if (maske.IdSupplier == 0 && !string.IsNullOrWhiteSpace(maske.NameFree))
+            if (maske.IdSupplier <= 0 && !string.IsNullOrWhiteSpace(maske.NameFree))
             {
                 maske.IdSupplier = this.SaveLieferant(maske).IdSupplier;
             }
 
             this.Services.Get<ICalculationManager>()?.RecalculateExchangeRate(maske);
-            beleg.IdSupplier = maske.IdSupplier == 0 ? (int?)null : maske.IdSupplier;
+            beleg.IdSupplier = maske.IdSupplier <= 0 ? (int?)null : maske.IdSupplier;
             beleg.BelegArt = maske.BelegArt;
             beleg.IdCountryIsoCode = maske.RefundCountry;
             beleg.GueltigAB = maske.IssuingDate;
@@ -406,7 +406,7 @@ namespace Torderel.Ixrenex.VVpro.Business
         public ISupplier SaveLieferant(IBelegMaske maske)
         {
             var data = this.Data;
-            var supplier = (maske.IdSupplier == 0 ? null : data.ReadSingleSupplier(maske.IdSupplier)) ?? data.CreateInstance<ISupplier>();
+            var supplier = (maske.IdSupplier <= 0 ? null : data.ReadSingleSupplier(maske.IdSupplier)) ?? data.CreateInstance<ISupplier>();
             supplier.IdMandant = this.Mandant;
             supplier.NameFree = maske.NameFree;
             supplier.VatIdentificationNumber = maske.VATIdentificationNumber;
@@ -426,7 +426,7 @@ namespace Torderel.Ixrenex.VVpro.Business
         {
             var maske = e.NewValue as IBelegMaske;
             var data = this.Data;
-            var supplier = maske == null || maske.IdSupplier == 0 ? null : data.ReadSingleSupplier(maske.IdSupplier);
+            var supplier = maske == null || maske.IdSupplier <= 0 ? null : data.ReadSingleSupplier(maske.IdSupplier);
             if (supplier == null)
             {
                 return;
