@@ -254,7 +254,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 160F));
             // Tall enough for the bank connection's fields with its buttons below them.
             this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 370F));
-            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            // Tall enough for the receipts with their link above the declarations (the screen scrolls where the window is smaller).
+            this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 340F));
             this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             this.tableLayoutPanel1.Controls.Add(this.extendedCollapsiblePanel1, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.extendedCollapsiblePanel2, 0, 1);
