@@ -290,15 +290,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                     // the presentation keeps the template's proposed name (Finish opens the copy under that name)
                     copy = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ShellFixture.Find<TextBox>(wizard, "txtPraesentation").Text + ".pptx");
                     File.Delete(copy);
-                    try
-                    {
-                        ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
-                    }
-                    catch (System.ComponentModel.Win32Exception)
-                    {
-                        // the wizard has closed and hands the copy to the program registered for .pptx: none here under Mono
-                    }
+                    ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
                 });
+                // the wizard has closed and hands the copy to the program registered for .pptx: none here under Mono (its message)
+                Form message = shell.WaitForNewForm(steps, wizard);
+                shell.OnUi(() => message.Close());
                 shell.Finish(steps);
                 shell.Finish(running);
 

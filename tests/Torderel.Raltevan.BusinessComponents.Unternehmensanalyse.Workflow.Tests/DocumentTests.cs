@@ -240,7 +240,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
 
         /// <summary>
         /// Job 3: the selected column of the individual analysis takes its client, percent basis and own periods from the
-        /// view's buttons (each chosen in its window); OK keeps them.
+        /// view's buttons (each chosen in its window); OK keeps them, and the reopened view shows them (the same client
+        /// chosen again keeps them).
         /// </summary>
         [Fact]
         public void IndividualAnalysisColumnTakesClientPercentBasisAndPeriodsFromItsButtons()
@@ -250,8 +251,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             try
             {
                 Form analysis = OpenAnalysis("2069, |;;;|0,0,1,0,0,0,0,0,0,0,-1;");
-                DataGridView columns = ShellFixture.Find<DataGridView>(analysis, "grdSpalten");
-                shell.OnUi(() => columns.CurrentCell = columns.Rows[0].Cells[0]);
 
                 Choose(analysis, "btnMandant", "4769 Vergleich GmbH");
                 Choose(analysis, "btnProzentbasis", "Umsatzerlöse");
@@ -264,7 +263,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                     ShellFixture.Find<Button>(months, "btnOk").PerformClick();
                 });
                 shell.Finish(choosing);
-                Assert.Equal(new object[] { "Vergleich GmbH", "Umsatzerlöse" }, shell.OnUi(() => new[] { columns.Rows[0].Cells["Mandant"].Value, columns.Rows[0].Cells["Prozentbasis"].Value }));
+                Assert.Equal(new object[] { "Vergleich GmbH", "Umsatzerlöse" }, FirstColumn(analysis).Skip(1));
                 shell.OnUi(() => ShellFixture.Find<Button>(analysis, "btnOk").PerformClick());
 
                 ISpaltenSettings kept = Assert.Single(IndivService.GetDbEinstellungen().Value.Spaltensettings);
@@ -272,6 +271,13 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 Assert.Equal(1, kept.ProzentVariable);
                 Assert.Equal("20690101-20690131", Assert.Single(kept.TrendDurchsettings).DateFrom + "-" + kept.TrendDurchsettings[0].DateTo);
                 Assert.False(shell.OnUi(() => analysis.Visible));
+
+                Form again = OpenAnalysis(null);
+                var chosen = new object[] { "20690101-20690131", "Vergleich GmbH", "Umsatzerlöse" };
+                Assert.Equal(chosen, FirstColumn(again));
+                Choose(again, "btnMandant", "4769 Vergleich GmbH");
+                Assert.Equal(chosen, FirstColumn(again));
+                shell.OnUi(() => again.Close());
             }
             finally
             {
@@ -294,22 +300,33 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             shell.Finish(pressing);
 
             Assert.Equal(0, Assert.Single(service.GetDbEinstellungen().Value.Spaltensettings).Vergleichsart);
+            // the open settings and the view drop the deleted column too
+            Assert.Equal(1, shell.OnUi(() => ShellFixture.Find<DataGridView>(analysis, "grdSpalten").Rows.Count));
             shell.OnUi(() => analysis.Close());
         }
 
         private IIndivHtmlService IndivService => shell.OnUi(() => shell.Root.Services.Get<IIndivHtmlService>());
 
-        /// <summary>Stores the case's settings of the individual analysis and runs it by its id: its window.</summary>
+        /// <summary>Stores the case's settings of the individual analysis (unless null) and runs it by its id: its window.</summary>
         private Form OpenAnalysis(string settings)
         {
-            IndivService.SaveSettings(settings);
+            if (settings != null) IndivService.SaveSettings(settings);
             var item = shell.GetWorkItem<WorkItem>(Prefix + "IndivHtmlWorkItem");
             return shell.WaitForFormWith("grdSpalten", shell.Start(() => item.Run()));
         }
 
-        /// <summary>Clicks the individual analysis' button and chooses the line in the window it opens.</summary>
+        /// <summary>The first column's periods, client and percent basis as the individual analysis' view shows them.</summary>
+        private object[] FirstColumn(Form analysis)
+        {
+            DataGridViewCellCollection cells = shell.OnUi(() => ShellFixture.Find<DataGridView>(analysis, "grdSpalten").Rows[0].Cells);
+            return shell.OnUi(() => new[] { cells["Zeitraum"].Value, cells["Mandant"].Value, cells["Prozentbasis"].Value });
+        }
+
+        /// <summary>Selects the individual analysis' first column, clicks the button and chooses the line in the window it opens.</summary>
         private void Choose(Form analysis, string button, string line)
         {
+            DataGridView columns = ShellFixture.Find<DataGridView>(analysis, "grdSpalten");
+            shell.OnUi(() => columns.CurrentCell = columns.Rows[0].Cells[0]);
             IAsyncResult choosing = shell.Start(() => ShellFixture.Find<Button>(analysis, button).PerformClick());
             Form choice = shell.WaitForFormWith("lstEintraege", choosing);
             shell.OnUi(() =>

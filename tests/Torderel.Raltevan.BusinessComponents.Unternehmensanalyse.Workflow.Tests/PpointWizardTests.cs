@@ -71,14 +71,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 }
                 ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick();
             });
-            try
+            if (hgb != null)
             {
-                shell.Finish(steps);
+                // the HGB presentation is then opened by the system's program for it; Mono has none: the wizard's message
+                Form message = shell.WaitForNewForm(steps, wizard);
+                Assert.StartsWith("Bei der HGB-Präsentation ist ein Fehler aufgetreten.", shell.MessageText(message));
+                shell.OnUi(() => message.Close());
             }
-            catch (System.Reflection.TargetInvocationException e) when (hgb != null && e.InnerException is System.ComponentModel.Win32Exception)
-            {
-                // the HGB presentation is then opened by the system's program for it; Mono has none
-            }
+            shell.Finish(steps);
             shell.Finish(running);
             code = shell.OnUi(() => item.State[ReturnCode] as string);
             return shown;
@@ -102,7 +102,10 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Matches("^1;[1-9][0-9]*$", code);
         }
 
-        /// <summary>The HGB single-company report: the template is copied under the name given on the HGB page and that presentation is taken.</summary>
+        /// <summary>
+        /// The HGB single-company report: the template is copied under the name given on the HGB page and that presentation is
+        /// taken; where no program opens it, the wizard says so (00166) and the shell goes on.
+        /// </summary>
         [Fact]
         public void HgbPresentationIsTakenUnderTheNameGiven()
         {

@@ -135,13 +135,58 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal("Marktführer in der Region", data.Tables[2].Rows[0]["Selbstbild"]);
         }
 
-        /// <summary>The periods of this file are newer than the other tests' ones: they leave the shared case store again.</summary>
-        private static void RemoveOwnPeriods()
+        /// <summary>A taken year without employees is refused on the company page, named by its fiscal year with two digits for its end.</summary>
+        [Fact]
+        public void YearWithoutEmployeesIsNamedByItsFiscalYear()
+        {
+            const int fiscal = Set + 1;
+            var periods = shell.OnUi(() => shell.Root.Services.Get<IAllPeriodReadService>());
+            foreach (int year in new[] { 2007, 2008 })
+            {
+                periods.CreatePeriodInWinPart(year * 10000 + 701, (year + 1) * 10000 + 630, (fiscal << 16) + 101, 0, "WJ " + year, 1);
+            }
+            // the case's first report (no entries kept from an earlier one)
+            Business.AnseCaseStore.Change(store => { store.Tables["Einstellungen"].Select("Schluessel LIKE 'RatRep.Eingaben.%'").ToList().ForEach(row => row.Delete()); return 0; });
+            try
+            {
+                var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.RatRepWizardWorkItem");
+                IAsyncResult running = shell.Start(() => item.Run());
+                Form wizard = shell.WaitForFormWith("lstSteps", running);
+                Button next = shell.OnUi(() => ShellFixture.Find<Button>(wizard, "btnNext"));
+                Steps(() =>
+                {
+                    ShellFixture.Find<RadioButton>(wizard, "rbNeu").Checked = true;
+                    next.PerformClick();
+                    ShellFixture.Find<NumericUpDown>(wizard, "numBilanzform").Value = fiscal;
+                    ShellFixture.Find<NumericUpDown>(wizard, "numLetzterIndex").Value = 0;
+                    next.PerformClick();
+                });
+                IAsyncResult refused = shell.Start(() => next.PerformClick());
+                Form message = shell.WaitForNewForm(refused, wizard);
+                string text = shell.MessageText(message);
+                shell.OnUi(() => message.Close());
+                shell.Finish(refused);
+
+                IAsyncResult cancel = shell.Start(() => ShellFixture.Find<Button>(wizard, "btnCancel").PerformClick());
+                Form question = shell.WaitForNewForm(cancel, wizard);
+                shell.OnUi(() => MessageTests.AllControls(question).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
+                shell.Finish(cancel);
+                shell.Finish(running);
+                Assert.Contains("Die Angaben zu den Mitarbeitern sind fehlerhaft.\n2008/09", text);
+            }
+            finally
+            {
+                RemoveOwnPeriods(fiscal);
+            }
+        }
+
+        /// <summary>The periods of this file (of its period set) leave the shared case store again: the taken years are newer than the other tests' ones.</summary>
+        private static void RemoveOwnPeriods(int set = Set)
         {
             string file = Path.Combine(ShellFixture.DataFolder, "Faelle.xml");
             var store = new System.Data.DataSet();
             store.ReadXml(file, System.Data.XmlReadMode.ReadSchema);
-            foreach (System.Data.DataRow period in store.Tables["Zeitraeume"].Select("HiLoKey >= " + (Set << 16) + " AND HiLoKey < " + ((Set + 1) << 16)))
+            foreach (System.Data.DataRow period in store.Tables["Zeitraeume"].Select("HiLoKey >= " + (set << 16) + " AND HiLoKey < " + ((set + 1) << 16)))
             {
                 period.Delete();
             }

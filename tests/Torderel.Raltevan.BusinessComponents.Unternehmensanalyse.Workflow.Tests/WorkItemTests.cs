@@ -58,6 +58,34 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
         }
 
+        /// <summary>A new case without a year or without a client is refused, each with its own message; the dialog stays.</summary>
+        [Fact]
+        public void NewCaseDialogRefusesAMissingYearOrClientEachWithItsMessage()
+        {
+            var item = shell.GetWorkItem<WorkItem>(Prefix + "FallNeuDlgWorkItem");
+            shell.OnUi(() => item.State["Torderel.Raltevan.ApplicationComponents.Anse.FallNeuDlgSettings"] = 1);
+            Form dialog = shell.WaitForFormWith("FallNeuDlgSmartPart", shell.Start(() => item.Run()));
+            string Refused(int year, string client)
+            {
+                IAsyncResult ok = shell.Start(() =>
+                {
+                    ShellFixture.Find<NumericUpDown>(dialog, "numBilanzjahr").Value = year;
+                    ShellFixture.Find<TextBox>(dialog, "txtMandant").Text = client;
+                    ShellFixture.Find<Button>(dialog, "btnOk").PerformClick();
+                });
+                Form message = shell.WaitForNewForm(ok, dialog);
+                string text = shell.MessageText(message);
+                shell.OnUi(() => message.Close());
+                shell.Finish(ok);
+                return text;
+            }
+
+            Assert.StartsWith("Das Jahr des Falls ist ungültig.", Refused(0, "4711"));
+            Assert.StartsWith("Die Fallnummer ist ungültig.", Refused(2023, ""));
+            Assert.Equal(WorkItemStatus.Active, shell.OnUi(() => item.Status));
+            shell.OnUi(() => dialog.Close());
+        }
+
         private static DataTable Stored(string table)
         {
             var data = new DataSet();

@@ -333,6 +333,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                         Spaltennummer = ++number,
                         Berater = ToInt(f[0]),
                         Mandant = ToInt(f[1]),
+                        ZmsdId = ToInt(f[1]),
+                        MandantName = Fixed(AnseCaseStore.Read().Tables["Faelle"].Rows.Cast<DataRow>().FirstOrDefault(row => (int)row["Mandant"] == ToInt(f[1]))?["KlientName"] as string, 30).TrimEnd(),
                         Vergleichsart = ToInt(f[2]),
                         DatumVonActual = ToInt(f[3]),
                         DatumBisActual = ToInt(f[4]),
@@ -340,7 +342,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                         DatumVonVergleich = ToInt(f[6]),
                         DatumBisVergleich = ToInt(f[7]),
                         HiLoKeyVergleich = ToInt(f[8]),
-                        ProzentVariable = ToInt(f[9])
+                        ProzentVariable = ToInt(f[9]),
+                        ProzentVariableText = Fixed(ErfolgZeitvergleichBusinessDataService.Positions.ElementAtOrDefault(ToInt(f[9]) - 1).Text, 18).TrimEnd()
                     };
                     if (f[10] != "-1")
                     {

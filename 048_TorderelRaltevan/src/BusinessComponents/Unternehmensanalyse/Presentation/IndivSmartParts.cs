@@ -43,7 +43,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             }
             foreach (ISpaltenSettings column in settings.Spaltensettings)
             {
-                grid.Rows.Add(column.Spaltennummer, column.Vergleichsart, column.DatumVonActual + "-" + column.DatumBisActual, column.DatumVonVergleich + "-" + column.DatumBisVergleich,
+                grid.Rows.Add(column.Spaltennummer, column.Vergleichsart, column.TrendDurchsettings?.Count > 0 ? string.Join(", ", column.TrendDurchsettings.Select(p => p.DateFrom + "-" + p.DateTo)) : column.DatumVonActual + "-" + column.DatumBisActual, column.DatumVonVergleich + "-" + column.DatumBisVergleich,
                     column.MandantName, column.ProzentVariableText);
             }
         }
@@ -110,6 +110,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShare
             if (keyData == (Keys.Control | Keys.Shift | Keys.Delete))
             {
                 Execute(Actions + "IndivAuswSpecialKeyHack");
+                ShowColumns(grdSpalten, WorkItem?.State["Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.AnseIndivHtmlSettings"] as IIndivSettings);
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);

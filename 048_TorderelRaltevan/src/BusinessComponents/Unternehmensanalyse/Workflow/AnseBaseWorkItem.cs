@@ -187,8 +187,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 			int jahrbis = dateBis / 10000;
 			if (jahrvon != jahrbis)
 			{
-				// The second year keeps only its last two digits, so 2009 becomes "9", not "09".
-				retVal = jahrvon.ToString() + "/" + (jahrbis % 100).ToString();
+				// The second year keeps only its last two digits, so 2009 becomes "09".
+				retVal = jahrvon.ToString() + "/" + (jahrbis % 100).ToString("D2", CultureInfo.InvariantCulture);
 			}
 			else
 			{

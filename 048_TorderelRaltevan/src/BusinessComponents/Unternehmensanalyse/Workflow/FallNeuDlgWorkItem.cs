@@ -284,8 +284,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                 case 2: return "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00080";
                 case 3: return "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00081";
                 case 100: return "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00082";
-                case 101: return "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00083";
-                case 102: return "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00084";
+                case 101: return "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00084";
+                case 102: return "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00083";
                 default: return "Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00085";
             }
         }

@@ -453,6 +453,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                 if (null != indivHtmlService)
                 {
                     indivHtmlService.RefSysDelete();
+                    indivSettings = indivHtmlService.GetDbEinstellungen().Value;
+                    base.State["Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.AnseIndivHtmlSettings"] = indivSettings;
                 }
             }
         }

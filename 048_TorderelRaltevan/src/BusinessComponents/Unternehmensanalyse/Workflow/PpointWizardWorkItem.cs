@@ -716,7 +716,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                 State["Torderel.Raltevan.ApplicationComponents.Anse.PowerPointWizardReturnCode"] = "";
                 // The existing template is opened with its associated program and the return code
                 // is left empty.
-                System.Diagnostics.Process.Start(@templatname);
+                try
+                {
+                    System.Diagnostics.Process.Start(@templatname);
+                }
+                catch (Exception ex)
+                {
+                    EasyMessageShow("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00166", new object[] { ex.Message });
+                }
                 return;
             }
 
