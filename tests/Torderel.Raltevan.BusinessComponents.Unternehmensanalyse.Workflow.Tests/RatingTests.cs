@@ -145,8 +145,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             {
                 periods.CreatePeriodInWinPart(year * 10000 + 701, (year + 1) * 10000 + 630, (fiscal << 16) + 101, 0, "WJ " + year, 1);
             }
-            // the case's first report (no entries kept from an earlier one)
-            Business.AnseCaseStore.Change(store => { store.Tables["Einstellungen"].Select("Schluessel LIKE 'RatRep.Eingaben.%'").ToList().ForEach(row => row.Delete()); return 0; });
             try
             {
                 var item = shell.GetWorkItem<WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.RatRepWizardWorkItem");

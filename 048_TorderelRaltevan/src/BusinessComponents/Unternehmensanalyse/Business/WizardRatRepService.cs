@@ -151,7 +151,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
 
             foreach (DataRow year in dataSet.Tables[4].Rows)
             {
-                DataRow known = stored.Tables[4].Rows.Cast<DataRow>().FirstOrDefault(row => (int)row[0] == (int)year[0] && (int)row[1] == (int)year[1] && (int)year[0] > 0);
+                DataRow known = stored.Tables[2].Rows.Cast<DataRow>().FirstOrDefault(row => (int)row[0] == (int)year[0] && (int)row[1] == (int)year[1] && (int)year[0] > 0);
                 if (known != null)
                 {
                     year[3] = known[3];
@@ -164,9 +164,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
         public void FillRatRepUploadedYear(DataSet dataSet)
         {
             DataSet stored = StoredEntries();
-            if (stored != null && dataSet?.Tables.Count > 2 && stored.Tables[2].Rows.Count > 0)
+            if (stored != null && dataSet?.Tables.Count > 2 && stored.Tables[0].Rows.Count > 0)
             {
-                dataSet.Tables[2].Rows[0]["LetzterIndex"] = stored.Tables[2].Rows[0]["LetzterIndex"];
+                dataSet.Tables[2].Rows[0]["LetzterIndex"] = stored.Tables[0].Rows[0]["LetzterIndex"];
             }
         }
 
