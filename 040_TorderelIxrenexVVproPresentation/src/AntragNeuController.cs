@@ -228,6 +228,20 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public void UpdateAntraege()
         {
             this.State["Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.AntragUebersichtAktualisieren"] = true;
+
+            // The choices and the applicant read again (entered meanwhile, as in the settings).
+            var read = this.WorkItem.Services.Get<IObjectCopyManager>(true).CopyVATRefundApplicationToIAntragsMaske(this.dataManager.CreateInstance<IVATRefundApplication>());
+            this.antragMaske.Representatives = read.Representatives;
+            this.antragMaske.BankAccounts = read.BankAccounts;
+            this.antragMaske.ApplicantNameFree = read.ApplicantNameFree;
+            this.antragMaske.ApplicantStreet = read.ApplicantStreet;
+            this.antragMaske.ApplicantBuildingIdentifier = read.ApplicantBuildingIdentifier;
+            this.antragMaske.ApplicantCity = read.ApplicantCity;
+            this.antragMaske.ApplicantPostCode = read.ApplicantPostCode;
+            this.antragMaske.ApplicantEmailAddress = read.ApplicantEmailAddress;
+            this.antragMaske.ApplicantTelephoneNumber = read.ApplicantTelephoneNumber;
+            this.antragMaske.ApplicantVATIdentificationNumber = read.ApplicantVATIdentificationNumber;
+            this.Fill();
         }
 
         public void Close()

@@ -162,6 +162,24 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 		}
 
 		/// <summary>
+		/// Eventhandler: die BusinessCards neu laden.
+		/// </summary>
+		[EventPublication("Torderel.Ixrenex.VVpro.Events.Allgemein.EventUpdateBusinessCards")]
+		public event EventHandler updateBusinessCards;
+
+		/// <summary>
+		/// Event feuern.
+		/// </summary>
+		public void FireUpdateBusinessCardsEvent()
+		{
+			EventHandler handler = updateBusinessCards;
+			if (handler != null)
+			{
+				handler("UpdateBusinessCardsEvent", EventArgs.Empty);
+			}
+		}
+
+		/// <summary>
 		/// Ereignis für das Neuladen der Data-Source für die BusinessCards vom Steuerberater und Antragssteller
 		/// </summary>
 		/// <param name="sender">sender</param>

@@ -155,6 +155,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.gridcomboBankAccounts.Name = "gridcomboBankAccounts";
             this.gridcomboBankAccounts.Dock = DockStyle.Fill;
             this.gridcomboBankAccounts.SelectedValueChanged += new System.EventHandler(this.gridcomboBankAccounts_SelectedValueChanged);
+            this.Bind(this.gridcomboBankAccounts, new Binding("SelectedValue", this.bindingSourceAntragNeu, "AntragMaske.IdDetailedBankAccount", true, DataSourceUpdateMode.OnPropertyChanged));
             Label(this.extendedLabel1, "Kontoinhaber:");
             Text(this.etbKontoinhaber, "etbKontoinhaber", "AntragMaske.OwnerName");
             Label(this.extendedLabel2, "IBAN:");
@@ -221,6 +222,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             Check(this.cbErklaerung2, "cbErklaerung2", "Im Vergütungszeitraum wurden im Erstattungsstaat keine steuerpflichtigen Umsätze ausgeführt.");
             Check(this.cbErklaerung3, "cbErklaerung3", "Der Antragsteller ist im Inland zum Vorsteuerabzug berechtigt.");
             Check(this.cbErklaerung4, "cbErklaerung4", "Die Belege wurden nicht bereits in einem anderen Antrag berücksichtigt.");
+            this.Bind(this.cbErklaerung1, new Binding("Checked", this.bindingSourceAntragNeu, "AntragMaske.erklaerungKeineLieferungen", true, DataSourceUpdateMode.OnPropertyChanged, false));
+            this.Bind(this.cbErklaerung2, new Binding("Checked", this.bindingSourceAntragNeu, "AntragMaske.erklaerungBefoerderung", true, DataSourceUpdateMode.OnPropertyChanged, false));
+            this.Bind(this.cbErklaerung3, new Binding("Checked", this.bindingSourceAntragNeu, "AntragMaske.erklaerungErwerbe", true, DataSourceUpdateMode.OnPropertyChanged, false));
+            this.Bind(this.cbErklaerung4, new Binding("Checked", this.bindingSourceAntragNeu, "AntragMaske.erklaerungUmsaetze", true, DataSourceUpdateMode.OnPropertyChanged, false));
             Group(this.extendedGroupBox3, "Belege", this.gridVVBelege, this.ellAddVVBeleg);
             this.extendedTableLayoutPanel1.Dock = DockStyle.Fill;
             this.extendedTableLayoutPanel1.ColumnCount = 1;

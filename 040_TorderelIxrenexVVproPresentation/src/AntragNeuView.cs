@@ -427,6 +427,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             // Binding to the controller comes last, once all combos and grids are set up, because
             // binding raises CurrentItemChanged, which rebinds the grids.
             this.bindingSourceAntragNeu.DataSource = (object)this.controller;
+
+            // The business cards shown, again for each representative chosen (once its binding has taken it over).
+            this.gridcomboZustellvertreter.SelectedValueChanged += ( sender, args ) => this.FireUpdateBusinessCardsEvent();
+            this.FireUpdateBusinessCardsEvent();
         }
 
         private void SetzeOberflaechenTexteFuerKanzleiUndUnternehmensversion()
@@ -709,7 +713,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 }
 
                 controller.bZVRueckfrage = true;
-                this.controller.IdDetailedBankAccount = bankAcc;
+                this.gridcomboBankAccounts.SelectedValue = bankAcc;
             }
             catch ( Exception ex )
             {

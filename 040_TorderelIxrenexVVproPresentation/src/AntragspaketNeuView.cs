@@ -551,6 +551,12 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 this.windowSmartPartInfo1.Title = this.Controller.Titel;
                 this.FireRefreshSmartPartInfo();
             }
+
+            // A stored package is headed by its title (its name), not as a new one.
+            if (this.controller.AntragPaketMaske.Id > 0)
+            {
+                this.extendedCollapsiblePanel1.Caption = this.Controller.Titel;
+            }
             // Once the package is sent, every control in the inner layout is disabled first. Only
             // the items re-enabled below stay usable, so a new control added to that panel is
             // locked after sending unless it is listed here.

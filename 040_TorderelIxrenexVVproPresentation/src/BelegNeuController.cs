@@ -154,9 +154,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         }
         #endregion // Constructors and Initialize
 
+        /// <summary>All the bound fields show the controller's values again (a change of every property).</summary>
         public void UpdateDataBindings()
         {
-            OnPropertyChanged("Text");
+            OnPropertyChanged(string.Empty);
         }
 
 

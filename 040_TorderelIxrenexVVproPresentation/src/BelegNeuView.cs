@@ -233,6 +233,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
             UpdateLieferantControlState();
             SetDataElementsToFields();
+
+            // The combo boxes, filled only now, show the receipt's values.
+            controller.UpdateDataBindings();
         }
         
         /// <summary>

@@ -43,6 +43,13 @@ namespace Torderel.Framework.Windows.Controls
         /// <summary>.NET format string used when <see cref="TorderelFormatType"/> is Custom.</summary>
         public string FormatString { get; set; }
 
+        /// <summary>The text; one set while the box is not being edited (a bound value) in the box's format.</summary>
+        public override string Text
+        {
+            get => base.Text;
+            set => base.Text = this.Focused ? value : this.FormatText(value);
+        }
+
         /// <summary>Input mask ('#' digit); only its length limits the input.</summary>
         public string InputMask { get; set; }
 

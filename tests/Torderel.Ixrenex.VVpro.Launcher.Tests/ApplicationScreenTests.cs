@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
@@ -48,7 +49,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         [Fact]
-        public void ApplicationKeepsItsChosenBankAccountAndShowsItWithItsRepresentativeWhenOpenedFromTheMainScreen()
+        public void ApplicationShowsItsCardsAndKeepsItsBankAccountAndDeclarationsShownWhenOpenedFromTheMainScreen()
         {
             VVproDatabase.EnsureCreated();
             int mandant = new Random().Next(1000, 99999);
@@ -57,25 +58,34 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             var program = ScreenTests.StartGerman(guid, mandant, out string id);
             try
             {
-                VVproDatabase.Mysql("INSERT INTO u_vsa_DetailedBankAccount (IdMandant, OwnerName, IBAN, BIC, Currency, IsActive) VALUES (" + id + ", 'Muster " + mandant + "', 'DE89370400440532013000', 'COBADEFFXXX', 'EUR', 1)");
+                VVproDatabase.Mysql("INSERT INTO u_vsa_DetailedBankAccount (IdMandant, OwnerName, IBAN, BIC, Currency, IsActive) VALUES (" + id + ", 'Muster " + mandant + "', 'DE89370400440532013000', 'COBADEFFXXX', 'EUR', 1);" +
+                    "INSERT INTO u_vsa_Applicant (IdMandant, NameFree, City, CountryCode, UseDefaultProRata) VALUES (" + id + ", 'Antragsteller " + mandant + "', 'Bonn', 'DE', 0)");
                 string konto = VVproDatabase.Mysql("SELECT IdDetailedBankAccount FROM u_vsa_DetailedBankAccount WHERE IdMandant = " + id);
 
+                // The new application's business cards: the client's applicant; the representative chosen.
                 program.Click("AntragDarstellungView", "ellNeuerAntrag");
                 program.Texts("AntragNeuView", "Erstattungsstaat:");
+                Assert.Contains("Antragsteller " + mandant, program.Text("AntragNeuView", "bcApplicant"));
                 program.Choose("AntragNeuView", "comboRefundCountry", 0);
                 program.Type("AntragNeuView", "datetimeRefundPeriodStart", "01.01.2019");
                 program.Type("AntragNeuView", "datetimeRefundPeriodEnd", "31.12.2019");
-                program.Choose("AntragNeuView", "gridcomboZustellvertreter", 0);
+                program.Choose("AntragNeuView", "gridcomboZustellvertreter", "Vertreter " + mandant);
+                Assert.Contains("Köln", program.Text("AntragNeuView", "bcRepresentative"));
                 program.Choose("AntragNeuView", "gridcomboBankAccounts", 0);
+                program.Tick("AntragNeuView", "cbErklaerung1");
+                program.Tick("AntragNeuView", "cbErklaerung3");
                 program.Click("AntragNeuView", "btnSpeichernSchliessen");
                 Assert.Equal(konto, VVproDatabase.Awaited("SELECT IdDetailedBankAccount FROM u_vsa_VATRefundApplication WHERE IdMandant = " + id));
                 string vertreter = VVproDatabase.Mysql("SELECT r.NameFree FROM u_vsa_Representative r JOIN u_vsa_VATRefundApplication a ON a.IdRepresentative = r.IdRepresentative WHERE a.IdMandant = " + id);
 
-                // The main screen lists the saved application; opened from there, it shows its account and representative.
+                // The main screen lists the saved application; opened from there, it shows its account (chosen in its combo),
+                // representative and declarations ticked.
                 program.DoubleClick("AntragDarstellungView", "gridAntragsUebersicht", "AT");
                 string[] texts = program.Texts("AntragNeuView", "DE89370400440532013000");
                 Assert.Contains("DE89370400440532013000", texts);
                 Assert.Contains(vertreter, texts);
+                Assert.Contains("COBADEFFXXX", program.Text("AntragNeuView", "gridcomboBankAccounts"));
+                Assert.Equal(new[] { true, false, true, false }, new[] { "cbErklaerung1", "cbErklaerung2", "cbErklaerung3", "cbErklaerung4" }.Select(c => program.Checked("AntragNeuView", c)));
             }
             finally
             {

@@ -42,5 +42,24 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Stop();
             }
         }
+
+        [Fact]
+        public void PackageOpenedFromThePackagesOverviewIsHeadedByItsName()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                VVproDatabase.Mysql("INSERT INTO u_vsa_VATRefundApplicationPackage (IdMandant, PaketName) VALUES (" + id + ", 'Paket " + mandant + "')");
+                program.Navigate(ActionKeys.Filter_Antragspakete_Alle, "AntragspaketDarstellungView", "Paket " + mandant);
+                program.DoubleClick("AntragspaketDarstellungView", "gridPaketUebersicht", "Paket " + mandant);
+                program.Texts("AntragspaketNeuView", "Paket " + mandant);
+                Assert.Equal("Paket " + mandant, program.Text("AntragspaketNeuView", "extendedCollapsiblePanel1"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
@@ -102,6 +103,35 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Assert.True(program.Usable("BelegNeuView", "txtProRataDocument"));
                 program.Click("BelegNeuView", "btnSpeichern");
                 Assert.Equal("80.00", VVproDatabase.Awaited("SELECT CAST(ProRataRate AS DECIMAL(5,2)) FROM u_vsa_VVBeleg WHERE IdMandant = " + id + " AND ReferenceNumber = 'P-" + mandant + "'"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
+        public void ReceiptShowsThePickedSuppliersDetailsAndOpenedAgainItsValues()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            string guid = Guid.NewGuid().ToString();
+            var program = ScreenTests.StartGerman(guid, mandant, out string id);
+            try
+            {
+                VVproDatabase.Mysql("INSERT INTO u_vsa_Supplier (IdMandant, NameFree, Street, PostCode, City, CountryCode, IsActive, IsFavorite) VALUES (" + id + ", 'Lieferant " + mandant + "', 'Ring 1', '1010', 'Wien', 'AT', 1, 0)");
+                NewReceipt(program, "B-" + mandant);
+                program.Choose("BelegNeuView", "gridcomboCurrencyDocument", "EUR");
+                program.Type("BelegNeuView", "txtTaxableAmountDocument", "100,00");
+                program.Choose("BelegNeuView", "gridcomboLieferanten", 0);
+                Assert.Equal("Lieferant " + mandant + "|Ring 1|Wien", string.Join("|", new[] { "txtName", "txtStreet", "txtCity" }.Select(f => program.Text("BelegNeuView", f))));
+                program.Click("BelegNeuView", "btnSpeichernSchliessen");
+                Assert.True(program.Gone("BelegNeuView"));
+
+                // Opened again from the overview: its choices and its amount as entered.
+                program.Navigate(ActionKeys.Filter_Belege_Alle, "BelegDarstellungView", "B-" + mandant);
+                program.DoubleClick("BelegDarstellungView", "gridBelegUebersicht", "B-" + mandant);
+                program.Texts("BelegNeuView", "B-" + mandant);
+                Assert.Equal("Rechnung|Österreich|EUR|100,00", string.Join("|", new[] { "gridcomboSachverhalt", "gridcomboRefundCountry", "gridcomboCurrencyDocument", "txtTaxableAmountDocument" }.Select(f => program.Text("BelegNeuView", f))));
             }
             finally
             {

@@ -336,11 +336,16 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 this.OnUi(() => typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(All(View(viewName)).First(c => c.Name == controlName), new object[] { args }));
             }
 
-            /// <summary>The text the control of the name shows.</summary>
+            /// <summary>The text the control of the name shows (a collapsible panel: its caption; a business card: its text area's).</summary>
             public string Text(string viewName, string controlName)
             {
                 string text = null;
-                this.OnUi(() => text = All(View(viewName)).First(c => c.Name == controlName).Text);
+                this.OnUi(() =>
+                {
+                    var control = All(View(viewName)).First(c => c.Name == controlName);
+                    text = control is Torderel.Framework.Windows.Controls.ExtendedCollapsiblePanel panel ? panel.Caption
+                        : control is Torderel.Framework.Windows.Controls.ExtendedBusinessCard card ? card.TextArea.Text : control.Text;
+                });
                 return text;
             }
 

@@ -47,6 +47,12 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 Assert.Equal("AntragNeuView", program.Shown("AntragNeuView"));
                 Assert.Equal("Domkloster\t50667\tKöln\tDE", VVproDatabase.Mysql("SELECT Street, PostCode, City, CountryCode FROM u_vsa_Representative WHERE NameFree = 'Vertreter " + mandant + "'"));
 
+                // The application offers the new representative, whose card it shows once chosen, and the applicant's card.
+                program.Choose("AntragNeuView", "gridcomboZustellvertreter", "Vertreter " + mandant);
+                Assert.Equal("Vertreter " + mandant, program.Text("AntragNeuView", "gridcomboZustellvertreter"));
+                Assert.Contains("Domkloster 4", program.Text("AntragNeuView", "bcRepresentative"));
+                Assert.Contains("Antragsteller " + mandant, program.Text("AntragNeuView", "bcApplicant"));
+
                 // Opened again (the page's lock was released with the settings), the page lists it.
                 program.MouseClick("AntragNeuView", "bcRepresentative", 2);
                 Assert.Contains("Vertreter " + mandant, program.Texts("EinstellungZustellvertreterView", "Vertreter " + mandant));
@@ -80,6 +86,10 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Click("EinstellungenView", "btnOk");
                 Assert.Equal("AntragNeuView", program.Shown("AntragNeuView"));
                 Assert.Equal("Muster GmbH " + mandant + "\tCOBADEFFXXX\tEUR", VVproDatabase.Mysql("SELECT OwnerName, BIC, Currency FROM u_vsa_DetailedBankAccount WHERE IdMandant = " + id));
+
+                // The application offers the new account.
+                program.Choose("AntragNeuView", "gridcomboBankAccounts", 0);
+                Assert.Contains("Muster GmbH " + mandant, program.Text("AntragNeuView", "gridcomboBankAccounts"));
 
                 // "Ändern": the bank accounts page listing it.
                 program.MouseClick("AntragNeuView", "btnKontoSpeichernAendern");

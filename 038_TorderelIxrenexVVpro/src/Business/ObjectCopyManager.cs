@@ -92,7 +92,8 @@ namespace Torderel.Ixrenex.VVpro.Business
                 }
             }
 
-            var applicant = antrag.IdApplicant == 0 ? null : data.ReadSingleApplicant(antrag.IdApplicant);
+            // A new application's applicant is the client's (the one its save links it to).
+            var applicant = antrag.IdApplicant == 0 ? data.ReadAllApplicant().FirstOrDefault(a => a.IdMandant == this.workItem.Services.Get<ITorderelManager>(true).CurrentContext.InternalMandantId) : data.ReadSingleApplicant(antrag.IdApplicant);
             if (applicant != null)
             {
                 maske.ApplicantNameFree = applicant.NameFree;
