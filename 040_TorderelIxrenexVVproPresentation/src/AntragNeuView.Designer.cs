@@ -218,10 +218,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.ellAddVVBeleg.UseDefaultImageContent = true;
             this.ellAddVVBeleg.Dock = DockStyle.Top;
             this.ellAddVVBeleg.LinkClicked += new System.EventHandler(this.linkAddVVBeleg_LinkClicked);
-            Check(this.cbErklaerung1, "cbErklaerung1", "Ich versichere, dass die Angaben vollständig und richtig sind.");
-            Check(this.cbErklaerung2, "cbErklaerung2", "Im Vergütungszeitraum wurden im Erstattungsstaat keine steuerpflichtigen Umsätze ausgeführt.");
-            Check(this.cbErklaerung3, "cbErklaerung3", "Der Antragsteller ist im Inland zum Vorsteuerabzug berechtigt.");
-            Check(this.cbErklaerung4, "cbErklaerung4", "Die Belege wurden nicht bereits in einem anderen Antrag berücksichtigt.");
+            Check(this.cbErklaerung1, "cbErklaerung1", "Im Erstattungsstaat wurden keine Lieferungen oder sonstigen Leistungen ausgeführt.");
+            Check(this.cbErklaerung2, "cbErklaerung2", "Es wurden nur Beförderungsleistungen und damit verbundene Nebentätigkeiten ausgeführt.");
+            Check(this.cbErklaerung3, "cbErklaerung3", "Es wurden nur Umsätze ausgeführt, für die der Leistungsempfänger die Steuer schuldet.");
+            Check(this.cbErklaerung4, "cbErklaerung4", "Es wurden nur Umsätze ausgeführt, die unter die Sonderregelung für elektronische Dienstleistungen fallen.");
             this.Bind(this.cbErklaerung1, new Binding("Checked", this.bindingSourceAntragNeu, "AntragMaske.erklaerungKeineLieferungen", true, DataSourceUpdateMode.OnPropertyChanged, false));
             this.Bind(this.cbErklaerung2, new Binding("Checked", this.bindingSourceAntragNeu, "AntragMaske.erklaerungBefoerderung", true, DataSourceUpdateMode.OnPropertyChanged, false));
             this.Bind(this.cbErklaerung3, new Binding("Checked", this.bindingSourceAntragNeu, "AntragMaske.erklaerungErwerbe", true, DataSourceUpdateMode.OnPropertyChanged, false));

@@ -44,11 +44,11 @@ namespace Torderel.Framework.Windows.Controls
         /// <summary>.NET format string used when <see cref="TorderelFormatType"/> is Custom.</summary>
         public string FormatString { get; set; }
 
-        /// <summary>The text; one set while the box is not being edited (a bound value) in the box's format.</summary>
+        /// <summary>The text; one set (a bound value, also one read back while the box is left) in the box's format.</summary>
         public override string Text
         {
             get => base.Text;
-            set => base.Text = this.Focused ? value : this.FormatText(value);
+            set => base.Text = this.FormatText(value);
         }
 
         /// <summary>Input mask ('#' digit); only its length limits the input.</summary>
