@@ -64,20 +64,21 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
         private static string Mysql(string database, string sql)
         {
-            var startInfo = new ProcessStartInfo("mysql", "-uroot --batch --skip-column-names" + (database == null ? string.Empty : " " + database))
+            // read by the client from a file: from a pipe it was seen once to lose the start of a statement
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, sql);
+            var startInfo = new ProcessStartInfo("mysql", "-uroot --batch --skip-column-names" + (database == null ? string.Empty : " " + database) + " -e \"source " + file + "\"")
             {
                 UseShellExecute = false,
-                RedirectStandardInput = true,
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
             };
             using (Process process = Process.Start(startInfo))
             {
-                process.StandardInput.Write(sql);
-                process.StandardInput.Close();
                 string output = process.StandardOutput.ReadToEnd();
                 string error = process.StandardError.ReadToEnd();
                 process.WaitForExit();
+                File.Delete(file);
                 if (process.ExitCode != 0)
                 {
                     throw new InvalidOperationException("mysql failed: " + error);
