@@ -93,7 +93,8 @@ namespace Torderel.Ixrenex.VVpro.Business
             }
 
             // A new application's applicant is the client's (the one its save links it to).
-            var applicant = antrag.IdApplicant == 0 ? data.ReadAllApplicant().FirstOrDefault(a => a.IdMandant == this.workItem.Services.Get<ITorderelManager>(true).CurrentContext.InternalMandantId) : data.ReadSingleApplicant(antrag.IdApplicant);
+            int idMandant = antrag.IdMandant != 0 ? antrag.IdMandant : this.workItem.Services.Get<ITorderelManager>(true).CurrentContext.InternalMandantId;
+            var applicant = antrag.IdApplicant == 0 ? data.ReadAllApplicant().FirstOrDefault(a => a.IdMandant == idMandant) : data.ReadSingleApplicant(antrag.IdApplicant);
             if (applicant != null)
             {
                 maske.ApplicantNameFree = applicant.NameFree;
@@ -107,7 +108,6 @@ namespace Torderel.Ixrenex.VVpro.Business
             }
 
             // The choices of the mask: the active representatives and the client's active bank accounts.
-            int idMandant = antrag.IdMandant != 0 ? antrag.IdMandant : this.workItem.Services.Get<ITorderelManager>(true).CurrentContext.InternalMandantId;
             maske.Representatives = data.ReadAllRepresentative().Where(r => r.IsActive).Select(r =>
             {
                 var m = data.GetNewMaskeRepresentativesList();

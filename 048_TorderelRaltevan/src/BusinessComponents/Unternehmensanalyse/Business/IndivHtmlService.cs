@@ -321,6 +321,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                     Vorlagenname = comma < 0 ? "" : head.Substring(comma + 1).Trim()
                 };
                 int number = 0;
+                DataTable faelle = AnseCaseStore.Read().Tables["Faelle"];
                 foreach (string column in text.Substring(separator + Separator.Length).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     string[] f = column.Split(',');
@@ -334,7 +335,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Business
                         Berater = ToInt(f[0]),
                         Mandant = ToInt(f[1]),
                         ZmsdId = ToInt(f[1]),
-                        MandantName = Fixed(AnseCaseStore.Read().Tables["Faelle"].Rows.Cast<DataRow>().FirstOrDefault(row => (int)row["Mandant"] == ToInt(f[1]))?["KlientName"] as string, 30).TrimEnd(),
+                        MandantName = Fixed(faelle.Rows.Cast<DataRow>().FirstOrDefault(row => (int)row["Mandant"] == ToInt(f[1]))?["KlientName"] as string, 30).TrimEnd(),
                         Vergleichsart = ToInt(f[2]),
                         DatumVonActual = ToInt(f[3]),
                         DatumBisActual = ToInt(f[4]),
