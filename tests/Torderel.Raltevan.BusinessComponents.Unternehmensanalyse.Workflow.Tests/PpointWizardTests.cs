@@ -48,15 +48,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Form wizard = shell.WaitForFormWith("lstSteps", running);
             IAsyncResult steps = shell.Start(() =>
             {
-                ShellFixture.Find<RadioButton>(wizard, "rbNeuerBericht").Checked = true;
-                ShellFixture.Find<RadioButton>(wizard, "rbHgbEinzelunternehmen").Checked = hgb != null;
-                Button next = ShellFixture.Find<Button>(wizard, "btnNext");
-                next.PerformClick();
-                ComboBox period = ShellFixture.Find<ComboBox>(wizard, "cmbZeitraum");
-                period.SelectedIndex = period.Items.Cast<object>().Select(p => p.ToString()).ToList().FindIndex(p => p.EndsWith("Plan 2063", StringComparison.Ordinal));
-                ShellFixture.Find<NumericUpDown>(wizard, "numVorjahre").Value = 1;
-                ShellFixture.Find<TextBox>(wizard, "txtBerichtname").Text = name;
-                next.PerformClick();   // fills the years of the employee rows
+                Button next = ChooseYears(wizard, name, hgb != null);
                 for (int i = 0; i < 5; i++)
                 {
                     NumericUpDown count = ShellFixture.Find<NumericUpDown>(wizard, "numMitarbeiter" + i);
@@ -82,6 +74,21 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             shell.Finish(running);
             code = shell.OnUi(() => item.State[ReturnCode] as string);
             return shown;
+        }
+
+        /// <summary>Pages 1 to 3 of a new report of 2063 and the year before; on the UI thread. Returns the wizard's "next" button.</summary>
+        private static Button ChooseYears(Form wizard, string name, bool hgb)
+        {
+            ShellFixture.Find<RadioButton>(wizard, "rbNeuerBericht").Checked = true;
+            ShellFixture.Find<RadioButton>(wizard, "rbHgbEinzelunternehmen").Checked = hgb;
+            Button next = ShellFixture.Find<Button>(wizard, "btnNext");
+            next.PerformClick();
+            ComboBox period = ShellFixture.Find<ComboBox>(wizard, "cmbZeitraum");
+            period.SelectedIndex = period.Items.Cast<object>().Select(p => p.ToString()).ToList().FindIndex(p => p.EndsWith("Plan 2063", StringComparison.Ordinal));
+            ShellFixture.Find<NumericUpDown>(wizard, "numVorjahre").Value = 1;
+            ShellFixture.Find<TextBox>(wizard, "txtBerichtname").Text = name;
+            next.PerformClick();   // fills the years of the employee rows
+            return next;
         }
 
         private const string ReturnCode = "Torderel.Raltevan.ApplicationComponents.Anse.PowerPointWizardReturnCode";
@@ -131,6 +138,36 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             List<decimal> shown = NewReport("Mitarbeiter_" + Guid.NewGuid().ToString("N").Substring(0, 6), 8m, out string _);
             // the industry report takes the employees of all its years but the oldest (its base year)
             Assert.Equal(new[] { 7.5m }, shown);
+        }
+
+        /// <summary>Page 4 refuses a year without employees and names it by its year (00115).</summary>
+        [Fact]
+        public void YearWithoutEmployeesIsNamed()
+        {
+            WizardYears.PlanPeriods(shell);
+            var item = shell.GetWorkItem<WorkItem>(Id);
+            IAsyncResult running = shell.Start(() => item.Run());
+            Form wizard = shell.WaitForFormWith("lstSteps", running);
+            shell.Finish(shell.Start(() =>
+            {
+                ChooseYears(wizard, "OhneMitarbeiter", false);
+                for (int i = 0; i < 5; i++)
+                {
+                    ShellFixture.Find<NumericUpDown>(wizard, "numMitarbeiter" + i).Value = 0;
+                }
+            }));
+            IAsyncResult refused = shell.Start(() => ShellFixture.Find<Button>(wizard, "btnFinish").PerformClick());
+            Form message = shell.WaitForNewForm(refused, wizard);
+            string text = shell.MessageText(message);
+            shell.OnUi(() => message.Close());
+            shell.Finish(refused);
+
+            IAsyncResult cancel = shell.Start(() => ShellFixture.Find<Button>(wizard, "btnCancel").PerformClick());
+            Form question = shell.WaitForNewForm(cancel, wizard);
+            shell.OnUi(() => MessageTests.AllControls(question).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
+            shell.Finish(cancel);
+            shell.Finish(running);
+            Assert.Contains("Die Angaben zu den Mitarbeitern sind fehlerhaft.\n2063", text);
         }
 
         /// <summary>A stored report chosen on page 2 comes back from the file store as it is (the start clears the working folder).</summary>

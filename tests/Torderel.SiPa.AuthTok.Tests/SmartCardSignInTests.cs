@@ -40,5 +40,22 @@ namespace Torderel.SiPa.AuthTok.Tests
                 Assert.Equal("Max Mustermann", signIn.Adapter.UserName);
             }
         }
+
+        /// <summary>A card whose key container the user-name look-up refuses signs in to no one, with UserNameFailure.</summary>
+        [Fact]
+        public async Task AuthenticateAsync_ReportsARefusedKeyContainerAsUserNameFailure()
+        {
+            using (CardSignIn signIn = new CardSignIn())
+            {
+                SmartCardStandIn card = SmartCardStandIn.Create("Erika Mustermann", CardSignIn.UserId, CardSignIn.Pin, "x;" + CardSignIn.UserId);
+                signIn.Reader.Insert(card);
+                Assert.True(signIn.Reader.EnterPin(CardSignIn.Pin));
+
+                AuthenticateResult result = await signIn.Adapter.AuthenticateAsync(null, card.Certificate);
+
+                Assert.Equal(AuthenticateResult.ErrorStateEnum.UserNameFailure, result.ErrorState);
+                Assert.False(signIn.Adapter.IsAuthenticated);
+            }
+        }
     }
 }

@@ -126,9 +126,8 @@ public class SmartCardServiceAdapter : ISmartCardServiceAdapter
                         break;
 
                     default:
-                        // Assumes the failed response carries an Exception; a null one throws here
-                        // and ends in the catch below as ErrorStateEnum.Exception.
-                        logger.LogError("Error (Exception) - {0} - Can't receive the certificate username. ErrorStateEnum: {1}",userName.Exception.Message,  userName.ErrorState);
+                        // Only the Exception state carries an exception; the other failures have none.
+                        logger.LogError("Error (Exception) - {0} - Can't receive the certificate username. ErrorStateEnum: {1}",userName.Exception?.Message,  userName.ErrorState);
 
                         returnValue =
                             new AuthenticateResult(AuthenticateResult.ErrorStateEnum.UserNameFailure);
@@ -147,7 +146,7 @@ public class SmartCardServiceAdapter : ISmartCardServiceAdapter
         catch (Exception e)
         {
             logger.LogError("Error (Exception) - {0} - Can't receive the certificate username", e.Message);
-            returnValue = new AuthenticateResult(AuthenticateResult.ErrorStateEnum.Exception);
+            returnValue = new AuthenticateResult(AuthenticateResult.ErrorStateEnum.Exception, e.Message);
         }
 
         logger.LogInformation("End {0}", nameof(AuthenticateAsync));

@@ -92,7 +92,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                                        {
                                            sErrors += ", ";
                                        }
-                                       sErrors += GetJahresText((int)dr[0], (int)dr[1]);
+                                       sErrors += dr[0].ToString();
                                        bCheckOk = false;
                                     }
                                 }
