@@ -5,6 +5,7 @@ using Torderel.VGS.Data;
 using Torderel.VGS.DataContracts.DataNoSerialisation;
 using Torderel.Framework.Diagnostics;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Torderel.VGS.BusinessCore.DataExchange
 {
@@ -36,11 +37,11 @@ namespace Torderel.VGS.BusinessCore.DataExchange
         {
             Guard.ArgumentNotNull(importerItem, nameof(importerItem));
             IProcess processInDb = null;
-            // Only the first descriptor is used. Null is returned when none matches the UniqueID.
+            // The newest version (the one in work, if any) is used. Null is returned when none matches the UniqueID.
             var processDescriptors = businessController.DataController.GetProcessDescriptors(new List<string> { importerItem.TreeEntryItemToImport.ProcessUniqueID });
             if (processDescriptors != null && processDescriptors.Count > 0)
             {
-                var processDescriptor = processDescriptors[0];
+                var processDescriptor = processDescriptors.OrderByDescending(d => d.Version).First();
                 processInDb = businessController.GetProcess(processDescriptor.ProcessID, processDescriptor.Version, false);
             }
 

@@ -97,6 +97,84 @@ namespace Torderel.VGS.Tests
             }
         }
 
+        [Fact]
+        public void ArchiveImportedAgainRenamesTheFolderRenamedSince()
+        {
+            var shell = new ShellPlugIns();
+            shell.Boot();
+            try
+            {
+                var program = new VgsProgram(shell.RootWorkItem);
+                var uniqueId = "ren-" + Guid.NewGuid().ToString("N");
+                ExportTwoProcesses(program, uniqueId, uniqueId + "-b");
+                using (var importer = new Importer(this.archive, program.BusinessController, true))
+                {
+                    importer.Import(new ImporterItems(importer), new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None });
+                }
+
+                // Since then the folder was renamed in the database.
+                var data = program.BusinessController.DataController;
+                var folder = (TreeEntry)data.GetTreeEntryList(new Dictionary<VGSParameterKeys, string>()).Single(t => t.TreeEntryUniqueID == uniqueId + "-f");
+                folder.TreeEntryName = "Alter Ordner";
+                folder.TreeModifyAction = "Update";
+                data.SaveTreeEntryList(new TreeEntryList { folder });
+
+                using (var importer = new Importer(this.archive, program.BusinessController, true))
+                {
+                    Assert.True(importer.Import(new ImporterItems(importer), new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None }));
+                }
+
+                // The import gave the folder the archive's name again.
+                Assert.Equal("Ordner", data.GetTreeEntryList(new Dictionary<VGSParameterKeys, string>()).Single(t => t.TreeEntryUniqueID == uniqueId + "-f").TreeEntryName);
+            }
+            finally
+            {
+                shell.Shutdown();
+            }
+        }
+
+        [Fact]
+        public void ArchiveImportedOverAVersionInWorkUpdatesThatVersion()
+        {
+            var shell = new ShellPlugIns();
+            shell.Boot();
+            try
+            {
+                var program = new VgsProgram(shell.RootWorkItem);
+                var uniqueId = "inw-" + Guid.NewGuid().ToString("N");
+                ExportTwoProcesses(program, uniqueId, uniqueId + "-b");
+                using (var importer = new Importer(this.archive, program.BusinessController, true))
+                {
+                    var items = new ImporterItems(importer);
+                    items.Single(i => i.UniqueID == uniqueId).Release = true;
+                    importer.Import(items, new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None });
+                }
+
+                // Version 1 is released, version 2 taken in work.
+                var supplier = program.BusinessController.TreeEntrySupplier;
+                supplier.Initialize();
+                Assert.True(supplier.SetProcessInWork(supplier.GetTreeEntries().AffectedTreeEntries.Single(t => t.ProcessUniqueID == uniqueId)));
+
+                using (var importer = new Importer(this.archive, program.BusinessController, true))
+                {
+                    var items = new ImporterItems(importer);
+                    var item = items.Single(i => i.UniqueID == uniqueId);
+                    item.Release = true;
+                    Assert.True(importer.Import(items, new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None }));
+                    Assert.True(item.Importable);
+                }
+
+                // The archive went into version 2, which the import released.
+                var stored = program.BusinessController.DataController.GetProcessDescriptors(new List<string> { uniqueId });
+                Assert.Equal(new[] { 1, 2 }, stored.Select(d => d.Version).OrderBy(v => v));
+                Assert.All(stored, d => Assert.Equal(1, d.Status));
+            }
+            finally
+            {
+                shell.Shutdown();
+            }
+        }
+
         /// <summary>
         /// Exports a folder with two released processes to the archive, as from another installation:
         /// the processes are then removed from this database.

@@ -5,6 +5,7 @@ using System.Linq;
 using Torderel.ProCheckViewer.Business;
 using Torderel.ProCheckViewer.Environment;
 using Torderel.VGS.BusinessCore.DataExchange;
+using Torderel.VGS.BusinessCore.MainController.Business;
 using Torderel.VGS.Core;
 using Torderel.VGS.Data;
 using Torderel.VGS.DataContracts;
@@ -100,6 +101,31 @@ namespace Torderel.VGS.Wpf.Tests
                 Assert.Equal("Arbeitshilfe", File.ReadAllText(path));
                 Assert.Equal(bool.TrueString, links[1].GetFunctionParameterValue(VGSParameterKeys.VGSCID_ACTIVITY_EXISTS));
                 Assert.Equal(bool.TrueString, links[1].GetFunctionParameterValue(VGSParameterKeys.VGSCID_INNER_PROCESS_EXISTS));
+            }
+        }
+
+        [Fact]
+        public void ProcessLinkToAProcessTheArchiveLacksIsNotStartable()
+        {
+            Process withLinks = SampleProcess("p-a", "Jahresabschluss GmbH");
+            foreach (string target in new[] { "p-b", "p-x" })
+            {
+                var link = new CallingFunction { FunctionKey = "VGS00008", Bezeichnung = target };
+                link.AddFunctionParameter(VGSParameterKeys.PROCESS_UNIQUEID_LINK, target);
+                link.AddFunctionParameter(VGSParameterKeys.UNIQUE_IDENTIFIER, target + "-2");
+                withLinks.ActivitiesBase[1].CallingFunctions.Add(link);
+            }
+
+            WriteArchive(withLinks, SampleProcess("p-b", "Lohn"));
+
+            using (var importer = new Importer(archive, null))
+            {
+                // As the viewer's window shows the points of a process: only the link whose target the archive holds can be
+                // clicked; the other one would open the missing process p-x.
+                var links = importer.GetProcess("p-a", true).ActivitiesBase[1].CallingFunctions;
+                Assert.True(Viewer.CanStartFunction(links[0]));
+                Assert.False(Viewer.CanStartFunction(links[1]));
+                Assert.Throws<ArgumentNullException>(() => importer.GetProcess("p-x", true));
             }
         }
 

@@ -236,7 +236,7 @@ namespace Torderel.ProCheckViewer.Presentation
             foreach (ICallingFunction function in activity.CallingFunctions)
             {
                 // The viewer starts its own functions only (files of the archive, links, other processes).
-                var link = new Hyperlink(new Run(function.Bezeichnung)) { IsEnabled = Viewer.IsSupportedFunctionKey(function.FunctionKey), ToolTip = function.Beschreibung };
+                var link = new Hyperlink(new Run(function.Bezeichnung)) { IsEnabled = Viewer.CanStartFunction(function), ToolTip = function.Beschreibung };
                 link.Click += (sender, e) => Viewer.StartFunction(function);
                 point.Children.Add(new TextBlock(link) { Margin = new Thickness(8, 0, 0, 0) });
             }

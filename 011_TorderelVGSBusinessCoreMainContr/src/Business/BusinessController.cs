@@ -169,8 +169,9 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
         }
 
         /// <summary>
-        /// Puts the process of the actual tab in work: a released version becomes the next
-        /// version in work. False when there is no process or it is locked in the database.
+        /// Puts the process of the actual tab in work under its version (the import's process
+        /// carries the version it is saved into). False when there is no process or it is locked
+        /// in the database.
         /// </summary>
         public bool InWorkTabDataProcess(bool showDialog)
         {
@@ -178,11 +179,6 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
             if (process == null || process.IsLockedDatabase)
             {
                 return false;
-            }
-
-            if (process.Status == 1)
-            {
-                process.Version++;
             }
 
             this.SetProcessModifyAction(process, "InWork", null);

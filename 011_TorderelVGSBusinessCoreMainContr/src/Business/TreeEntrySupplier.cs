@@ -263,6 +263,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
             this.SaveProcess(process, "InWork");
             entry.ProcessVersionInWork = process.Version;
             this.Modify(entry);
+            this.Changed();
             return true;
         }
 
@@ -287,6 +288,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
             entry.ProcessVersionReleased = process.Version;
             entry.ProcessVersionInWork = null;
             this.Modify(entry);
+            this.Changed();
             return true;
         }
 
@@ -300,6 +302,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
 
             entry.TreeEntryVisibleKZ = value ? 1 : 0;
             this.Modify(entry);
+            this.Changed();
             return true;
         }
 
@@ -313,6 +316,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
 
             entry.TreeEntryName = value;
             this.Modify(entry);
+            this.Changed();
             return true;
         }
 
@@ -329,6 +333,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
 
             entry.ProcessVersionInWork = null;
             this.Modify(entry);
+            this.Changed();
             return true;
         }
 

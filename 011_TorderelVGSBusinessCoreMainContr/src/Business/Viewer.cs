@@ -139,6 +139,18 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
         }
 
 
+        /// <summary>
+        /// Whether the viewer shows the function as a link that can be clicked: a supported one, and a process link
+        /// only when the import's check found its target in the archive.
+        /// </summary>
+        public static bool CanStartFunction(ICallingFunction function)
+        {
+            return IsSupportedFunctionKey(function.FunctionKey)
+                   && function.GetFunctionParameterValue(VGSParameterKeys.VGSCID_ACTIVITY_EXISTS) != bool.FalseString
+                   && function.GetFunctionParameterValue(VGSParameterKeys.VGSCID_INNER_PROCESS_EXISTS) != bool.FalseString;
+        }
+
+
         public static bool IsSupportedFunctionKey(string functionKey)
         {
             return new List<string>
