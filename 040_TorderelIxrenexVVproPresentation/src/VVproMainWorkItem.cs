@@ -149,7 +149,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.OpenScreen(typeof(AntragNeuView), titel, new Dictionary<string, object>
             {
                 { "Torderel.Ixrenex.VVpro.StateKeys.AntragMaske.Titel", titel },
-                { "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.AntragMaske", maske }
+                { "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.AntragMaske", maske },
+                { "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.BelegUebersicht", dataManager.ReadBelegeFuerAntrag(antrag.IdVatRefundApplication).Select(this.Services.Get<IObjectCopyManager>(true).CopyVVBelegToIBelegUebersicht).ToList() }
             });
         }
 
@@ -377,6 +378,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                     this.OpenScreen(typeof(UebertragungView), "Übertragung " + Guid.NewGuid().ToString("N"), new Dictionary<string, object> { { e.Key, e.NewValue } }, (screen, l) => screen.Items.RegisterDependency(screen.Items.AddNew<UebertragungController>()));
                 else if (e.Key == VVproBusinessLogic.AntragUebersichtKey)
                     this.State[e.Key] = e.NewValue;
+                else if ((e.Key == VVproBusinessLogic.BelegUebersichtKey && viewType == typeof(BelegNeuView)) || (e.Key == VVproBusinessLogic.PaketUebersichtKey && viewType == typeof(AntragspaketNeuView)))
+                    this.overviews.Values.Where(o => o.Key.Status != WorkItemStatus.Terminated && o.Key.State.Contains(e.Key)).ToList().ForEach(o => o.Key.State[e.Key] = e.NewValue);
+                else if (e.Key == "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.AntragNeu" && Equals(e.NewValue, false))
+                    this.OnAntragNeu(sender, e);
                 else if (e.Key == "CreateVVBeleg" && Equals(e.NewValue, enumCreateNew.newBeleg))
                     this.OnBelegNeu(sender, e);
                 else

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Xunit;
+using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
@@ -130,6 +131,101 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             {
                 program.Stop();
             }
+        }
+
+        [Fact]
+        public void ApplicationWithReceiptsAddedShowsThemWhenOpenedAgainFromTheMainScreen()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                VVproDatabase.Mysql("INSERT INTO u_vsa_Representative (NameFree, City, CountryCode, IsActive) VALUES ('Vertreter " + mandant + "', 'Köln', 'DE', 1)");
+                VVproDatabase.Mysql("INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode, IssuingDate) VALUES (" + id + ", 'RE-" + mandant + "', 'AT', '2019-03-01')");
+                NewApplication(program, mandant);
+                program.Resize(1280, 1000);
+                program.MouseClick("AntragNeuView", "ellAddVVBeleg");
+                program.Texts("AuswahlBelegeView", "RE-" + mandant);
+                program.TickRows("AuswahlBelegeView", "gridAuswahlBelege", "RE-" + mandant);
+                program.Click("AuswahlBelegeView", "btnOK");
+                program.Texts("AntragNeuView", "RE-" + mandant);
+                program.Click("AntragNeuView", "btnSpeichernSchliessen");
+                Assert.True(program.Gone("AntragNeuView"));
+
+                // Opened again from the main screen: the receipt added is among its receipts.
+                program.Texts("AntragDarstellungView", "AT");
+                program.DoubleClick("AntragDarstellungView", "gridAntragsUebersicht", "AT");
+                Assert.Contains("RE-" + mandant, program.Texts("AntragNeuView", "RE-" + mandant));
+            }
+            finally
+            {
+                program.Stop();
+                VVproDatabase.Mysql("DELETE FROM u_vsa_Representative WHERE NameFree = 'Vertreter " + mandant + "'");
+            }
+        }
+
+        [Fact]
+        public void ReceiptsAndPackagesOverviewsListWhatTheirScreensSavedAndClosed()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                program.Navigate(ActionKeys.Filter_Belege_Alle, "BelegDarstellungView", "Neuen Beleg erfassen");
+                program.Click("BelegDarstellungView", "ellNeuerBeleg");
+                program.Texts("BelegNeuView", "Sachverhalt:");
+                program.Choose("BelegNeuView", "gridcomboSachverhalt", 0);
+                program.Choose("BelegNeuView", "gridcomboRefundCountry", 0);
+                program.Type("BelegNeuView", "datetimeIssuingDate", "05.03.2019");
+                program.Type("BelegNeuView", "txtReferenceNumber", "B-" + mandant);
+                program.Click("BelegNeuView", "btnSpeichernSchliessen");
+                Assert.Equal("BelegDarstellungView", program.Shown("BelegDarstellungView"));
+                Assert.Contains("B-" + mandant, program.Texts("BelegDarstellungView", "B-" + mandant));
+
+                program.Navigate(ActionKeys.Filter_Antragspakete_Alle, "AntragspaketDarstellungView", "Neues Paket erstellen");
+                program.Click("AntragspaketDarstellungView", "ellNeuesPaket");
+                program.Texts("AntragspaketNeuView", "Paketname:");
+                program.Type("AntragspaketNeuView", "txtPaketname", "Paket " + mandant);
+                program.Click("AntragspaketNeuView", "btnSpeichernSchliessen");
+                Assert.Equal("AntragspaketDarstellungView", program.Shown("AntragspaketDarstellungView"));
+                Assert.Contains("Paket " + mandant, program.Texts("AntragspaketDarstellungView", "Paket " + mandant));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
+        public void ApplicationsSaveAndNewStoresTheApplicationAndOpensAnEmptyOne()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                VVproDatabase.Mysql("INSERT INTO u_vsa_Representative (NameFree, City, CountryCode, IsActive) VALUES ('Vertreter " + mandant + "', 'Köln', 'DE', 1)");
+                NewApplication(program, mandant);
+                program.Click("AntragNeuView", "btnSpeichernNeuLeer");
+                Assert.Equal("AT", VVproDatabase.Awaited("SELECT IdCountryISOCode FROM u_vsa_VATRefundApplication WHERE IdMandant = " + id));
+                Assert.Equal("AntragNeuView", program.Shown("AntragNeuView"));
+                Assert.Equal(string.Empty, program.Text("AntragNeuView", "datetimeRefundPeriodStart"));
+            }
+            finally
+            {
+                program.Stop();
+                VVproDatabase.Mysql("DELETE FROM u_vsa_Representative WHERE NameFree = 'Vertreter " + mandant + "'");
+            }
+        }
+
+        /// <summary>A new application opened from the main screen, its mandatory fields filled (the representative of the number).</summary>
+        private static void NewApplication(ScreenTests.ProgramDriver program, int mandant)
+        {
+            program.Click("AntragDarstellungView", "ellNeuerAntrag");
+            program.Texts("AntragNeuView", "Erstattungsstaat:");
+            program.Choose("AntragNeuView", "comboRefundCountry", 0);
+            program.Type("AntragNeuView", "datetimeRefundPeriodStart", "01.01.2019");
+            program.Type("AntragNeuView", "datetimeRefundPeriodEnd", "31.12.2019");
+            program.Choose("AntragNeuView", "gridcomboZustellvertreter", "Vertreter " + mandant);
         }
     }
 }
