@@ -504,7 +504,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.txtDefaultProRataSatz.CaptionAlign = Torderel.Framework.Windows.Controls.CaptionAlignment.Left;
             this.extendedTableLayoutPanel1.SetColumnSpan(this.txtDefaultProRataSatz, 2);
             this.txtDefaultProRataSatz.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindingSourceEinstellungenAntragsteller, "AntragstellerDefaultProRataValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.txtDefaultProRataSatz.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bindingSourceEinstellungenAntragsteller, "AntragstellerUseDefaultProRata", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.txtDefaultProRataSatz.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bindingSourceEinstellungenAntragsteller, "AntragstellerUseDefaultProRata", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.txtDefaultProRataSatz.Enabled = false;
             this.txtDefaultProRataSatz.Location = new System.Drawing.Point(511, 229);
             this.txtDefaultProRataSatz.Margin = new System.Windows.Forms.Padding(0, 0, 0, 0);

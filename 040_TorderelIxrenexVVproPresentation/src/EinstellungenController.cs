@@ -241,7 +241,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public event EventHandler BankverbindungChanged;
 
         // Network settings
-        public bool UseProxy { get { return this.einstellungenMaske != null && this.einstellungenMaske.UseProxy; } set { SetMaske(m => m.UseProxy = value); } }
+        public bool UseProxy { get { return this.einstellungenMaske != null && this.einstellungenMaske.UseProxy; } set { SetMaske(m => m.UseProxy = value); this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(this.UseProxy))); } }
         public string ProxyAddress { get { return Maske(m => m.ProxyAddress); } set { SetMaske(m => m.ProxyAddress = value); } }
         public string ProxyPort { get { return Maske(m => m.ProxyPort); } set { SetMaske(m => m.ProxyPort = value); } }
         public string ProxyUsername { get { return Maske(m => m.ProxyUsername); } set { SetMaske(m => m.ProxyUsername = value); } }

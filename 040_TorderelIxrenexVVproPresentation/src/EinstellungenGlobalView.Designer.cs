@@ -212,7 +212,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.txtProxyPort.CaptionAlign = Torderel.Framework.Windows.Controls.CaptionAlignment.None;
             this.extendedTableLayoutPanel1.SetColumnSpan(this.txtProxyPort, 3);
             this.txtProxyPort.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindingSourceEinstellungenGlobal, "ProxyPort", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.txtProxyPort.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bindingSourceEinstellungenGlobal, "UseProxy", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.txtProxyPort.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bindingSourceEinstellungenGlobal, "UseProxy", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.txtProxyPort.TorderelFormatType = Torderel.Framework.Windows.Controls.FormatType.Text;
             this.txtProxyPort.FormatString = "####0";
             this.txtProxyPort.InputMask = "######";
@@ -225,7 +225,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             // 
             // extendedLabel2
             // 
-            this.extendedLabel2.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bindingSourceEinstellungenGlobal, "UseProxy", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.extendedLabel2.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bindingSourceEinstellungenGlobal, "UseProxy", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.extendedLabel2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(15)))), ((int)(((byte)(15)))));
             this.extendedLabel2.Location = new System.Drawing.Point(0, 76);
             this.extendedLabel2.Margin = new System.Windows.Forms.Padding(0);
@@ -240,7 +240,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.txtProxyAdresse.CaptionAlign = Torderel.Framework.Windows.Controls.CaptionAlignment.None;
             this.extendedTableLayoutPanel1.SetColumnSpan(this.txtProxyAdresse, 3);
             this.txtProxyAdresse.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindingSourceEinstellungenGlobal, "ProxyAddress", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.txtProxyAdresse.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bindingSourceEinstellungenGlobal, "UseProxy", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.txtProxyAdresse.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bindingSourceEinstellungenGlobal, "UseProxy", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.txtProxyAdresse.Location = new System.Drawing.Point(166, 43);
             this.txtProxyAdresse.Margin = new System.Windows.Forms.Padding(0);
             this.txtProxyAdresse.Name = "txtProxyAdresse";
@@ -250,7 +250,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             // 
             // extendedLabel1
             // 
-            this.extendedLabel1.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bindingSourceEinstellungenGlobal, "UseProxy", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.extendedLabel1.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bindingSourceEinstellungenGlobal, "UseProxy", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.extendedLabel1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(15)))), ((int)(((byte)(15)))));
             this.extendedLabel1.Location = new System.Drawing.Point(0, 43);
             this.extendedLabel1.Margin = new System.Windows.Forms.Padding(0);

@@ -58,6 +58,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             // The designer binds only the controller type. The injected controller instance
             // becomes available after construction, so the controls are bound to it here, at load.
             bindingSourceEinstellungenGlobal.DataSource = controller;
+
+            // Mono's binding source passes no property change of its item on to the bindings: the proxy fields read it themselves.
+            controller.PropertyChanged += (sender, args) => { if (args.PropertyName == nameof(controller.UseProxy)) foreach (Control control in new Control[] { extendedLabel1, txtProxyAdresse, extendedLabel2, txtProxyPort }) control.DataBindings["Enabled"].ReadValue(); };
         }
 
         private void cbProxyVerwenden_CheckedChanged(object sender, EventArgs e)

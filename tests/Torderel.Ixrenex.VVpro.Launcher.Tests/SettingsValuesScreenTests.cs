@@ -94,6 +94,53 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        [Fact]
+        public void ApplicantsProRataTickIsStoredAfterTheBusinessActivityDialog()
+        {
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), new Random().Next(1000, 99999), out string id);
+            try
+            {
+                program.ShowSettingsPage("Antragsteller");
+                program.MouseClick("EinstellungAntragstellerView", "cbProRata");
+                program.Click("EinstellungAntragstellerView", "ellUnternehmensaktivitaet");
+                program.Texts("AuswahlUnternehmensaktivitätView", "OK");
+                program.Click("AuswahlUnternehmensaktivitätView", "btnAbbrechen");
+                Assert.True(program.Gone("AuswahlUnternehmensaktivitätView"));
+                Assert.True(program.Usable("EinstellungAntragstellerView", "txtDefaultProRataSatz"));
+                program.Click("EinstellungenView", "btnOk");
+                Assert.Equal("1", Saved("SELECT UseDefaultProRata FROM u_vsa_Applicant WHERE IdMandant = " + id));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
+        public void ProxyTickOpensAddressAndPortAndIsStoredAfterTheDefaultProxyQuestion()
+        {
+            const string DropProxy = "DELETE FROM u_vsa_EinstellungenGlobal WHERE Art IN ('UseProxy', 'ProxyAddress', 'ProxyPort')";
+            VVproDatabase.EnsureCreated();
+            VVproDatabase.Mysql(DropProxy);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), new Random().Next(1000, 99999), out _);
+            try
+            {
+                program.ShowSettingsPage("Netzwerkeinstellungen");
+                program.MouseClick("EinstellungenGlobalView", "cbProxyVerwenden");
+                Assert.True(program.Usable("EinstellungenGlobalView", "txtProxyAdresse") && program.Usable("EinstellungenGlobalView", "txtProxyPort"));
+                program.Type("EinstellungenGlobalView", "txtProxyAdresse", "proxy.example.org");
+                program.Click("EinstellungenGlobalView", "button1");
+                Assert.Contains("Sollen die vorhandenen Daten überschrieben werden?", program.Answer(DialogResult.No, 3) ?? new string[0]);
+                program.Click("EinstellungenView", "btnOk");
+                Assert.Equal("True", Saved("SELECT Wert FROM u_vsa_EinstellungenGlobal WHERE Art = 'UseProxy'"));
+            }
+            finally
+            {
+                program.Stop();
+                VVproDatabase.Mysql(DropProxy);
+            }
+        }
+
         /// <summary>The row the query gives once it gives one (at most 5 s).</summary>
         private static string Saved(string query)
         {
