@@ -741,6 +741,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             // A null selection leaves the controller's refund country unchanged.
             if (oRefundCountry != null)
 			    this.controller.RefundCountry = oRefundCountry;
+            // Mono's binding source passes no property change of its item on: the prefix box reads the refund country's VAT id prefix itself.
+            this.txtUstIdIssuedBy.DataBindings["Text"].ReadValue();
 		}
 		#endregion
 

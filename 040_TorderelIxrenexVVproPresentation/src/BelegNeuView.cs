@@ -215,6 +215,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             // on the Name column.
             gridcomboLieferanten.SetDisplayMembers(new [] { "Name", "Ort", "Land" }, " | ");
             gridcomboLieferanten.SetSearchColumns(new []{"Name"});
+            // Without a chosen row the combo hands IdSupplier -1 (no stored supplier), not DBNull.
+            gridcomboLieferanten.DataBindings["SelectedValue"].DataSourceNullValue = -1;
 
 
             var grid = gridcomboLieferanten.DropDownControl;

@@ -47,7 +47,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         /// <summary>A new receipt of the reference, opened from the receipts overview, its mandatory fields filled.</summary>
-        private static void NewReceipt(ScreenTests.ProgramDriver program, string reference)
+        internal static void NewReceipt(ScreenTests.ProgramDriver program, string reference)
         {
             program.Navigate(ActionKeys.Filter_Belege_Alle, "BelegDarstellungView", "Neuen Beleg erfassen");
             program.Click("BelegDarstellungView", "ellNeuerBeleg");

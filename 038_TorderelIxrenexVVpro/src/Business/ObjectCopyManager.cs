@@ -208,23 +208,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             }
 
             int idMandant = beleg.IdMandant != 0 ? beleg.IdMandant : this.workItem.Services.Get<ITorderelManager>(true).CurrentContext.InternalMandantId;
-            var suppliers = new BindingList<IMaskeSupplierList>();
-            foreach (var s in data.ReadLieferantenFuerMandant(idMandant).Where(s => s.IsActive))
-            {
-                var row = data.GetNewMaskeSupplierList();
-                row.Id = s.IdSupplier;
-                row.isFavorite = s.IsFavorite;
-                row.NameFree = s.NameFree;
-                row.Street = s.Street;
-                row.BuildingIdentifier = s.BuildingIdentifier;
-                row.PostCode = s.PostCode;
-                row.City = s.City;
-                row.CountryCode = s.CountryCode;
-                row.UstID = s.VatIdentificationNumber;
-                suppliers.Add(row);
-            }
-
-            maske.SupplierList = suppliers;
+            maske.SupplierList = ActiveSuppliers(data, idMandant);
 
             var goods = new List<IImportLBList>();
             if (beleg.IdVVBeleg != 0)
@@ -300,6 +284,28 @@ namespace Torderel.Ixrenex.VVpro.Business
             copy.Notiz = source.Notiz;
             copy.Typ = source.Typ;
             resultapp = data.WriteVATRefundApplication(copy, null) ?? copy;
+        }
+
+        /// <summary>The client's active suppliers as the receipt mask lists them to choose from.</summary>
+        public static BindingList<IMaskeSupplierList> ActiveSuppliers(IDataManager data, int idMandant)
+        {
+            var suppliers = new BindingList<IMaskeSupplierList>();
+            foreach (var s in data.ReadLieferantenFuerMandant(idMandant).Where(s => s.IsActive))
+            {
+                var row = data.GetNewMaskeSupplierList();
+                row.Id = s.IdSupplier;
+                row.isFavorite = s.IsFavorite;
+                row.NameFree = s.NameFree;
+                row.Street = s.Street;
+                row.BuildingIdentifier = s.BuildingIdentifier;
+                row.PostCode = s.PostCode;
+                row.City = s.City;
+                row.CountryCode = s.CountryCode;
+                row.UstID = s.VatIdentificationNumber;
+                suppliers.Add(row);
+            }
+
+            return suppliers;
         }
 
         /// <summary>The client's active bank accounts as the masks list them.</summary>

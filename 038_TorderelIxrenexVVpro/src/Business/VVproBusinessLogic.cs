@@ -402,7 +402,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             }
         }
 
-        /// <summary>Writes the supplier of the receipt mask (a new one when the mask names none) for the current client.</summary>
+        /// <summary>Writes the supplier of the receipt mask (a new one when the mask names none) for the current client; the mask lists the client's suppliers as stored.</summary>
         public ISupplier SaveLieferant(IBelegMaske maske)
         {
             var data = this.Data;
@@ -417,7 +417,9 @@ namespace Torderel.Ixrenex.VVpro.Business
             supplier.City = maske.City;
             supplier.IsFavorite = maske.Favorit;
             supplier.IsActive = true;
-            return data.WriteSupplier(supplier) ?? supplier;
+            supplier = data.WriteSupplier(supplier) ?? supplier;
+            maske.SupplierList = ObjectCopyManager.ActiveSuppliers(data, this.Mandant);
+            return supplier;
         }
 
         /// <summary>A supplier in use by a receipt is set inactive, otherwise deleted.</summary>
