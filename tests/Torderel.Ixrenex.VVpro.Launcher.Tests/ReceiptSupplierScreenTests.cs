@@ -45,8 +45,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
             try
             {
-                // The country master data's VAT id prefix of Austria (the first refund state).
-                VVproDatabase.Mysql("INSERT IGNORE INTO u_vsa_Country (Landeswaehrung, Gueltig_ab, IdCountryISOCode, CountryCodeForUstId) VALUES ('EUR', '1900-01-01', 'AT', 'AT')");
+                // Austria (the first refund state): its VAT id prefix from the country data (05_countries.sql)
                 VVproDatabase.Mysql("INSERT INTO u_vsa_Supplier (IdMandant, NameFree, City, CountryCode, VATIdentificationNumber, IsActive, IsFavorite) VALUES (" + id + ", 'Fav " + mandant + "', 'Wien', 'AT', 'U12345678', 1, 1)");
                 program.Resize(1280, 1000);
                 ReceiptScreenTests.NewReceipt(program, "F-" + mandant);

@@ -36,7 +36,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
                 if (Mysql(null, "SELECT COUNT(*) FROM information_schema.tables WHERE table_schema = 'vvpro'") == "0")
                 {
-                    foreach (string script in new[] { "01_tables.sql", "02_crud_procedures.sql", "03_custom_procedures.sql", "04_business_descriptions.sql" })
+                    foreach (string script in new[] { "01_tables.sql", "02_crud_procedures.sql", "03_custom_procedures.sql", "04_business_descriptions.sql", "05_countries.sql" })
                     {
                         Mysql("vvpro", File.ReadAllText(Path.Combine(ScriptDirectory(), script)));
                     }

@@ -1,0 +1,33 @@
+-- The country master data of the EU member states (u_vsa_Country): the prefix of their VAT ids (read for the date
+-- 1900-01-01) and their currency, the row valid from a date (the currency of a receipt is the newest row not after it).
+-- Load into the main database after 01_tables.sql: mysql DBNAME < 05_countries.sql
+INSERT IGNORE INTO `u_vsa_Country` (`IdCountryISOCode`, `Gueltig_ab`, `Landeswaehrung`, `CountryCodeForUstId`) VALUES
+('AT', '1900-01-01', 'EUR', 'AT'),
+('BE', '1900-01-01', 'EUR', 'BE'),
+('BG', '1900-01-01', 'BGN', 'BG'),
+('BG', '2026-01-01', 'EUR', 'BG'),
+('CY', '1900-01-01', 'EUR', 'CY'),
+('CZ', '1900-01-01', 'CZK', 'CZ'),
+('DE', '1900-01-01', 'EUR', 'DE'),
+('DK', '1900-01-01', 'DKK', 'DK'),
+('EE', '1900-01-01', 'EUR', 'EE'),
+('ES', '1900-01-01', 'EUR', 'ES'),
+('FI', '1900-01-01', 'EUR', 'FI'),
+('FR', '1900-01-01', 'EUR', 'FR'),
+('GR', '1900-01-01', 'EUR', 'EL'),
+('HR', '1900-01-01', 'HRK', 'HR'),
+('HR', '2023-01-01', 'EUR', 'HR'),
+('HU', '1900-01-01', 'HUF', 'HU'),
+('IE', '1900-01-01', 'EUR', 'IE'),
+('IT', '1900-01-01', 'EUR', 'IT'),
+('LT', '1900-01-01', 'EUR', 'LT'),
+('LU', '1900-01-01', 'EUR', 'LU'),
+('LV', '1900-01-01', 'EUR', 'LV'),
+('MT', '1900-01-01', 'EUR', 'MT'),
+('NL', '1900-01-01', 'EUR', 'NL'),
+('PL', '1900-01-01', 'PLN', 'PL'),
+('PT', '1900-01-01', 'EUR', 'PT'),
+('RO', '1900-01-01', 'RON', 'RO'),
+('SE', '1900-01-01', 'SEK', 'SE'),
+('SI', '1900-01-01', 'EUR', 'SI'),
+('SK', '1900-01-01', 'EUR', 'SK');
