@@ -101,8 +101,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             {
                 this.MainView = this.Services.Get<ISmartPartManager>(true).AddNewSmartPart(MainViewKey, typeof(AntragDarstellungView), this);
 
-                // The navigation to the overviews beside it.
+                // The navigation to the overviews beside it, the tool window's messages below it.
                 this.WorkItems.AddNew<NavigationWorkItem>(Globals.InstanceKeys.NavigationWorkItem).Run();
+                this.WorkItems.AddNew<MeldungenWorkItem>(Globals.InstanceKeys.MeldungenWorkItem).Run();
             }
 
             shell.Show(this.MainView);
@@ -370,11 +371,11 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
             child.Run();
 
-            // The transmission data a package's "send" publishes (its package file made) opens the transmission screen.
+            // The transmission data a package's "send" publishes (its package file made) opens the transmission dialog.
             child.State.StateChanged += (sender, e) =>
             {
                 if (e.Key == VVproBusinessLogic.UebertragungsInfosKey && viewType != typeof(UebertragungView))
-                    this.OpenScreen(typeof(UebertragungView), "Übertragung " + Guid.NewGuid().ToString("N"), new Dictionary<string, object> { { e.Key, e.NewValue } }, (screen, l) => screen.Items.RegisterDependency(screen.Items.AddNew<UebertragungController>()));
+                    this.OpenScreen(typeof(UebertragungView), "Übertragung " + Guid.NewGuid().ToString("N"), new Dictionary<string, object> { { e.Key, e.NewValue } }, (screen, l) => screen.Items.RegisterDependency(screen.Items.AddNew<UebertragungController>()), true);
                 else if (e.Key == VVproBusinessLogic.AntragUebersichtKey)
                     this.State[e.Key] = e.NewValue;
                 else if (e.Key == "CreateVVBeleg" && Equals(e.NewValue, enumCreateNew.newBeleg))

@@ -66,5 +66,34 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Stop();
             }
         }
+
+        [Fact]
+        public void PackageSentWithoutApplicationsListsTheChecksFindingOnceInTheMessagesBesideTheScreens()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                program.Navigate(ActionKeys.Filter_Antragspakete_Alle, "AntragspaketDarstellungView", "Neues Paket erstellen");
+                program.Click("AntragspaketDarstellungView", "ellNeuesPaket");
+                program.Type("AntragspaketNeuView", "txtPaketname", "Paket " + mandant);
+                program.Click("AntragspaketNeuView", "btnSpeichern");
+                Assert.NotEmpty(VVproDatabase.Awaited("SELECT IdVATRefundApplicationPackage FROM u_vsa_VATRefundApplicationPackage WHERE IdMandant = " + id + " AND PaketName = 'Paket " + mandant + "'"));
+
+                // Sent twice: each check empties the messages before it lists its findings.
+                for (int i = 0; i < 2; i++)
+                {
+                    program.Click("AntragspaketNeuView", "btnSenden");
+                    Assert.Contains("Die Prüfung ist abgeschlossen. Das Ergebnis steht im Meldungsfenster.", program.Answer(DialogResult.OK));
+                }
+
+                string[] meldungen = program.Texts("MeldungenView", "Das Antragspaket enthält keine Anträge.");
+                Assert.Single(meldungen ?? new string[0], t => t == "Das Antragspaket enthält keine Anträge.");
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
     }
 }

@@ -68,6 +68,24 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        [Fact]
+        public void TransmissionIsTheDialogThatItsCancelCloses()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                OpenTransmission(program, mandant, id, out _);
+                program.MouseClick("UebertragungView", "btnAbbrechen");
+                Assert.True(program.Gone("UebertragungView"));
+                Assert.Equal("AntragspaketNeuView", program.Shown());
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
         /// <summary>
         /// A valid application of the client (bank account, business activity) put into a new package on the package screen
         /// (opened from the packages overview), saved and sent: the transmission screen's texts; the package's id.

@@ -2,6 +2,7 @@ namespace Torderel.Ixrenex.VVpro.Business
 {
     using System;
     using System.Collections.Generic;
+    using System.ComponentModel;
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
@@ -16,9 +17,10 @@ namespace Torderel.Ixrenex.VVpro.Business
     /// <summary>
     /// The program's messages: texts by message id from the message sources (XML files whose
     /// elements carry an id attribute and Title/Text children; parameters as {0}, {1}...), shown
-    /// modally as message box or listed in the trace (the tool window list). A message id no
-    /// source knows is shown by its id. A message the framework's message manager knows (the program's
-    /// message data file) is asked with its answers, and the user's answer is returned.
+    /// modally as message box or listed in the tool window (the shell's messages beside the screens). A
+    /// message id no source knows is shown by its id. A message the framework's message manager knows (the
+    /// program's message data file) is listed with its text, or asked with its answers, and the user's
+    /// answer is returned.
     /// </summary>
     [Service(typeof(IMessageService))]
     public class MessageService : IMessageService
@@ -27,7 +29,7 @@ namespace Torderel.Ixrenex.VVpro.Business
 
         private readonly Dictionary<string, KeyValuePair<string, string>> messages = new Dictionary<string, KeyValuePair<string, string>>(StringComparer.OrdinalIgnoreCase);
 
-        private readonly List<string> toolWindow = new List<string>();
+        private readonly BindingList<string> toolWindow = new BindingList<string>();
 
         private readonly WorkItem workItem;
 
@@ -37,8 +39,8 @@ namespace Torderel.Ixrenex.VVpro.Business
             this.workItem = workItem;
         }
 
-        /// <summary>The messages listed in the tool window.</summary>
-        public IList<string> ToolWindowMessages => this.toolWindow.AsReadOnly();
+        /// <summary>The messages listed in the tool window (its view follows their changes).</summary>
+        public BindingList<string> ToolWindowMessages => this.toolWindow;
 
         public void SetupMessageSource_JeNutzungsart(bool unternehmensmeldungenBenoetigt, string pathToMessageXml) => this.Load(pathToMessageXml);
 
@@ -46,7 +48,7 @@ namespace Torderel.Ixrenex.VVpro.Business
 
         public void ClearToolWindow() => this.toolWindow.Clear();
 
-        public void ShowInToolwindow(string messageId) => this.toolWindow.Add(this.Text(messageId, null));
+        public void ShowInToolwindow(string messageId) => this.toolWindow.Add(this.workItem?.Services.Get<IMessageManager>()?.GetMessageObject(messageId)?.TextWithReplacedParameters ?? this.Text(messageId, null));
 
         public void ShowInToolwindow(IMessageObject mo) => this.toolWindow.Add(mo?.TextWithReplacedParameters ?? mo?.Text);
 

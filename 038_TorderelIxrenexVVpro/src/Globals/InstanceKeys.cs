@@ -10,6 +10,11 @@ namespace Torderel.Ixrenex.VVpro.Globals
 		/// instance key for navigation work item
 		/// </summary>
 		public const string NavigationWorkItem = @"Torderel.Ixrenex.VVpro.NavigationWorkItem";
+
+		/// <summary>
+		/// instance key for the messages' work item (the tool window's messages)
+		/// </summary>
+		public const string MeldungenWorkItem = @"Torderel.Ixrenex.VVpro.MeldungenWorkItem";
 		#endregion
 
 		#region Related to tab

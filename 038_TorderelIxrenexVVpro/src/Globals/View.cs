@@ -9,6 +9,7 @@ namespace Torderel.Ixrenex.VVpro.Globals
         /// "View.&lt;Panel&gt;.Toolbar"; keep that pairing when adding a panel.
         /// </summary>
         public const string NavigationView = "Torderel.Ixrenex.VVpro.NavigationView";
+        public const string MeldungenView = "Torderel.Ixrenex.VVpro.MeldungenView";
         //Menüs
         public const string OverviewPanelMenu = "Torderel.Ixrenex.VVpro.View.OverviewPanel.Menu";
         public const string DataQualityPanelMenu = "Torderel.Ixrenex.VVpro.View.DataQualityPanel.Menu";

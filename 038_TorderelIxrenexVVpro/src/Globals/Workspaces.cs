@@ -8,6 +8,9 @@ namespace Torderel.Ixrenex.VVpro.Globals
         /// <summary>Stellt das Torderel.Framework.Windows.Shell.ToolWindows-Workspace für Navigation zur Verfügung.</summary>
         public const string NavigationToolWindow = "Torderel.Ixrenex.VVpro.ToolWindow.Navigation";
 
+        /// <summary>Stellt das Torderel.Framework.Windows.Shell.ToolWindows-Workspace für die Meldungen zur Verfügung.</summary>
+        public const string MeldungenToolWindow = "Torderel.Ixrenex.VVpro.ToolWindow.Meldungen";
+
         /// <summary>
         /// Stellt das Torderel.Framework.Windows.Shell.ToolWindows-Workspace für das Nutzungshinweis zur Verfügung.
         /// </summary>
