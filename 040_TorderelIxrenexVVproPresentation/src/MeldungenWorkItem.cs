@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using Torderel.Framework.PresentationModel;
-using Torderel.Framework.PresentationModel.SmartParts;
-using Torderel.Framework.PresentationModel.Workspaces;
 using Torderel.Framework.Windows.Forms;
 
 namespace Torderel.Ixrenex.VVpro.Presentation
@@ -16,16 +14,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         protected override void OnRunStarted()
         {
             base.OnRunStarted();
-            var workspace = this.Workspaces.Get(Globals.Workspaces.MeldungenToolWindow);
-            if (workspace == null)
-            {
-                var deck = new DeckWorkspace { Name = "meldungenWorkspace", Dock = DockStyle.Bottom, Height = 120 };
-                ((Control)this.Services.Get<IShellWorkspace>(true)).Controls.Add(deck);
-                ((UIWorkItem)this.RootWorkItem).Workspaces.Add(deck, Globals.Workspaces.MeldungenToolWindow);
-                workspace = deck;
-            }
-
-            workspace.Show(this.Services.Get<ISmartPartManager>(true).AddNewSmartPart(Globals.View.MeldungenView, typeof(MeldungenView), this));
+            NavigationWorkItem.ShowInToolWindow(this, Globals.Workspaces.MeldungenToolWindow, new DeckWorkspace { Name = "meldungenWorkspace", Dock = DockStyle.Bottom, Height = 120 }, Globals.View.MeldungenView, typeof(MeldungenView));
         }
     }
 }

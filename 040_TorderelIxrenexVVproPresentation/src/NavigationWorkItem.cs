@@ -16,16 +16,21 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         protected override void OnRunStarted()
         {
             base.OnRunStarted();
-            var workspace = this.Workspaces.Get(Globals.Workspaces.NavigationToolWindow);
+            ShowInToolWindow(this, Globals.Workspaces.NavigationToolWindow, new DeckWorkspace { Name = "navigationWorkspace", Dock = DockStyle.Left, Width = 220 }, Globals.View.NavigationView, typeof(NavigationView));
+        }
+
+        /// <summary>Shows the work item's view in the shell's workspace of the key; a shell without it is given the deck.</summary>
+        internal static void ShowInToolWindow(UIWorkItem item, string workspaceKey, DeckWorkspace deck, string viewKey, System.Type viewType)
+        {
+            var workspace = item.Workspaces.Get(workspaceKey);
             if (workspace == null)
             {
-                var deck = new DeckWorkspace { Name = "navigationWorkspace", Dock = DockStyle.Left, Width = 220 };
-                ((Control)this.Services.Get<IShellWorkspace>(true)).Controls.Add(deck);
-                ((UIWorkItem)this.RootWorkItem).Workspaces.Add(deck, Globals.Workspaces.NavigationToolWindow);
+                ((Control)item.Services.Get<IShellWorkspace>(true)).Controls.Add(deck);
+                ((UIWorkItem)item.RootWorkItem).Workspaces.Add(deck, workspaceKey);
                 workspace = deck;
             }
 
-            workspace.Show(this.Services.Get<ISmartPartManager>(true).AddNewSmartPart(Globals.View.NavigationView, typeof(NavigationView), this));
+            workspace.Show(item.Services.Get<ISmartPartManager>(true).AddNewSmartPart(viewKey, viewType, item));
         }
     }
 }
