@@ -171,13 +171,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
             try
             {
-                program.Navigate(ActionKeys.Filter_Belege_Alle, "BelegDarstellungView", "Neuen Beleg erfassen");
-                program.Click("BelegDarstellungView", "ellNeuerBeleg");
-                program.Texts("BelegNeuView", "Sachverhalt:");
-                program.Choose("BelegNeuView", "gridcomboSachverhalt", 0);
-                program.Choose("BelegNeuView", "gridcomboRefundCountry", 0);
-                program.Type("BelegNeuView", "datetimeIssuingDate", "05.03.2019");
-                program.Type("BelegNeuView", "txtReferenceNumber", "B-" + mandant);
+                ReceiptScreenTests.NewReceipt(program, "B-" + mandant);
                 program.Click("BelegNeuView", "btnSpeichernSchliessen");
                 Assert.Equal("BelegDarstellungView", program.Shown("BelegDarstellungView"));
                 Assert.Contains("B-" + mandant, program.Texts("BelegDarstellungView", "B-" + mandant));

@@ -547,6 +547,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             {
                 if (this.shell != null && this.shell.IsHandleCreated && this.Root != null)
                 {
+                    // A dialog left open (the transmission, a failed test's message) first: the shell closes only behind it.
+                    this.OnUi(() => Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.InvokeRequired).ToList().ForEach(f => f.Close()));
                     this.OnUi(() => this.Root.Services.Get<ITorderelManager>(true).ExitApplication(null));
                 }
 

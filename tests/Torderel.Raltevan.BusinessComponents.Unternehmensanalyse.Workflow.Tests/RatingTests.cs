@@ -165,11 +165,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 shell.OnUi(() => message.Close());
                 shell.Finish(refused);
 
-                IAsyncResult cancel = shell.Start(() => ShellFixture.Find<Button>(wizard, "btnCancel").PerformClick());
-                Form question = shell.WaitForNewForm(cancel, wizard);
-                shell.OnUi(() => MessageTests.AllControls(question).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
-                shell.Finish(cancel);
-                shell.Finish(running);
+                shell.CancelWizard(wizard, running);
                 Assert.Contains("Die Angaben zu den Mitarbeitern sind fehlerhaft.\n2008/09", text);
             }
             finally

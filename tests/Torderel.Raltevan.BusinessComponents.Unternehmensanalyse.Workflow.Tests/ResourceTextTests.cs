@@ -28,22 +28,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
                 shell.OnUi(() => ShellFixture.Find<ListBox>(wizard, "lstSteps").Items.Cast<object>().Select(o => o.ToString()).Take(4).ToArray()));
 
             // cancelling asks first (00076); Yes closes the wizard
-            IAsyncResult cancel = shell.Start(() => ShellFixture.Find<Button>(wizard, "btnCancel").PerformClick());
-            Form question = shell.WaitForNewForm(cancel, wizard);
-            shell.OnUi(() => AllControls(question).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
-            shell.Finish(cancel);
-            shell.Finish(running);
+            shell.CancelWizard(wizard, running);
             Assert.False(shell.OnUi(() => wizard.Visible));
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in AllControls(child))
-                    yield return grandChild;
-            }
         }
     }
 }

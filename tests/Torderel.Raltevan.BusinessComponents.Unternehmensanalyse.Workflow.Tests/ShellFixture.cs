@@ -120,6 +120,16 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             throw new TimeoutException("no new form was shown");
         }
 
+        /// <summary>Cancels the running wizard: its question (00076) answered Yes.</summary>
+        public void CancelWizard(Form wizard, IAsyncResult running)
+        {
+            IAsyncResult cancel = Start(() => Find<Button>(wizard, "btnCancel").PerformClick());
+            Form question = WaitForNewForm(cancel, wizard);
+            OnUi(() => MessageTests.AllControls(question).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
+            Finish(cancel);
+            Finish(running);
+        }
+
         /// <summary>The shown form holding a control of the given name (a dialog), waited for.</summary>
         public Form WaitForFormWith(string controlName, IAsyncResult running)
         {

@@ -63,20 +63,7 @@ namespace Torderel.Ixrenex.VVpro.Business
 
             maske.Representatives = data.ReadAllRepresentative().Where(r => r.IsActive).Select(r => this.ToMaske(r)).ToList();
             maske.Bankaccounts = ObjectCopyManager.ActiveBankAccounts(data, idMandant);
-            maske.Supplier = data.ReadLieferantenFuerMandant(idMandant).Where(s => s.IsActive).Select(s =>
-            {
-                var row = data.GetNewMaskeSupplierList();
-                row.Id = s.IdSupplier;
-                row.isFavorite = s.IsFavorite;
-                row.NameFree = s.NameFree;
-                row.Street = s.Street;
-                row.BuildingIdentifier = s.BuildingIdentifier;
-                row.PostCode = s.PostCode;
-                row.City = s.City;
-                row.CountryCode = s.CountryCode;
-                row.UstID = s.VatIdentificationNumber;
-                return row;
-            }).ToList();
+            maske.Supplier = ObjectCopyManager.ActiveSuppliers(data, idMandant).ToList();
 
             var settings = this.Services.Get<IVVproEinstellungenManager>(true);
             maske.UseProxy = string.Equals(settings.ReadEinstellung(EinstellungenScope.Global, Einstellungen.UseProxy), bool.TrueString, StringComparison.OrdinalIgnoreCase);
