@@ -145,13 +145,14 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             }
 
             // The mask of the stored application with its choices (representatives, bank accounts).
-            var maske = this.Services.Get<IObjectCopyManager>(true).CopyVATRefundApplicationToIAntragsMaske(antrag);
+            var copy = this.Services.Get<IObjectCopyManager>(true);
+            var maske = copy.CopyVATRefundApplicationToIAntragsMaske(antrag);
             var titel = "Antrag " + (antrag.IdCountryIsoCode ?? string.Empty);
             this.OpenScreen(typeof(AntragNeuView), titel, new Dictionary<string, object>
             {
                 { "Torderel.Ixrenex.VVpro.StateKeys.AntragMaske.Titel", titel },
                 { "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.AntragMaske", maske },
-                { "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.BelegUebersicht", dataManager.ReadBelegeFuerAntrag(antrag.IdVatRefundApplication).Select(this.Services.Get<IObjectCopyManager>(true).CopyVVBelegToIBelegUebersicht).ToList() }
+                { VVproBusinessLogic.BelegUebersichtKey, dataManager.ReadBelegeFuerAntrag(antrag.IdVatRefundApplication).Select(copy.CopyVVBelegToIBelegUebersicht).ToList() }
             });
         }
 
