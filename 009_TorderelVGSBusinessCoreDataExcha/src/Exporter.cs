@@ -80,7 +80,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange
         {
             foreach (ICallingFunction callingFunction in callingFunctions)
             {
-                ICallingParameter functionParameter = callingFunction.GetFunctionParameter(VGSParameterKeys.RunArgFilename);
+                ICallingParameter functionParameter = callingFunction.GetFunctionParameter(VGSParameterKeys.LINK);
                 if (functionParameter != null)
                 {
                     string path = functionParameter.Value;

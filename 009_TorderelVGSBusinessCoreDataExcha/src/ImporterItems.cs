@@ -52,14 +52,14 @@ namespace Torderel.VGS.BusinessCore.DataExchange
     }
 
     /// <summary>
-    /// True only when the entry has a calling function whose filename parameter names a file
+    /// True only when the entry has a calling function whose link names a file
     /// embedded in the archive.
     /// </summary>
     private bool IsTreeCallingFunctionEmbedded(ITreeEntry treeEntryFile)
     {
       return treeEntryFile.TreeCallingFunction != null &&
           importer.EmbeddedFiles.FileEmbedded(
-            treeEntryFile.TreeCallingFunction.GetFunctionParameterValue(VGSParameterKeys.Filename));
+            treeEntryFile.TreeCallingFunction.GetFunctionParameterValue(VGSParameterKeys.LINK));
     }
 
     /// <summary>

@@ -102,7 +102,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange
         private IResponseContainer AddLinkTreeEntry(ITreeEntry treeEntryParent, ITreeEntry treeEntryPrevSibling, ITreeEntry treeEntry, bool isNewlyCreated)
         {
             IResponseContainer rsp;
-            var callingFunctionValue = treeEntry.TreeCallingFunction.GetFunctionParameterValue(Core.VGSParameterKeys.CallingFunction);
+            var callingFunctionValue = treeEntry.TreeCallingFunction.GetFunctionParameterValue(Core.VGSParameterKeys.LINK);
 
             // Without a previous sibling, the entry becomes a child of the parent. Otherwise it is
             // inserted after the sibling, which may be null when neither is found.

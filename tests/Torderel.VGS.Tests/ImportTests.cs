@@ -6,6 +6,8 @@ using Torderel.VGS.BusinessCore.DataExchange;
 using Torderel.VGS.BusinessCore.DataExchange.Data;
 using Torderel.VGS.Core;
 using Torderel.VGS.Data;
+using Torderel.VGS.DataContracts;
+using Torderel_VGS_CLR;
 using Xunit;
 
 namespace Torderel.VGS.Tests
@@ -172,6 +174,51 @@ namespace Torderel.VGS.Tests
             finally
             {
                 shell.Shutdown();
+            }
+        }
+
+        [Fact]
+        public void ArchiveWithALinkEntryIsImportedAgainAfterAnExportWithItsLink()
+        {
+            var program = new VgsProgram();
+            var uniqueId = "lnk-" + Guid.NewGuid().ToString("N");
+            var oldFormat = Path.ChangeExtension(this.archive, ".cxm");
+            var linked = Path.ChangeExtension(this.archive, ".txt");
+            File.WriteAllText(linked, "Merkblatt");
+            try
+            {
+                // An archive of the old format whose link entry opens the file.
+                new CxmDecoder().Encode(oldFormat, "<Check><VL Guid=\"" + uniqueId + "\" VlName=\"Merkblatt\" VlPfad=\"" + linked + "\" /></Check>");
+                using (var importer = new Importer(oldFormat, program.BusinessController, true))
+                {
+                    Assert.True(importer.Import(new ImporterItems(importer), new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None }));
+                }
+
+                // The stored link entry is exported with its file, then deleted.
+                var supplier = program.BusinessController.TreeEntrySupplier;
+                supplier.Initialize();
+                var link = supplier.GetTreeEntries().AffectedTreeEntries.Single(t => t.TreeEntryUniqueID == uniqueId);
+                using (var exporter = new Exporter(this.archive, program.BusinessController))
+                {
+                    exporter.Export(new TreeEntryList { (TreeEntry)link }, true);
+                }
+
+                supplier.DeleteTreeEntry(link);
+
+                using (var importer = new Importer(this.archive, program.BusinessController, true))
+                {
+                    var items = new ImporterItems(importer);
+                    Assert.True(items.Single().TreeCallingFunctionEmbedded);
+                    Assert.True(importer.Import(items, new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None }));
+                }
+
+                var stored = program.BusinessController.DataController.GetTreeEntryList(new Dictionary<VGSParameterKeys, string>()).Single(t => t.TreeEntryUniqueID == uniqueId);
+                Assert.Equal(linked, stored.TreeCallingFunction.GetFunctionParameterValue(VGSParameterKeys.LINK));
+            }
+            finally
+            {
+                File.Delete(oldFormat);
+                File.Delete(linked);
             }
         }
 

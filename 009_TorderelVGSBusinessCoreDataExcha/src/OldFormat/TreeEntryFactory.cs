@@ -59,7 +59,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange.OldFormat
             modifyFunction.Bezeichnung = name;
             modifyFunction.FunctionKey = "VGS00001";
             modifyFunction.CallingFunctionModifyAction = "Insert";
-            modifyFunction.AddFunctionParameter(VGSParameterKeys.Pfad, targetPath);
+            modifyFunction.AddFunctionParameter(VGSParameterKeys.LINK, targetPath);
             treeEntry.TreeCallingFunction = modifyFunction;
         }
 

@@ -368,7 +368,6 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
         {
             var function = new CallingFunction { FunctionKey = "VGS00001", Bezeichnung = name };
             function.AddFunctionParameter(VGSParameterKeys.LINK, targetPath);
-            function.AddFunctionParameter(VGSParameterKeys.CallingFunction, targetPath);
             return new TreeEntry { TreeEntryName = name, TreeCallingFunction = function };
         }
 
