@@ -34,7 +34,7 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
                 Assert.Equal("XML", program.Data.ReadPaketBlobFuerPaket(paket).Single().FileTyp);
 
                 program.Screen.State[Key + "Uebertragung.StarteUebertragung"] = new structLoginInfos { IdVATRefundApplicationPackage = paket, Passwort = "geheim" };
-                Assert.Equal("Übermittlung nicht erlaubt", program.Screen.State[VVproBusinessLogic.UebertragungBeendetKey]);
+                Assert.Equal("Übermittlung nicht erlaubt. Übertragung abgebrochen.", program.Screen.State[VVproBusinessLogic.UebertragungBeendetKey]);
                 Assert.Contains("EVV00202", program.Messages.Modal);
                 Assert.Null(program.Data.ReadSingleVATRefundApplicationPackage(paket).SentDateTime);
                 Assert.All(program.Data.ReadAntraegeFuerPaket(paket), a => Assert.Null(a.SentDateTime));

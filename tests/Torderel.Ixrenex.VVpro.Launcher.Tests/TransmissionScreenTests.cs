@@ -69,6 +69,31 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         [Fact]
+        public void TransmissionRefusedByTheLicenceEndsAsCancelledItsButtonsUsableToRepeatOrClose()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                OpenTransmission(program, mandant, id, out _);
+                program.Type("UebertragungView", "txtPasswort", "geheim");
+                program.Click("UebertragungView", "btnUebertragungStarten");
+                Assert.Contains("Die Übermittlung ans BZSt ist ohne gültige Lizenz nicht möglich.", program.Answer(DialogResult.OK));
+
+                // The refused transmission is over: it can be started again, or the dialog closed.
+                Assert.Contains("Übertragung wiederholen", program.Texts("UebertragungView", "Übertragung wiederholen"));
+                Assert.True(program.Usable("UebertragungView", "btnUebertragungStarten"));
+                program.MouseClick("UebertragungView", "btnAbbrechen");
+                Assert.True(program.Gone("UebertragungView"));
+                Assert.Equal("AntragspaketNeuView", program.Shown());
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
         public void TransmissionIsTheDialogThatItsCancelCloses()
         {
             int mandant = new Random().Next(1000, 99999);

@@ -134,7 +134,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             if (!this.Torderel.IstUebermittlungErlaubt(true))
             {
                 this.Meldungen()?.ZeigeUebermittlungVerbotenMeldung(this.Torderel.IRWPlugInModeEnabled);
-                state[UebertragungsStatusKey] = "Übermittlung nicht erlaubt";
+                state[UebertragungsStatusKey] = "Übermittlung nicht erlaubt. Übertragung abgebrochen.";
                 state[UebertragungBeendetKey] = state[UebertragungsStatusKey];
                 return false;
             }
@@ -146,7 +146,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             var xml = data.ReadPaketBlobFuerPaket(login.IdVATRefundApplicationPackage).FirstOrDefault(b => b.FileTyp == UebermittlungsProtokollVerwaltung.PackageFileType);
             if (paket == null || paket.SentDateTime.HasValue || representative == null || zertifikat == null || xml == null)
             {
-                state[UebertragungsStatusKey] = "Paket, Zustellvertreter oder Zertifikat fehlt";
+                state[UebertragungsStatusKey] = "Paket, Zustellvertreter oder Zertifikat fehlt. Übertragung abgebrochen.";
                 state[UebertragungBeendetKey] = state[UebertragungsStatusKey];
                 return false;
             }
@@ -154,7 +154,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             if (!KeyOpensWith(zertifikat.PpkFileBinary as byte[], login.Passwort))
             {
                 this.Services.Get<IMessageService>()?.ShowModal(this.Torderel.IRWPlugInModeEnabled, "EVV00051");
-                state[UebertragungsStatusKey] = "Passwort falsch";
+                state[UebertragungsStatusKey] = "Passwort falsch. Übertragung abgebrochen.";
                 state[UebertragungBeendetKey] = state[UebertragungsStatusKey];
                 return false;
             }
@@ -181,9 +181,10 @@ namespace Torderel.Ixrenex.VVpro.Business
             paket.IdRepresentative = representative.IdRepresentative;
             data.WriteVATRefundApplicationPackage(paket, sent);
             state[UebertragungFortschrittKey] = 100;
-            state[UebertragungsStatusKey] = "Übermittelt";
-            state[UebertragungBeendetKey] = state[UebertragungsStatusKey];
+            // The transmission screen ends its work item on the success text, so the packages are read before.
             this.RefreshPakete();
+            state[UebertragungsStatusKey] = "Übertragung zum BZSt erfolgreich beendet.";
+            state[UebertragungBeendetKey] = state[UebertragungsStatusKey];
             return true;
         }
 
