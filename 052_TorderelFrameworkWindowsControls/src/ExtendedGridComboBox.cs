@@ -101,6 +101,34 @@ namespace Torderel.Framework.Windows.Controls
             }
         }
 
+        private bool clearingSelection;
+
+        /// <summary>
+        /// Setting -1 clears the selection: Mono's list control hands -1 to its currency manager, which takes the first
+        /// row for it and has that row selected again (.NET leaves the position alone).
+        /// </summary>
+        public override int SelectedIndex
+        {
+            get => base.SelectedIndex;
+            set
+            {
+                if (this.clearingSelection)
+                {
+                    return;
+                }
+
+                this.clearingSelection = value == -1;
+                try
+                {
+                    base.SelectedIndex = value;
+                }
+                finally
+                {
+                    this.clearingSelection = false;
+                }
+            }
+        }
+
         /// <summary>The value of the selected item (null without selection); setting null clears the selection.</summary>
         public new object SelectedValue
         {

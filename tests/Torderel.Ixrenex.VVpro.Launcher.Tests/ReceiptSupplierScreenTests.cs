@@ -39,6 +39,34 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         [Fact]
+        public void NewSupplierAfterChoosingAnotherThanThePreselectedOneIsSavedAsANewRow()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                VVproDatabase.Mysql("INSERT INTO u_vsa_Supplier (IdMandant, NameFree, City, CountryCode, IsActive, IsFavorite) VALUES (" + id + ", 'Alpen " + mandant + "', 'Graz', 'AT', 1, 0), (" + id + ", 'Roma " + mandant + "', 'Roma', 'IT', 1, 0)");
+                ReceiptScreenTests.NewReceipt(program, "L-" + mandant);
+                string other = program.Text("BelegNeuView", "txtName") == "Roma " + mandant ? "Alpen " + mandant + " | Graz | AT" : "Roma " + mandant + " | Roma | IT";
+                program.Choose("BelegNeuView", "gridcomboLieferanten", other);
+
+                // "Neuer Lieferant" empties the fields whichever supplier was chosen; saving adds a row.
+                program.Click("BelegNeuView", "btnLieferantNeu");
+                Assert.Equal(string.Empty, program.Text("BelegNeuView", "txtName"));
+                program.Type("BelegNeuView", "txtName", "Milano " + mandant);
+                program.Type("BelegNeuView", "txtCity", "Milano");
+                program.Leave("BelegNeuView", "txtCity");
+                program.Click("BelegNeuView", "btnLieferantSpeichernAendern");
+                Assert.Equal("Milano", VVproDatabase.Awaited("SELECT City FROM u_vsa_Supplier WHERE IdMandant = " + id + " AND NameFree = 'Milano " + mandant + "'"));
+                Assert.Equal("Alpen " + mandant + "\tGraz\nRoma " + mandant + "\tRoma", VVproDatabase.Mysql("SELECT NameFree, City FROM u_vsa_Supplier WHERE IdMandant = " + id + " AND NameFree <> 'Milano " + mandant + "' ORDER BY NameFree"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
         public void PickedSupplierShowsTheRefundStatesPrefixAndItsUntickedFavoriteStaysUntickedWhenSaved()
         {
             int mandant = new Random().Next(1000, 99999);
