@@ -658,6 +658,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.LieferantCountry = supplier.CountryCode;
             this.LieferantUStID = supplier.UstID;
             this.LieferantFavorit = supplier.isFavorite;
+            this.OnPropertiesChanged();
         }
 
         public void SaveLieferant()
@@ -884,7 +885,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             table.Clear();
             foreach (var s in this.Suppliers())
             {
-                table.Rows.Add(s.Id, s.isFavorite, s.NameFree, s.Street, s.PostCode, s.City, s.CountryCode, s.UstID, string.Empty, string.Empty);
+                table.Rows.Add(s.Id, s.isFavorite ? "    •" : string.Empty, s.NameFree, s.Street, s.PostCode, s.City, s.CountryCode, s.UstID, string.Empty, string.Empty);
             }
         }
 

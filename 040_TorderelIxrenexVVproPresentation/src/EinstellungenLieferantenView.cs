@@ -281,6 +281,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.gridcomboLand.ColumnHeadersVisible = false;
             this.gridcomboLand.DataSource = controller.dsSupplierCountrys;
             this.gridcomboLand.DropDownControl.GetColumn(0, "Kürzel").Visible = false;
+            // The combo, filled only now, shows the country of the supplier the grid chose when it was bound.
+            this.gridcomboLand.DataBindings["SelectedValue"].ReadValue();
 
             // The context menu and data elements need controller.WorkItem, so they are set up in
             // OnLoad rather than in the constructor.

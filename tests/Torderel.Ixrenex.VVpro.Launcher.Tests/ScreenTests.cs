@@ -357,6 +357,14 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 return ticked;
             }
 
+            /// <summary>Whether the row of the grid of the name that shows the text is drawn in bold.</summary>
+            public bool Bold(string viewName, string gridName, string rowText)
+            {
+                bool bold = false;
+                this.OnUi(() => bold = ((DataGridView)All(View(viewName)).First(c => c.Name == gridName)).Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == rowText)).InheritedStyle.Font?.Bold == true);
+                return bold;
+            }
+
             /// <summary>Types the text into the field of the name (leaving it, as the user moves on).</summary>
             public void Type(string viewName, string fieldName, string text)
             {

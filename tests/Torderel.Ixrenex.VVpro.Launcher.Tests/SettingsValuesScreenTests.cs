@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -35,6 +36,38 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Click("EinstellungenView", "btnOk");
 
                 Assert.Equal("DE|62.01|AT", Saved("SELECT CONCAT_WS('|', a.CountryCode, a.DefaultBusinessDescriptionList, s.CountryCode) FROM u_vsa_Applicant a JOIN u_vsa_Supplier s ON s.IdMandant = a.IdMandant WHERE a.IdMandant = " + id + " AND s.NameFree = 'Heuriger " + mandant + "'"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
+        public void SupplierChosenInTheGridShowsItsDetailsThatAreChangedThere_OnlyTheFavouriteBold()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                VVproDatabase.Mysql("INSERT INTO u_vsa_Supplier (IdMandant, NameFree, Street, PostCode, City, CountryCode, VATIdentificationNumber, IsActive, IsFavorite) VALUES (" + id + ", 'Alpen " + mandant + "', 'Ring 1', '8010', 'Graz', 'AT', 'U12345678', 1, 0), (" + id + ", 'Roma " + mandant + "', 'Via Appia 2', '00178', 'Roma', 'IT', '01234567890', 1, 1)");
+                program.ShowSettingsPage("Lieferanten");
+                program.Texts("EinstellungenLieferantenView", "Alpen " + mandant);
+                Assert.True(program.Bold("EinstellungenLieferantenView", "gridLieferanten", "Roma " + mandant));
+                Assert.False(program.Bold("EinstellungenLieferantenView", "gridLieferanten", "Alpen " + mandant));
+
+                // The supplier the grid chose on opening shows with its country, the supplier clicked then with all its details.
+                Assert.Contains(program.Text("EinstellungenLieferantenView", "txtName") + "|" + program.Text("EinstellungenLieferantenView", "gridcomboLand"), new[] { "Alpen " + mandant + "|Österreich", "Roma " + mandant + "|Italien" });
+                program.MouseClick("EinstellungenLieferantenView", "Alpen " + mandant);
+                Assert.Equal("Alpen " + mandant + "|Ring 1|8010|Graz|Österreich|U12345678|False", string.Join("|", new[] { "txtName", "txtStrasse", "txtPLZ", "txtOrt", "gridcomboLand", "txtUstID" }.Select(f => program.Text("EinstellungenLieferantenView", f))) + "|" + program.Checked("EinstellungenLieferantenView", "cbFavorit"));
+
+                // "Ändern" opens them, "Übernehmen" and OK store the change.
+                program.Click("EinstellungenLieferantenView", "btnAendernSpeichern");
+                Assert.True(program.Usable("EinstellungenLieferantenView", "txtOrt"));
+                program.Type("EinstellungenLieferantenView", "txtOrt", "Leoben");
+                program.Click("EinstellungenLieferantenView", "btnAendernSpeichern");
+                program.Click("EinstellungenView", "btnOk");
+                Assert.Equal("Alpen " + mandant + "\tRing 1\tLeoben\tAT\t0", Saved("SELECT NameFree, Street, City, CountryCode, IsFavorite FROM u_vsa_Supplier WHERE IdMandant = " + id + " AND City = 'Leoben'"));
             }
             finally
             {
