@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
@@ -89,6 +90,39 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
                 string[] meldungen = program.Texts("MeldungenView", "Das Antragspaket enthält keine Anträge.");
                 Assert.Single(meldungen ?? new string[0], t => t == "Das Antragspaket enthält keine Anträge.");
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
+        public void PackagesCheckNamesTheFieldOfEachFindingOfItsApplication()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                // An application without bank account, business activity and representative, put into a new package, which is sent.
+                VVproDatabase.Mysql("INSERT INTO u_vsa_VATRefundApplication (IdMandant, IdCountryISOCode, Typ, ReferenceNumber, RefundPeriod_Start, RefundPeriod_End, Gueltig_ab, IdApplicant, IdRepresentative) VALUES (" + id + ", 'AT', 'Antrag', 'A-" + mandant + "', '2019-01-01', '2019-06-30', '2019-01-01', 0, 0)");
+                program.Navigate(ActionKeys.Filter_Antragspakete_Alle, "AntragspaketDarstellungView", "Neues Paket erstellen");
+                program.Click("AntragspaketDarstellungView", "ellNeuesPaket");
+                program.Type("AntragspaketNeuView", "txtPaketname", "Paket " + mandant);
+                program.Click("AntragspaketNeuView", "linkPaketHinzufuegen");
+                program.Texts("AuswahlAntraegeView", "A-" + mandant);
+                program.TickRows("AuswahlAntraegeView", "gridAuswahlAntraege", "A-" + mandant);
+                program.Click("AuswahlAntraegeView", "btnOK");
+                program.Texts("AntragspaketNeuView", "A-" + mandant);
+                program.Click("AntragspaketNeuView", "btnSpeichern");
+                Assert.NotEmpty(VVproDatabase.Awaited("SELECT IdVATRefundApplicationPackage FROM u_vsa_VATRefundApplication WHERE IdMandant = " + id + " AND IdVATRefundApplicationPackage IS NOT NULL"));
+                program.Click("AntragspaketNeuView", "btnSenden");
+                Assert.Contains("Die Prüfung ist abgeschlossen. Das Ergebnis steht im Meldungsfenster.", program.Answer(DialogResult.OK) ?? new string[0]);
+
+                // Each finding is headed by the name of its field.
+                const string Fehlt = ": Eine für die Übermittlung erforderliche Angabe fehlt.";
+                string[] meldungen = program.Texts("MeldungenView", "Bankverbindung" + Fehlt);
+                Assert.Equal(new[] { "Bankverbindung", "Unternehmensaktivität", "Kontoinhaber", "Name Kontoinhaber", "IBAN", "BIC", "Kontowährung" }.Select(f => f + Fehlt), meldungen.Where(t => t != null && t.EndsWith(Fehlt.Substring(2))));
             }
             finally
             {

@@ -3,11 +3,14 @@ namespace Torderel.Ixrenex.VVpro.Business
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using System.ComponentModel;
     using System.Globalization;
     using System.Linq;
     using System.Numerics;
+    using System.Reflection;
     using System.Text.RegularExpressions;
     using Torderel.Framework.Dataelements;
+    using Torderel.Framework.Messages;
     using Torderel.Framework.ObjectBuilder;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.ServiceModel;
@@ -19,9 +22,9 @@ namespace Torderel.Ixrenex.VVpro.Business
     /// <summary>
     /// The validation of receipts, applications and packages before they are sent: every field of
     /// their masks that carries a NotNullValidator must be filled and every field bound to a data
-    /// element must lie in the element's value range (its message id is listed in the tool
-    /// window), an application's receipts and a package's applications are validated
-    /// with them and a package needs at least one application. What passes is marked valid with
+    /// element must lie in the element's value range (its message is listed in the tool
+    /// window, headed by the field's DisplayName), an application's receipts and a package's
+    /// applications are validated with them and a package needs at least one application. What passes is marked valid with
     /// the validation version; the format checks of the entry fields (IBAN, BIC, e-mail, ...) are
     /// here too.
     /// </summary>
@@ -224,19 +227,33 @@ namespace Torderel.Ixrenex.VVpro.Business
                 bool empty = value == null || (value is string && string.IsNullOrWhiteSpace((string)value)) || (value is ICollection && ((ICollection)value).Count == 0);
                 if (rule != null && empty)
                 {
-                    this.Messages?.ShowInToolwindow(rule.ValidationMessageId ?? "EVV10000");
+                    this.ShowInToolwindow(rule.ValidationMessageId ?? "EVV10000", property);
                     errors++;
                 }
 
                 var dataelement = property.GetCustomAttributes(typeof(DataelementAttribute), true).Cast<DataelementAttribute>().FirstOrDefault();
                 if (dataelement != null && !empty && this.OutOfRange(dataelement, value))
                 {
-                    this.Messages?.ShowInToolwindow(dataelement.ValidationMessageId);
+                    this.ShowInToolwindow(dataelement.ValidationMessageId, property);
                     errors++;
                 }
             }
 
             return errors;
+        }
+
+        /// <summary>Lists the message with the field's DisplayName (else its name) as label; without the message manager, the message alone.</summary>
+        private void ShowInToolwindow(string messageId, PropertyInfo field)
+        {
+            var mo = this.workItem.Services.Get<IMessageManager>()?.GetMessageObject(messageId, MessageNotFoundBehaviour.CreateNew);
+            if (mo == null)
+            {
+                this.Messages?.ShowInToolwindow(messageId);
+                return;
+            }
+
+            mo.Text = (field.GetCustomAttributes(typeof(DisplayNameAttribute), true).Cast<DisplayNameAttribute>().FirstOrDefault()?.DisplayName ?? field.Name) + ": " + mo.Text;
+            this.Messages?.ShowInToolwindow(mo);
         }
 
         /// <summary>Whether the value is outside the value range of the attribute's data element (one the inventory lacks sets none).</summary>
