@@ -65,6 +65,44 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         [Fact]
+        public void RepresentativeWithAnInvalidBZStNumberIsNotTakenOverAndTheSettingsSayWhy()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = Start(Guid.NewGuid().ToString(), mandant);
+            try
+            {
+                // A new representative on the representatives page, with a BZSt number that is none, taken over.
+                program.MouseClick("AntragNeuView", "bcRepresentative", 2);
+                program.Texts("EinstellungZustellvertreterView", "BZSt-Nummer:");
+                program.Click("EinstellungZustellvertreterView", "ellNeuerZustellvertreter");
+                program.Answer(DialogResult.No, 2);
+                program.Type("EinstellungZustellvertreterView", "txtName", "Vertreter " + mandant);
+                program.Type("EinstellungZustellvertreterView", "txtStrasse", "Domkloster");
+                program.Type("EinstellungZustellvertreterView", "txtHausnummer", "4");
+                program.Type("EinstellungZustellvertreterView", "txtPLZ", "50667");
+                program.Type("EinstellungZustellvertreterView", "txtOrt", "Köln");
+                program.Type("EinstellungZustellvertreterView", "txtUstID", "123456789");
+                program.Type("EinstellungZustellvertreterView", "txtTelefonnummer", "0221 123");
+                program.Type("EinstellungZustellvertreterView", "txtEmail", "vertreter@example.org");
+                program.Choose("EinstellungZustellvertreterView", "gridcomboLand", 0);
+                program.Type("EinstellungZustellvertreterView", "txtBZStNr", "12");
+                program.MouseClick("EinstellungZustellvertreterView", "btnAendernSpeichern");
+                string[] message = program.Answer(DialogResult.OK);
+
+                // The field emptied again (it holds the settings open while it is invalid).
+                program.Type("EinstellungZustellvertreterView", "txtBZStNr", string.Empty);
+
+                // The settings said why, and stored nothing.
+                Assert.Contains("Die BZSt-Nummer ist ungültig.", message ?? new string[0]);
+                Assert.Equal(string.Empty, VVproDatabase.Mysql("SELECT IdRepresentative FROM u_vsa_Representative WHERE NameFree = 'Vertreter " + mandant + "'"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
         public void ApplicationsBankButtonsOpenTheBankAccountsPageWhereAnAccountIsEnteredByHand()
         {
             int mandant = new Random().Next(1000, 99999);

@@ -26,7 +26,7 @@ namespace Torderel.Ixrenex.VVpro.Business
     /// window, headed by the field's DisplayName), an application's receipts and a package's
     /// applications are validated with them and a package needs at least one application. What passes is marked valid with
     /// the validation version; the format checks of the entry fields (IBAN, BIC, e-mail, ...) are
-    /// here too.
+    /// here too, their messages shown modally.
     /// </summary>
     [Service(typeof(IVVproValidationServiceExtended))]
     public class VVproValidationService : IVVproValidationServiceExtended
@@ -270,7 +270,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             bool ok = string.IsNullOrWhiteSpace(value) ? !emptyIsNotAllowed : rule(value.Trim());
             if (!ok && showErrorMessage && messageId != null)
             {
-                this.Messages?.ShowInToolwindow(messageId);
+                this.Messages?.ShowModal(this.workItem.Services.Get<ITorderelManager>(true).IRWPlugInModeEnabled, messageId);
             }
 
             return ok;
