@@ -32,15 +32,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Click("EinstellungZustellvertreterView", "ellNeuerZustellvertreter");
                 Assert.Null(program.Answer(DialogResult.No, 2));
 
-                program.Type("EinstellungZustellvertreterView", "txtName", "Vertreter " + mandant);
-                program.Type("EinstellungZustellvertreterView", "txtStrasse", "Domkloster");
-                program.Type("EinstellungZustellvertreterView", "txtHausnummer", "4");
-                program.Type("EinstellungZustellvertreterView", "txtPLZ", "50667");
-                program.Type("EinstellungZustellvertreterView", "txtOrt", "Köln");
-                program.Type("EinstellungZustellvertreterView", "txtUstID", "123456789");
-                program.Type("EinstellungZustellvertreterView", "txtTelefonnummer", "0221 123");
-                program.Type("EinstellungZustellvertreterView", "txtEmail", "vertreter@example.org");
-                program.Choose("EinstellungZustellvertreterView", "gridcomboLand", 0);
+                FillRepresentative(program, mandant);
                 Assert.True(program.Usable("EinstellungZustellvertreterView", "btnAendernSpeichern"));
                 program.Click("EinstellungZustellvertreterView", "btnAendernSpeichern");
                 program.Click("EinstellungenView", "btnOk");
@@ -76,15 +68,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Texts("EinstellungZustellvertreterView", "BZSt-Nummer:");
                 program.Click("EinstellungZustellvertreterView", "ellNeuerZustellvertreter");
                 program.Answer(DialogResult.No, 2);
-                program.Type("EinstellungZustellvertreterView", "txtName", "Vertreter " + mandant);
-                program.Type("EinstellungZustellvertreterView", "txtStrasse", "Domkloster");
-                program.Type("EinstellungZustellvertreterView", "txtHausnummer", "4");
-                program.Type("EinstellungZustellvertreterView", "txtPLZ", "50667");
-                program.Type("EinstellungZustellvertreterView", "txtOrt", "Köln");
-                program.Type("EinstellungZustellvertreterView", "txtUstID", "123456789");
-                program.Type("EinstellungZustellvertreterView", "txtTelefonnummer", "0221 123");
-                program.Type("EinstellungZustellvertreterView", "txtEmail", "vertreter@example.org");
-                program.Choose("EinstellungZustellvertreterView", "gridcomboLand", 0);
+                FillRepresentative(program, mandant);
                 program.Type("EinstellungZustellvertreterView", "txtBZStNr", "12");
                 program.MouseClick("EinstellungZustellvertreterView", "btnAendernSpeichern");
                 string[] message = program.Answer(DialogResult.OK);
@@ -184,6 +168,20 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             program.Click("AntragDarstellungView", "ellNeuerAntrag");
             program.Texts("AntragNeuView", "Erstattungsstaat:");
             return program;
+        }
+
+        /// <summary>Fills the representatives page's fields of a new representative "Vertreter {mandant}".</summary>
+        private static void FillRepresentative(ScreenTests.ProgramDriver program, int mandant)
+        {
+            program.Type("EinstellungZustellvertreterView", "txtName", "Vertreter " + mandant);
+            program.Type("EinstellungZustellvertreterView", "txtStrasse", "Domkloster");
+            program.Type("EinstellungZustellvertreterView", "txtHausnummer", "4");
+            program.Type("EinstellungZustellvertreterView", "txtPLZ", "50667");
+            program.Type("EinstellungZustellvertreterView", "txtOrt", "Köln");
+            program.Type("EinstellungZustellvertreterView", "txtUstID", "123456789");
+            program.Type("EinstellungZustellvertreterView", "txtTelefonnummer", "0221 123");
+            program.Type("EinstellungZustellvertreterView", "txtEmail", "vertreter@example.org");
+            program.Choose("EinstellungZustellvertreterView", "gridcomboLand", 0);
         }
     }
 }
