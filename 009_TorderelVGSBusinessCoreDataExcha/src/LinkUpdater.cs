@@ -53,13 +53,13 @@ namespace Torderel.VGS.BusinessCore.DataExchange
     /// <param name="function">A new function for the TreeEntry</param>
     public bool UpdateLink(ICallingFunction function)
     {
-      var archiveFile = function.GetFunctionParameterValue(VGSParameterKeys.Filename);
+      var archiveFile = function.GetFunctionParameterValue(VGSParameterKeys.LINK);
       var extractedFilePath = UpdateFile(archiveFile);
       // The link is rewritten only when a target path was produced and the file exists there,
       // including an existing copy left in place or a failed extraction over an old file.
       if (!string.IsNullOrEmpty(extractedFilePath) && File.Exists(extractedFilePath))
       {
-        function.SetFunctionParameter(VGSParameterKeys.Filename,
+        function.SetFunctionParameter(VGSParameterKeys.LINK,
           DataPath.WithPlaceholder(extractedFilePath));
 
         return true;

@@ -445,7 +445,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange
             var functionKey = activityProcessCallingFunction.FunctionKey;
             // File links are turned into file paths before comparing, so a link from the import
             // file can match the stored path.
-            var actualLink = (vgsParameterKey == VGSParameterKeys.FileLinkToShow && functionKey == "VGS00001") ?
+            var actualLink = (vgsParameterKey == VGSParameterKeys.LINK && functionKey == "VGS00001") ?
                 LinkUpdater.ConvertToFilePath(parameterValue, BusinessController, LinkImportOptions) : parameterValue;
 
             return activityProcessCallingFunction.ExistsParameter(vgsParameterKey) && actualLink == callingParameter.Value;

@@ -56,14 +56,22 @@ namespace Torderel.VGS.Tests
     {
         /// <summary>
         /// Saves the sample process as released version 1 and returns a tree with a folder and the
-        /// process entry below it.
+        /// process entry below it. With a linked file, the point 2 links it (VGS00001).
         /// </summary>
-        public static TreeEntryList StoreReleasedProcess(VgsProgram program, string uniqueId, string name)
+        public static TreeEntryList StoreReleasedProcess(VgsProgram program, string uniqueId, string name, string linkedFile = null)
         {
+            var process = VgsProgram.SampleProcess(uniqueId, name);
+            if (linkedFile != null)
+            {
+                var link = new CallingFunction { FunctionKey = "VGS00001", Bezeichnung = "Merkblatt", Position = 1 };
+                link.AddFunctionParameter(VGSParameterKeys.LINK, linkedFile);
+                process.ActivitiesBase.Last().CallingFunctions.Add(link);
+            }
+
             var data = program.BusinessController.DataController;
             data.SaveProcess(new Dictionary<VGSParameterKeys, string>
             {
-                { VGSParameterKeys.Process, DataSerializer.Serialize(new ProcessList { VgsProgram.SampleProcess(uniqueId, name) }) },
+                { VGSParameterKeys.Process, DataSerializer.Serialize(new ProcessList { process }) },
                 { VGSParameterKeys.ModifyAction, "Release" }
             });
             var stored = data.GetProcessDescriptors(new List<string> { uniqueId }).Single();

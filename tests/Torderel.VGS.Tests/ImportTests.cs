@@ -7,6 +7,7 @@ using Torderel.VGS.BusinessCore.DataExchange.Data;
 using Torderel.VGS.Core;
 using Torderel.VGS.Data;
 using Torderel.VGS.DataContracts;
+using Torderel.VGS.DataContracts.DataNoSerialisation;
 using Torderel_VGS_CLR;
 using Xunit;
 
@@ -222,20 +223,57 @@ namespace Torderel.VGS.Tests
             }
         }
 
+        [Fact]
+        public void ArchiveWithAPointLinkCopiesTheFileIntoTheTargetFolder()
+        {
+            var program = new VgsProgram();
+            var uniqueId = "cpy-" + Guid.NewGuid().ToString("N");
+            var linked = Path.ChangeExtension(this.archive, ".txt");
+            var target = Path.ChangeExtension(this.archive, null);
+            File.WriteAllText(linked, "Merkblatt");
+            try
+            {
+                ExportTwoProcesses(program, uniqueId, uniqueId + "-b", linked);
+                using (var importer = new Importer(this.archive, program.BusinessController, true))
+                {
+                    var items = new ImporterItems(importer);
+                    Assert.True(importer.Import(items, new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.OnlyNewer, TargetFolderPath = target }));
+                    Assert.Equal(ProcessErrorType.None, items.Single(i => i.UniqueID == uniqueId).ImporterItemError.ProcessErrorType);
+                }
+
+                // The point links the copy in the target folder.
+                var copy = Path.Combine(target, Path.GetFileName(linked));
+                Assert.Equal("Merkblatt", File.ReadAllText(copy));
+                var data = program.BusinessController.DataController;
+                var process = data.GetProcess(data.GetProcessDescriptors(new List<string> { uniqueId }).First().ProcessID, 0, false);
+                var link = process.ActivitiesBase.SelectMany(a => a.CallingFunctions).Single(f => f.FunctionKey == "VGS00001");
+                Assert.Equal(copy, link.GetFunctionParameterValue(VGSParameterKeys.LINK));
+            }
+            finally
+            {
+                File.Delete(linked);
+                if (Directory.Exists(target))
+                {
+                    Directory.Delete(target, true);
+                }
+            }
+        }
+
         /// <summary>
         /// Exports a folder with two released processes to the archive, as from another installation:
-        /// the processes are then removed from this database.
+        /// the processes are then removed from this database. A linked file is linked by the first
+        /// process and embedded.
         /// </summary>
-        private void ExportTwoProcesses(VgsProgram program, string uniqueId, string secondId)
+        private void ExportTwoProcesses(VgsProgram program, string uniqueId, string secondId, string linkedFile = null)
         {
-            var tree = ExchangeData.StoreReleasedProcess(program, uniqueId, "Umsatzsteuer");
+            var tree = ExchangeData.StoreReleasedProcess(program, uniqueId, "Umsatzsteuer", linkedFile);
             var second = ExchangeData.StoreReleasedProcess(program, secondId, "Lohnsteuer")[1];
             second.TreeEntryID = 3;
             second.TreeEntryParentUniqueID = uniqueId + "-f";
             tree.Add(second);
             using (var exporter = new Exporter(this.archive, program.BusinessController))
             {
-                exporter.Export(tree, false);
+                exporter.Export(tree, linkedFile != null);
             }
 
             VgsDatabase.Mysql(VgsDatabase.Database, "DELETE FROM vorlage WHERE UniqueID IN ('" + uniqueId + "', '" + secondId + "');");
