@@ -274,8 +274,8 @@ namespace Torderel.VGS.BusinessCore.DataExchange {
             ITreeEntryList treeEntryList = GetTreeEntryList();
             ITreeEntryList children = new TreeEntryList();
             GetAllProcessChildren(importerItem.TreeEntryItemToImport, treeEntryList, children);
-            // hat keine Kinder
-            if (children.Count == 0) {
+            // hat keine Prozesse (Verknüpfungen zählen nicht)
+            if (children.All(item => item.ProcessUniqueID == null)) {
                 return true;
             }
 

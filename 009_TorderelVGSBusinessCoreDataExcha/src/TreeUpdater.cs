@@ -204,7 +204,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange
 
         private bool IsParentInTree(string treeEntryTreeEntryParentUniqueId)
         {
-            return TreeEntrySupplier.GetTreeEntries().AffectedTreeEntries.Any(treeEntry => treeEntry.HasParent && treeEntry.TreeEntryParentUniqueID == treeEntryTreeEntryParentUniqueId);
+            return TreeEntrySupplier.GetTreeEntries().AffectedTreeEntries.Any(treeEntry => treeEntry.TreeEntryUniqueID == treeEntryTreeEntryParentUniqueId || (treeEntry.HasParent && treeEntry.TreeEntryParentUniqueID == treeEntryTreeEntryParentUniqueId));
         }
     }
 }

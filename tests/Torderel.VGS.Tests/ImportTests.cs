@@ -222,6 +222,55 @@ namespace Torderel.VGS.Tests
             }
         }
 
+        [Fact]
+        public void FolderHoldingOnlyALinkEntryIsCreatedWithItsLink()
+        {
+            var program = new VgsProgram();
+            var (folder, link) = ExportFolderWithALinkEntry(program);
+            program.BusinessController.TreeEntrySupplier.DeleteTreeEntry(folder);
+
+            Assert.Equal(folder.TreeEntryName, ImportAndGetParentName(program, link));
+        }
+
+        [Fact]
+        public void LinkEntryIsImportedIntoItsFolderLeftEmpty()
+        {
+            var program = new VgsProgram();
+            var (folder, link) = ExportFolderWithALinkEntry(program);
+            program.BusinessController.TreeEntrySupplier.DeleteTreeEntry(link);
+
+            Assert.Equal(folder.TreeEntryName, ImportAndGetParentName(program, link));
+        }
+
+        /// <summary>
+        /// Creates a folder holding one link entry in the tree and exports both to the archive.
+        /// </summary>
+        private (ITreeEntry, ITreeEntry) ExportFolderWithALinkEntry(VgsProgram program)
+        {
+            var supplier = program.BusinessController.TreeEntrySupplier;
+            supplier.Initialize();
+            var folder = supplier.CreateFolderTreeEntry("Merkblaetter").CreatedTreeEntry;
+            var link = supplier.CreateChildLinkTreeEntry("Merkblatt", "www.example.org/merkblatt", folder).CreatedTreeEntry;
+            using (var exporter = new Exporter(this.archive, program.BusinessController))
+            {
+                exporter.Export(new TreeEntryList { (TreeEntry)folder, (TreeEntry)link }, false);
+            }
+
+            return (folder, link);
+        }
+
+        /// <summary>Imports the whole archive and returns the name of the stored link entry's parent.</summary>
+        private string ImportAndGetParentName(VgsProgram program, ITreeEntry link)
+        {
+            using (var importer = new Importer(this.archive, program.BusinessController, true))
+            {
+                Assert.True(importer.Import(new ImporterItems(importer), new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None }));
+            }
+
+            var dbTree = program.BusinessController.DataController.GetTreeEntryList(new Dictionary<VGSParameterKeys, string>());
+            return dbTree.GetParent(dbTree.Single(t => t.TreeEntryUniqueID == link.TreeEntryUniqueID))?.TreeEntryName;
+        }
+
         /// <summary>
         /// Exports a folder with two released processes to the archive, as from another installation:
         /// the processes are then removed from this database.
