@@ -442,6 +442,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.ZustellvertreterTelefonnummer = representative.RepresentativeTelephoneNumber;
             this.ZustellvertreterSteuernummer = representative.RepresentativeTaxReferenceNumber;
             this.ZustellvertreterUstID = representative.RepresentativeVATIdentificationNumber;
+            this.BZStNr = representative.BZStNr;
+            this.BZStAccountId = representative.BZStAccountId;
             this.DefaultZustellvertreter = representative.DefaultZustellvertreter;
             this.RegistrierungsProzessStatusText = Registrierungsstatus(this.dataManager.ReadAllBZStRegistrierungsprozess(), representative.idRepresentative);
             this.RegistrierungsProzessStatusFarbe = this.RegistrierungsProzessStatusText == Vollstaendig ? Color.Green : Color.Red;
@@ -486,6 +488,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             representative.RepresentativeTelephoneNumber = this.ZustellvertreterTelefonnummer;
             representative.RepresentativeTaxReferenceNumber = this.ZustellvertreterSteuernummer;
             representative.RepresentativeVATIdentificationNumber = this.ZustellvertreterUstID;
+            representative.BZStNr = this.BZStNr;
+            representative.BZStAccountId = this.BZStAccountId;
             representative.DefaultZustellvertreter = this.DefaultZustellvertreter;
             this.einstellungenMaske.RepresentativesToUpdate = AppendId(this.einstellungenMaske.RepresentativesToUpdate, representative.idRepresentative);
             this.bNewZustellvertreter = false;

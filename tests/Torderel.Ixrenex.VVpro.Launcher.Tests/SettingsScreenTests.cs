@@ -171,7 +171,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         /// <summary>Fills the representatives page's fields of a new representative "Vertreter {mandant}".</summary>
-        private static void FillRepresentative(ScreenTests.ProgramDriver program, int mandant)
+        internal static void FillRepresentative(ScreenTests.ProgramDriver program, int mandant)
         {
             program.Type("EinstellungZustellvertreterView", "txtName", "Vertreter " + mandant);
             program.Type("EinstellungZustellvertreterView", "txtStrasse", "Domkloster");

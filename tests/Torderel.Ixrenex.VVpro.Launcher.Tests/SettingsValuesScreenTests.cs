@@ -100,6 +100,34 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         [Fact]
+        public void RepresentativesBZStNumberAndAccountIdAreStoredAndShownAgain()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out _);
+            try
+            {
+                program.ShowSettingsPage("Zustellvertreter");
+                program.Click("EinstellungZustellvertreterView", "ellNeuerZustellvertreter");
+                program.Answer(DialogResult.No, 2);
+                SettingsScreenTests.FillRepresentative(program, mandant);
+                program.Type("EinstellungZustellvertreterView", "txtBZStNr", "123456789");
+                program.Type("EinstellungZustellvertreterView", "txtAccountID", "4711");
+                program.Click("EinstellungZustellvertreterView", "btnAendernSpeichern");
+                program.Click("EinstellungenView", "btnOk");
+                Assert.Equal("123456789\t4711", Saved("SELECT BZStNr, BZStAccountId FROM u_vsa_Representative WHERE NameFree = 'Vertreter " + mandant + "'"));
+
+                program.ShowSettingsPage("Zustellvertreter");
+                program.Select("EinstellungZustellvertreterView", "gridRepresentatives", "Vertreter " + mandant);
+                Assert.Equal("123456789|4711", program.Text("EinstellungZustellvertreterView", "txtBZStNr") + "|" + program.Text("EinstellungZustellvertreterView", "txtAccountID"));
+            }
+            finally
+            {
+                program.Stop();
+                VVproDatabase.Mysql("DELETE FROM u_vsa_Representative WHERE NameFree = 'Vertreter " + mandant + "'");
+            }
+        }
+
+        [Fact]
         public void HiddenSigningOptionsOfTheNetworkPageAreStoredAndShownAgain()
         {
             const string Options = "SELECT GROUP_CONCAT(CONCAT(Art, '=', Wert) ORDER BY Art) FROM u_vsa_EinstellungenGlobal WHERE Art IN ('UseDeprecatedSigning', 'UseDeprecatedSha1Algo')";
