@@ -865,7 +865,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             var prozesse = this.dataManager.ReadAllBZStRegistrierungsprozess();
             foreach (var r in this.Representatives())
             {
-                table.Rows.Add(r.idRepresentative, r.RepresentativeNameFree, r.RepresentativeStreet, r.RepresentativePostCode, r.RepresentativeCity, r.RepresentativeCountry, r.DefaultZustellvertreter, Registrierungsstatus(prozesse, r.idRepresentative), string.Empty);
+                table.Rows.Add(r.idRepresentative, r.RepresentativeNameFree, r.RepresentativeStreet, r.RepresentativePostCode, r.RepresentativeCity, r.RepresentativeCountry, r.DefaultZustellvertreter, Registrierungsstatus(prozesse, r.idRepresentative), Ja(this.einstellungenMaske.RepresentativesNoDelete, r.idRepresentative));
             }
         }
 
@@ -875,7 +875,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             table.Clear();
             foreach (var b in this.Bankaccounts())
             {
-                table.Rows.Add(b.Id, b.OwnerName, b.IBAN, b.BIC, b.Currency, b.OwnerType, string.Empty, string.Empty);
+                table.Rows.Add(b.Id, b.OwnerName, b.IBAN, b.BIC, b.Currency, b.OwnerType, Ja(this.einstellungenMaske.BankaccountsNoChange, b.Id), Ja(this.einstellungenMaske.BankaccountsNoDelete, b.Id));
             }
         }
 
@@ -885,9 +885,12 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             table.Clear();
             foreach (var s in this.Suppliers())
             {
-                table.Rows.Add(s.Id, s.isFavorite ? "    •" : string.Empty, s.NameFree, s.Street, s.PostCode, s.City, s.CountryCode, s.UstID, string.Empty, string.Empty);
+                table.Rows.Add(s.Id, s.isFavorite ? "    •" : string.Empty, s.NameFree, s.Street, s.PostCode, s.City, s.CountryCode, s.UstID, Ja(this.einstellungenMaske.SupplierNoChange, s.Id), Ja(this.einstellungenMaske.SupplierNoDelete, s.Id));
             }
         }
+
+        /// <summary>"Ja" (as the pages read their Locked and Verknüpft columns) where the mask's list of ids in use holds the id.</summary>
+        private static string Ja(string ids, int id) => (ids ?? string.Empty).Split(';').Contains(id.ToString()) ? "Ja" : string.Empty;
 
         private static DataSet NewDataSet(params string[] columns)
         {

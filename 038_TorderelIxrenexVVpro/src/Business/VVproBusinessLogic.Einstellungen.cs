@@ -64,6 +64,9 @@ namespace Torderel.Ixrenex.VVpro.Business
             maske.Representatives = data.ReadAllRepresentative().Where(r => r.IsActive).Select(r => this.ToMaske(r)).ToList();
             maske.Bankaccounts = ObjectCopyManager.ActiveBankAccounts(data, idMandant);
             maske.Supplier = ObjectCopyManager.ActiveSuppliers(data, idMandant).ToList();
+            maske.RepresentativesNoDelete = string.Join(";", maske.Representatives.Select(r => r.idRepresentative).Where(RepresentativesInUse(data)));
+            maske.BankaccountsNoDelete = maske.BankaccountsNoChange = string.Join(";", maske.Bankaccounts.Select(b => b.Id).Where(BankaccountsInUse(data, idMandant)));
+            maske.SupplierNoDelete = maske.SupplierNoChange = string.Join(";", maske.Supplier.Select(s => s.Id).Where(SuppliersInUse(data, idMandant)));
 
             var settings = this.Services.Get<IVVproEinstellungenManager>(true);
             maske.UseProxy = string.Equals(settings.ReadEinstellung(EinstellungenScope.Global, Einstellungen.UseProxy), bool.TrueString, StringComparison.OrdinalIgnoreCase);
@@ -90,9 +93,8 @@ namespace Torderel.Ixrenex.VVpro.Business
 
         /// <summary>
         /// Writes the settings mask: the applicant, the representatives, bank accounts and suppliers
-        /// listed to update or delete (one in use by an application or receipt is not deleted and
-        /// listed in the mask's NoDelete lists), and the global settings; then publishes the mask
-        /// read back.
+        /// listed to update or delete (one in use by an application or receipt is not deleted), and
+        /// the global settings; then publishes the mask read back (with the entries in use).
         /// </summary>
         public void SaveEinstellungen(IEinstellungenMaske maske)
         {
@@ -116,9 +118,6 @@ namespace Torderel.Ixrenex.VVpro.Business
             applicant.DefaultProRataValue = maske.ApplicantDefaultProRataValue;
             applicant.DefaultBusinessDescriptionList = maske.NaceCodes == null ? applicant.DefaultBusinessDescriptionList : string.Join(";", maske.NaceCodes.Select(n => n.Code));
             data.WriteApplicant(applicant);
-            var noDeleteRepresentatives = new List<int>();
-            var noDeleteBankaccounts = new List<int>();
-            var noDeleteSupplier = new List<int>();
 
             foreach (int id in Ids(maske.RepresentativesToUpdate))
             {
@@ -159,11 +158,7 @@ namespace Torderel.Ixrenex.VVpro.Business
                     continue;
                 }
 
-                if (data.ReadAllVATRefundApplication().Any(a => a.IdRepresentative == id))
-                {
-                    noDeleteRepresentatives.Add(id);
-                }
-                else
+                if (!RepresentativesInUse(data)(id))
                 {
                     data.DeleteSingleRepresentative(representative);
                 }
@@ -196,11 +191,7 @@ namespace Torderel.Ixrenex.VVpro.Business
                     continue;
                 }
 
-                if (data.ReadAntraegeFuerMandant(account.IdMandant).Any(a => a.IdDetailedBankAccount == id))
-                {
-                    noDeleteBankaccounts.Add(id);
-                }
-                else
+                if (!BankaccountsInUse(data, account.IdMandant)(id))
                 {
                     data.DeleteSingleDetailedBankAccount(account);
                 }
@@ -236,11 +227,7 @@ namespace Torderel.Ixrenex.VVpro.Business
                     continue;
                 }
 
-                if (data.ReadBelegeFuerMandant(supplier.IdMandant).Any(b => b.IdSupplier == id))
-                {
-                    noDeleteSupplier.Add(id);
-                }
-                else
+                if (!SuppliersInUse(data, supplier.IdMandant)(id))
                 {
                     data.DeleteSingleSupplier(supplier);
                 }
@@ -255,11 +242,19 @@ namespace Torderel.Ixrenex.VVpro.Business
             settings.WriteEinstellung(EinstellungenScope.Global, Einstellungen.defaultDDMABereich, maske.DDMADefaultBereich);
             settings.WriteEinstellung(EinstellungenScope.Global, Einstellungen.defaultDDMAOrdner, maske.DDMADefaultOrdner);
             settings.WriteEinstellung(EinstellungenScope.Global, Einstellungen.defaultDDMARegister, maske.DDMADefaultRegister);
-            var shown = this.LoadEinstellungen();
-            shown.RepresentativesNoDelete = string.Join(";", noDeleteRepresentatives);
-            shown.BankaccountsNoDelete = string.Join(";", noDeleteBankaccounts);
-            shown.SupplierNoDelete = string.Join(";", noDeleteSupplier);
+            this.LoadEinstellungen();
         }
+
+        /// <summary>
+        /// The representatives that applications use, the client's bank accounts and suppliers that its applications
+        /// and receipts use: such an entry is not deleted (the mask's NoDelete lists) nor changed in place (NoChange).
+        /// An application without a representative holds none (NULL, which its typed field cannot read).
+        /// </summary>
+        private static Func<int, bool> RepresentativesInUse(IDataManager data) => new HashSet<int>(data.ReadAllVATRefundApplication().Select(a => a["IdRepresentative"]).OfType<int>()).Contains;
+
+        private static Func<int, bool> BankaccountsInUse(IDataManager data, int idMandant) => new HashSet<int>(data.ReadAntraegeFuerMandant(idMandant).Select(a => a.IdDetailedBankAccount).OfType<int>()).Contains;
+
+        private static Func<int, bool> SuppliersInUse(IDataManager data, int idMandant) => new HashSet<int>(data.ReadBelegeFuerMandant(idMandant).Select(b => b.IdSupplier).OfType<int>()).Contains;
 
         /// <summary>The client's SDD addressee with its bank accounts, published for the SDD bank account screen.</summary>
         public IList<Torderel.Ixrenex.VVpro.ExternalComponents.ISddAdressat> LoadSddBankkonten()
