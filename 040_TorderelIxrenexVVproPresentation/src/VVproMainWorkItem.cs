@@ -258,6 +258,16 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.OpenBeleg("Neuer Beleg", this.Services.Get<IObjectCopyManager>(true).CopyVVBelegToIBelegMaske(this.Services.Get<IDataManager>(true).CreateInstance<IVVBeleg>()));
         }
 
+        /// <summary>The receipt screen's "save and new (keep values)": a receipt not yet stored, with the values of the saved one (its digital receipt stays with it).</summary>
+        private void OnBelegNeuMitWerten(IBelegMaske gespeichert)
+        {
+            var maske = this.Services.Get<IObjectCopyManager>(true).CopyVVBelegToIBelegMaske(this.Services.Get<IDataManager>(true).ReadSingleVVBeleg(gespeichert.IdBeleg));
+            maske.IdBeleg = 0;
+            maske.SentDateTime = null;
+            maske.MaskeDigitalerBeleg = null;
+            this.OpenBeleg("Neuer Beleg", maske);
+        }
+
         /// <summary>The receipts overview's and application's "open receipt": the receipt of the id (-1: a new one) in its own work item.</summary>
         [EventSubscription("Torderel.Ixrenex.VVpro.Events.Beleg.Anzeigen", ThreadOption.UserInterface)]
         public void OnBelegAnzeigen(object sender, DataEventArgs<int> e)
@@ -386,6 +396,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                     this.OnAntragNeu(sender, e);
                 else if (e.Key == "CreateVVBeleg" && Equals(e.NewValue, enumCreateNew.newBeleg))
                     this.OnBelegNeu(sender, e);
+                else if (e.Key == "CreateVVBeleg")
+                    this.OnBelegNeuMitWerten((IBelegMaske)child.State[VVproBusinessLogic.BelegMaskeKey]);
                 else
                     this.OpenAuswahl(child, e);
             };
