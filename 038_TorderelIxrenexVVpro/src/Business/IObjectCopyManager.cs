@@ -32,5 +32,15 @@ namespace Torderel.Ixrenex.VVpro.Business
         /// The copy of the application is returned through the out parameter.
         /// </summary>
         void DuplicateVatRefundApplication(int id, out IVATRefundApplication resultapp);
+
+        /// <summary>
+        /// The copy of the receipt is returned through the out parameter.
+        /// </summary>
+        void DuplicateVVBeleg(int id, out IVVBeleg resultbeleg);
+
+        /// <summary>
+        /// The copy of the package is returned through the out parameter.
+        /// </summary>
+        void DuplicateVatRefundApplicationPackage(int id, out IVATRefundApplicationPackage resultpaket);
     }
 }

@@ -286,6 +286,73 @@ namespace Torderel.Ixrenex.VVpro.Business
             resultapp = data.WriteVATRefundApplication(copy, null) ?? copy;
         }
 
+        /// <summary>A copy of the receipt as a new, unsent receipt of the client and of no application, with copies of its goods descriptions.</summary>
+        public void DuplicateVVBeleg(int id, out IVVBeleg resultbeleg)
+        {
+            var data = this.Data;
+            var source = data.ReadSingleVVBeleg(id);
+            if (source == null)
+            {
+                resultbeleg = null;
+                return;
+            }
+
+            var copy = data.CreateInstance<IVVBeleg>();
+            copy.IdMandant = source.IdMandant;
+            copy.Herkunft = "Manuell";
+            copy.IdSupplier = source.IdSupplier;
+            copy.BelegArt = source.BelegArt;
+            copy.IdCountryIsoCode = source.IdCountryIsoCode;
+            copy.GueltigAB = source.GueltigAB;
+            copy.IssuingDate = source.IssuingDate;
+            copy.ReferenceNumber = source.ReferenceNumber;
+            copy.CurrencyDocument = source.CurrencyDocument;
+            copy.CurrencyRefundCountry = source.CurrencyRefundCountry;
+            copy.ExchangeRateDocumentToRefundCountry = source.ExchangeRateDocumentToRefundCountry;
+            copy.TaxableAmount = source.TaxableAmount;
+            copy.VatAmount = source.VatAmount;
+            copy.DeductibleVatAmount = source.DeductibleVatAmount;
+            copy.ProRataRate = source.ProRataRate;
+            resultbeleg = data.WriteVVBeleg(copy, null) ?? copy;
+            foreach (var g in data.ReadGoodsdescriptionFuerBeleg(id))
+            {
+                var goods = data.CreateInstance<Torderel.Ixrenex.VVpro.Data.IGoodsDescription>();
+                goods.IdVVBeleg = resultbeleg.IdVVBeleg;
+                goods.Code = g.Code;
+                goods.AdditionalText = g.AdditionalText;
+                goods.Language = g.Language;
+                goods.HintText = g.HintText;
+                goods.SortPosition = g.SortPosition;
+                data.WriteGoodsDescription(goods);
+            }
+        }
+
+        /// <summary>A copy of the package as a new, unsent package of the client, holding copies of its applications.</summary>
+        public void DuplicateVatRefundApplicationPackage(int id, out IVATRefundApplicationPackage resultpaket)
+        {
+            var data = this.Data;
+            var source = data.ReadSingleVATRefundApplicationPackage(id);
+            if (source == null)
+            {
+                resultpaket = null;
+                return;
+            }
+
+            var copy = data.CreateInstance<IVATRefundApplicationPackage>();
+            copy.IdMandant = source.IdMandant;
+            copy.PaketName = source.PaketName;
+            copy.Notiz = source.Notiz;
+            copy.IdRepresentative = source.IdRepresentative;
+            resultpaket = data.WriteVATRefundApplicationPackage(copy, null) ?? copy;
+            foreach (var antrag in data.ReadAntraegeFuerPaket(id))
+            {
+                IVATRefundApplication app;
+                this.DuplicateVatRefundApplication(antrag.IdVatRefundApplication, out app);
+                app.IdVatRefundApplicationPackage = resultpaket.IdVatRefundApplicationPackage;
+                data.WriteVATRefundApplication(app, null);
+            }
+        }
+
         /// <summary>The client's active suppliers as the receipt mask lists them to choose from.</summary>
         public static BindingList<IMaskeSupplierList> ActiveSuppliers(IDataManager data, int idMandant)
         {

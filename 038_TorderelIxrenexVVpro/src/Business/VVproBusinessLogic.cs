@@ -487,6 +487,17 @@ namespace Torderel.Ixrenex.VVpro.Business
             return belege;
         }
 
+        [StateChanged(KeyPrefix + "GUIAnbindung.BelegCopy")]
+        public void OnBelegCopy(object sender, StateChangedEventArgs e)
+        {
+            foreach (int id in (e.NewValue as List<int>) ?? new List<int>())
+            {
+                this.Copy.DuplicateVVBeleg(id, out _);
+            }
+
+            this.RefreshBelege();
+        }
+
         [StateChanged(KeyPrefix + "GUIAnbindung.BelegLoeschen")]
         public void OnBelegLoeschen(object sender, StateChangedEventArgs e) => this.DeleteBelege(e.NewValue as List<int>);
 
@@ -686,6 +697,17 @@ namespace Torderel.Ixrenex.VVpro.Business
 
             this.RefreshAntraege();
             return done;
+        }
+
+        [StateChanged(KeyPrefix + "AntragspaketDuplizieren")]
+        public void OnAntragspaketDuplizieren(object sender, StateChangedEventArgs e)
+        {
+            if (e.NewValue is int)
+            {
+                this.Copy.DuplicateVatRefundApplicationPackage((int)e.NewValue, out _);
+                this.RefreshPakete();
+                this.RefreshAntraege();
+            }
         }
 
         [StateChanged(KeyPrefix + "GUIAnbindung.AntragspaketLoeschen")]
