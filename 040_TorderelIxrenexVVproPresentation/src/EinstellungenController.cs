@@ -36,6 +36,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         private readonly IMessageService messageService;
         private readonly ITorderelManager torderelManager;
         private readonly IDataManager dataManager;
+        private readonly IEuvvLfUManager euvvLfUManager;
         private readonly Dictionary<string, Control> createdSmartParts = new Dictionary<string, Control>();
         private IEinstellungenMaske einstellungenMaske;
         private bool dirty;
@@ -62,11 +63,12 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public bool isZustellvertreterLockDirty;
 
         [InjectionConstructor]
-        public EinstellungenController([ServiceDependency] IMessageService messageService, [ServiceDependency] ITorderelManager torderelManager, [ServiceDependency] IDataManager dataManager)
+        public EinstellungenController([ServiceDependency] IMessageService messageService, [ServiceDependency] ITorderelManager torderelManager, [ServiceDependency] IDataManager dataManager, [ServiceDependency] IEuvvLfUManager euvvLfUManager)
         {
             this.messageService = messageService;
             this.torderelManager = torderelManager;
             this.dataManager = dataManager;
+            this.euvvLfUManager = euvvLfUManager;
             this.ZVInBearbeitungLock = new List<ILock>();
 
             // The suppliers' countries: all countries of the data element inventory, as the receipt screen offers them.
@@ -157,6 +159,12 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 }
 
                 this.FillFromMaske();
+
+                // The company version's applicant page shows (and its checklist takes) the client's fixed representative, the mask's one.
+                if (this.euvvLfUManager.LfUModusAktiv)
+                {
+                    this.selectedRepresentative(this.Representatives().FirstOrDefault()?.idRepresentative);
+                }
             }
         }
 
@@ -347,6 +355,12 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         {
             if (this.einstellungenMaske != null)
             {
+                // The company version's BZSt number and account id (of the applicant page) go with the fixed representative.
+                if (this.euvvLfUManager.LfUModusAktiv)
+                {
+                    this.SaveRepresentative();
+                }
+
                 this.State["Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.EinstellungenSpeichern"] = this.einstellungenMaske;
             }
 

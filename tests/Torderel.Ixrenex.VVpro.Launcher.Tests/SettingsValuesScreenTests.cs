@@ -203,7 +203,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         /// <summary>The row the query gives once it gives one (at most 5 s).</summary>
-        private static string Saved(string query)
+        internal static string Saved(string query)
         {
             string saved = null;
             for (int i = 0; i < 25 && (string.IsNullOrEmpty(saved) || saved == "NULL"); i++)

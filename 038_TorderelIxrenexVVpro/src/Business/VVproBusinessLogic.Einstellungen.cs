@@ -61,7 +61,11 @@ namespace Torderel.Ixrenex.VVpro.Business
                 maske.NaceCodes.Add(nace);
             }
 
-            maske.Representatives = data.ReadAllRepresentative().Where(r => r.IsActive).Select(r => this.ToMaske(r)).ToList();
+            // The company version has no representatives of its own choice: the client's fixed one holds its BZSt registration.
+            var lfu = this.Services.Get<IEuvvLfUManager>(true);
+            maske.Representatives = lfu.LfUModusAktiv
+                ? new List<IMaskeRepresentatives> { this.ToMaske(data.ReadSingleRepresentative(lfu.GetOrCreateNewFixedZustellvertreterIdFuerLfuLeistung(idMandant))) }
+                : data.ReadAllRepresentative().Where(r => r.IsActive).Select(r => this.ToMaske(r)).ToList();
             maske.Bankaccounts = ObjectCopyManager.ActiveBankAccounts(data, idMandant);
             maske.Supplier = ObjectCopyManager.ActiveSuppliers(data, idMandant).ToList();
             maske.RepresentativesNoDelete = string.Join(";", maske.Representatives.Select(r => r.idRepresentative).Where(RepresentativesInUse(data)));
