@@ -16,8 +16,10 @@ using Torderel.Framework.EventModel;
 using Torderel.Ixrenex.DDMA.External.Interface;
 using Torderel.Ixrenex.VVpro.Business;
 using Torderel.Ixrenex.VVpro.Data;
+using Torderel.Ixrenex.VVpro.ExternalComponents;
 using Torderel.Ixrenex.VVpro.Interface;
 using Torderel.Ixrenex.VVpro.Interface.States;
+using Torderel.Sdd.UI.ClientInterfaces;
 
 namespace Torderel.Ixrenex.VVpro.Presentation
 {
@@ -138,6 +140,52 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             accounts.AddRange(ObjectCopyManager.ActiveBankAccounts(this.dataManager, this.torderelManager.CurrentContext.InternalMandantId).Where(b => !listed.Contains(b.Id.ToString())));
             this.FillBankaccounts();
         }
+
+        /// <summary>The applicant pages' "import from master data": the applicant's fields from the client's SDD addressee (a client without master data changes nothing).</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.AntragstellerImportieren", ThreadOption.UserInterface)]
+        public void OnAntragstellerImportieren(object sender, EventArgs e)
+        {
+            Guid sddMandant;
+            var adressat = Guid.TryParse(this.torderelManager.CurrentContext.SddMandantGuid, out sddMandant) ? this.SddAdressat(sddMandant) : null;
+            if (adressat != null)
+            {
+                this.AntragstellerName = SddName(adressat);
+                this.AntragstellerStrasse = adressat.Strasse;
+                this.AntragstellerPLZ = adressat.Plz;
+                this.AntragstellerOrt = adressat.Ortsname;
+                this.AntragstellerTelefonnummer = adressat.Telefonnummer;
+                this.AntragstellerEmail = adressat.EMailAdresse;
+                this.AntragstellerSteuernummer = adressat.Steuernummer;
+                this.AntragstellerUstID = adressat.UStIdNummer;
+                this.OnPropertiesChanged();
+            }
+        }
+
+        /// <summary>The representatives page's "import from master data": the addressee the user picks in the master data fills the representative being entered.</summary>
+        [EventSubscription("Torderel.Ixrenex.VVpro.Events.ZustellvertreterImportieren", ThreadOption.UserInterface)]
+        public void OnZustellvertreterImportieren(object sender, EventArgs e)
+        {
+            var adressat = this.SddAdressat(this.torderelManager.ShowAdressatBrowsing(this.Services<IWindowPresentationService>()));
+            if (adressat != null)
+            {
+                this.ZustellvertreterName = SddName(adressat);
+                this.ZustellvertreterStrasse = adressat.Strasse;
+                this.ZustellvertreterPLZ = adressat.Plz;
+                this.ZustellvertreterOrt = adressat.Ortsname;
+                this.ZustellvertreterCountry = adressat.Land;
+                this.ZustellvertreterTelefonnummer = adressat.Telefonnummer;
+                this.ZustellvertreterEmail = adressat.EMailAdresse;
+                this.ZustellvertreterSteuernummer = adressat.Steuernummer;
+                this.ZustellvertreterUstID = adressat.UStIdNummer;
+                this.OnPropertiesChanged();
+            }
+        }
+
+        /// <summary>The SDD addressee's master data, null where there are none.</summary>
+        private ISddAdressat SddAdressat(Guid id) => this.torderelManager.GetSddAdressData(id, this.Services<ISddAccess>()).FirstOrDefault(a => a.State != SddAdressatState.Deleted);
+
+        /// <summary>A company's name, else the person's first and last name.</summary>
+        private static string SddName(ISddAdressat adressat) => adressat.Firmenname ?? (adressat.Vorname + " " + adressat.Nachname).Trim();
 
         #region Properties
 

@@ -233,15 +233,15 @@ namespace Torderel.Ixrenex.VVpro.Business
             Tracer.Verbose(TraceCategory, "UpdateLueState " + ereignis.ToString(CultureInfo.InvariantCulture));
         }
 
+        /// <summary>The master data's addressee browsing: the id of the addressee the user picks, Guid.Empty when none is.</summary>
         public Guid ShowAdressatBrowsing(IWindowPresentationService windowPresentationService)
         {
-            throw new NotSupportedException("The SDD address browsing is reached through the SDD facade.");
+            var parameters = new BrowsingInfo { BrowsingType = "BrowsingType://Torderel.Sdd.Ui.Browsing/Addressee" };
+            windowPresentationService.ShowBrowsing(parameters, this.workItem);
+            return parameters.Ids != null && parameters.Ids.Length != 0 ? new Guid(parameters.Ids[0].ToString()) : Guid.Empty;
         }
 
-        public IList<ISddAdressat> GetSddAdressData(Guid adressat, ISddAccess sddAccess)
-        {
-            throw new NotSupportedException("SDD address data are read through the SDD facade.");
-        }
+        public IList<ISddAdressat> GetSddAdressData(Guid adressat, ISddAccess sddAccess) => sddAccess.GetExistingSddAdressatenFromBrowsing(adressat);
 
         public void InitializeApplicationFromSdd()
         {
