@@ -283,9 +283,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
 		public void UpdateDataBindings()
 		{
-			// Only the property name "Text" is raised, and bindings listen for that name.
+			// An empty property name tells the bindings that all of the controller's values changed.
 			if (PropertyChanged != null)
-				PropertyChanged(this, new PropertyChangedEventArgs("Text"));
+				PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
 		}
 
 		internal void ShowMandatoryErrorMessage()

@@ -432,12 +432,14 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         /// <summary>
         /// The screens' "add" links (their state of the refund country, of the package, of the number
         /// of activities): the choice of the client's unlinked receipts of the country, of its
-        /// applications outside packages, of the business activities (also the settings' applicant pages'), as a dialog;
+        /// applications outside packages, of the business activities (also the settings' applicant pages'), of a goods
+        /// description (the receipt's and the IRW import's, also a listed one to edit) and its translation list, as a dialog;
         /// what is chosen goes to the screen.
         /// </summary>
         internal void OpenAuswahl(WorkItem screen, StateChangedEventArgs e)
         {
-            if (e.Key != Globals.StateKeys.ShowBelegAuswaehlen && e.Key != Globals.StateKeys.ShowAntragAuswaehlen && e.Key != Globals.StateKeys.ShowNACEAuswaehlen)
+            if (e.Key != Globals.StateKeys.ShowBelegAuswaehlen && e.Key != Globals.StateKeys.ShowAntragAuswaehlen && e.Key != Globals.StateKeys.ShowNACEAuswaehlen
+                && e.Key != Globals.StateKeys.RunLeistungsbeschreibung && e.Key != Globals.StateKeys.SelectedLBfromIRWImport && e.Key != Globals.StateKeys.RunUebersetzungsliste)
             {
                 return;
             }
@@ -447,6 +449,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             int mandant = this.Services.Get<ITorderelManager>(true).CurrentContext.InternalMandantId;
             Type viewType;
             string choiceKey;
+            string screenKey = null;
             var state = new Dictionary<string, object>();
             if (e.Key == Globals.StateKeys.ShowBelegAuswaehlen)
             {
@@ -479,6 +482,20 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 state[Globals.StateKeys.AuswahlAntraege] = data.ReadAntraegeFuerMandant(mandant).Where(a => !a.SentDateTime.HasValue && !a.IdVatRefundApplicationPackage.HasValue && !imPaket.Contains(a.IdVatRefundApplication))
                     .Select(copy.CopyApplicationToIAntragUebersicht).ToList();
             }
+            else if (e.Key == Globals.StateKeys.RunLeistungsbeschreibung || e.Key == Globals.StateKeys.SelectedLBfromIRWImport || e.Key == Globals.StateKeys.RunUebersetzungsliste)
+            {
+                // The goods description dialog, or its translation list (the languages of the stored translations, the dialog's language first).
+                bool liste = e.Key == Globals.StateKeys.RunUebersetzungsliste;
+                viewType = liste ? typeof(UebersetzungslisteView) : typeof(LeistungsbeschreibungView);
+                choiceKey = liste ? Globals.StateKeys.SetErgaenzungAusUebersetzungslisteFromControllerToWorkitem : Globals.StateKeys.AddLBToIRWImport;
+                screenKey = liste ? Globals.StateKeys.SetErgaenzungAusUebersetzungslisteFromWorktitemToController : Globals.StateKeys.ShowLeistungsbeschreibung;
+                state[Globals.StateKeys.StateLeistungsbeschreibungTreeData] = new System.Collections.Hashtable(data.ReadAllGoodsDescriptionCodes().ToDictionary(c => c.Code, c => c.Beschreibung));
+                state[Globals.StateKeys.StateSprachenVorhandeneUebersetzungen] = string.Join(";", data.ReadAllUebersetzung().Select(u => u.IdCountryIsoCode).Distinct());
+                state[Globals.StateKeys.DefaultUebersetzungsliste] = e.NewValue as string;
+                var datenelemente = data.GetNewLBMaskeDatenelemente();
+                datenelemente.deSprachen = data.GetNewBelegMaskeDatenelemente().deLanguagesISO639;
+                state[Globals.StateKeys.StateLeistungsbeschreibungDatenelemente] = datenelemente;
+            }
             else
             {
                 viewType = typeof(AuswahlUnternehmensaktivitätView);
@@ -487,10 +504,25 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 state[Globals.StateKeys.StateUnternehmensaktivitaetTreeData] = new System.Collections.Hashtable(data.ReadAllBusinessDescription().ToDictionary(n => n.NaceCode, n => n.Bezeichnung));
             }
 
-            this.OpenScreen(viewType, Guid.NewGuid().ToString("N"), state, (auswahl, logic) => auswahl.State.StateChanged += (sender, chosen) =>
+            this.OpenScreen(viewType, Guid.NewGuid().ToString("N"), state, (auswahl, logic) =>
             {
-                if (chosen.Key == choiceKey)
-                    screen.State[choiceKey] = chosen.NewValue;
+                if (viewType == typeof(UebersetzungslisteView))
+                {
+                    auswahl.Items.RegisterDependency(auswahl.Items.AddNew<UebersetzungslisteController>());
+                }
+                else if (screenKey != null)
+                {
+                    // The dialog takes the controller of its work item, so that a listed description to edit reaches it.
+                    auswahl.Items.RegisterDependency(auswahl.Items.AddNew<LeistungsbeschreibungController>());
+                    if (e.Key == Globals.StateKeys.SelectedLBfromIRWImport)
+                        auswahl.State[Globals.StateKeys.ShowLBfromIRWImport] = e.NewValue;
+                }
+
+                auswahl.State.StateChanged += (sender, chosen) =>
+                {
+                    if (chosen.Key == choiceKey)
+                        screen.State[screenKey ?? choiceKey] = chosen.NewValue;
+                };
             }, true);
         }
 

@@ -6,7 +6,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
     /// <summary>
     /// The database of the launcher's configuration (bin/Torderel.Ixrenex.VVpro.Launcher.exe.config): database
-    /// vvpro and user vvpro on the MariaDB server of 127.0.0.1, with the data layer's tables, procedures and business activity codes
+    /// vvpro and user vvpro on the MariaDB server of 127.0.0.1, with the data layer's tables, procedures, business activity and goods description codes
     /// (032_TorderelIxrenexVVproData/sql) loaded when the database is new, and the lock table of the locking manager
     /// (046_TorderelVGMData/sql/02_locking.sql). Runs the mysql client as root (unix
     /// socket), as on a machine where only mysqld_safe was started.
@@ -36,7 +36,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
                 if (Mysql(null, "SELECT COUNT(*) FROM information_schema.tables WHERE table_schema = 'vvpro'") == "0")
                 {
-                    foreach (string script in new[] { "01_tables.sql", "02_crud_procedures.sql", "03_custom_procedures.sql", "04_business_descriptions.sql", "05_countries.sql" })
+                    foreach (string script in new[] { "01_tables.sql", "02_crud_procedures.sql", "03_custom_procedures.sql", "04_business_descriptions.sql", "05_countries.sql", "06_goods_description_codes.sql" })
                     {
                         Mysql("vvpro", File.ReadAllText(Path.Combine(ScriptDirectory(), script)));
                     }

@@ -380,6 +380,26 @@ namespace Torderel.Ixrenex.VVpro.Business
             dm.IdDigitalerBeleg = (data.WriteDigitalerBeleg(digital) ?? digital).IdDigitalerBeleg;
         }
 
+        /// <summary>The translation list's languages ("de;en"): the stored texts of the first with their translation into the second.</summary>
+        [StateChanged(KeyPrefix + "Uebersetzungsliste.GetUebersetzungsliste")]
+        public void OnGetUebersetzungsliste(object sender, StateChangedEventArgs e)
+        {
+            var sprachen = ((string)e.NewValue).Split(';');
+            var texte = this.Data.ReadAllUebersetzung();
+            var table = new System.Data.DataTable("DataTable");
+            table.Columns.Add("Id");
+            table.Columns.Add(sprachen[0]);
+            table.Columns.Add(sprachen[1]);
+            foreach (var text in texte.Where(t => t.IdCountryIsoCode == sprachen[0]))
+            {
+                table.Rows.Add(text.Id, text.Text, texte.FirstOrDefault(t => t.Id == text.Id && t.IdCountryIsoCode == sprachen[1])?.Text);
+            }
+
+            var liste = new System.Data.DataSet();
+            liste.Tables.Add(table);
+            this.WorkItemOrFail.State[KeyPrefix + "Uebersetzungsliste.SetUebersetzungsliste"] = liste;
+        }
+
         [StateChanged("RecalculateExchangeRate")]
         public void OnRecalculateExchangeRate(object sender, StateChangedEventArgs e)
         {

@@ -1,0 +1,24 @@
+-- The codes of the goods and services of a receipt in the EU VAT refund procedure (Directive 2008/9/EC, Art. 9;
+-- Implementing Regulation (EU) No 79/2012, Annex III) that the goods description dialog offers as its tree and the
+-- receipt shows as text (u_vsa_GoodsDescriptionCodes): main codes "01".."10", sub-codes "01.1", further levels "03.7.2".
+-- Load into the main database after 01_tables.sql: mysql DBNAME < 06_goods_description_codes.sql
+INSERT IGNORE INTO `u_vsa_GoodsDescriptionCodes` (`Code`, `Beschreibung`) VALUES
+('01', 'Kraftstoff'),
+('01.1', 'Benzin'),
+('01.2', 'Diesel'),
+('01.3', 'Flüssiggas (LPG)'),
+('01.4', 'Erdgas'),
+('01.5', 'Biokraftstoff'),
+('02', 'Vermietung von Beförderungsmitteln'),
+('03', 'Aufwendungen für Beförderungsmittel (ohne die unter den Codes 1 und 2 erfassten Gegenstände und Dienstleistungen)'),
+('03.1', 'Erwerb von Beförderungsmitteln'),
+('03.2', 'Wartung von Beförderungsmitteln'),
+('03.3', 'Erwerb und Einbau von Zubehör für Beförderungsmittel'),
+('03.4', 'Unterstellen und Parken von Beförderungsmitteln'),
+('04', 'Maut und Straßenbenutzungsgebühren'),
+('05', 'Fahrtkosten wie Taxikosten, Kosten für die Benutzung öffentlicher Verkehrsmittel'),
+('06', 'Beherbergung'),
+('07', 'Speisen, Getränke und Restaurantdienstleistungen'),
+('08', 'Eintrittsgelder für Messen und Ausstellungen'),
+('09', 'Luxusausgaben, Ausgaben für Vergnügungen und Repräsentationsaufwendungen'),
+('10', 'Sonstiges');
