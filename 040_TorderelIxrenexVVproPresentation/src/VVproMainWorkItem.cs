@@ -332,7 +332,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.OpenScreen(typeof(ZertifikatWizardView), "Zertifikat", new Dictionary<string, object>
             {
                 { "Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.ZertifikatMaske", e.Data }
-            });
+            }, null, true);
         }
 
         private readonly Dictionary<Type, KeyValuePair<WorkItem, ISmartPart>> overviews = new Dictionary<Type, KeyValuePair<WorkItem, ISmartPart>>();

@@ -479,7 +479,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                     Thread.Sleep(200);
                     this.OnUi(() =>
                     {
-                        var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                        var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
                         if (dialog != null)
                         {
                             controls = string.Join("|", All(dialog).Select(c => c.GetType().Name + ":" + c.Name + ":" + c.Text));

@@ -162,7 +162,6 @@ namespace Torderel.Framework.Windows.Forms
 				}
 			};
 			form.FormClosing += (sender, e) => OnWindowClosing(smartPart, e);
-			form.FormClosed += (sender, e) => OnWindowClosed(smartPart);
 			smartPart.Disposed += OnSmartPartDisposed;
 
 			if (info.Modal)
@@ -175,9 +174,14 @@ namespace Torderel.Framework.Windows.Forms
 				{
 					form.ShowDialog();
 				}
+
+				// a modal window's smart part is closed once its dialog ends (Mono raises the closed event already when a
+				// button's dialog result is set, before the button's click handlers have run)
+				OnWindowClosed(smartPart);
 			}
 			else
 			{
+				form.FormClosed += (sender, e) => OnWindowClosed(smartPart);
 				form.Show(OwnerForm);
 			}
 		}

@@ -103,7 +103,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             }
         }
 
-        /// <summary>The registration checklist of the representative in a work item of its own, whose business logic stores the steps taken over.</summary>
+        /// <summary>The registration checklist of the representative as a dialog in a work item of its own, whose business logic stores the steps taken over.</summary>
         private void ShowCheckliste(UIWorkItem settings, object schritte)
         {
             var checklist = settings.WorkItems.AddNew<UIWorkItem>();
@@ -112,7 +112,8 @@ namespace Torderel.Ixrenex.VVpro.Business
             checklist.Items.AddNew<VVproBusinessLogic>();
             var controllerType = Type.GetType(ChecklistControllerTypeName, true);
             checklist.Items.RegisterDependency(controllerType, null, checklist.Items.AddNew(controllerType));
-            checklist.Services.Get<IShellWorkspace>(true).Show(checklist.Services.Get<ISmartPartManager>(true).AddNewSmartPart(ChecklistViewTypeName + "." + Guid.NewGuid().ToString("N"), Type.GetType(ChecklistViewTypeName, true), checklist));
+            ((UIWorkItem)settings.RootWorkItem).Workspaces.Get(PresentationModelConstants.DefaultDialogWorkspace).Show(checklist.Services.Get<ISmartPartManager>(true).AddNewSmartPart(ChecklistViewTypeName + "." + Guid.NewGuid().ToString("N"), Type.GetType(ChecklistViewTypeName, true), checklist));
+            checklist.Terminate();
         }
     }
 }
