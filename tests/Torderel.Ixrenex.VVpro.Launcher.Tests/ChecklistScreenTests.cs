@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
-    /// <summary>The representative's BZSt registration checklist, opened from the settings' representatives page as a (German) user would.</summary>
+    /// <summary>The representative's BZSt registration checklist, opened from the settings' representatives page as a (German) user would: a dialog over the settings.</summary>
     public class ChecklistScreenTests
     {
         [Fact]
@@ -37,6 +37,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 }
 
                 Assert.Equal("Schritt1_BopRegistrierungErfolgt", saved);
+                Assert.True(program.Gone("RegistrierungsprozessView"));
+                Assert.Equal("EinstellungenView", program.Shown());
             }
             finally
             {

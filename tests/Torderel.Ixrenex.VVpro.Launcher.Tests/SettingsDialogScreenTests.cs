@@ -5,38 +5,9 @@ using Xunit;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
-    /// <summary>The dialogs the settings' representatives page opens (registration checklist, certificate wizard), closed as a (German) user does.</summary>
+    /// <summary>The certificate wizard the settings' representatives page opens as a dialog, closed as a (German) user does.</summary>
     public class SettingsDialogScreenTests
     {
-        [Fact]
-        public void ChecklistsOkStoresTheStepsAndClosesOverTheSettings()
-        {
-            int mandant = new Random().Next(1000, 99999);
-            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
-            string representative = null;
-            try
-            {
-                VVproDatabase.Mysql("INSERT INTO u_vsa_Representative (NameFree, City, CountryCode, IsActive) VALUES ('Vertreter " + mandant + "', 'Köln', 'DE', 1)");
-                representative = VVproDatabase.Mysql("SELECT IdRepresentative FROM u_vsa_Representative WHERE NameFree = 'Vertreter " + mandant + "'");
-                program.ShowSettingsPage("Zustellvertreter");
-                program.Texts("EinstellungZustellvertreterView", "Vertreter " + mandant);
-                program.Select("EinstellungZustellvertreterView", "gridRepresentatives", "Vertreter " + mandant);
-                program.Click("EinstellungZustellvertreterView", "ellCallCheckliste");
-                program.Texts("RegistrierungsprozessView", "OK");
-                program.Tick("RegistrierungsprozessView", "ecbSchritt2");
-                program.Click("RegistrierungsprozessView", "btnOK");
-
-                Assert.True(program.Gone("RegistrierungsprozessView"));
-                Assert.Equal("EinstellungenView", program.Shown());
-                Assert.Equal("Schritt2_ElsterRegistrierungErfolgt", VVproDatabase.Mysql("SELECT ProzessSchrittKey FROM u_vsa_BZStRegistrierungsprozess WHERE IdRepresentative = " + representative + " AND ProzessSchrittStatus = '1'"));
-            }
-            finally
-            {
-                program.Stop();
-                VVproDatabase.Mysql("DELETE FROM u_vsa_BZStRegistrierungsprozess WHERE IdRepresentative = " + representative + "; DELETE FROM u_vsa_Representative WHERE IdRepresentative = " + representative);
-            }
-        }
-
         [Fact]
         public void CertificateWizardClosesOnAbbrechenAndEndsOnFertigStellen()
         {
