@@ -157,8 +157,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             if (!string.IsNullOrEmpty(lb.Code)) // EUVV-494:  LB-Beschreibung nur berechnen, wenn Code vorhanden
                 lb.Beschreibung = FormatiereLeistungsbeschreibung(lb.Code);
 
-            // Duplicates are found by code alone, so an edit that keeps its own code is also
-            // rejected as already present.
+            // A code counts as present when another row holds it; an edit that keeps its own
+            // code changes its row.
             if (AlreadyExists(lb))
             {
                 // Die Leistungsbeschreibung ist bereits im Beleg enthalten
@@ -222,14 +222,15 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         }
 
         /// <summary>
-        /// Linear scan comparing code strings; an empty code matches any row with an empty code.
+        /// Linear scan comparing code strings, skipping the edited row itself (its Id); an empty
+        /// code matches any other row with an empty code.
         /// </summary>
         private Boolean AlreadyExists(structLeistungsbeschreibungenIRW leistungsbeschreibung)
         {
             for (int iCounter = 0; iCounter < dsLeistungsbeschreibungen.Tables[0].Rows.Count; iCounter++)
             {
                 DataRow attDataRow = dsLeistungsbeschreibungen.Tables[0].Rows[iCounter];
-                if (attDataRow["Code"].ToString() == leistungsbeschreibung.Code)
+                if (attDataRow["Code"].ToString() == leistungsbeschreibung.Code && Convert.ToInt32(attDataRow["Id"]) != leistungsbeschreibung.Id)
                 {
                     return true;
                 }

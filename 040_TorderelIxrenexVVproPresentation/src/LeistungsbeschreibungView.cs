@@ -105,7 +105,6 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             base.OnLoad(e);
             //man verbindet die DatenQuellen und bindet bestimmte Daten auch weitere Sachen 
 
-			bindingSourceLeistungsbeschreibung.DataSource = controller;
             gridcomboSprache.Visible = true;
             gridcomboSprache.ValueMember = "Kürzel";
             gridcomboSprache.DisplayMember = "Sprache";
@@ -114,6 +113,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             gridcomboSprache.DropDownControl.GetColumn(0, "Kürzel").Visible = false;
             gridcomboSprache.DropDownControl.PerformAutoSizeType = PerformAutoSizeType.OnData;
             gridcomboSprache.DropDownControl.PerformAutoSize(0);
+            // erst binden, wenn die Sprachauswahl ihre Liste hat (das Setzen der Liste leert die Auswahl)
+            bindingSourceLeistungsbeschreibung.DataSource = controller;
 
             if (txtEingabe.Text.Length >= 2 && txtEingabe.Text.Substring(0, 2) == "10")
                 gridcomboSprache.Visible = true;

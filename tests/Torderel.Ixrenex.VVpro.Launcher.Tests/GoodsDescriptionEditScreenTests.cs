@@ -1,0 +1,90 @@
+using System;
+using Xunit;
+using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
+
+namespace Torderel.Ixrenex.VVpro.Launcher.Tests
+{
+    /// <summary>A stored receipt's listed goods description, opened again in its dialog and changed there, as a (German) user would.</summary>
+    public class GoodsDescriptionEditScreenTests
+    {
+        [Fact]
+        public void ListedGoodsDescriptionOpensWithItsLanguageTakesAChangedTextAndRefusesACodeAnotherRowHolds()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            string reference = "E-" + mandant;
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            string stored = "SELECT GROUP_CONCAT(CONCAT_WS('|', g.Code, g.Language, g.AdditionalText) ORDER BY g.Code) FROM u_vsa_GoodsDescription g JOIN u_vsa_VVBeleg b ON b.IdVVBeleg = g.IdVVBeleg WHERE b.IdMandant = " + id + " AND b.ReferenceNumber = '" + reference + "'";
+            try
+            {
+                ReceiptScreenTests.NewReceipt(program, reference);
+                AddInTheDialog(program, "10", "Messestand Aufbau", "French");
+                AddInTheDialog(program, "01.2", null, null);
+                program.Click("BelegNeuView", "btnSpeichernSchliessen");
+                Assert.Equal("01.2||,10|fr|Messestand Aufbau", Stored(stored, "01.2||,10|fr|Messestand Aufbau"));
+
+                // Opened again, the listed one shows its language; a changed text replaces the row's.
+                program.Navigate(ActionKeys.Filter_Belege_Alle, "BelegDarstellungView", reference);
+                program.DoubleClick("BelegDarstellungView", "gridBelegUebersicht", reference);
+                program.Texts("BelegNeuView", "Messestand Aufbau");
+                program.Resize(1280, 1000);
+                program.MouseClick("BelegNeuView", "Messestand Aufbau", 2);
+                program.Texts("LeistungsbeschreibungView", "Abbrechen");
+                Assert.Equal("French", program.Text("LeistungsbeschreibungView", "gridcomboSprache"));
+                program.Type("LeistungsbeschreibungView", "rtextErgaenzendeAngaben", "Messestand Abbau");
+                program.Click("LeistungsbeschreibungView", "btnOK");
+                Assert.True(program.Gone("LeistungsbeschreibungView"));
+                Assert.Contains("Messestand Abbau", program.Texts("BelegNeuView", "Messestand Abbau"));
+
+                // The other row given the code 10 is refused; both rows stay as they are.
+                program.MouseClick("BelegNeuView", "01.2", 2);
+                program.Texts("LeistungsbeschreibungView", "Abbrechen");
+                Fill(program, "10", "Standmiete", "English");
+                program.Click("LeistungsbeschreibungView", "btnOK");
+                Assert.Contains("Die Leistungsbeschreibung ist bereits im Beleg enthalten.", program.CloseMessage());
+                if (!program.Gone("LeistungsbeschreibungView"))
+                    program.Click("LeistungsbeschreibungView", "button_Abbrechen");
+                program.Click("BelegNeuView", "btnSpeichern");
+                Assert.Equal("01.2||,10|fr|Messestand Abbau", Stored(stored, "01.2||,10|fr|Messestand Abbau"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        /// <summary>The query's rows once they are the expected ones (asked again for at most 5 s, as the program writes them).</summary>
+        private static string Stored(string sql, string expected)
+        {
+            string rows = VVproDatabase.Mysql(sql);
+            for (int i = 0; i < 25 && rows != expected; i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                rows = VVproDatabase.Mysql(sql);
+            }
+
+            return rows;
+        }
+
+        /// <summary>The receipt's goods description dialog opened, filled and ended with OK.</summary>
+        private static void AddInTheDialog(ScreenTests.ProgramDriver program, string code, string text, string language)
+        {
+            program.Click("BelegNeuView", "linkAddGoodsDescription");
+            program.Texts("LeistungsbeschreibungView", "OK");
+            Fill(program, code, text, language);
+            program.Click("LeistungsbeschreibungView", "btnOK");
+            Assert.True(program.Gone("LeistungsbeschreibungView"));
+        }
+
+        /// <summary>The code's node chosen in the dialog, its text and language given where there are.</summary>
+        private static void Fill(ScreenTests.ProgramDriver program, string code, string text, string language)
+        {
+            program.ChooseNode("LeistungsbeschreibungView", code);
+            program.Type("LeistungsbeschreibungView", "txtEingabe", code);
+            if (text != null)
+            {
+                program.Type("LeistungsbeschreibungView", "rtextErgaenzendeAngaben", text);
+                program.Choose("LeistungsbeschreibungView", "gridcomboSprache", language);
+            }
+        }
+    }
+}
