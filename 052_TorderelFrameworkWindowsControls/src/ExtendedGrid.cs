@@ -21,6 +21,8 @@
     {
         private const string CheckBoxColumnName = "__ExtendedGridCheck";
 
+        private static readonly Image BlankImage = new Bitmap(1, 1);
+
         private readonly List<GridColumnCondition> columnConditions = new List<GridColumnCondition>();
 
         private object dataSource;
@@ -608,7 +610,22 @@
                 this.AttachBodyContextMenu();
             }
 
+            // A right click on a selected row keeps the selection for the context menu (Mono's grid would select only that row).
+            var row = this.HitTest(e.X, e.Y).RowIndex;
+            if (e.Button == MouseButtons.Right && row >= 0 && this.Rows[row].Selected)
+            {
+                return;
+            }
+
+            // Mono's grid clears the selection when a click moves the current row of its list: a Ctrl click adds its row to
+            // the selection or takes it out, as on Windows.
+            var selected = e.Button == MouseButtons.Left && ModifierKeys == Keys.Control ? this.SelectedRows.Cast<DataGridViewRow>().ToList() : null;
             base.OnMouseDown(e);
+            if (selected != null && row >= 0)
+            {
+                selected.ForEach(r => r.Selected = r.Index != row);
+                this.Rows[row].Selected = !selected.Contains(this.Rows[row]);
+            }
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
@@ -676,8 +693,9 @@
             base.OnCellFormatting(e);
             if (e.Value is DBNull && e.DesiredType == typeof(Image))
             {
-                // An empty image cell of a data table (an icon column without an icon) shows nothing.
-                e.Value = null;
+                // An empty image cell of a data table (an icon column without an icon) shows nothing: a blank image, as Mono
+                // draws its "missing image" cross for none.
+                e.Value = BlankImage;
                 e.FormattingApplied = true;
                 return;
             }
