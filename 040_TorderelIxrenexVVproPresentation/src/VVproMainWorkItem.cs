@@ -430,7 +430,20 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             var view = this.Services.Get<ISmartPartManager>(true).AddNewSmartPart(child.SmartPartKey, viewType, child);
             if (dialog)
             {
-                ((UIWorkItem)this.RootWorkItem).Workspaces.Get(PresentationModelConstants.DefaultDialogWorkspace).Show(view);
+                // A failed check of the dialog (the goods description's, the business activities' or the certificate
+                // wizard's state for it, taken back here) keeps it open.
+                var dialogs = ((UIWorkItem)this.RootWorkItem).Workspaces.Get(PresentationModelConstants.DefaultDialogWorkspace);
+                EventHandler<WorkspaceCancelEventArgs> keepOpen = (sender, e) =>
+                {
+                    foreach (string key in new[] { Globals.StateKeys.CancelCloseLB, Globals.StateKeys.CancelCloseNACE, Globals.StateKeys.WizardMandatoryFailed }.Where(k => e.SmartPart == view && Equals(child.State[k], true)))
+                    {
+                        child.State[key] = false;
+                        e.Cancel = true;
+                    }
+                };
+                dialogs.SmartPartClosing += keepOpen;
+                dialogs.Show(view);
+                dialogs.SmartPartClosing -= keepOpen;
                 child.Terminate();
             }
             else

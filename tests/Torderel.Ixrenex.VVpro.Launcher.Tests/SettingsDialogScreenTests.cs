@@ -18,16 +18,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), new Random().Next(1000, 99999), out string id);
             try
             {
-                // The new representative's certificate (leaving the one the list chose: no).
-                program.ShowSettingsPage("Zustellvertreter");
-                program.Texts("EinstellungZustellvertreterView", "Neuen Zustellvertreter anlegen");
-                program.Click("EinstellungZustellvertreterView", "ellNeuerZustellvertreter");
-                while (program.Answer(DialogResult.No, 2) != null)
-                {
-                }
-
-                program.Click("EinstellungZustellvertreterView", "ellHinzufuegen");
-                program.Texts("ZertifikatWizardView", "&Weiter >");
+                OpenCertificateWizard(program);
                 program.Click("ZertifikatWizardView", "btnAbbrechenBeenden");
                 Assert.True(program.Gone("ZertifikatWizardView"));
 
@@ -54,6 +45,20 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Stop();
                 Directory.Delete(folder, true);
             }
+        }
+
+        /// <summary>The certificate wizard of a new representative (leaving the one the list chose: no).</summary>
+        internal static void OpenCertificateWizard(ScreenTests.ProgramDriver program)
+        {
+            program.ShowSettingsPage("Zustellvertreter");
+            program.Texts("EinstellungZustellvertreterView", "Neuen Zustellvertreter anlegen");
+            program.Click("EinstellungZustellvertreterView", "ellNeuerZustellvertreter");
+            while (program.Answer(DialogResult.No, 2) != null)
+            {
+            }
+
+            program.Click("EinstellungZustellvertreterView", "ellHinzufuegen");
+            program.Texts("ZertifikatWizardView", "&Weiter >");
         }
     }
 }

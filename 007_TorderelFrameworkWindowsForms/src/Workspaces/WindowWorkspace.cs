@@ -166,6 +166,7 @@ namespace Torderel.Framework.Windows.Forms
 
 			if (info.Modal)
 			{
+				SetDialogResultsAfterClick(smartPart);
 				if (OwnerForm != null)
 				{
 					form.ShowDialog(OwnerForm);
@@ -317,6 +318,31 @@ namespace Torderel.Framework.Windows.Forms
 			if (this.windows.ContainsKey(smartPart) && this.composer.SmartParts.Contains(smartPart))
 			{
 				this.composer.ForceClose(smartPart);
+			}
+		}
+
+		/// <summary>
+		/// Mono ends a modal window as soon as a button's dialog result is set, before the button's click handlers have run:
+		/// the buttons' results are set after them, so that a handler's failed check can keep the window open (SmartPartClosing).
+		/// </summary>
+		private static void SetDialogResultsAfterClick(Control control)
+		{
+			foreach (Control child in control.Controls)
+			{
+				if (child is Button button && button.DialogResult != DialogResult.None)
+				{
+					DialogResult result = button.DialogResult;
+					button.DialogResult = DialogResult.None;
+					button.Click += (sender, e) =>
+					{
+						if (button.FindForm() is Form form)
+						{
+							form.DialogResult = result;
+						}
+					};
+				}
+
+				SetDialogResultsAfterClick(child);
 			}
 		}
 
