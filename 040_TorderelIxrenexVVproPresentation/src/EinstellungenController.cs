@@ -158,7 +158,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 this.AntragstellerTelefonnummer = adressat.Telefonnummer;
                 this.AntragstellerEmail = adressat.EMailAdresse;
                 this.AntragstellerSteuernummer = adressat.Steuernummer;
-                this.AntragstellerUstID = adressat.UStIdNummer;
+                this.AntragstellerUstID = OhneDE(adressat.UStIdNummer);
                 this.OnPropertiesChanged();
             }
         }
@@ -178,13 +178,16 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 this.ZustellvertreterTelefonnummer = adressat.Telefonnummer;
                 this.ZustellvertreterEmail = adressat.EMailAdresse;
                 this.ZustellvertreterSteuernummer = adressat.Steuernummer;
-                this.ZustellvertreterUstID = adressat.UStIdNummer;
+                this.ZustellvertreterUstID = OhneDE(adressat.UStIdNummer);
                 this.OnPropertiesChanged();
             }
         }
 
         /// <summary>The SDD addressee's master data, null where there are none.</summary>
         private ISddAdressat SddAdressat(Guid id) => this.torderelManager.GetSddAdressData(id, this.Services<ISddAccess>()).FirstOrDefault(a => a.State != SddAdressatState.Deleted);
+
+        /// <summary>The VAT id as the "USt-IdNr." field takes it: without the "DE" it shows before it.</summary>
+        private static string OhneDE(string ustId) => ustId != null && ustId.StartsWith("DE") ? ustId.Substring(2) : ustId;
 
         /// <summary>A company's name, else the person's first and last name.</summary>
         private static string SddName(ISddAdressat adressat) => adressat.Firmenname ?? (adressat.Vorname + " " + adressat.Nachname).Trim();

@@ -118,6 +118,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         /// <summary>Runs the launcher's program in its application domain and drives it on its UI thread.</summary>
         public sealed class ProgramDriver : MarshalByRefObject
         {
+            /// <summary>The seconds the driver waits at most for a screen, control, text or message to show (a busy machine shows them late).</summary>
+            private const int Patience = 60;
+
             private object program;
             private Form shell;
             private Thread thread;
@@ -151,11 +154,11 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();
                 this.thread = thread;
-                DateTime end = DateTime.UtcNow.AddSeconds(40);
+                DateTime end = DateTime.UtcNow.AddSeconds(Patience);
                 while (this.shell == null && failure == null && DateTime.UtcNow < end)
                 {
                     Thread.Sleep(250);
-                    var main = this.Root?.WorkItems.FindByType<Torderel.Ixrenex.VVpro.Presentation.VVproMainWorkItem>().FirstOrDefault();
+                    var main = this.Root?.WorkItems?.FindByType<Torderel.Ixrenex.VVpro.Presentation.VVproMainWorkItem>().FirstOrDefault();
                     if (main?.MainView != null)
                     {
                         this.shell = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.IsHandleCreated);
@@ -191,7 +194,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             public void Click(string viewName, string controlName)
             {
                 Control control = null;
-                this.OnUi(() => control = All(View(viewName)).First(c => c.Name == controlName));
+                this.OnUi(() => control = this.Find(viewName, controlName));
                 this.shell.BeginInvoke(new Action(() =>
                 {
                     if (control is LinkLabel link)
@@ -212,7 +215,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 bool usable = false;
                 this.OnUi(() =>
                 {
-                    var control = All(View(viewName)).First(c => c.Name == controlName);
+                    var control = this.Find(viewName, controlName);
                     usable = control.Visible && control.Enabled && !(control is TextBoxBase field && field.ReadOnly);
                 });
                 return usable;
@@ -228,7 +231,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 var point = System.Drawing.Point.Empty;
                 this.OnUi(() =>
                 {
-                    var controls = All(View(viewName)).ToList();
+                    var controls = All(this.Find(viewName)).ToList();
                     var owner = controls.FirstOrDefault(c => c.Name == name);
                     var bounds = owner == null ? System.Drawing.Rectangle.Empty : new System.Drawing.Rectangle(System.Drawing.Point.Empty, owner is LinkLabel ? new System.Drawing.Size(Math.Min(owner.Width, owner.PreferredSize.Width), owner.Height) : owner.Size);
                     foreach (var tree in controls.OfType<TreeView>().Where(t => owner == null && t.Nodes.Find(name, true).Length > 0))
@@ -247,23 +250,23 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                         }
                     }
 
-                    point = owner.PointToScreen(new System.Drawing.Point(bounds.X + (bounds.Width / 2), bounds.Y + (bounds.Height / 2)));
+                    point = (owner ?? throw new NotShownException(viewName + " " + name)).PointToScreen(new System.Drawing.Point(bounds.X + (bounds.Width / 2), bounds.Y + (bounds.Height / 2)));
                 });
                 X11Windows.Click(point.X, point.Y, clicks, button);
             }
 
-            /// <summary>Clicks the navigation's entry; the texts the overview of the name shows (once the expected one is among them, at most 10 s).</summary>
+            /// <summary>Clicks the navigation's entry; the texts the overview of the name shows (once the expected one is among them, at most the patience).</summary>
             public string[] Navigate(string entryKey, string viewName, string expected)
             {
                 this.MouseClick("NavigationView", entryKey);
                 return this.Texts(viewName, expected);
             }
 
-            /// <summary>The type name of the screen the shell shows (on top of its content), once it is the expected one (at most 10 s).</summary>
+            /// <summary>The type name of the screen the shell shows (on top of its content), once it is the expected one (at most the patience).</summary>
             public string Shown(string expected = null)
             {
                 string shown = null;
-                DateTime end = DateTime.UtcNow.AddSeconds(10);
+                DateTime end = DateTime.UtcNow.AddSeconds(Patience);
                 do
                 {
                     Thread.Sleep(100);
@@ -288,7 +291,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             {
                 this.OnUi(() =>
                 {
-                    var grid = (DataGridView)All(View(viewName)).First(c => c.Name == gridName);
+                    var grid = (DataGridView)this.Find(viewName, gridName);
                     var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == rowText));
                     grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
                     row.Selected = true;
@@ -300,7 +303,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             {
                 this.OnUi(() =>
                 {
-                    var grid = (DataGridView)All(View(viewName)).First(c => c.Name == gridName);
+                    var grid = (DataGridView)this.Find(viewName, gridName);
                     var cell = grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).First(c => Convert.ToString(c.Value) == rowText);
                     grid.CurrentCell = cell;
                     typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(cell.ColumnIndex, cell.RowIndex) });
@@ -310,19 +313,19 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             /// <summary>Chooses the node of the key in the tree of the view (the page it stands for is shown).</summary>
             public void ChooseNode(string viewName, string nodeKey)
             {
-                this.OnUi(() => All(View(viewName)).OfType<Torderel.Framework.Windows.Controls.ExtendedTree>().First().GetNodeByKey(nodeKey).Selected = true);
+                this.OnUi(() => All(this.Find(viewName)).OfType<Torderel.Framework.Windows.Controls.ExtendedTree>().First().GetNodeByKey(nodeKey).Selected = true);
             }
 
             /// <summary>Chooses the entry of the index in the combo box of the name.</summary>
             public void Choose(string viewName, string comboName, int index)
             {
-                this.OnUi(() => ((ComboBox)All(View(viewName)).First(c => c.Name == comboName)).SelectedIndex = index);
+                this.OnUi(() => ((ComboBox)this.Find(viewName, comboName)).SelectedIndex = index);
             }
 
             /// <summary>Chooses the entry shown as the text in the combo box of the name.</summary>
             public void Choose(string viewName, string comboName, string text)
             {
-                this.OnUi(() => { var combo = (ComboBox)All(View(viewName)).First(c => c.Name == comboName); combo.SelectedIndex = combo.FindStringExact(text); });
+                this.OnUi(() => { var combo = (ComboBox)this.Find(viewName, comboName); combo.SelectedIndex = combo.FindStringExact(text); });
             }
 
             /// <summary>Presses the keys on the control of the name (its key-down handlers run).</summary>
@@ -333,7 +336,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
             private void Raise(string viewName, string controlName, string method, EventArgs args)
             {
-                this.OnUi(() => typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(All(View(viewName)).First(c => c.Name == controlName), new object[] { args }));
+                this.OnUi(() => typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this.Find(viewName, controlName), new object[] { args }));
             }
 
             /// <summary>The text the control of the name shows (a collapsible panel: its caption; a business card: its text area's).</summary>
@@ -342,7 +345,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 string text = null;
                 this.OnUi(() =>
                 {
-                    var control = All(View(viewName)).First(c => c.Name == controlName);
+                    var control = this.Find(viewName, controlName);
                     text = control is Torderel.Framework.Windows.Controls.ExtendedCollapsiblePanel panel ? panel.Caption
                         : control is Torderel.Framework.Windows.Controls.ExtendedBusinessCard card ? card.TextArea.Text : control.Text;
                 });
@@ -353,7 +356,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             public bool Checked(string viewName, string checkBoxName)
             {
                 bool ticked = false;
-                this.OnUi(() => ticked = ((CheckBox)All(View(viewName)).First(c => c.Name == checkBoxName)).Checked);
+                this.OnUi(() => ticked = ((CheckBox)this.Find(viewName, checkBoxName)).Checked);
                 return ticked;
             }
 
@@ -361,7 +364,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             public bool Bold(string viewName, string gridName, string rowText)
             {
                 bool bold = false;
-                this.OnUi(() => bold = ((DataGridView)All(View(viewName)).First(c => c.Name == gridName)).Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == rowText)).InheritedStyle.Font?.Bold == true);
+                this.OnUi(() => bold = ((DataGridView)this.Find(viewName, gridName)).Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == rowText)).InheritedStyle.Font?.Bold == true);
                 return bold;
             }
 
@@ -370,7 +373,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             {
                 this.OnUi(() =>
                 {
-                    var field = All(View(viewName)).First(c => c.Name == fieldName);
+                    var field = this.Find(viewName, fieldName);
                     field.Text = text;
                     foreach (Binding binding in field.DataBindings)
                     {
@@ -382,13 +385,13 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             /// <summary>Sets the state key of the work item of the view's controller to the value (as the business logic reports to it).</summary>
             public void Report(string viewName, string key, object value)
             {
-                this.OnUi(() => ((Torderel.Framework.PresentationModel.Controller)View(viewName).GetType().GetProperty("Controller").GetValue(View(viewName))).WorkItem.State[key] = value);
+                this.OnUi(() => ((Torderel.Framework.PresentationModel.Controller)this.Find(viewName).GetType().GetProperty("Controller").GetValue(this.Find(viewName))).WorkItem.State[key] = value);
             }
 
             /// <summary>Ticks the check box of the name.</summary>
             public void Tick(string viewName, string checkBoxName)
             {
-                this.OnUi(() => ((CheckBox)All(View(viewName)).First(c => c.Name == checkBoxName)).Checked = true);
+                this.OnUi(() => ((CheckBox)this.Find(viewName, checkBoxName)).Checked = true);
             }
 
             /// <summary>Ticks the rows of the grid of the name that show the text (in the grid's check box column).</summary>
@@ -396,7 +399,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             {
                 this.OnUi(() =>
                 {
-                    var grid = (DataGridView)All(View(viewName)).First(c => c.Name == gridName);
+                    var grid = (DataGridView)this.Find(viewName, gridName);
                     foreach (DataGridViewRow row in grid.Rows)
                     {
                         if (row.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == text))
@@ -417,11 +420,11 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 this.MouseClick(viewName, rowText, 1, 3);
                 ToolStripItem entry = null;
                 var point = System.Drawing.Point.Empty;
-                for (int i = 0; i < 50 && entry == null; i++)
+                for (int i = 0; i < Patience * 5 && entry == null; i++)
                 {
                     this.OnUi(() =>
                     {
-                        var grid = (DataGridView)All(View(viewName)).First(c => c.Name == gridName);
+                        var grid = (DataGridView)this.Find(viewName, gridName);
                         var menu = grid.ContextMenuStrip;
                         grid.Rows.Cast<DataGridViewRow>().Where(r => menu.Visible && alsoSelected != null && r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == alsoSelected)).ToList().ForEach(r => r.Selected = true);
                         entry = menu.Visible ? menu.Items.Cast<ToolStripItem>().First(item => item.Name == entryKey) : null;
@@ -467,13 +470,13 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
 
             /// <summary>
-            /// Chooses the file in the file dialog shown (at most 10 s): its name typed into the dialog's file name box, then
+            /// Chooses the file in the file dialog shown (at most the patience): its name typed into the dialog's file name box, then
             /// the dialog's open button; the names of the dialog's controls (for a failure) when there is none.
             /// </summary>
             public string ChooseFile(string path)
             {
                 string controls = null;
-                DateTime end = DateTime.UtcNow.AddSeconds(10);
+                DateTime end = DateTime.UtcNow.AddSeconds(Patience);
                 while (controls == null && DateTime.UtcNow < end)
                 {
                     Thread.Sleep(200);
@@ -498,11 +501,11 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 return controls;
             }
 
-            /// <summary>The texts of the message box shown (at most 10 s), which is then closed; null when none comes.</summary>
+            /// <summary>The texts of the message box shown (at most the patience), which is then closed; null when none comes.</summary>
             public string[] CloseMessage()
             {
                 string[] texts = null;
-                DateTime end = DateTime.UtcNow.AddSeconds(10);
+                DateTime end = DateTime.UtcNow.AddSeconds(Patience);
                 while (texts == null && DateTime.UtcNow < end)
                 {
                     Thread.Sleep(200);
@@ -522,11 +525,11 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 return texts;
             }
 
-            /// <summary>Whether the view of the type name is gone from the screen (waiting at most 10 s for it to go).</summary>
+            /// <summary>Whether the view of the type name is gone from the screen (waiting at most the patience for it to go).</summary>
             public bool Gone(string viewName)
             {
                 bool shown = true;
-                for (int i = 0; i < 50 && shown; i++)
+                for (int i = 0; i < Patience * 5 && shown; i++)
                 {
                     Thread.Sleep(200);
                     this.OnUi(() => shown = View(viewName) is Control view && view.Visible && view.FindForm()?.Visible == true);
@@ -535,13 +538,13 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 return !shown;
             }
 
-            /// <summary>The texts of the view of the type name once the expected one is among them (at most 10 s).</summary>
+            /// <summary>The texts of the view of the type name once the expected one is among them (at most the patience).</summary>
             public string[] Texts(string viewName, string expected) => this.TextsOf(viewName, expected);
 
             private string[] TextsOf(string viewName, string expected)
             {
                 string[] texts = null;
-                DateTime end = DateTime.UtcNow.AddSeconds(10);
+                DateTime end = DateTime.UtcNow.AddSeconds(Patience);
                 do
                 {
                     Thread.Sleep(200);
@@ -564,20 +567,28 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 this.thread?.Join(TimeSpan.FromSeconds(5));
             }
 
+            /// <summary>Runs the action on the program's UI thread; again while a view or control it looks for is not shown yet (at most the patience).</summary>
             private void OnUi(Action action)
             {
                 Exception failure = null;
-                this.shell.Invoke(new Action(() =>
+                DateTime end = DateTime.UtcNow.AddSeconds(Patience);
+                do
                 {
-                    try
+                    Thread.Sleep(failure == null ? 0 : 200);
+                    failure = null;
+                    this.shell.Invoke(new Action(() =>
                     {
-                        action();
-                    }
-                    catch (Exception e)
-                    {
-                        failure = e;
-                    }
-                }));
+                        try
+                        {
+                            action();
+                        }
+                        catch (Exception e)
+                        {
+                            failure = e;
+                        }
+                    }));
+                }
+                while (failure is NotShownException && DateTime.UtcNow < end);
                 if (failure != null)
                 {
                     throw new InvalidOperationException(failure.ToString());
@@ -588,6 +599,17 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             private Control View(string typeName)
             {
                 return Application.OpenForms.Cast<Form>().SelectMany(All).FirstOrDefault(c => c.GetType().Name == typeName);
+            }
+
+            /// <summary>The control of the name in the view of the type name (without a name: the view); NotShownException while there is none.</summary>
+            private Control Find(string viewName, string controlName = null)
+            {
+                return (View(viewName) is Control view ? All(view).FirstOrDefault(c => controlName == null || c.Name == controlName) : null) ?? throw new NotShownException(viewName + " " + controlName);
+            }
+
+            private sealed class NotShownException : Exception
+            {
+                public NotShownException(string what) : base(what + " is not shown") { }
             }
 
             private static IEnumerable<Control> All(Control control)

@@ -45,14 +45,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             {
                 program.ShowSettingsPage("Zustellvertreter");
                 program.Texts("EinstellungZustellvertreterView", "BZSt-Nummer:");
-                program.Click("EinstellungZustellvertreterView", "ellNeuerZustellvertreter");
-                program.Click("EinstellungZustellvertreterView", "ellZustellvertreterImportieren");
-
-                // The master data's addressees: the first one picked.
-                program.Texts("BrowsingForm", "OK");
-                X11Windows.Key("Home");
-                X11Windows.Key("Return");
-                Assert.Contains("Max Muster" + mandant, program.Texts("EinstellungZustellvertreterView", "Max Muster" + mandant));
+                Assert.Contains("Max Muster" + mandant, ImportRepresentative(program, "Home", "Max Muster" + mandant));
 
                 program.Type("EinstellungZustellvertreterView", "txtHausnummer", "1");
                 program.Click("EinstellungZustellvertreterView", "btnAendernSpeichern");
@@ -70,18 +63,58 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        [Fact]
+        public void ImportsTakeTheCompanysVatIdWithoutTheCountryCodeTheFieldShowsBeforeIt()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            string folder;
+            var program = Start(mandant, out folder, out _, "7a2c9b63-2d4f-4b9f-8a76-1c3e8e2f5b02");
+            try
+            {
+                // The client's addressee is the sample's "Muster GmbH" (DE123456789), and so is the representative's, picked last.
+                program.ShowSettingsPage("Antragsteller");
+                program.Texts("EinstellungAntragstellerView", "Deutschland");
+                program.Click("EinstellungAntragstellerView", "ellAntragstellerImportieren");
+                Assert.Contains("Muster GmbH", program.Texts("EinstellungAntragstellerView", "Muster GmbH"));
+                Assert.Equal("123456789", program.Text("EinstellungAntragstellerView", "txtUstID"));
+
+                program.MouseClick("EinstellungenView", "Zustellvertreter");
+                Assert.Contains("Muster GmbH", ImportRepresentative(program, "End", "Muster GmbH"));
+                Assert.Equal("123456789", program.Text("EinstellungZustellvertreterView", "txtUstID"));
+            }
+            finally
+            {
+                program.Stop();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// A new representative imported from the master data's addressee picked by the key (Home: the first, End: the last);
+        /// the texts of the representatives page once the name is among them.
+        /// </summary>
+        private static string[] ImportRepresentative(ScreenTests.ProgramDriver program, string key, string name)
+        {
+            program.Click("EinstellungZustellvertreterView", "ellNeuerZustellvertreter");
+            program.Click("EinstellungZustellvertreterView", "ellZustellvertreterImportieren");
+            program.Texts("BrowsingForm", "OK");
+            X11Windows.Key(key);
+            X11Windows.Key("Return");
+            return program.Texts("EinstellungZustellvertreterView", name);
+        }
+
         /// <summary>
         /// The program started for a new client whose master data are the sample's "Mustermann, Max" (named "Muster{mandant}",
-        /// the street without its number, an ELSTER tax number), the new application shown.
+        /// the street without its number, an ELSTER tax number) or the sample's addressee of the id given, the new application shown.
         /// </summary>
-        private static ScreenTests.ProgramDriver Start(int mandant, out string folder, out string id)
+        private static ScreenTests.ProgramDriver Start(int mandant, out string folder, out string id, string addressee = "6f1b8a52-1c3e-4a8e-9f65-0b2d7d1e4a01")
         {
             string guid = Guid.NewGuid().ToString();
             folder = Path.Combine(Path.GetTempPath(), "vvpro-sdd-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string data = Path.Combine(ProgramFolder, "..", "stubs", "SddProxy", "data");
             File.WriteAllText(Path.Combine(folder, "Torderel.Sdd.Contract.Browse.1.2.xml"), File.ReadAllText(Path.Combine(data, "Torderel.Sdd.Contract.Browse.1.2.xml"))
-                .Replace("6f1b8a52-1c3e-4a8e-9f65-0b2d7d1e4a01", guid).Replace(">Mustermann<", ">Muster" + mandant + "<").Replace("Hauptstrasse 1", "Hauptstrasse").Replace("MSTRMXXX01", "1121081508150"));
+                .Replace(addressee, guid).Replace(">Mustermann<", ">Muster" + mandant + "<").Replace("Hauptstrasse 1", "Hauptstrasse").Replace("MSTRMXXX01", "1121081508150"));
             File.Copy(Path.Combine(data, "Torderel.PFT.DataModelSdd.Contract.Core.1.2.xml"), Path.Combine(folder, "Torderel.PFT.DataModelSdd.Contract.Core.1.2.xml"));
 
             VVproDatabase.EnsureCreated();

@@ -255,7 +255,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             return string.Join(", ", new[] { supplier.NameFree, supplier.CountryCode, supplier.VatIdentificationNumber }.Where(s => !string.IsNullOrEmpty(s)));
         }
 
-        /// <summary>A copy of the application as a new, unsent application of no package, without reference number, with copies of its receipts.</summary>
+        /// <summary>A copy of the application as a new, unsent application of no package, without reference number and without receipts (a receipt belongs to one application, so they stay with the original).</summary>
         public void DuplicateVatRefundApplication(int id, out IVATRefundApplication resultapp)
         {
             var data = this.Data;
