@@ -161,9 +161,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
         public bool MaxNaceReached()
         {
-            if (this.GetNaceCount() >= 3)
+            if (this.GetNaceCount() >= 15)
             {
-                this.Inform("Es können höchstens drei Unternehmensaktivitäten angegeben werden.");
+                this.WorkItem.Services.Get<IMessageService>().ShowModal(this.torderelManager.IRWPlugInModeEnabled, "EVV00071", 15);
                 return true;
             }
 
@@ -241,7 +241,11 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.antragMaske.ApplicantEmailAddress = read.ApplicantEmailAddress;
             this.antragMaske.ApplicantTelephoneNumber = read.ApplicantTelephoneNumber;
             this.antragMaske.ApplicantVATIdentificationNumber = read.ApplicantVATIdentificationNumber;
+
+            // Filling the representatives' choice again selects its first row (Mono); the chosen one is taken back, if still listed.
+            var representative = this.antragMaske.IdRepresentative;
             this.Fill();
+            this.antragMaske.IdRepresentative = read.Representatives?.Any(r => r.idRepresentative == representative) == true ? representative : null;
         }
 
         public void Close()

@@ -695,6 +695,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
                 gridcomboZustellvertreter.DataSource = controller.dsRepresentatives;
                 this.bcApplicant.TextArea.DataSource = controller.ApplicantData;
+                this.bcRepresentative.TextArea.DataSource = controller.RepresentativeData;
 
                 // The old representative is selected again only if its Id still exists in the
                 // reloaded list; otherwise the combo stays unselected.

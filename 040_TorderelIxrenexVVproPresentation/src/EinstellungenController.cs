@@ -437,12 +437,12 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             return this.dsNace.Tables[0].Rows.Count;
         }
 
-        /// <summary>At most three business activities may be given.</summary>
+        /// <summary>At most fifteen business activities may be given, as in their choice.</summary>
         public bool MaxNaceReached()
         {
-            if (this.GetNaceCount() >= 3)
+            if (this.GetNaceCount() >= 15)
             {
-                MessageBox.Show("Es können höchstens drei Unternehmensaktivitäten angegeben werden.", "EU-Vorsteuervergütung", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                this.messageService.ShowModal(this.torderelManager.IRWPlugInModeEnabled, "EVV00071", 15);
                 return true;
             }
 
