@@ -245,7 +245,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             // Filling the representatives' choice again selects its first row (Mono); the chosen one is taken back, if still listed.
             var representative = this.antragMaske.IdRepresentative;
             this.Fill();
-            this.antragMaske.IdRepresentative = read.Representatives?.Any(r => r.idRepresentative == representative) == true ? representative : null;
+            this.antragMaske.IdRepresentative = read.Representatives.Any(r => r.idRepresentative == representative) ? representative : null;
         }
 
         public void Close()
