@@ -28,6 +28,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                     // the lock table lies in the database TORDEREL, which the VGS tests drop: made again for each test
                     File.ReadAllText(Path.Combine(ScriptDirectory(), "..", "..", "046_TorderelVGMData", "sql", "02_locking.sql")) +
                     "GRANT SELECT, INSERT, DELETE ON TORDEREL.u_LOCK_Sperren TO 'vvpro'@'127.0.0.1', 'vvpro'@'localhost';" +
+                    // a lock that a program left as it ended abruptly keeps each next program off the locked page: none at a test's start
+                    "DELETE FROM TORDEREL.u_LOCK_Sperren;" +
                     "FLUSH PRIVILEGES;");
                 if (created)
                 {
