@@ -46,19 +46,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             if (contextMenuBody == null)
             {
                 contextMenuBody = gridCommandBarHost.AddNewControlTemplate(BodyContextMenuKey, BodyContextMenuKey, CommandBarControlTemplateStyle.PopupMenu);
-
-                // A menu entry runs the action of its key (routed to the view's action target), the grid
-                // focused first so that its view has activated its action context.
-                var workItem = ownerWI;
-                gridCommandBarHost.CommandBarHostEvent += (sender, e) =>
-                {
-                    if (e.EventType == CommandBarHostEventType.RunCommand)
-                    {
-                        extendedGrid.Focus();
-                        workItem.Services.Get<Torderel.Framework.ActionModel.IActionManager>()?.GetAction(e.ControlTemplate.Key)?.Execute();
-                    }
-                };
             }
+
+            // The grid runs a menu entry's action in the work item that owns it.
+            extendedGrid.OwnerWorkItem = ownerWorkItem;
 
             // Makes the grid open the template built here on a right-click in its body.
             extendedGrid.BodyContextMenuKey = BodyContextMenuKey;

@@ -120,7 +120,8 @@
 
         /// <summary>
         /// The host of the grid's context menus; created for the grid on first use. The template
-        /// named by <see cref="BodyContextMenuKey"/> opens on a right-click in the grid.
+        /// named by <see cref="BodyContextMenuKey"/> opens on a right-click in the grid; its entries
+        /// run the actions of their keys in the <see cref="OwnerWorkItem"/>.
         /// </summary>
         public ICommandBarHost CommandBarHost
         {
@@ -129,6 +130,17 @@
                 if (this.commandBarHost == null)
                 {
                     this.commandBarHost = new Torderel.Framework.Windows.Forms.CommandBars.CommandBarHost("ExtendedGrid_" + (this.Name ?? string.Empty) + "_" + Guid.NewGuid().ToString("N"));
+
+                    // A menu entry runs the action of its key in the owner work item (routed to the view's action target),
+                    // the grid focused first so that its view has activated its action context.
+                    this.commandBarHost.CommandBarHostEvent += (sender, e) =>
+                    {
+                        if (e.EventType == CommandBarHostEventType.RunCommand && this.OwnerWorkItem != null)
+                        {
+                            this.Focus();
+                            this.OwnerWorkItem.Services.Get<Torderel.Framework.ActionModel.IActionManager>()?.GetAction(e.ControlTemplate.Key)?.Execute();
+                        }
+                    };
                     this.AttachBodyContextMenu();
                 }
 
