@@ -103,10 +103,12 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             foreach (var n in chosen)
             {
                 var nace = dataManager.GetNewNaceCode();
-                nace.Id = codes.Count + 1;
+                // The first code chosen for a listed activity (its Id) takes that row's place, further ones are added.
+                int at = n.Equals(chosen[0]) ? codes.FindIndex(c => c.Id == n.Id) : -1;
+                nace.Id = at < 0 ? codes.Count + 1 : n.Id;
                 nace.Code = n.Code;
                 nace.Beschreibung = n.Beschreibung;
-                codes.Add(nace);
+                if (at < 0) codes.Add(nace); else codes[at] = nace;
             }
 
             return codes;
@@ -172,7 +174,14 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
         public void LoadNace(string id)
         {
-            this.WorkItem.State["Torderel.Ixrenex.VVpro.StateKeys.VATRefundApp.ShowNACEfromVATRefundApp"] = id;
+            this.WorkItem.State["Torderel.Ixrenex.VVpro.StateKeys.VATRefundApp.ShowNACEfromVATRefundApp"] = ListedNace(this.dsNace, id);
+        }
+
+        /// <summary>The listed activity of the id (its code), for its choice, with the number of the others listed.</summary>
+        internal static structNACE ListedNace(DataSet dsNace, string id)
+        {
+            var rows = dsNace.Tables[0].Rows.Cast<DataRow>().ToList();
+            return new structNACE { Id = Convert.ToInt32(id), Code = rows.First(r => r["Id"].ToString() == id)["Code"].ToString(), CurCountNace = rows.Count - 1 };
         }
 
         public void RemoveNace(List<string> ids)

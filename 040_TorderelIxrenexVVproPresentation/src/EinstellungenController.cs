@@ -449,8 +449,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             return false;
         }
 
-        /// <summary>The applicant pages' "add business activity": the choice of the business activities, as an application's link opens it.</summary>
+        /// <summary>The applicant pages' "add business activity" (and a listed one to change): the choice of the business activities, as an application's link opens it.</summary>
         [StateChanged(Globals.StateKeys.ShowNACEAuswaehlen, ThreadOption.UserInterface)]
+        [StateChanged(Globals.StateKeys.ShowNACEfromVATRefundApp, ThreadOption.UserInterface)]
         public void OnShowNace(object sender, StateChangedEventArgs e)
         {
             this.WorkItem.RootWorkItem.WorkItems.FindByType<VVproMainWorkItem>().FirstOrDefault()?.OpenAuswahl(this.WorkItem, e);
@@ -470,7 +471,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
         public void LoadNace(string id)
         {
-            this.WorkItem.State["Torderel.Ixrenex.VVpro.StateKeys.VATRefundApp.ShowNACEfromVATRefundApp"] = id;
+            this.WorkItem.State["Torderel.Ixrenex.VVpro.StateKeys.VATRefundApp.ShowNACEfromVATRefundApp"] = AntragNeuController.ListedNace(this.dsNace, id);
         }
 
         public void RemoveNace(List<string> ids)

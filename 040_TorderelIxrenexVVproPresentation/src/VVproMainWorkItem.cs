@@ -457,14 +457,15 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         /// <summary>
         /// The screens' "add" links (their state of the refund country, of the package, of the number
         /// of activities): the choice of the client's unlinked receipts of the country, of its
-        /// applications outside packages, of the business activities (also the settings' applicant pages'), of a goods
-        /// description (the receipt's and the IRW import's, also a listed one to edit) and its translation list, as a dialog;
+        /// applications outside packages, of the business activities (also the settings' applicant pages', also a listed
+        /// one to change), of a goods description (the receipt's and the IRW import's, also a listed one to edit) and its
+        /// translation list, as a dialog;
         /// what is chosen goes to the screen.
         /// </summary>
         internal void OpenAuswahl(WorkItem screen, StateChangedEventArgs e)
         {
             if (e.Key != Globals.StateKeys.ShowBelegAuswaehlen && e.Key != Globals.StateKeys.ShowAntragAuswaehlen && e.Key != Globals.StateKeys.ShowNACEAuswaehlen
-                && e.Key != Globals.StateKeys.RunLeistungsbeschreibung && e.Key != Globals.StateKeys.SelectedLBfromIRWImport && e.Key != Globals.StateKeys.RunUebersetzungsliste)
+                && e.Key != Globals.StateKeys.ShowNACEfromVATRefundApp && e.Key != Globals.StateKeys.RunLeistungsbeschreibung && e.Key != Globals.StateKeys.SelectedLBfromIRWImport && e.Key != Globals.StateKeys.RunUebersetzungsliste)
             {
                 return;
             }
@@ -525,7 +526,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             {
                 viewType = typeof(AuswahlUnternehmensaktivitätView);
                 choiceKey = Globals.StateKeys.AddNACEToVATRefundApp;
-                state[Globals.StateKeys.CurNaceCount] = e.NewValue;
+                state[Globals.StateKeys.CurNaceCount] = e.NewValue is structNACE listed ? listed.CurCountNace : e.NewValue;
+                state[Globals.StateKeys.ShowNACEfromVATRefundApp] = e.NewValue as structNACE?;
                 state[Globals.StateKeys.StateUnternehmensaktivitaetTreeData] = new System.Collections.Hashtable(data.ReadAllBusinessDescription().ToDictionary(n => n.NaceCode, n => n.Bezeichnung));
             }
 
@@ -541,6 +543,13 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                     auswahl.Items.RegisterDependency(auswahl.Items.AddNew<LeistungsbeschreibungController>());
                     if (e.Key == Globals.StateKeys.SelectedLBfromIRWImport)
                         auswahl.State[Globals.StateKeys.ShowLBfromIRWImport] = e.NewValue;
+                }
+                else if (e.Key == Globals.StateKeys.ShowNACEfromVATRefundApp)
+                {
+                    // The choice takes the controller of its work item, which reads the listed activity to change from its state.
+                    var choice = auswahl.Items.AddNew<AuswahlUnternehmensaktivitätController>();
+                    auswahl.Items.RegisterDependency(choice);
+                    choice.LoadNACEfromVATRefundApp(auswahl, null);
                 }
 
                 auswahl.State.StateChanged += (sender, chosen) =>

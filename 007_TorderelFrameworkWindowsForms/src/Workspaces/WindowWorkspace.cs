@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 using Torderel.Framework.Collections;
@@ -167,6 +168,7 @@ namespace Torderel.Framework.Windows.Forms
 			if (info.Modal)
 			{
 				SetDialogResultsAfterClick(smartPart);
+				var focused = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.ContainsFocus);
 				if (OwnerForm != null)
 				{
 					form.ShowDialog(OwnerForm);
@@ -175,6 +177,10 @@ namespace Torderel.Framework.Windows.Forms
 				{
 					form.ShowDialog();
 				}
+
+				// the window that had the focus gets it back (Mono leaves that to a window manager: without one no control
+				// of the program took the keys any more)
+				focused?.Focus();
 
 				// a modal window's smart part is closed once its dialog ends (Mono raises the closed event already when a
 				// button's dialog result is set, before the button's click handlers have run)
