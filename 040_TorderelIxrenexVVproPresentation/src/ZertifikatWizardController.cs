@@ -290,9 +290,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             {
                 if (disposing)
                 {
-                    // Only the process object is released here; the temp folder is not touched.
+                    // Only the process object is released here, off the UI thread (the tool's Exited handler
+                    // holds the process object's lock while it waits for the UI thread); the temp folder is not touched.
                     if (puttygen != null)
-                        puttygen.Dispose();
+                        System.Threading.ThreadPool.QueueUserWorkItem(state => puttygen.Dispose());
                 }
                 this.isDisposed = true;
             }

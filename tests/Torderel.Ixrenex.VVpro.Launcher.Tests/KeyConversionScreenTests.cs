@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
 using Xunit;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
@@ -53,6 +56,54 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 }
 
                 Assert.StartsWith("PuTTY-User-Key-File-", File.ReadAllText(ppk));
+            }
+            finally
+            {
+                program.Stop();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void CertificateWizardClosedWhileTheKeyGeneratorAsksForThePassphraseEndsAsTheGeneratorIsClosed()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vvpro-key-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string pem = Path.Combine(folder, "zertifikat.pem");
+            File.WriteAllText(pem + ".pass", "geheim\n");
+            using (var keygen = Process.Start(new ProcessStartInfo("puttygen", "-t rsa -b 2048 -O private-openssh --new-passphrase \"" + pem + ".pass\" -o \"" + pem + "\"") { UseShellExecute = false, RedirectStandardInput = true }))
+            {
+                keygen.WaitForExit();
+            }
+
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), new Random().Next(1000, 99999), out _);
+            try
+            {
+                SettingsDialogScreenTests.OpenCertificateWizard(program);
+                program.MouseClick("ZertifikatWizardView", "PEMWaehlen");
+                program.Click("StepPEMwaehlenView", "button1");
+                Assert.Equal(string.Empty, program.ChooseFile(pem));
+                program.MouseClick("ZertifikatWizardView", "PPKErstellen");
+                program.Click("StepPuttygenView", "btnPuttyGen");
+                Assert.NotEqual(IntPtr.Zero, X11Windows.WaitForWindow(new IntPtr[0], "PuTTY Key Generator", 60));
+
+                // The wizard closed by its window's close box; as it has closed, the generator's dialog is closed and the
+                // program has taken the generator's exit (holding its process) before the wizard's work item ends.
+                program.WhenClosed("ZertifikatWizardView", view =>
+                {
+                    X11Windows.Close(X11Windows.MappedWindows().First(w => w.Value == "PuTTY Key Generator").Key);
+                    object controller = view.GetType().GetProperty("Controller").GetValue(view);
+                    object generator = controller.GetType().GetField("puttygen", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
+                    for (int i = 0; i < 600 && Monitor.TryEnter(generator); i++)
+                    {
+                        Monitor.Exit(generator);
+                        Thread.Sleep(100);
+                    }
+                });
+                X11Windows.Close(X11Windows.MappedWindows().First(w => w.Value == "Zertifikaterstellung").Key);
+                Assert.True(program.Gone("ZertifikatWizardView"));
+                Assert.Equal("EinstellungenView", program.Shown());
+                Assert.False(File.Exists(Path.Combine(folder, "zertifikat.ppk")));
             }
             finally
             {

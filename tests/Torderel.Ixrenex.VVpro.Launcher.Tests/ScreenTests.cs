@@ -556,15 +556,55 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
             public void Stop()
             {
-                if (this.shell != null && this.shell.IsHandleCreated && this.Root != null)
+                try
                 {
-                    // A dialog left open (the transmission, a failed test's message) first: the shell closes only behind it.
-                    this.OnUi(() => Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.InvokeRequired).ToList().ForEach(f => f.Close()));
-                    this.OnUi(() => this.Root.Services.Get<ITorderelManager>(true).ExitApplication(null));
+                    if (this.shell != null && this.shell.IsHandleCreated && this.Root != null)
+                    {
+                        // A dialog left open (the transmission, a failed test's message) first: the shell closes only behind it.
+                        this.OnUi(() => Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.InvokeRequired).ToList().ForEach(f => f.Close()));
+                        this.OnUi(() => this.Root.Services.Get<ITorderelManager>(true).ExitApplication(null));
+                    }
                 }
+                finally
+                {
+                    // The program's UI thread ends before another program starts (the drawing library is used by one at a time).
+                    this.thread?.Join(TimeSpan.FromSeconds(5));
 
-                // The program's UI thread ends before another program starts (the drawing library is used by one at a time).
-                this.thread?.Join(TimeSpan.FromSeconds(5));
+                    // Its windows leave the display, though its domain and the domain's connection to the display stay: those of
+                    // a program that does not answer are unmapped, and what it last asked of the display (its windows destroyed)
+                    // is sent, which its ended thread left unsent.
+                    var display = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")?.GetField("DisplayHandle", BindingFlags.NonPublic | BindingFlags.Static);
+                    if (display?.GetValue(null) is IntPtr connection && connection != IntPtr.Zero)
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated).ToList())
+                        {
+                            // The form's window lies in the frame the program made for it, a top-level window.
+                            XQueryTree(connection, form.Handle, out IntPtr root, out IntPtr frame, out IntPtr children, out int count);
+                            XUnmapWindow(connection, frame);
+                        }
+
+                        XFlush(connection);
+                    }
+                }
+            }
+
+            [System.Runtime.InteropServices.DllImport("libX11")]
+            private static extern int XFlush(IntPtr display);
+
+            [System.Runtime.InteropServices.DllImport("libX11")]
+            private static extern int XUnmapWindow(IntPtr display, IntPtr window);
+
+            [System.Runtime.InteropServices.DllImport("libX11")]
+            private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+
+            /// <summary>Runs the action (one without captures: it runs in the program's domain) with the view on the program's UI thread once the view's window has closed.</summary>
+            public void WhenClosed(string viewName, Action<Control> action)
+            {
+                this.OnUi(() =>
+                {
+                    var view = this.Find(viewName);
+                    view.FindForm().FormClosed += (sender, e) => action(view);
+                });
             }
 
             /// <summary>Runs the action on the program's UI thread; again while a view or control it looks for is not shown yet (at most the patience).</summary>
@@ -576,7 +616,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 {
                     Thread.Sleep(failure == null ? 0 : 200);
                     failure = null;
-                    this.shell.Invoke(new Action(() =>
+                    var call = this.shell.BeginInvoke(new Action(() =>
                     {
                         try
                         {
@@ -587,6 +627,10 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                             failure = e;
                         }
                     }));
+                    if (!call.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(Patience)))
+                    {
+                        throw new TimeoutException("the program does not answer");
+                    }
                 }
                 while (failure is NotShownException && DateTime.UtcNow < end);
                 if (failure != null)
