@@ -30,7 +30,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Choose("AntragNeuView", "comboRefundCountry", 0);
                 program.Type("AntragNeuView", "datetimeRefundPeriodStart", "01.01.2019");
                 program.Type("AntragNeuView", "datetimeRefundPeriodEnd", "31.12.2019");
-                program.Choose("AntragNeuView", "gridcomboZustellvertreter", 0);
+                program.Choose("AntragNeuView", "gridcomboZustellvertreter", "Vertreter " + mandant);
                 program.Click("AntragNeuView", "btnSpeichern");
 
                 string saved = null;
