@@ -286,9 +286,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 		}
 
 #region tooltips Steuerberater und Torderel ID
+		// Each card's tooltip is shown below the pointer: one under it would take the pointer from the card, whose MouseLeave hides it.
 		private void bcApplicant_MouseEnter(object sender, EventArgs e)
 		{
-			toolTip1.Show(controller.ApplicantData, bcApplicant);
+			toolTip1.Show(controller.ApplicantData, bcApplicant, bcApplicant.PointToClient(Cursor.Position) + new System.Drawing.Size(0, SystemInformation.CursorSize.Height));
 		}
 
 		private void bcApplicant_MouseLeave(object sender, EventArgs e)
@@ -298,7 +299,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
 		private void bcRepresentative_MouseEnter(object sender, EventArgs e)
 		{
-			toolTip1.Show(controller.RepresentativeData, bcRepresentative);
+			toolTip1.Show(controller.RepresentativeData, bcRepresentative, bcRepresentative.PointToClient(Cursor.Position) + new System.Drawing.Size(0, SystemInformation.CursorSize.Height));
 		}
 
 		private void bcRepresentative_MouseLeave(object sender, EventArgs e)

@@ -67,6 +67,16 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Click("AntragDarstellungView", "ellNeuerAntrag");
                 program.Texts("AntragNeuView", "Erstattungsstaat:");
                 Assert.Contains("Antragsteller " + mandant, program.Text("AntragNeuView", "bcApplicant"));
+
+                // The pointer resting on the applicant's card: its tooltip shows the applicant, and stays shown.
+                var before = X11Windows.MappedWindows().Keys.ToList();
+                program.MouseClick("AntragNeuView", "bcApplicant", 0);
+                for (int i = 0; i < 10; i++)
+                {
+                    Assert.Contains(X11Windows.MappedWindows().Where(w => !before.Contains(w.Key)), w => w.Value.StartsWith("Antragsteller " + mandant));
+                    System.Threading.Thread.Sleep(100);
+                }
+
                 program.Choose("AntragNeuView", "comboRefundCountry", 0);
                 program.Type("AntragNeuView", "datetimeRefundPeriodStart", "01.01.2019");
                 program.Type("AntragNeuView", "datetimeRefundPeriodEnd", "31.12.2019");
