@@ -96,7 +96,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             this.Fill();
         }
 
-        /// <summary>The codes with the chosen business activities added (numbered on).</summary>
+        /// <summary>The codes with the chosen business activities added (numbered on from the highest number listed).</summary>
         internal static List<INaceCode> AddNace(IDataManager dataManager, List<INaceCode> codes, List<structNACE> chosen)
         {
             codes = codes ?? new List<INaceCode>();
@@ -105,7 +105,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 var nace = dataManager.GetNewNaceCode();
                 // The first code chosen for a listed activity (its Id) takes that row's place, further ones are added.
                 int at = n.Equals(chosen[0]) ? codes.FindIndex(c => c.Id == n.Id) : -1;
-                nace.Id = at < 0 ? codes.Count + 1 : n.Id;
+                nace.Id = at < 0 ? codes.Select(c => c.Id).DefaultIfEmpty().Max() + 1 : n.Id;
                 nace.Code = n.Code;
                 nace.Beschreibung = n.Beschreibung;
                 if (at < 0) codes.Add(nace); else codes[at] = nace;

@@ -14,16 +14,22 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             {
                 // The application's link, then the applicant page's: the groups 01.1 (seven classes) and 01.4 (eight
                 // classes), one after the other; then the link refuses.
-                program.Click("AntragDarstellungView", "ellNeuerAntrag");
-                program.Texts("AntragNeuView", "Erstattungsstaat:");
-                AddFifteen(program, "AntragNeuView", "ellHinzufuegen");
-                program.ShowSettingsPage("Antragsteller");
-                AddFifteen(program, "EinstellungAntragstellerView", "ellUnternehmensaktivitaet");
+                OnApplicationAndApplicantPage(program, (view, link) => AddFifteen(program, view, link));
             }
             finally
             {
                 program.Stop();
             }
+        }
+
+        /// <summary>The activities (the view's name, its link's) of a new application, then of the applicant page opened from its card.</summary>
+        internal static void OnApplicationAndApplicantPage(ScreenTests.ProgramDriver program, Action<string, string> activities)
+        {
+            program.Click("AntragDarstellungView", "ellNeuerAntrag");
+            program.Texts("AntragNeuView", "Erstattungsstaat:");
+            activities("AntragNeuView", "ellHinzufuegen");
+            program.ShowSettingsPage("Antragsteller");
+            activities("EinstellungAntragstellerView", "ellUnternehmensaktivitaet");
         }
 
         private static void AddFifteen(ScreenTests.ProgramDriver program, string viewName, string linkName)

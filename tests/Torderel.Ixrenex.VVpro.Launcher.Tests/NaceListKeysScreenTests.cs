@@ -80,6 +80,22 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         [Fact]
+        public void ActivitiesAddedAfterARemovalAreChangedAndRemovedAsTheRowChosenOnTheApplicationAndTheApplicantPage()
+        {
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), new Random().Next(1000, 99999), out string id);
+            try
+            {
+                ApplicationChoicesScreenTests.OnApplicationAndApplicantPage(program, (view, link) => ChangeAfterRemoval(program, view, link));
+                program.Click("EinstellungenView", "btnOk");
+                Assert.Equal("01.12;01.15", SettingsValuesScreenTests.Saved("SELECT DefaultBusinessDescriptionList FROM u_vsa_Applicant WHERE IdMandant = " + id));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
         public void ReceiptsGoodsDescriptionIsRemovedByDelete()
         {
             int mandant = new Random().Next(1000, 99999);
@@ -123,6 +139,26 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             program.MouseClick(view, "01.11");
             X11Windows.Key("Delete");
             Assert.Equal(Changed, Codes(program, view, Changed));
+        }
+
+        /// <summary>01.11, 01.12, 01.13 added one by one, 01.11 removed by Delete, 01.14 added; its double-click opens the choice on it,
+        /// whose OK on 01.15 takes its place; Delete on 01.13 removes it alone.</summary>
+        private static void ChangeAfterRemoval(ScreenTests.ProgramDriver program, string view, string link)
+        {
+            foreach (var code in new[] { "01.11", "01.12", "01.13" })
+            {
+                Add(program, view, link, code);
+            }
+
+            program.MouseClick(view, "01.11");
+            X11Windows.Key("Delete");
+            Assert.Equal("01.12,01.13", Codes(program, view, "01.12,01.13"));
+            Add(program, view, link, "01.14");
+            program.MouseClick(view, "01.14", 2);
+            Choose(program, "01.14", "01.15");
+            program.MouseClick(view, "01.13");
+            X11Windows.Key("Delete");
+            Assert.Equal("01.12,01.15", Codes(program, view, "01.12,01.15"));
         }
 
         /// <summary>The node of the code chosen in the dialog (the activities' choice) that the view's link opens.</summary>
