@@ -133,12 +133,30 @@
 
                     // A menu entry runs the action of its key in the owner work item (routed to the view's action target),
                     // the grid focused first so that its view has activated its action context.
+                    // The grid's own command (its column settings) it runs itself.
                     this.commandBarHost.CommandBarHostEvent += (sender, e) =>
                     {
-                        if (e.EventType == CommandBarHostEventType.RunCommand && this.OwnerWorkItem != null)
+                        if (e.EventType == CommandBarHostEventType.RunCommand && e.ControlTemplate.Key == Torderel.Framework.CommonId.Grid.GridSettings)
+                        {
+                            this.ShowGridSettingsDialog();
+                        }
+                        else if (e.EventType == CommandBarHostEventType.RunCommand && this.OwnerWorkItem != null)
                         {
                             this.Focus();
                             this.OwnerWorkItem.Services.Get<Torderel.Framework.ActionModel.IActionManager>()?.GetAction(e.ControlTemplate.Key)?.Execute();
+                        }
+                    };
+
+                    // As a menu opens, each entry shows its action's status: greyed where the view's status handler says it
+                    // cannot run (a greyed entry runs nothing).
+                    this.commandBarHost.BeforeContextMenuShowing += (sender, e) =>
+                    {
+                        this.Focus();
+                        foreach (var template in this.commandBarHost.ControlTemplates)
+                        {
+                            var action = this.OwnerWorkItem?.Services.Get<Torderel.Framework.ActionModel.IActionManager>()?.GetAction(template.Key);
+                            action?.QueryStatus();
+                            template.Enabled = action?.Status?.Executable != false;
                         }
                     };
                     this.AttachBodyContextMenu();

@@ -46,6 +46,40 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        [Fact]
+        public void OverviewsMenuGreysAnEntryThatCannotApplyAndItRunsNothing()
+        {
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), new Random().Next(1000, 99999), out _);
+            try
+            {
+                // Nothing selected in the empty "Alle Anträge": its correction entry is greyed, clicked it runs nothing, and the program goes on.
+                Assert.Equal("Korrekturantrag erstellen", program.ContextMenu("AntragDarstellungView", "gridAntragsUebersicht", "gridAntragsUebersicht", "VVpro.Antrag.CreateKorrektur"));
+                Assert.False(program.EntryEnabled);
+                Assert.Null(program.Answer(System.Windows.Forms.DialogResult.OK, 3));
+                program.Click("AntragDarstellungView", "ellNeuerAntrag");
+                Assert.Contains("Erstattungsstaat:", program.Texts("AntragNeuView", "Erstattungsstaat:"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
+        public void OverviewsColumnSettingsEntryOpensTheListsColumnSettings()
+        {
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), new Random().Next(1000, 99999), out _);
+            try
+            {
+                Assert.Equal("Spalteneinstellungen...", program.ContextMenu("AntragDarstellungView", "gridAntragsUebersicht", "gridAntragsUebersicht", "Torderel.Framework.Windows.Controls.GridSettings"));
+                Assert.Contains("Spalteneinstellungen", program.CloseMessage() ?? new string[0]);
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
         /// <summary>The texts of the view (showing the text kept) once the removed text is gone from them (at most 5 s).</summary>
         private static string[] Without(ScreenTests.ProgramDriver program, string viewName, string kept, string removed)
         {

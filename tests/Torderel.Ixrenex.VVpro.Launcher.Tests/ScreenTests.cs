@@ -428,6 +428,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                         var menu = grid.ContextMenuStrip;
                         grid.Rows.Cast<DataGridViewRow>().Where(r => menu.Visible && alsoSelected != null && r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == alsoSelected)).ToList().ForEach(r => r.Selected = true);
                         entry = menu.Visible ? menu.Items.Cast<ToolStripItem>().First(item => item.Name == entryKey) : null;
+                        this.EntryEnabled = entry?.Enabled == true;
                         point = entry == null ? point : menu.PointToScreen(new System.Drawing.Point(entry.Bounds.X + (entry.Bounds.Width / 2), entry.Bounds.Y + (entry.Bounds.Height / 2)));
                     });
                     Thread.Sleep(entry == null ? 200 : 0);
@@ -436,6 +437,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 X11Windows.Click(point.X, point.Y, 1);
                 return entry.Text;
             }
+
+            /// <summary>Whether the entry that <see cref="ContextMenu"/> last clicked was enabled (not greyed).</summary>
+            public bool EntryEnabled { get; private set; }
 
             /// <summary>The texts of the message box shown (at most the seconds), answered with its button of the result; null when none comes.</summary>
             public string[] Answer(DialogResult answer, int seconds = 10)
