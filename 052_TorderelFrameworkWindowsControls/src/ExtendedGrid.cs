@@ -682,10 +682,11 @@
             this.RowsDeleted?.Invoke(this, EventArgs.Empty);
         }
 
-        protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
         {
-            base.OnCurrentCellDirtyStateChanged(e);
-            if (this.IsCurrentCellDirty && this.CurrentCell?.OwningColumn?.Name == CheckBoxColumnName)
+            // A tick (click or space key) counts at once: Mono's check box cell never marks the current cell dirty.
+            base.OnCellContentClick(e);
+            if (this.CurrentCell?.OwningColumn?.Name == CheckBoxColumnName)
             {
                 this.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }

@@ -39,13 +39,15 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Click("BelegDarstellungView", "ellImportIRW");
                 Assert.NotNull(program.Texts("ImportIRWView", "01.01.2019 - 31.12.2019"));
 
-                // Fiscal year, account sheet, read; the posting ticked, its supplier taken along, imported.
+                // Fiscal year, account sheet, read; the posting ticked by one click on its box, its supplier listed and
+                // "Importieren" enabled at once (no other row clicked), taken along, imported.
                 program.Choose("ImportIRWView", "extendedGridComboBox1", 0);
                 program.Choose("ImportIRWView", "gridcomboKontoblatt", 0);
                 program.Click("ImportIRWView", "btnAuslesen");
                 Assert.Contains("R-" + mandant, program.Texts("ImportIRWView", "R-" + mandant));
-                program.TickRows("ImportIRWView", "gridImportIRW", "R-" + mandant);
+                program.MouseClick("ImportIRWView", "R-" + mandant, checkBox: true);
                 Assert.Contains("Hotel Lisboa " + mandant, program.Texts("ImportIRWView", "Hotel Lisboa " + mandant));
+                Assert.True(program.Usable("ImportIRWView", "btnImportieren"));
                 program.Tick("ImportIRWView", "cbLieferanten");
                 program.Click("ImportIRWView", "btnImportieren");
                 Assert.Contains("Der Import ist abgeschlossen.", program.CloseMessage());

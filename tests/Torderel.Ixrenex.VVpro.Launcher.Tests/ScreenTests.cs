@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -224,9 +224,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             /// <summary>
             /// Clicks (twice: double-clicks) with the mouse, as a user (XTest), the middle of the control of the name in the
             /// view of the type name (of a link: of its text), else of the tree node of that key in it, else of the grid cell
-            /// showing that text; a control hidden there is not hit.
+            /// showing that text (with checkBox: of its row's check box cell); a control hidden there is not hit.
             /// </summary>
-            public void MouseClick(string viewName, string name, int clicks = 1, uint button = 1)
+            public void MouseClick(string viewName, string name, int clicks = 1, uint button = 1, bool checkBox = false)
             {
                 var point = System.Drawing.Point.Empty;
                 this.OnUi(() =>
@@ -243,6 +243,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                     foreach (var grid in controls.OfType<DataGridView>().Where(g => owner == null))
                     {
                         var cell = grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).FirstOrDefault(c => Convert.ToString(c.Value) == name);
+                        cell = cell != null && checkBox ? cell.OwningRow.Cells.Cast<DataGridViewCell>().First(c => c.OwningColumn is DataGridViewCheckBoxColumn) : cell;
                         if (cell != null)
                         {
                             owner = grid;
