@@ -46,6 +46,59 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        [Fact]
+        public void DigitalReceiptOpensWithItsContentFromTheMenuAndStoredAgainByDoubleClick()
+        {
+            // The system's opener (Mono hands a document to the xdg-open on the PATH) stands in as a script keeping a copy of the file.
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vvpro-opener-" + Guid.NewGuid().ToString("N"))).FullName;
+            string opener = Path.Combine(folder, "xdg-open"), opened = Path.Combine(folder, "opened"), jpeg = Path.Combine(folder, "Quittung.jpg");
+            File.WriteAllText(opener, "#!/bin/sh\ncp \"$1\" \"$0.part\" && mv \"$0.part\" \"" + opened + "\"\n");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("chmod", "+x " + opener) { UseShellExecute = false }).WaitForExit();
+            var content = new byte[2670];
+            new Random().NextBytes(content);
+            File.WriteAllBytes(jpeg, content);
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                NewReceipt(program, "D-" + mandant);
+                program.Click("BelegNeuView", "linkDigiBelegAuswaehlen");
+                Assert.Equal(string.Empty, program.ChooseFile(jpeg));
+                program.Texts("BelegNeuView", "Quittung");
+                program.ContextMenu("BelegNeuView", "gridDigiBeleg", "Quittung", "VVpro.Beleg.Open");
+                Assert.Equal(content, Opened(opened));
+
+                // Stored and opened again from the overview: the stored document, by a double-click.
+                program.Click("BelegNeuView", "btnSpeichernSchliessen");
+                Assert.True(program.Gone("BelegNeuView"));
+                program.Navigate(ActionKeys.Filter_Belege_Alle, "BelegDarstellungView", "D-" + mandant);
+                program.DoubleClick("BelegDarstellungView", "gridBelegUebersicht", "D-" + mandant);
+                program.Texts("BelegNeuView", "Quittung");
+                program.MouseClick("BelegNeuView", "Quittung", 2);
+                Assert.Equal(content, Opened(opened));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                program.Stop();
+            }
+        }
+
+        /// <summary>The content of the file the opener stand-in was handed (taken away for the next), once it has come (null after 30 seconds).</summary>
+        private static byte[] Opened(string file)
+        {
+            for (int i = 0; i < 150 && !File.Exists(file); i++)
+            {
+                System.Threading.Thread.Sleep(200);
+            }
+
+            byte[] content = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            File.Delete(file);
+            return content;
+        }
+
         /// <summary>A new receipt of the reference, opened from the receipts overview, its mandatory fields filled.</summary>
         internal static void NewReceipt(ScreenTests.ProgramDriver program, string reference)
         {

@@ -1,12 +1,13 @@
 namespace Torderel.Ixrenex.VVpro.Business
 {
     using System.Diagnostics;
+    using System.IO;
     using Torderel.Framework.PlugInModel;
     using Torderel.Ixrenex.VVpro.Interface;
 
     /// <summary>
-    /// Starts the programs the screens hand files to (a document with the program given, a
-    /// program by its registered name) through the operating system's shell.
+    /// Starts the programs the screens hand files to (a document by its folder and file name,
+    /// a program by its registered name) through the operating system's shell.
     /// </summary>
     [Service(typeof(IEuvvStartProcess))]
     public sealed class EuvvStartProcess : IEuvvStartProcess
@@ -19,7 +20,9 @@ namespace Torderel.Ixrenex.VVpro.Business
             }
             else
             {
-                Process.Start(new ProcessStartInfo(pathToExecutable, "\"" + fileName + "\"") { UseShellExecute = true });
+                // Mono's shell start hands a document to no program: there the system's opener gets it.
+                string document = Path.Combine(pathToExecutable, fileName);
+                Process.Start(System.Environment.OSVersion.Platform == System.PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + document + "\"") : new ProcessStartInfo(document) { UseShellExecute = true });
             }
         }
 

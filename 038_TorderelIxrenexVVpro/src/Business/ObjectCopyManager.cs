@@ -235,6 +235,7 @@ namespace Torderel.Ixrenex.VVpro.Business
                     dm.GroesseBlob = digital.GroesseBlob;
                     dm.Quelle = digital.Quelle;
                     dm.QuelleReferenzId = digital.QuelleReferenzId;
+                    dm.SetBelegBlob(data.ReadSingleDigitalerBelegBlob(digital.IdDigitalerBelegBlob)?.FileBinary as byte[]);
                     maske.MaskeDigitalerBeleg = dm;
                 }
             }
