@@ -104,6 +104,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 				IVVproSettingsManager settingsManager =
 				controller.WorkItem.Services.Get<IVVproSettingsManager>();
 
+				// the settings take the card from the screen, which so never gets its MouseLeave
+				toolTip1.Hide(bcApplicant);
 				settingsManager.ShowSettingsManager(settingsStartPage.SkinSite, false, null);
 			}
 		}
@@ -120,6 +122,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 				IVVproSettingsManager settingsManager =
 				controller.WorkItem.Services.Get<IVVproSettingsManager>();
 
+				// the settings take the card from the screen, which so never gets its MouseLeave
+				toolTip1.Hide(bcRepresentative);
 				settingsManager.ShowSettingsManager(settingsStartPage.View_SteuerberaterUebersicht, false, controller.IdRepresentative);
 			}
 		}

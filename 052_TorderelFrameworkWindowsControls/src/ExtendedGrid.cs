@@ -491,7 +491,7 @@
                 form.Controls.Add(list);
                 form.Controls.Add(ok);
                 form.AcceptButton = ok;
-                if (form.ShowDialog(this.FindForm()) == DialogResult.OK)
+                if (Torderel.Framework.Windows.Forms.WindowWorkspace.ShowDialog(form, this.FindForm()) == DialogResult.OK)
                 {
                     for (var i = 0; i < columns.Count; i++)
                     {

@@ -6,8 +6,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
     /// <summary>
     /// The listed business activities (and a receipt's goods descriptions) used with the keys (X key presses) and the mouse,
-    /// as a (German) user does, after their choice's dialog: Delete removes the clicked row; a double-click or Enter opens
-    /// the choice on the row's code, whose OK puts the chosen one in the row's place (also with fifteen listed).
+    /// as a (German) user does, after their choice's dialog, the list's column settings or the settings opened from a business
+    /// card: Delete removes the clicked row; a double-click or Enter opens the choice on the row's code, whose OK puts the
+    /// chosen one in the row's place (also with fifteen listed).
     /// </summary>
     public class NaceListKeysScreenTests
     {
@@ -79,8 +80,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        /// <summary>06 removed by a click and Delete; 07 so too after the list's column settings (its menu's "Einstellungen Liste...") ended by OK.</summary>
         [Fact]
-        public void ReceiptsGoodsDescriptionIsRemovedByDelete()
+        public void ReceiptsGoodsDescriptionIsRemovedByDeleteAlsoAfterTheListsSettings()
         {
             int mandant = new Random().Next(1000, 99999);
             var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out _);
@@ -89,10 +91,51 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 ReceiptScreenTests.NewReceipt(program, "D-" + mandant);
                 Add(program, "BelegNeuView", "linkAddGoodsDescription", "06", "LeistungsbeschreibungView");
                 Add(program, "BelegNeuView", "linkAddGoodsDescription", "01.2", "LeistungsbeschreibungView");
-                program.Texts("BelegNeuView", "06");
+                Add(program, "BelegNeuView", "linkAddGoodsDescription", "07", "LeistungsbeschreibungView");
+                program.Texts("BelegNeuView", "07");
                 program.MouseClick("BelegNeuView", "06");
                 X11Windows.Key("Delete");
-                Assert.Equal("01.2", Codes(program, "BelegNeuView", "01.2", "06"));
+                program.ContextMenu("BelegNeuView", "gridLeistungsbeschreibungen", "07", "Ixrenex.PresentationKeys.Grid.ContextMenu.Leistungsbeschreibung.Einstellungen");
+                Assert.Contains("Spalteneinstellungen", program.Answer(System.Windows.Forms.DialogResult.OK, 60) ?? new string[0]);
+                program.MouseClick("BelegNeuView", "07");
+                X11Windows.Key("Delete");
+                Assert.Equal("01.2", Codes(program, "BelegNeuView", "01.2", "06", "07"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        /// <summary>
+        /// The settings opened by a double-click on each business card, left by Abbrechen once their page is shown: meanwhile
+        /// no card's tooltip is shown; then a click on a listed activity, Delete (after Down the second time) removes it.
+        /// </summary>
+        [Fact]
+        public void ApplicationsActivitiesTakeTheKeysAndNoCardsTooltipStaysAfterTheSettingsOpenedFromTheCards()
+        {
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), new Random().Next(1000, 99999), out _);
+            try
+            {
+                program.Click("AntragDarstellungView", "ellNeuerAntrag");
+                program.Texts("AntragNeuView", "Erstattungsstaat:");
+                Add(program, "AntragNeuView", "ellHinzufuegen", "01.1");
+                var shown = X11Windows.MappedWindows().Keys;
+                foreach (var (card, page, label) in new[] { ("bcApplicant", "EinstellungAntragstellerView", "PLZ:"), ("bcRepresentative", "EinstellungZustellvertreterView", "BZSt-Nummer:") })
+                {
+                    program.MouseClick("AntragNeuView", card, 2);
+                    program.Texts(page, label);
+                    Assert.Empty(X11Windows.MappedWindows().Where(w => !shown.Contains(w.Key)).Select(w => w.Value));
+                    Assert.True(program.Usable("EinstellungenView", "btnAbbrechen"));
+                    program.MouseClick("EinstellungenView", "btnAbbrechen");
+                    Assert.Equal("AntragNeuView", program.Shown("AntragNeuView"));
+                    program.MouseClick("AntragNeuView", card == "bcApplicant" ? "01.11" : "01.12");
+                    if (card == "bcRepresentative")
+                        X11Windows.Key("Down");
+                    X11Windows.Key("Delete");
+                }
+
+                Assert.Equal("01.12,01.14,01.15,01.16,01.19", Codes(program, "AntragNeuView", "01.12,01.14,01.15,01.16,01.19"));
             }
             finally
             {

@@ -168,19 +168,7 @@ namespace Torderel.Framework.Windows.Forms
 			if (info.Modal)
 			{
 				SetDialogResultsAfterClick(smartPart);
-				var focused = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.ContainsFocus);
-				if (OwnerForm != null)
-				{
-					form.ShowDialog(OwnerForm);
-				}
-				else
-				{
-					form.ShowDialog();
-				}
-
-				// the window that had the focus gets it back (Mono leaves that to a window manager: without one no control
-				// of the program took the keys any more)
-				focused?.Focus();
+				ShowDialog(form, OwnerForm);
 
 				// a modal window's smart part is closed once its dialog ends (Mono raises the closed event already when a
 				// button's dialog result is set, before the button's click handlers have run)
@@ -325,6 +313,17 @@ namespace Torderel.Framework.Windows.Forms
 			{
 				this.composer.ForceClose(smartPart);
 			}
+		}
+
+		/// <summary>Shows the form as a modal window of the owner (null: none); the window that had the focus gets it back.</summary>
+		public static DialogResult ShowDialog(Form form, Form owner)
+		{
+			var focused = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.ContainsFocus);
+			DialogResult result = owner != null ? form.ShowDialog(owner) : form.ShowDialog();
+
+			// Mono leaves giving the focus back to a window manager: without one no control of the program took the keys any more
+			focused?.Focus();
+			return result;
 		}
 
 		/// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 using Torderel.Framework.Collections;
@@ -264,6 +265,14 @@ namespace Torderel.Framework.Windows.Forms
 				if (!ReferenceEquals(control, except) && control.Visible && SmartParts.Contains(control))
 				{
 					Activate(control);
+
+					// the smart part gone took the focus with it: the window gets it back (Mono leaves that to a window manager:
+					// without one no control of the program took the keys any more)
+					if (!Application.OpenForms.Cast<Form>().Any(f => f.ContainsFocus))
+					{
+						FindForm()?.Focus();
+					}
+
 					return;
 				}
 			}
