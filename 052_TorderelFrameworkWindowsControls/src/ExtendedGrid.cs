@@ -143,7 +143,7 @@
                         else if (e.EventType == CommandBarHostEventType.RunCommand && this.OwnerWorkItem != null)
                         {
                             this.Focus();
-                            this.OwnerWorkItem.Services.Get<Torderel.Framework.ActionModel.IActionManager>()?.GetAction(e.ControlTemplate.Key)?.Execute();
+                            this.ActionOf(e.ControlTemplate.Key)?.Execute();
                         }
                     };
 
@@ -154,7 +154,7 @@
                         this.Focus();
                         foreach (var template in this.commandBarHost.ControlTemplates)
                         {
-                            var action = this.OwnerWorkItem?.Services.Get<Torderel.Framework.ActionModel.IActionManager>()?.GetAction(template.Key);
+                            var action = this.ActionOf(template.Key);
                             action?.QueryStatus();
                             template.Enabled = action?.Status?.Executable != false;
                         }
@@ -492,6 +492,9 @@
                 Clipboard.SetText(text.ToString());
             }
         }
+
+        /// <summary>The action of the key in the owner work item (null: none).</summary>
+        private Torderel.Framework.ActionModel.IAction ActionOf(string key) => this.OwnerWorkItem?.Services.Get<Torderel.Framework.ActionModel.IActionManager>()?.GetAction(key);
 
         /// <summary>Lets the user choose the visible columns (not those excluded from the dialog).</summary>
         public void ShowGridSettingsDialog()
