@@ -103,14 +103,17 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public IEuvvStartProcess startProcess { get; set; }
 
         /// <summary>
-        /// Writes the stored blob to a file with a fresh GUID name in the tenant's temp folder and
+        /// Writes the stored blob to a file with a fresh GUID name in the tenant's temp folder (to the
+        /// file itself when a full file name is handed, as Enter's save dialog does) and
         /// opens it through the shell, so repeated opens never collide over one file name.
         /// </summary>
         internal void OpenDigitalerBeleg(string extension)
         {
             try
             {
-                string fullDocFilePath = this.torderelManager.TempPathMdtSpezific.WriteFileToTempFolder(Guid.NewGuid() + extension, this.belegMaske.MaskeDigitalerBeleg.GetBelegBlob(), true);
+                string fullDocFilePath = Path.IsPathRooted(extension) ? extension : this.torderelManager.TempPathMdtSpezific.WriteFileToTempFolder(Guid.NewGuid() + extension, this.belegMaske.MaskeDigitalerBeleg.GetBelegBlob(), true);
+                if (Path.IsPathRooted(extension))
+                    File.WriteAllBytes(extension, this.belegMaske.MaskeDigitalerBeleg.GetBelegBlob());
                 startProcess.StartProcess(Path.GetDirectoryName(fullDocFilePath), Path.GetFileName(fullDocFilePath));
             }
             catch (System.ComponentModel.Win32Exception w32ex)
@@ -171,9 +174,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                     // neue Leistungsbeschreibung einfügen
 
                     DataRow row = dsLeistungsbeschreibungen.Tables[0].NewRow();
-                    // Row count + 1 as a temporary Id: with rows 1,2,3 the new row gets 4. After a
-                    // deletion this can repeat an Id still in use, for example 1,3 gives 3.
-                    row[0] = dsLeistungsbeschreibungen.Tables[0].Rows.Count + 1; //Id temporär vergeben, um MaxZeichenNr zu zählen
+                    // The Id above the highest listed one: with rows 1,3 the new row gets 4.
+                    row[0] = dsLeistungsbeschreibungen.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["Id"])).DefaultIfEmpty().Max() + 1; //Id temporär vergeben, um MaxZeichenNr zu zählen
                     row[1] = lb.Code;
                     row[2] = lb.Beschreibung;
                     row[3] = lb.Sprache;

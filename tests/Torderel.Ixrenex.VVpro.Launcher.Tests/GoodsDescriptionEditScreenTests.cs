@@ -4,7 +4,7 @@ using ActionKeys = Torderel.Ixrenex.VVpro.Globals.ActionKeys;
 
 namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 {
-    /// <summary>A stored receipt's listed goods description, opened again in its dialog and changed there, as a (German) user would.</summary>
+    /// <summary>A receipt's listed goods description (of a stored one, of one added after a removal), opened again in its dialog and changed there, as a (German) user would.</summary>
     public class GoodsDescriptionEditScreenTests
     {
         [Fact]
@@ -27,12 +27,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.DoubleClick("BelegDarstellungView", "gridBelegUebersicht", reference);
                 program.Texts("BelegNeuView", "Messestand Aufbau");
                 program.Resize(1280, 1000);
-                program.MouseClick("BelegNeuView", "Messestand Aufbau", 2);
-                program.Texts("LeistungsbeschreibungView", "Abbrechen");
-                Assert.Equal("French", program.Text("LeistungsbeschreibungView", "gridcomboSprache"));
-                program.Type("LeistungsbeschreibungView", "rtextErgaenzendeAngaben", "Messestand Abbau");
-                program.Click("LeistungsbeschreibungView", "btnOK");
-                Assert.True(program.Gone("LeistungsbeschreibungView"));
+                ChangeText(program, "Messestand Aufbau", "French", "Messestand Abbau");
                 Assert.Contains("Messestand Abbau", program.Texts("BelegNeuView", "Messestand Abbau"));
 
                 // The other row given the code 10 is refused; both rows stay as they are.
@@ -52,6 +47,34 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        [Fact]
+        public void GoodsDescriptionAddedAfterARemovalOpensAndChangesItsOwnRow()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            string reference = "R-" + mandant;
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                ReceiptScreenTests.NewReceipt(program, reference);
+                AddInTheDialog(program, "10", "Messestand Aufbau", "French");
+                AddInTheDialog(program, "06", null, null);
+                AddInTheDialog(program, "07", null, null);
+                program.ContextMenu("BelegNeuView", "gridLeistungsbeschreibungen", "Messestand Aufbau", "VVpro.Leistungsbeschreibung.Delete");
+                Assert.DoesNotContain("Messestand Aufbau", GridMenuScreenTests.Without(program, "BelegNeuView", "07", "Messestand Aufbau"));
+                AddInTheDialog(program, "10", "Standmiete Halle 3", "Arabic");
+
+                // The new row's double-click opens its own values; a changed text replaces its row's alone.
+                ChangeText(program, "Standmiete Halle 3", "Arabic", "Standmiete Halle 4");
+                program.Click("BelegNeuView", "btnSpeichern");
+                string stored = "SELECT GROUP_CONCAT(CONCAT_WS('|', g.Code, g.Language, g.AdditionalText) ORDER BY g.Code) FROM u_vsa_GoodsDescription g JOIN u_vsa_VVBeleg b ON b.IdVVBeleg = g.IdVVBeleg WHERE b.IdMandant = " + id + " AND b.ReferenceNumber = '" + reference + "'";
+                Assert.Equal("06||,07||,10|ar|Standmiete Halle 4", Stored(stored, "06||,07||,10|ar|Standmiete Halle 4"));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
         /// <summary>The query's rows once they are the expected ones (asked again for at most 5 s, as the program writes them).</summary>
         private static string Stored(string sql, string expected)
         {
@@ -63,6 +86,17 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
 
             return rows;
+        }
+
+        /// <summary>The listed goods description of the text opened by a double-click, shown with the language, its text changed and ended with OK.</summary>
+        private static void ChangeText(ScreenTests.ProgramDriver program, string text, string language, string changedText)
+        {
+            program.MouseClick("BelegNeuView", text, 2);
+            program.Texts("LeistungsbeschreibungView", "Abbrechen");
+            Assert.Equal(language, program.Text("LeistungsbeschreibungView", "gridcomboSprache"));
+            program.Type("LeistungsbeschreibungView", "rtextErgaenzendeAngaben", changedText);
+            program.Click("LeistungsbeschreibungView", "btnOK");
+            Assert.True(program.Gone("LeistungsbeschreibungView"));
         }
 
         /// <summary>The receipt's goods description dialog opened, filled and ended with OK.</summary>

@@ -81,7 +81,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         /// <summary>The texts of the view (showing the text kept) once the removed text is gone from them (at most 5 s).</summary>
-        private static string[] Without(ScreenTests.ProgramDriver program, string viewName, string kept, string removed)
+        internal static string[] Without(ScreenTests.ProgramDriver program, string viewName, string kept, string removed)
         {
             string[] texts = program.Texts(viewName, kept);
             for (int i = 0; i < 25 && Array.IndexOf(texts, removed) >= 0; i++)

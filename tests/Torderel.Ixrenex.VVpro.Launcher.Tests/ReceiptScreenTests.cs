@@ -47,7 +47,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         [Fact]
-        public void DigitalReceiptOpensWithItsContentFromTheMenuAndStoredAgainByDoubleClick()
+        public void DigitalReceiptOpensWithItsContentFromTheMenuAndStoredAgainByDoubleClickAndEnterWritesItToTheFileChosen()
         {
             // The system's opener (Mono hands a document to the xdg-open on the PATH) stands in as a script keeping a copy of the file.
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vvpro-opener-" + Guid.NewGuid().ToString("N"))).FullName;
@@ -78,6 +78,13 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 program.Texts("BelegNeuView", "Quittung");
                 program.MouseClick("BelegNeuView", "Quittung", 2);
                 Assert.Equal(content, Opened(opened));
+
+                // Enter on it: written to the file chosen in the save dialog, which is opened.
+                program.MouseClick("BelegNeuView", "Quittung");
+                X11Windows.Key("Return");
+                Assert.Equal(string.Empty, program.ChooseFile(Path.Combine(folder, "Kopie")));
+                Assert.Equal(content, Opened(opened));
+                Assert.Equal(content, File.ReadAllBytes(Path.Combine(folder, "Kopie.jpg")));
             }
             finally
             {

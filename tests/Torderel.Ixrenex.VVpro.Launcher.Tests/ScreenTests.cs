@@ -476,7 +476,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
 
             /// <summary>
             /// Chooses the file in the file dialog shown (at most the patience): its name typed into the dialog's file name box, then
-            /// the dialog's open button; the names of the dialog's controls (for a failure) when there is none.
+            /// the dialog's open (or save) button; the names of the dialog's controls (for a failure) when there is none.
             /// </summary>
             public string ChooseFile(string path)
             {
@@ -492,7 +492,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                         {
                             controls = string.Join("|", All(dialog).Select(c => c.GetType().Name + ":" + c.Name + ":" + c.Text));
                             var name = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
-                            var open = All(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "Open" || b.Text.Replace("&", string.Empty) == "Öffnen");
+                            var open = All(dialog).OfType<Button>().FirstOrDefault(b => new[] { "Open", "Öffnen", "Save", "Speichern" }.Contains(b.Text.Replace("&", string.Empty)));
                             if (name != null && open != null)
                             {
                                 name.Text = path;
