@@ -111,9 +111,11 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         {
             try
             {
-                string fullDocFilePath = Path.IsPathRooted(extension) ? extension : this.torderelManager.TempPathMdtSpezific.WriteFileToTempFolder(Guid.NewGuid() + extension, this.belegMaske.MaskeDigitalerBeleg.GetBelegBlob(), true);
+                string fullDocFilePath = extension;
                 if (Path.IsPathRooted(extension))
                     File.WriteAllBytes(extension, this.belegMaske.MaskeDigitalerBeleg.GetBelegBlob());
+                else
+                    fullDocFilePath = this.torderelManager.TempPathMdtSpezific.WriteFileToTempFolder(Guid.NewGuid() + extension, this.belegMaske.MaskeDigitalerBeleg.GetBelegBlob(), true);
                 startProcess.StartProcess(Path.GetDirectoryName(fullDocFilePath), Path.GetFileName(fullDocFilePath));
             }
             catch (System.ComponentModel.Win32Exception w32ex)

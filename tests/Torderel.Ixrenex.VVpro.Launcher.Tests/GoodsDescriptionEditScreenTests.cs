@@ -13,14 +13,13 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             int mandant = new Random().Next(1000, 99999);
             string reference = "E-" + mandant;
             var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
-            string stored = "SELECT GROUP_CONCAT(CONCAT_WS('|', g.Code, g.Language, g.AdditionalText) ORDER BY g.Code) FROM u_vsa_GoodsDescription g JOIN u_vsa_VVBeleg b ON b.IdVVBeleg = g.IdVVBeleg WHERE b.IdMandant = " + id + " AND b.ReferenceNumber = '" + reference + "'";
             try
             {
                 ReceiptScreenTests.NewReceipt(program, reference);
                 AddInTheDialog(program, "10", "Messestand Aufbau", "French");
                 AddInTheDialog(program, "01.2", null, null);
                 program.Click("BelegNeuView", "btnSpeichernSchliessen");
-                Assert.Equal("01.2||,10|fr|Messestand Aufbau", Stored(stored, "01.2||,10|fr|Messestand Aufbau"));
+                Assert.Equal("01.2||,10|fr|Messestand Aufbau", Stored(id, reference, "01.2||,10|fr|Messestand Aufbau"));
 
                 // Opened again, the listed one shows its language; a changed text replaces the row's.
                 program.Navigate(ActionKeys.Filter_Belege_Alle, "BelegDarstellungView", reference);
@@ -39,7 +38,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 if (!program.Gone("LeistungsbeschreibungView"))
                     program.Click("LeistungsbeschreibungView", "button_Abbrechen");
                 program.Click("BelegNeuView", "btnSpeichern");
-                Assert.Equal("01.2||,10|fr|Messestand Abbau", Stored(stored, "01.2||,10|fr|Messestand Abbau"));
+                Assert.Equal("01.2||,10|fr|Messestand Abbau", Stored(id, reference, "01.2||,10|fr|Messestand Abbau"));
             }
             finally
             {
@@ -66,8 +65,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 // The new row's double-click opens its own values; a changed text replaces its row's alone.
                 ChangeText(program, "Standmiete Halle 3", "Arabic", "Standmiete Halle 4");
                 program.Click("BelegNeuView", "btnSpeichern");
-                string stored = "SELECT GROUP_CONCAT(CONCAT_WS('|', g.Code, g.Language, g.AdditionalText) ORDER BY g.Code) FROM u_vsa_GoodsDescription g JOIN u_vsa_VVBeleg b ON b.IdVVBeleg = g.IdVVBeleg WHERE b.IdMandant = " + id + " AND b.ReferenceNumber = '" + reference + "'";
-                Assert.Equal("06||,07||,10|ar|Standmiete Halle 4", Stored(stored, "06||,07||,10|ar|Standmiete Halle 4"));
+                Assert.Equal("06||,07||,10|ar|Standmiete Halle 4", Stored(id, reference, "06||,07||,10|ar|Standmiete Halle 4"));
             }
             finally
             {
@@ -75,9 +73,10 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
-        /// <summary>The query's rows once they are the expected ones (asked again for at most 5 s, as the program writes them).</summary>
-        private static string Stored(string sql, string expected)
+        /// <summary>The receipt's stored goods descriptions ("code|language|text", by code) once they are the expected ones (asked again for at most 5 s, as the program writes them).</summary>
+        private static string Stored(string id, string reference, string expected)
         {
+            string sql = "SELECT GROUP_CONCAT(CONCAT_WS('|', g.Code, g.Language, g.AdditionalText) ORDER BY g.Code) FROM u_vsa_GoodsDescription g JOIN u_vsa_VVBeleg b ON b.IdVVBeleg = g.IdVVBeleg WHERE b.IdMandant = " + id + " AND b.ReferenceNumber = '" + reference + "'";
             string rows = VVproDatabase.Mysql(sql);
             for (int i = 0; i < 25 && rows != expected; i++)
             {
