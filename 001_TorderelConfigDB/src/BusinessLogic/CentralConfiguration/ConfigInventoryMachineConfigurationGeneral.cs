@@ -87,8 +87,8 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
                 // The masks split the lower 24 bits. The low byte is clients, bits 8 to 23 are all
                 // servers, and bits 12 to 23 are special servers.
                 case ConfigInventoryMachineRole.Std_AllMachines:
-                    // stehe für den Client.
-                    hErg = 0x000000FFu;
+                    // alle Maschinen, Clients und Server.
+                    hErg = 0x00FFFFFFu;
                     break;
 
                 case ConfigInventoryMachineRole.Std_AllOnlyservers:
@@ -244,7 +244,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
             bool hOtherExists = theOtherKey.ExistsKey(null);
             if (hOneExists != hOtherExists) { return false; }
             if (!hOneExists) { return true; }
-            if (!theOneKey.Value.Equals(theOtherKey.Value)) { return false; }
+            if (!object.Equals(theOneKey.Value, theOtherKey.Value)) { return false; }
 
             IConfigEntry[] hOneEntries = theOneKey.GetEntries();
             IConfigEntry[] hOtherEntries = theOtherKey.GetEntries();
