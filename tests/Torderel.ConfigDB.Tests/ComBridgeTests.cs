@@ -27,5 +27,24 @@ namespace Torderel.ConfigDB.Tests
             Assert.Equal("Kanzlei", value);
             Assert.Equal("Kanzlei", ConfigDBFactory.CreateConfigDBInternInstance().GetRootServer(server).GetKey(@"Components\K0000127").GetEntry("DataName").Value);
         }
+
+        [Fact]
+        public void LastErrorAfterSuccessfulCallsIsEmpty()
+        {
+            TestEnvironment.Init();
+            string server = "UTERR" + Environment.TickCount % 10000;
+            TestEnvironment.NewServerFolder(server);
+            var bridge = new ComProBridge();
+
+            Assert.Equal(0, bridge.OpenBridge(server, (uint)Thread.CurrentThread.ManagedThreadId, 0, "test"));
+            Assert.Equal(0, bridge.SetStringValue(@"Components\K0000127", "DataName", "Kanzlei"));
+            uint errorId;
+            string errorText, errorStackTrace;
+            Assert.Equal(0, bridge.GetLastError(out errorId, out errorText, out errorStackTrace));
+            bridge.CloseBridge();
+
+            Assert.Equal(0u, errorId);
+            Assert.Equal(string.Empty, errorText);
+        }
     }
 }

@@ -194,8 +194,8 @@ namespace Torderel.ConfigDB.BusinessLogic
                 ConfigLog.TraceMessage(methodTrace, traceInstanceKennung);
                 int hResult = S_OK;
 
-                errorText = LastException.Message;
-                errorStackTrace = LastException.StackTrace;
+                errorText = LastException?.Message ?? string.Empty;
+                errorStackTrace = LastException?.StackTrace ?? string.Empty;
 
                 if (LastException is ConfigException exception)
                 {
