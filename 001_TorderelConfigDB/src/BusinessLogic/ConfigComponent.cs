@@ -994,7 +994,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                 using (IConfigMethodTrace mt = ConfigLog.StartMethodTracing(this))
                 {
                     PrefetchMembers();
-                    DatatypeProgPathAutoLoad buf = autoProgPath;
+                    DatatypeProgPathAutoLoad buf = new DatatypeProgPathAutoLoad();
                     if (!buf.Cached)
                     {
                         ProgPathLoadFromKonfigDb(true, ref buf, false);
@@ -1790,10 +1790,10 @@ namespace Torderel.ConfigDB.BusinessLogic
                 if (autoLanguageLanguageIDs.Cached)
                 {
                     DatatypeTokenListUnique listOfLangCodes = autoLanguageLanguageIDs.GetUniqueTokenList(false);
-                    // The changed token list is not assigned back to ValueValidated before saving.
-                    // Only what CdbSave persists from the cached value takes effect.
+                    // The changed token list is assigned back without validation before saving.
                     listOfLangCodes.RemoveFirstToken(fiveLetter);
                     // to prevent validation against list of valid languages
+                    autoLanguageLanguageIDs.ValueUnvalidated = listOfLangCodes.Value;
                     autoLanguageLanguageIDs.CdbSave();
                 }
                 ConfigLog.SetMethodReturnValue(mt, autoLanguageLanguageIDs);
