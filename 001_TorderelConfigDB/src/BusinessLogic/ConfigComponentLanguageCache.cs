@@ -119,6 +119,7 @@ namespace Torderel.ConfigDB.BusinessLogic
       }
       catch
       {
+        throw;
       }
     }
   }
