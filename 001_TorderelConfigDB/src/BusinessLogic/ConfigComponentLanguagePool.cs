@@ -71,7 +71,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 				// m_compContext.
 				this.m_compContext = componentContext;
 				ConfigComponent coreComponent = this.GetCoreComponent();
-				if (!coreComponent.IsLanguageCacheRelevantComponent())
+				if (coreComponent == null || !coreComponent.IsLanguageCacheRelevantComponent())
 				{
 					CdbErrorLanguage.CdbErrorLanguageSettingNotAvailable cdbErrorLanguageSettingNotAvailable = new CdbErrorLanguage.CdbErrorLanguageSettingNotAvailable(this);
 					cdbErrorLanguageSettingNotAvailable.AddAdditionalInfo("Detail", "Die Caller-Kern-Komponente hat keine gültigen Spracheinstellungen");
