@@ -258,11 +258,11 @@ namespace Torderel.ConfigDB.BusinessLogic
 				this.SimpleValidateDescription(descriptionOfDatapathToCreate, datapathToCreate);
 
 				string machineName = datapath.GetMachine();
-				this.contextMachineName = machineName;
 
 				IConfigAvailableDirectory ret;
 				if (String.IsNullOrEmpty(machineName))
 				{
+					this.contextMachineName = machineName;
 					// Create local
 					ret = this.CreateDataDirectory(datapath, descriptionOfDatapathToCreate);
 				}
@@ -1821,6 +1821,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 							}
 						}
 
+						this.mainVersion = null;
 						return "1.0";
 					}
 				}
@@ -1977,7 +1978,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 				using (IConfigMethodTrace ct = ConfigLog.StartMethodTracing(this, value))
 				{
 					string valueString = Convert.ToString(value, CultureInfo.InvariantCulture);
-					if (value < 1 && value > 256)
+					if (value < 1 || value > 256)
 					{
 						CdbErrorMaxDataPathLengthInvalidValue err = new CdbErrorMaxDataPathLengthInvalidValue(this, valueString, 256.ToString(CultureInfo.InvariantCulture), "1");
 						throw new ConfigException(err);
@@ -2020,7 +2021,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 				using (IConfigMethodTrace ct = ConfigLog.StartMethodTracing(this, value))
 				{
 					string valueString = Convert.ToString(value, CultureInfo.InvariantCulture);
-					if (value < 1 && value > 256)
+					if (value < 1 || value > 256)
 					{
 						CdbErrorMaxDescriptionInvalidValue err = new CdbErrorMaxDescriptionInvalidValue(this, valueString, 256.ToString(CultureInfo.InvariantCulture), "1");
 						throw new ConfigException(err);
