@@ -304,6 +304,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 
             // Always reset, so the next write transaction records a fresh original name.
             this.nameBeforeTransaction = null;
+            this.m_prefetchedValue = null;
         }
         #endregion
 
