@@ -1039,9 +1039,9 @@ namespace Torderel.ConfigDB.BusinessLogic
 					{
 						if (!bIgnoreEntries)
 						{
-							// A count of exactly 1 entry on the parent is still allowed. Any other
-							// number stops the upward walk.
-							if (parentOfThisConfigKey.GetEntries().Length != 1) // counting our entries
+							// Only a parent without entries may be removed. Any entry on the
+							// parent stops the upward walk.
+							if (parentOfThisConfigKey.GetEntries().Length != 0) // counting our entries
 							{
 								bAllowedToDrill = false;
 							}
