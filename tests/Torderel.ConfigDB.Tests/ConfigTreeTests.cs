@@ -44,6 +44,17 @@ namespace Torderel.ConfigDB.Tests
             Assert.NotEmpty(Directory.GetFiles(Path.GetDirectoryName(folder), Path.GetFileName(folder) + "*_version.fvt").Concat(Directory.GetFiles(folder, "_version.fvt")));
             Assert.Equal(@"C:\Torderel\Programm", ConfigDBFactory.CreateConfigDBInternInstance().GetRootServer(server).GetKey(@"Components\B0001502").GetEntry("ProgPath").Value);
         }
+
+        [Fact]
+        public void ServerWithItsConfigFolderIsVisible()
+        {
+            TestEnvironment.Init();
+            string server = "UTVIS" + Environment.TickCount % 10000;
+            TestEnvironment.NewServerFolder(server);
+            ConfigDBFactory.CreateConfigDBInternInstance().GetRootServer(server).GetKey(@"Components\B0001502").GetEntry("ProgPath").Value = @"C:\Torderel\Programm";
+
+            Assert.True(ConfigDBFactory.CreateConfigDBInstance().GetServerDB(server).Visible);
+        }
     
 
         [Fact]

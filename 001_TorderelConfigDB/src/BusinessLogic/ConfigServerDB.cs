@@ -108,10 +108,10 @@ namespace Torderel.ConfigDB.BusinessLogic
               }
               OfflineCheck instance = OfflineCheck.Instance;
               OfflineCheckEnum offlineCheckEnum = instance.IsOffline(this.MachineName);
-              if (offlineCheckEnum == OfflineCheckEnum.NO_OFFLINE_CHECK || offlineCheckEnum == OfflineCheckEnum.Machine_ONLINE)
+              if (offlineCheckEnum == OfflineCheckEnum.Machine_OFFLINE || offlineCheckEnum == OfflineCheckEnum.Machine_ONLINE)
               {
-                OutputDebugStr.OutputVarArg("OFFON:", "ENDE Visible <" + this.MachineName + "> - " + (offlineCheckEnum == OfflineCheckEnum.NO_OFFLINE_CHECK ? "ONLINE" : "OFFLINE"));
-                return offlineCheckEnum != OfflineCheckEnum.NO_OFFLINE_CHECK;
+                OutputDebugStr.OutputVarArg("OFFON:", "ENDE Visible <" + this.MachineName + "> - " + (offlineCheckEnum == OfflineCheckEnum.Machine_ONLINE ? "ONLINE" : "OFFLINE"));
+                return offlineCheckEnum == OfflineCheckEnum.Machine_ONLINE;
               }
               bool masterIsOnline;
               try
