@@ -68,9 +68,9 @@ namespace Torderel.ConfigDB.BusinessLogic.GetAvailableDirectories
 
             if (IncludeLocalPathes())
             {
-                // Local directories are added without the uniqueness and visibility checks applied
-                // to server results.
-                allDirectories = ScanLocalAvailableDirectories();
+                // Local directories are added without the uniqueness check applied to server
+                // results.
+                allDirectories = ScanLocalAvailableDirectories().FindAll(PassedVisibilityCheck);
             }
 
             if (ServerNamesGiven(servernames))
