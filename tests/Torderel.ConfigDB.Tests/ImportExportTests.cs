@@ -75,6 +75,23 @@ namespace Torderel.ConfigDB.Tests
         }
 
         [Fact]
+        public void MultiLineValueStartingWithALineBreakIsImportedWhole()
+        {
+            TestEnvironment.Init();
+            string server = "UTMUL" + Environment.TickCount % 10000;
+            TestEnvironment.NewServerFolder(server);
+            var intern = ConfigDBFactory.CreateConfigDBInternInstance();
+
+            intern.ImportCdb(new StringReader("[A\\B]\r\n\"Notiz\"=\"\r\nZeile 2\"\r\n\"X\"=\"1\"\r\n"), "cdb://" + server + "/", true, out List<string> errors);
+
+            Assert.Empty(errors);
+            IConfigKey key = intern.GetRootServer(server).GetKey("A\\B");
+            Assert.Equal(Environment.NewLine + "Zeile 2", key.GetEntry("Notiz").Value);
+            Assert.Equal("1", key.GetEntry("X").Value);
+            Assert.Equal(2, key.GetEntries().Length);
+        }
+
+        [Fact]
         public void ImportWithoutKeyLineIsRejected()
         {
             TestEnvironment.Init();

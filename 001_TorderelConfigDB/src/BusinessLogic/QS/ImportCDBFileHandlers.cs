@@ -224,8 +224,9 @@ namespace Torderel.ConfigDB.BusinessLogic.QS
         public override void Normalize(ref Match matching, ref string line)
         {
             // Continuation lines are read until one ends with an unescaped quote, or until end of
-            // input.
-            if (!EndsWithQuots(line))
+            // input. A line ending right after the opening quote of the value is forced into
+            // continuation.
+            if (!EndsWithQuots(line) || Regex.IsMatch(line, @"^\s*""[^""]+""\=""$"))
             {
                 string tmp = line;
                 do
