@@ -90,6 +90,7 @@ namespace Torderel.ConfigDB.BusinessLogic.Seams
             {
                 ms = new MemoryStream();
                 fs.CopyTo(ms);
+                ms.Position = 0;
             }
             return ms;
         }
