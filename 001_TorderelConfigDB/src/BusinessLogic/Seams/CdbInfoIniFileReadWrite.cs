@@ -113,11 +113,11 @@ namespace Torderel.ConfigDB.BusinessLogic.Seams
             string appDataPath =
                 Path.Combine(NativeEnvironment.GetFolderLocalApplicationData(), @"Torderel\Log\Kdb.Pro", "CdbInfoWrite.log");
 
-            // The info file is opened before the log, so a failure to open the log surfaces only
-            // after the target file is already created.
+            // The info file is opened before the log; a log that cannot be opened is skipped and the
+            // save goes on.
             using (StreamWriter streamWriter = BusinessLogicTypeCatalog.Instance.GetDefinition<IBusinessLogicFileIO>().NewStreamWriter(filePath))
             {
-                using (StreamWriter currentDomainLog = File.AppendText(appDataPath))
+                using (StreamWriter currentDomainLog = OpenLogOrNull(appDataPath))
                 {
                     var sb = new StringBuilder();
                     // Empty fields are left out entirely; on reading back they come out as empty
@@ -141,10 +141,9 @@ namespace Torderel.ConfigDB.BusinessLogic.Seams
                         sb.AppendLine(@"DESC=" + description);
                     }
 
-                    // TYPE is written only when a description is present, so an info without DESC
-                    // loses its drive type on a round trip.
+                    // TYPE is written when a description is present or the drive type is nonzero.
                     short driveType = registeredFileRecoveryInfo.DriveType;
-                    if (!string.IsNullOrEmpty(description))
+                    if (!string.IsNullOrEmpty(description) || driveType != 0)
                     {
                         sb.AppendLine(@"TYPE=" + driveType);
                     }
@@ -192,6 +191,18 @@ namespace Torderel.ConfigDB.BusinessLogic.Seams
                     {
                     }
                 }
+            }
+        }
+
+        private static StreamWriter OpenLogOrNull(string path)
+        {
+            try
+            {
+                return File.AppendText(path);
+            }
+            catch
+            {
+                return null;
             }
         }
     }
