@@ -1452,7 +1452,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                         }
 
                         IConfigDBError renameError = null;
-                        if (detachError == null)
+                        if (detachError == null && setPathError == null)
                         {
                             // The folder is renamed to the bare directory name inside its current
                             // parent, matching finalRenamedDirPath computed above, e.g. a path
@@ -1695,7 +1695,10 @@ namespace Torderel.ConfigDB.BusinessLogic
             // A second instance re-reads the file that may just have been written by
             // CreateIniFile.
             var cdbInfo = new CdbInfoIniFile(this.PathDnc);
-            cdbInfo.ReadCdbInfo();
+            if (!cdbInfo.ReadCdbInfo())
+            {
+                throw new ConfigException(new CdbErrorNoIniFileAccess(this, cdbInfo.CdbInfiIniFilePath));
+            }
 
             // update DP-ID in file cdbinfo.ini
             cdbInfo.DpId = dataPathIdToBeWritten;
