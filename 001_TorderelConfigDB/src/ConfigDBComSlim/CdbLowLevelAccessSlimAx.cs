@@ -79,7 +79,14 @@ namespace Torderel.ConfigDB.ConfigDBComSlim
             var sectionToRetrive = ConfigKeySectionMappings.GetSectionFromLegacySubregion(subRegion);
             // This reads the machine section of the whole database, without scoping it to a
             // component.
-            SectionKey = ConfigDBFactory.CreateConfigDBInstance().GetAppSectionMachine(sectionToRetrive);
+            if (string.IsNullOrEmpty(serverName))
+            {
+                SectionKey = ConfigDBFactory.CreateConfigDBInstance().GetAppSectionMachine(sectionToRetrive);
+            }
+            else
+            {
+                SectionKey = ConfigDBFactory.CreateConfigDBInstance().GetServerDB(serverName).GetAppSectionServer(sectionToRetrive);
+            }
         }
 
         /// <summary>
