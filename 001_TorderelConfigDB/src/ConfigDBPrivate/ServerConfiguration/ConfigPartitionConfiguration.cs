@@ -188,9 +188,9 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
             {
                 IAccessCheckProvider provider = this.AccessCheckProviders[i];
                 IConfigPartitionTrustee[] configPartitionTrustees = provider.GetTrustees();
-                // If an earlier provider returned no trustees, the set is empty again here, and
-                // the next provider's trustees are added instead of intersected.
-                if (trustees.Count == 0)
+                // The first provider's trustees fill the set; every later provider's trustees
+                // are intersected with it.
+                if (i == 0)
                 {
                     trustees.UnionWith(configPartitionTrustees);
                 }
