@@ -109,11 +109,11 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
                  */
                 ConfigServerConfiguration.IsServerNewStart = false;
 
-                // The master is elected from the cached list inside the same lock, so a reader
-                // that gets the array via GetSharedCentralConfigurationMasterPartition also sees
-                // the matching master.
+                // The master is elected from the new list inside the same lock, before the list is
+                // published, so a reader that gets the array via
+                // GetSharedCentralConfigurationMasterPartition also sees the matching master.
+                m_masterPartition = MasterPartitionFactory.Create().Elect(result);
                 m_lstConfigDBDataPartitions = result;
-                m_masterPartition = MasterPartitionFactory.Create().Elect(m_lstConfigDBDataPartitions);
             }
             return result;
         }
