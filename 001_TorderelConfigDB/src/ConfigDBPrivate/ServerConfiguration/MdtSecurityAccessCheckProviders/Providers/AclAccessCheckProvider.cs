@@ -211,10 +211,15 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAcces
                                     }
                                 }
 
-                                // hasRight is written by every worker without the lock, and a
-                                // later worker may overwrite a true with false. The polling loop
-                                // therefore only sees true while it lasts.
-                                hasRight = effectRightFunc.Invoke();
+                                // hasRight is only ever set to true, under the lock, so the
+                                // polling loop sees it once any worker reports the right.
+                                lock (lockObj)
+                                {
+                                    if (effectRightFunc.Invoke())
+                                    {
+                                        hasRight = true;
+                                    }
+                                }
                             }
                             catch (ThreadAbortException)
                             {
@@ -231,7 +236,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAcces
                 // finished.
                 do
                 {
-                    if (hasRight)
+                    if (Volatile.Read(ref hasRight))
                     {
                         foreach (var thread in runningThreads)
                         {
@@ -260,7 +265,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAcces
                         }
                     }
 
-                    if (stillThreadsRun == false)
+                    if (stillThreadsRun == false && !Volatile.Read(ref hasRight))
                     {
                         break;
                     }
