@@ -45,14 +45,13 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
                     return legacyHasVersion ? MigrationStatus.MigrationNecessary : MigrationStatus.NoAction;
                 }
 
-                // The legacy folder exists but holds no version file, so there is nothing to
+                // The legacy folder is missing or holds no version file, so there is nothing to
                 // migrate.
-                if (legacyExists && !legacyHasVersion)
+                if (!legacyHasVersion)
                     return MigrationStatus.NoAction;
 
-                // This is reached when the hidden folder is missing and the legacy folder either
-                // is missing or has a version file. If the legacy folder is missing, Migrate will
-                // throw in CopyFolder when it enumerates the source.
+                // This is reached when the hidden folder is missing and the legacy folder has a
+                // version file.
                 return MigrationStatus.MigrationNecessary;
             }
         }
@@ -87,8 +86,9 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
             }
             else
             {
-                // On failure no backup is made and only the failed log is written in the legacy
-                // folder.
+                // On failure no backup is made, the copied version file is removed from the hidden
+                // folder and only the failed log is written in the legacy folder.
+                File.Delete(Path.Combine(targetPath, VersionFileName));
                 migrationInfo.AppendMigrationTagFile(sourcePath, MigrationFailedLogName);
             }
 
