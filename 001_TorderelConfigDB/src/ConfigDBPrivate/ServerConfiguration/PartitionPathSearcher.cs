@@ -77,10 +77,10 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
                 }
             }
 
-            // The depth counts the levels that are listed: with depth 1 only localBasePath is
-            // checked, and depth 0 or less behaves the same.
+            // The depth counts the subfolder levels below localBasePath: with depth 0 only
+            // localBasePath is checked, and a negative depth behaves the same.
             searchDepthInDirectory--;
-            if (searchDepthInDirectory <= 0)
+            if (searchDepthInDirectory < 0)
                 return null;
 
             // A folder that cannot be listed is not descended into, but its siblings are still
