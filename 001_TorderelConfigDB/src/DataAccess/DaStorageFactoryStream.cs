@@ -133,15 +133,16 @@ namespace Torderel.ConfigDB.DataAccess
                         ConfigLog.TraceParam(_, name, status);
                     }
 
-                    // Missing streams are downloaded and then the whole lookup runs again. It
-                    // returns only once every requested name is found in the cache.
+                    // Missing streams are downloaded and then the whole lookup runs again while the
+                    // download brings in new streams; names the server does not return are left out.
                     if (streamsNotPresent.Count > 0)
                     {
                         // falls es tatsaechlich Streams gab, die man nicht direkt in mdtCurrent.AlreadyPresentNodes gefunden hatte:
                         // um alles einzusammeln nehmen wir den Umweg ueber "erneutes Vorholen!"
                         DownloadAndIntegrateStreamsToDictionary(streamsNotPresent);
                         // und warten auf Rekursion
-                        streamsRetReadOnly = GetStreamsMultiple(streamsNames2Get);
+                        if (streamsNotPresent.Any(n => mdtCurrent.AlreadyPresentNodes.TryGetInstanceByName(n) != null))
+                            streamsRetReadOnly = GetStreamsMultiple(streamsNames2Get);
                     }
                     return streamsRetReadOnly;
                 }
@@ -191,6 +192,8 @@ namespace Torderel.ConfigDB.DataAccess
         #region Commit Changes to GTM
         public void CommitChangesToGTM()
         {
+            lock (LockObj)
+            {
             MdtDataContainer mdtCurrent = m_mdtTargetPartitions.GetMdtDataContainerForCurrentIdentity();
 
             DatabaseInfo dbInfo = mdtCurrent.MyDatabaseInfo;
@@ -245,6 +248,7 @@ namespace Torderel.ConfigDB.DataAccess
 
                 mdtCurrent.AlreadyPresentNodes.GetInstanceByName(strName).IsDirty = false;
             }
+            }
         }
         #endregion
 
@@ -282,7 +286,7 @@ namespace Torderel.ConfigDB.DataAccess
             var streamsNotRetrieved = 0;
             foreach (var strStream2GetName in Streams2Retrieve)
             {
-                // Looked up ignoring case. A missing stream is counted and triggers another pass.
+                // Looked up ignoring case. A missing stream is counted and may trigger another pass.
                 var streamBytes = sviRecieved.GetStreamByNameIgnoreCase(strStream2GetName);
                 if (streamBytes == null)
                 {
@@ -302,9 +306,9 @@ namespace Torderel.ConfigDB.DataAccess
                 mdtCurrent.AlreadyPresentNodes.AddInstance(streamInfo.Name, dbnRootStream);
             }
 
-            // If anything is still missing, it is fetched again through GetStreamsMultiple.
-            // Cleanup is skipped on this path and runs in the inner call.
-            if (streamsNotRetrieved > 0)
+            // If anything is still missing and this pass received some streams, it is fetched again
+            // through GetStreamsMultiple. Cleanup is skipped on this path and runs in the inner call.
+            if (streamsNotRetrieved > 0 && streamsNotRetrieved < Streams2Retrieve.Count)
             {
                 // der RECURSIVE AUFRUF ... danach erst kann die aufrufende Funktion terminieren!
 
