@@ -165,7 +165,7 @@ namespace Torderel.ConfigDB.DataAccess
                         {
                             var objValue = rk.GetValue(entryName);
                             // With tolerance on, a missing value returns null. GetValueKind is
-                            // still called for the name that has no value.
+                            // not called for a name that has no value.
                             if (objValue == null && !TolerateUnknownRegTypesOrNullValues)
                             {
                                 var errorObj = new CdbErrorNoSuchEntry(this, string.Empty, fullKeyPath, entryName);
@@ -174,7 +174,7 @@ namespace Torderel.ConfigDB.DataAccess
                             // This runs after GetValue, so the value's type decides whether a
                             // DWORD is converted to uint. Every other type is returned exactly as
                             // the registry API gives it.
-                            var regValueKind = rk.GetValueKind(entryName);
+                            var regValueKind = objValue != null ? rk.GetValueKind(entryName) : RegistryValueKind.Unknown;
 
                             if (regValueKind == RegistryValueKind.DWord)
                             {
@@ -751,14 +751,14 @@ namespace Torderel.ConfigDB.DataAccess
                         // the old value is left alone.
                         if (newVal == null)
                         {
-                            var val = regKey.GetValue(oldName);
+                            var val = regKey.GetValue(oldName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
                             if (val != null)
                             {
+                                var valKind = regKey.GetValueKind(oldName);
                                 regKey.DeleteValue(oldName);
-                                // SetValue without a kind lets the registry API choose it from the
-                                // value's .NET type. A DWORD read as int is therefore written back
-                                // as a DWORD.
-                                regKey.SetValue(newName, val);
+                                // The value is read unexpanded and written back with the kind it
+                                // was read with.
+                                regKey.SetValue(newName, val, valKind);
                             }
                             else
                             {
@@ -886,9 +886,8 @@ namespace Torderel.ConfigDB.DataAccess
         }
 
         /// <summary>
-        /// Copies subkeys recursively first and then the values of this level. Values are written
-        /// with SetValue without a kind, so the registry API infers the kind from the .NET type of
-        /// each value.
+        /// Copies subkeys recursively first and then the values of this level. Values are read
+        /// unexpanded and written with the kind of the source value.
         /// </summary>
         private void CopySubTree(RegistryKey rkSource, RegistryKey rkDestination)
         {
@@ -906,8 +905,8 @@ namespace Torderel.ConfigDB.DataAccess
                 var entryNames = rkSource.GetValueNames();
                 foreach (var name in entryNames)
                 {
-                    var val = rkSource.GetValue(name);
-                    rkDestination.SetValue(name, val);
+                    var val = rkSource.GetValue(name, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+                    rkDestination.SetValue(name, val, rkSource.GetValueKind(name));
                 }
             }
         }
@@ -973,6 +972,7 @@ namespace Torderel.ConfigDB.DataAccess
 
         private bool transactionMode = false;
         private RegistryKey transactedRegistryKey = null;
+        private RegistryKey internalRegistryKey = null;
 
         /// <summary>
         /// A using scope around StartTransaction and CloseTransaction. If the key did not open,
@@ -1013,6 +1013,7 @@ namespace Torderel.ConfigDB.DataAccess
             if (!this.transactionMode)
             {
                 rk = registryKey.OpenSubKey(fullKeyPath);
+                this.internalRegistryKey = rk;
             }
             else
             {
@@ -1022,15 +1023,16 @@ namespace Torderel.ConfigDB.DataAccess
         }
 
         /// <summary>
-        /// Outside a transaction this closes the hive field registryKey, not the subkey returned by
-        /// StartInternalTransaction. Inside a transaction nothing is closed, so the shared key
+        /// Outside a transaction this closes the subkey returned by StartInternalTransaction.
+        /// Inside a transaction nothing is closed, so the shared key
         /// stays open until CloseTransaction.
         /// </summary>
         void ILowLevelRegistryTransacted.CloseInternalTransaction()
         {
-            if (!this.transactionMode)
+            if (!this.transactionMode && this.internalRegistryKey != null)
             {
-                registryKey.Close();
+                this.internalRegistryKey.Close();
+                this.internalRegistryKey = null;
             }
         }
 
