@@ -9,11 +9,16 @@ namespace Torderel.ConfigDB.DataAccess
     internal class MdtIdentityMappingCache
     {
         /// <summary>
-        /// Static and shared by all instances. Once one extraction yields no SID, it is cleared and
-        /// every later call on every instance returns the empty key without trying again. The flag
-        /// is neither volatile nor locked.
+        /// Static and shared by all instances. If an extraction yields no SID before any SID was ever
+        /// acquired, it is cleared and every later call on every instance returns the empty key without
+        /// trying again.
         /// </summary>
-        private static bool haveToExtractSid = true;
+        private static volatile bool haveToExtractSid = true;
+
+        /// <summary>
+        /// Set once any extraction has yielded a SID; the host then supports SIDs.
+        /// </summary>
+        private static volatile bool sidEverExtracted;
 
         private readonly ConcurrentDictionary<string, string> cache
             = new ConcurrentDictionary<string, string>();
@@ -72,6 +77,10 @@ namespace Torderel.ConfigDB.DataAccess
                 try
                 {
                     sid = HostingSidExtracter.ExtractSidFromRequest();
+                    if (!string.IsNullOrEmpty(sid))
+                    {
+                        sidEverExtracted = true;
+                    }
                 }
                 catch
                 {
@@ -79,8 +88,8 @@ namespace Torderel.ConfigDB.DataAccess
                     // this exception must not cancel the calling context! => just neglect all exceptions here during first time extraction!
                 }
 
-                // if no SID could be acquired, no further extraction is tried
-                if (string.IsNullOrEmpty(sid))
+                // if no SID could be acquired and none ever was, no further extraction is tried
+                if (string.IsNullOrEmpty(sid) && !sidEverExtracted)
                 {
                     // Failure is treated as permanent for this process, so a host that cannot
                     // supply SIDs pays the extraction cost only once.
