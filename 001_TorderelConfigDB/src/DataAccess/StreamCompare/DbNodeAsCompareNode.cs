@@ -155,9 +155,9 @@ namespace Torderel.ConfigDB.DataAccess.StreamCompare
         {
             get {
                 // An empty KeyPath occurs for the root and also for keys directly below the root.
-                // Both get an empty CompleteKeyPath, so entries of a first-level key carry an
-                // empty path.
-                if (string.IsNullOrEmpty(KeyPath)) { return string.Empty; } // am ersten Schlüssel wird nichts angezeigt
+                // Only the root gets an empty CompleteKeyPath; a first-level key gets its own name.
+                if (fatherDbNodeAsCompareNode == null) { return string.Empty; } // am ersten Schlüssel wird nichts angezeigt
+                if (string.IsNullOrEmpty(KeyPath)) { return new DatatypeTokenKeyPath(Name).ToString(); }
                 // For KeyPath A\B and Name C this gives A\B\C. The result is normalised again
                 // through DatatypeTokenKeyPath.
                 DatatypeTokenKeyPath keyPath = new DatatypeTokenKeyPath(KeyPath + "\\" + Name);
