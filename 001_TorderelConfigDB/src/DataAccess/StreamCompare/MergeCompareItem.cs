@@ -205,9 +205,9 @@ namespace Torderel.ConfigDB.DataAccess.StreamCompare
         /// <returns>Sind die Entry-Werte noch folgen</returns>
         private bool IsEntryValueTheSame(DatatypeTokenKeyPath keyPath, string entryName, object entryValue)
         {
-            // This throws NullReferenceException if the stored entry value is null. Equals
+            // A null stored value matches only a null new value. Equals
             // compares by type, so the string "1" does not equal the boxed number 1.
-            return targetDbNodeRootStream.GetEntry(keyPath, entryName).Equals(entryValue);
+            return object.Equals(targetDbNodeRootStream.GetEntry(keyPath, entryName), entryValue);
         }
 
         /// <summary>
