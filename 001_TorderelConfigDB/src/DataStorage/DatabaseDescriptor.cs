@@ -127,7 +127,7 @@ namespace Torderel.ConfigDB.DataStorage
 			// The name is upper-cased before hashing so that names differing only in case hash
 			// alike, consistent with the case-insensitive name comparison.
 			int retval = IsCdbMachine.GetHashCode() + IsCdbUser.GetHashCode() + IsCdbCentralConfiguration.GetHashCode();
-			if (m_Name != null)
+			if (IsCdbServer && m_Name != null)
 			{
 				retval += m_Name.ToUpperInvariant().GetHashCode();
 			}
