@@ -202,6 +202,8 @@ namespace Torderel.ConfigDB.DataStorage.OutprocInterfaces
 		public BusinessServerDataPathInfo Clone()
 		{
 			var ret = new BusinessServerDataPathInfo(this.ReferenceIndex, this.ReferenceHost, this.Unc, this.Description);
+			ret.IsAvailable = this.IsAvailable;
+			ret.ServerExceptionInBytes = this.ServerExceptionInBytes;
 			ret.ValidInfoLevels = this.ValidInfoLevels;
 			ret.Dpid = this.Dpid;
 
