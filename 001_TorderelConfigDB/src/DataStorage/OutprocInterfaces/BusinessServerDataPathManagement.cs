@@ -358,7 +358,7 @@ namespace Torderel.ConfigDB.DataStorage.OutprocInterfaces {
                 ConfigAvailableDirectory availableDirectory = new ConfigAvailableDirectory(dbAcc, hostnameOverUnc, componentId, dataCat, referenceIndex);
 
                 // Set Values for this object based on given infoLevel
-                if (!BusinessServerDataPathInfo.CheckInfoLevel(infoLevelToSet, DatapathInfoLevel.Description)) {
+                if (BusinessServerDataPathInfo.CheckInfoLevel(infoLevelToSet, DatapathInfoLevel.Description)) {
                     availableDirectory.Description = newBusinessServerDataPathInfo.Description;
                 }
 
