@@ -117,14 +117,21 @@ namespace Torderel.ConfigDB.DataStorage.OutprocInterfaces {
             // other threads. Only the swap of the factory map happens under the lock.
             IConfigPartitionConfiguration[] currPartitionConfigurations = ConfigServerConfiguration.GetOrBuildPartitionConfigurations();
             lock ( this ) {
-                // Every partition factory is dropped and created anew, not merged. While Clear and
-                // the adds run, a concurrent lookup can miss a partition and raise
-                // CdbErrorDataPartitionNotLoaded.
-                m_PartitionSpecificOutprocFactories.Clear();
+                // Every partition factory is created anew and stored in place. Partitions that are
+                // no longer configured are removed afterwards, so a concurrent lookup does not see
+                // an empty map.
+                var currentPartitions = new HashSet<IConfigPartitionConfiguration>(currPartitionConfigurations);
 
                 foreach ( IConfigPartitionConfiguration aPartition in currPartitionConfigurations ) {
                     StreamFactoryOutprcPartitionSpecific aOutproc =  new StreamFactoryOutprcPartitionSpecific( (ConfigPartitionConfiguration) aPartition );
-                    m_PartitionSpecificOutprocFactories.TryAdd(aPartition, aOutproc);
+                    m_PartitionSpecificOutprocFactories[aPartition] = aOutproc;
+                }
+
+                foreach ( IConfigPartitionConfiguration oldPartition in m_PartitionSpecificOutprocFactories.Keys ) {
+                    if ( !currentPartitions.Contains(oldPartition) ) {
+                        StreamFactoryOutprcPartitionSpecific removed;
+                        m_PartitionSpecificOutprocFactories.TryRemove(oldPartition, out removed);
+                    }
                 }
 
                 int CollectorTime = InternalSettingsTyped.GetTypedInternalSettings().GcCollectorTimeIntervalForPartitionConfigurations;
