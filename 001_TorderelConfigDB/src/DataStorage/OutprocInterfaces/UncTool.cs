@@ -94,7 +94,14 @@ namespace Torderel.ConfigDB.DataStorage.OutprocInterfaces
     /// <returns>insgesamt neuer Unc-Pfad</returns>
     public static string RebuildUncPath(string unc, string oldHost, string newHost)
     {
-      string res = unc.Replace(oldHost, newHost);
+      string prefix = @"\\" + oldHost;
+      string res = unc;
+      if (unc.StartsWith(prefix, StringComparison.OrdinalIgnoreCase)
+          && (unc.Length == prefix.Length || unc[prefix.Length] == '\\'))
+      {
+        res = @"\\" + newHost + unc.Substring(prefix.Length);
+      }
+
       return res;
     }
 
