@@ -166,7 +166,7 @@ namespace Torderel.ConfigDB.DataStorage
       }
 
       /// <summary>
-      /// The finalizer also releases, but runs on the finalizer thread, which does not own the
+      /// The finalizer releases nothing, since it runs on the finalizer thread, which does not own the
       /// lock.
       /// </summary>
       ~LockInstance()
@@ -177,7 +177,7 @@ namespace Torderel.ConfigDB.DataStorage
       private void Dispose(bool disposing)
       {
         // Check to see if Dispose has already been called.
-        if (m_creationContext != null)
+        if (disposing && m_creationContext != null)
         {
           ReleaseLock();
         }
