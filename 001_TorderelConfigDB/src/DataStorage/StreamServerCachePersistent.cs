@@ -95,7 +95,7 @@ namespace Torderel.ConfigDB.DataStorage
 					// A missing or unreadable version file yields a fresh empty DatabaseInfo
 					// instead of failing the pull, so the next stage is asked for everything.
 					ownDatabaseInfo = AquireReadDatabaseInfoSafe(wrapper);
-					m_InMemDatabaseInfoCache.SetCachedValue(ownDatabaseInfo);
+					m_InMemDatabaseInfoCache.SetCachedValue(ownDatabaseInfo.Clone());
 				}
 
 				GtmHelpers.PriorizeStreamsInDatabaseInfo(ownDatabaseInfo, clientDatabaseInfo, 5);
@@ -129,6 +129,9 @@ namespace Torderel.ConfigDB.DataStorage
 							QoSCallStatistics.ClearCacheCount += 1;
 						}
 						var somethingChanged = MergeResponseToOwnDatabase(ownDatabaseInfoInMfa, nextCallResponse);
+						// The in-memory cache expires after two seconds, so stale values are replaced
+						// again soon even if this one is not refreshed.
+						m_InMemDatabaseInfoCache.SetCachedValue(ownDatabaseInfoInMfa.Clone());
 						if (somethingChanged)
 						{
 							// The version file is only rewritten when the merge changed the header
@@ -140,9 +143,6 @@ namespace Torderel.ConfigDB.DataStorage
 							mfa2.ReleaseLockWithoutWrite(); 
 						}
 					}
-					// The in-memory cache expires after two seconds, so stale values are replaced
-					// again soon even if this one is not refreshed.
-					m_InMemDatabaseInfoCache.SetCachedValue(ownDatabaseInfo);
 				}
 
 				GtmHelpers.PriorizeStreamsInDatabaseInfo(ownDatabaseInfo, clientDatabaseInfo, 5);
