@@ -283,7 +283,7 @@ namespace Torderel.ConfigDB.Datatypes
             for (byte i = 0; i < KeyTokens.Length; i++)
             {
                 // A token is a wildcard only when '%' is its first character.
-                if (KeyTokens[i][0] == wildCardSign[0])  // Pattern found in the first token/character 
+                if (KeyTokens[i].Length > 0 && KeyTokens[i][0] == wildCardSign[0])  // Pattern found in the first token/character 
                 {
                     IsWildCard[i] = true;
                     iCountOfWildCards++;
