@@ -168,17 +168,17 @@ namespace Torderel.ConfigDB.ErrorHandling
 
             if (errorNR.StartsWith(MsgToken, StringComparison.Ordinal))
             {
-                // Replace removes every occurrence of the token, and Trim('0') removes zeros at
-                // both ends. For example, "KD00042" becomes "42".
+                // Replace removes every occurrence of the token, and TrimStart('0') removes leading
+                // zeros. For example, "KD00042" becomes "42".
                 string errNrWithOutToken = errorNR.Replace(MsgToken, string.Empty);
-                errNrWithOutToken = errNrWithOutToken.Trim('0');
+                errNrWithOutToken = errNrWithOutToken.TrimStart('0');
                 ErrorCode = errNrWithOutToken.ToIntInvariant();
                 ErrorNr = errNrWithOutToken;
             }
             else if (errorNR.StartsWith("SOLVERIA", StringComparison.Ordinal)) ////IncObj(26): I'll keep invariant culture in here because this is legacy stuff!
             {
                 string errNrWithOutToken = errorNR.Replace("SOLVERIA", string.Empty);
-                errNrWithOutToken = errNrWithOutToken.Trim('0');
+                errNrWithOutToken = errNrWithOutToken.TrimStart('0');
                 ErrorCode = errNrWithOutToken.ToIntInvariant();
                 ErrorNr = errNrWithOutToken;
 
@@ -398,7 +398,7 @@ namespace Torderel.ConfigDB.ErrorHandling
             string fmtResWithoutMetaInfo = sArgs.Substring(11);
 
             int iMaxArgs = m_ParamValues.Length;
-            string[] formatTarget = new string[iMaxArgs];
+            string[] formatTarget = new string[Math.Max(iMaxArgs, NwithArgs)];
             // If the resource asks for more arguments than were supplied, every slot stays null
             // and String.Format leaves those placeholders empty. Supplied values are wrapped by
             // TransformValue, so "abc" becomes "<abc>".
@@ -437,8 +437,8 @@ namespace Torderel.ConfigDB.ErrorHandling
             int nwithArgs = Convert.ToInt32(fmtRes.Substring(8, 2));
             string fmtResWithoutMetaInfo = fmtRes.Substring(11);
 
-            int maxArgs = m_ParamValues.Length;
-            string[] formatTarget = new string[maxArgs];
+            int maxArgs = m_ParamValues == null ? 0 : m_ParamValues.Length;
+            string[] formatTarget = new string[Math.Max(maxArgs, nwithArgs)];
             if (nwithArgs <= maxArgs)
             {
                 for (int i = 0; i < nwithArgs; i++)
@@ -559,8 +559,8 @@ namespace Torderel.ConfigDB.ErrorHandling
             // Writes the resource text and the additional infos as they are at serialization time.
             info.AddValue("id", ErrorCode);
             info.AddValue("priority", Priority, Priority.GetType());
-            info.AddValue("message", m_resourceErrorText, m_resourceErrorText.GetType());
-            info.AddValue("additionalInfo", m_additionalInfos, m_additionalInfos.GetType());
+            info.AddValue("message", m_resourceErrorText, typeof(string));
+            info.AddValue("additionalInfo", m_additionalInfos, typeof(Dictionary<string, string>));
         }
         #endregion
     }
