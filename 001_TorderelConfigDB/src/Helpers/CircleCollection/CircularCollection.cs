@@ -187,10 +187,9 @@ namespace Torderel.ConfigDB.Helpers.CircleCollection
 
                 next = next.Next;
 
-                // The end is found by comparing the stored values with Equals, not by node
-                // reference. A later item whose value equals the start value therefore also ends
-                // the walk.
-                if (start.Item.Equals(next.Item))
+                // The end is found by node reference, not by comparing the stored values, so a
+                // later item whose value equals the start value does not end the walk.
+                if (ReferenceEquals(start, next))
                 {
                     // Der Iterator wird an dieser Stelle beendet, da der interne Anfang
                     // erreicht ist.
