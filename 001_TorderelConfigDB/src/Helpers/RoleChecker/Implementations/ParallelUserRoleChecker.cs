@@ -68,6 +68,10 @@ namespace Torderel.ConfigDB.Helpers.RoleChecker.Implementations
                     {
                         AccessControlLogging.Add(@"[{0}] Die Rechteprüfung {1} ist abgebrochen. USER NICHT in In GROUP", threadId, checker.CheckerDesc);
                     }
+                    catch (Exception ex)
+                    {
+                        AccessControlLogging.Add(@"[{0}] Die Rechteprüfung {1} ist fehlgeschlagen: {2}", threadId, checker.CheckerDesc, ex.Message);
+                    }
                 }
                 );
 
@@ -107,8 +111,8 @@ namespace Torderel.ConfigDB.Helpers.RoleChecker.Implementations
                     }
                 }
 
-                // All threads done and none said true, so false is returned; exceptions other than
-                // aborts end that thread unhandled.
+                // All threads done and none said true, so false is returned; a checker that throws
+                // is logged and counts as false.
                 if (!threadStillRunning)
                 {
                     break;
