@@ -294,17 +294,17 @@ namespace Torderel.ConfigDB.Internal
                 List<DatatypeDirPath> availDirContent = new List<DatatypeDirPath>();
                 try
                 {
-                    // Any failure while listing yields an empty list, so an unreadable folder is
-                    // treated as having no subfolders.
+                    // Any failure while listing yields an empty list and is recorded in Error.
                     ReadOnlyCollection<string> subdirectories = BusinessLogicFileIo.GetSubdirectories(pathToDir);
                     foreach (string subdir in subdirectories)
                     {
                         availDirContent.Add(new DatatypeDirPath(subdir));
                     }
                 }
-                catch
+                catch (Exception exception)
                 {
                     // in the event of an error (erroneous exit) remain the server content empty. DataCategory defined as empty.
+                    Error = new CdbErrorFromException(this, exception);
                 }
 
                 return availDirContent;
@@ -324,10 +324,10 @@ namespace Torderel.ConfigDB.Internal
                 ReadOnlyCollection<string> pathes2Files = BusinessLogicFileIo.GetFilesInDirectory(completePath, "*.*");
                 return pathes2Files;
             }
-            catch
+            catch (Exception exception)
             {
-                // A listing failure yields no files, so the folder is processed as empty instead
-                // of aborting the operation.
+                // A listing failure yields no files and is recorded in Error.
+                Error = new CdbErrorFromException(this, exception);
                 return new ReadOnlyCollection<string>(new List<string>());
             }
         }
