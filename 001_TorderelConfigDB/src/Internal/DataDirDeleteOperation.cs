@@ -220,7 +220,7 @@ namespace Torderel.ConfigDB.Internal
                 const long typeOfDirIsSubOfTorderel = (long)ConfigDataCategoryAttributes.SubdirsIsTorderel;
                 // True when the SubdirsIsTorderel bit is set in attrs; if reading the attributes
                 // failed, attrs stays 0 and deleting is allowed.
-                if (typeOfDirIsSubOfTorderel == (attrs | typeOfDirIsSubOfTorderel))
+                if (typeOfDirIsSubOfTorderel == (attrs & typeOfDirIsSubOfTorderel))
                 {
                     okDeletingSubDirs = false;
                 }
