@@ -111,10 +111,9 @@ namespace Torderel.ConfigDB.Logging
         {
             if (InternalSettingsTyped.MustTracingBeCheckedDuringRuntime)
             {
-                // Skip count 1 removes only the private StartMethodTracing frame, so frame 0 is
-                // this wrapper itself and not its caller. The caller of StartMethodTracingCom is
-                // therefore not what gets traced.
-                return StartMethodTracing(instance, 1, parameters);
+                // Skip count 2 removes the private StartMethodTracing frame and this frame, so
+                // frame 0 of the resulting stack is the method that called this overload.
+                return StartMethodTracing(instance, 2, parameters);
             }
 
             return null;
@@ -416,8 +415,7 @@ namespace Torderel.ConfigDB.Logging
         {
             string sValue = string.Empty;
             // Reading Valid dereferences the argument, so a null autoLoad value throws a
-            // NullReferenceException here, even when tracing is disabled for the
-            // SetMethodReturnValue overload.
+            // NullReferenceException here.
             if (dtAutoLoadParamValue.Valid)
             {
                 sValue += "(auto Validated): ";
@@ -441,8 +439,13 @@ namespace Torderel.ConfigDB.Logging
             IConfigMethodTrace methodTrace,
             DatatypeBaseAutoLoad dtAutoLoadParamValue)
         {
+            if (!InternalSettingsTyped.MustTracingBeCheckedDuringRuntime)
+            {
+                return;
+            }
+
             // The cast to object selects the general overload, which would otherwise resolve back
-            // to this one. The string is built before the tracing switch is checked.
+            // to this one. The string is built only after the tracing switch is checked.
             ConfigLog.SetMethodReturnValue(methodTrace, (object)ConfigLog.GenericAutoLoadType2String(dtAutoLoadParamValue));
         }
 
