@@ -33,12 +33,12 @@ namespace Torderel.ConfigDB.RuntimeMigration
         internal const string constMigrationStateLatestDbVersion = "Kdb.pro V5";
 
         /// <summary>
-        /// The marker's digits also reduce to 5, so it compares equal to the current version; a
-        /// stored value with no digits at all would compare as 0.
+        /// The marker has no digits, so it compares as 0 and is older than the current version;
+        /// a stored value with no digits at all compares as 0.
         /// </summary>
         public static void SetMigrationRequried(LowLevelDualAccess llAcc)
         {
-            llAcc.SetEntry(constMigrationStateKeyPath, constMigrationStateDbVersionEntryName, "Kdb.pro V5_ForcedForNextMigration");
+            llAcc.SetEntry(constMigrationStateKeyPath, constMigrationStateDbVersionEntryName, "Kdb.pro V_ForcedForNextMigration");
         }
 
         /// <summary>
