@@ -36,9 +36,10 @@ namespace Torderel.ConfigDB.ServiceCallSystem.Internals
             var batchSCToExecute = (IServiceCallBatch)currentServiceCall;
             List<IServiceCallBase> serviceCallsToExecute = batchSCToExecute.GetServiceCallsToExecuteAsBatch();
 
-            currentServiceCallOutput.DocumentStart(null);
+            if (IsOutputModeOn())
+                currentServiceCallOutput.DocumentStart(null);
 			
-            using (new ServiceCallOutput.AutoSCBatchStartEnd(currentServiceCallOutput))
+            using (IsOutputModeOn() ? new ServiceCallOutput.AutoSCBatchStartEnd(currentServiceCallOutput) : null)
             {
                 this.HandleBatchOutputIfNeccessary(currentServiceCall);
 
@@ -56,7 +57,8 @@ namespace Torderel.ConfigDB.ServiceCallSystem.Internals
                 }
             }
 
-            currentServiceCallOutput.DocumentEnd(null);
+            if (IsOutputModeOn())
+                currentServiceCallOutput.DocumentEnd(null);
         }
 
         private void HandleOrdinaryServiceCall()
