@@ -89,7 +89,7 @@ namespace Torderel.ConfigDB.Transaction
 
         public override string ToString()
         {
-            return "TransactionContext.State: {0}\n\r".FormatInvariant(this.State) +
+            return "TransactionContext.State: {0}\n\r".FormatInvariant(this.transactionState) +
                 "Details: {0}".FormatInvariant(base.ToString());
         }
 
