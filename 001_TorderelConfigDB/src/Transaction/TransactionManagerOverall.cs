@@ -39,9 +39,12 @@ namespace Torderel.ConfigDB.Transaction
         {
             int managedThreadId = Thread.CurrentThread.ManagedThreadId;
             TransactionManagerThreadSpecific manager;
-            // The first lookup runs without the lock to keep the common path fast; the lookup
-            // inside the lock makes sure only one manager is created per thread id.
-            m_TransactionManagerPerThread.TryGetValue(managedThreadId, out manager);
+            // The first lookup also takes the lock, as the dictionary cannot be read during a write;
+            // the lookup inside the lock below makes sure only one manager is created per thread id.
+            lock (this)
+            {
+                m_TransactionManagerPerThread.TryGetValue(managedThreadId, out manager);
+            }
             if (manager == null)
             {
                 lock (this)
@@ -69,9 +72,14 @@ namespace Torderel.ConfigDB.Transaction
                 ScGetTransactionManagerState sc = (ScGetTransactionManagerState)serviceCall;
 
                 sc.HandlerRespondedCounter++;
-                // Enumerates the dictionary without the lock, so a manager being created on
-                // another thread at the same time can make the enumeration throw.
-                foreach (var pair in m_TransactionManagerPerThread)
+                // Enumerates a copy taken under the lock, so a manager being created on another
+                // thread at the same time cannot make the enumeration throw.
+                List<KeyValuePair<int, TransactionManagerThreadSpecific>> managers;
+                lock (this)
+                {
+                    managers = new List<KeyValuePair<int, TransactionManagerThreadSpecific>>(m_TransactionManagerPerThread);
+                }
+                foreach (var pair in managers)
                 {
                     TransactionManagerThreadSpecific transactionManagerThreadSpecific = pair.Value;
                     string text = transactionManagerThreadSpecific.ToString();
