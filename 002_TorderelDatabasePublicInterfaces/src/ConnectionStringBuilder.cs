@@ -104,9 +104,9 @@ namespace Torderel.Database.PublicInterfaces
 
             string pwdstr = string.Empty;
 
-            // Keys are upper-cased so both "Password" and "PASSWORD" can be found. A segment
-            // without '=' makes [1] throw, and a repeated key makes ToDictionary throw.
-            var dict = cs.Split(new[] {';'}).ToDictionary(c=> c.Split(new[] {'='}, 2)[0].ToUpper(CultureInfo.InvariantCulture), c => c.Split(new[] {'='}, 2)[1]);
+            // Keys are trimmed and upper-cased so both "Password" and "PASSWORD" can be found. A
+            // segment without '=' is skipped, and a repeated key makes ToDictionary throw.
+            var dict = cs.Split(new[] {';'}).Where(c => c.Contains("=")).ToDictionary(c=> c.Split(new[] {'='}, 2)[0].Trim().ToUpper(CultureInfo.InvariantCulture), c => c.Split(new[] {'='}, 2)[1]);
                 
             if (dict.ContainsKey(ShortCredentialKey))
                 pwdstr = dict[ShortCredentialKey];

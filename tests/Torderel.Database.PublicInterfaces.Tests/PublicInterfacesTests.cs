@@ -73,6 +73,21 @@ namespace Torderel.Database.PublicInterfaces.Tests
             Assert.ThrowsAny<ArgumentException>(() => builder.Get(ConnectionStringType.Sql));
         }
 
+        [Fact]
+        public void PrintableConnectionStringMasksThePassword()
+        {
+            var secure = new SecureString();
+            foreach (char c in "Data Source=DBHOST\\TORDEREL;Initial Catalog=Kanzlei;User ID=sa; Password=geheim;")
+            {
+                secure.AppendChar(c);
+            }
+
+            string printable = ConnectionStringBuilder.ConvertToSecurePrintable(secure);
+
+            Assert.DoesNotContain("geheim", printable);
+            Assert.Contains("Initial Catalog=Kanzlei", printable);
+        }
+
         private sealed class Login
         {
             [RegexValidation("^[A-Z][A-Z0-9_]*$", false, RegexMatchStrategy.NotMatchIsFailure)]
