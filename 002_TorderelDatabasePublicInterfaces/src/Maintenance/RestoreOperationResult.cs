@@ -73,8 +73,8 @@ namespace Torderel.Database.PublicInterfaces.Maintenance
             sb.AppendLine($"\t\"TotalTime\": \"{TotalTime}\"");
             sb.AppendLine("\t\"ResultType\": \"" + ResultType + "\"");
             sb.AppendLine("\t\"ResultMessage\": \"" + ResultMessage + "\"");
-            // Error must not be null here; only a nonzero ErrorId prints the error block.
-            if (Error.ErrorId != 0)
+            // A null Error prints no error block; only a nonzero ErrorId prints the error block.
+            if (Error != null && Error.ErrorId != 0)
             {
                 sb.AppendLine("\t\"ResponseError\":");
                 sb.AppendLine($"\t\t\"ErrorId\": \"{Error.ErrorId}\"");
