@@ -38,13 +38,13 @@ namespace Torderel.Database.PublicInterfaces.SqlServer
 
       if (nObj.Name != null && nObj.Value != null)
       {
-        // Value is compared with == on object, i.e. by reference, so two separately boxed equal
-        // numbers do not match.
-        return nObj.Name.Equals(_name) && nObj.Value == _value;
+        // Value is compared with Equals, so two separately boxed equal
+        // numbers match.
+        return nObj.Name.Equals(_name) && nObj.Value.Equals(_value);
       }
       if (nObj.Name == null && nObj.Value != null)
       {
-        return _name == null && nObj.Value == _value;
+        return _name == null && nObj.Value.Equals(_value);
       }
       if (nObj.Name != null && nObj.Value == null)
       {
