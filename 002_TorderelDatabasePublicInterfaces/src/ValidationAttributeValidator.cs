@@ -21,7 +21,7 @@ namespace Torderel.Database.PublicInterfaces
             {
                 // Inherited attributes are included, so a property that overrides one still gets
                 // the base property's validation attributes.
-                foreach (var prop in pi.GetCustomAttributes(typeof(ValidationBaseAttribute), true))
+                foreach (var prop in Attribute.GetCustomAttributes(pi, typeof(ValidationBaseAttribute), true))
                 {
                     ((ValidationBaseAttribute)prop).IsValid(pi, toValidate);
                 }
