@@ -155,7 +155,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
         {
             // Asking for the sort already in effect does nothing extra to the order but still
             // normalises.
-            this.sorted = this.CurrentSort == comparer;
+            this.sorted = this.sorted && this.CurrentSort == comparer;
             if (!this.sorted)
             {
                 this.list.Sort(comparer);
@@ -430,8 +430,9 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
                     throw new ArgumentOutOfRangeException("index");
                 }
 
+                this.dict.Remove(this.list[index].Key);
                 this.list[index] = value;
-                // The key of the element previously at this index keeps its old dict entry, and
+                // The key of the element previously at this index loses its dict entry, and
                 // the new order is not checked against CurrentSort.
                 this.dict[value.Key] = index;
             }
@@ -536,7 +537,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
 
             int index = this.IndexOf(item);
 
-            if (index <= -1)
+            if (index <= -1 || !EqualityComparer<TKey>.Default.Equals(this.KeyAt(index), item.Key))
             {
                 return false;
             }
@@ -652,11 +653,12 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
             }
 
             // Outside an update the item goes straight into its sorted place; IndexOf returns a
-            // complement for a new key, which ~ turns back into the index.
+            // complement for a new key, which ~ turns back into the index, or the index of an
+            // element that compares equal.
             if (this.level == 0)
             {
                 int position = this.IndexOf(item);
-                this.Insert(~position, item);
+                this.Insert(position < 0 ? ~position : position, item);
                 return;
             }
 
