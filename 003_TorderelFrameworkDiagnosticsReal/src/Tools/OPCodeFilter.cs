@@ -132,9 +132,9 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
 			return result;
 		}
 
-		public static bool operator <(OPCodeFilter self, OPCodeFilter other) { return self.CompareTo(other) > 0; }
+		public static bool operator <(OPCodeFilter self, OPCodeFilter other) { return self.CompareTo(other) < 0; }
 
-		public static bool operator >(OPCodeFilter self, OPCodeFilter other) { return self.CompareTo(other) < 0; }
+		public static bool operator >(OPCodeFilter self, OPCodeFilter other) { return self.CompareTo(other) > 0; }
 
 		#endregion
 
