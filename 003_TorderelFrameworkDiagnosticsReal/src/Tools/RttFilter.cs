@@ -10,8 +10,8 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
     public class RttFilter
     {
         /// <summary>
-        /// This counts down from the number of added members to zero. It is not reset by
-        /// StartSearching, so a filter that finished stays finished.
+        /// This counts down from the number of added members to zero. StartSearching resets it
+        /// only while it is above zero, so a filter that finished stays finished.
         /// </summary>
         private int tracePointsToFind;
         private int currentTracePointToFind;
@@ -74,6 +74,10 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
         /// </summary>
         public void StartSearching()
         {
+            if (tracePointsToFind > 0)
+            {
+                tracePointsToFind = filterList.Count;
+            }
             currentTracePointToFind = 0;
             currentTraceIndex = 0;
         }
