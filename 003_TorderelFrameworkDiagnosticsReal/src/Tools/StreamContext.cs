@@ -109,7 +109,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools {
           continue;
         }
         //we have already read those items.  Useless to duplicate the analysis
-        if (maxTracePosition < MaxTracePosition) {
+        if (maxTracePosition <= MaxTracePosition) {
           continue; //simply skip
         }
 
@@ -542,6 +542,9 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools {
       // finds the meta data and threads first; placeholders are left out because they cannot
       // convert to a trace element.
       Action writeSystemInfo = () => {
+        if (SystemInfo == null) {
+          return;
+        }
         byte[] buffer = TraceElementBinaryFormatter.GetBytes(SystemInfo.ToTraceElement());
         output.Write(buffer, 0, buffer.Length);
       };
