@@ -21,6 +21,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
             private Stream original;
             private MemoryStream inner;
             private readonly bool reset;
+            private readonly long start;
             private bool disposed;
 
             public ReadonlyStream(Stream input, bool setPosition)
@@ -41,7 +42,8 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
                 long position = this.original.Position;
                 this.inner = new MemoryStream();
                 this.original.CopyTo(this.inner);
-                this.inner.Position = position;
+                this.inner.Position = 0;
+                this.start = position;
                 // CopyTo leaves the caller's stream at its end, so its starting position is put
                 // back here.
                 this.original.Position = position;
@@ -70,7 +72,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
                     // in the copy.
                     if (this.reset)
                     {
-                        this.original.Position = this.inner.Position;
+                        this.original.Position = this.start + this.inner.Position;
                     }
                 }
                 catch (ObjectDisposedException)
