@@ -33,8 +33,8 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
             }
 
             // Merging joins the white lists, so the result allows anything either filter allows.
-            // An active empty white list still makes the result's list active.
-            result.IsWhitelistActive = self.IsWhitelistActive || other.IsWhitelistActive;
+            // The result's list is active only when both filters' lists are active.
+            result.IsWhitelistActive = self.IsWhitelistActive && other.IsWhitelistActive;
             if(self.IsWhitelistActive)
             {
                 result.Whitelist.AddRange(self.Whitelist);
