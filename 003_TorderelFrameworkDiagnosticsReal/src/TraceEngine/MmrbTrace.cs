@@ -325,7 +325,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine
             try
             {
                 // user domain enabled?
-                int domain = (int)traceElem.operation >> 26;
+                int domain = (int)(traceElem.operation >> 26);
                 // Domain is taken from the top six bits of the operation code, so values range
                 // from 0 to 63.
                 if (MmrbStruct.IsDomainDisabled(PtrMmrbStruct, domain))
