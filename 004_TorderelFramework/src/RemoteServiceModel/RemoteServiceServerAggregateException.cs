@@ -37,6 +37,17 @@ namespace Torderel.Framework.RemoteServiceModel
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="RemoteServiceServerAggregateException"/> class with serialized data.
+        /// </summary>
+        /// <param name="info">The serialization info.</param>
+        /// <param name="context">The streaming context.</param>
+        protected RemoteServiceServerAggregateException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            this.exceptions = (ICollection<Exception>)info.GetValue("Exceptions", typeof(List<Exception>)) ?? new List<Exception>();
+        }
+
+        /// <summary>
         /// When overridden in a derived class, sets the <see cref="T:System.Runtime.Serialization.SerializationInfo"></see> with information about the exception.
         /// </summary>
         /// <param name="info">The <see cref="T:System.Runtime.Serialization.SerializationInfo"></see> that holds the serialized object data about the exception being thrown.</param>
@@ -46,10 +57,11 @@ namespace Torderel.Framework.RemoteServiceModel
         /// </exception>
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            // The exceptions field is not added to the serialization info, so only the base
-            // exception data is written.
+            // The exceptions field is added to the serialization info together with the base
+            // exception data.
             Guard.ArgumentNotNull(info, "info");
             base.GetObjectData(info, context);
+            info.AddValue("Exceptions", new List<Exception>(this.exceptions), typeof(List<Exception>));
         }
 
         /// <summary>
