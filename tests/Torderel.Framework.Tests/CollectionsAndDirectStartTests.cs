@@ -67,6 +67,21 @@ namespace Torderel.Framework.Tests
         }
 
         [Fact]
+        public void AHierarchyLevelKeepsItsItemsWhenRefreshedAndExtended()
+        {
+            var root = new HierarchicalCollection();
+            var first = new HierarchicalCollectionItem(root) { Data = "first" };
+            root.Add(first);
+
+            root.ResetBindings();
+            root.AddItemRange(new Collection<HierarchicalCollectionItem> { new HierarchicalCollectionItem(root) { Data = "second" } });
+
+            Assert.Equal(new object[] { "first", "second" }, root.Select(i => i.Data).ToArray());
+            Assert.Same(first, root.GetItemByKey(first.UniqueKey));
+            Assert.Same(root[1], root.GetItemByKey(root[1].UniqueKey));
+        }
+
+        [Fact]
         public void BindingListPropertiesFollowTheCustomizations()
         {
             var list = new DataBindingList<Row>();

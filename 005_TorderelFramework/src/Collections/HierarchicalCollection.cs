@@ -327,7 +327,7 @@ namespace Torderel.Framework.Collections
                 return;
             }
 
-            int i = 0;
+            int i = this.Count;
             // Items go straight into Items, bypassing InsertItem and ListChanged. There is no cap
             // check, no move handling and no events, so the root dictionary and the shadow list
             // are filled here by hand.
@@ -335,8 +335,8 @@ namespace Torderel.Framework.Collections
             {
                 item.Parent = this;
                 this.Items.Add(item);
-                // i counts from 0, so this[i] is the item just added only when this level was
-                // empty before the call. A duplicate UniqueKey throws from Dictionary.Add partway
+                // i starts at the count before the call, so this[i] is the item just added. A
+                // duplicate UniqueKey throws from Dictionary.Add partway
                 // through, leaving the earlier items in place.
                 this.GetRootList().directAccessDictionary.Add(this[i].UniqueKey, this[i]);
                 this.localShadowList.Insert(i, this[i]);
@@ -448,8 +448,9 @@ namespace Torderel.Framework.Collections
                     // this.Clear() raises a further Reset from inside this handler. Emptying the
                     // shadow list first makes that nested Reset skip this block, which stops the
                     // handler from recursing. Every shadow item must still be in the root
-                    // dictionary, since indexing a missing key throws.
-                    if (this.localShadowList.Count > 0)
+                    // dictionary, since indexing a missing key throws. A Reset while items remain
+                    // in the list leaves them in place.
+                    if (this.localShadowList.Count > 0 && this.Count == 0)
                     {
                         foreach (HierarchicalCollectionItem it in this.localShadowList)
                         {
@@ -863,12 +864,12 @@ namespace Torderel.Framework.Collections
         {
             if (!this.Updating)
             {
-                // The ancestors' result is not used. The return value reflects only this list's
-                // own VisibilityChange handlers, and is true when there are none or while
-                // updating.
-                if (this.Parent != null)
+                // A veto from any ancestor returns false before this list's handlers run.
+                // Otherwise the return value reflects this list's own VisibilityChange handlers,
+                // and is true when there are none or while updating.
+                if (this.Parent != null && !this.Parent.ChildVisibilityChange(sender, parentItem, visible))
                 {
-                    this.Parent.ChildVisibilityChange(sender, parentItem, visible);
+                    return false;
                 }
 
                 if (this.VisibilityChange != null)
@@ -985,7 +986,8 @@ namespace Torderel.Framework.Collections
                     }
 
                     // see if the data contains the given key
-                    if (property.GetValue(obj2).ToString().Equals(key))
+                    object value = obj2 == null ? null : property.GetValue(obj2);
+                    if (value != null && value.ToString().Equals(key))
                     {
                         list.Add(actualItem);
                     }
@@ -1058,25 +1060,19 @@ namespace Torderel.Framework.Collections
                         collectionItem = actualItem.Data;
                     }
 
-                    // A null Data or Presentation, like a null property value below, ends the
-                    // search at this level. It returns the matches found so far, and later
-                    // siblings and their children are not searched.
-                    if (collectionItem == null)
-                    {
-                        return new ReadOnlyCollection<HierarchicalCollectionItem>(list);
-                    }
-
-                    object attributeObj = property.GetValue(collectionItem);
-                    if (attributeObj == null)
-                    {
-                        return new ReadOnlyCollection<HierarchicalCollectionItem>(list);
-                    }
+                    // An item with a null Data, Presentation or property value does not match,
+                    // but its children are still searched.
+                    object attributeObj = collectionItem == null ? null : property.GetValue(collectionItem);
 
                     // track all items where the key's text plausible to the actual item's text
-                    string attribute = attributeObj.ToString();
+                    string attribute = attributeObj == null ? null : attributeObj.ToString();
                     bool isKeyPlausible;
 
-                    if (ignoreCase)
+                    if (attribute == null)
+                    {
+                        isKeyPlausible = false;
+                    }
+                    else if (ignoreCase)
                     {
                         // ignore string case
                         if (contains)
@@ -1185,9 +1181,10 @@ namespace Torderel.Framework.Collections
             {
                 // If this item is already in the list, treat this as move operation
                 int oldIndex = this.IndexOf(item);
-                if (oldIndex != index)
+                int newIndex = Math.Min(index, this.Count - 1);
+                if (oldIndex != newIndex)
                 {
-                    this.MoveItem(oldIndex, index);
+                    this.MoveItem(oldIndex, newIndex);
                 }
                 else
                 {
