@@ -592,7 +592,7 @@ namespace Torderel.Framework.Collections
         /// <returns>Returns a number of hash code.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return uniqueKey.GetHashCode();
         }
 
         /// <summary>
