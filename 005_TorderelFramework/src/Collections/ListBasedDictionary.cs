@@ -40,9 +40,12 @@ namespace Torderel.Framework.Collections
 		{
 			get
 			{
-				// A missing key gives null from ListDictionary, so for a value-type TValue this
-				// cast throws instead of returning a default; use TryGetValue when the key may be
+				// A missing key throws KeyNotFoundException; use TryGetValue when the key may be
 				// absent.
+				if (!innerDictionary.Contains(key))
+				{
+					throw new KeyNotFoundException();
+				}
 				return (TValue)innerDictionary[key];
 			}
 			set
@@ -251,8 +254,8 @@ namespace Torderel.Framework.Collections
 		/// </returns>
 		public bool Remove(KeyValuePair<TKey, TValue> item)
 		{
-			// The pair's value is not compared: any item with a matching key removes that entry.
-			if (innerDictionary.Contains(item.Key))
+			// The entry is removed only when both the key and the stored value match the pair.
+			if (innerDictionary.Contains(item.Key) && EqualityComparer<TValue>.Default.Equals((TValue)innerDictionary[item.Key], item.Value))
 			{
 				innerDictionary.Remove(item.Key);
 				return true;
