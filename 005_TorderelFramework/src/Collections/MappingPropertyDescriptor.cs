@@ -104,9 +104,10 @@ namespace Torderel.Framework.Collections
 		/// </returns>
 		public override bool CanResetValue(object component)
 		{
-			// Reset and serialization questions go to the mapped descriptor with the outer
-			// component, not with the nested object the path reaches.
-			return mappedDescriptor.CanResetValue(component);
+			// Reset questions go to the mapped descriptor with the nested object the path reaches;
+			// serialization questions go with the outer component.
+			object target = GetOwner(component);
+			return target != null && mappedDescriptor.CanResetValue(target);
 		}
 
 		/// <summary>
@@ -172,7 +173,27 @@ namespace Torderel.Framework.Collections
 		/// <param name="component">The component with the property value that is to be reset to the default value.</param>
 		public override void ResetValue(object component)
 		{
-			mappedDescriptor.ResetValue(component);
+			object target = GetOwner(component);
+			if (target != null)
+			{
+				mappedDescriptor.ResetValue(target);
+			}
+		}
+
+		/// <summary>
+		/// The object that holds the mapped property: the component itself for a one-part path,
+		/// otherwise the value the path reaches one step before its end.
+		/// </summary>
+		private object GetOwner(object component)
+		{
+			if (propertyNameParts.Length <= 1)
+			{
+				return component;
+			}
+
+			string[] ownerParts = new string[propertyNameParts.Length - 1];
+			Array.Copy(propertyNameParts, ownerParts, ownerParts.Length);
+			return PropertyAccessor.GetValue(component, ownerParts, 0);
 		}
 
 		/// <summary>
