@@ -82,6 +82,17 @@ namespace Torderel.Framework.Data
             ErrorCode = errcode;
       }
 
+      /// <summary>
+      /// Initializes a new instance of the <see cref="TorderelSqlConnectionException"></see> class from serialized data.</summary>
+      /// <param name="info">The <see cref="SerializationInfo"></see> containing the data
+      ///   necessary to serialize this exception.</param>
+      /// <param name="context">The <see cref="StreamingContext"></see> containing the context
+      ///   of this Exception</param>  
+      protected TorderelSqlConnectionException(SerializationInfo info, StreamingContext context) : base(info, context)
+      {
+            errorCode = (TorderelSqlConnectionManagerError)info.GetValue("errorCode", typeof(TorderelSqlConnectionManagerError));
+      }
+
       /// <summary>Initializes a new instance of the <see cref="TorderelSqlConnectionException"></see> class.</summary>
       /// <param name="message">the message </param>
       /// <param name="innerException">the innerException</param>
@@ -201,7 +212,7 @@ namespace Torderel.Framework.Data
       {         
          if (info != null)
          {
-            // The enum is stored under "errorCode". This file has no constructor that reads it
+            // The enum is stored under "errorCode". The (info, context) constructor reads it
             // back.
             info.AddValue("errorCode", this.errorCode);
          }
