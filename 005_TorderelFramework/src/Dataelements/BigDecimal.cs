@@ -158,8 +158,8 @@ namespace Torderel.Framework.Dataelements
         }
         public override int GetHashCode()
         {
-            // BigDecimalValue cannot be null (validation at constructor-level)
-            return bigDecimalValue.GetHashCode();
+            // NormalizedBigDecimalValue cannot be null (validation at constructor-level)
+            return normalizedBigDecimalValue.GetHashCode();
         }
         /// <summary>
         /// Returns the trimmed input, not the normalized form, so "+01.0" prints as "+01.0".
@@ -193,6 +193,11 @@ namespace Torderel.Framework.Dataelements
         {
             int returnValue = 0;
             BigDecimal b = obj as BigDecimal;
+
+            if (ReferenceEquals(obj, null))
+            {
+                return 1;
+            }
 
             // Returns 1, -1 or 0. Zero means numerically equal, not equal raw text.
             if (IsGreater(b))
