@@ -1021,7 +1021,7 @@ namespace Torderel.Framework.Dataelements
 
 				// Lookup goes through TypeDescriptor, so custom type descriptors and
 				// ICustomTypeDescriptor properties are found as well as plain ones.
-				propertyDescriptor = TypeDescriptor.GetProperties(currentInstance)[property];
+				propertyDescriptor = TypeDescriptor.GetProperties(currentInstance).Find(property, true);
 				if (propertyDescriptor == null)
 				{
 					break;
