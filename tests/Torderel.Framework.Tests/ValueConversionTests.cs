@@ -35,6 +35,16 @@ namespace Torderel.Framework.Tests
         }
 
         [Fact]
+        public void AContextWithoutGroupSeparatorsStillTakesPlainNumbers()
+        {
+            var converter = new DataelementValueTypeConverter();
+            var context = new DataelementValueTypeDescriptorContext(typeof(int), null, null) { AllowGroupSeparator = false };
+
+            Assert.Equal(1234, converter.ConvertFrom(context, German, "1234"));
+            Assert.Throws<InvalidCastException>(() => converter.ConvertFrom(context, German, "1.234"));
+        }
+
+        [Fact]
         public void EnumsConvertThroughTheirStringValues()
         {
             Assert.Equal("B2", StringEnumConverter.ConvertToString(Kind.Beta));

@@ -500,8 +500,11 @@ namespace Torderel.Framework.Dataelements
             if (valueString != null)
             {
                 // Throws for any primitive number destination when group separators are
-                // disallowed, whether or not the text contains one.
-                CheckGroupSeparator(converterContext, destinationType);
+                // disallowed and the text contains one.
+                if (valueString.Contains(CultureInfo.InvariantCulture.NumberFormat.NumberGroupSeparator))
+                {
+                    CheckGroupSeparator(converterContext, destinationType);
+                }
                 return ConvertValueFromString(destinationType, valueString, null, null, converterContext.Dataelement);
             }
 
@@ -849,7 +852,10 @@ namespace Torderel.Framework.Dataelements
 
             if (valueString != null)
             {
-                CheckGroupSeparator(converterContext, destinationType);
+                if (valueString.Contains(culture.NumberFormat.NumberGroupSeparator))
+                {
+                    CheckGroupSeparator(converterContext, destinationType);
+                }
 
                 // Encoded internal values that aren't formatted are invariant codes, so they are
                 // parsed without culture or format.
