@@ -1094,10 +1094,9 @@ namespace Torderel.Framework.Dataelements
             {
                 if (!this.enablePreferredValuesSet)
                 {
-                    // With no descriptor context this starts at Yes rather than Default, so the
-                    // attribute is never consulted in that case; the attribute can only decide
-                    // when a descriptor context exists and reports Default.
-                    _enablePreferredValues = _dataelementValueTypeDescriptorContext != null ? _dataelementValueTypeDescriptorContext.EnablePreferredValues : PreferredValuesMode.Yes;
+                    // With no descriptor context this starts at Default, so the attribute decides
+                    // whenever the descriptor context is absent or reports Default.
+                    _enablePreferredValues = _dataelementValueTypeDescriptorContext != null ? _dataelementValueTypeDescriptorContext.EnablePreferredValues : PreferredValuesMode.Default;
                     if (_enablePreferredValues != PreferredValuesMode.Default)
                     {
                         this.enablePreferredValuesSet = true;
