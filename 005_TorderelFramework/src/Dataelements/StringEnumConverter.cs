@@ -14,9 +14,8 @@ namespace Torderel.Framework.Dataelements
 	{
 		private static void AddEnumToCache(Type enumType, out Dictionary<string, object> newCacheEntryStringToEnum, out Dictionary<object, string> newCacheEntryEnumToString)
 		{
-			// The caller's unlocked TryGetValue may miss an entry another thread is adding;
-			// checking again under the lock stops the type from being added twice, which would
-			// make Add throw.
+			// Every read of the caches goes through here under the lock, so a reader never meets
+			// a concurrent Add and the type is never added twice.
 			lock (LockObject)
 			{
 				// Presence is tested on the enum-to-string cache, but both caches are filled
@@ -86,12 +85,8 @@ namespace Torderel.Framework.Dataelements
 		private static string ConvertToStringHelper(Enum enumValue)
 		{
 			var enumType = enumValue.GetType();
-			// Read without the lock as a fast path; a miss is repeated under the lock inside
-			// AddEnumToCache.
-			if (!EnumCacheEnumToString.TryGetValue(enumType, out var enumToString))
-			{
-				AddEnumToCache(enumType, out _, out enumToString);
-			}
+			// The cache is read under the lock inside AddEnumToCache, which adds the type on a miss.
+			AddEnumToCache(enumType, out _, out var enumToString);
 
 			// A member without a string value yields null, which callers treat as not convertible.
 			enumToString.TryGetValue(enumValue, out var stringValue);
@@ -135,10 +130,7 @@ namespace Torderel.Framework.Dataelements
 				throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Null cannot be converted to type '{0}'", enumTypeInner.ToString()));
 			}
 
-			if (!EnumCacheStringToEnum.TryGetValue(enumTypeInner, out var stringToEnum))
-			{
-				AddEnumToCache(enumTypeInner, out stringToEnum, out _);
-			}
+			AddEnumToCache(enumTypeInner, out var stringToEnum, out _);
 
 			// Matching is exact and case-sensitive, using the dictionary's default string
 			// comparer.
@@ -203,10 +195,7 @@ namespace Torderel.Framework.Dataelements
 				return false;
 			}
 
-			if (!EnumCacheStringToEnum.TryGetValue(enumTypeInner, out var stringToEnum))
-			{
-				AddEnumToCache(enumTypeInner, out stringToEnum, out _);
-			}
+			AddEnumToCache(enumTypeInner, out var stringToEnum, out _);
 			return stringToEnum.ContainsKey(stringValue);
 		}
 		#endregion CanConvertFromString non-generic
@@ -264,10 +253,7 @@ namespace Torderel.Framework.Dataelements
 				return isNullable;
 			}
 
-			if (!EnumCacheStringToEnum.TryGetValue(enumTypeInner, out var stringToEnum))
-			{
-				AddEnumToCache(enumTypeInner, out stringToEnum, out _);
-			}
+			AddEnumToCache(enumTypeInner, out var stringToEnum, out _);
 			return stringToEnum.TryGetValue(stringValue, out enumValue);
 		}
 		#endregion TryConvertFromString non-generic
@@ -397,10 +383,7 @@ namespace Torderel.Framework.Dataelements
 				throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Type '{0}' is not an enum", enumType.ToString()));
 			}
 
-			if (!EnumCacheStringToEnum.TryGetValue(enumTypeInner, out var stringToEnum))
-			{
-				AddEnumToCache(enumTypeInner, out stringToEnum, out _);
-			}
+			AddEnumToCache(enumTypeInner, out var stringToEnum, out _);
 
 			// Returns the cached dictionary's live key collection; its order follows the order of
 			// GetFields and is not guaranteed.

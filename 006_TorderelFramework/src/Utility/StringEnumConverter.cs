@@ -79,13 +79,9 @@ namespace Torderel.Framework.Utility
       // Get cache
       Type enumType = enumValue.GetType();
 
-      // Try to get cache
-      if (!EnumCacheEnumToString.TryGetValue(enumType, out Dictionary<object, string> cacheEnumToString))
-      {
-        // The lookup above runs without the lock. AddEnumToCache checks again under the lock and
-        // returns the table that is already cached if another thread built it first.
-        AddEnumToCache(enumType, out _, out cacheEnumToString);
-      }
+      // Try to get cache. AddEnumToCache looks it up under the lock and returns the table that is
+      // already cached, or builds it.
+      AddEnumToCache(enumType, out _, out Dictionary<object, string> cacheEnumToString);
 
       // A value with no attribute, or a combined flags value, is not in the table, so stringValue
       // stays null.
@@ -227,10 +223,7 @@ namespace Torderel.Framework.Utility
       }
 
       // Get cache
-      if (!EnumCacheStringToEnum.TryGetValue(workEnumType, out Dictionary<string, object> cacheStringToEnum))
-      {
-        AddEnumToCache(workEnumType, out cacheStringToEnum, out _);
-      }
+      AddEnumToCache(workEnumType, out Dictionary<string, object> cacheStringToEnum, out _);
 
       return cacheStringToEnum.ContainsKey(value);
     }
@@ -292,10 +285,7 @@ namespace Torderel.Framework.Utility
       }
 
       // Get cache
-      if (!EnumCacheStringToEnum.TryGetValue(workEnumType, out Dictionary<string, object> cacheStringToEnum))
-      {
-        AddEnumToCache(workEnumType, out cacheStringToEnum, out _);
-      }
+      AddEnumToCache(workEnumType, out Dictionary<string, object> cacheStringToEnum, out _);
 
       if (!cacheStringToEnum.TryGetValue(value, out enumValue))
       {
@@ -444,20 +434,16 @@ namespace Torderel.Framework.Utility
         throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Type '{0}' is not an enum", enumType));
       }
 
-      // Get cache
-      if (!EnumCacheStringToEnum.TryGetValue(workEnumType, out Dictionary<string, object> cacheStringToEnum))
-      {
-        // The returned key collection belongs to the shared cache and is not copied.
-        AddEnumToCache(workEnumType, out cacheStringToEnum, out _);
-      }
+      // Get cache. The returned key collection belongs to the shared cache and is not copied.
+      AddEnumToCache(workEnumType, out Dictionary<string, object> cacheStringToEnum, out _);
 
       // Return all string values
       return cacheStringToEnum.Keys;
     }
 
     /// <summary>
-    /// Both caches are keyed by the unwrapped enum Type. They are written only under LockObject,
-    /// but read without it.
+    /// Both caches are keyed by the unwrapped enum Type. They are written and read only under
+    /// LockObject.
     /// </summary>
     private static readonly Dictionary<object, Dictionary<string, object>> EnumCacheStringToEnum = new Dictionary<object, Dictionary<string, object>>();
     private static readonly Dictionary<object, Dictionary<object, string>> EnumCacheEnumToString = new Dictionary<object, Dictionary<object, string>>();
