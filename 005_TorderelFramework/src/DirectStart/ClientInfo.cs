@@ -49,11 +49,11 @@ namespace Torderel.Framework.DirectStart
 
       ClientInfo element = (ClientInfo)obj;
 
-      // Ordinal, case-sensitive comparison of all three fields. The argument's fields must be
-      // non-null: a default(ClientInfo) holds nulls and throws here.
-      if (element.componentId.Equals(componentId)
-        && element.version.Equals(version)
-        && element.logicalName.Equals(logicalName))
+      // Ordinal, case-sensitive comparison of all three fields. Null fields, as held by a
+      // default(ClientInfo), compare equal only to null.
+      if (string.Equals(element.componentId, componentId)
+        && string.Equals(element.version, version)
+        && string.Equals(element.logicalName, logicalName))
       {
         equals = true;
       }
@@ -68,10 +68,10 @@ namespace Torderel.Framework.DirectStart
       if ((object)elementA == null || (object)elementB == null)
         return false;
 
-      // Uses the same field comparison as Equals, so the same non-null requirement applies.
-      return elementA.componentId.Equals(elementB.componentId)
-        && elementA.version.Equals(elementB.version)
-        && elementA.logicalName.Equals(elementB.logicalName);
+      // Uses the same field comparison as Equals, so null fields are handled the same way.
+      return string.Equals(elementA.componentId, elementB.componentId)
+        && string.Equals(elementA.version, elementB.version)
+        && string.Equals(elementA.logicalName, elementB.logicalName);
     }
 
     public static bool operator !=(ClientInfo elementA, ClientInfo elementB)
