@@ -229,7 +229,16 @@ namespace Torderel.Framework.DirectStart
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            int hash = 0;
+            foreach (KeyValuePair<string, object> keyValue in this.classifierParts)
+            {
+                unchecked
+                {
+                    hash += (keyValue.Key.GetHashCode() * 31) ^ (keyValue.Value == null ? 0 : keyValue.Value.GetHashCode());
+                }
+            }
+
+            return hash;
         }
 
         #endregion Public Methods
