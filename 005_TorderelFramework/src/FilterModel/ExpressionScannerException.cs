@@ -31,7 +31,7 @@ namespace Torderel.Framework.FilterModel
 		TokenType tokenType;
 
 		/// <summary>
-		/// Starts as empty rather than null because GetObjectData calls tokenText.GetType().
+		/// Starts as empty rather than null.
 		/// </summary>
 		string tokenText = "";
 
@@ -69,6 +69,10 @@ namespace Torderel.Framework.FilterModel
 		protected ExpressionScannerException([NotNull] SerializationInfo info, StreamingContext context)
 			: base(info, context)
 		{
+			lineNumber = info.GetInt32(NameLineNumber);
+			columnNumber = info.GetInt32(NameColumnNumber);
+			tokenText = info.GetString(NameTokenText);
+			tokenType = (TokenType)info.GetValue(NameTokenType, typeof(TokenType));
 		}
 
 		/// <summary>
@@ -127,8 +131,7 @@ namespace Torderel.Framework.FilterModel
 
 			info.AddValue(NameLineNumber, lineNumber);
 			info.AddValue(NameColumnNumber, columnNumber);
-			// Setting TokenText to null makes this GetType() call throw a NullReferenceException.
-			info.AddValue(NameTokenText, tokenText, tokenText.GetType());
+			info.AddValue(NameTokenText, tokenText, typeof(string));
 			info.AddValue(NameTokenType, tokenType, tokenType.GetType());
 		}
 	}
