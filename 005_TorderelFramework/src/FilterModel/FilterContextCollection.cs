@@ -27,10 +27,15 @@ namespace Torderel.Framework.FilterModel
 			{
 				Guard.ArgumentNotNull(value, "value");
 
-				// The old item stays in key2Context, and Hashtable.Add throws on a duplicate key
-				// after List has already been changed.
+				// The key is checked before List is changed, and the old item's key is dropped.
+				IFilterContext old = (IFilterContext)List[index];
+				if (!Equals(old.Key, value.Key) && key2Context.ContainsKey(value.Key))
+				{
+					throw new System.ArgumentException("An item with the same key has already been added.", "value");
+				}
 				List[index] = value;
-				key2Context.Add(value.Key, value);
+				key2Context.Remove(old.Key);
+				key2Context[value.Key] = value;
 			}
 		}
 
@@ -162,6 +167,26 @@ namespace Torderel.Framework.FilterModel
 				List.Remove(context);
 			}
 			if (key2Context.ContainsKey(context.Key))
+			{
+				key2Context.Remove(context.Key);
+			}
+		}
+
+		/// <summary>
+		/// Keeps the key index in step when the inherited Clear is used.
+		/// </summary>
+		protected override void OnClearComplete()
+		{
+			key2Context.Clear();
+		}
+
+		/// <summary>
+		/// Keeps the key index in step when an item leaves List, including the inherited RemoveAt.
+		/// </summary>
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			IFilterContext context = value as IFilterContext;
+			if (context != null && key2Context[context.Key] == context)
 			{
 				key2Context.Remove(context.Key);
 			}
