@@ -316,15 +316,15 @@ namespace Torderel.Framework.PresentationModel.Help
     /// <returns>HelpLinkRef that was referenced by the LinkRef or null if there is no LinkRef with this name</returns>
     public IHelpLinkRef GetHelpLinkRef(string linkRefKey)
     {
-      Guard.ArgumentNotNullOrEmptyString(key, "linkRefKey");
+      Guard.ArgumentNotNullOrEmptyString(linkRefKey, "linkRefKey");
       
       if (helpLinkRefs == null)
       {
         return null;
       }
 
-      // Throws if a stored ref has a null Key; returns the first match or null.
-      return helpLinkRefs.Find(elem => elem.Key.Equals(linkRefKey));
+      // A stored ref with a null Key never matches; returns the first match or null.
+      return helpLinkRefs.Find(elem => string.Equals(elem.Key, linkRefKey));
     }
 
     #endregion
