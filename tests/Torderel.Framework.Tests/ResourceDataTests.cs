@@ -12,8 +12,8 @@ namespace Torderel.Framework.Tests
         {
             public readonly List<string> Reads = new List<string>();
 
-            public Handler(IResourceDataManager manager)
-                : base(manager, "texts", true)
+            public Handler(IResourceDataManager manager, bool supportsCaching = true)
+                : base(manager, "texts", supportsCaching)
             {
             }
 
@@ -52,6 +52,16 @@ namespace Torderel.Framework.Tests
 
             handler.Dispose();
             Assert.Throws<ObjectDisposedException>(() => handler.Get<string>("known"));
+        }
+
+        [Fact]
+        public void AHandlerWithoutCachingReadsTheResourceOnEveryGet()
+        {
+            var handler = new Handler(Fake<IResourceDataManager>.Create((method, args) => throw new NotSupportedException(method.Name)), false);
+
+            Assert.Equal("Text of known", handler.Get<string>("known"));
+            Assert.Equal("Text of known", handler.Get<string>("known"));
+            Assert.Equal(new[] { "known", "known" }, handler.Reads.ToArray());
         }
     }
 }

@@ -63,6 +63,7 @@ namespace Torderel.Framework.ResourceDataModel
             
             this.resourceDataManager = resourceDataManager;
             this.key = key;
+            this.supportsCaching = true;
             // This is the namespace of the base class, so every derived handler traces under the
             // same category.
             this.traceCategory = typeof(ResourceDataHandlerBase).Namespace;
@@ -211,7 +212,7 @@ namespace Torderel.Framework.ResourceDataModel
                                     this.HandleCacheEntryForKnownIds(id, result);
                                 }
                             }
-                            else
+                            else if (this.supportsCaching)
                             {
                                 // result of read is stored again (even null)
                                 // so future gets might be answered locally.
