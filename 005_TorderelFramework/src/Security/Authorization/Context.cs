@@ -119,21 +119,15 @@ namespace Torderel.Framework.Security.Authorization
                 return true;
             }
 
-            // Equality is decided by hash code only, so two different contexts whose hashes
-            // collide count as equal.
-            if (GetHashCode() == other.GetHashCode())
-            {
-                return true;
-            }
-
-            return false;
+            // Equality is decided by comparing the name and the type of both contexts.
+            return string.Equals(this.Name, other.Name) && string.Equals(this.ContextType, other.ContextType);
         }
 
         public override int GetHashCode()
         {
             // Initialize turns null into the empty string, but the public setters can still store
-            // null, which makes this throw NullReferenceException.
-            return this.Name.GetHashCode() ^ this.ContextType.GetHashCode();
+            // null, which is hashed like the empty string.
+            return (this.Name ?? string.Empty).GetHashCode() ^ (this.ContextType ?? string.Empty).GetHashCode();
         }
 
         private void Initialize(string name, string type)
