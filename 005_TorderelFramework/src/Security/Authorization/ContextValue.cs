@@ -133,14 +133,8 @@ namespace Torderel.Framework.Security.Authorization
                 return true;
             }
 
-            // As with Context, equality rests on hash codes alone, so a collision counts as a
-            // match.
-            if (GetHashCode() == other.GetHashCode())
-            {
-                return true;
-            }
-
-            return false;
+            // Both the context and the value must match.
+            return Equals(this.Context, other.Context) && string.Equals(this.Value, other.Value);
         }
 
         /// <summary>
