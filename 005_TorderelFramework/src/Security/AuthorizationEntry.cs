@@ -262,9 +262,8 @@ namespace Torderel.Framework.Security
             SecurityElement element;
 
             element = new SecurityElement(AuthorizationEntry.ElementName);
-            // Escape returns null for null input, so a null field is written without a usable
-            // value and reads back as empty.
-            element.AddAttribute(AuthorizationEntry.ComponentAttributeName, SecurityElement.Escape(this.componentId));
+            // A null component id is written as an empty value and reads back as empty.
+            element.AddAttribute(AuthorizationEntry.ComponentAttributeName, SecurityElement.Escape(this.componentId ?? string.Empty));
             // The lockingData attribute appears only for entries that have a descriptor, so
             // FromXml has to allow for its absence.
             if (this.lockingData != null)
