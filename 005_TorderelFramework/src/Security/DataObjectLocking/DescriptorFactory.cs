@@ -394,8 +394,11 @@ namespace Torderel.Framework.Security.DataObjectLocking
 			bool registeredComponentNewRoles;
 
 			// Reading the flag also clears it, so the first call after a change returns true and
-			// later calls return false. This call does not take the lock.
-			registeredComponentNewRoles = this.updatedComponents.Remove(componentId);
+			// later calls return false. This call takes the same lock as Register and Unregister.
+			lock (this.lockObject)
+			{
+				registeredComponentNewRoles = this.updatedComponents.Remove(componentId);
+			}
 
 			return registeredComponentNewRoles;
 		}
