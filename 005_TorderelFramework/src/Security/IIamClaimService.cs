@@ -36,7 +36,7 @@ namespace Torderel.Framework.Security
     /// Erstellt einen gültigen Token. 
     /// Die Windows-Identität des Aufrufers wird als SID und AccountName  zur Ticketerstellung verwendet.
     /// </summary>
-    [OperationContract]
+    [OperationContract(Name = "IssueTokenForUserByWindowsSid")]
     [XmlSerializerFormat]
     AssertionType IssueTokenForUser(String windowsSid, String samAccountName, Boolean sign);
   }
