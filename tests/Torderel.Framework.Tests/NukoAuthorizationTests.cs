@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Security;
 using Torderel.Framework.Security;
 using Torderel.Framework.Security.DataObjectLocking;
@@ -43,6 +44,22 @@ namespace Torderel.Framework.Tests
             Assert.False(principal.IsInRole(Component, new ConsultantClientDescriptor(Role, "7654321", "00042")));
             Assert.True(Principal(NukoBuiltInRole.Administrator).IsInRole(Component, new ConsultantClientDescriptor(Role, "7654321", "00042")));
             Assert.Throws<ArgumentException>(() => principal.IsInRole("SHORT", new ConsultantClientDescriptor(Role, "0001234", "00042")));
+        }
+
+        [Fact]
+        public void RolesAddedLaterForAComponentAreFoundBesideTheEarlierOnes()
+        {
+            var principal = Principal(NukoBuiltInRole.User,
+                new AuthorizationEntry(AuthorizationEntryType.Function, AuthorizationState.Allowed, Component, "0500", null));
+
+            principal.AddNewEntries(Component, new ReadOnlyCollection<AuthorizationEntry>(new[]
+            {
+                new AuthorizationEntry(AuthorizationEntryType.Function, AuthorizationState.Allowed, Component, "0200", null),
+            }));
+
+            Assert.True(principal.IsInRole(Component + "#0200"));
+            Assert.True(principal.IsInRole(Component + "#0500"));
+            Assert.False(principal.IsInRole(Component + "#0300"));
         }
 
         [Fact]

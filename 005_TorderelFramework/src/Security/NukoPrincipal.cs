@@ -326,7 +326,8 @@ namespace Torderel.Framework.Security
                 // until a Function entry for the role is found.
                 result = defaultAuth == AuthorizationState.Allowed;
                 AuthorizationEntryCollection entries;
-                authorizationEntriesDictionary.TryGetValue(compId, out entries);
+                lock (lockObject)
+                    authorizationEntriesDictionary.TryGetValue(compId, out entries);
                 // A component with no entries is either recorded as failed, which yields false, or
                 // treated as a configuration error and thrown. It is never quietly decided by the
                 // default state.
@@ -476,7 +477,8 @@ namespace Torderel.Framework.Security
                 // Until an entry matches, the outcome is the default state.
                 result = defaultAuth == AuthorizationState.Allowed;
                 AuthorizationEntryCollection entries;
-                authorizationEntriesDictionary.TryGetValue(compId, out entries);
+                lock (lockObject)
+                    authorizationEntriesDictionary.TryGetValue(compId, out entries);
                 if (entries == null)
                 {
                     if (notInitializedComponents != null && notInitializedComponents.ContainsKey(compId))
@@ -807,9 +809,16 @@ namespace Torderel.Framework.Security
             lock (lockObject) {
                 AuthorizationEntryCollection authorizationEntries;
                 if (this.authorizationEntriesDictionary.TryGetValue(componentIdKey, out authorizationEntries)) {
-                    // Appending to an existing list adds the new sorted block after the old one.
-                    // The combined list is not sorted again as a whole.
-                    authorizationEntries.AddRange(realAuthorizationEntryCollection);
+                    // Appending to an existing list merges the new block with the old one, and the
+                    // combined list is sorted again as a whole.
+                    lock (authorizationEntries) {
+                        AuthorizationEntryCollection merged = new AuthorizationEntryCollection(
+                            authorizationEntries.Concat(realAuthorizationEntryCollection)
+                            .OrderBy(authorizationEntry => authorizationEntry.Role)
+                            .ThenBy(authorizationEntry => authorizationEntry.AuthorizationState));
+                        authorizationEntries.Clear();
+                        authorizationEntries.AddRange(merged);
+                    }
                 }
                 else {
                     this.authorizationEntriesDictionary.Add(componentIdKey, realAuthorizationEntryCollection);
