@@ -735,7 +735,11 @@ namespace Torderel.Framework.ServiceBus.Contracts
         {
             // A missing key throws KeyNotFoundException rather than returning null.
             get { return this.AsDictionary[key]; }
-            set { this.AsDictionary[key] = value; }
+            set
+            {
+                int index = this.FindIndex(d => d.Key == key);
+                if (index >= 0) this[index] = value; else this.Add(value);
+            }
         }
 
         [IgnoreDataMember]
@@ -945,7 +949,11 @@ namespace Torderel.Framework.ServiceBus.Contracts
         {
             // A missing field name throws KeyNotFoundException.
             get { return this.AsDictionary[key]; }
-            set { this.AsDictionary[key] = value; }
+            set
+            {
+                int index = this.FindIndex(d => d.FieldName == key);
+                if (index >= 0) this[index] = value; else this.Add(value);
+            }
         }
 
         [IgnoreDataMember]
