@@ -22,16 +22,19 @@ namespace Torderel.Framework.ServiceBus.Contracts
 		/// <summary>
 		/// Nachricht.
 		/// </summary>
+		[DataMember]
 		public string Message { get; set; }
 
 		/// <summary>
 		/// Art der Nachricht.
 		/// </summary>
+		[DataMember]
 		public string MessageType { get; set; }
 
 		/// <summary>
 		/// ZM_ID.
 		/// </summary>
+		[DataMember]
 		public string Id { get; set; }
 	}
 }
