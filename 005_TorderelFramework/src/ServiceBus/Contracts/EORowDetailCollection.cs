@@ -19,7 +19,18 @@ namespace Torderel.Framework.ServiceBus.Contracts
 
             // Throws KeyNotFoundException when no row has this DataDescriptor.
             get => AsDictionary[key];
-            set => AsDictionary[key] = value;
+            set
+            {
+                var index = this.FindIndex(x => x.DataDescriptor == key);
+                if (index >= 0)
+                {
+                    this[index] = value;
+                }
+                else
+                {
+                    this.Add(value);
+                }
+            }
         }
 
         public override bool Equals(object obj)
