@@ -16,7 +16,7 @@ namespace Torderel.Framework.ServiceBus.Contracts
 		/// result.
 		/// </summary>
 		private readonly EOWriteDataInfo dataInfo;
-		private readonly EODataResponseMessageCollection responseMessages = new EODataResponseMessageCollection();
+		private EODataResponseMessageCollection responseMessages = new EODataResponseMessageCollection();
 
 		/// <summary>
 		/// Initialisiert eine neue sowie fehlerfreie Instanz der Klasse
@@ -40,9 +40,10 @@ namespace Torderel.Framework.ServiceBus.Contracts
 		[DataMember]
 		public EODataResponseMessageCollection ResponseMessages
 		{
-			// Without a setter the collection can only be filled, never replaced; it starts out
-			// empty.
+			// The setter is private, so callers can only fill the collection, never replace it; it
+			// starts out empty.
 			get { return this.responseMessages; }
+			private set { this.responseMessages = value; }
 		}
 	}
 }
