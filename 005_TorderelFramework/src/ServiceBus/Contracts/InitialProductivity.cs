@@ -17,9 +17,8 @@ namespace Torderel.Framework.ServiceBus.Contracts
 		public IList<TargetProductivity> TargetProductivities
 		{
 			get { return this._list; }
-			// Any IList that is not a List<TargetProductivity> is turned into null by the cast, so
-			// the list is lost.
-			set { this._list = value as List<TargetProductivity>; }
+			// Any IList that is not a List<TargetProductivity> is copied into a new list.
+			set { this._list = value as List<TargetProductivity> ?? ( value == null ? null : new List<TargetProductivity>( value ) ); }
 		}
 
 		/// <summary>
