@@ -19,6 +19,7 @@ namespace Torderel.Framework.ServiceBus.Contracts
         /// <summary>
         ///   Gets or sets the set of tax notices.
         /// </summary>
+        [DataMember]
         public IList<PfbNotice> TaxNotices {get;set;}
     }
 }
