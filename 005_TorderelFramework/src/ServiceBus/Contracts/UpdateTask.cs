@@ -88,12 +88,12 @@ namespace Torderel.Framework.ServiceBus.Contracts
         /// <summary>
         /// Gets the employees.
         /// </summary>
+        [DataMember]
         [XmlArray("employees"), XmlArrayItem(typeof(int))]
         public IList<int> Employees
         {
-            // This property carries only XmlArray attributes and no DataMember, so
-            // DataContractSerializer leaves it out. Only the XmlSerializer writes it, as an
-            // "employees" array of ints.
+            // This property is a DataMember, so DataContractSerializer writes it. It also
+            // carries XmlArray attributes, which name it an "employees" array of ints.
             get { return _employees ?? (_employees = new List<int>()); }
         }
 
