@@ -12,23 +12,32 @@ namespace Torderel.Framework.ServiceBus.Contracts
     public class WaitForEventParameter : BusinessObject
     {
         /// <summary>
-        /// None of these members carries DataMember, so DataContractSerializer sends none of them
+        /// Each of these members carries DataMember, so DataContractSerializer sends them
         /// while the class is marked DataContract.
         /// </summary>
+        [DataMember]
         public string TopicName { get; set; }
 
+        [DataMember]
         public string SessionId { get; set; }
 
+        [DataMember]
         public int? IntContent { get; set; }
+        [DataMember]
         public string StringContent { get; set; }
+        [DataMember]
         public IDictionary<string, string> TableContent { get; set; }
 
+        [DataMember]
         public byte[] ByteArray { get; set; }
 
+        [DataMember]
         public bool ReceivedEvent { get; set; }
 
+        [DataMember]
         public bool ThrowExceptionOnNotReceived { get; set; }
 
+        [DataMember]
         public int TimeoutInSeconds { get; set; }
 
         /// <summary>
