@@ -62,7 +62,7 @@ namespace Torderel.Framework.ServiceBus.Crosscut.StandardResults
             Guard.ArgumentNotNull(parentWorkItem, "parentWorkItem");
             Guard.ArgumentNotNull(repository, "repository");
 
-            if (Stream == null)
+            if (Stream == null && StreamContent != null)
             {
                 Stream = new StreamedDataResultMemoryStream(StreamContent);
                 // Starts reading at the first byte.
