@@ -6,8 +6,10 @@ namespace Torderel.Framework.ServiceBus
     [DsbKnownType]
     public class ProcessContinuation : BusinessObject
     {
+        [DataMember]
         public string NewProcessName { get; set; }
 
+        [DataMember]
         public BusinessObject Input { get; set; }
     }
 }
