@@ -67,9 +67,9 @@ namespace Torderel.Framework.ServiceBus
         {
             if (IsProcessing())
             {
-                // While processing, any entry in Result counts as FinishedFailed and an empty
-                // result as FinishedSucceed.
-                RequestState = ContainsData() ? NotificationType.FinishedFailed : NotificationType.FinishedSucceed;
+                // While processing, any entry in Result counts as FinishedSucceed and an empty
+                // result as FinishedFailed.
+                RequestState = ContainsData() ? NotificationType.FinishedSucceed : NotificationType.FinishedFailed;
             }
             else if (IsStopped())
             {
