@@ -127,6 +127,18 @@ namespace Torderel.Framework.Tests
         }
 
         [Fact]
+        public void AnObjectRemovedTwiceFromTheProcessRepositoryStaysRemoved()
+        {
+            var process = StartProcess(new Messenger(), new Sessions());
+            var request = process.Repository.GetSingularContent<Request>();
+
+            process.Repository.Remove(request);
+            process.Repository.Remove(request);
+
+            Assert.False(process.Repository.TryGetSingularContent(out request));
+        }
+
+        [Fact]
         public void AFailingStepRollsBackTheChainAndStoresTheFailedRequest()
         {
             var messenger = new Messenger();

@@ -711,7 +711,8 @@ namespace Torderel.Framework.ServiceBus2
 
                     // Only the identical stored instance is removed; a different instance stored
                     // under the same Id stays.
-                    if (tmpDict[contextObject.Id] == contextObject)
+                    BusinessObject stored;
+                    if (tmpDict.TryGetValue(contextObject.Id, out stored) && stored == contextObject)
                     {
                         tmpDict.Remove(contextObject.Id);
                     }
