@@ -99,12 +99,16 @@ namespace Torderel.Framework.Collections
             this.globalLockObject = workItem.ServicesOrFail.SyncRoot;
 
             // The getter caches the manager when it is found; if it is missing the handler waits
-            // for it and reads the app configuration once it is added. Otherwise nothing is read
-            // from the app configuration here.
+            // for it and reads the app configuration once it is added. Otherwise the app
+            // configuration is read here.
             if (this.ConfigManager == null)
             {
                 // Config manager not yet instantiated, so wait until is was added.
                 workItemRef.Value.ServicesOrFail.Added += this.OnServiceAdded;
+            }
+            else
+            {
+                this.TryReadAppConfiguration();
             }
         }
         #endregion
