@@ -259,8 +259,8 @@ namespace Torderel.Framework.ConfigurationModel
             ArrayList keys = new ArrayList(xpnIterator.Count);
             foreach (XPathNavigator newXpn in xpnIterator)
             {
-                string key = newXpn.GetAttribute(KeyAttribute, newXpn.NamespaceURI);
-                if (key != null)
+                string key = newXpn.GetAttribute(KeyAttribute, string.Empty);
+                if (!string.IsNullOrEmpty(key))
                 {
                     keys.Add(key);
                 }
