@@ -1956,10 +1956,6 @@ namespace Torderel.Framework.ConfigurationModel
                         ? ((ConfigurationSerializableAttribute)sectionAttributes[0]).SerializableType
                         : configType;
       }
-      else
-      {
-        sectionType = configType;
-      }
 
       return sectionType;
     }
