@@ -744,9 +744,12 @@ namespace Torderel.Framework.ConfigurationModel
                     }
                 }
 
-                // Every section is dropped, including ones from other contexts, but only those
-                // that matched were disposed.
-                this.sectionCache.Clear();
+                // With a null context, as passed by Dispose, every section is dropped, but only
+                // those that matched were disposed.
+                if (componentContext == null)
+                {
+                    this.sectionCache.Clear();
+                }
             }
         }
 
