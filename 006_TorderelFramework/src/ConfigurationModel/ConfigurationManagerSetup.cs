@@ -150,6 +150,7 @@ namespace Torderel.Framework.ConfigurationModel
                 {
                     setupRow = new SectionSetupXml();
                     setupRow.TypeName = section.Key;
+                    setupRow.Version = section.Version;
                     setupRow.SectionHandlerRef = section.SectionHandlerRef;
                     setupRow.StorageProviderRef = section.StorageProviderRef;
                     setupRow.CustomParameters = new CustomParameterXml[section.CustomParameters.Count];
