@@ -105,9 +105,9 @@ namespace Torderel.Framework.ConfigurationModel
                 // Save data for all defined section scopes.
                 var resultCollection = propertyValue as IDictionary;
                 // Only scopes present in the dictionary are saved, so a scope removed from the
-                // value leaves its stored data untouched. A property value that is not an
+                // value leaves its stored data untouched. A non-null property value that is not an
                 // IDictionary fails here.
-                foreach (string scope in dependencyAttr.SectionScopes.Where(scope => resultCollection.Contains(scope)))
+                foreach (string scope in dependencyAttr.SectionScopes.Where(scope => propertyValue != null && resultCollection.Contains(scope)))
                 {
                     sectionScopeTableToSave.Add(scope, resultCollection[scope]);
                 }
