@@ -138,7 +138,7 @@ namespace Torderel.Framework.ConfigurationModel
             {
                 var path = Path.GetDirectoryName(fileName);
 
-                if (path != null)
+                if (!string.IsNullOrEmpty(path))
                 {
                     Directory.CreateDirectory(path);
                 }
