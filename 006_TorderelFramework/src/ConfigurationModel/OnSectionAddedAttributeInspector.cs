@@ -67,8 +67,8 @@ namespace Torderel.Framework.ConfigurationModel
             var allMethodInfos = item.GetType().GetMethods().Where(methodInfo => methodInfo.GetCustomAttributes(typeof(OnSectionAddedFilteredByTypeAttribute), true).Any()).ToArray();
 
             // A non-null container is still needed by the overload that is called, and it is
-            // called only when attributed methods exist.
-            if (allMethodInfos.Length > 0)
+            // called only when attributed methods exist and a container is given.
+            if (allMethodInfos.Length > 0 && container != null)
             {
                 Register(allMethodInfos, item, container);
             }
