@@ -267,8 +267,8 @@ namespace Torderel.Framework.ConfigurationModel
             foreach (XPathNavigator node in secItNodes)
             {
                 // Items without a key attribute are skipped.
-                string key = node.GetAttribute(KeyAttribute, node.NamespaceURI);
-                if (key != null)
+                string key = node.GetAttribute(KeyAttribute, string.Empty);
+                if (!string.IsNullOrEmpty(key))
                 {
                     keyList.Add(key);
                 }
@@ -320,7 +320,7 @@ namespace Torderel.Framework.ConfigurationModel
                     // the shared repository between the check and the release.
                     lock (documentRepository.SyncRoot)
                     {
-                        if (documentRepository != null && resourceIdentifier != null)
+                        if (registeredInDocumentRepository && documentRepository != null && resourceIdentifier != null)
                         {
                             // Releases this provider's reference so the shared document can be
                             // freed once all users have let go.
