@@ -43,7 +43,7 @@ namespace Torderel.Framework.ConfigurationModel {
                         // The new setup takes the requested section name as its key and copies the
                         // template's version and both refs.
                         result = new SectionSetup(sectionName, setup.Version, setup.SectionHandlerRef, setup.StorageProviderRef);
-                        if (setup.CustomParameters.Count > 1) {
+                        if (setup.CustomParameters.Count > 0) {
                             //there are alse custom parameters
                             foreach (KeyValuePair<string, object> param in setup.CustomParameters) {
                                 result.AsSectionSetup.CustomParameters.Add(param);
