@@ -87,6 +87,38 @@ namespace Torderel.Framework.MicroKernel.Tests
 		}
 
 		[Fact]
+		public void SequenceProviderWithOnlyAPrimaryWritesAndReadsThroughIt()
+		{
+			string directory = Path.Combine(Path.GetTempPath(), "MicroKernelTests-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(directory);
+			string configFile = Path.Combine(directory, "component.config");
+			File.WriteAllText(configFile,
+				"<configuration><sectionData section=\"Torderel.Framework.ConfigurationModel.ConfigurationManagerSetup\"><configurationManager>" +
+				"<sections><section typeName=\"" + typeof(TestLimits).FullName + "\" version=\"1.0\" sectionHandlerRef=\"__ProfileSectionHandler\" storageProviderRef=\"sequence\" /></sections>" +
+				"<storageProviders><storageProvider key=\"sequence\" typeKeyRef=\"Torderel.Framework.ConfigurationModel.SequenceStorageProvider\" protocolTypeKeyRef=\"Torderel.Framework.ConfigurationModel.XmlProtocol\">" +
+				"<customParameters><customParameter key=\"Primary\" value=\"file\" /></customParameters></storageProvider>" +
+				"<storageProvider key=\"file\" typeKeyRef=\"Torderel.Framework.ConfigurationModel.XmlFileStorageProvider\" protocolTypeKeyRef=\"Torderel.Framework.ConfigurationModel.XmlProtocol\">" +
+				"<customParameters><customParameter key=\"FileName\" value=\"" + Path.Combine(directory, "limits.xml") + "\" /></customParameters></storageProvider></storageProviders>" +
+				"</configurationManager></sectionData></configuration>");
+			var app = new TestApplication();
+			app.Boot();
+			try
+			{
+				var repository = app.RootWorkItem.Services.Get<IConfigurationManager>(true);
+				var context = new ConfigurationContext("primaryOnly", new XmlConfigProfile(configFile), directory);
+
+				repository.Write<TestLimits>(new TestLimits { Max = 3 }, "upload", context);
+
+				Assert.Equal(3, repository.Read<TestLimits>("upload", context).Max);
+			}
+			finally
+			{
+				app.Shutdown();
+				Directory.Delete(directory, true);
+			}
+		}
+
+		[Fact]
 		public void SectionDataOfAnOlderVersionIsConvertedWhenRead()
 		{
 			var app = new TestApplication();

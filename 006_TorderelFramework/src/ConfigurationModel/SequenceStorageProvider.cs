@@ -172,13 +172,8 @@ namespace Torderel.Framework.ConfigurationModel {
                 primaryStorageProviderName = setup.CustomParameters[PrimaryKey] as string;
             }
 
-            // The secondary key is required as well, and a missing one raises the same
-            // no-data-source error as a missing primary.
-            if (!setup.CustomParameters.ContainsKey(SecondaryKey)) {
-                throw Tracer.ErrorException(Namespace.TraceCategory, new ConfigurationException(
-                    string.Format(CultureInfo.CurrentCulture, Resources.Configuration_NoDataSource, section.Key)));
-            }
-            else {
+            // The secondary key is optional; without it no secondary provider is created.
+            if (setup.CustomParameters.ContainsKey(SecondaryKey)) {
                 secondaryStorageProviderName = setup.CustomParameters[SecondaryKey] as string;
             }
 
