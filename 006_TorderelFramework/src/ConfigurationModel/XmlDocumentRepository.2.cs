@@ -261,6 +261,12 @@ namespace Torderel.Framework.ConfigurationModel
 						// the entry and its writer are dropped.
 						FlushDataToFile(xdr);
 
+						if (xdr.FileSystemWatcher != null)
+						{
+							xdr.FileSystemWatcher.Dispose();
+							xdr.FileSystemWatcher = null;
+						}
+
 						repository.Remove(key);
 					}
 				}
