@@ -109,8 +109,14 @@ namespace Torderel.Framework.ConfigurationModel
 
             // Moving past the sectionData start tag: sectionItem children become keyed items, and
             // any other content becomes the section's raw Xml.
-            if (reader.Read())
+            if (reader.IsEmptyElement)
             {
+                // An empty sectionData element has no content, so its Xml is empty.
+                result.Xml = string.Empty;
+            }
+            else if (reader.Read())
+            {
+                ReadToNextNonEmptyContent(reader);
                 while (HasSectionItem(reader))
                 {
                     var subFragmentKey = reader[keyAttribute];
