@@ -16,6 +16,7 @@ namespace Torderel.Framework.Diagnostics
 	{
 		private const string IdName = "Id";
 		private const string PriorityName = "Priority";
+		private const string IsSecureMessageName = "IsSecureMessage";
 		private ExceptionMessagePriority priority;
 
 		public IFrameworkException AsFrameworkException => this;
@@ -57,6 +58,15 @@ namespace Torderel.Framework.Diagnostics
 			// must stay in step.
 			this.id = info.GetString(IdName);
 			this.priority = (ExceptionMessagePriority)info.GetValue(PriorityName, this.priority.GetType());
+
+			// The secure-message flag may be absent from data written before it was stored.
+			foreach (SerializationEntry entry in info)
+			{
+				if (entry.Name == IsSecureMessageName && entry.Value is bool isSecureMessage)
+				{
+					this.IsSecureMessage = isSecureMessage;
+				}
+			}
 		}
 
 		public FrameworkException([NotNull] string message, [CanBeNull] Exception innerException)
@@ -251,6 +261,7 @@ namespace Torderel.Framework.Diagnostics
 			// serialized.
 			info.AddValue(IdName, this.id);
 			info.AddValue(PriorityName, this.priority, this.priority.GetType());
+			info.AddValue(IsSecureMessageName, this.IsSecureMessage);
 		}
 
 		string IKeyedObject.Key => this.Id;
