@@ -37,7 +37,7 @@ namespace Torderel.Framework.Diagnostics
       Guard.ArgumentNotNull(parameters, "parameters");
 
       this.key = key;
-      Template = parameters["template"] as string;
+      Template = parameters.TryGetValue("template", out object templateValue) ? templateValue as string : null;
       this.tokenReplacer = tokenReplacer;
     }
 
