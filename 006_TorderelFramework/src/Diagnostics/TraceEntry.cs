@@ -851,8 +851,10 @@ namespace Torderel.Framework.Diagnostics
 			var clone = new TraceEntry
 				{
 					Message = Message,
+					parameters = GetParameters(),
 					EventId = EventId,
 					TraceLevel = TraceLevel,
+					EventType = EventType,
 					CustomLevel = CustomLevel,
 					Timestamp = Timestamp,
 					MachineName = MachineName,
