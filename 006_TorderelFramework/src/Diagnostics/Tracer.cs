@@ -76,12 +76,12 @@ namespace Torderel.Framework.Diagnostics
                             // upgradeable read lock. Readers that only use the fast path never
                             // take the lock.
                             SyncObject.EnterWriteLock();
-                            // The field is assigned before Initialize runs. A call back into
-                            // Tracer from Initialize on this thread therefore gets this instance
-                            // through the fast path. Other threads can also see it before
-                            // initialization has finished.
-                            traceManager = new TraceManager();
-                            ((TraceManager)traceManager).Initialize();
+                            // The field is assigned only after Initialize has finished, so other
+                            // threads never see a manager that is not yet initialized. A call back
+                            // into Tracer from Initialize on this thread gets null.
+                            var newTraceManager = new TraceManager();
+                            newTraceManager.Initialize();
+                            traceManager = newTraceManager;
                         }
                         finally
                         {
@@ -94,8 +94,8 @@ namespace Torderel.Framework.Diagnostics
                 finally
                 {
                     // The lock is released in finally, so a throwing Initialize does not leave the
-                    // lock held. The field keeps the instance that was assigned before the throw,
-                    // so later calls do not retry creation.
+                    // lock held. The field stays null after such a throw, so later calls retry
+                    // creation.
                     SyncObject.ExitUpgradeableReadLock();
                 }
             }
