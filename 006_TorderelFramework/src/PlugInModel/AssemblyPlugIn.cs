@@ -143,7 +143,7 @@ namespace Torderel.Framework.PlugInModel
             // Binding runs once: after a successful BindPlugIn the flag is true and later
             // build-ups skip loading. A failed bind leaves it false, so a later build-up tries
             // again.
-            if (!this.handlerIsBound)
+            if (!this.handlerIsBound && this.plugInInfo != null)
             {
                 this.BindPlugIn(this.plugInInfo.PlugInName, this.handlerProperties);
             }

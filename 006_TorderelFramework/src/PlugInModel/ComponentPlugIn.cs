@@ -393,7 +393,7 @@ namespace Torderel.Framework.PlugInModel
         public void OnBuiltUp(string id)
         {
             // Builder-created instances bind here, using the properties given at construction.
-            if (!handlerIsBound)
+            if (!handlerIsBound && plugInInfo != null)
             {
                 BindPlugIn(plugInInfo.PlugInName, handlerProperties);
             }
