@@ -85,12 +85,11 @@ namespace Torderel.Framework.PlugInModel
                                      plugInKey,
                                      caPolicy.ConfigurationContext.Key);
 
-                        // Optionality here is the inverse of the auto-load rule in
-                        // ComponentStrategy: with no optional list every deferred plug-in is
-                        // optional, otherwise only those listed are. Example: with the list ["A"],
-                        // deferred "A" is optional and "B" is not.
-                        bool isPlugInOptional = (caPolicy.OptionalPlugIns == null) || caPolicy.OptionalPlugIns.Contains(plugInKey);
-                        plugInManager.LoadPlugIn(caPolicy.ConfigurationContext, plugInKey, isPlugInOptional);
+                        // As for auto-load plug-ins in ComponentStrategy, a plug-in is passed as
+                        // optional only when an optional list exists and names it. Example: with
+                        // the list ["A"], deferred "A" is optional and "B" is not.
+                        bool isPlugInRequired = (caPolicy.OptionalPlugIns == null) || !caPolicy.OptionalPlugIns.Contains(plugInKey);
+                        plugInManager.LoadPlugIn(caPolicy.ConfigurationContext, plugInKey, isPlugInRequired);
                     }
                     catch (OutOfMemoryException)
                     {

@@ -213,13 +213,11 @@ namespace Torderel.Framework.PlugInModel
                                      plugInKey,
                                      caPolicy.ConfigurationContext.Key);
 
-                        // This flag is the inverse of the rule for deferred plug-ins: when no
-                        // optional list exists, every plug-in is passed as optional, and otherwise
-                        // only plug-ins missing from the list are. A maintainer should know about
-                        // this asymmetry before changing either place.
-                        bool isPlugInOptional = (caPolicy.OptionalPlugIns == null) ||
+                        // A plug-in is passed as optional only when an optional list exists and
+                        // names it; every other auto-load plug-in is required.
+                        bool isPlugInRequired = (caPolicy.OptionalPlugIns == null) ||
                                                 !caPolicy.OptionalPlugIns.Contains(plugInKey);
-                        pm.LoadPlugIn(caPolicy.ConfigurationContext, plugInKey, isPlugInOptional);
+                        pm.LoadPlugIn(caPolicy.ConfigurationContext, plugInKey, isPlugInRequired);
                     }
                     catch (Exception ex) when (ex.IsCatchingAllowed())
                     {
