@@ -135,7 +135,10 @@ namespace Torderel.Framework.PlugInModel
 
             // The chain is registered for the run so OnStrategyAdded can update it. It is not
             // removed when an exception escapes the loop.
-            this.buildUpStrategyChains.Add(chain);
+            lock (this)
+            {
+                this.buildUpStrategyChains.Add(chain);
+            }
 
             IPlugInBuilderContext context = this.MakeContext(chain, locator, transientPolicies);
 
@@ -178,7 +181,10 @@ namespace Torderel.Framework.PlugInModel
                 }
             }
 
-            this.buildUpStrategyChains.Remove(chain);
+            lock (this)
+            {
+                this.buildUpStrategyChains.Remove(chain);
+            }
 
             return context;
         }
