@@ -121,9 +121,9 @@ namespace Torderel.Framework.PlugInModel {
 		[ContractAnnotation("plugIn:null => halt")]
 		public void Add([NotNull] IPlugInInfo plugIn, [CanBeNull] IConfigurationContext componentContext, params PolicyList[] policies) {
 			Guard.ArgumentNotNull(plugIn, "plugIn");
-			// Well-known plug-in types are tried first; only when that returns null is the general
-			// builder used, which also covers optional plug-ins that failed and returned null.
-			if (this.TryBuildWellKnownPlugInType(plugIn.GetType(), plugIn.PlugInName, componentContext, plugIn, policies) != null)
+			// Well-known plug-in types are tried first; the general builder is used only for other
+			// types, so an optional well-known plug-in that returned null is not built again.
+			if (this.TryBuildWellKnownPlugInType(plugIn.GetType(), plugIn.PlugInName, componentContext, plugIn, policies) != null || plugIn.GetType() == typeof(AssemblyPlugIn) || plugIn.GetType() == typeof(ComponentPlugIn))
 				return;
 			this.Build(plugIn.GetType(), plugIn.PlugInName, componentContext, plugIn, policies);
 		}
