@@ -1058,7 +1058,9 @@ namespace Torderel.Framework.PlugInModel
             {
                 foreach (var key in this.keysOfContextsWithPlugInPackage)
                 {
-                    var context = this.configurationManager.GetConfigurationContext(key);
+                    var context = key == DefaultContext.Key
+                        ? DefaultContext
+                        : this.configurationManager.GetConfigurationContext(key);
                     var packages = GetPlugInPackages(context);
                     // Throws as soon as a remembered context no longer yields a manager setup.
                     Guard.ValueNotNull(packages, "plugInPackages");
