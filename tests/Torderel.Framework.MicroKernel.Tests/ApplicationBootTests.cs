@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Torderel.Framework.Collections;
 using Torderel.Framework.ConfigurationModel;
 using Torderel.Framework.PlugInModel;
@@ -61,6 +63,31 @@ namespace Torderel.Framework.MicroKernel.Tests
 			finally
 			{
 				app.Shutdown();
+			}
+		}
+
+		[Fact]
+		public void ComponentConfigurationWithAnEmptyPlugInManagerSectionHasNoPackages()
+		{
+			string configFile = Path.Combine(Path.GetTempPath(), "MicroKernelTests-" + Guid.NewGuid().ToString("N") + ".config");
+			File.WriteAllText(configFile,
+				"<configuration><sectionData section=\"Torderel.Framework.ConfigurationModel.ConfigurationManagerSetup\"><configurationManager>" +
+				"<sections><section typeName=\"Torderel.Framework.PlugInModel.PlugInManagerSetup\" version=\"1.0\" sectionHandlerRef=\"__ProfileSectionHandler\" storageProviderRef=\"__ProfileStorageProvider\" /></sections>" +
+				"</configurationManager></sectionData>" +
+				"<sectionData section=\"Torderel.Framework.PlugInModel.PlugInManagerSetup\"><plugInManager xmlns=\"http://xml.torderel.de/Framework/PlugInModel/PlugInManager/v01\" /></sectionData></configuration>");
+			var app = new TestApplication();
+			app.Boot();
+			try
+			{
+				var plugInManager = app.RootWorkItem.Services.Get<Torderel.Framework.PlugInModel.IPlugInManager>(true);
+				var context = new ConfigurationContext("emptyComponent", new XmlConfigProfile(configFile));
+
+				Assert.Empty(plugInManager.GetPlugInPackages(context));
+			}
+			finally
+			{
+				app.Shutdown();
+				File.Delete(configFile);
 			}
 		}
 	}

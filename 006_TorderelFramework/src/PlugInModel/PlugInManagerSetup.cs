@@ -80,8 +80,12 @@ namespace Torderel.Framework.PlugInModel
 
             IPlugInPackage package;
 
-            // A missing plugInPackage element leaves the array null, and enumerating a null array
-            // throws NullReferenceException.
+            // A missing plugInPackage element leaves the array null, which loads no packages.
+            if (setupXml.PlugInPackages == null)
+            {
+                return;
+            }
+
             foreach (PlugInPackageXml pkgXml in setupXml.PlugInPackages)
             {
                 package = new PlugInPackage(pkgXml.Key, pkgXml.Action);
