@@ -911,9 +911,9 @@ namespace Torderel.Framework.RemoteServiceModel
       // first line recursive via parent
       if(result == null && this.parent != null)
       {
-        // ensureExists is passed on to the parent, so a parent that finds nothing anywhere throws
-        // before this collection tries its own catalog or endpoint fallback.
-        result = this.parent.Get(remoteServiceType, realKey, templateKey, templateParameter, ensureExists);
+        // The parent is asked without ensureExists, so this collection can still try its own
+        // catalog or endpoint fallback before failing.
+        result = this.parent.Get(remoteServiceType, realKey, templateKey, templateParameter, false);
       }
 
       // second read from the TypeCatalog of the workitem
@@ -1306,7 +1306,7 @@ namespace Torderel.Framework.RemoteServiceModel
       if(remoteServiceType.IsInterface)
       {
         // mayve IProxyCreator is registered
-        var proxyCreator = workItem.ServicesOrFail.Get<IProxyCreatorService>(false);
+        var proxyCreator = workItem?.ServicesOrFail.Get<IProxyCreatorService>(false);
         if(proxyCreator != null)
         {
           // is there an endpoint registered
