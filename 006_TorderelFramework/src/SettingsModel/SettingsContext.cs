@@ -526,13 +526,24 @@ namespace Torderel.Framework.SettingsModel
                 }
                 if ( settingsContext.writeCacheFlushObserverThreadActive )
                 {
-                    if ( settingsContext.writeCacheFlushTime < DateTime.UtcNow )
+                    var flushTime = settingsContext.writeCacheFlushTime;
+                    if ( flushTime < DateTime.UtcNow )
                     {
                         Tracer.Information(Namespace.TraceCategory, "(SC '{0}') WriteCacheObserverThread: Delayed write time expired.", settingsContext.Key);
                         settingsContext.FlushWriteCacheSuppressingExceptions();
-                        // Cleared after the flush, so the next OpenWriteCache queues a new
-                        // observer.
-                        settingsContext.writeCacheFlushObserverThreadActive = false;
+                        // Cleared under the lock, unless a write reopened the cache after the
+                        // flush, so the next OpenWriteCache queues a new observer.
+                        var observedWorkItem = settingsContext.workItem;
+                        if (observedWorkItem != null)
+                        {
+                            lock (observedWorkItem.InnerLocator)
+                            {
+                                if (settingsContext.writeCacheFlushed || settingsContext.writeCacheFlushTime == flushTime)
+                                {
+                                    settingsContext.writeCacheFlushObserverThreadActive = false;
+                                }
+                            }
+                        }
                     }
                     else
                     {
