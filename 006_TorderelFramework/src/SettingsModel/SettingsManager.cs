@@ -630,7 +630,7 @@ namespace Torderel.Framework.SettingsModel
         if (this.loadedSettingsContexts.ContainsKey(key))
         {
           settingsContext = this.loadedSettingsContexts[key].SettingsContext;
-          ((SettingsContext)settingsContext).AddConfigurationContext(customParameters);
+          (settingsContext as SettingsContext)?.AddConfigurationContext(customParameters);
         }
         else
         {
