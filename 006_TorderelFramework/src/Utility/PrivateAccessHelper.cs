@@ -114,14 +114,54 @@ namespace Torderel.Framework.Utility
             MethodInfo currentMethod = type.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance, null, argumentTypes, null);
             if (genericTypes != null)
             {
-                // Generic arguments are applied after lookup. MakeGenericMethod throws
-                // InvalidOperationException unless the method found is a generic method
-                // definition.
-                currentMethod = currentMethod.MakeGenericMethod(genericTypes);
+                // Generic method definitions are matched by name and counts, and the generic
+                // arguments are applied before the parameter types are compared.
+                currentMethod = FindGenericMethod(type, name, genericTypes, argumentTypes);
             }
 
             // Exceptions from the invoked method arrive wrapped in TargetInvocationException.
             return currentMethod.Invoke(instance, paramList);
+        }
+
+        private static MethodInfo FindGenericMethod(Type type, string name, Type[] genericTypes, Type[] argumentTypes)
+        {
+            foreach (MethodInfo candidate in type.GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance))
+            {
+                if (candidate.Name != name || !candidate.IsGenericMethodDefinition
+                    || candidate.GetGenericArguments().Length != genericTypes.Length
+                    || candidate.GetParameters().Length != argumentTypes.Length)
+                {
+                    continue;
+                }
+
+                MethodInfo constructed;
+                try
+                {
+                    constructed = candidate.MakeGenericMethod(genericTypes);
+                }
+                catch (ArgumentException)
+                {
+                    continue;
+                }
+
+                ParameterInfo[] parameters = constructed.GetParameters();
+                bool matches = true;
+                for (int i = 0; i < parameters.Length; i++)
+                {
+                    if (!parameters[i].ParameterType.IsAssignableFrom(argumentTypes[i]))
+                    {
+                        matches = false;
+                        break;
+                    }
+                }
+
+                if (matches)
+                {
+                    return constructed;
+                }
+            }
+
+            return null;
         }
 
         /// <summary>
