@@ -39,7 +39,7 @@ namespace Torderel.Framework.Utility
             int shortKey,
             [NotNull] List<string> listOfTexts )
         {
-            return listOfTexts[ shortKey ];
+            return listOfTexts[ shortKey - 1 ];
         }
     }
 }
