@@ -45,6 +45,13 @@ namespace Torderel.Framework.Utility
         /// <param name="state">The object passed to the delegate.</param>
         public override void Send(SendOrPostCallback d, object state)
         {
+            if (Thread.CurrentThread == staThread)
+            {
+                // Already on the STA thread, so the delegate runs inline.
+                d(state);
+                return;
+            }
+
             using (var task = new StaTask
             {
                 Delegate = d,
