@@ -146,7 +146,14 @@ namespace Torderel.Framework.Utility
       }
 
       // Get cache
-      if (!EnumCacheStringToEnum.TryGetValue(workEnumType, out Dictionary<string, object> cacheStringToEnum))
+      Dictionary<string, object> cacheStringToEnum;
+      bool isCached;
+      lock (LockObject)
+      {
+        isCached = EnumCacheStringToEnum.TryGetValue(workEnumType, out cacheStringToEnum);
+      }
+
+      if (!isCached)
       {
         // The enum-to-string output is discarded here, but it is still cached for later
         // ConvertToString calls.
