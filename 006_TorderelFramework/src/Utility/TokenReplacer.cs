@@ -534,9 +534,13 @@ namespace Torderel.Framework.Utility
                 // Find providers that might be plugins.
                 foreach (string typeKeyRef in this.providersThatNeedPlugInManager.Keys.Where(typeKeyRef => !TokenProviders.ContainsKey(typeKeyRef)))
                 {
-                    // Resolved by type key through the catalog; throws ArgumentException if the
-                    // plug-in did not register the type.
-                    AddNewTokenProvider(typeKeyRef, typeKeyRef);
+                    // Resolved by type key through the catalog; skipped if the plug-in did not
+                    // register the type.
+                    Type type = this.typeCatalog != null ? this.typeCatalog.GetRegisteredType(typeKeyRef) : null;
+                    if (type != null)
+                    {
+                        AddNewTokenProvider(typeKeyRef, type);
+                    }
                 }
 
                 return;
