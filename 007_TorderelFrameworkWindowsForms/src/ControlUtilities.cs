@@ -23,16 +23,19 @@ namespace Torderel.Framework.Windows.Forms
         {
             Guard.ArgumentNotNull(control, nameof(control));
 
-            // control.Parent must be set. Location is relative to the parent's client area, so it
-            // is converted to screen coordinates for the edge comparison.
-            Point pt = control.Parent.PointToScreen(control.Location);
-            Size size = control.Size;
+            // The clip box is in the control's client coordinates, so the client area is compared
+            // against it directly.
+            Point pt = Point.Empty;
+            Size size = control.ClientSize;
 
             IntPtr hDc = Gdi.GetDC(control.Handle);
 
             Gdi.RECT rtBox = new Gdi.RECT();
 
-            switch (Gdi.GetClipBox(hDc, ref rtBox))
+            var region = Gdi.GetClipBox(hDc, ref rtBox);
+            Gdi.ReleaseDC(control.Handle, hDc);
+
+            switch (region)
             {
                 case NULLREGION:
                     return ControlCoverage.FullyCovered;
