@@ -542,6 +542,7 @@ namespace Torderel.Framework.Windows.Forms
 			{
 				// The DC is released only when it was acquired here; a caller-supplied Graphics is
 				// left alone.
+				g.Dispose();
 				Gdi.ReleaseDC(control.Handle, hDC);
 			}
 		}
@@ -782,10 +783,11 @@ namespace Torderel.Framework.Windows.Forms
 				// GetHbitmap creates a new GDI bitmap on every call, which is deleted right after
 				// the blit.
 				IntPtr hBitmap = bitmap.GetHbitmap();
-				Gdi.SelectObject(dcMemory, hBitmap);
+				IntPtr oldBitmap = Gdi.SelectObject(dcMemory, hBitmap);
 
 				Gdi.BitBlt(dcScreen, pos.X, pos.Y, rcSource.Width, rcSource.Height, dcMemory, rcSource.Left, rcSource.Top, Gdi.PatBltTypes.SourceCopy);
 
+				Gdi.SelectObject(dcMemory, oldBitmap);
 				Gdi.DeleteObject(hBitmap);
 
 				// Selektierte Objekte freigeben
@@ -811,12 +813,13 @@ namespace Torderel.Framework.Windows.Forms
 				IntPtr dcMemory = Gdi.CreateCompatibleDC(dcScreen);
 
 				IntPtr hBitmap = bitmap.GetHbitmap();
-				Gdi.SelectObject(dcMemory, hBitmap);
+				IntPtr oldBitmap = Gdi.SelectObject(dcMemory, hBitmap);
 
 				// Draws straight into the screen DC, across any windows there. The pixels stay
 				// only until those windows repaint.
 				Gdi.BitBlt(dcScreen, x, y, bitmap.Width, bitmap.Height, dcMemory, 0, 0, Gdi.PatBltTypes.SourceCopy);
 
+				Gdi.SelectObject(dcMemory, oldBitmap);
 				Gdi.DeleteObject(hBitmap);
 
 				// Selektierte Objekte freigeben
@@ -1140,6 +1143,7 @@ namespace Torderel.Framework.Windows.Forms
 
 			// rc is in control client coordinates. That area is copied to the origin of g.
 			g.DrawImage(erasedBitmap, new Rectangle(0, 0, rc.Width, rc.Height), rc.Left, rc.Top, rc.Width, rc.Height, GraphicsUnit.Pixel);
+			erasedBitmap.Dispose();
 
 			// restore compatible bitmap and dispose allocated parts
 			Gdi.SelectObject(compatibleHDC, oldBitmap);
@@ -1965,6 +1969,7 @@ namespace Torderel.Framework.Windows.Forms
 				Gdi.PatBlt(dc, cb.left, cb.top, cb.right - cb.left, cb.bottom - cb.top, 0x5A0049);
 
 				Gdi.SelectObject(dc, old);
+				halfTone.Dispose();
 
 				// The clip region is cleared and deleted before the screen DC is released.
 				Gdi.SelectClipRgn(dc, IntPtr.Zero);
@@ -3053,7 +3058,9 @@ namespace Torderel.Framework.Windows.Forms
 
 				// The brush is built from the 8x8 pattern bitmap and returned wrapped in a
 				// GdiHandle.
-				return new Gdi.GdiHandle(Gdi.CreateBrushIndirect(ref lbrush));
+				var hBrush = Gdi.CreateBrushIndirect(ref lbrush);
+				Gdi.DeleteObject(waveHatch);
+				return new Gdi.GdiHandle(hBrush);
 			}
 		}
 
@@ -3855,6 +3862,7 @@ namespace Torderel.Framework.Windows.Forms
 				Gdi.DeleteObject(hBitmap);
 				Gdi.DeleteDC(hdcMem);
 				gTemp.ReleaseHdc(hdcDst);
+				gTemp.Dispose();
 
 				return ret;
 			}
