@@ -332,7 +332,7 @@ namespace Torderel.Framework.Windows.Forms
             if (!string.IsNullOrWhiteSpace(labelText) && labelText.Length > LengthToCutLongTexts)
             {
                 tooltip = true;
-                labelText = linkText.Substring(0, LengthToCutLongTexts) + LocalizableResources.ExcSearchLexDot;
+                labelText = labelText.Substring(0, LengthToCutLongTexts) + LocalizableResources.ExcSearchLexDot;
             }
 
             // LinkArea covers only linkText, so startString and endString render as plain text.
@@ -543,11 +543,18 @@ namespace Torderel.Framework.Windows.Forms
                 // SecurityElement.Escape turns characters such as < and & into entities before the
                 // id is inserted into the XML, so "a<b" becomes "a&lt;b".
                 var argument = string.Format(CultureInfo.CurrentUICulture, FormatForLexinformProRequest, SecurityElement.Escape(linkLabel.Tag.ToString()));
-                Process.Start(new ProcessStartInfo
-                                  {
-                                      Arguments = argument,
-                                      FileName = LocalizableResources.ExcSearchFileName
-                                  });
+                try
+                {
+                    Process.Start(new ProcessStartInfo
+                                      {
+                                          Arguments = argument,
+                                          FileName = LocalizableResources.ExcSearchFileName
+                                      });
+                }
+                catch (Win32Exception)
+                {
+                    MessageBox.Show(CannotOpenProgrammMessageBoxText, CannotOpenProgrammMessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
             }
         }
 
