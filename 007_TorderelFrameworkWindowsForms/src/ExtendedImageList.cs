@@ -157,6 +157,21 @@ namespace Torderel.Framework.Windows.Forms
                         imageList = new System.Windows.Forms.ImageList { ColorDepth = ColorDepth.Depth32Bit };
                         if (count > 0)
                         {
+                            if (stripOrientation == Orientation.Vertical)
+                            {
+                                // AddStrip only cuts along the width, so vertical tiles are added
+                                // one by one at the tile size.
+                                imageList.ImageSize = imageSize;
+                                // The list may read the tiles only when its handle is made,
+                                // so they are not disposed here.
+                                for (int i = 0; i < count; i++)
+                                {
+                                    imageList.Images.Add(GetImageAt(i));
+                                }
+
+                                return imageList;
+                            }
+
                             // AddStrip cuts the strip by ImageSize width, so that width is derived
                             // from the tile count. A 96 px strip with count 6 gives 16 px tiles.
                             // The height is the whole strip height.
@@ -605,8 +620,10 @@ namespace Torderel.Framework.Windows.Forms
                 // drawn.
                 using (Bitmap bmp = new Bitmap(imageSize.Width, imageSize.Height))
                 {
-                    Graphics bmpGraphics = System.Drawing.Graphics.FromImage(bmp);
-                    DrawImage(bmpGraphics, 0, 0, imageIndex);
+                    using (Graphics bmpGraphics = System.Drawing.Graphics.FromImage(bmp))
+                    {
+                        DrawImage(bmpGraphics, 0, 0, imageIndex);
+                    }
 
                     DrawUtil.DrawImageDisabled(g, bmp, pt.X, pt.Y, imageSize.Width, imageSize.Height);
                 }
@@ -666,8 +683,10 @@ namespace Torderel.Framework.Windows.Forms
                         // The result is a new bitmap owned by the caller, in the strip's pixel
                         // format and at the full strip height.
                         bmp = new Bitmap(imageSize.Width, image.Height, image.PixelFormat);
-                        Graphics g = Graphics.FromImage(bmp);
-                        DrawImage(g, 0, 0, index);
+                        using (Graphics g = Graphics.FromImage(bmp))
+                        {
+                            DrawImage(g, 0, 0, index);
+                        }
 
                         return bmp;
                     }
@@ -693,8 +712,10 @@ namespace Torderel.Framework.Windows.Forms
                     try
                     {
                         bmp = new Bitmap(image.Width, imageSize.Height, image.PixelFormat);
-                        Graphics g = Graphics.FromImage(bmp);
-                        DrawImage(g, 0, 0, index);
+                        using (Graphics g = Graphics.FromImage(bmp))
+                        {
+                            DrawImage(g, 0, 0, index);
+                        }
 
                         return bmp;
                     }
@@ -845,7 +866,7 @@ namespace Torderel.Framework.Windows.Forms
                     // Checked before anything is assigned, so an ArgumentException leaves
                     // imageSize and count as they were. A 96 px wide strip with 24 px tiles gives
                     // count 4.
-                    if (imageWidth % value.Width != 0)
+                    if (value.Width == 0 || imageWidth % value.Width != 0)
                     {
                         // Invalid value, revert to previous value.
                         throw new ArgumentException(Resources.ExtendedImageList_InvalidImageSize);
@@ -862,7 +883,7 @@ namespace Torderel.Framework.Windows.Forms
 
                     // Vertical strips are cut by height: a 64 px high strip with 16 px tiles gives
                     // count 4.
-                    if (imageHeight % value.Height != 0)
+                    if (value.Height == 0 || imageHeight % value.Height != 0)
                     {
                         throw new ArgumentException(Resources.ExtendedImageList_InvalidImageSize);
                     }
