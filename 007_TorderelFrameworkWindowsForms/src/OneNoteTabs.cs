@@ -32,7 +32,7 @@ namespace Torderel.Framework.Windows.Forms
 				// 34, and an empty list gives 0.
 				int num = 0;
 				int num2 = 0;
-				int ptr = (int)this.Handle;
+				long ptr = (long)this.Handle;
 				do
 				{
 					if (!IsValidPointer(new IntPtr(ptr)))
@@ -86,7 +86,7 @@ namespace Torderel.Framework.Windows.Forms
 				{
 					byte bSrc = Marshal.ReadByte(idListHandle1, i);
 					Marshal.WriteByte(iDst, bSrc);
-					iDst = new IntPtr((int)iDst + 1);
+					iDst = new IntPtr((long)iDst + 1);
 				}
 			}
 			if (len2 > 0)
@@ -95,7 +95,7 @@ namespace Torderel.Framework.Windows.Forms
 				{
 					byte bSrc = Marshal.ReadByte(idListHandle2, i);
 					Marshal.WriteByte(iDst, bSrc);
-					iDst = new IntPtr((int)iDst + 1);
+					iDst = new IntPtr((long)iDst + 1);
 				}
 			}
 			Marshal.WriteInt16(iDst, 0);
@@ -106,7 +106,7 @@ namespace Torderel.Framework.Windows.Forms
 		{
 			// Byte size of the first item, not an item count; 0 for a null handle or an empty
 			// list.
-			if (!IsValidPointer(new IntPtr((int)Handle)))
+			if (!IsValidPointer(new IntPtr((long)Handle)))
 			{
 				return 0;
 			}
@@ -159,7 +159,7 @@ namespace Torderel.Framework.Windows.Forms
 				{
 					return IntPtr.Zero;
 				}
-				IntPtr val = new IntPtr((int)parent + num);
+				IntPtr val = new IntPtr((long)parent + num);
 				if (IsValidPointer(val))
 				{
 					itemIDList = (ITEMIDLIST)Marshal.PtrToStructure(val, typeof(ITEMIDLIST));
