@@ -137,6 +137,10 @@ namespace Torderel.ProCheckViewer
                 {
                     Trace.TraceError(exception.Message);
                 }
+                finally
+                {
+                    Loading = false;
+                }
             }
             return null;
         }
