@@ -128,7 +128,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange.OldFormat
                     break;
                 case "VGS00005":
                     callingFunction.AddFunctionParameter(VGSParameterKeys.VORLAGEN_PFA, prozesspunktfeld?.VfFeldwert3.Replace("Vorlage,", "").Replace("ToolBox,", ""));
-                    callingFunction.AddFunctionParameter(VGSParameterKeys.VORLAGEN_PFA, prozesspunktfeld?.VfFeldwert3.Contains("ToolBox").ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    callingFunction.AddFunctionParameter(VGSParameterKeys.TOOLBOX_ENTHALTEN, prozesspunktfeld?.VfFeldwert3.Contains("ToolBox").ToString(System.Globalization.CultureInfo.InvariantCulture));
                     break;
                 case "VGS00006":
                     // More than two comma-separated parts are required; the middle part becomes
