@@ -86,9 +86,14 @@ namespace Torderel.VGS.BusinessCore.DataExchange.OldFormat
                     ActivityCheckKZ = prozesspunkt.GetCheckmark(),
                     ActivityType = prozesspunkt.VpEbene > -1 ? (short)1 : (short)0,
                     ActivityEbene = prozesspunkt.VpEbene > -1 ? prozesspunkt.VpEbene : (short)0,
-                    ActivityHasChildsKZ = parentActivity != null ? (short)1 : (short)0,
+                    ActivityHasChildsKZ = (short)0,
                     Qualification = prozesspunkt.GetQualification(),
                 };
+
+                if (parentActivity != null)
+                {
+                    ((ActivityBase)parentActivity).ActivityHasChildsKZ = 1;
+                }
 
                 activity.CallingFunctions.AddRange(prozesspunkt.GetCallingFunctions(workItem).ToList());
 
