@@ -183,21 +183,21 @@ namespace Torderel.VGS.BusinessCore.DataExchange
                 if (activityProcess.ActivityID != 0 && activityProcess.ActivityType != (int)VGSActivityTypes.Unknown)
                 {
                     // A successor, predecessor or parent ID that points to an unknown-type
-                    // activity has no entry here, and the lookup throws KeyNotFoundException.
+                    // activity has no entry here and is kept, as such activities keep their IDs.
                     activityProcess.ActivityID = changedIds[activityProcess.ActivityID];
                 }
 
-                if (activityProcess.ActivityNachfolgerID != 0 && activityProcess.ActivityType != (int)VGSActivityTypes.Unknown)
+                if (activityProcess.ActivityNachfolgerID != 0 && activityProcess.ActivityType != (int)VGSActivityTypes.Unknown && changedIds.ContainsKey(activityProcess.ActivityNachfolgerID))
                 {
                     activityProcess.ActivityNachfolgerID = changedIds[activityProcess.ActivityNachfolgerID];
                 }
 
-                if (activityProcess.ActivityVorgaengerID != 0 && activityProcess.ActivityType != (int)VGSActivityTypes.Unknown)
+                if (activityProcess.ActivityVorgaengerID != 0 && activityProcess.ActivityType != (int)VGSActivityTypes.Unknown && changedIds.ContainsKey(activityProcess.ActivityVorgaengerID))
                 {
                     activityProcess.ActivityVorgaengerID = changedIds[activityProcess.ActivityVorgaengerID];
                 }
 
-                if (activityProcess.ActivityParentID != 0 && activityProcess.ActivityType != (int)VGSActivityTypes.Unknown)
+                if (activityProcess.ActivityParentID != 0 && activityProcess.ActivityType != (int)VGSActivityTypes.Unknown && changedIds.ContainsKey(activityProcess.ActivityParentID))
                 {
                     activityProcess.ActivityParentID = changedIds[activityProcess.ActivityParentID];
                 }
@@ -224,6 +224,28 @@ namespace Torderel.VGS.BusinessCore.DataExchange
             {
                 // Assumes the stored process has a header activity whenever the imported one does;
                 // otherwise this dereferences null.
+                var headerIdInImportData = processHeaderToImport.ActivityID;
+                if (headerIdInImportData != 0)
+                {
+                    foreach (var activity in processToImport.ActivitiesBase)
+                    {
+                        if (activity.ActivityNachfolgerID == headerIdInImportData)
+                        {
+                            activity.ActivityNachfolgerID = processHeaderInDb.ActivityID;
+                        }
+
+                        if (activity.ActivityVorgaengerID == headerIdInImportData)
+                        {
+                            activity.ActivityVorgaengerID = processHeaderInDb.ActivityID;
+                        }
+
+                        if (activity.ActivityParentID == headerIdInImportData)
+                        {
+                            activity.ActivityParentID = processHeaderInDb.ActivityID;
+                        }
+                    }
+                }
+
                 processHeaderToImport.ActivityID = processHeaderInDb.ActivityID;
                 processHeaderToImport.ActivityUniqueID = processHeaderInDb.ActivityUniqueID;
             }
