@@ -82,7 +82,10 @@ namespace Torderel.VGS.BusinessCore.DataExchange
                 if (fileSource != fileTarget)
                 {
                     //Ziel weg
-                    CheckTargetAndDelete(fileTarget);
+                    if (!string.Equals(Path.GetFullPath(fileSource), Path.GetFullPath(fileTarget), StringComparison.OrdinalIgnoreCase))
+                    {
+                        CheckTargetAndDelete(fileTarget);
+                    }
 
                     //noch nicht vorhande Ziel-Dir erstellen
                     CheckTargetDir(fileTarget);
