@@ -93,7 +93,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange {
             // separately but read the same entry.
             var process = DataSerializer.Deserialize<IProcess>(ZipArchive?.ReadContent(processUniqueId.ToLowerInvariant() + ".xml"));
             this.processDictionary[processUniqueId] = process;
-            return process;
+            return DataSerializer.Deserialize<IProcess>(DataSerializer.Serialize<IProcess>(process));
         }
 
         public IProcess GetProcess(string processUniqueId, bool validateCallingFunctions) {
@@ -197,7 +197,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange {
                 BusinessController?.QueuePublishMessageOnThreadPool("LAN:/Torderel/VGS/PresentationUpdate/TreeRefresh", new Process());
             }
 
-            return true;
+            return failedImports.Count == 0;
         }
 
         private static ImporterItem GetImporterItemOfTreeEntry(ITreeEntry treeEntry, IReadOnlyCollection<ImporterItem> importerItems) {

@@ -124,7 +124,8 @@ namespace Torderel.VGS.Tests
 
                 using (var importer = new Importer(this.archive, program.BusinessController, true))
                 {
-                    Assert.True(importer.Import(new ImporterItems(importer), new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None }));
+                    // The released processes are not overwritten, and the import says so.
+                    Assert.False(importer.Import(new ImporterItems(importer), new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None }));
                 }
 
                 // The import gave the folder the archive's name again.
@@ -163,7 +164,8 @@ namespace Torderel.VGS.Tests
                     var items = new ImporterItems(importer);
                     var item = items.Single(i => i.UniqueID == uniqueId);
                     item.Release = true;
-                    Assert.True(importer.Import(items, new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None }));
+                    // The other process is released and is not overwritten, and the import says so.
+                    Assert.False(importer.Import(items, new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None }));
                     Assert.True(item.Importable);
                 }
 
