@@ -238,7 +238,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
                     block.Action = "Insert";
                 // A block in both versions ends up here only when it crosses an already placed
                 // block, so it counts as moved.
-                if (block.StartPositionVersion1 > 0 && block.StartPositionVersion2 > 0 && block.StartPositionVersion1 > block.StartPositionVersion2)
+                if (block.StartPositionVersion1 > 0 && block.StartPositionVersion2 > 0 && block.StartPositionVersion1 >= block.StartPositionVersion2)
                     block.Action = "ModifyStructure";
                 if (block.StartPositionVersion1 > 0 && block.StartPositionVersion2 > 0 && block.StartPositionVersion1 < block.StartPositionVersion2)
                     block.Action = "ModifyStructure";
@@ -358,7 +358,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
                 bool isFirstLoop = true;
                 foreach (IActivityBase activity in blockRight.Activities)
                 {
-                    string output = activity.ActivityNr + ", " + activity.ActivityName.PadRight(20) + blockRight.Action.PadRight(20);
+                    string output = activity.ActivityNr + ", " + (activity.ActivityName ?? "").PadRight(20) + blockRight.Action.PadRight(20);
                     if (isFirstLoop)
                         output = output + " - StartPosition: " + blockRight.StartPositionVersion1;
                     isFirstLoop = false;
@@ -382,7 +382,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
                 bool isFirstLoop = true;
                 foreach (IActivityBase activity in blockRight.Activities)
                 {
-                    string output = activity.ActivityNr + ", " + activity.ActivityName.PadRight(20) + blockRight.Action.PadRight(20);
+                    string output = activity.ActivityNr + ", " + (activity.ActivityName ?? "").PadRight(20) + blockRight.Action.PadRight(20);
                     if (isFirstLoop)
                         output = output + " - StartPosition: " + blockRight.StartPositionVersion2;
                     isFirstLoop = false;
