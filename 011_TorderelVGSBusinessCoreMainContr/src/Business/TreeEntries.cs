@@ -16,6 +16,8 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
     {
         private Torderel.VGS.Data.ITreeEntryList treeEntryList;
         private DateTime dateTimeTreeEntryCache;
+        private string cachedParametersKey;
+        private Func<ITreeEntry, bool> cachedFilter;
         private readonly DataController dataController;
 
         public ITreeEntryList TreeEntryList
@@ -44,9 +46,12 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
         {
             using (Tracer.TraceMethod(Level.Verbose, "Torderel.VGS.BusinessCore", this))
             {
-                // The cache is valid for two minutes. A call with caching off always reloads and
-                // replaces the cached list.
-                if (caching && DateTime.Now - dateTimeTreeEntryCache > new TimeSpan(0, 2, 0))
+                // The cache is valid for two minutes for the same parameters and filter. A call with
+                // caching off always reloads and replaces the cached list.
+                var parametersKey = parameters == null ? string.Empty
+                    : string.Join(";", parameters.OrderBy(p => p.Key).Select(p => p.Key + "=" + p.Value));
+                if (caching && (DateTime.Now - dateTimeTreeEntryCache > new TimeSpan(0, 2, 0)
+                    || parametersKey != cachedParametersKey || filter != cachedFilter))
                 {
                     treeEntryList = null;
                 }
@@ -69,6 +74,8 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
                         }
                         
                         dateTimeTreeEntryCache = DateTime.Now;
+                        cachedParametersKey = parametersKey;
+                        cachedFilter = filter;
                     }
                 }
 
