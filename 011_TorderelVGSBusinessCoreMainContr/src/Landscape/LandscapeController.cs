@@ -120,7 +120,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Landscape
             var breadcrumb = this.GetBreadCrumbTilesOfParentId(treeUniqueId);
 
             // Return the tiles of the next tree level.
-            IReadOnlyCollection<LandscapeTile> tiles = !string.IsNullOrEmpty(treeUniqueId) && this.treeEntries?[treeUniqueId].ProcessID != null
+            IReadOnlyCollection<LandscapeTile> tiles = !string.IsNullOrEmpty(treeUniqueId) && !string.IsNullOrEmpty(this.treeEntries?[treeUniqueId].ProcessUniqueID)
                                                        ? new List<LandscapeTile> { this.GetProcessAsTileFromProcessImporter(this.treeEntries[treeUniqueId], processImporter) }
                                                        : this.GetTilesOfParentId(treeUniqueId);
 
