@@ -44,9 +44,10 @@ namespace Torderel.VGS.BusinessCore.MainController.Links
                     return LinkAvailability.Undefined;
                 }
 
-                // A cached result for this GUID is returned without asking the office integration
+                // A cached definite result for this GUID is returned without asking the office integration
                 // again.
-                if (DocumentAvailabilities.TryGetValue(documentGuid, out LinkAvailability documentAvailability))
+                if (DocumentAvailabilities.TryGetValue(documentGuid, out LinkAvailability documentAvailability)
+                    && documentAvailability != LinkAvailability.Undefined)
                 {
                     return documentAvailability;
                 }
