@@ -189,10 +189,9 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print.Paginator
                 {
                     throw new ArgumentOutOfRangeException("pageNumber", "pageNumber überschreiten den int-Bereich");
                 }
-                // Post-increment prints the current start value and then advances it. Calling
-                // GetPage again for the same page with a start number set therefore yields the
-                // next number.
-                this.EndPageNumber = this.startPageNumber <= 0 ? pageNumber + 1 : this.startPageNumber++;
+                // A positive start number is offset by the page index. Calling GetPage again for
+                // the same page therefore yields the same number.
+                this.EndPageNumber = this.startPageNumber <= 0 ? pageNumber + 1 : this.startPageNumber + pageNumber;
                 footer.Height = DesiredControlHeight(footer, this.AvailableWidth);
                 // "%1" in the footer's page text is replaced by the computed page number.
                 footer._pageNr.Text = footer._pageNr.Text.Replace("%1", this.EndPageNumber.ToString(CultureInfo.InvariantCulture));
@@ -204,7 +203,7 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print.Paginator
                 footerRenderTargetBitmap.Render(footer);
 
                 // 2px abziehen da bei einige Schriften (z.B.Calibri) am Ende etwas unter der Mindesthöhe des Textes haben mit der Folge dass die Linie zu früh erscheint
-                drawingcontext.DrawImage(footerRenderTargetBitmap, new Rect(this.flowDocument.PagePadding.Left, this.PageSize.Height + footer.Height - this.flowDocument.PagePadding.Bottom, footer.Width, footer.Height - 2));
+                drawingcontext.DrawImage(footerRenderTargetBitmap, new Rect(this.flowDocument.PagePadding.Left, this.PageSize.Height + FooterMargin - this.flowDocument.PagePadding.Bottom, footer.Width, footer.Height - 2));
             }
             visualResult.Children.Add(footerVisual);
 
