@@ -31,7 +31,7 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print
         /// </summary>
         private static OutlineItem CreateOutlineItemFromTreeEntry(ITreeEntry treeEntry, ITreeEntryList treeEntryList, PrintItems printItems, OutlineItem parentOutlineItem, ref int pageNumber)
         {
-            var printItem = printItems.FirstOrDefault(p => p.Checkliste.Process.UniqueID == treeEntry.ProcessUniqueID);
+            var printItem = printItems.FirstOrDefault(p => p.Checkliste.Process != null && p.Checkliste.Process.UniqueID == treeEntry.ProcessUniqueID);
             if (printItem != null)
             {
                 var outlineItem = new OutlineItem()
