@@ -290,6 +290,7 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print
             printQueue.CurrentJobSettings.Description = dokumentName;
             
             //ggf. Dokument aufteilen in die ausgewählten Seiten
+            FixedDocument documentToPrint = printItems.CompleteFixedDocument;
             if (pageNumbers != null && pageNumbers.Count > 0)
             {
                 var tempPrintDocument = new FixedDocument();
@@ -307,12 +308,12 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print
                         tempPrintDocument.Pages.Add(pageContent);
                     }
                 }
-                printItems.CompleteFixedDocument = tempPrintDocument;
+                documentToPrint = tempPrintDocument;
             }
             
             var xpsDocumentWriter = PrintQueue.CreateXpsDocumentWriter(printQueue);
             // The write is asynchronous, so this method returns before spooling finishes.
-            xpsDocumentWriter.WriteAsync(printItems.CompleteFixedDocument);
+            xpsDocumentWriter.WriteAsync(documentToPrint);
         }
 
         /// <summary>
