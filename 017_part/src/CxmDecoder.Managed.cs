@@ -1091,9 +1091,9 @@ internal partial class Module1
                         }
                         catch (OutOfMemoryException)
                         {
-                            // The fallback asks only for 8 more bytes, but the recorded capacity
+                            // The fallback asks only for 16 more bytes, and the recorded capacity
                             // rises by 4.
-                            IntPtr block = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4u + 8u)));
+                            IntPtr block = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4u + 16u)));
                             // Rebases end onto the moved block by keeping its offset from begin.
                             end = (delegate*<void>*)((byte*)end + ((byte*)block.ToPointer() - (byte*)begin));
                             begin = (delegate*<void>*)block.ToPointer();
