@@ -66,7 +66,7 @@ namespace Torderel.VGS.Core
             var st = new StackTrace(ex, true);
             // Frame 0 is the frame where the exception was thrown.
             var frame = st.GetFrame(0);
-            Tracer.Error(Diagnostics.TraceCategories.Error, $"@Line: {frame.GetFileLineNumber()}   @Column: {frame.GetFileColumnNumber()}");
+            Tracer.Error(Diagnostics.TraceCategories.Error, $"@Line: {frame?.GetFileLineNumber() ?? 0}   @Column: {frame?.GetFileColumnNumber() ?? 0}");
         }
     }
 }

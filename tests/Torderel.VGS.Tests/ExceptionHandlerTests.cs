@@ -60,6 +60,16 @@ namespace Torderel.VGS.Tests
             Assert.Equal(ExceptionInfo.ProductName, entry.Item1);
         }
 
+        [Fact]
+        public void ExceptionThatWasNeverThrownIsShownToo()
+        {
+            var exception = new InvalidOperationException("nie geworfen");
+
+            ExceptionHandler.ShowException(exception);
+
+            Assert.Same(exception, Assert.Single(this.shown.Shown).Item2);
+        }
+
         /// <summary>
         /// The handler reads the frame the exception was thrown in, so it gets thrown ones.
         /// </summary>
