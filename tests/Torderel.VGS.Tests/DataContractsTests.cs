@@ -26,6 +26,19 @@ namespace Torderel.VGS.Tests
         }
 
         [Fact]
+        public void ProcessWithoutStepsIsReadAndTheNextProcessToo()
+        {
+            // .NET writes an empty step list as a self-closing element.
+            var xml = "<prozesse><prozess><uniqueid>p-empty</uniqueid><name>Leer</name><prozesspunkte /></prozess>"
+                + "<prozess><uniqueid>p-after</uniqueid><name>Danach</name></prozess></prozesse>";
+
+            var list = DataSerializer.Deserialize<ProcessList>(xml);
+
+            Assert.Equal(new[] { "Leer", "Danach" }, list.Select(p => p.ProcessName));
+            Assert.Empty(list[0].ActivitiesBase);
+        }
+
+        [Fact]
         public void TreeEntryListIsFoundForItsInterfaceAndKeepsTheTree()
         {
             var list = new TreeEntryList

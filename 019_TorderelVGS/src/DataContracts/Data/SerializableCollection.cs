@@ -42,8 +42,14 @@ namespace Torderel.VGS.DataContracts.Data
 
         public void ReadXml(XmlReader reader)
         {
+            reader.MoveToContent();
+            bool isEmpty = reader.IsEmptyElement;
             // Throws if the current element is not ParentElement.
             reader.ReadStartElement(ParentElement);
+            if (isEmpty)
+            {
+                return;
+            }
 
             // Stops at the first child whose name differs from Element; later items are not read.
             while (reader.IsStartElement(Element))
