@@ -328,9 +328,9 @@ namespace Torderel.VGS.DataContracts
         {
             try
             {
-                // Works only when T is exactly IActivityBase; any other T returns null and removes
-                // nothing.
-                if (typeof(T) == typeof(IActivityBase))
+                // Works for any T that implements IActivityBase; any other T returns null and
+                // removes nothing.
+                if (typeof(IActivityBase).IsAssignableFrom(typeof(T)))
                 {
                     IList<T> removeList = new List<T>();
                     foreach (T actBase in dataArray)
