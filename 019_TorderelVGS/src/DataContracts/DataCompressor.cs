@@ -36,7 +36,7 @@ namespace Torderel.VGS.DataContracts
                     switch (reader.NodeType)
                     {
                         case XmlNodeType.Element:
-                            writer.WriteStartElement(reader.Prefix, reader.Name, reader.NamespaceURI);
+                            writer.WriteStartElement(reader.Prefix, reader.LocalName, reader.NamespaceURI);
                             writer.WriteAttributes(reader, true);
                             // Only the last opened element is tracked, so text that follows a
                             // closing child is still credited to that child.
@@ -48,6 +48,12 @@ namespace Torderel.VGS.DataContracts
                             break;
                         case XmlNodeType.Text:
                             writer.WriteString(lastNodeName == name ? value : reader.Value);
+                            break;
+                        case XmlNodeType.CDATA:
+                            writer.WriteCData(lastNodeName == name ? value : reader.Value);
+                            break;
+                        case XmlNodeType.Comment:
+                            writer.WriteComment(reader.Value);
                             break;
                         case XmlNodeType.EndElement:
                             writer.WriteFullEndElement();
@@ -99,10 +105,11 @@ namespace Torderel.VGS.DataContracts
 				if (xmlReader != null)
 				{
 					StringBuilder sb = new StringBuilder();
-					while (xmlReader.Read())
+					xmlReader.Read();
+					while (xmlReader.ReadState == ReadState.Interactive)
 					{
-						// ReadOuterXml moves on to the next node itself, so the Read in the loop
-						// condition can skip a sibling.
+						// ReadOuterXml moves on to the next node itself, so the loop does not
+						// call Read again.
 						sb.AppendLine(xmlReader.ReadOuterXml());
 					}
 
