@@ -77,7 +77,7 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.GuiParts.Attached_Propertie
         {
             if (obj == null)
                 throw new ArgumentNullException("obj");
-            obj.SetValue(SmallProperty, value);
+            obj.SetValue(SmallProperty, value == Visibility.Visible);
         }
     }
 }
