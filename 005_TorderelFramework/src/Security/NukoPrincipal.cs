@@ -810,12 +810,10 @@ namespace Torderel.Framework.Security
                 AuthorizationEntryCollection authorizationEntries;
                 if (this.authorizationEntriesDictionary.TryGetValue(componentIdKey, out authorizationEntries)) {
                     // Appending to an existing list merges the new block with the old one, and the
-                    // combined list is sorted again as a whole.
+                    // combined list is sorted again as a whole, as SplitAuthorizationEntryCollection sorts.
                     lock (authorizationEntries) {
-                        AuthorizationEntryCollection merged = new AuthorizationEntryCollection(
-                            authorizationEntries.Concat(realAuthorizationEntryCollection)
-                            .OrderBy(authorizationEntry => authorizationEntry.Role)
-                            .ThenBy(authorizationEntry => authorizationEntry.AuthorizationState));
+                        AuthorizationEntryCollection merged;
+                        SplitAuthorizationEntryCollection(new ReadOnlyCollection<AuthorizationEntry>(authorizationEntries.Concat(realAuthorizationEntryCollection).ToList()), out merged, out _);
                         authorizationEntries.Clear();
                         authorizationEntries.AddRange(merged);
                     }

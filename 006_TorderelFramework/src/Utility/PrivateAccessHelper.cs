@@ -111,12 +111,16 @@ namespace Torderel.Framework.Utility
                 }
             }
 
-            MethodInfo currentMethod = type.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance, null, argumentTypes, null);
+            MethodInfo currentMethod;
             if (genericTypes != null)
             {
                 // Generic method definitions are matched by name and counts, and the generic
                 // arguments are applied before the parameter types are compared.
                 currentMethod = FindGenericMethod(type, name, genericTypes, argumentTypes);
+            }
+            else
+            {
+                currentMethod = type.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance, null, argumentTypes, null);
             }
 
             // Exceptions from the invoked method arrive wrapped in TargetInvocationException.

@@ -18,8 +18,8 @@ namespace Torderel.Framework.Utility
     /// </summary>
     private static void AddEnumToCache(Type enumType, out Dictionary<string, object> newCacheEntryStringToEnum, out Dictionary<object, string> newCacheEntryEnumToString)
     {
-      // The cache may have been filled by another thread between the caller's unlocked lookup and
-      // this lock, so the check is repeated here before anything is built.
+      // Every read of the caches goes through here under the lock, so a reader never meets a
+      // concurrent Add and the type is never added twice.
       lock(LockObject)
       {
         // Only create the cache entries if the cache doesn't contain them now
@@ -145,20 +145,9 @@ namespace Torderel.Framework.Utility
         throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Null cannot be converted to type '{0}'", workEnumType));
       }
 
-      // Get cache
-      Dictionary<string, object> cacheStringToEnum;
-      bool isCached;
-      lock (LockObject)
-      {
-        isCached = EnumCacheStringToEnum.TryGetValue(workEnumType, out cacheStringToEnum);
-      }
-
-      if (!isCached)
-      {
-        // The enum-to-string output is discarded here, but it is still cached for later
-        // ConvertToString calls.
-        AddEnumToCache(workEnumType, out cacheStringToEnum, out _);
-      }
+      // Get cache. The enum-to-string output is discarded here, but it is still cached for later
+      // ConvertToString calls.
+      AddEnumToCache(workEnumType, out Dictionary<string, object> cacheStringToEnum, out _);
 
       // The lookup is exact and case-sensitive, and it uses the assigned string values, not the
       // member names.
