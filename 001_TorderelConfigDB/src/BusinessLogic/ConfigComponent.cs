@@ -994,11 +994,9 @@ namespace Torderel.ConfigDB.BusinessLogic
                 using (IConfigMethodTrace mt = ConfigLog.StartMethodTracing(this))
                 {
                     PrefetchMembers();
+                    // Always loaded forced-local, not from the shared cache that ProgPath fills.
                     DatatypeProgPathAutoLoad buf = new DatatypeProgPathAutoLoad();
-                    if (!buf.Cached)
-                    {
-                        ProgPathLoadFromKonfigDb(true, ref buf, false);
-                    }
+                    ProgPathLoadFromKonfigDb(true, ref buf, false);
 
                     string ret = buf.ValueValidated;
                     ret = WellKnownTorderelFolder.NormalizeTorderelWellknownFolder(ret);
