@@ -211,10 +211,13 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.GuiParts.Converter
           {
             var paragraph = block as Paragraph;
             // A paragraph is removed only when the filter removed something and it is now empty;
-            // otherwise scanning goes on.
-            if (paragraph != null && FilterParagraph(paragraph) && paragraph.Inlines.Count == 0)
+            // any removal ends this pass and reports a change.
+            if (paragraph != null && FilterParagraph(paragraph))
             {
-              blocks.Remove(block);
+              if (paragraph.Inlines.Count == 0)
+              {
+                blocks.Remove(block);
+              }
               return true;
             }
           }
@@ -230,13 +233,15 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.GuiParts.Converter
                   // List items get a fixed left indent of 30 in place of the imported one.
                   item.Margin = new Thickness(30, item.Margin.Top, 0.0, item.Margin.Bottom);
 
-                  // Only a child change that leaves the item empty removes it; when the item still
-                  // has content, the true result is not passed on and that pass ends without
-                  // reporting a change.
-                  if (FilterBlocks(item.Blocks) && item.Blocks.Count == 0)
+                  // Only a child change that leaves the item empty removes it; any child change
+                  // ends this pass and reports a change.
+                  if (FilterBlocks(item.Blocks))
                   {
-                    // Ein leeren Paragraph aus den ListItems Entfernen
-                    list.ListItems.Remove(item);
+                    if (item.Blocks.Count == 0)
+                    {
+                      // Ein leeren Paragraph aus den ListItems Entfernen
+                      list.ListItems.Remove(item);
+                    }
                     return true;
                   }
                 }
