@@ -245,7 +245,7 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.GuiParts.Presentation
 			var now = DateTime.Now;
 			var user = new User();
 
-			if (WpfController.GetWpfController() is WpfController wpfController)
+			if (WpfController?.GetWpfController() is WpfController wpfController)
 			{
 				user = wpfController.BusinessController.User;
 			}
