@@ -23,12 +23,20 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.GuiParts.Converter
 			try
 			{
 				// A null or non-double value throws InvalidCastException or NullReferenceException
-				// here, not ArgumentException, so those cases are not caught. Only values
-				// GridLength rejects, such as negative or NaN widths, fall back to 200.
+				// here. Those cases, like values GridLength rejects such as negative or NaN
+				// widths, fall back to 200.
 				var lengthValue = (double)value;
 				return new GridLength(lengthValue);
 			}
 			catch (ArgumentException)
+			{
+              return new GridLength(200);
+            }
+			catch (InvalidCastException)
+			{
+              return new GridLength(200);
+            }
+			catch (NullReferenceException)
 			{
               return new GridLength(200);
             }

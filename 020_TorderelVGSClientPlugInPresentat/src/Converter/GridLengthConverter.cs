@@ -23,13 +23,12 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.GuiParts.Converter
     {
       try
       {
-        // A non-double value throws InvalidCastException, which the catch below does not handle;
-        // only the ArgumentException from GridLength, such as a negative or NaN value, falls back
-        // to 200.
+        // A null or non-double value, like a value GridLength rejects such as a negative or NaN
+        // value, falls back to 200.
         var val = (double)value;
         return new GridLength(val);
       }
-      catch(ArgumentException ex)
+      catch(Exception ex) when (ex is ArgumentException || ex is InvalidCastException || ex is NullReferenceException)
       {
         Tracer.Error("Torderel.VGS.Client.SideBar", "Ungültiger Wert für die Konvertierung zur GridLength: " + ex.Message);
         return new GridLength(200);
