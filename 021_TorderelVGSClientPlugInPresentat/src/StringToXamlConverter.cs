@@ -35,19 +35,25 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.GuiParts.Converter
 
 			// Bold segments are marked by "|~S~|" and "|~E~|", both five characters long, hence
 			// the +5. For "a|~S~|b|~E~|c", the result is run "a", bold "b", then run "c". A start
-			// marker without a following end marker makes Substring throw.
+			// marker without a following end marker is kept as plain text.
 			while (inText.IndexOf("|~S~|", StringComparison.Ordinal) != -1)
 			{
+				var endIndex = inText.IndexOf("|~E~|", inText.IndexOf("|~S~|", StringComparison.Ordinal) + 5, StringComparison.Ordinal);
+				if (endIndex == -1)
+				{
+					break;
+				}
+
 				textBlock.Inlines.Add(new Run(inText.Substring(0, inText.IndexOf("|~S~|", StringComparison.Ordinal))));
 				textBlock.Inlines.Add(
 					new Run(
 						inText.Substring(
 							inText.IndexOf("|~S~|", StringComparison.Ordinal) + 5,
-							inText.IndexOf("|~E~|", StringComparison.Ordinal) - (inText.IndexOf("|~S~|", StringComparison.Ordinal) + 5))) { FontWeight = FontWeights.Bold });
+							endIndex - (inText.IndexOf("|~S~|", StringComparison.Ordinal) + 5))) { FontWeight = FontWeights.Bold });
 				// The rest of the text after the end marker is processed in the next pass, so
 				// several bold segments may appear. Text after the last marker is added at the
 				// end.
-				inText = inText.Substring(inText.IndexOf("|~E~|", StringComparison.Ordinal) + 5);
+				inText = inText.Substring(endIndex + 5);
 			}
 
 			if (inText.Length > 0)

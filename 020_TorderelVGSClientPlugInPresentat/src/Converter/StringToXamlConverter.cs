@@ -37,14 +37,21 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.GuiParts.Converter
         // Formatierte components am laufenden Band herunterstrippen :D
         while (s.IndexOf("|~S~|", System.StringComparison.Ordinal) != -1)
         {
+          // A start marker without a following end marker leaves the rest as plain text
+          var e = s.IndexOf("|~E~|", s.IndexOf("|~S~|", System.StringComparison.Ordinal) + 5, System.StringComparison.Ordinal);
+          if (e == -1)
+          {
+            break;
+          }
+
           // Text bis zur Start-Markierung
           textBlock.Inlines.Add(new Run(s.Substring(0, s.IndexOf("|~S~|", System.StringComparison.Ordinal))));
 
           // Formatierten Text zwischen "|~S~|" und "|~E~|" als Bold-Text einfügen
-          textBlock.Inlines.Add(new Run(s.Substring(s.IndexOf("|~S~|", System.StringComparison.Ordinal) + 5, s.IndexOf("|~E~|", System.StringComparison.Ordinal) - (s.IndexOf("|~S~|", System.StringComparison.Ordinal) + 5))) { FontWeight = FontWeights.Bold } );
+          textBlock.Inlines.Add(new Run(s.Substring(s.IndexOf("|~S~|", System.StringComparison.Ordinal) + 5, e - (s.IndexOf("|~S~|", System.StringComparison.Ordinal) + 5))) { FontWeight = FontWeights.Bold } );
 
           // String abschneiden
-          s = s.Substring(s.IndexOf("|~E~|", System.StringComparison.Ordinal) + 5);
+          s = s.Substring(e + 5);
         }
 
         // andereisn gleich den String ohne Formatierung
