@@ -82,6 +82,13 @@ namespace Torderel.Sdd.Data.ClientInterfaces
 		protected ServiceException(SerializationInfo info, StreamingContext context)
 			: base(info, context)
 		{
+			foreach (SerializationEntry entry in info)
+			{
+				if (entry.Name == "ServiceException.Id")
+				{
+					this.id = entry.Value as string;
+				}
+			}
 		}
 
 
@@ -94,6 +101,7 @@ namespace Torderel.Sdd.Data.ClientInterfaces
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			base.GetObjectData(info, context);
+			info.AddValue("ServiceException.Id", this.id);
 		}
 
 
