@@ -608,6 +608,7 @@ namespace Torderel
             }
             catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message, "CloudCTI", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
             finally
             {
