@@ -139,6 +139,11 @@ namespace Torderel
         }
         catch (Exception ex)
         {
+          if (m_bl.m_bEnableTrace)
+          {
+            m_bl.SaveErrorMessage(ex);
+          }
+          throw;
         }
       }
       else
@@ -172,6 +177,11 @@ namespace Torderel
         }
         catch (Exception ex)
         {
+          if (m_bl.m_bEnableTrace)
+          {
+            m_bl.SaveErrorMessage(ex);
+          }
+          throw;
         }
       }
       else
@@ -212,6 +222,11 @@ namespace Torderel
         }
         catch (Exception ex)
         {
+          if (m_bl.m_bEnableTrace)
+          {
+            m_bl.SaveErrorMessage(ex);
+          }
+          throw;
         }
       }
       else
