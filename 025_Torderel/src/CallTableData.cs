@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Linq;
 
@@ -183,9 +184,10 @@ namespace Torderel
             { return m_Begin.ToString("dd.MM.yyyy HH:mm:ss"); }
             set
             {
-                // Parsing uses the current culture; text that does not parse throws and leaves
-                // m_Begin at DateTime.MinValue.
-                if (!DateTime.TryParse(value, out m_Begin))
+                // Parsing tries the fixed pattern first, then the current culture; text that does not
+                // parse throws and leaves m_Begin at DateTime.MinValue.
+                if (!DateTime.TryParseExact(value, "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out m_Begin)
+                    && !DateTime.TryParse(value, out m_Begin))
                 {
                     throw new ArgumentOutOfRangeException();
                 }
@@ -354,7 +356,8 @@ namespace Torderel
             }
             set
             {
-                if (!DateTime.TryParse(value, out m_End))
+                if (!DateTime.TryParseExact(value, "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out m_End)
+                    && !DateTime.TryParse(value, out m_End))
                 {
                     throw new ArgumentOutOfRangeException();
                 }
