@@ -137,13 +137,18 @@ namespace Torderel
                 }
                 m_bl.TableData.Add(callTableData);
 
-                // The grid and display are updated only when a cross-thread invoke is needed; on
-                // the UI thread the row is added but no event is raised.
+                // The grid and display are updated through the form when a cross-thread invoke is
+                // needed; on the UI thread the events are raised directly.
                 if (m_bl.form.DGVInvokeRequired())
                 {
                     // Passes the index of the row just added.
                     m_bl.form.Invoke(this.OnNewTableEntry, m_bl.TableData.Count-1);
                     m_bl.form.Invoke(this.OnDropDisplay, objCallData);
+                }
+                else
+                {
+                    this.OnNewTableEntry?.Invoke(m_bl.TableData.Count - 1);
+                    this.OnDropDisplay?.Invoke(objCallData);
                 }
             }
             catch (Exception e)
