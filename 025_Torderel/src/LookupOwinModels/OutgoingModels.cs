@@ -109,6 +109,10 @@ namespace LookupOwinModels
 
 			return lSource;
 		}
+		private static Dictionary<string, string>? JsonEscapeValues(Dictionary<string, string>? aFields)
+		{
+			return aFields?.ToDictionary(p => p.Key, p => { string s = JsonConvert.ToString(p.Value); return s.Substring(1, s.Length - 2); });
+		}
 		private static string ReplaceVirtualFields(string aSource, Dictionary<string, string> aRecognitionFields)
 		{
 			string lSource = aSource;
@@ -151,8 +155,8 @@ namespace LookupOwinModels
 							string lFieldValue = aRecognitionFields[lField];
 							if (lNumChars == 0)
 								lResult += "";
-							else if (lNumChars > 0 && lNumChars < lFieldValue.Length)
-								lResult += lFieldValue.Remove(lNumChars);
+							else if (lNumChars > 0)
+								lResult += lFieldValue.Remove(Math.Min(lNumChars, lFieldValue.Length));
 							else if (lNumChars < 0 && lNumChars > (0 - lFieldValue.Length))
 								lResult += lFieldValue.Remove(0, 0 - lNumChars);
 						}
@@ -170,8 +174,8 @@ namespace LookupOwinModels
 							string lFieldValue = aRecognitionFields[lField];
 							if (lNumChars == 0)
 								lResult += "";
-							else if (lNumChars > 0 && lNumChars < lFieldValue.Length)
-								lResult += lFieldValue.Remove(0, lFieldValue.Length - lNumChars);
+							else if (lNumChars > 0)
+								lResult += lFieldValue.Remove(0, Math.Max(0, lFieldValue.Length - lNumChars));
 							else if (lNumChars < 0 && lNumChars > (0 - lFieldValue.Length))
 								lResult += lFieldValue.Remove(lFieldValue.Length + lNumChars);
 						}
@@ -289,7 +293,7 @@ namespace LookupOwinModels
 						{
 							lCallFields["ScriptName"] = lScript.Name;
 
-							lScript.CSDParams = JsonConvert.DeserializeObject<JObject>(ReplaceCallFieldsAndRecognitionFields(JsonConvert.SerializeObject(lScript.CSDParams), r.RecognitionFields, lCallFields));
+							lScript.CSDParams = JsonConvert.DeserializeObject<JObject>(ReplaceCallFieldsAndRecognitionFields(JsonConvert.SerializeObject(lScript.CSDParams), JsonEscapeValues(r.RecognitionFields), JsonEscapeValues(lCallFields)!));
 							lScript.ApplicationExePath = ReplaceCallFieldsAndRecognitionFields(lScript.ApplicationExePath, r.RecognitionFields, lCallFields);
 							lScript.ApplicationArguments = ReplaceCallFieldsAndRecognitionFields(lScript.ApplicationArguments, r.RecognitionFields, lCallFields);
 							lScript.WebPage = ReplaceCallFieldsAndRecognitionFields(lScript.WebPage, r.RecognitionFields, lCallFields, true, replica.DatasourceFields);
