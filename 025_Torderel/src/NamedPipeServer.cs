@@ -130,7 +130,13 @@ namespace Torderel {
         }
 
         protected void EndReadCallBack(IAsyncResult aResult) {
-            int aBytesRead = mPipeServerStream.EndRead(aResult);
+            int aBytesRead;
+            try {
+                aBytesRead = mPipeServerStream.EndRead(aResult);
+            } catch (Exception) when (mStopping) {
+                // Stop closed the stream while this read was pending.
+                return;
+            }
 
             if (aBytesRead > 0) {                
                 Info aInfo = (Info)aResult.AsyncState;
