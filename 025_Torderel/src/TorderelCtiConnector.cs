@@ -195,7 +195,7 @@ namespace Torderel
                 }
 
                 // The number goes into the query string as given, and the timeout is 10 seconds.
-                if (HttpFunctions.Get("https://lookup.example/lookup/api/lookupnumber?number=" + aCall.OPN,
+                if (HttpFunctions.Get("https://lookup.example/lookup/api/lookupnumber?number=" + Uri.EscapeDataString(aCall.OPN ?? ""),
                     null,
                     "application/json",
                     new Dictionary<string, string>() { { "Authorization", "Bearer " + mSigninResultRecord!.SecurityToken! } },
@@ -957,6 +957,7 @@ namespace Torderel
                 // and then advanced through the real transitions.
                 RegisteredCall.State = CallState.Ringing;
                 TorderelNewCall(RegisteredCall);
+                aCall.SyncID = RegisteredCall.SyncID;
                 if (RegisteredCall.CallAnswered != null)
                 {
                     RegisteredCall.State = CallState.Answered;
@@ -1013,7 +1014,7 @@ namespace Torderel
                         .WithAutomaticReconnect()
                         .WithUrl(HttpFunctions.MapUrl("https://eventhub.example/eventhub/api"), options =>
                         {
-                            options.HttpMessageHandlerFactory = _ => httpClientHandler;
+                            options.HttpMessageHandlerFactory = _ => new HttpClientHandler { Proxy = httpClientHandler.Proxy, UseProxy = httpClientHandler.UseProxy };
                         })
                         .Build();
                 }

@@ -104,5 +104,26 @@ namespace TorderelCtiConnector.Tests
                 F.OnUi(() => F.Connector.SetAutoRegister(true));
             }
         }
+
+        [Fact]
+        public void NoteOfACallNotAutoRegistered_IsJournaledUnderTheReplayedRecord()
+        {
+            F.OnUi(() => F.Connector.SetAutoRegister(false));
+            try
+            {
+                Func<int> skipped = () => F.LogText.Split('\n').Count(l => l.StartsWith("Call not processed: setting AutoRegisterCalls is false"));
+                int before = skipped();
+                string callId = IncomingCall("+493012345678");
+                ConnectorFixture.WaitFor(() => skipped() > before, "the skipped event");
+
+                Send(new { Command = "UpdateCallNote", CallId = callId, Note = "Nachtrag" });
+                // The journal entry is addressed to the record that the replayed NewCall created.
+                Assert.Equal(F.WaitForReceived(callId, "NewCall").Data.SyncID, F.WaitForReceived(callId, "NewJournal").Data.SyncID);
+            }
+            finally
+            {
+                F.OnUi(() => F.Connector.SetAutoRegister(true));
+            }
+        }
     }
 }
