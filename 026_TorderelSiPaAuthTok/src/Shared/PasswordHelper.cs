@@ -72,9 +72,8 @@ public static class PasswordHelper
             else
             {
                 var value = (SecureString)eventArgs.NewValue;
-                // Fills the box with mask characters of the same length so the visible field shows
-                // how many characters there are.
-                passwordBox.Password = new string(passwordBox.PasswordChar, value.Length);
+                // Writes the bound value into the box so the box holds the same password.
+                passwordBox.Password = new System.Net.NetworkCredential(string.Empty, value).Password;
                 passwordBox.SecurePassword.Copy(value);
             }
         }
