@@ -22,7 +22,7 @@ public class TracelessArray<T> : IDisposable, IEnumerable<T>
     {
         // Size zero shares the empty array singleton instead of allocating a new array.
         this.Values       = size == 0 ? Array.Empty<T>() : new T[size];
-        this.pinnedHandle = GCHandle.Alloc( this.Values );
+        this.pinnedHandle = GCHandle.Alloc( this.Values, GCHandleType.Pinned );
     }
 
     /// <summary>
@@ -31,7 +31,7 @@ public class TracelessArray<T> : IDisposable, IEnumerable<T>
     public TracelessArray( T[] values )
     {
         this.Values       = values;
-        this.pinnedHandle = GCHandle.Alloc( this.Values );
+        this.pinnedHandle = GCHandle.Alloc( this.Values, GCHandleType.Pinned );
     }
 
     /// <summary>
