@@ -278,8 +278,8 @@ namespace Torderel.Interop.PCDBMSDbMake711
     }
 
     /// <summary>
-    /// Version 3 redeclares only some members of version 2, so its own slot layout differs from its
-    /// base. Keep the declaration order as it stands, because each position maps to a native vtable
+    /// Version 3 redeclares all members of version 2 in the same order, so its slot layout matches
+    /// its base. Keep the declaration order as it stands, because each position maps to a native vtable
     /// entry.
     /// </summary>
     [ComImport]
@@ -291,10 +291,47 @@ namespace Torderel.Interop.PCDBMSDbMake711
         [DispId(1)]
         new void getVersion(out short major, out short minor, out short build, out short release, [MarshalAs(UnmanagedType.BStr)] out string description);
 
+        [DispId(2)]
+        new string Databasename
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(2)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(2)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(3)]
+        new string Databasepath
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(3)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(3)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(4)]
         [return: MarshalAs(UnmanagedType.BStr)]
         new string DoMake([In][MarshalAs(UnmanagedType.BStr)] string newVal, [In] bool trafo, [In] bool deleteWhenExist = false);
+
+        [DispId(5)]
+        new Scripts Scripts
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(5)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(6)]
@@ -309,9 +346,67 @@ namespace Torderel.Interop.PCDBMSDbMake711
         [return: MarshalAs(UnmanagedType.BStr)]
         new string ResolveSubstitutes([In][MarshalAs(UnmanagedType.BStr)] string varPath);
 
+        [DispId(9)]
+        new bool WithEvents
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(9)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(9)]
+            [param: In]
+            set;
+        }
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(10)]
         new bool DeleteDatabase([In][MarshalAs(UnmanagedType.BStr)] string physicalName);
+
+        [DispId(11)]
+        new string typeINI
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(11)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(11)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(12)]
+        new Substitute Substitutes
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(12)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+
+        [DispId(13)]
+        new string ShortProjName
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(13)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(13)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(14)]
+        new DBProperties DBProperties
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(14)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
     }
 
     /// <summary>

@@ -128,8 +128,8 @@ namespace Torderel.Interop.PCDBMSDbMake711
     extern string IDbMakeSvr.ResolveSubstitutes([In, MarshalAs(UnmanagedType.BStr)] string varPath);
 
     /// <summary>
-    /// WithEvents is reachable only through the IDbMakeSvr and IDbMakeSvr2 interfaces, not as a
-    /// public member of this class.
+    /// WithEvents is reachable only through the IDbMakeSvr, IDbMakeSvr2 and IDbMakeSvr3 interfaces,
+    /// not as a public member of this class.
     /// </summary>
     extern bool IDbMakeSvr.WithEvents
     {
@@ -243,6 +243,66 @@ namespace Torderel.Interop.PCDBMSDbMake711
     /// IDbMakeSvr cannot reach it.
     /// </summary>
     extern DBProperties IDbMakeSvr2.DBProperties
+    {
+      [return: MarshalAs(UnmanagedType.Interface)]
+      [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get;
+    }
+
+    extern string IDbMakeSvr3.Databasename
+    {
+      [return: MarshalAs(UnmanagedType.BStr)]
+      [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get;
+      [param: MarshalAs(UnmanagedType.BStr)]
+      [param: In]
+      [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set;
+    }
+
+    extern string IDbMakeSvr3.Databasepath
+    {
+      [return: MarshalAs(UnmanagedType.BStr)]
+      [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get;
+      [param: MarshalAs(UnmanagedType.BStr)]
+      [param: In]
+      [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set;
+    }
+
+    extern Scripts IDbMakeSvr3.Scripts
+    {
+      [return: MarshalAs(UnmanagedType.Interface)]
+      [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get;
+    }
+
+    extern bool IDbMakeSvr3.WithEvents
+    {
+      [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get;
+      [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] [param: In] set;
+    }
+
+    extern string IDbMakeSvr3.typeINI
+    {
+      [return: MarshalAs(UnmanagedType.BStr)]
+      [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get;
+      [param: MarshalAs(UnmanagedType.BStr)]
+      [param: In]
+      [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set;
+    }
+
+    extern Substitute IDbMakeSvr3.Substitutes
+    {
+      [return: MarshalAs(UnmanagedType.Interface)]
+      [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get;
+    }
+
+    extern string IDbMakeSvr3.ShortProjName
+    {
+      [return: MarshalAs(UnmanagedType.BStr)]
+      [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get;
+      [param: MarshalAs(UnmanagedType.BStr)]
+      [param: In]
+      [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set;
+    }
+
+    extern DBProperties IDbMakeSvr3.DBProperties
     {
       [return: MarshalAs(UnmanagedType.Interface)]
       [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get;
