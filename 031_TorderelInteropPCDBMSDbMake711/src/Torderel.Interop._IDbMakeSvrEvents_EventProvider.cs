@@ -296,11 +296,37 @@ namespace Torderel.Interop.PCDBMSDbMake711
     }
 
     /// <summary>
-    /// Only suppresses finalization. Sinks that are still advised and the connection point are left
-    /// as they are.
+    /// Unadvises every sink that is still advised, releases the connection point and suppresses
+    /// finalization. A server that is gone and refuses the unadvise does not make Dispose throw.
     /// </summary>
     public void Dispose()
     {
+      Monitor.Enter((object) this);
+      try
+      {
+        if (this.m_ConnectionPoint != null)
+        {
+          try
+          {
+            int count = this.m_aEventSinkHelpers.Count;
+            for (int index = 0; index < count; ++index)
+              this.m_ConnectionPoint.Unadvise(((_IDbMakeSvrEvents_SinkHelper) this.m_aEventSinkHelpers[index]).m_dwCookie);
+          }
+          catch (Exception)
+          {
+          }
+          finally
+          {
+            Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
+            this.m_ConnectionPoint = (IConnectionPoint) null;
+            this.m_aEventSinkHelpers = (ArrayList) null;
+          }
+        }
+      }
+      finally
+      {
+        Monitor.Exit((object) this);
+      }
       GC.SuppressFinalize((object) this);
     }
   }
