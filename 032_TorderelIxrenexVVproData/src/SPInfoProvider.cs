@@ -157,7 +157,7 @@ namespace Torderel.Ixrenex.VVpro.Data
 			info = new SPInfo("[Torderel].[p_p_u_vsa_SetSperre]");
 			info.ParameterList.Add(new SPParameterInfo(ParameterDirection.Input, "SddMandantId", SqlDbType.NVarChar));
 			info.ParameterList.Add(new SPParameterInfo(ParameterDirection.Input, "User", SqlDbType.NVarChar));
-			info.ParameterList.Add(new SPParameterInfo(ParameterDirection.Input, "Workstation ", SqlDbType.NVarChar));
+			info.ParameterList.Add(new SPParameterInfo(ParameterDirection.Input, "Workstation", SqlDbType.NVarChar));
 			info.ParameterList.Add(new SPParameterInfo(ParameterDirection.Input, "Ordnungsbegriff1", SqlDbType.NVarChar));
 			SetSperre = Torderel.Framework.Data.DataObjects.SPInfoProvider.Instance.AddSPInfo(info);
 

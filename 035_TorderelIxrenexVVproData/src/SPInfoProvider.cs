@@ -20,7 +20,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             var sPInfo = new SPInfo("[Torderel].[p_p_u_vsa_SetSperre]");
             sPInfo.ParameterList.Add(new SPParameterInfo(ParameterDirection.Input, "SddMandantId", SqlDbType.NVarChar));
             sPInfo.ParameterList.Add(new SPParameterInfo(ParameterDirection.Input, "User", SqlDbType.NVarChar));
-            sPInfo.ParameterList.Add(new SPParameterInfo(ParameterDirection.Input, "Workstation ", SqlDbType.NVarChar));
+            sPInfo.ParameterList.Add(new SPParameterInfo(ParameterDirection.Input, "Workstation", SqlDbType.NVarChar));
             sPInfo.ParameterList.Add(new SPParameterInfo(ParameterDirection.Input, "Ordnungsbegriff1", SqlDbType.NVarChar));
             SetSperre = Torderel.Framework.Data.DataObjects.SPInfoProvider.Instance.AddSPInfo(sPInfo);
 
