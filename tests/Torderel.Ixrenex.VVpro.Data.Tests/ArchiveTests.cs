@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Torderel.Framework.Data;
+using Torderel.Framework.Diagnostics;
 using Torderel.Ixrenex.VVpro.ArchivRepair.Interface;
 using Torderel.Ixrenex.VVpro.Interface;
 using Xunit;
@@ -109,6 +110,55 @@ namespace Torderel.Ixrenex.VVpro.Data.Tests
                 List<int> after;
                 repair.CorruptArchiveInDatabes(main, out after);
                 Assert.DoesNotContain(mandant.IdMandant, after);
+            }
+        }
+
+        [Fact]
+        public void ArchivRepair_CleansAPackageHoldingAnApplicationAndItsCorrection()
+        {
+            // A failing repair shows its exception: a double takes it, so that the test fails
+            // instead of waiting on the dialog.
+            IExceptionInfoService previous = ExceptionInfo.ExceptionInfoService;
+            ExceptionInfo.ExceptionInfoService = InterfaceDouble<IExceptionInfoService>.Create(new Dictionary<string, Func<object[], object>> { { "ShowException", args => null } });
+            try
+            {
+                using (var program = new VVproProgram())
+                {
+                    IDataManager main = program.DataManager;
+                    var repair = program.Root.Services.Get<IArchivRepair>();
+                    string archiveGuid = Guid.NewGuid().ToString();
+
+                    // Main database: an archived client whose package holds a first application and
+                    // its correction; the archive database holds the client.
+                    IMandant mandant = program.NewCurrentClient(403);
+                    mandant.ArchivConstraintGuId = archiveGuid;
+                    mandant.ArchivDatenbankRelativPfad = ArchivePath;
+                    main.WriteMandant(mandant);
+                    var package = main.CreateInstance<IVATRefundApplicationPackage>();
+                    main.WriteVATRefundApplicationPackage(package, new DateTime(2019, 6, 1));
+                    var parent = main.CreateInstance<IVATRefundApplication>();
+                    parent.IdVatRefundApplicationPackage = package.IdVatRefundApplicationPackage;
+                    main.WriteVATRefundApplication(parent, new DateTime(2019, 6, 1));
+                    var correction = main.CreateInstance<IVATRefundApplication>();
+                    correction.IdVatRefundApplicationPackage = package.IdVatRefundApplicationPackage;
+                    correction.IdVatRefundApplicationParent = parent.IdVatRefundApplication;
+                    main.WriteVATRefundApplication(correction, new DateTime(2019, 6, 1));
+                    program.Root.Services.Get<IConnectionManager>().AddNew(ArchiveKey, "WV001500", "DATA", System.IO.Path.Combine(program.ActiveDataPath, ArchivePath), "D_VVPRO_USER");
+                    var archive = program.Root.Services.Get<IDataManagerArchivTarget>();
+                    var archiveClient = archive.CreateInstance<IMandant>();
+                    archiveClient.SddMandantGuId = mandant.SddMandantGuId;
+                    archiveClient.Veranlagungsjahr = "2019";
+                    archiveClient.ArchivConstraintGuId = archiveGuid;
+                    archive.WriteMandant(archiveClient);
+
+                    Assert.True(repair.RepairCurruptArchive(main, mandant.IdMandant));
+                    Assert.Empty(main.ReadAntraegeFuerMandant(mandant.IdMandant));
+                    Assert.Empty(main.ReadPaketeFuerMandant(mandant.IdMandant));
+                }
+            }
+            finally
+            {
+                ExceptionInfo.ExceptionInfoService = previous;
             }
         }
 

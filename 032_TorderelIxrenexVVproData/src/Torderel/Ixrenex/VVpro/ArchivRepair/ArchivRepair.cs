@@ -92,6 +92,10 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 					// A child application reached here may already have been deleted through its
 					// parent's recursion if it belongs to the same package; the apps list is read
 					// once per package beforehand.
+					if (dataManagerMain.ReadSingleVATRefundApplication(app.IdVatRefundApplication) == null)
+					{
+						continue;
+					}
 					DeleteApplicationsInOrder(dataManagerMain, app.IdVatRefundApplication);
 				}
 
@@ -316,6 +320,8 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 								// Returns null if no candidate has a send date earlier than this
 								// one.
 								var minParentApp = GetLastOneBeforeSentDateOfCorrectionApplication(possibleParentApps, vatApp.SentDateTime.Value);
+								if (minParentApp != null)
+								{
 								vatApp.IdVatRefundApplicationParent = minParentApp.IdVatRefundApplication;
 								LogArchiveReperaturStep(euvvDataManager, string.Format("Wahrscheinlichster Parent über SentDateTime Vergleich (KA {0} zu EA {1}): ParentId: {2}, Erstattungsstaat {3}, Zeitraum {4} bis {5}",
 								                                                        vatApp.SentDateTime.Value,																																														
@@ -324,6 +330,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 								                                                        minParentApp.IdCountryIsoCode,
 								                                                        minParentApp.RefundPeriodStart != null ? minParentApp.RefundPeriodStart.Value.ToShortDateString() : string.Empty,
 								                                                        minParentApp.RefundPeriodEnd != null ? minParentApp.RefundPeriodEnd.Value.ToShortDateString() : string.Empty));
+								}
 							}
 
 							archivDataManager.WriteVATRefundApplication(vatApp, vatApp.SentDateTime, idMandantArchiv);
