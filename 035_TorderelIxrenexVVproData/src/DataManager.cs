@@ -243,6 +243,8 @@ namespace Torderel.Ixrenex.VVpro.Data
          // again only after the writer block, so all sections are read over this one open
          // connection.
          VVproConnection.Connection.Open();
+         try
+         {
          XmlWriterSettings xmlWriterSettings = new XmlWriterSettings();
          xmlWriterSettings.Indent = true;
 
@@ -287,6 +289,7 @@ namespace Torderel.Ixrenex.VVpro.Data
                            // appends that element inside the open root element of the writer.
                            xmlDocument.Load(reader);
                            xmlDocument.Save(writer);
+                           reader.Close();
                         }
                         break;
                      case "u_vsa_DigitalerBelegBlob":
@@ -301,6 +304,7 @@ namespace Torderel.Ixrenex.VVpro.Data
                               xmlDocument.LoadXml("<" + tablename + " />");
                               xmlDocument.Load(reader);
                               xmlDocument.Save(writer);
+                              reader.Close();
                            }
                         }
                         break;
@@ -315,6 +319,7 @@ namespace Torderel.Ixrenex.VVpro.Data
                               xmlDocument.LoadXml("<" + tablename + " />");
                               xmlDocument.Load(reader);
                               xmlDocument.Save(writer);
+                              reader.Close();
                            }
                         }
                         break;
@@ -332,7 +337,11 @@ namespace Torderel.Ixrenex.VVpro.Data
                xmlDocument.Save(writer);
             }
          }
-         VVproConnection.Connection.Close();
+         }
+         finally
+         {
+            VVproConnection.Connection.Close();
+         }
       }
 
       /// <summary>
