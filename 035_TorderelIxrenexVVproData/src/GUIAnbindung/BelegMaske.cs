@@ -59,7 +59,7 @@ namespace Torderel.Ixrenex.VVpro.Data.GUIAnbindung
             // original unchanged. The items inside are still the same objects, and a null list
             // stays null.
             if (SupplierList != null)
-                copyBelegMaske.SupplierList = new BindingList<IMaskeSupplierList>(SupplierList);
+                copyBelegMaske.SupplierList = new BindingList<IMaskeSupplierList>(new List<IMaskeSupplierList>(SupplierList));
             if (LBListe != null)
                 copyBelegMaske.LBListe = new List<IImportLBList>(LBListe);
             // The digital document is copied by its own CopyObject, so editing its fields does not
