@@ -42,12 +42,15 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set 
             {
-                // This writes to Items directly and bypasses SetItem. No ListChanged event is
-                // raised and no object state is recorded for either the old or the new entry.
-                Items[idx] = value;
+                // SetItem raises ListChanged; the old entry is recorded as deleted, the new one as inserted.
+                if ( Items[idx] != null ) {
+                    Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+                }
+                base[idx] = value;
                 // A null entry may be stored; it simply gets no parent.
                 if ( value != null ) {
                     value.Parent = this;
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }               
             }
         }
@@ -182,10 +185,14 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set 
             {
-                // Direct write to Items: no ListChanged event and no state change.
-                Items[idx] = value;
+                // SetItem raises ListChanged; the old entry is recorded as deleted, the new one as inserted.
+                if ( Items[idx] != null ) {
+                    Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+                }
+                base[idx] = value;
                 if ( value != null ) {
                     value.Parent = this;
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }               
             }
         }
@@ -310,10 +317,14 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set 
             {
-                // Direct write to Items: no ListChanged event and no state change.
-                Items[idx] = value;
+                // SetItem raises ListChanged; the old entry is recorded as deleted, the new one as inserted.
+                if ( Items[idx] != null ) {
+                    Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+                }
+                base[idx] = value;
                 if ( value != null ) {
                     value.Parent = this;
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }               
             }
         }
@@ -436,10 +447,14 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set 
             {
-                // Direct write to Items: no ListChanged event and no state change.
-                Items[idx] = value;
+                // SetItem raises ListChanged; the old entry is recorded as deleted, the new one as inserted.
+                if ( Items[idx] != null ) {
+                    Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+                }
+                base[idx] = value;
                 if ( value != null ) {
                     value.Parent = this;
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }               
             }
         }
@@ -560,10 +575,14 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set 
             {
-                // Direct write to Items: no ListChanged event and no state change.
-                Items[idx] = value;
+                // SetItem raises ListChanged; the old entry is recorded as deleted, the new one as inserted.
+                if ( Items[idx] != null ) {
+                    Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+                }
+                base[idx] = value;
                 if ( value != null ) {
                     value.Parent = this;
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }               
             }
         }
@@ -741,10 +760,14 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set 
             {
-                // Direct write to Items: no ListChanged event and no state change.
-                Items[idx] = value;
+                // SetItem raises ListChanged; the old entry is recorded as deleted, the new one as inserted.
+                if ( Items[idx] != null ) {
+                    Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+                }
+                base[idx] = value;
                 if ( value != null ) {
                     value.Parent = this;
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }               
             }
         }
@@ -866,10 +889,14 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set 
             {
-                // Direct write to Items: no ListChanged event and no state change.
-                Items[idx] = value;
+                // SetItem raises ListChanged; the old entry is recorded as deleted, the new one as inserted.
+                if ( Items[idx] != null ) {
+                    Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+                }
+                base[idx] = value;
                 if ( value != null ) {
                     value.Parent = this;
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }               
             }
         }
@@ -991,10 +1018,14 @@ namespace Torderel.Inst.Contract.V1_0 {
             }
             set 
             {
-                // Direct write to Items: no ListChanged event and no state change.
-                Items[idx] = value;
+                // SetItem raises ListChanged; the old entry is recorded as deleted, the new one as inserted.
+                if ( Items[idx] != null ) {
+                    Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+                }
+                base[idx] = value;
                 if ( value != null ) {
                     value.Parent = this;
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }               
             }
         }

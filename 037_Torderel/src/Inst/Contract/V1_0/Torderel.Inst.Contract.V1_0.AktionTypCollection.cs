@@ -28,7 +28,7 @@ namespace Torderel.Inst.Contract.V1_0 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                base[idx] = value;
                 if ( (value != null ) ) {
                     value.Parent = this;
                 }

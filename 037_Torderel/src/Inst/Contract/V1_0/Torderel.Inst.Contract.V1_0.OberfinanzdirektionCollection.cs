@@ -29,9 +29,14 @@ namespace Torderel.Inst.Contract.V1_0
             }
             set
             {
-                Items[idx] = value;
+                if (Items[idx] != null)
+                    Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+                base[idx] = value;
                 if (value != null)
+                {
                     value.Parent = this;
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
+                }
             } 
         }
         
