@@ -30,9 +30,15 @@ namespace Torderel.Inst.Contract.V1_0 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                if ((this.Items[idx] != null)) {
+                    this.Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+                }
                 if ((value != null)) {
                     value.Parent = this;
+                }
+                base[idx] = value;
+                if ((value != null)) {
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }
             }
         }
