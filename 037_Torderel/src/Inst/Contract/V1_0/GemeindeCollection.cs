@@ -29,10 +29,15 @@ namespace Torderel.Inst.Contract.V1_0
 				return this.Items[idx];
 			}
 			set {
-				this.Items[idx] = value;
+				if (this.Items[idx] != null)
+				{
+					this.Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+				}
+				base[idx] = value;
 				if (value != null)
 				{
 					value.Parent = this;
+					value.ManageObjectState(AktionArt.Einfuegen, false);
 				}
 			}
 		}
