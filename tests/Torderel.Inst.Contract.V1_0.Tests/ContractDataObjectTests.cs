@@ -129,6 +129,27 @@ namespace Torderel.Inst.Contract.V1_0.Tests
         }
 
         [Fact]
+        public void ReplacingAnElementThroughTheIndexerIsReportedAndRecorded()
+        {
+            var root = new InstV1.Institutionen();
+            root.Aktionen = new InstV1.AktionTypCollection();
+            root.Gerichte = new InstV1.GerichtCollection();
+            var alt = new InstV1.Gericht();
+            root.Gerichte.Add(alt);
+            root.ResetAcceptedChanges();
+            ListChangedEventArgs changed = null;
+            root.Gerichte.ListChanged += (sender, e) => changed = e;
+
+            var neu = new InstV1.Gericht();
+            root.Gerichte[0] = neu;
+
+            Assert.NotNull(changed);
+            Assert.Equal(ListChangedType.ItemChanged, changed.ListChangedType);
+            Assert.Equal(InstV1.AktionArt.Loeschen, InstV1.SddHelper.GetAction(alt).Typ);
+            Assert.Equal(InstV1.AktionArt.Einfuegen, InstV1.SddHelper.GetAction(neu).Typ);
+        }
+
+        [Fact]
         public void HistoryCollectionsAnswerByValidityPeriod()
         {
             var nachnamen = new PftV12.HistoriePersonNachnameCollection();

@@ -29,10 +29,16 @@ namespace Torderel.Inst.Contract.V1_0
 				return this.Items[idx];
 			}
 			set {
-				this.Items[idx] = value;
+				Gericht oldItem = this.Items[idx];
+				if (oldItem != null)
+				{
+					oldItem.ManageObjectState(AktionArt.Loeschen, false);
+				}
+				base[idx] = value;
 				if (value != null)
 				{
 					value.Parent = this;
+					value.ManageObjectState(AktionArt.Einfuegen, false);
 				}
 			}
 		}
