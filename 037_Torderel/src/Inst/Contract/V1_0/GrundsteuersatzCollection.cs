@@ -51,10 +51,15 @@ namespace Torderel.Inst.Contract.V1_0
                                 return base.Items[idx];
                         }
             set {
-                base.Items[idx] = value;
+                if ( base.Items[idx] != null )
+                {
+                    base.Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+                }
+                base[idx] = value;
                 if ( value != null )
                 {
                     value.Parent = this;
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }
             }
         }
