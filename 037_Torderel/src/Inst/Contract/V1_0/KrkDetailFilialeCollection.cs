@@ -51,10 +51,19 @@ namespace Torderel.Inst.Contract.V1_0
                                 return base.Items[idx];
                         }
             set {
-                base.Items[idx] = value;
+                KrkDetailFiliale old = base.Items[idx];
+                if ( old != null )
+                {
+                    old.ManageObjectState(AktionArt.Loeschen, false);
+                }
                 if ( value != null )
                 {
                     value.Parent = this;
+                }
+                base[idx] = value;
+                if ( value != null )
+                {
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }
             }
         }
