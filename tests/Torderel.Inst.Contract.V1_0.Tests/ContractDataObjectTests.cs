@@ -129,6 +129,26 @@ namespace Torderel.Inst.Contract.V1_0.Tests
         }
 
         [Fact]
+        public void CancelEditAfterEndEditKeepsTheChange()
+        {
+            var root = new InstV1.Institutionen();
+            root.Aktionen = new InstV1.AktionTypCollection();
+            root.Schadensversicherungen = new InstV1.SchadensversicherungCollection();
+            var versicherung = new InstV1.Schadensversicherung();
+            versicherung.Titel = "Versicherung A";
+            root.Schadensversicherungen.Add(versicherung);
+            root.ResetAcceptedChanges();
+
+            versicherung.BeginEdit();
+            versicherung.Titel = "Versicherung B";
+            versicherung.EndEdit();
+            versicherung.CancelEdit();
+
+            Assert.Equal("Versicherung B", versicherung.Titel);
+            Assert.True(root.HasChanges(versicherung));
+        }
+
+        [Fact]
         public void ReplacingAnElementThroughTheIndexerIsReportedAndRecorded()
         {
             var root = new InstV1.Institutionen();

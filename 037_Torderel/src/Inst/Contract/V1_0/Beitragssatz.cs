@@ -265,6 +265,10 @@ namespace Torderel.Inst.Contract.V1_0 {
 
         override public void CancelEdit()
         {
+            if (_clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             _clone = null;
             this.ManageObjectState(AktionArt.Aendern, true);

@@ -211,6 +211,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// Resets all changes since called <see cref="BeginEdit"/>.
         /// </summary>
         public virtual void CancelEdit() {
+            if (_clone == null) {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             this._clone = null;
     

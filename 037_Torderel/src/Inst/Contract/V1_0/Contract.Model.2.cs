@@ -253,6 +253,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         }
         
         public virtual void CancelEdit() {
+            if (this._clone == null) {
+                return;
+            }
             SddHelper.Copy(this._clone, this);
             this._clone = null;
             // Values are restored first, then the change action is reverted with undo set to true.
@@ -368,6 +371,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         }
 
         public override void CancelEdit() {
+            if (this._clone == null) {
+                return;
+            }
             SddHelper.Copy(this._clone, this);
             this._clone = null;
             this.ManageObjectState(AktionArt.Aendern, true);

@@ -286,6 +286,10 @@ namespace Torderel.Inst.Contract.V1_0 {
         
         public virtual void CancelEdit()
         {
+            if (this._clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(this._clone, this);
             this._clone = null;
             this.ManageObjectState(AktionArt.Aendern, true);
@@ -472,6 +476,10 @@ namespace Torderel.Inst.Contract.V1_0 {
         
         public virtual void CancelEdit()
         {
+            if (this._clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(this._clone, this);
             this._clone = null;
             this.ManageObjectState(AktionArt.Aendern, true);

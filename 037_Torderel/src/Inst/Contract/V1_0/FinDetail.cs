@@ -173,6 +173,9 @@ public class FinDetail : System.ComponentModel.INotifyPropertyChanged, Torderel.
     /// Lädt den Clone in das Objekt zurück.
     /// </summary>
     public virtual void CancelEdit() {
+        if (_clone == null) {
+            return;
+        }
         SddHelper.Copy(_clone, this);
         _clone = null;
         ManageObjectState(AktionArt.Aendern, true);

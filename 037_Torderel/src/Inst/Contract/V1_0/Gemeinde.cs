@@ -223,6 +223,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         }
         
         public override void CancelEdit() {
+            if (_clone == null) {
+                return;
+            }
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(_clone, this);
             _clone = null;
             this.ManageObjectState(AktionArt.Aendern, true);

@@ -565,6 +565,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         }
 
         public virtual void CancelEdit() {
+            if (_clone == null) {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             _clone = null;
             this.ManageObjectState(AktionArt.Aendern, true);

@@ -244,6 +244,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// <see cref="System.ComponentModel.IEditableObject.CancelEdit()" />
         /// </summary>
         public virtual void CancelEdit() {
+            if (this._clone == null) {
+                return;
+            }
             // This needs a preceding BeginEdit, because _clone is the source of the restored
             // values.
             SddHelper.Copy(this._clone, this);

@@ -269,6 +269,9 @@ namespace Torderel.Inst.Contract.V1_0
 		}
 		
 		public override void CancelEdit() {
+			if (this._clone == null) {
+				return;
+			}
 			SddHelper.Copy(this._clone, this);
 			this._clone = null;
 			this.ManageObjectState(AktionArt.Aendern, true);

@@ -413,6 +413,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// Discards changes made since the last call to System.ComponentModel.IEditableObject.BeginEdit()
         /// </summary>
         public virtual void CancelEdit() {
+            if (this._clone == null) {
+                return;
+            }
             // Restores all fields from the snapshot. This must come before _clone is cleared.
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);
             this._clone = null;

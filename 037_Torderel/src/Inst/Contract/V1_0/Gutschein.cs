@@ -157,6 +157,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         
         /// <summary>This method cancels the editing process and the object is restored to the state when BeginEdit was called. See <see cref="System.ComponentModel.IEditableObject.CancelEdit()"/>.</summary>
         public virtual void CancelEdit() {
+            if (this._clone == null) {
+                return;
+            }
             // The saved values are copied back into this same instance rather than replacing the
             // object, so references held elsewhere still point at the restored object. The
             // snapshot is released only after the copy. The edit state is then undone with undo
@@ -312,6 +315,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         
         /// <summary>This method cancels the editing process and the object is restored to the state when BeginEdit was called. See <see cref="System.ComponentModel.IEditableObject.CancelEdit()"/>.</summary>
         public virtual void CancelEdit() {
+            if (this._clone == null) {
+                return;
+            }
             // Values are restored into this instance first. Then the edit state is undone, and a
             // saved edit action is put back into the AktionTyp list.
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);
@@ -463,6 +469,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         
         /// <summary>This method cancels the editing process and the object is restored to the state when BeginEdit was called. See <see cref="System.ComponentModel.IEditableObject.CancelEdit()"/>.</summary>
         public virtual void CancelEdit() {
+            if (this._clone == null) {
+                return;
+            }
             // Values are restored into this instance, then the edit state is undone, and a saved
             // edit action is returned to the AktionTyp list.
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);
@@ -589,6 +598,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         
         /// <summary>This method cancels the editing process and the object is restored to the state when BeginEdit was called. See <see cref="System.ComponentModel.IEditableObject.CancelEdit()"/>.</summary>
         public virtual void CancelEdit() {
+            if (this._clone == null) {
+                return;
+            }
             // The snapshot is copied back into this instance before it is released and the edit
             // state is undone.
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);

@@ -264,6 +264,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         
         /// <remarks/>
         public virtual void CancelEdit() {
+            if (this._clone == null) {
+                return;
+            }
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);
             this._clone = null;
             this.ManageObjectState(AktionArt.Aendern, true);

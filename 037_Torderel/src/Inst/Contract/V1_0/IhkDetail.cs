@@ -217,6 +217,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// Discards changes made since the last call to System.ComponentModel.IEditableObject.BeginEdit()
         /// </summary>
         public virtual void CancelEdit() {
+            if (this._clone == null) {
+                return;
+            }
             // The restore reads from the snapshot, so it has to happen before _clone is set to
             // null.
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);

@@ -146,6 +146,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// Discards changes made since the last call to System.ComponentModel.IEditableObject.BeginEdit()
         /// </summary>
         public virtual void CancelEdit() {
+            if (this._clone == null) {
+                return;
+            }
             // Must run before _clone is cleared, because the snapshot is the source of the
             // restore.
             global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(this._clone, this);

@@ -453,6 +453,10 @@ namespace Torderel.Inst.Contract.V1_0 {
 
         public virtual void CancelEdit()
         {
+            if (_clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             _clone = null;
             this.ManageObjectState(AktionArt.Aendern, true);
@@ -557,6 +561,10 @@ namespace Torderel.Inst.Contract.V1_0 {
 
         public virtual void CancelEdit()
         {
+            if (_clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             _clone = null;
             this.ManageObjectState(AktionArt.Aendern, true);
@@ -661,6 +669,10 @@ namespace Torderel.Inst.Contract.V1_0 {
 
         public virtual void CancelEdit()
         {
+            if (_clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             _clone = null;
             this.ManageObjectState(AktionArt.Aendern, true);
@@ -797,6 +809,10 @@ namespace Torderel.Inst.Contract.V1_0 {
 
         public virtual void CancelEdit()
         {
+            if (_clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             _clone = null;
             this.ManageObjectState(AktionArt.Aendern, true);

@@ -296,6 +296,10 @@
         /// </summary>
         public override void CancelEdit()
         {
+            if (this._clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(this._clone, this);
             this._clone = null;
             ManageObjectState(AktionArt.Aendern, true);
@@ -667,6 +671,10 @@
         /// </summary>
         public override void CancelEdit()
         {
+            if (this._clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(this._clone, this);
             this._clone = null;
             ManageObjectState(AktionArt.Aendern, true);
@@ -993,6 +1001,10 @@
         /// </summary>
         public override void CancelEdit()
         {
+            if (this._clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(this._clone, this);
             this._clone = null;
             ManageObjectState(AktionArt.Aendern, true);

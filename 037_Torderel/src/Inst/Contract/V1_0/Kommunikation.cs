@@ -311,6 +311,10 @@ namespace Torderel.Inst.Contract.V1_0
 
     public virtual void CancelEdit()
     {
+      if (_clone == null)
+      {
+        return;
+      }
       SddHelper.Copy(_clone, this);
       _clone = null;
       ManageObjectState(AktionArt.Aendern, true);

@@ -218,6 +218,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         }
         
         public override void CancelEdit() {
+            if (_clone == null) {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             _clone = null;
             ManageObjectState(AktionArt.Aendern, true);

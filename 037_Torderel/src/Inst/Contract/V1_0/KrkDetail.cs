@@ -429,6 +429,10 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// </summary>
         public virtual void CancelEdit()
         {
+            if (_clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             this._clone = null;
 
@@ -875,6 +879,10 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// </summary>
         public virtual void CancelEdit()
         {
+            if (_clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             this._clone = null;
 

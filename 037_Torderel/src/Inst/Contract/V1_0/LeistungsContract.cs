@@ -311,6 +311,10 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		public override void CancelEdit()
 		{
+			if (_clone == null)
+			{
+				return;
+			}
 			SddHelper.Copy(_clone, this);
 			_clone = null;
 			this.ManageObjectState(AktionArt.Aendern, true);
@@ -642,6 +646,10 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		public override void CancelEdit()
 		{
+			if (_clone == null)
+			{
+				return;
+			}
 			SddHelper.Copy(_clone, this);
 			_clone = null;
 			this.ManageObjectState(AktionArt.Aendern, true);
@@ -973,6 +981,10 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		public override void CancelEdit()
 		{
+			if (_clone == null)
+			{
+				return;
+			}
 			SddHelper.Copy(_clone, this);
 			_clone = null;
 			this.ManageObjectState(AktionArt.Aendern, true);

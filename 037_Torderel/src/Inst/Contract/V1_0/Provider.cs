@@ -286,6 +286,9 @@ namespace Torderel.Inst.Contract.V1_0
         }
         
         public virtual void CancelEdit() {
+            if (_clone == null) {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             _clone = null;
             ManageObjectState(AktionArt.Aendern, true);
@@ -554,6 +557,9 @@ namespace Torderel.Inst.Contract.V1_0
         }
         
         public override void CancelEdit() {
+            if (_clone == null) {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             _clone = null;
             ManageObjectState(AktionArt.Aendern, true);
@@ -706,6 +712,9 @@ namespace Torderel.Inst.Contract.V1_0
         }
         
         public override void CancelEdit() {
+            if (_clone == null) {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             _clone = null;
             ManageObjectState(AktionArt.Aendern, true);

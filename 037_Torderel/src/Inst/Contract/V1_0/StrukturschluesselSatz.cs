@@ -142,6 +142,10 @@ namespace Torderel.Inst.Contract.V1_0
 
         public override void CancelEdit()
         {
+            if (this._clone == null)
+            {
+                return;
+            }
             Torderel.Inst.Contract.V1_0.SddHelper.Copy(this._clone, this);
             this._clone = null;
             this.ManageObjectState(Torderel.Inst.Contract.V1_0.AktionArt.Aendern, true);

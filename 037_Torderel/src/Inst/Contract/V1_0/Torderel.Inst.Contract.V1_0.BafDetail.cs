@@ -123,6 +123,10 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// </summary>
         public virtual void CancelEdit()
         {
+            if (_clone == null)
+            {
+                return;
+            }
             Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Copy(_clone, this);
             _clone = null;
             ManageObjectState(AktionArt.Aendern, true);

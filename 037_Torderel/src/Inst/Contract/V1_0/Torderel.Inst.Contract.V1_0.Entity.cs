@@ -285,6 +285,10 @@ public class AnsprechpartnerVersicherung : Ansprechpartner, INotifyPropertyChang
     
     public override void CancelEdit()
     {
+        if (this._clone == null)
+        {
+            return;
+        }
         SddHelper.Copy(this._clone, this);
         this._clone = null;
         this.ManageObjectState(AktionArt.Aendern, true);
@@ -891,6 +895,10 @@ public class Ansprechpartner : INotifyPropertyChanged, IDataObject, ICloneable, 
     
     public virtual void CancelEdit()
     {
+        if (this._clone == null)
+        {
+            return;
+        }
         SddHelper.Copy(this._clone, this);
         this._clone = null;
         this.ManageObjectState(AktionArt.Aendern, true);

@@ -247,6 +247,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         }
         
         public virtual void CancelEdit() {
+            if (_clone == null) {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             this._clone = null;
 			// If object was alread changed, restore 'changed' mark

@@ -137,6 +137,10 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		public virtual void CancelEdit()
 		{
+			if (_clone == null)
+			{
+				return;
+			}
 			SddHelper.Copy(_clone, this);
 			_clone = null;
 			ManageObjectState(AktionArt.Aendern, true);
@@ -403,6 +407,10 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		public virtual void CancelEdit()
 		{
+			if (_clone == null)
+			{
+				return;
+			}
 			SddHelper.Copy(_clone, this);
 			_clone = null;
 			ManageObjectState(AktionArt.Aendern, true);
@@ -731,6 +739,10 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		public virtual void CancelEdit()
 		{
+			if (_clone == null)
+			{
+				return;
+			}
 			SddHelper.Copy(_clone, this);
 			_clone = null;
 			ManageObjectState(AktionArt.Aendern, true);
@@ -912,6 +924,10 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		public virtual void CancelEdit()
 		{
+			if (_clone == null)
+			{
+				return;
+			}
 			SddHelper.Copy(_clone, this);
 			_clone = null;
 			ManageObjectState(AktionArt.Aendern, true);
@@ -1134,6 +1150,10 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		public virtual void CancelEdit()
 		{
+			if (_clone == null)
+			{
+				return;
+			}
 			SddHelper.Copy(_clone, this);
 			_clone = null;
 			ManageObjectState(AktionArt.Aendern, true);
@@ -1427,6 +1447,10 @@ namespace Torderel.Inst.Contract.V1_0
 		/// </summary>
 		public virtual void CancelEdit()
 		{
+			if (_clone == null)
+			{
+				return;
+			}
 			SddHelper.Copy(_clone, this);
 			_clone = null;
 			ManageObjectState(AktionArt.Aendern, true);

@@ -195,6 +195,10 @@ namespace Torderel.Inst.Contract.V1_0 {
 
         virtual public void CancelEdit()
         {
+            if (_clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             _clone = null;
             this.ManageObjectState(AktionArt.Aendern, true);

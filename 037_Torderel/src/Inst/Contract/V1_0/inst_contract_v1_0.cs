@@ -338,6 +338,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// Cancels the changes to the object. All changes are restored to the last Canceling checkpoint..
         /// </summary>
         public override void CancelEdit() {
+            if (_clone == null) {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             _clone = null;
             ManageObjectState(AktionArt.Aendern, true);
@@ -669,6 +672,9 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// Cancels the changes to the object. All changes are restored to the last Canceling checkpoint..
         /// </summary>
         public override void CancelEdit() {
+            if (_clone == null) {
+                return;
+            }
             SddHelper.Copy(_clone, this);
             _clone = null;
             ManageObjectState(AktionArt.Aendern, true);
