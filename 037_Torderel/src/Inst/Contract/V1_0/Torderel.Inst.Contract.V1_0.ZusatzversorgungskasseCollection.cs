@@ -28,9 +28,13 @@ namespace Torderel.Inst.Contract.V1_0 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                if ( (this.Items[idx] != null ) ) {
+                    this.Items[idx].ManageObjectState(AktionArt.Loeschen, false);
+                }
+                base[idx] = value;
                 if ( (value != null ) ) {
                     value.Parent = this;
+                    value.ManageObjectState(AktionArt.Einfuegen, false);
                 }
             }
         }
