@@ -44,9 +44,10 @@ namespace Torderel.Inst.Contract.V1_0
             }
             set
             {
-                Items[idx] = value; 
+                if(Items[idx] != null) { Items[idx].ManageObjectState(AktionArt.Loeschen, false); }
+                base[idx] = value; 
                 // Parent muss nach new, set oder add Methoden gesetzt werden (also insertItemCore)
-                if(value != null) { value.Parent = this; }
+                if(value != null) { value.Parent = this; value.ManageObjectState(AktionArt.Einfuegen, false); }
             }
         }
 
