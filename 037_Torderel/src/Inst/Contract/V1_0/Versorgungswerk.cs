@@ -267,6 +267,10 @@ namespace Torderel.Inst.Contract.V1_0 {
         /// indicates that data object has to recover from begin edit
         /// </summary>
         public override void CancelEdit() {
+            if (this.clone == null)
+            {
+                return;
+            }
             SddHelper.Copy(this.clone, this);
             this.clone = null;
             this.ManageObjectState(AktionArt.Aendern, true);
