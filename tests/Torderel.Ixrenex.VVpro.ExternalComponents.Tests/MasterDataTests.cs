@@ -52,6 +52,18 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
         }
 
         [Fact]
+        public void A_mandant_record_gives_its_person_as_the_addressee()
+        {
+            var browse = new Browse { Mandanten = new BrowseMandantCollection() };
+            browse.Mandanten.Add(new BrowseMandant { ID = MasterData.EoClientId, Name = "Mustermann", NatuerlichePersonID = MasterData.PersonId });
+
+            Adressat adressat = SddAccess.AdressatenFromMan(browse).Cast<Adressat>().Single();
+
+            Assert.Equal(MasterData.PersonId, adressat.AdressatId);
+            Assert.Equal("Mustermann", adressat.Nachname);
+        }
+
+        [Fact]
         public void An_addressee_the_service_does_not_know_is_reported_deleted()
         {
             Guid unknown = Guid.NewGuid();

@@ -906,7 +906,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
             // All mandant records are folded into one Adressat: a record with a natural person
             // sets Nachname, one with a company sets Firmenname, later records overwrite earlier
             // ones. At least one result is yielded whenever Mandanten is not null, even if empty.
-            // AdressatId is never set.
+            // AdressatId is taken from the person or company id of the record.
             if (browse == null || browse.Mandanten == null)
             {
                 yield break;
@@ -917,11 +917,13 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
             {
                 if (man.NatuerlichePersonID != System.Guid.Empty)
                 {
+                    adressat.AdressatId = man.NatuerlichePersonID;
                     adressat.Nachname = man.Name;
                 }
 
                 if (man.UnternehmenID != System.Guid.Empty)
                 {
+                    adressat.AdressatId = man.UnternehmenID;
                     adressat.Firmenname = man.Name;
                 }
             }
@@ -956,6 +958,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
                         adressatentabelle.Add(adressat);
                         adressat.AdressatId = adressInMa.AdressatId;
                         adressat.Nachname = adressInMa.Nachname;
+                        adressat.Firmenname = adressInMa.Firmenname;
 
                         adressat = new SddAdressat();
                         foreach (ISddAdressat adressatBez in this.GetSddAdressatenFromMandantBz(adressInMa.AdressatId))
