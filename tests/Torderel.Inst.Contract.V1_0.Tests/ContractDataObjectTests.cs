@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Torderel.Sdd.BusinessCore.Interfaces.DataObjects;
@@ -75,6 +76,31 @@ namespace Torderel.Inst.Contract.V1_0.Tests
             Assert.True(defined.IsReadOnly);
             Assert.Equal(true, defined.GetValue(verbindung));
             Assert.Throws<NotSupportedException>(() => defined.SetValue(verbindung, false));
+        }
+
+        [Fact]
+        public void ReplacingABankThroughTheIndexerIsShownAndRecordedAsDeleteAndInsert()
+        {
+            var root = new PftV12.SDD();
+            root.Aktionen = new PftV12.AktionTypCollection();
+            root.Institutionen = new PftV12.InstitutionenTyp();
+            root.Institutionen.Banken = new PftV12.BankTypCollection();
+            PftV12.BankTypCollection banken = root.Institutionen.Banken;
+            var alt = new PftV12.BankTyp { Nummer = "12030000", Land = "DE" };
+            banken.Add(alt);
+            root.ResetAcceptedChanges();
+            var changes = new List<ListChangedType>();
+            banken.ListChanged += (sender, e) => changes.Add(e.ListChangedType);
+
+            // Setting the same bank again changes nothing.
+            banken[0] = alt;
+            Assert.False(root.HasChanges());
+
+            var neu = new PftV12.BankTyp { Nummer = "37040044", Land = "DE" };
+            banken[0] = neu;
+            Assert.Equal(ListChangedType.ItemChanged, changes.Last());
+            Assert.Equal(PftV12.AktionArt.Loeschen, PftV12.SddHelper.GetAction(alt).Typ);
+            Assert.Equal(PftV12.AktionArt.Einfuegen, PftV12.SddHelper.GetAction(neu).Typ);
         }
 
         [Fact]

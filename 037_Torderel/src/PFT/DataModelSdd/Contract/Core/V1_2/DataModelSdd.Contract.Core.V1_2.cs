@@ -26,9 +26,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                KategorieTyp oldItem = this.Items[idx];
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if ((oldItem != null)) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if ((value != null)) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -120,9 +129,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                KanzleiunternehmenTyp oldItem = this.Items[idx];
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if ((oldItem != null)) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if ((value != null)) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -239,9 +257,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                MandantTyp oldItem = this.Items[idx];
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if ((oldItem != null)) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if ((value != null)) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -500,9 +527,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                UnternehmenTyp oldItem = this.Items[idx];
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if ((oldItem != null)) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if ((value != null)) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -607,9 +643,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                PersonTyp oldItem = this.Items[idx];
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if ((oldItem != null)) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if ((value != null)) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -714,9 +759,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                AdresseTyp oldItem = this.Items[idx];
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if ((oldItem != null)) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if ((value != null)) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -821,9 +875,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                KontaktTyp oldItem = this.Items[idx];
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if ((oldItem != null)) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if ((value != null)) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }

@@ -15,9 +15,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2{
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                HistorieUnternehmenBetrieblicheDatenBranchen2008BranchenschluesselMAD oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if (oldItem != null) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -108,9 +117,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2{
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                HistorieUnternehmenBetrieblicheDatenWirtschaftsjahr oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if (oldItem != null) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -201,9 +219,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2{
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                HistorieUnternehmenBetrieblicheDatenBundesland oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if (oldItem != null) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -294,9 +321,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2{
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                HistorieUnternehmenBetrieblicheDatenBundeslandMAD oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if (oldItem != null) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -387,9 +423,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2{
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                HistorieUnternehmenBetrieblicheDatenRegisterEingetragenerFirmenname oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if (oldItem != null) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -480,9 +525,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2{
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                HistorieUnternehmenKurzname oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if (oldItem != null) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }

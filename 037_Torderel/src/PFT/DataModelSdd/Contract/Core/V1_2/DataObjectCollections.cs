@@ -28,10 +28,22 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             }
             set
             {
-                this.Items[idx] = value;
+                HistorieUnternehmenZusaetzlicheBezeichnungenName3zeilig3 oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value))
+                {
+                    if (oldItem != null)
+                    {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null)
+                    {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -167,10 +179,22 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             }
             set
             {
-                this.Items[idx] = value;
+                HistorieUnternehmenBetrieblicheDatenBranchenBezeichnung oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value))
+                {
+                    if (oldItem != null)
+                    {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null)
+                    {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -306,10 +330,22 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             }
             set
             {
-                this.Items[idx] = value;
+                HistorieUnternehmenBetrieblicheDatenBranchen2008Bezeichnung oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value))
+                {
+                    if (oldItem != null)
+                    {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null)
+                    {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -446,10 +482,22 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             }
             set
             {
-                this.Items[idx] = value;
+                HistorieUnternehmenBetrieblicheDatenBranchen2008Branchenschluessel oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value))
+                {
+                    if (oldItem != null)
+                    {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null)
+                    {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -585,10 +633,22 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             }
             set
             {
-                this.Items[idx] = value;
+                HistorieUnternehmenBetrieblicheDatenBranchenBranchenschluesselMAD oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value))
+                {
+                    if (oldItem != null)
+                    {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null)
+                    {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -725,10 +785,22 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             }
             set
             {
-                this.Items[idx] = value;
+                HistorieUnternehmenBetrieblicheDatenBranchenBranchenschluessel oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value))
+                {
+                    if (oldItem != null)
+                    {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null)
+                    {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }

@@ -31,10 +31,22 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             get { return this.Items[idx]; }
 			set
             {
-                this.Items[idx] = value;
+                FilialeTyp oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value))
+                {
+                    if (oldItem != null)
+                    {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null)
+                    {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }

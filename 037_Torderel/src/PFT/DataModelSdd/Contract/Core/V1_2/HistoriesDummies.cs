@@ -32,10 +32,22 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             get { return this.Items[idx]; }
 			set
             {
-                this.Items[idx] = value;
+                HistorieBankkontoZusatzdatenKreditlinie oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value))
+                {
+                    if (oldItem != null)
+                    {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null)
+                    {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -263,10 +275,22 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             get { return this.Items[idx]; }
 			set
             {
-                this.Items[idx] = value;
+                HistorieBankkontoZinssaetzeSollzins oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value))
+                {
+                    if (oldItem != null)
+                    {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null)
+                    {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -494,10 +518,22 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             get { return this.Items[idx]; }
 			set
             {
-                this.Items[idx] = value;
+                HistorieBankkontoZinssaetzeHabenzins oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value))
+                {
+                    if (oldItem != null)
+                    {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null)
+                    {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -725,10 +761,22 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             get { return this.Items[idx]; }
 			set
             {
-                this.Items[idx] = value;
+                HistorieBankkontoZinssaetzeUeberziehungszins oldItem = this.Items[idx];
+                base[idx] = value;
                 if (value != null)
                 {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value))
+                {
+                    if (oldItem != null)
+                    {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null)
+                    {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }

@@ -31,9 +31,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                AnschriftTyp oldItem = this.Items[idx];
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if ((oldItem != null)) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if ((value != null)) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -131,9 +140,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                KommunikationsVerbindungTyp oldItem = this.Items[idx];
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if ((oldItem != null)) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if ((value != null)) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -231,9 +249,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                BankverbindungsTyp oldItem = this.Items[idx];
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if ((oldItem != null)) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if ((value != null)) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -331,9 +358,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                BeziehungTyp oldItem = this.Items[idx];
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if ((oldItem != null)) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if ((value != null)) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
@@ -431,9 +467,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                KommunikationTyp oldItem = this.Items[idx];
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this;
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if ((oldItem != null)) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if ((value != null)) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
