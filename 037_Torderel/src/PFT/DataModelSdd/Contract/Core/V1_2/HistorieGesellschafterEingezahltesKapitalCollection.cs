@@ -26,9 +26,16 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 				return Items[idx];
 			}
 			set {
-				Items[idx] = value;
+				HistorieGesellschafterEingezahltesKapital oldItem = Items[idx];
+				base[idx] = value;
 				if (value != null)
 					value.Parent = this;
+				if (!Object.ReferenceEquals(oldItem, value)) {
+					if (oldItem != null)
+						oldItem.ManageObjectState(AktionArt.Loeschen, false);
+					if (value != null)
+						value.ManageObjectState(AktionArt.Einfuegen, false);
+				}
 			}
 		}
 		public virtual bool IsConsistent {
