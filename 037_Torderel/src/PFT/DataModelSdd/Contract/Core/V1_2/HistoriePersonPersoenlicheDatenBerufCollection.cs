@@ -47,9 +47,21 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             get {return Items[idx];}
             set
             {
-                Items[idx] = value;
+                HistoriePersonPersoenlicheDatenBeruf oldItem = Items[idx];
+                base[idx] = value;
                 if (value != null)
                     {value.Parent = this;}
+                if (!object.ReferenceEquals(oldItem, value))
+                {
+                    if (oldItem != null)
+                    {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if (value != null)
+                    {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
+                }
             }
         }
         
