@@ -490,7 +490,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 
         public virtual Object Clone()
         {
-            return (_clone == null) ? SddHelper.Clone(this) : _clone;
+            return SddHelper.Clone(this);
         }
 
         public virtual void BeginEdit()

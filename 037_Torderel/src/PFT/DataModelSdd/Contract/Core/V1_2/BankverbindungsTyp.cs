@@ -371,7 +371,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			}
 			else
 			{
-				return this._clone;
+				return SddHelper.Clone(this);
 			}
 		}
 		

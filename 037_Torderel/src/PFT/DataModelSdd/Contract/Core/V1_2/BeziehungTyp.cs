@@ -671,11 +671,11 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
         }
 
         /// <summary>
-        ///     Gibt die Sicherungskopie zurück oder erstellt eine neue Kopie des Objektes
+        ///     Erstellt eine neue Kopie des Objektes
         /// </summary>
         public virtual object Clone()
         {
-            return _clone == null ? SddHelper.Clone(this) : _clone;
+            return SddHelper.Clone(this);
         }
 
         /// <summary>

@@ -473,7 +473,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return SddHelper.Clone(this);
             }
             else {
-                return _clone;
+                return SddHelper.Clone(this);
             }
         }
         

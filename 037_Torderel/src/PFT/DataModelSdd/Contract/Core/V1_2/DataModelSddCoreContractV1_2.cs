@@ -455,7 +455,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
             if ((this._clone == null)) {
                 return SddHelper.Clone(this);
             }
-            return this._clone;
+            return SddHelper.Clone(this);
         }
 
         public virtual void BeginEdit() {

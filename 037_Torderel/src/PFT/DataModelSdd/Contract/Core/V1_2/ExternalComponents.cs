@@ -487,7 +487,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                return SddHelper.Clone(this);
             }
             else {
-               return _clone;
+               return SddHelper.Clone(this);
             }
         }
         
@@ -767,7 +767,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                return SddHelper.Clone(this);
             }
             else {
-               return _clone;
+               return SddHelper.Clone(this);
             }
         }
         

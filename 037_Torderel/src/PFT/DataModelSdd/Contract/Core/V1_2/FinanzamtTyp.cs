@@ -139,7 +139,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
       }
       else
       {
-        return _clone;
+        return SddHelper.Clone(this);
       }
     }
     public virtual void BeginEdit()

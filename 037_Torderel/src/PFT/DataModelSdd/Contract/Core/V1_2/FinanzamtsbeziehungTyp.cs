@@ -335,7 +335,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 			{
 				return SddHelper.Clone(this);
 			}
-			return _clone;
+			return SddHelper.Clone(this);
 		}
 
 		/// <summary>
@@ -586,7 +586,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 			{
 				return SddHelper.Clone(this);
 			}
-			return _clone;
+			return SddHelper.Clone(this);
 		}
 
 		/// <summary>

@@ -129,7 +129,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 		{
 			if( _clone == null ) 
 				return SddHelper.Clone(this);
-			return _clone;
+			return SddHelper.Clone(this);
 		}
 		/// <summary>
 		/// Create an clone from the object for the cancel action.

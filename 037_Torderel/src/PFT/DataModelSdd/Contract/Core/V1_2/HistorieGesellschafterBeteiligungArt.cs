@@ -120,7 +120,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
         }
         

@@ -125,7 +125,7 @@
                 if ((this._clone == null)) {
                     return SddHelper.Clone(this);
                 } else {
-                    return _clone;
+                    return SddHelper.Clone(this);
                 }
             }
             

@@ -123,7 +123,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			}
 			else
 			{
-				return _clone;
+				return SddHelper.Clone(this);
 			}
 		}
 

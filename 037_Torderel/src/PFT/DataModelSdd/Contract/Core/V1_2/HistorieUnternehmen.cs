@@ -306,7 +306,7 @@ public class HistorieUnternehmen :  HistorieTyp, System.ComponentModel.INotifyPr
             return SddHelper.Clone(this);
         }
         else {
-            return _clone;
+            return SddHelper.Clone(this);
         }
     }
 

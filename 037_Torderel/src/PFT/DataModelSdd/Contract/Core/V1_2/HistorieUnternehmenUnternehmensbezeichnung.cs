@@ -108,7 +108,7 @@ public class HistorieUnternehmenUnternehmensbezeichnung : Torderel.Sdd.BusinessC
             return SddHelper.Clone(this);
         }
         else {
-            return _clone;
+            return SddHelper.Clone(this);
         }
     }
 

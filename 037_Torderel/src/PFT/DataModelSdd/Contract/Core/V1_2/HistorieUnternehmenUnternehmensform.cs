@@ -109,7 +109,7 @@ public class HistorieUnternehmenUnternehmensform : Torderel.Sdd.BusinessCore.Int
             return SddHelper.Clone(this);
         }
         else {
-            return _clone;
+            return SddHelper.Clone(this);
         }
     }
 

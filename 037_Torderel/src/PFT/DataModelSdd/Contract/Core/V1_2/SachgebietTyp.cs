@@ -190,7 +190,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return SddHelper.Clone(this);
             }
         }
 

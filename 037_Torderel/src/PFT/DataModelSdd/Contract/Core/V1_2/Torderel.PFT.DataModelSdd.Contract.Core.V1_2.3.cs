@@ -283,7 +283,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             }
             else
             {
-                return this._clone;
+                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
         }
 
@@ -572,7 +572,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             }
             else
             {
-                return this._clone;
+                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
         }
 
@@ -777,7 +777,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             }
             else
             {
-                return this._clone;
+                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
         }
 

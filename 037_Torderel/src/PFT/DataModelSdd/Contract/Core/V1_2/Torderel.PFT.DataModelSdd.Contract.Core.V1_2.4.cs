@@ -585,7 +585,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
                 return SddHelper.Clone(this);
             }
 
-            return _clone;
+            return SddHelper.Clone(this);
         }
         #endregion
 

@@ -120,7 +120,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 return SddHelper.Clone(this);
             }
-            return this._clone;
+            return SddHelper.Clone(this);
         }
 
         private AktionTyp _clone;

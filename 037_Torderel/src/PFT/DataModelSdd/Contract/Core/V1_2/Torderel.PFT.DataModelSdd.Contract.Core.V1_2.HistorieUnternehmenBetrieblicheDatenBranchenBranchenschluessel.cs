@@ -116,7 +116,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
         {
             if (this._clone != null)
             {
-                return this._clone;
+                return SddHelper.Clone(this);
             }
             else
             {

@@ -170,7 +170,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
             {
                 return SddHelper.Clone(this);
             }
-            return this._clone;
+            return SddHelper.Clone(this);
         }
 
         private SchadensversicherungsTyp _clone;

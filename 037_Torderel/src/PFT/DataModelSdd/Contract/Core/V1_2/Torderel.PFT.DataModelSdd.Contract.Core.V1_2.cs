@@ -99,7 +99,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
         }
         
@@ -232,7 +232,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
         }
         
@@ -365,7 +365,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
         }
         
@@ -499,7 +499,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
         }
         
@@ -633,7 +633,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
             }
         }
         

@@ -107,7 +107,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return SddHelper.Clone(this);
             }
         }
         
@@ -238,7 +238,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return SddHelper.Clone(this);
             }
         }
         
@@ -369,7 +369,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return SddHelper.Clone(this);
             }
         }
         
@@ -500,7 +500,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return SddHelper.Clone(this);
             }
         }
         
@@ -631,7 +631,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return SddHelper.Clone(this);
             }
         }
         

@@ -328,7 +328,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return SddHelper.Clone(this);
             }
         }
         
@@ -427,7 +427,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return SddHelper.Clone(this);
             }
         }
         
@@ -699,7 +699,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return SddHelper.Clone(this);
             }
             else {
-                return this._clone;
+                return SddHelper.Clone(this);
             }
         }
         
