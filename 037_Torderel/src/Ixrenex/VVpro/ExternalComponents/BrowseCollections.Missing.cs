@@ -28,7 +28,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 			}
 			set
 			{
-				this.Items[idx] = value;
+				base[idx] = value;
 				if ((value != null))
 				{
 					value.Parent = this;
@@ -96,7 +96,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 			}
 			set
 			{
-				this.Items[idx] = value;
+				base[idx] = value;
 				if ((value != null))
 				{
 					value.Parent = this;
@@ -164,7 +164,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 			}
 			set
 			{
-				this.Items[idx] = value;
+				base[idx] = value;
 				if ((value != null))
 				{
 					value.Parent = this;
@@ -232,7 +232,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 			}
 			set
 			{
-				this.Items[idx] = value;
+				base[idx] = value;
 				if ((value != null))
 				{
 					value.Parent = this;
@@ -300,7 +300,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 			}
 			set
 			{
-				this.Items[idx] = value;
+				base[idx] = value;
 				if ((value != null))
 				{
 					value.Parent = this;
@@ -368,7 +368,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 			}
 			set
 			{
-				this.Items[idx] = value;
+				base[idx] = value;
 				if ((value != null))
 				{
 					value.Parent = this;

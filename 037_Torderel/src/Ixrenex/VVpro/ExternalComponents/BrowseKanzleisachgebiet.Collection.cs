@@ -26,7 +26,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 			}
 			set
 			{
-				this.Items[idx] = value;
+				base[idx] = value;
 				if ((value != null))
 				{
 					value.Parent = this;

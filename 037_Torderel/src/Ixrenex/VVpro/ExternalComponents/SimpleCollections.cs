@@ -12,7 +12,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseKontaktCollection : System.ComponentModel.BindingList<BrowseKontakt>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKontakt); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKontakt this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKontakt this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -54,7 +54,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseKontaktDetailCollection : System.ComponentModel.BindingList<BrowseKontaktDetail>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKontaktDetail); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKontaktDetail this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKontaktDetail this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -96,7 +96,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseMandantDetailCollection : System.ComponentModel.BindingList<BrowseMandantDetail>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseMandantDetail); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseMandantDetail this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseMandantDetail this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -129,7 +129,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseUnternehmensformCollection : System.ComponentModel.BindingList<BrowseUnternehmensform>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseUnternehmensform); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseUnternehmensform this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseUnternehmensform this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -172,7 +172,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseBeziehungCollection : System.ComponentModel.BindingList<BrowseBeziehung>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseBeziehung); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseBeziehung this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseBeziehung this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -205,7 +205,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class SchnellInformationenKontaktCollection : System.ComponentModel.BindingList<SchnellInformationenKontakt>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.SchnellInformationenKontakt); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.SchnellInformationenKontakt this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.SchnellInformationenKontakt this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -248,7 +248,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseGeschaeftspartnerKundeCollection : System.ComponentModel.BindingList<BrowseGeschaeftspartnerKunde>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseGeschaeftspartnerKunde); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseGeschaeftspartnerKunde this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseGeschaeftspartnerKunde this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -301,7 +301,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseGeschaeftspartnerLieferantCollection : System.ComponentModel.BindingList<BrowseGeschaeftspartnerLieferant>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseGeschaeftspartnerLieferant); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseGeschaeftspartnerLieferant this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseGeschaeftspartnerLieferant this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -354,7 +354,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseGeschaeftspartnerDetailCollection : System.ComponentModel.BindingList<BrowseGeschaeftspartnerDetail>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseGeschaeftspartnerDetail); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseGeschaeftspartnerDetail this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseGeschaeftspartnerDetail this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -397,7 +397,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseKanzleiunternehmenCollection : System.ComponentModel.BindingList<BrowseKanzleiunternehmen>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKanzleiunternehmen); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKanzleiunternehmen this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKanzleiunternehmen this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -449,7 +449,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseRedundanzEintragCollection : System.ComponentModel.BindingList<BrowseRedundanzEintrag>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseRedundanzEintrag); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseRedundanzEintrag this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseRedundanzEintrag this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -482,7 +482,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseKollisionpruefungCollection : System.ComponentModel.BindingList<BrowseKollisionpruefung>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKollisionpruefung); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKollisionpruefung this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseKollisionpruefung this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -540,7 +540,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseBeziehungsartCollection : System.ComponentModel.BindingList<BrowseBeziehungsart>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseBeziehungsart); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseBeziehungsart this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseBeziehungsart this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -573,7 +573,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseMandantKanzleiniederlassungCollection : System.ComponentModel.BindingList<BrowseMandantKanzleiniederlassung>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseMandantKanzleiniederlassung); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseMandantKanzleiniederlassung this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseMandantKanzleiniederlassung this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;
@@ -606,7 +606,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 	public class BrowseMandantKanzleisachgebietCollection : System.ComponentModel.BindingList<BrowseMandantKanzleisachgebiet>, IDataObject
 	{
 		public System.Type ElementType{ get{ return typeof(Torderel.Ixrenex.VVpro.ExternalComponents.BrowseMandantKanzleisachgebiet); } }
-		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseMandantKanzleisachgebiet this[int idx] { get{ return Items[idx]; } set { Items[idx] = value; if(value != null) value.Parent = this; } }
+		public new Torderel.Ixrenex.VVpro.ExternalComponents.BrowseMandantKanzleisachgebiet this[int idx] { get{ return Items[idx]; } set { base[idx] = value; if(value != null) value.Parent = this; } }
 		private Dictionary<string, System.Collections.IList> collectionDictionary = new Dictionary<string, System.Collections.IList>();
 
 		private IDataObject _parent;

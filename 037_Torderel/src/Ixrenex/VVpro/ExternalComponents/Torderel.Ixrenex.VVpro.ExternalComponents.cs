@@ -701,7 +701,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                base[idx] = value;
                 if ((value != null))
                 {
                     value.Parent = this;

@@ -47,7 +47,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			} 
 			set 
 			{ 
-				base.Items[idx] = value;
+				base[idx] = value;
 				if (value != null)
 				{
 					value.Parent = this;

@@ -40,9 +40,18 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
                 return this.Items[idx];
             }
             set {
-                this.Items[idx] = value;
+                KommunikationsVerbindungTypVerwendungszweck oldItem = this.Items[idx];
+                base[idx] = value;
                 if ((value != null)) {
                     value.Parent = this; // für das Einhängen der child-Collections
+                }
+                if (!object.ReferenceEquals(oldItem, value)) {
+                    if ((oldItem != null)) {
+                        oldItem.ManageObjectState(AktionArt.Loeschen, false);
+                    }
+                    if ((value != null)) {
+                        value.ManageObjectState(AktionArt.Einfuegen, false);
+                    }
                 }
             }
         }
