@@ -46,10 +46,22 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 			} 
 			set 
 			{ 
-				base.Items[idx] = value;
+				NiederlassungTypZugeordneterMandant oldItem = base.Items[idx];
+				base[idx] = value;
 				if (value != null)
 				{
 					value.Parent = this;
+				}
+				if (!object.ReferenceEquals(oldItem, value))
+				{
+					if (oldItem != null)
+					{
+						oldItem.ManageObjectState(AktionArt.Loeschen, false);
+					}
+					if (value != null)
+					{
+						value.ManageObjectState(AktionArt.Einfuegen, false);
+					}
 				}
 			}
 		}
