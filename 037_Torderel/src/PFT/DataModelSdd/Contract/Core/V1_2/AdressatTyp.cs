@@ -97,7 +97,7 @@ public abstract class AdressatTyp : BasisAdressatTyp, System.ComponentModel.INot
         if ((this._clone == null)) {
             return SddHelper.Clone(this);
         }
-        return this._clone;
+        return SddHelper.Clone(this);
     }
     
     public override void BeginEdit() {

@@ -64,8 +64,7 @@ public abstract class BasisAdressatTyp : Torderel.Sdd.BusinessCore.Interfaces.Da
     private Torderel.Sdd.BusinessCore.Interfaces.DataObjects.IDataObject _parent;
     
     /// <summary>
-    /// Snapshot taken by BeginEdit; while it is non-null an edit is open and Clone hands back this
-    /// same instance instead of a fresh copy.
+    /// Snapshot taken by BeginEdit; while it is non-null an edit is open.
     /// </summary>
     private BasisAdressatTyp _clone;
     
@@ -478,14 +477,13 @@ public abstract class BasisAdressatTyp : Torderel.Sdd.BusinessCore.Interfaces.Da
     }
     
     /// <summary>
-    /// Outside an edit this returns a new copy; during an edit it returns the stored snapshot, so
-    /// callers must not change the result then.
+    /// Always returns a new copy, also during an edit.
     /// </summary>
     public virtual object Clone() {
         if ((this._clone == null)) {
             return SddHelper.Clone(this);
         }
-        return this._clone;
+        return SddHelper.Clone(this);
     }
     
     /// <summary>

@@ -161,14 +161,13 @@ public class UnternehmenTyp : AdressatTyp, System.ComponentModel.INotifyProperty
     }
     
     /// <summary>
-    /// During an edit this returns the snapshot itself, so BeginEdit called again cannot replace
-    /// it.
+    /// Always returns an independent copy; BeginEdit called again keeps the existing snapshot.
     /// </summary>
     public override object Clone() {
         if ((this._clone == null)) {
             return SddHelper.Clone(this);
         }
-        return this._clone;
+        return SddHelper.Clone(this);
     }
     
     public override void BeginEdit() {
