@@ -104,6 +104,18 @@ namespace Torderel.Inst.Contract.V1_0.Tests
         }
 
         [Fact]
+        public void AnAddressReadsOnlyTheChoiceThatIsSet()
+        {
+            var adresse = new PftV12.AdresseTyp { Strasse = "Hauptstrasse 1" };
+            Assert.Equal("Hauptstrasse 1", adresse.Strasse);
+            Assert.Null(adresse.Postfach);
+
+            adresse.Postfach = "12 34 56";
+            Assert.Equal("12 34 56", adresse.Postfach);
+            Assert.Null(adresse.Strasse);
+        }
+
+        [Fact]
         public void ChangesOfTheContractTreeAreRecordedAsActions()
         {
             var root = new InstV1.Institutionen();

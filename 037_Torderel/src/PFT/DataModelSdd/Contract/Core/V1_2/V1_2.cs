@@ -244,7 +244,8 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public string Postfach {
             get {
                 if (((this.Item != null) 
-                            && (typeof(string) == this.Item.GetType()))) {
+                            && (typeof(string) == this.Item.GetType())
+                            && (this.ItemElementName == ItemChoiceType.Postfach))) {
                     return this.Item;
                 }
                 else {
@@ -271,7 +272,8 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         public string Strasse {
             get {
                 if (((this.Item != null) 
-                            && (typeof(string) == this.Item.GetType()))) {
+                            && (typeof(string) == this.Item.GetType())
+                            && (this.ItemElementName == ItemChoiceType.Strasse))) {
                     return this.Item;
                 }
                 else {
