@@ -112,8 +112,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         private void LoadVATRefundApplications()
         {
             // Clearing first keeps rows from a previous list from staying in the grid; a null list
-            // throws in the loop after the table has already been emptied.
+            // leaves the table empty.
             this.dsColNames.Tables[0].Clear();
+            if (this.listVATRefundApplications == null)
+                return;
             Image imageActive = this.resourceDataManager.Get<Image>("warning");
             Image imageAppendix = this.resourceDataManager.Get<Image>("anhang");
 
