@@ -120,8 +120,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 return this.listVATRefundApplicationPackages;
             }
 
-            // Every assignment rebuilds the table, and the rebuild enumerates the list, so it must
-            // not be null.
+            // Every assignment rebuilds the table; a null list leaves the table empty.
             set
             {
                 this.listVATRefundApplicationPackages = value;
@@ -182,6 +181,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         {
             // Removes the rows but keeps the columns, so every rebuild starts from an empty table.
             this.dsColNames.Tables[0].Clear();
+            if (this.listVATRefundApplicationPackages == null)
+                return;
 
             // Loaded once per rebuild and shared by all rows.
             var imageWarning = resourceDataManager.Get<System.Drawing.Image>("warning");
