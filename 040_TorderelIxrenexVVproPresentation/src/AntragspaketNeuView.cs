@@ -523,9 +523,14 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             {
                 // Pending edits are saved before the send request so the package XML is built from
                 // stored data. If the save is refused because the name is not unique, the request
-                // below is still raised.
+                // below is not raised.
                 if (this.controller.CheckDirty())
-                     this.btnSpeichern.PerformClick();
+                {
+                    bool nameUnique = PaketNameUnique();
+                    this.btnSpeichern.PerformClick();
+                    if (!nameUnique)
+                        return;
+                }
 
                     // The package Id is turned into a string and back into an int before being put
                     // into the state entry. Convert.ToInt32 throws if the text is not a valid
