@@ -140,8 +140,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         [StateChanged("Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.AuswahlBelege", ThreadOption.UserInterface)]
         public void OnDataStateChanged(object sender, Torderel.Framework.StateModel.StateChangedEventArgs e)
         {
-            // A state value of another type turns into null here, and LoadVVBelege would then
-            // throw when iterating over it.
+            // A state value of another type turns into null here, and LoadVVBelege then leaves
+            // the table empty.
             ListVVBelege = e.NewValue as List<IAuswahlBelege>;
         }
 
@@ -155,6 +155,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             // Clearing first keeps rows from earlier lists from accumulating when the state
             // changes more than once.
             dsColNames.Tables[0].Clear();
+            if (listVVBelege == null)
+                return;
             Image imageMissingData = resourceDataManager.Get<Image>("warning");
             Image imageBelege = resourceDataManager.Get<Image>("anhang");
 
