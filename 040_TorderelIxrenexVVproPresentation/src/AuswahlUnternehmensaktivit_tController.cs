@@ -79,7 +79,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
         /// <summary>
         /// Builds a three-level tree from flat keys: "i" (two digits) for sections, "i.j" for
-        /// groups, "i.jk" for classes. Rebuilds TreeNodes but keeps appending to m_TreeNodeList.
+        /// groups, "i.jk" for classes. Rebuilds both TreeNodes and m_TreeNodeList.
         /// </summary>
         private void LoadTree()
         {
@@ -88,6 +88,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             Image tree_folder = resourceDataManager.Get<Image>("tree_folder");
             Image tree_leef = resourceDataManager.Get<Image>("tree_leef");
             List<ExtendedTreeNode> nodeList = new List<ExtendedTreeNode>();
+            m_TreeNodeList.Clear();
             // Probes keys "00" to "100"; a single-digit index is padded with "0", so key "07" is
             // found but "7" is not.
             for (int i = 0; i <= 100; i++)

@@ -88,6 +88,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 		{
 			string z1, Node;
 			List<ExtendedTreeNode> treeNodeList = new List<ExtendedTreeNode>();
+			m_TreeNodeList.Clear();
 
 			System.Drawing.Image tree_folder = resourceDataManager.Get<System.Drawing.Image>("tree_folder");
 			System.Drawing.Image tree_leef = resourceDataManager.Get<System.Drawing.Image>("tree_leef");
@@ -111,9 +112,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 					ExtendedTreeNode extendedTreeNode = new ExtendedTreeNode(z1 + z, z1 + z + " " + (string)treeData[z1 + z]);
 					extendedTreeNode.IsFolder = true;
 					extendedTreeNode.Image = tree_folder;
-					// m_TreeNodeList receives every node of all three levels flat and is never
-					// cleared here, so each assignment of TreeData appends to it again. TreeNodes,
-					// by contrast, is replaced and holds only the top-level nodes.
+					// m_TreeNodeList receives every node of all three levels flat and is rebuilt
+					// on each assignment of TreeData. TreeNodes holds only the top-level nodes.
 					m_TreeNodeList.Add(extendedTreeNode);
 					ExtendedTreeNodesCollection childList = new ExtendedTreeNodesCollection(extendedTreeNode);
 					for (int y = 0; y < 20; y++)
