@@ -125,8 +125,13 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             Image imgDigitalerBeleg = resourceDataManager.Get<Image>("anhang");
             Image imgMitAntragVerknuepft = resourceDataManager.Get<Image>("anhang");
 
-            // A null list throws here; UpdateDataBindings can pass null when the new state value
-            // is not a List<IBelegUebersicht>.
+            // A null list leaves the table empty; UpdateDataBindings can pass null when the new
+            // state value is not a List<IBelegUebersicht>.
+            if (listVVBelege == null)
+            {
+                return;
+            }
+
             foreach (IBelegUebersicht beleg in listVVBelege)
             {
                 DataRow drHeader = this.dsColNames.Tables[0].NewRow();
