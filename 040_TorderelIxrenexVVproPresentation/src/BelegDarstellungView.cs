@@ -809,7 +809,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         {
             // The Delete key takes the same path as the menu command, including saving and
             // restoring the column layout.
-            if (e.KeyCode == Keys.Delete)
+            if (e.KeyCode == Keys.Delete && (gridBelegUebersicht.Selection != null) && (gridBelegUebersicht.Selection.Rows.Count > 0))
             {
                 OnDeleteVVBelege();
             }
