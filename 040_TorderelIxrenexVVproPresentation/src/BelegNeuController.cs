@@ -190,7 +190,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             set 
             { 
                 useProRata = value;
+                BelegMaske.UseProRata = value;
                 OnPropertyChanged("UseProRata");
+                UpdateProRataRateVisibility();
             }
         }
 
