@@ -112,6 +112,11 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         {
             try
             {
+                if ((this.gridUnternehmensaktivitatet.Selection == null)
+                    || this.gridUnternehmensaktivitatet.Selection.Rows.Count == 0)
+                {
+                    return;
+                }
                 // Alle ausgewählten IDs werden in eine Liste gegeben, als Übergabe für die Lösch-Methode
                 List<string> deleteRows = new List<string>();
                 // The Delete key handler calls this method directly, without the state check in
