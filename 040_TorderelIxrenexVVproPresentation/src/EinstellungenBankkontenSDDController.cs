@@ -76,9 +76,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             // to them.
             this.table.Clear();
 
-            // Only the first addressee's bank connections are listed; an empty list makes the
-            // index throw and a null list throws on the count, so callers must pass at least one
-            // entry.
+            // Only the first addressee's bank connections are listed; a null or empty list leaves
+            // the table empty.
+            if (listBankkonten == null || listBankkonten.Count == 0) return;
             foreach (Bankverbindung sddBank in listBankkonten[0].Bankverbindungen)
             {
                 DataRow newRow = this.table.NewRow();
@@ -123,8 +123,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         [StateChanged("Torderel.Ixrenex.VVpro.StateKeys.GUIAnbindung.UebergebeneSDDBankkontoAnzeigen", ThreadOption.UserInterface)]
         public void OnUebergebeneSDDBankkontoAnzeigen(object sender, StateChangedEventArgs e)
         {
-            // A value that is not an IList<ISddAdressat> arrives as null here and makes
-            // LoadBankkonten throw.
+            // A value that is not an IList<ISddAdressat> arrives as null here and leaves the
+            // grid empty.
             ListBankkonten = e.NewValue as IList<ISddAdressat>;
         }
         #endregion
