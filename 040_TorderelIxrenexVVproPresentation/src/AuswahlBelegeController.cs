@@ -168,7 +168,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 dr["Id"] = beleg.Id;
                 // ToShortDateString uses the current culture, and the DateTime column parses it
                 // back with that same culture.
-                dr["Belegdatum"] = beleg.IssuingDate.HasValue ? beleg.IssuingDate.Value.ToShortDateString() : null;
+                dr["Belegdatum"] = beleg.IssuingDate.HasValue ? beleg.IssuingDate.Value.ToShortDateString() : (object)DBNull.Value;
                 dr["Belegnummer"] = beleg.ReferenceNumber;
                 if (beleg.TaxableAmount.HasValue)
                     dr["Bemessungsgrundlage\n(Nettobetrag)"] = string.Format("{0:n}", beleg.TaxableAmount.Value) + " " + beleg.AmountCurrency;

@@ -111,7 +111,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 dr[0] = eintrag.Id;
                 // A missing receipt date stays empty instead of failing on Value. Otherwise the
                 // date is written as short date text in the current culture.
-                dr[1] = (eintrag.IssuingDate == null ? (string)null : eintrag.IssuingDate.Value.ToShortDateString());
+                dr[1] = (eintrag.IssuingDate == null ? (object)DBNull.Value : eintrag.IssuingDate.Value.ToShortDateString());
                 dr[2] = eintrag.ReferenceNumber;
                 dr[3] = eintrag.TaxableAmount;
                 dr[4] = eintrag.VATAmount;
@@ -169,9 +169,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                     foreach (var id in selectedIds)
                     {                        
                         // Without supplier import, the supplier fields are blanked on the loaded
-                        // receipt objects themselves. This happens for every receipt in the list,
-                        // selected or not, as soon as selectedIds has at least one id.
-                        if(!bLieferanten)
+                        // receipt objects themselves. This happens only for the selected receipts.
+                        if(!bLieferanten && eintrag.Id == id)
                         {
                             // lieferanten nicht importieren
                             eintrag.LieferantBuildingIdentifier = "";

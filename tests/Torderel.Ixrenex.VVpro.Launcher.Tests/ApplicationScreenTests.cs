@@ -144,6 +144,27 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         [Fact]
+        public void ApplicationScreensReceiptsChoiceListsAReceiptWithoutDate()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                VVproDatabase.Mysql("INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode) VALUES (" + id + ", 'RE-" + mandant + "', 'AT')");
+                program.Click("AntragDarstellungView", "ellNeuerAntrag");
+                program.Texts("AntragNeuView", "Erstattungsstaat:");
+                program.Choose("AntragNeuView", "comboRefundCountry", 0);
+                program.Resize(1280, 1000);
+                program.MouseClick("AntragNeuView", "ellAddVVBeleg");
+                Assert.Contains("RE-" + mandant, program.Texts("AuswahlBelegeView", "RE-" + mandant));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
         public void ApplicationWithReceiptsAddedShowsThemWhenOpenedAgainFromTheMainScreen()
         {
             int mandant = new Random().Next(1000, 99999);
