@@ -445,10 +445,12 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                         }
                         else
                         {
-                            // The link flags are left unchanged for unsupported sources; only the
-                            // error remark is added.
+                            // For unsupported sources the receipt is unlinked and the error remark
+                            // is added.
                             EuvvExceptionHandler.TraceMessageVerbose("Datensatz ist mit einem digitalem Beleg verknüpft. Das Quellsystem wird jedoch nicht unterstützt.");
                             row["DigiBelegError"] = ImportIrwDigiBelegErrorCodes.BelegsourceNotSupported;
+                            row["DigiBelegVerknuepft"] = "0";
+                            row["DigiBelegId"] = string.Empty;
                         }
                     }
                     else
@@ -472,7 +474,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                     
                     // Belegdatum
                     string datumString = "";
-                    if (row["Belegdatum"] != null)
+                    if (!string.IsNullOrEmpty(Convert.ToString(row["Belegdatum"])))
                     {
                         datumString = Convert.ToDateTime(row["Belegdatum"]).ToShortDateString();
                         EuvvExceptionHandler.TraceMessageVerbose("Belegdatum={0}", datumString);
@@ -482,7 +484,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                         EuvvExceptionHandler.TraceMessageVerbose("Kein Belegdatum zurückgeliefert.");
                         datumString = "";
                     }
-                    displayRow["Belegdatum"] = datumString;
+                    displayRow["Belegdatum"] = datumString.Length > 0 ? (object)datumString : DBNull.Value;
                     string belegNr = row["BelegNr"] as string;
                     if (string.IsNullOrEmpty(belegNr))
                         displayRow["Belegnummer"] = string.Empty;
@@ -718,7 +720,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 #region IRWBelege befüllen
                         Interface.States.IImportIRWBelege ImportIRWBelege = this.dataManager.GetNewImportIRWBelege();
                         ImportIRWBelege.IdVVBeleg = -1;
-                        ImportIRWBelege.IssuingDate = Convert.ToDateTime(row["Belegdatum"]);
+                        ImportIRWBelege.IssuingDate = string.IsNullOrEmpty(Convert.ToString(row["Belegdatum"])) ? (DateTime?)null : Convert.ToDateTime(row["Belegdatum"]);
                         ImportIRWBelege.HerkunftsKz = row["HerkunftsKz"].ToString();
                         ImportIRWBelege.Currency = row["Waehrung"].ToString();
                         ImportIRWBelege.GegenKontoNr = row["GegenkontoNr"].ToString();
@@ -994,9 +996,15 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                         i--;
                     }
                 }
+                // The new Id is the highest existing Id plus one.
+                int newId = 1;
+                foreach (DataRow existing in this.dsLeistungsbeschreibungen.Tables[0].Rows)
+                {
+                    if (existing.RowState != DataRowState.Deleted && Convert.ToInt32(existing["Id"]) >= newId)
+                        newId = Convert.ToInt32(existing["Id"]) + 1;
+                }
                 DataRow row = this.dsLeistungsbeschreibungen.Tables[0].NewRow();
-                // The new Id is the current row count plus one.
-                row[0] = this.dsLeistungsbeschreibungen.Tables[0].Rows.Count + 1;
+                row[0] = newId;
                 row[1] = theStruct.Code;
                 row[2] = theStruct.Beschreibung;
                 row[3] = theStruct.Sprache;
