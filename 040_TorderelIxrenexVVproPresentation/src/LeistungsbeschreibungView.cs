@@ -226,6 +226,11 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 return;
             }
             ExtendedTreeNode ctn = treeLeistungsbeschreibungen.ActiveNode;
+            if (ctn == null)
+            {
+                controller.State["Torderel.Ixrenex.VVpro.StateKeys.AuswahlLeistungsbeschreibung.CancelCloseLB"] = true;
+                return;
+            }
             string sKey = ctn.Key;
             string sText = ctn.Text;
             string sErgaenzendeAngaben = "";
