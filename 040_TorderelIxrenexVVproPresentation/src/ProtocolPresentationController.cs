@@ -51,12 +51,20 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 String sy = s1München[s1München.Count() - 1];
                 String sxx = s2München[0];
                 String syy = s2München[s2München.Count() - 1];
-                // Unparseable dates throw; the exception is traced and rethrown, so one bad cell
-                // can break the whole sort.
-                DateTime x1 = Convert.ToDateTime(sx);
-                DateTime y1 = Convert.ToDateTime(sy);
-                DateTime x2 = Convert.ToDateTime(sxx);
-                DateTime y2 = Convert.ToDateTime(syy);
+                // Unparseable dates become DateTime.MinValue, so empty or bad cells sort before
+                // all real dates.
+                DateTime x1;
+                if (!DateTime.TryParse(sx, out x1))
+                    x1 = DateTime.MinValue;
+                DateTime y1;
+                if (!DateTime.TryParse(sy, out y1))
+                    y1 = DateTime.MinValue;
+                DateTime x2;
+                if (!DateTime.TryParse(sxx, out x2))
+                    x2 = DateTime.MinValue;
+                DateTime y2;
+                if (!DateTime.TryParse(syy, out y2))
+                    y2 = DateTime.MinValue;
 
                 // Sorts by start date, and by end date only when the start dates are equal.
                 int i = DateTime.Compare(x1, x2);
