@@ -90,20 +90,20 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                     hilf = this.Uebertragungsvolumen.Split(',');
                     // Cuts the fraction to its first two digits without rounding: "2,5000" becomes
                     // "2,50 MB".
-                    this.Uebertragungsvolumen = hilf[0] + "," + hilf[1].Substring(0, 2) + " MB";
+                    this.Uebertragungsvolumen = hilf[0] + "," + hilf[1].PadRight(2, '0').Substring(0, 2) + " MB";
                     // Minutes at a 384 kbit/s upload: MB × 1024 × 8 gives kbit, divided by 384
                     // gives seconds and by 60 gives minutes. For 2.5 MB that is 20480 / 384 / 60 ≈
                     // 0.89 min.
-                    hilf = (this.uebertragungsInfos.Uebertragungsvolumen * 1024 * 8 / 384 / 60).ToString().Split(',');
-                    this.Uebertragungstext = "Die Übertragungsdauer hängt von Ihrer Internetverbindung und der verfügbaren Bandbreite zum BZSt-Server ab. Bei 384kbit Upload (DSL 6000) dauert die Übertragung voraussichtlich " + hilf[0] + "," + hilf[1].Substring(0, 2) + "min.";
+                    hilf = (this.uebertragungsInfos.Uebertragungsvolumen * 1024 * 8 / 384 / 60).ToString().Split(',', '.');
+                    this.Uebertragungstext = "Die Übertragungsdauer hängt von Ihrer Internetverbindung und der verfügbaren Bandbreite zum BZSt-Server ab. Bei 384kbit Upload (DSL 6000) dauert die Übertragung voraussichtlich " + hilf[0] + "," + (hilf.Length > 1 ? hilf[1] : "").PadRight(2, '0').Substring(0, 2) + "min.";
                 }
                 else
                 {
                     // Reached when the volume text has no comma, so no fraction digits are added
                     // to the size.
                     this.Uebertragungsvolumen = this.Uebertragungsvolumen + " MB";
-                    hilf = (this.uebertragungsInfos.Uebertragungsvolumen * 1024 * 8 / 384 / 60).ToString().Split(',');
-                    this.Uebertragungstext = "Die Übertragungsdauer hängt von Ihrer Internetverbindung und der verfügbaren Bandbreite zum BZSt-Server ab. Bei 384kbit Upload (DSL 6000) dauert die Übertragung voraussichtlich " + hilf[0] + "," + hilf[1].Substring(0, 2) + "min.";
+                    hilf = (this.uebertragungsInfos.Uebertragungsvolumen * 1024 * 8 / 384 / 60).ToString().Split(',', '.');
+                    this.Uebertragungstext = "Die Übertragungsdauer hängt von Ihrer Internetverbindung und der verfügbaren Bandbreite zum BZSt-Server ab. Bei 384kbit Upload (DSL 6000) dauert die Übertragung voraussichtlich " + hilf[0] + "," + (hilf.Length > 1 ? hilf[1] : "").PadRight(2, '0').Substring(0, 2) + "min.";
 
                 }
                 
