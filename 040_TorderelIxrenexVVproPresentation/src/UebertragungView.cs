@@ -262,7 +262,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 					btnUebertragungStarten.Enabled = false;
 					// Each event carries an increment, which is accumulated into the running
 					// total.
-					iBytesTransfered += Convert.ToInt32(e.NewValue);
+					iBytesTransfered = (int)Math.Min((long)iBytesTransfered + Convert.ToInt32(e.NewValue), (long)Int32.MaxValue);
 
 					//da 2 MB in die Hochrechnung mit eingehen koennen iBytesToTransfered< iBytesTransfered nicht verwenden
 					if (iBytesTransfered >= iBytesToTransfer)
