@@ -16,8 +16,8 @@ namespace Torderel.Eufw.Business
     {
         private DVFWWaehrungen dvfwWaehrungen;
         /// <summary>
-        /// The constructor replaces this list; if no active currencies come back it becomes null
-        /// and later lookups through GetCurrencyInfoIntern throw.
+        /// The constructor replaces this list; if no active currencies come back the empty list
+        /// is kept.
         /// </summary>
         private List<CurrencyInfo> cacheCi = new List<CurrencyInfo>();
 
@@ -26,7 +26,7 @@ namespace Torderel.Eufw.Business
             // Fills the cache at construction while the field still holds the empty list, so the
             // lookups inside find nothing and add each currency to it before it is replaced by the
             // returned list.
-            cacheCi = GetAllCurrencyInfos() as List<CurrencyInfo>;
+            cacheCi = GetAllCurrencyInfos() as List<CurrencyInfo> ?? cacheCi;
         }
 
         /// <summary>
