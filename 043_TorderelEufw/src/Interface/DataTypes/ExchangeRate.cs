@@ -7,7 +7,7 @@ namespace Torderel.Eufw.Interface.DataTypes
     /// <summary>
     ///     Implements a single Exchange Rate.
     /// </summary>
-    public class ExchangeRate
+    public class ExchangeRate : INotifyPropertyChanged
     {
         #region Member Variables
 
