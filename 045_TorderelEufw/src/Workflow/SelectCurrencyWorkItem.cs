@@ -128,8 +128,15 @@ namespace Torderel.Eufw.Workflow
 							exchangeRate.IsEWU = true;
 						}
 					}
-					// Subscribed only when the foreign currency is known. Rates of an unknown
-					// foreign currency never raise ExchangeRateChanged.
+					// Subscribed here when the foreign currency is known. Otherwise the rates are
+					// subscribed in the else branch below.
+					exchangeRate.PropertyChanged += rate_PropertyChanged;
+				}
+			}
+			else
+			{
+				foreach (ExchangeRate exchangeRate in param.ExchangeRates)
+				{
 					exchangeRate.PropertyChanged += rate_PropertyChanged;
 				}
 			}
