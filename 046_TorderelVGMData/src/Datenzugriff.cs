@@ -366,13 +366,93 @@ namespace Torderel.VGM.Data
 
                 // A missing own XML file is not an error: the previous own list is kept and only
                 // the vendor file is required. A missing vendor file makes Load throw.
-                if (File.Exists(mStrFullPathVertraegeEigeneXML))
-                {
-                    listMustervertraegeEigene.Clear();
-                    var xdoc = new XmlDocument();
-                    xdoc.Load(mStrFullPathVertraegeEigeneXML);
+                LeseMusterEigene(mStrFullPathVertraegeEigeneXML, "vertrag", listMustervertraegeEigene);
 
-                    foreach (XmlNode xn in xdoc.GetElementsByTagName("vertrag"))
+                listMustervertraegeTorderel.Clear();
+                XmlDocument xdocD = new XmlDocument();
+                xdocD.Load(mStrFullPathVertraegeTORDEREL);
+              
+                foreach (XmlNode xn in xdocD.GetElementsByTagName("vertrag"))
+                {
+                    var dm = new DatenMuster();
+                    dm.bFromTorderel = true;
+                    dm.sAssistent = "";
+                    dm.sArchiv = "";
+
+                    dm.guidBezeichnungen = new List<Guid>();
+                    dm.guidRechtsgebiete = new List<Guid>();
+
+                    foreach (XmlNode xn2 in xn)
+                    {
+                        switch (xn2.Name)
+                        {
+                            case "guidMuster":
+                                dm.guidMuster = new Guid(xn2.InnerText);
+                                break;
+                            case "MusterTyp":
+                                dm.eMusterTyp = (MusterTyp)Enum.Parse(typeof(MusterTyp), xn2.InnerText);
+                                break;
+                            case "Stand":
+                                dm.dtStand = Convert.ToDateTime(xn2.InnerText);
+                                break;
+                            case "bezeichnungen":
+                                foreach (XmlNode xn3 in xn2.ChildNodes)
+                                {
+                                    if (xn3.Name == "bezeichnung")
+                                        dm.guidBezeichnungen.Add(new Guid(xn3.InnerText));
+                                }
+                                break;
+                            case "guidQuelle":
+                                dm.guidQuelle = new Guid(xn2.InnerText);
+                                break;
+                            case "rechtsgebiete":
+                                foreach (XmlNode xn3 in xn2.ChildNodes)
+                                {
+                                    if (xn3.Name == "rechtsgebiet")
+                                        dm.guidRechtsgebiete.Add(new Guid(xn3.InnerText));
+                                }
+                                break;
+                            case "sFilePath":
+                                // Vendor paths are not resolved against Datenpfad. Only the
+                                // "vertraege\" segment is removed.
+                                dm.sFilePath = CorrectFilePathOfTorderelTemplateForPro(xn2.InnerText);
+                                break;
+                            case "sNotiz":
+                                dm.sNotiz = xn2.InnerText;
+                                break;
+                            case "assistent":
+                                dm.sAssistent = xn2.InnerText;
+                                break;
+                            case "archiv":
+                                dm.sArchiv = @"javascript:vgm2archiv('" + xn2.InnerText + @"')";
+                                break;
+                        }
+                    }
+                    listMustervertraegeTorderel.Add(dm);
+                }
+            }
+            finally
+            {
+                Unlock();
+            }
+        }
+
+        /// <summary>
+        /// Reads an own catalogue (contracts or checklists) into its list; a missing file keeps the list.
+        /// </summary>
+        private void LeseMusterEigene(string sPfad, string sElement, List<DatenMuster> list)
+        {
+            try
+            {
+                if (!Lock()) return;
+
+                if (File.Exists(sPfad))
+                {
+                    list.Clear();
+                    var xdoc = new XmlDocument();
+                    xdoc.Load(sPfad);
+
+                    foreach (XmlNode xn in xdoc.GetElementsByTagName(sElement))
                     {
                         var dm = new DatenMuster();
                         dm.bFromTorderel = false;
@@ -442,71 +522,8 @@ namespace Torderel.VGM.Data
                                     break;
                             }
                         }
-                        listMustervertraegeEigene.Add(dm);
+                        list.Add(dm);
                     }
-                }
-
-                listMustervertraegeTorderel.Clear();
-                XmlDocument xdocD = new XmlDocument();
-                xdocD.Load(mStrFullPathVertraegeTORDEREL);
-              
-                foreach (XmlNode xn in xdocD.GetElementsByTagName("vertrag"))
-                {
-                    var dm = new DatenMuster();
-                    dm.bFromTorderel = true;
-                    dm.sAssistent = "";
-                    dm.sArchiv = "";
-
-                    dm.guidBezeichnungen = new List<Guid>();
-                    dm.guidRechtsgebiete = new List<Guid>();
-
-                    foreach (XmlNode xn2 in xn)
-                    {
-                        switch (xn2.Name)
-                        {
-                            case "guidMuster":
-                                dm.guidMuster = new Guid(xn2.InnerText);
-                                break;
-                            case "MusterTyp":
-                                dm.eMusterTyp = (MusterTyp)Enum.Parse(typeof(MusterTyp), xn2.InnerText);
-                                break;
-                            case "Stand":
-                                dm.dtStand = Convert.ToDateTime(xn2.InnerText);
-                                break;
-                            case "bezeichnungen":
-                                foreach (XmlNode xn3 in xn2.ChildNodes)
-                                {
-                                    if (xn3.Name == "bezeichnung")
-                                        dm.guidBezeichnungen.Add(new Guid(xn3.InnerText));
-                                }
-                                break;
-                            case "guidQuelle":
-                                dm.guidQuelle = new Guid(xn2.InnerText);
-                                break;
-                            case "rechtsgebiete":
-                                foreach (XmlNode xn3 in xn2.ChildNodes)
-                                {
-                                    if (xn3.Name == "rechtsgebiet")
-                                        dm.guidRechtsgebiete.Add(new Guid(xn3.InnerText));
-                                }
-                                break;
-                            case "sFilePath":
-                                // Vendor paths are not resolved against Datenpfad. Only the
-                                // "vertraege\" segment is removed.
-                                dm.sFilePath = CorrectFilePathOfTorderelTemplateForPro(xn2.InnerText);
-                                break;
-                            case "sNotiz":
-                                dm.sNotiz = xn2.InnerText;
-                                break;
-                            case "assistent":
-                                dm.sAssistent = xn2.InnerText;
-                                break;
-                            case "archiv":
-                                dm.sArchiv = @"javascript:vgm2archiv('" + xn2.InnerText + @"')";
-                                break;
-                        }
-                    }
-                    listMustervertraegeTorderel.Add(dm);
                 }
             }
             finally
@@ -652,7 +669,8 @@ namespace Torderel.VGM.Data
 
         private void LeseChecklisten()
         {
-          }
+            LeseMusterEigene(mStrFullPathChecklistenEigeneXML, "checkliste", listMusterchecklistenEigene);
+        }
 
         #endregion
 
@@ -664,6 +682,8 @@ namespace Torderel.VGM.Data
         {
             if (!Lock()) return false;
             LeseMetadatenTORDEREL();
+            if (File.Exists(mStrFullPathConfigQuellenEigene) && File.Exists(mStrFullPathConfigBezeichnungenEigene))
+                LeseMetadatenEigene();
             LeseMustervertraege();
             LeseMusteranschreiben();
             LeseChecklisten();

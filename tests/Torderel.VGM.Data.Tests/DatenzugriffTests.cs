@@ -54,6 +54,22 @@ namespace Torderel.VGM.Data.Tests
         }
 
         [Fact]
+        public void AnOwnChecklist_IsReadBack_AndKeepsItsTitle()
+        {
+            using (var data = new TemplateData())
+            {
+                var datenzugriff = new Datenzugriff(data.Root, data.Root);
+                DatenBezeichnung bezeichnung = datenzugriff.AddBezeichnung("Jahresabschluss");
+                string source = data.WriteTemplateFile("ja.doc", "Checkliste Jahresabschluss");
+                Assert.True(datenzugriff.AddMuster(MusterTyp.Checkliste, source, new List<DatenBezeichnung> { bezeichnung }, datenzugriff.Quellen[0], new DateTime(2022, 3, 4), new List<DatenRechtsgebiet>(), "Abschluss"));
+
+                var fresh = new Datenzugriff(data.Root, data.Root);
+                Assert.Equal(new[] { bezeichnung.guidBezeichnung }, fresh.Muster.Single(m => m.eMusterTyp == MusterTyp.Checkliste).guidBezeichnungen);
+                Assert.Contains(fresh.Bezeichnungen, b => b.guidBezeichnung == bezeichnung.guidBezeichnung);
+            }
+        }
+
+        [Fact]
         public void TitlesAndSources_AreNotDuplicated_CaseAndBlanksIgnored()
         {
             using (var data = new TemplateData())
