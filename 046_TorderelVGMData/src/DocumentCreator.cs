@@ -109,7 +109,7 @@ namespace Torderel.VGM.Data
 
 			// Verlinkung in der Expertise auf das Muster vorsorglich aktiv gelassen, falls nicht das gleiche
 			// Muster wie im Vorschaufenster gemeint war.
-			string sMuster = "<p><a href=\"javascript:openword('" + documentDescriptor.DocBinaryName + "');\">" + sBezeichnung + " &#246;ffnen</a></p>";
+			string sMuster = "<p><a href=\"javascript:openword('" + WebUtility.HtmlEncode((documentDescriptor.DocBinaryName ?? "").Replace("\\", "\\\\").Replace("'", "\\'").Replace("%", "%25")) + "');\">" + sBezeichnung + " &#246;ffnen</a></p>";
 
 			string content;
 			// The page pattern is read anew on every call from the program directory; a missing

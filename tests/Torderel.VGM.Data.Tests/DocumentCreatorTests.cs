@@ -42,7 +42,7 @@ namespace Torderel.VGM.Data.Tests
                 Assert.Equal(Path.Combine(descriptor.BasePath, ablageId.ToString(), "kauf & tausch.htm"), program.DocumentCreator.GetTempDocumentExpertiseName(descriptor));
                 Assert.Contains("Kauf &lt;Tausch&gt;", page);
                 Assert.Contains("(" + new DateTime(2024, 1, 15).ToShortDateString() + ")", page);
-                Assert.Contains("<a href=\"javascript:openword('kauf & tausch.doc');\">Kauf &lt;Tausch&gt; &#246;ffnen</a>", page);
+                Assert.Contains("<a href=\"javascript:openword('kauf &amp; tausch.doc');\">Kauf &lt;Tausch&gt; &#246;ffnen</a>", page);
                 Assert.Contains("erste Zeile<br/>zweite &amp; letzte", page);
                 Assert.DoesNotContain("<%", page);
             }
