@@ -525,9 +525,12 @@ namespace Torderel.VGM.Data
 
       dokumentKanzleiweit.IdAblageKanzleiweit = ablageKanzleiweit.IdAblageKanzleiweit;
       dokumentKanzleiweit.ArtDokument = dokument.Typ;
-      dokumentKanzleiweit.DokFormat = string.Empty;
-      dokumentKanzleiweit.DokOrgGUId = null;
-      dokumentKanzleiweit.DokumentInhalt = null;
+      if (dokument.AblageId == -1)
+      {
+        dokumentKanzleiweit.DokFormat = string.Empty;
+        dokumentKanzleiweit.DokOrgGUId = null;
+        dokumentKanzleiweit.DokumentInhalt = null;
+      }
       // The date is written as an invariant short date, month/day/four-digit year, which the
       // invariant DateTime.Parse calls read back.
       dokumentKanzleiweit.Stand = dokument.Stand.Date.ToString("d", CultureInfo.InvariantCulture);

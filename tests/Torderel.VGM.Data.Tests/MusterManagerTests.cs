@@ -102,5 +102,22 @@ namespace Torderel.VGM.Data.Tests
                 Assert.Equal(Globals.RechtsgebietGuids.Arbeitsrecht, manager.RetrieveRechtsgebietIdFromMusterPath(program.Data.ArbeitsvertragFile));
             }
         }
+
+        [Fact]
+        public void EditedAssistantContract_StaysInTheContractSelection()
+        {
+            using (var program = new VgmProgram())
+            {
+                IMusterManager manager = program.MusterManager;
+                string name = "Assistent " + Guid.NewGuid().ToString("N");
+                int ablageId = program.DataManager.WriteDokumentKanzleiweit(-1, name, null, "VTA", "VTA", "ezf", Globals.RechtsgebietGuids.Erbrecht.ToString(), 0, "1.0", "05/01/2020").IdAblageKanzleiweit;
+
+                IMaskenDatenDokument geladen = manager.CreateMaskenDatenDokument(ablageId);
+                geladen.Notiz = "geändert";
+                manager.SaveMaskenDatenDokument(geladen);
+
+                Assert.True(manager.CreateMaskenDatenVertragsauswahl(null).VertragInListe.Single(v => v.Bezeichnung == name).Vertragsassistent);
+            }
+        }
     }
 }
