@@ -112,7 +112,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
 
         /// <summary>
         /// Reads the current year's months up to the month of the last booking, e.g. 5 values when
-        /// the last booking is in May.
+        /// the last booking is in the fifth month of the fiscal year.
         /// </summary>
         public List<double> GetPostenIstMonatsWerte(uint postenNr)
         {
@@ -123,9 +123,9 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
             {
                 var monatsAnfang = RechnungswesenParams.IrwCurrentWjBeginn;
                 var monatsEnde = monatsAnfang.AddDays(System.DateTime.DaysInMonth(monatsAnfang.Year, monatsAnfang.Month) - 1);
-                // The count uses the calendar month of the last booking, which equals the number
-                // of months booked only when the year starts in January.
-                for (var idx = 1; idx <= RechnungswesenParams.CurrentWjLastBuchung.Month; idx++)
+                // The count is the number of fiscal months from the year start up to the month of
+                // the last booking.
+                for (var idx = 1; idx <= GetIstMonateAnzahl(); idx++)
                 {
                     result.Add(konto.GetValue(monatsAnfang.ToDateInt() ?? UndefinedDateInt, monatsEnde.ToDateInt() ?? UndefinedDateInt) / HundredFactor ?? 0);
                     monatsAnfang = monatsAnfang.AddMonths(1);
@@ -135,13 +135,20 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
             }
             if (result.Count == 0)
             {
-                for (var idx = 1; idx <= RechnungswesenParams.CurrentWjLastBuchung.Month; idx++)
+                for (var idx = 1; idx <= GetIstMonateAnzahl(); idx++)
                 {
                     result.Add(0);
                 }
             }
 
             return result;
+        }
+
+        private int GetIstMonateAnzahl()
+        {
+            var beginn = RechnungswesenParams.IrwCurrentWjBeginn;
+            var letzte = RechnungswesenParams.CurrentWjLastBuchung;
+            return ((letzte.Year - beginn.Year) * 12) + letzte.Month - beginn.Month + 1;
         }
 
         /// <summary>
@@ -154,11 +161,11 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
             var konto = RechnungswesenDataUtils.GetKonto((int)postenNr, SteuernZuordnungen, RechnungswesenParams.BilanzartObject, SteuerProgrammObject, Request);
             if (konto != null)
             {
-                // The first booking date is the last day of the month after the last booking. The
-                // year stays that of the last booking, so a last booking in December gives a
-                // January date in the same year.
-                var year = RechnungswesenParams.CurrentWjLastBuchung.Year;
-                var month = RechnungswesenParams.CurrentWjLastBuchung.AddMonths(1).Month;
+                // The first booking date is the last day of the month after the last booking, so a
+                // last booking in December gives a January date in the next year.
+                var naechsterMonat = RechnungswesenParams.CurrentWjLastBuchung.AddMonths(1);
+                var year = naechsterMonat.Year;
+                var month = naechsterMonat.Month;
                 var days = System.DateTime.DaysInMonth(year, month);
 
                 // Padding to 12 keeps RemoveRange in range for any last-booking month from 1 to
@@ -175,7 +182,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
                 var datum = new System.DateTime(year, month, days);
                 // Removes the months already covered by actual bookings, e.g. a last booking in
                 // May leaves seven values for June to December.
-                monatsWerte.RemoveRange(0, RechnungswesenParams.CurrentWjLastBuchung.Month);
+                monatsWerte.RemoveRange(0, GetIstMonateAnzahl());
                 foreach (var monatsWert in monatsWerte)
                 {
                     konto.Buche(new TKontoValue
