@@ -545,7 +545,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
                 Lohn = 793,
                 Gew1 = 736,
                 Wohnfoerd = 564,
-                Spendekult = 953,
+                Spendekult = 1047,
                 FbvorZve = 651,
                 SaKiSt = 565,
                 FbvorGde = 858,
