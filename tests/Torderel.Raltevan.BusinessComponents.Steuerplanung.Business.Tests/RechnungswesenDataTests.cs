@@ -100,6 +100,14 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business.Tests
         }
 
         [Fact]
+        public void Gewst_DissolutionKeepsItsAmountWhenTheAddedCodesAreMissing()
+        {
+            steuerRequest.Result.Add(new SteuerRequestResult { SteuernZuordnung = new Zuordnung { SteuerFormularKennziffer = 60883 }, PostenValue = 30m });
+
+            Assert.Equal(30d, ((RechnungswesenDataGewst)Generate(SteuerProgramm.GewSt, Beginn)).AufloesungInvestitionsabzugsbetragNach7GAbs2);
+        }
+
+        [Fact]
         public void Kst_CorporationTaxAndSurchargePrepaymentsPerCalendarQuarter()
         {
             Konto(25024, SteuerProgramm.KSt, (new DateTime(2024, 3, 10), 2500m), (new DateTime(2024, 6, 10), 2500m), (new DateTime(2024, 9, 10), 2500m), (new DateTime(2024, 12, 10), 2000m));

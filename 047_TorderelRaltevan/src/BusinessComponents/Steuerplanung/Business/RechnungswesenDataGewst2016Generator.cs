@@ -40,8 +40,8 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
 				{ 60169L, (wert) => RechnungswesenDataObject.NebenleistungenAufSteuern = wert},
 				{ 60171L, (wert) => RechnungswesenDataObject.GewinnzuschlagNach6B6C = wert},
 				{ 60883L, (wert) => RechnungswesenDataObject.AufloesungInvestitionsabzugsbetragNach7GAbs2 = wert},
-				{ 60884L, (wert) => RechnungswesenDataObject.AufloesungInvestitionsabzugsbetragNach7GAbs2 =  RechnungswesenDataObject.AufloesungInvestitionsabzugsbetragNach7GAbs2 + wert},
-				{ 60885L, (wert) => RechnungswesenDataObject.AufloesungInvestitionsabzugsbetragNach7GAbs2 =  RechnungswesenDataObject.AufloesungInvestitionsabzugsbetragNach7GAbs2 + wert},
+				{ 60884L, (wert) => RechnungswesenDataObject.AufloesungInvestitionsabzugsbetragNach7GAbs2 = wert.HasValue ? (RechnungswesenDataObject.AufloesungInvestitionsabzugsbetragNach7GAbs2 ?? 0) + wert : RechnungswesenDataObject.AufloesungInvestitionsabzugsbetragNach7GAbs2},
+				{ 60885L, (wert) => RechnungswesenDataObject.AufloesungInvestitionsabzugsbetragNach7GAbs2 = wert.HasValue ? (RechnungswesenDataObject.AufloesungInvestitionsabzugsbetragNach7GAbs2 ?? 0) + wert : RechnungswesenDataObject.AufloesungInvestitionsabzugsbetragNach7GAbs2},
 				{ 60139L, (wert) => RechnungswesenDataObject.KapstZastSolzAuslaendischeSteuern = wert}
 			};
 
@@ -57,17 +57,20 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
 				var steuerRequestResult = SteuerRequest.Result.FirstOrDefault(x => x.SteuernZuordnung.SteuerFormularKennziffer == stkzZuweisung.Key);
 
 				// Übergabe der Steuerberechnung Ergebnis an Rechnungswesendatengenerator
-				stkzZuweisung.Value(
-					steuerRequestResult?.PostenValue != null
-						? (double?)steuerRequestResult.PostenValue
-						: null
-				);
+				if (!RechnungswesenParams.IsHochrechnung)
+				{
+					stkzZuweisung.Value(
+						steuerRequestResult?.PostenValue != null
+							? (double?)steuerRequestResult.PostenValue
+							: null
+					);
+				}
 
 				//Im Fall von Hochrechung wird auch der unterjährige Wert berichnet
 				if (RechnungswesenParams.IsHochrechnung)
 				{
-					// In a projection the account value replaces the tax-calculation value just
-					// set. For the summing codes 60884 and 60885 the sum is rebuilt from the
+					// In a projection the account value is used instead of the tax-calculation
+					// value. For the summing codes 60884 and 60885 the sum is rebuilt from the
 					// account values.
 					ReferenzSystem.Konto konto = RechnungswesenDataUtils.GetKonto((int)stkzZuweisung.Key, SteuernZuordnungen, RechnungswesenParams.BilanzartObject, SteuerProgramm, Request);
 					// The key is cast to int; the codes here fit in an int, so the cast loses
