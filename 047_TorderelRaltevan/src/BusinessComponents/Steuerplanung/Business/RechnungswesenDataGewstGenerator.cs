@@ -49,19 +49,23 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
                 var steuerKz =
                     SteuerRequest.Result.FirstOrDefault(x => x.SteuernZuordnung.SteuerFormularKennziffer ==
                                                              stkzZuweisung.Key);
-                // When no line item matches the form number, the setter still runs with null, so a
-                // missing line clears the field instead of keeping an old value.
-                stkzZuweisung.Value((double?)steuerKz?.PostenValue);
-
-                // Wenn Hochrechnung, Steuerkennzahlen, die im Steuerartfilter nicht auftauchen, nachholen
-                if (RechnungswesenParams.IsHochrechnung)
+                // When no line item matches the form number, the setter does not run, so a
+                // missing line keeps the value set by an earlier form number.
+                if (steuerKz != null)
                 {
-                    // In extrapolation the account balance for the period replaces the value just
-                    // set from the line item, so account data wins whenever IsHochrechnung is
-                    // true.
+                    stkzZuweisung.Value((double?)steuerKz?.PostenValue);
+                }
+                // Wenn Hochrechnung, Steuerkennzahlen, die im Steuerartfilter nicht auftauchen, nachholen
+                else if (RechnungswesenParams.IsHochrechnung)
+                {
+                    // In extrapolation the account balance for the period fills in a form number
+                    // that has no line item; without an account the earlier value is kept.
                     var konto = RechnungswesenDataUtils.GetKonto((int)stkzZuweisung.Key, SteuernZuordnungen, RechnungswesenParams.BilanzartObject, SteuerProgramm, Request);
                     var value = RechnungswesenDataUtils.GetKontoValue(PeriodBeginn, PeriodEnd, konto);
-                    stkzZuweisung.Value(value);
+                    if (value != null)
+                    {
+                        stkzZuweisung.Value(value);
+                    }
                 }
             }
         }
