@@ -57,8 +57,8 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
 
         private void FillDataKst()
             {
-            // Each key's setter is called once with the request result and, in a projection, a
-            // second time with the account balance.
+            // Each key's setter is called once, with the request result or, in a projection, with
+            // the account balance.
             foreach ( KeyValuePair<long, Action<double?>> stkzZuweisung in this.GetSteuerkennziffernMapping() )
                 {
                 SteuerRequestResult steuerResult = this.SteuerRequest.Result.FirstOrDefault( x => x.SteuernZuordnung.SteuerFormularKennziffer == stkzZuweisung.Key );
@@ -71,10 +71,11 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
 
                 // A key with no matching request result passes null to its setter, so the property
                 // is cleared rather than left at zero.
-                stkzZuweisung.Value( (double?)steuerResult?.PostenValue );
+                if ( !this.RechnungswesenParams.IsHochrechnung )
+                    stkzZuweisung.Value( (double?)steuerResult?.PostenValue );
 
-                // In a projection, the account balance for the whole period replaces the posted
-                // result that was just assigned for the same key.
+                // In a projection, the account balance for the whole period is used instead of the
+                // posted result for the same key.
                 if ( this.RechnungswesenParams.IsHochrechnung )
                     {
                     Konto konto = RechnungswesenDataUtils.GetKonto( (int)stkzZuweisung.Key, this.SteuernZuordnungen, this.RechnungswesenParams.BilanzartObject, this.SteuerProgramm, Request );
