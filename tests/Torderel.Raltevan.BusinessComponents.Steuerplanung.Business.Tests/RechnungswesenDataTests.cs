@@ -61,9 +61,9 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business.Tests
             var data = Assert.IsType<RechnungswesenDataGewst>(Generate(SteuerProgramm.GewSt, Beginn));
 
             // GewSt quarters end in February, May, August and November.
-            Assert.Equal(new double?[] { 1500, 1500, 1600, 1650 },
+            Assert.Equal(new double?[] { 1500, 1500, 1600, 1650.5 },
                 new[] { data.VorauszahlungGewstQuartal1, data.VorauszahlungGewstQuartal2, data.VorauszahlungGewstQuartal3, data.VorauszahlungGewstQuartal4 });
-            Assert.Equal(6250d, data.VorauszahlungGewst);
+            Assert.Equal(6250.5d, data.VorauszahlungGewst);
             Assert.Equal(500d, data.BetraegeNach3C);
             Assert.Equal(80000d, data.VorlaeufigerGewinnVerlust);
         }

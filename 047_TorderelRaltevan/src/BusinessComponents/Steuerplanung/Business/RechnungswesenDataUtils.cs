@@ -73,7 +73,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
             long? result = konto?.GetValue(periodBeginn.ToDateInt() ?? -2004318072, periodEnd.ToDateInt() ?? -2004318072);
             var divider = 100;
             // The stored value is scaled down by 100 before it is returned.
-            return result == null ? (double?)null : result.Value / divider;
+            return result == null ? (double?)null : (double)result.Value / divider;
         }
 
         /// <summary>
