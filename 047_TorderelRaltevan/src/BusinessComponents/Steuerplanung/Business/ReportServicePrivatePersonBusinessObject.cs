@@ -218,6 +218,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
             short? countVz = (short)(lastVeranlagungsjahr - firstVeranlagungsjahr + 1);
             this.specificTesterwProvider = new ReportSpecificTesterwProvider(firstVeranlagungsjahr, countVz,
                 legacyReportGenerator);
+            this.testerwMapperParams = null;
         }
 
         /// <summary>
@@ -279,9 +280,9 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         {
             get
             {
-                // The mapper parameters are created once per business object and then reused by
-                // every later mapping call on this instance, so the provider captured here is the
-                // one that was current at the first access.
+                // The mapper parameters are created once per report run and then reused by every
+                // later mapping call of that run, so the provider captured here is the one that
+                // was set for the current run.
                 return this.testerwMapperParams
                        ?? (this.testerwMapperParams = new Interface.TesterwMapperServiceParams(this.specificTesterwProvider, null));
             }
