@@ -137,7 +137,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
                 // The cast to short happens before MapToTesterwShort runs, so the range check of
                 // that method does not cover this value; a null month count stays null through the
                 // nullable cast and is then skipped.
-                MapToTesterwShort((short)vollverzinsungObResultData.VolleMonateVonBeginnBisEndeZinslauf, testerwMonate, yearIndex);
+                MapToTesterwShort((short?)vollverzinsungObResultData.VolleMonateVonBeginnBisEndeZinslauf, testerwMonate, yearIndex);
                 MapToTesterwDouble(vollverzinsungObResultData.Zinsen, testerwVollverzinsung, yearIndex);
             }
         }
