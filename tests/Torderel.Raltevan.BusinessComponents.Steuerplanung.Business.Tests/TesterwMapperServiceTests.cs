@@ -57,6 +57,20 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business.Tests
         }
 
         [Fact]
+        public void MapToSteuerberechnungParams_PrivateSalesKeepLossCarrybackAndCarryforwardApart()
+        {
+            TwoYears(1);
+            store.LONG_DVAR(524, 0, 1000);
+            store.LONG_DVAR(262, 0, 3000);
+
+            var result = service.MapToSteuerberechnungParams(Params).Value;
+
+            var verkauf = TestSupport.Single<PrivateVeraeusserungsgeschaefteParams>(result, p => p.StandardData.Veranlagungszeitraum == 2024);
+            Assert.Equal(1000m, verkauf.SelbstermittelterVerlustruecktrag);
+            Assert.Equal(3000m, verkauf.SelbstermittelterVerlustvortrag);
+        }
+
+        [Fact]
         public void MapToSteuerberechnungParams_WithoutYearsGivesNull()
         {
             Assert.Null(service.MapToSteuerberechnungParams(Params));

@@ -38,8 +38,8 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
                 Einnahmen = tempEinnahmen,
                 InDenEinnahmenEnthalteneTeileinkuenfte = tempInDenEinnahmenEnthalteneTeileinkuenfte,
-                SelbstermittelterVerlustruecktrag = selbstermittelterVerlustvortragTotal,
-                SelbstermittelterVerlustvortrag = tempSelbstermittelterVerlustruecktrag
+                SelbstermittelterVerlustruecktrag = tempSelbstermittelterVerlustruecktrag,
+                SelbstermittelterVerlustvortrag = selbstermittelterVerlustvortragTotal
             };
 
             PrivateVeraeusserungsgeschaefteParams ret = tempret;
@@ -76,8 +76,8 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
                 Einnahmen = tempEinnahmen,
                 InDenEinnahmenEnthalteneTeileinkuenfte = tempInDenEinnahmenEnthalteneTeileinkuenfte,
-                SelbstermittelterVerlustruecktrag = selbstermittelterVerlustvortragTotal,
-                SelbstermittelterVerlustvortrag = tempSelbstermittelterVerlustruecktrag
+                SelbstermittelterVerlustruecktrag = tempSelbstermittelterVerlustruecktrag,
+                SelbstermittelterVerlustvortrag = selbstermittelterVerlustvortragTotal
             };
 
             PrivateVeraeusserungsgeschaefteParams ret = tempret;
