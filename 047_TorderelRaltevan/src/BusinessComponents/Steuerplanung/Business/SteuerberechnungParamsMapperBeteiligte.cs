@@ -482,16 +482,13 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
 
             thesaurierungsbeguenstigungObParams.BeantragterBeguenstigungsbetrag = (decimal?)TesterwProvider.DOUBLE_DVAR(2507, yearIndex);  // MnemonikBeantragterBeguenstigungsbetrag
             thesaurierungsbeguenstigungObParams.BeantragterNachversteuerungsbetrag = (decimal?)TesterwProvider.DOUBLE_DVAR(2503, yearIndex);// MnemonikBeantragterNachversteuerungsbetrag
-            // Einkunftsart is set before the empty check. The check therefore only skips the
-            // object when the default instance also has Einkunftsart 1; otherwise this set is
-            // added even with both amounts empty.
+            // Einkunftsart is set before the empty check, so the check compares with a default
+            // instance of the same Einkunftsart and skips the set when both amounts are empty.
             thesaurierungsbeguenstigungObParams.Einkunftsart = (short)1;                                                                     // in TOPOVERAGVG liegt feste Zuordnung auf Gewerbebetrieb vor
 
             // wenn Parameter nicht gefüllt, diesen nicht in SteuerberechnungParams hinzufügen
-            if (MappingHelper.CheckParamIsEmpty(thesaurierungsbeguenstigungObParams, new ThesaurierungsbeguenstigungObParams()))
+            if (MappingHelper.CheckParamIsEmpty(thesaurierungsbeguenstigungObParams, new ThesaurierungsbeguenstigungObParams { Einkunftsart = thesaurierungsbeguenstigungObParams.Einkunftsart }))
             {
-                // Whether this return is ever reached depends on the default Einkunftsart of
-                // ThesaurierungsbeguenstigungObParams, because Einkunftsart is already set above.
                 return;
             }
 
@@ -512,12 +509,11 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
 
             thesaurierungsbeguenstigungObParams.BeantragterBeguenstigungsbetrag = (decimal?)TesterwProvider.DOUBLE_DVAR(2547, yearIndex);  // MnemonikBeantragterBeguenstigungsbetrag
             thesaurierungsbeguenstigungObParams.BeantragterNachversteuerungsbetrag = (decimal?)TesterwProvider.DOUBLE_DVAR(2543, yearIndex);// MnemonikBeantragterNachversteuerungsbetrag
-            // As above, setting Einkunftsart before the check affects whether an empty set counts
-            // as empty.
+            // As above, the empty check compares with a default instance of the same Einkunftsart.
             thesaurierungsbeguenstigungObParams.Einkunftsart = (short)1;                                                                     // in TOPOVERAGVG liegt feste Zuordnung auf Gewerbebetrieb vor
 
             // wenn Parameter nicht gefüllt, diesen nicht in SteuerberechnungParams hinzufügen
-            if (MappingHelper.CheckParamIsEmpty(thesaurierungsbeguenstigungObParams, new ThesaurierungsbeguenstigungObParams()))
+            if (MappingHelper.CheckParamIsEmpty(thesaurierungsbeguenstigungObParams, new ThesaurierungsbeguenstigungObParams { Einkunftsart = thesaurierungsbeguenstigungObParams.Einkunftsart }))
             {
                 // Skipped under the same condition as the taxpayer variant.
                 return;
@@ -736,14 +732,14 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
 
             thesaurierungsbeguenstigungObParams.BeantragterBeguenstigungsbetrag = (decimal?)TesterwProvider.DOUBLE_DVAR(2493, yearIndex);  // MnemonikBeantragterBeguenstigungsbetrag
             thesaurierungsbeguenstigungObParams.BeantragterNachversteuerungsbetrag = (decimal?)TesterwProvider.DOUBLE_DVAR(2492, yearIndex);// MnemonikBeantragterNachversteuerungsbetrag
-            // Set before the empty check, like Einkunftsart 1 in the Gewerbebetrieb variant, so
-            // the default value of this field decides whether empty amounts still add an entry.
+            // Set before the empty check, like Einkunftsart 1 in the Gewerbebetrieb variant; the
+            // check compares with the same Einkunftsart, so empty amounts add no entry.
             thesaurierungsbeguenstigungObParams.Einkunftsart = (short)2;                                                                     // feste Zuordnung auf selbständige Arbeit
 
             // wenn Parameter nicht gefüllt, diesen nicht in SteuerberechnungParams hinzufügen
-            if (MappingHelper.CheckParamIsEmpty(thesaurierungsbeguenstigungObParams, new ThesaurierungsbeguenstigungObParams()))
+            if (MappingHelper.CheckParamIsEmpty(thesaurierungsbeguenstigungObParams, new ThesaurierungsbeguenstigungObParams { Einkunftsart = thesaurierungsbeguenstigungObParams.Einkunftsart }))
             {
-                // Reached only when the default instance matches, including Einkunftsart.
+                // Reached when both amounts are empty.
                 return;
             }
 
@@ -767,7 +763,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
             thesaurierungsbeguenstigungObParams.Einkunftsart = (short)2;                                                                     // feste Zuordnung auf selbständige Arbeit
 
             // wenn Parameter nicht gefüllt, diesen nicht in SteuerberechnungParams hinzufügen
-            if (MappingHelper.CheckParamIsEmpty(thesaurierungsbeguenstigungObParams, new ThesaurierungsbeguenstigungObParams()))
+            if (MappingHelper.CheckParamIsEmpty(thesaurierungsbeguenstigungObParams, new ThesaurierungsbeguenstigungObParams { Einkunftsart = thesaurierungsbeguenstigungObParams.Einkunftsart }))
             {
                 // Same skip condition as the taxpayer variant.
                 return;

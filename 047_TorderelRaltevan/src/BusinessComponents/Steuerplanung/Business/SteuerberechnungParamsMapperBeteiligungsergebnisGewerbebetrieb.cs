@@ -175,8 +175,9 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
             // as in the spouse variant.
             calcPara.Einkunftsart = (short)TheasaurierungsbeguenstigungEinkunftsartObB.Gewerbebetrieb;
 
-            // An entry is added only when the filled object differs from a default instance.
-            if (MappingHelper.CheckParamIsEmpty(calcPara, new ThesaurierungsbeguenstigungObParams()))
+            // An entry is added only when the filled object differs from a default instance with the
+            // same Einkunftsart.
+            if (MappingHelper.CheckParamIsEmpty(calcPara, new ThesaurierungsbeguenstigungObParams { Einkunftsart = calcPara.Einkunftsart }))
             {
                 return;
             }
@@ -193,7 +194,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
             calcPara.BeantragterNachversteuerungsbetrag = (decimal?)TesterwProvider.DOUBLE_DVAR(2543, yearIndex);
             calcPara.Einkunftsart = (short)TheasaurierungsbeguenstigungEinkunftsartObB.Gewerbebetrieb;
 
-            if (MappingHelper.CheckParamIsEmpty(calcPara, new ThesaurierungsbeguenstigungObParams()))
+            if (MappingHelper.CheckParamIsEmpty(calcPara, new ThesaurierungsbeguenstigungObParams { Einkunftsart = calcPara.Einkunftsart }))
             {
                 return;
             }
