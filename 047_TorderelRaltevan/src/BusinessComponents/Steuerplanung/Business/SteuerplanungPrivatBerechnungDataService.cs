@@ -112,6 +112,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
          Guard.ArgumentMatchesCondition(zmsdnr > 0, nameof (zmsdnr));
 
          ISteuerplanungPrivatTesterwProvider provider = null;
+         ISteuerplanungPrivatTesterwProvider providerYearAfter = null;
          using (TraceScope traceScope = new TraceScope((OpCodeDesc)OpCode.SteuerplanungPrivatBerechnungDataService.GetZeitraumData, nameof(GetZeitraumData), zeitraumIdParameter.Objektnr, zeitraumIdParameter.Jahrvon, zeitraumIdParameter.Jahrbis))
          {
             try
@@ -142,9 +143,10 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
                var ptpk = provider.LONG_DVAR(207, 0);
                var ptzpers = provider.LONG_DVAR(633, 0);
 
-               // This reassignment replaces the year-after provider, so the finally block disposes
-               // only the provider for the requested period. All values needed from the year after
+               // This reassignment replaces the year-after provider, which is kept in its own local
+               // so the finally block disposes both. All values needed from the year after
                // must already be read into locals above.
+               providerYearAfter = provider;
                provider = MigrationReaderService.LoadZeitraum(datapath, zmsdnr, zeitraumIdParameter);
                // The requested period missing also yields empty parameters without a grid. The
                // carried-over values are then dropped.
@@ -202,6 +204,8 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
             finally
             {
                provider?.Dispose();
+               if (!ReferenceEquals(providerYearAfter, provider))
+                  providerYearAfter?.Dispose();
             }
          }
       }
@@ -336,8 +340,11 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
                var ptpk = provider.LONG_DVAR(207, 0);
                var ptzpers = provider.LONG_DVAR(633, 0);
 
-               // This replaces the year-after provider, so the finally block disposes only the
-               // requested period's provider.
+               // The year-after provider is disposed here before it is replaced, so the finally
+               // block disposes only the requested period's provider.
+               var providerYearAfter = provider;
+               provider = null;
+               providerYearAfter.Dispose();
                provider = MigrationReaderService.LoadZeitraum(datapath, zmsdnr, zeitraumIdParameter);
                if (provider == null)
                {
