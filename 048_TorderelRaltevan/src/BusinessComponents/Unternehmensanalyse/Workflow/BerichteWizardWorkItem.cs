@@ -676,16 +676,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                                 {
                                     OfficeConverterErrorMsg(resultconv, filesoutput);
                                 }   // else
-
-                                if (resultconv != 0)
-                                {
-                                    OfficeConverterErrorMsg(resultconv, filesoutput);
-                                }   // if
-                                else
-                                {
-                                    anseFileService.DeleteSingleEntry(pfadZumZiel);
-                                    retval = "1";
-                                }   // else
                             }   // if
                         }   // if
                         else
