@@ -182,6 +182,21 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             });
         }
 
+        /// <summary>A BWA refresh before the stored settings were read does nothing (no change, no error).</summary>
+        [Fact]
+        public void BwaRefreshBeforeTheSettingsAreReadDoesNothing()
+        {
+            var bwas = new Torderel.Stubs.IRW.IrwBwaStammdaten(FreshIrwFolder());
+            bwas.Bwa("01", "1", "Standard");
+            var page = shell.GetWorkItem<BwaWorkItem>(Prefix + "BwaWorkItem");
+            shell.OnUi(() =>
+            {
+                page.ReadBwaDaten();
+                Assert.False(page.DataHasChanged);
+                page.Terminate();
+            });
+        }
+
         /// <summary>Job 4: the refresh dialog takes an outdated fiscal year over; a later refresh brings the same period to the accounting's new state.</summary>
         [Fact]
         public void RefreshDialogTakesTheOutdatedYearOverAndLaterRefreshesIt()

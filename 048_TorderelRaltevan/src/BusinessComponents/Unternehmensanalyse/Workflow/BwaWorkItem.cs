@@ -239,15 +239,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
         [ActionTarget("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.IrwBwaStammdatenActualize")]
         public void ReadBwaDaten()
         {
-            if (irwBwaService != null)
+            if (irwBwaService != null && bwaSettings != null && bwaStammdatenCopy != null)
             {
                 RaltevanServiceResultValueBase<IBwaStammdaten> inputResult = irwBwaService.GetBwaStammdaten(bwaStammdatenCopy);
                 if (inputResult != null && inputResult.Value != null)
                 {
                     IBwaStammdaten irwBwaStammdatenCopy = inputResult.Value;
                     bool complycomboboxcontentbwabisequal = irwBwaStammdatenCopy.BwaStammdatenActComboContentIsEqual(bwaStammdatenCopy);
-                    // bwaSettings is dereferenced without a null check here, so this path relies
-                    // on the background read having succeeded before the action fires.
+                    // bwaSettings was checked above, so this path runs only after the background
+                    // read has succeeded.
                     if (!complycomboboxcontentbwabisequal && bwaSettings.BwaStammdatenSelectedIsEqual(bwaStammdatenCopy.BwaStammdatenSelected))
                     {
                         // Sonderregelung: Inhalt geändert bei unveränderter Auswahl
