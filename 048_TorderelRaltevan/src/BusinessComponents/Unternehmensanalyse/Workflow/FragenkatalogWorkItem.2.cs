@@ -124,8 +124,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                 MainDocumentPart mainDocumentPart1 = currentWordDoc.AddMainDocumentPart();
                 // Create the document structure and add some text.
                 DocumentFormat.OpenXml.Wordprocessing.Document document = LoadDocumentPartOne();
-                // The body already holds the section properties. Tab content added later is
-                // appended after them.
+                // The body already holds the section properties. They are moved behind the tab
+                // content before the body is appended to the document.
                 DocumentFormat.OpenXml.Wordprocessing.Body body = LoadDocumentPartTwo();
 
                 List<ITabsTableInfos> listTabenShow = new List<ITabsTableInfos>();
@@ -147,6 +147,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                     else ChooseRightTheTab(tabItem, body, specialsichtweise);
                 }
 
+                DocumentFormat.OpenXml.Wordprocessing.SectionProperties bodySectPr = body.GetFirstChild<DocumentFormat.OpenXml.Wordprocessing.SectionProperties>();
+                if (bodySectPr != null)
+                {
+                    bodySectPr.Remove();
+                    body.Append(bodySectPr);
+                }
                 // Append the body to the document
                 document.Append(body);
                 // The body is appended before the document is assigned to the part, so the part
