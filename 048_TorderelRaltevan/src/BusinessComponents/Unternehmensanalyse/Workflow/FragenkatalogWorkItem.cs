@@ -195,12 +195,20 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 						}
 	
 					}
+				}catch(Exception ex)
+				{
+					Tracer.Information(TraceCategories.Default, "FragenkatalogWorkItem: saving the attachments failed: " + ex.Message);
+				}
 
-					// The start tab settings are saved even when no file handling was needed.
-					// Because of the empty catch, a failure in the file steps above skips this
-					// save without any message.
+				try
+				{
+					// The start tab settings are saved even when no file handling was needed or
+					// the file steps above failed.
 					WriteUserSettingsStarttabe();
-				}catch(Exception){}
+				}catch(Exception ex)
+				{
+					Tracer.Information(TraceCategories.Default, "FragenkatalogWorkItem: saving the start tab settings failed: " + ex.Message);
+				}
 
 				// The base close handling runs even when the file or settings steps threw, so the
 				// questionnaire view always closes.
@@ -709,12 +717,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                 //the dlg catches the selected Row und tabenRang
 				eventHandler(this, new DataEventArgs<IList<int>>(selectedKnotenIdAndLayout));
 
-                if (selectedKnotenIdAndLayout.Count >= 2)
+                if (selectedKnotenIdAndLayout.Count >= 1)
 				{
 					actToBeKnotenId = selectedKnotenIdAndLayout[0];
 
 					//get the tabenrang if it is not set to independent (2)
-					if ((listSettings != null) && (listSettings.Count > 0))
+					if ((listSettings != null) && (listSettings.Count > 0) && (selectedKnotenIdAndLayout.Count >= 2))
 					{
 						// The setting value 2 means independent, so the tab rank stays at -1 and
 						// the selected tab is not used.
