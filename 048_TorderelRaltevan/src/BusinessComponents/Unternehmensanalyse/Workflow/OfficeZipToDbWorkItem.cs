@@ -111,14 +111,14 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                                 {
                                     IFilter filter = ziper.CreateFilter();
                                     filter.AddNameConstraint(@"meta.xml");
-                                    archive.ExtractTo(extractionPath, null, filter);
+                                    archive.ExtractTo(extractionPath, events, filter);
                                     returnValue = EntzippterFileExists(extractionPath, @"meta.xml");
                                 }
                                 else if (String.CompareOrdinal(listZipParams[0], @"3") == 0 && listZipParams.Count == 4) // ohne Menü = dann filterung mit testen der Endung
                                 {
                                     IFilter filter = ziper.CreateFilter();
                                     filter.AddNameConstraint(listZipParams[3]);
-                                    archive.ExtractTo(extractionPath, null, filter);
+                                    archive.ExtractTo(extractionPath, events, filter);
                                     returnValue = EntzippterFileExists(extractionPath, listZipParams[3]);
                                 }
                             }
