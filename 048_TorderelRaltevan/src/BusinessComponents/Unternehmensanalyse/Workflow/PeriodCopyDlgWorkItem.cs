@@ -446,7 +446,7 @@ public class PeriodCopyDlgWorkItem : AnseBaseWorkItem
             {
                 switch (i)
                 {
-                    case 2: newrow[i] = hilokey % 32767 / 100; break;
+                    case 2: newrow[i] = (hilokey & 0xFFFF) / 100; break;
                     case 3:
                         newrow[i] = this.allperiodService.GetNextFreeVersionnumber(
                             this.allperiodService.DateFormattedToNumber(
