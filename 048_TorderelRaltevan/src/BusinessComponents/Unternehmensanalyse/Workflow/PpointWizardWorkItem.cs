@@ -431,9 +431,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                         if (drow != null)
                         {
                             int tempstatus_bil = (int)drow[(int)BranchenbrBilanzen.Branchenbr_Bil_Status];
-                            // Here the full status is mapped; a status that maps to 0 always
+                            // As above, status / 100 is mapped; a status that maps to 0 always
                             // passes the mask test below, since 0 & filter is 0.
-                            int temp = GetBilanzartFromStatus(tempstatus_bil);
+                            int temp = GetBilanzartFromStatus(tempstatus_bil / 100);
                             //Jahre einfügen die als Bilanz im Bereich und Bilanzart vorliegen
                             if ((int)drow[(int)BranchenbrBilanzen.Branchenbr_Bil_EdiOrgID] == ediorgid && ((temp & arrayFilter) == temp))
                             {

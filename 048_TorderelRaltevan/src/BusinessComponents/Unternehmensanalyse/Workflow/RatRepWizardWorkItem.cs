@@ -673,7 +673,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                         if (dRow != null)
                         {
                             int stat = (int)dRow[4];
-                            int cop = GetBilanzartFromStatus(stat);
+                            int cop = GetBilanzartFromStatus(stat / 100);
                             // A year counts when it has the chosen size id and its bit is
                             // contained in the mask. A status that maps to 0 always passes this
                             // test, since 0 & mask equals 0.
@@ -884,6 +884,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                 {
                     // If no ICCManager is registered, the plugin without UI is loaded and
                     // activated, and the service is looked up again.
+                    // The manager is a service registered in Services, also when it came from the
+                    // plugin loaded below, so it is left to the services and not disposed here.
                     ICCManager ccManagerWork = Services.Get<ICCManager>(); //wenn null, wird das folgende Plugin geladen
                     try
                     {
@@ -904,12 +906,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                     {
                         rzTextError = ex.Message;
                         rzReturn = -1;
-                    }
-                    finally
-                    {
-                        // The manager is disposed here whether it was found in Services or came
-                        // from the loaded plugin.
-                        ccManagerWork?.Dispose();
                     }
                 }
 

@@ -451,6 +451,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 			string rzErrorText = null;
 			if (sendeService != null && plugInManager != null)
 			{
+				// The manager is a service registered in Services, also when it came from the
+				// plug-in loaded below, so it is left to the services and not disposed here.
 				ICCManager rzManager = this.Services.Get<ICCManager>();
 				try
 				{
@@ -473,13 +475,6 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 				{
 					rzErrorText = rzEx.Message;
 					rzRetValue = -1;
-				}
-				finally
-				{
-					// The manager is disposed after each send, whether it was found or loaded
-					// here.
-					if (rzManager != null)
-						rzManager.Dispose();
 				}
 
 			}
