@@ -187,8 +187,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                         (docFileVerwaltWorkItem as WorkItem).Terminate();
                     }
                 }
-                catch (Exception)
-                { }
+                catch (Exception ex)
+                {
+                    Tracer.Information(TraceCategories.Default, "StdReportDlgWorkItem: OkAction failed: " + ex);
+                    MessageBox.Show(ex.Message);
+                }
                 (docFileVerwaltWorkItem as WorkItem)?.Terminate();
             }
 
