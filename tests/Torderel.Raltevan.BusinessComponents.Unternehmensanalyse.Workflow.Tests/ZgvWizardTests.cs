@@ -129,5 +129,28 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             data.Tables[2].Rows[0][1] = (short)5;
             Assert.Equal(0, shell.OnUi(() => page.Validate()));
         }
+
+        /// <summary>An empty group cell on page 2 counts as a missing group (one problem), not as an error of the check.</summary>
+        [Fact]
+        public void CompanyPageCountsAnEmptyGroupAsMissing()
+        {
+            var service = shell.OnUi(() => shell.Root.Services.Get<IWizardZgvService>());
+            var data = shell.OnUi(() => { service.InitValues(); return service.GetValuesForWizardPages(); });
+            data.Tables[1].Rows[0][4] = "Zgv Muster GmbH";
+            data.Tables[1].Rows[0][5] = "Nürnberg";
+            data.Tables[1].Rows[0][6] = "90402";
+            data.Tables[2].Rows[0][0] = "M-4711";
+            data.Tables[2].Rows[0][1] = DBNull.Value;
+            var page = shell.GetWorkItem<ZgvPage2WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.ZgvPage2WorkItem");
+            page.DataSetValues = data;
+            int problems = -1;
+            IAsyncResult validating = shell.Start(() => problems = page.Validate());
+            Form list = shell.WaitForNewForm(validating);
+            string text = shell.MessageText(list);
+            shell.OnUi(() => list.Close());
+            shell.Finish(validating);
+            Assert.Equal(1, problems);
+            Assert.Contains("Bitte geben Sie den Verbund an.", text);
+        }
     }
 }

@@ -72,8 +72,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                             errors.Add("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.InternalShares.00158");
                         }
 
-                        // The cast throws if the cell holds DBNull or a type other than short.
-                        short value = (short)row1[1];
+                        // An empty cell counts as 0; any numeric type is converted before the range check.
+                        object cell = row1[1];
+                        decimal value = cell == null || cell is System.DBNull ? 0m : System.Convert.ToDecimal(cell);
 
                         // Only 1 to 5 are accepted; 0 or 6 add message 00157.
                         if (value < 1 || value > 5)
