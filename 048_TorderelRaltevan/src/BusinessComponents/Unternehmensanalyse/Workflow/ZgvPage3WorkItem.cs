@@ -41,9 +41,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                 if (table?.Rows != null && table.Rows.Count > 0 && table.Columns.Count > 2)
                 {
                     DataRow row = table.Rows[0];
-                    // The casts throw if a cell holds DBNull or is not an int, rather than
-                    // returning false.
-                    if (row != null && ((int)row[0] >= 0 && (int)row[1] >= 0))
+                    // A cell that holds DBNull or is not an int falls through to the error message
+                    // and false.
+                    if (row != null && (row[0] is int && (int)row[0] >= 0 && row[1] is int && (int)row[1] >= 0))
                     {
                         return true;
                     }
