@@ -260,7 +260,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 		}
 		private string GetVerbundName()
 		{
-			if (dataSetWizard != null && dataSetWizard.Tables.Count > 4)
+			if (dataSetWizard != null && dataSetWizard.Tables.Count > 2)
 			{
 				DataTable allgTable = dataSetWizard.Tables[2];	// Tabelle Basisinformationen
 				if ((allgTable != null) && (allgTable.Rows.Count > 0))
