@@ -983,7 +983,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                 string errmsg = "";
                 for (int i = 0; i < singletable.Rows.Count; ++i)
                 {
-                    if ((int)singletable.Rows[i]["Col_Selected"] == 1)
+                    if (singletable.Rows[i].RowState != DataRowState.Deleted && (int)singletable.Rows[i]["Col_Selected"] == 1)
                     {
                         bool bDel = true;
                         try

@@ -414,7 +414,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                     // happens for rows added with Rows.Add and still in the Added state.
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        if ((int)dt.Rows[i]["Col_Selected"] == 1)
+                        if (dt.Rows[i].RowState != DataRowState.Deleted && (int)dt.Rows[i]["Col_Selected"] == 1)
                         {
                             dt.Rows[i].Delete();
                             i--;

@@ -260,7 +260,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 				{
 					// The cast needs Col_Selected to hold a boxed int; a null or other type throws
 					// here.
-					if ((int)dataTableVariables.Rows[i]["Col_Selected"] == 1)
+					if (dataTableVariables.Rows[i].RowState != DataRowState.Deleted && (int)dataTableVariables.Rows[i]["Col_Selected"] == 1)
 					{
 						// DataTable im Toolkit entsprechend zeilenweise anpassen
 						if (simToolZusatzDataTable != null)
