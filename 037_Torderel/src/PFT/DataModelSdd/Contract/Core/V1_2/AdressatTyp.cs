@@ -94,9 +94,6 @@ public abstract class AdressatTyp : BasisAdressatTyp, System.ComponentModel.INot
     }
     
     public override object Clone() {
-        if ((this._clone == null)) {
-            return SddHelper.Clone(this);
-        }
         return SddHelper.Clone(this);
     }
     

@@ -480,9 +480,6 @@ public abstract class BasisAdressatTyp : Torderel.Sdd.BusinessCore.Interfaces.Da
     /// Always returns a new copy, also during an edit.
     /// </summary>
     public virtual object Clone() {
-        if ((this._clone == null)) {
-            return SddHelper.Clone(this);
-        }
         return SddHelper.Clone(this);
     }
     

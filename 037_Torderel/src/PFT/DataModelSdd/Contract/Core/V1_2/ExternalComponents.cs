@@ -483,12 +483,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
         
         public virtual object Clone() {
-            if (_clone == null) {
-               return SddHelper.Clone(this);
-            }
-            else {
-               return SddHelper.Clone(this);
-            }
+            return SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {
@@ -763,12 +758,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
         
         public virtual object Clone() {
-            if (_clone == null) {
-               return SddHelper.Clone(this);
-            }
-            else {
-               return SddHelper.Clone(this);
-            }
+            return SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {

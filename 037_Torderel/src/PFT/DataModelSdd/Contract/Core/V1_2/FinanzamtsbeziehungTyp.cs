@@ -331,10 +331,6 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 		/// </summary>
 		public virtual object Clone()
 		{
-			if (_clone == null) 
-			{
-				return SddHelper.Clone(this);
-			}
 			return SddHelper.Clone(this);
 		}
 
@@ -582,10 +578,6 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
 		/// </summary>
 		public virtual object Clone()
 		{
-			if (_clone == null) 
-			{
-				return SddHelper.Clone(this);
-			}
 			return SddHelper.Clone(this);
 		}
 

@@ -178,8 +178,6 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 		/// <returns></returns>
 		public override object Clone()
 		{
-			if( _clone == null ) 
-				return SddHelper.Clone(this);
 			return SddHelper.Clone(this);
 		}
 		/// <summary>

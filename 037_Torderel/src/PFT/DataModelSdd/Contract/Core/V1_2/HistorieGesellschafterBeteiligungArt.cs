@@ -116,12 +116,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
         
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
-            else {
-                return global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
+            return global::Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {

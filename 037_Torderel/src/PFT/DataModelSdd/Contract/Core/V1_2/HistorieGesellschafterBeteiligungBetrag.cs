@@ -122,11 +122,7 @@
             private HistorieGesellschafterBeteiligungBetrag _clone;
             
             public virtual object Clone() {
-                if ((this._clone == null)) {
-                    return SddHelper.Clone(this);
-                } else {
-                    return SddHelper.Clone(this);
-                }
+                return SddHelper.Clone(this);
             }
             
             public virtual void BeginEdit() {

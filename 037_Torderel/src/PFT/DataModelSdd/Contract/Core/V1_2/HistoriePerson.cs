@@ -161,14 +161,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 
 		public override object Clone()
 		{
-			if (this._clone == null)
-			{
-				return SddHelper.Clone(this);
-			}
-			else
-			{
-				return SddHelper.Clone(this);
-			}
+			return SddHelper.Clone(this);
 		}
 
 		public override void BeginEdit()

@@ -133,9 +133,6 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         ///Erstellt einen Deep Copy des gesamten DataModels unterhalb des Models.
         ///</summary>
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return SddHelper.Clone(this);
-            }
             return SddHelper.Clone(this);
         }
         

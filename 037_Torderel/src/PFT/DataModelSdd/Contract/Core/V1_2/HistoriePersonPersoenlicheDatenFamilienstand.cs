@@ -110,14 +110,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 
 		public virtual object Clone()
 		{
-			if (this._clone == null)
-			{
-				return SddHelper.Clone(this);
-			}
-			else
-			{
-				return SddHelper.Clone(this);
-			}
+			return SddHelper.Clone(this);
 		}
 
 		public virtual void BeginEdit()

@@ -302,12 +302,7 @@ public class HistorieUnternehmen :  HistorieTyp, System.ComponentModel.INotifyPr
     }
 
     public override object Clone() {
-        if ((_clone == null)) {
-            return SddHelper.Clone(this);
-        }
-        else {
-            return SddHelper.Clone(this);
-        }
+        return SddHelper.Clone(this);
     }
 
     public override void BeginEdit() {

@@ -104,12 +104,7 @@ public class HistorieUnternehmenUnternehmensbezeichnung : Torderel.Sdd.BusinessC
     }
 
     public virtual object Clone() {
-        if ((_clone == null)) {
-            return SddHelper.Clone(this);
-        }
-        else {
-            return SddHelper.Clone(this);
-        }
+        return SddHelper.Clone(this);
     }
 
     public virtual void BeginEdit() {

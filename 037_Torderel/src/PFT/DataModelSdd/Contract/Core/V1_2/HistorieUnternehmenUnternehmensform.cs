@@ -105,12 +105,7 @@ public class HistorieUnternehmenUnternehmensform : Torderel.Sdd.BusinessCore.Int
     }
 
     public virtual object Clone() {
-        if ((_clone == null)) {
-            return SddHelper.Clone(this);
-        }
-        else {
-            return SddHelper.Clone(this);
-        }
+        return SddHelper.Clone(this);
     }
 
     public virtual void BeginEdit() {

@@ -313,8 +313,6 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
         /// <remarks/>
         public virtual object Clone()
         {
-            if (this._clone == null)
-                return SddHelper.Clone(this);
             return SddHelper.Clone(this);
         }
 

@@ -277,14 +277,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 
         public virtual object Clone()
         {
-            if ((this._clone == null))
-            {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
-            else
-            {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
+            return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
         }
 
         public virtual void BeginEdit()
@@ -566,14 +559,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 
         public virtual object Clone()
         {
-            if ((this._clone == null))
-            {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
-            else
-            {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
+            return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
         }
 
         public virtual void BeginEdit()
@@ -771,14 +757,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 
         public virtual object Clone()
         {
-            if ((this._clone == null))
-            {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
-            else
-            {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
+            return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
         }
 
         public virtual void BeginEdit()

@@ -580,11 +580,6 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
         private PersonTyp _clone = null;
         public override object Clone()
         {
-            if (this._clone == null)
-            {
-                return SddHelper.Clone(this);
-            }
-
             return SddHelper.Clone(this);
         }
         #endregion

@@ -114,14 +114,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
         }
         public virtual object Clone()
         {
-            if (this._clone != null)
-            {
-                return SddHelper.Clone(this);
-            }
-            else
-            {
-                return SddHelper.Clone(this);
-            }
+            return SddHelper.Clone(this);
         }
         private HistorieUnternehmenBetrieblicheDatenBranchenBranchenschluessel _clone;
         public virtual void BeginEdit()

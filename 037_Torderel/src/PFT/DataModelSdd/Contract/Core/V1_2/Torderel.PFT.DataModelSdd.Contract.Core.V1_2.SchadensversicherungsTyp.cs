@@ -166,10 +166,6 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
 
         public virtual object Clone()
         {
-            if ((this._clone == null))
-            {
-                return SddHelper.Clone(this);
-            }
             return SddHelper.Clone(this);
         }
 

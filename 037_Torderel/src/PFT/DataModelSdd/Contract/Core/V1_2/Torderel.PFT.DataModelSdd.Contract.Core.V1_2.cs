@@ -95,12 +95,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
 
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
-            else {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
+            return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {
@@ -228,12 +223,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
 
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
-            else {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
+            return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {
@@ -361,12 +351,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
 
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
-            else {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
+            return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {
@@ -495,12 +480,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
 
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
-            else {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
+            return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {
@@ -629,12 +609,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
 
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
-            else {
-                return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
-            }
+            return Torderel.Sdd.BusinessCore.Interfaces.DataObjects.SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {

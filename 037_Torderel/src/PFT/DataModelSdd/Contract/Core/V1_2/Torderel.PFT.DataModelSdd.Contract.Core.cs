@@ -103,12 +103,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
         
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return SddHelper.Clone(this);
-            }
-            else {
-                return SddHelper.Clone(this);
-            }
+            return SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {
@@ -234,12 +229,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
         
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return SddHelper.Clone(this);
-            }
-            else {
-                return SddHelper.Clone(this);
-            }
+            return SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {
@@ -365,12 +355,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
         
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return SddHelper.Clone(this);
-            }
-            else {
-                return SddHelper.Clone(this);
-            }
+            return SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {
@@ -496,12 +481,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
         
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return SddHelper.Clone(this);
-            }
-            else {
-                return SddHelper.Clone(this);
-            }
+            return SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {
@@ -627,12 +607,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
         
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return SddHelper.Clone(this);
-            }
-            else {
-                return SddHelper.Clone(this);
-            }
+            return SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {

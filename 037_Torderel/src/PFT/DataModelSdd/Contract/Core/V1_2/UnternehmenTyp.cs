@@ -164,9 +164,6 @@ public class UnternehmenTyp : AdressatTyp, System.ComponentModel.INotifyProperty
     /// Always returns an independent copy; BeginEdit called again keeps the existing snapshot.
     /// </summary>
     public override object Clone() {
-        if ((this._clone == null)) {
-            return SddHelper.Clone(this);
-        }
         return SddHelper.Clone(this);
     }
     

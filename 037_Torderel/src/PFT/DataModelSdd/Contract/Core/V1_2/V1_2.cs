@@ -326,12 +326,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
         
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return SddHelper.Clone(this);
-            }
-            else {
-                return SddHelper.Clone(this);
-            }
+            return SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {
@@ -425,12 +420,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
         
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return SddHelper.Clone(this);
-            }
-            else {
-                return SddHelper.Clone(this);
-            }
+            return SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {
@@ -697,12 +687,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
         
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return SddHelper.Clone(this);
-            }
-            else {
-                return SddHelper.Clone(this);
-            }
+            return SddHelper.Clone(this);
         }
         
         public virtual void BeginEdit() {

@@ -127,9 +127,6 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2 {
         }
 
         public virtual object Clone() {
-            if ((this._clone == null)) {
-                return SddHelper.Clone(this);
-            }
             return SddHelper.Clone(this);
         }
 
