@@ -973,20 +973,20 @@ namespace Torderel.Framework.Collections
                 // are we supposed to search only the leaves?
                 if (!searchOnlyLeaves || (searchOnlyLeaves && actualItem.Children.Count == 0))
                 {
-                    object obj2;
+                    object collectionItem;
 
                     // infer if we're supposed to get the data from the item's presentation or it's data
                     if (property.ComponentType == typeof(IPresentation))
                     {
-                        obj2 = actualItem.Presentation;
+                        collectionItem = actualItem.Presentation;
                     }
                     else
                     {
-                        obj2 = actualItem.Data;
+                        collectionItem = actualItem.Data;
                     }
 
                     // see if the data contains the given key
-                    object value = obj2 == null ? null : property.GetValue(obj2);
+                    object value = collectionItem == null ? null : property.GetValue(collectionItem);
                     if (value != null && value.ToString().Equals(key))
                     {
                         list.Add(actualItem);

@@ -194,7 +194,7 @@ namespace Torderel.Framework.DirectStart
             }
 
             // At this point the counts are equal, check key and values.
-            bool flag = true;
+            bool isEqual = true;
             foreach (KeyValuePair<string, object> keyValue in elementA.ClassifierPartsInternal)
             {
                 // A part that is null on both sides counts as a match and is skipped. Null against
@@ -207,13 +207,13 @@ namespace Torderel.Framework.DirectStart
                         // Reached when B lacks the key, exactly one side is null, or the values
                         // differ by Equals. For example, {a:null} equals {a:null}, but {a:null}
                         // differs from {a:1}, and {a:1} differs from {b:1}.
-                        flag = false;
+                        isEqual = false;
                         break;
                     }
                 }
             }
 
-            return flag;
+            return isEqual;
         }
 
         /// <summary>

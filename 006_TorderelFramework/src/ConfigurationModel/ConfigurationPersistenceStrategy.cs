@@ -39,17 +39,17 @@ namespace Torderel.Framework.ConfigurationModel
                 var reflection = context.Policies.Get<ITypeReflectionPolicy>(item.GetType(), null);
                 if (reflection.HasAttribute(typeof(ConfigurationDependencyAttribute)))
                 {
-                    foreach (PropertyInfo item2 in reflection.Properties)
+                    foreach (PropertyInfo property in reflection.Properties)
                     {
                         foreach (
                             ConfigurationDependencyAttribute dependencyAttr in
-                                reflection.GetMemberAttributes(item2, true)
+                                reflection.GetMemberAttributes(property, true)
                                         .OfType<ConfigurationDependencyAttribute>()
                                         .Where(depAttr => depAttr.AutoSave))
                         {
                             // Every AutoSave attribute on a property is saved separately, so a
                             // property may be written to several sections.
-                            SavePropertyValue(context, dependencyAttr, item, item2.PropertyType, item2.GetValue(item, null));
+                            SavePropertyValue(context, dependencyAttr, item, property.PropertyType, property.GetValue(item, null));
                         }
                     }
                 }

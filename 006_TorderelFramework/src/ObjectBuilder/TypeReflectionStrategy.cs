@@ -211,17 +211,17 @@ namespace Torderel.Framework.ObjectBuilder
 					}
 				}
 
-				var current2 = GetOrCreateTypeReflectionPolicy(reflectedType);
+				var newPolicy = GetOrCreateTypeReflectionPolicy(reflectedType);
 				// Ensure queue length is at least one less than requested length
 				if (policyCache.Count >= cacheSize)
 				{
 					policyCache.RemoveAt(index: 0);
 				}
-				policyCache.Add(current2);
+				policyCache.Add(newPolicy);
 
 				Tracer.Verbose(Namespace.TraceCategory, "TypeReflectionStrategy Cache Miss for {0}", reflectedType);
 
-				return current2;
+				return newPolicy;
 			}
 			// End critical section
 		}

@@ -75,18 +75,18 @@ namespace Torderel.Framework.PlugInModel {
 		/// <value>The number of elements contained in this <see cref="T:Torderel.Framework.PlugInModel.PlugInInfoCollection" />.</value>
 		public int Count {
 			get {
-				int num = 0;
+				int count = 0;
 				// Counting walks every locator entry, so the cost grows with everything registered
 				// in the locator, not just plug-ins.
 				lock (this.workItem.InnerLocator) {
 					foreach (KeyValuePair<object, object> entry in this.locator) {
 						DependencyResolutionLocatorKey key = entry.Key as DependencyResolutionLocatorKey;
 						if (key != null && key.ID != null && entry.Value is IPlugInInfo) {
-							num++;
+							count++;
 						}
 					}
 				}
-				return num;
+				return count;
 			}
 		}
 
