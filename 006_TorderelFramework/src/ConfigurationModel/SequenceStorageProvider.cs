@@ -186,7 +186,7 @@ namespace Torderel.Framework.ConfigurationModel {
             try {
                 var providerType = typeCatalog.GetRegisteredType(secondarySetup.ImplementerTypeRef);
                 if (providerType != null) {
-                    var storageProvider = (IStorageProvider)configManagerCache.AddNewStorageProvider(providerType, configurationContext);
+                    var storageProvider = configManagerCache.AddNewStorageProvider(providerType, configurationContext);
                     storageProvider.Init(section, secondarySetup);
                     secondaryStorageProvider = storageProvider;
                 }
@@ -212,7 +212,7 @@ namespace Torderel.Framework.ConfigurationModel {
             try {
                 var providerType = typeCatalog.GetRegisteredType(primarySetup.ImplementerTypeRef);
                 if (providerType != null) {
-                    var storageProvider = (IStorageProvider)configManagerCache.AddNewStorageProvider(providerType, configurationContext);
+                    var storageProvider = configManagerCache.AddNewStorageProvider(providerType, configurationContext);
                     storageProvider.Init(section, primarySetup);
                     primaryStorageProvider = storageProvider;
                 }

@@ -17,7 +17,7 @@ namespace Torderel.Framework.PlugInModel
       // The manager found on the first build-up is kept for every later call on this instance.
       if (this.plugInManager == null)
       {
-        this.plugInManager = GetService<IPlugInManager>(context) as IPlugInManager;
+        this.plugInManager = GetService<IPlugInManager>(context);
       }
 
       if (this.plugInManager == null)
