@@ -68,24 +68,24 @@ namespace Torderel.Framework.Environment
 				{
 					// For IPv4 the four address bytes start at offset 2 of the buffer.
 					case (int)DVAddressFamily.AF_INET:
-						var tmp2 = new byte[4];
+						var ipv4Bytes = new byte[4];
 						for (var i = 0; i < 4; i++)
 						{
-							tmp2[i] = address[i + 2];
+							ipv4Bytes[i] = address[i + 2];
 						}
 
 						// IPAddress takes a 4-byte array as IPv4 and a 16-byte array as IPv6.
-						strReturn = new System.Net.IPAddress(tmp2).ToString();
+						strReturn = new System.Net.IPAddress(ipv4Bytes).ToString();
 						break;
 					case (int)DVAddressFamily.AF_INET6:
 						// For IPv6 the first 16 bytes of the buffer are read.
-						var tmp = new byte[16];
-						for (var i2 = 0; i2 < 16; i2++)
+						var ipv6Bytes = new byte[16];
+						for (var i = 0; i < 16; i++)
 						{
-							tmp[i2] = address[i2];
+							ipv6Bytes[i] = address[i];
 						}
 
-						strReturn = new System.Net.IPAddress(tmp).ToString();
+						strReturn = new System.Net.IPAddress(ipv6Bytes).ToString();
 						break;
 					default:
 						// Any other family is logged and an empty string is returned instead of
