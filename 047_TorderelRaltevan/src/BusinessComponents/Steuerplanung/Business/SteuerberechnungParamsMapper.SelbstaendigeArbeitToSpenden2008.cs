@@ -14,73 +14,73 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         {
             // A stored figure is kept as null when absent and never turned into zero. This lets a
             // missing value stay apart from an entered 0.
-            var infoLONG = TesterwProvider.LONG_DVAR(769, yearIndex);
-            var envelope = new SelbstaendigeArbeitObParams
+            var gewinn = TesterwProvider.LONG_DVAR(769, yearIndex);
+            var obParams = new SelbstaendigeArbeitObParams
             {
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
-                Gewinn = (infoLONG != null) ? (decimal?)infoLONG.GetValueOrDefault() : (decimal?)null
+                Gewinn = (gewinn != null) ? (decimal?)gewinn.GetValueOrDefault() : (decimal?)null
             };
             // ObjectId tells the several SelbstaendigeArbeitObParams under the same dictionary key
             // apart. It has to be set after cloning, because the template carries its own id.
-            envelope.StandardData.ObjectId = 1;
+            obParams.StandardData.ObjectId = 1;
             // The key is the full type name of the parameter class. Every AddValue below follows
             // the same rule and keeps the key in step with the class that is added.
-            SteuerberechnungsParamsDictionary.AddValue("Torderel.Raltevan.TaxCalculation.SelbstaendigeArbeitObParams", envelope);
+            SteuerberechnungsParamsDictionary.AddValue("Torderel.Raltevan.TaxCalculation.SelbstaendigeArbeitObParams", obParams);
 
-            infoLONG = TesterwProvider.LONG_DVAR(778, yearIndex);
-            envelope = new SelbstaendigeArbeitObParams
+            gewinn = TesterwProvider.LONG_DVAR(778, yearIndex);
+            obParams = new SelbstaendigeArbeitObParams
             {
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
-                Gewinn = (infoLONG != null) ? (decimal?)infoLONG.GetValueOrDefault() : (decimal?)null
+                Gewinn = (gewinn != null) ? (decimal?)gewinn.GetValueOrDefault() : (decimal?)null
             };
-            envelope.StandardData.ObjectId = 2;
-            SteuerberechnungsParamsDictionary.AddValue("Torderel.Raltevan.TaxCalculation.SelbstaendigeArbeitObParams", envelope);
+            obParams.StandardData.ObjectId = 2;
+            SteuerberechnungsParamsDictionary.AddValue("Torderel.Raltevan.TaxCalculation.SelbstaendigeArbeitObParams", obParams);
 
-            infoLONG = TesterwProvider.LONG_DVAR(788, yearIndex);
-            envelope = new SelbstaendigeArbeitObParams
+            gewinn = TesterwProvider.LONG_DVAR(788, yearIndex);
+            obParams = new SelbstaendigeArbeitObParams
             {
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
-                Gewinn = (infoLONG != null) ? (decimal?)infoLONG.GetValueOrDefault() : (decimal?)null
+                Gewinn = (gewinn != null) ? (decimal?)gewinn.GetValueOrDefault() : (decimal?)null
             };
-            envelope.StandardData.ObjectId = 3;
-            SteuerberechnungsParamsDictionary.AddValue("Torderel.Raltevan.TaxCalculation.SelbstaendigeArbeitObParams", envelope);
+            obParams.StandardData.ObjectId = 3;
+            SteuerberechnungsParamsDictionary.AddValue("Torderel.Raltevan.TaxCalculation.SelbstaendigeArbeitObParams", obParams);
 
-            infoLONG = TesterwProvider.LONG_DVAR(789, yearIndex);
-            envelope = new SelbstaendigeArbeitObParams
+            gewinn = TesterwProvider.LONG_DVAR(789, yearIndex);
+            obParams = new SelbstaendigeArbeitObParams
             {
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
-                Gewinn = (infoLONG != null) ? (decimal?)infoLONG.GetValueOrDefault() : (decimal?)null
+                Gewinn = (gewinn != null) ? (decimal?)gewinn.GetValueOrDefault() : (decimal?)null
             };
-            envelope.StandardData.ObjectId = 4;
-            SteuerberechnungsParamsDictionary.AddValue("Torderel.Raltevan.TaxCalculation.SelbstaendigeArbeitObParams", envelope);
+            obParams.StandardData.ObjectId = 4;
+            SteuerberechnungsParamsDictionary.AddValue("Torderel.Raltevan.TaxCalculation.SelbstaendigeArbeitObParams", obParams);
 
-            infoLONG = TesterwProvider.LONG_DVAR(790, yearIndex);
-            envelope = new SelbstaendigeArbeitObParams
+            gewinn = TesterwProvider.LONG_DVAR(790, yearIndex);
+            obParams = new SelbstaendigeArbeitObParams
             {
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
-                Gewinn = (infoLONG != null) ? (decimal?)infoLONG.GetValueOrDefault() : (decimal?)null
+                Gewinn = (gewinn != null) ? (decimal?)gewinn.GetValueOrDefault() : (decimal?)null
             };
-            envelope.StandardData.ObjectId = 5;
-            SteuerberechnungsParamsDictionary.AddValue("Torderel.Raltevan.TaxCalculation.SelbstaendigeArbeitObParams", envelope);
+            obParams.StandardData.ObjectId = 5;
+            SteuerberechnungsParamsDictionary.AddValue("Torderel.Raltevan.TaxCalculation.SelbstaendigeArbeitObParams", obParams);
 
             // Figure 764 feeds both Gewinn and EnthaltenerSonstigerGewinn34Abs2, so this profit
             // also counts in full as the contained other profit. Figure 763 feeds only
             // SteuerfreieTeileinkuenfte.
-            var infoLONG2 = TesterwProvider.LONG_DVAR(763, yearIndex);
-            var infoLONG3 = TesterwProvider.LONG_DVAR(764, yearIndex);
-            envelope = new SelbstaendigeArbeitObParams
+            var steuerfreieTeileinkuenfte = TesterwProvider.LONG_DVAR(763, yearIndex);
+            var sonstigerGewinn34Abs2 = TesterwProvider.LONG_DVAR(764, yearIndex);
+            obParams = new SelbstaendigeArbeitObParams
             {
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
-                Gewinn = (infoLONG3 != null) ? (decimal?)infoLONG3.GetValueOrDefault() : (decimal?)null,
-                SteuerfreieTeileinkuenfte = (infoLONG2 != null) ? (decimal?)infoLONG2.GetValueOrDefault() : (decimal?)null,
-                EnthaltenerSonstigerGewinn34Abs2 = (infoLONG3 != null) ? (decimal?)infoLONG3.GetValueOrDefault() : (decimal?)null
+                Gewinn = (sonstigerGewinn34Abs2 != null) ? (decimal?)sonstigerGewinn34Abs2.GetValueOrDefault() : (decimal?)null,
+                SteuerfreieTeileinkuenfte = (steuerfreieTeileinkuenfte != null) ? (decimal?)steuerfreieTeileinkuenfte.GetValueOrDefault() : (decimal?)null,
+                EnthaltenerSonstigerGewinn34Abs2 = (sonstigerGewinn34Abs2 != null) ? (decimal?)sonstigerGewinn34Abs2.GetValueOrDefault() : (decimal?)null
             };
-            envelope.StandardData.ObjectId = 6;
+            obParams.StandardData.ObjectId = 6;
             // Object 6 is the only self-employed entry tested against an empty template. Objects 1
             // to 5 above are always added, even when their stored figure is null.
-            if (!MappingHelper.CheckParamIsEmpty(envelope, new SelbstaendigeArbeitObParams()))
+            if (!MappingHelper.CheckParamIsEmpty(obParams, new SelbstaendigeArbeitObParams()))
             {
-                SteuerberechnungsParamsDictionary.AddValue("Torderel.Raltevan.TaxCalculation.SelbstaendigeArbeitObParams", envelope);
+                SteuerberechnungsParamsDictionary.AddValue("Torderel.Raltevan.TaxCalculation.SelbstaendigeArbeitObParams", obParams);
             }
         }
 
@@ -91,21 +91,21 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         /// </summary>
         private void MapSonderausgaben2002ObParams(int yearIndex)
         {
-            var infoLONG = TesterwProvider.LONG_DVAR(211, yearIndex);
-            var infoLONG2 = TesterwProvider.LONG_DVAR(216, yearIndex);
-            var infoLONG3 = TesterwProvider.LONG_DVAR(941, yearIndex);
-            var infoLONG4 = TesterwProvider.LONG_DVAR(942, yearIndex);
-            var infoLONG5 = TesterwProvider.LONG_DVAR(944, yearIndex);
-            var infoLONG6 = TesterwProvider.LONG_DVAR(219, yearIndex);
+            var gezahlteKirchensteuer = TesterwProvider.LONG_DVAR(211, yearIndex);
+            var weitereKirchensteuerzahlung = TesterwProvider.LONG_DVAR(216, yearIndex);
+            var renten = TesterwProvider.LONG_DVAR(941, yearIndex);
+            var dauerndeLasten = TesterwProvider.LONG_DVAR(942, yearIndex);
+            var berufsausbildung = TesterwProvider.LONG_DVAR(944, yearIndex);
+            var weitereSonderausgaben = TesterwProvider.LONG_DVAR(219, yearIndex);
             var parameterObject = new SonderausgabenObParams
             {
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
-                SelbstermittelteGezahlteKirchensteuer = ((infoLONG != null) ? (decimal?)infoLONG.GetValueOrDefault() : (decimal?)null),
-                WeitereKirchensteuerzahlung = ((infoLONG2 != null) ? (decimal?)infoLONG2.GetValueOrDefault() : (decimal?)null),
-                RentenSelbstErmittelt = ((infoLONG3 != null) ? (decimal?)infoLONG3.GetValueOrDefault() : (decimal?)null),
-                DauerndeLasten = ((infoLONG4 != null) ? (decimal?)infoLONG4.GetValueOrDefault() : (decimal?)null),
-                Berufsausbildung = ((infoLONG5 != null) ? (decimal?)infoLONG5.GetValueOrDefault() : (decimal?)null),
-                WeitereSonderausgaben = ((infoLONG6 != null) ? (decimal?)infoLONG6.GetValueOrDefault() : (decimal?)null)
+                SelbstermittelteGezahlteKirchensteuer = ((gezahlteKirchensteuer != null) ? (decimal?)gezahlteKirchensteuer.GetValueOrDefault() : (decimal?)null),
+                WeitereKirchensteuerzahlung = ((weitereKirchensteuerzahlung != null) ? (decimal?)weitereKirchensteuerzahlung.GetValueOrDefault() : (decimal?)null),
+                RentenSelbstErmittelt = ((renten != null) ? (decimal?)renten.GetValueOrDefault() : (decimal?)null),
+                DauerndeLasten = ((dauerndeLasten != null) ? (decimal?)dauerndeLasten.GetValueOrDefault() : (decimal?)null),
+                Berufsausbildung = ((berufsausbildung != null) ? (decimal?)berufsausbildung.GetValueOrDefault() : (decimal?)null),
+                WeitereSonderausgaben = ((weitereSonderausgaben != null) ? (decimal?)weitereSonderausgaben.GetValueOrDefault() : (decimal?)null)
             };
             parameterObject.StandardData.ObjectId = 1;
             // The object is compared with a freshly built instance, which holds no StandardData
@@ -124,21 +124,21 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         /// </summary>
         private void MapSonderausgaben2002ObParamsEhegatte(int yearIndex)
         {
-            var infoLONG = TesterwProvider.LONG_DVAR(565, yearIndex);
-            var infoLONG2 = TesterwProvider.LONG_DVAR(638, yearIndex);
-            var infoLONG3 = TesterwProvider.LONG_DVAR(1037, yearIndex);
-            var infoLONG4 = TesterwProvider.LONG_DVAR(1038, yearIndex);
-            var infoLONG5 = TesterwProvider.LONG_DVAR(1040, yearIndex);
-            var infoLONG6 = TesterwProvider.LONG_DVAR(567, yearIndex);
+            var gezahlteKirchensteuer = TesterwProvider.LONG_DVAR(565, yearIndex);
+            var weitereKirchensteuerzahlung = TesterwProvider.LONG_DVAR(638, yearIndex);
+            var renten = TesterwProvider.LONG_DVAR(1037, yearIndex);
+            var dauerndeLasten = TesterwProvider.LONG_DVAR(1038, yearIndex);
+            var berufsausbildung = TesterwProvider.LONG_DVAR(1040, yearIndex);
+            var weitereSonderausgaben = TesterwProvider.LONG_DVAR(567, yearIndex);
             var parameterObject = new SonderausgabenObParams
             {
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
-                SelbstermittelteGezahlteKirchensteuer = ((infoLONG != null) ? (decimal?)infoLONG.GetValueOrDefault() : (decimal?)null),
-                WeitereKirchensteuerzahlung = ((infoLONG2 != null) ? (decimal?)infoLONG2.GetValueOrDefault() : (decimal?)null),
-                RentenSelbstErmittelt = ((infoLONG3 != null) ? (decimal?)infoLONG3.GetValueOrDefault() : (decimal?)null),
-                DauerndeLasten = ((infoLONG4 != null) ? (decimal?)infoLONG4.GetValueOrDefault() : (decimal?)null),
-                Berufsausbildung = ((infoLONG5 != null) ? (decimal?)infoLONG5.GetValueOrDefault() : (decimal?)null),
-                WeitereSonderausgaben = ((infoLONG6 != null) ? (decimal?)infoLONG6.GetValueOrDefault() : (decimal?)null)
+                SelbstermittelteGezahlteKirchensteuer = ((gezahlteKirchensteuer != null) ? (decimal?)gezahlteKirchensteuer.GetValueOrDefault() : (decimal?)null),
+                WeitereKirchensteuerzahlung = ((weitereKirchensteuerzahlung != null) ? (decimal?)weitereKirchensteuerzahlung.GetValueOrDefault() : (decimal?)null),
+                RentenSelbstErmittelt = ((renten != null) ? (decimal?)renten.GetValueOrDefault() : (decimal?)null),
+                DauerndeLasten = ((dauerndeLasten != null) ? (decimal?)dauerndeLasten.GetValueOrDefault() : (decimal?)null),
+                Berufsausbildung = ((berufsausbildung != null) ? (decimal?)berufsausbildung.GetValueOrDefault() : (decimal?)null),
+                WeitereSonderausgaben = ((weitereSonderausgaben != null) ? (decimal?)weitereSonderausgaben.GetValueOrDefault() : (decimal?)null)
             };
             parameterObject.StandardData.ObjectId = 1;
             if (!MappingHelper.CheckParamIsEmpty(parameterObject, new SonderausgabenObParams()))
@@ -153,11 +153,11 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         /// </summary>
         private void MapUnterhaltsleistungenParams(int yearIndex)
         {
-            var infoLONG = TesterwProvider.LONG_DVAR(943, yearIndex);
+            var unterhaltsleistungen = TesterwProvider.LONG_DVAR(943, yearIndex);
             var unterhaltsleistungenParams = new UnterhaltsleistungenParams
             {
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
-                SelbstermittelteUnterhaltsleistungen = ((infoLONG != null) ? (decimal?)infoLONG.GetValueOrDefault() : (decimal?)null)
+                SelbstermittelteUnterhaltsleistungen = ((unterhaltsleistungen != null) ? (decimal?)unterhaltsleistungen.GetValueOrDefault() : (decimal?)null)
             };
             if (!MappingHelper.CheckParamIsEmpty(unterhaltsleistungenParams, new UnterhaltsleistungenParams()))
             {
@@ -171,11 +171,11 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         /// </summary>
         private void MapUnterhaltsleistungenParamsEhegatte(int yearIndex)
         {
-            var infoLONG = TesterwProvider.LONG_DVAR(1039, yearIndex);
+            var unterhaltsleistungen = TesterwProvider.LONG_DVAR(1039, yearIndex);
             var unterhaltsleistungenParams = new UnterhaltsleistungenParams
             {
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
-                SelbstermittelteUnterhaltsleistungen = ((infoLONG != null) ? (decimal?)infoLONG.GetValueOrDefault() : (decimal?)null)
+                SelbstermittelteUnterhaltsleistungen = ((unterhaltsleistungen != null) ? (decimal?)unterhaltsleistungen.GetValueOrDefault() : (decimal?)null)
             };
             if (!MappingHelper.CheckParamIsEmpty(unterhaltsleistungenParams, new UnterhaltsleistungenParams()))
             {
@@ -205,24 +205,24 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         /// </summary>
         private void MapSpenden2008ObParams(int yearIndex)
         {
-            var infoLONG = TesterwProvider.LONG_DVAR(953, yearIndex);
-            var infoLONG2 = TesterwProvider.LONG_DVAR(957, yearIndex);
-            var infoLONG3 = TesterwProvider.LONG_DVAR(958, yearIndex);
-            var infoLONG4 = TesterwProvider.LONG_DVAR(959, yearIndex);
-            var infoLONG5 = TesterwProvider.LONG_DVAR(961, yearIndex);
-            var infoLONG6 = TesterwProvider.LONG_DVAR(962, yearIndex);
+            var steuerbeguenstigterZweck = TesterwProvider.LONG_DVAR(953, yearIndex);
+            var partei = TesterwProvider.LONG_DVAR(957, yearIndex);
+            var waehlervereinigung = TesterwProvider.LONG_DVAR(958, yearIndex);
+            var vermoegensstock = TesterwProvider.LONG_DVAR(959, yearIndex);
+            var umsatz = TesterwProvider.LONG_DVAR(961, yearIndex);
+            var lohn = TesterwProvider.LONG_DVAR(962, yearIndex);
             // The initializer is ordered by property, not by the order of the reads above. Figure
             // 953, read first, goes to SteuerbeguenstigterZweck, while 957 to 959 go to Partei,
             // Waehlervereinigung and Vermoegensstock.
             var parameterObject = new Spenden2008ObParams
             {
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
-                Partei = ((infoLONG2 != null) ? (decimal?)infoLONG2.GetValueOrDefault() : (decimal?)null),
-                Waehlervereinigung = ((infoLONG3 != null) ? (decimal?)infoLONG3.GetValueOrDefault() : (decimal?)null),
-                Vermoegensstock = ((infoLONG4 != null) ? (decimal?)infoLONG4.GetValueOrDefault() : (decimal?)null),
-                SteuerbeguenstigterZweck = ((infoLONG != null) ? (decimal?)infoLONG.GetValueOrDefault() : (decimal?)null),
-                Umsatz = ((infoLONG5 != null) ? (decimal?)infoLONG5.GetValueOrDefault() : (decimal?)null),
-                Lohn = ((infoLONG6 != null) ? (decimal?)infoLONG6.GetValueOrDefault() : (decimal?)null)
+                Partei = ((partei != null) ? (decimal?)partei.GetValueOrDefault() : (decimal?)null),
+                Waehlervereinigung = ((waehlervereinigung != null) ? (decimal?)waehlervereinigung.GetValueOrDefault() : (decimal?)null),
+                Vermoegensstock = ((vermoegensstock != null) ? (decimal?)vermoegensstock.GetValueOrDefault() : (decimal?)null),
+                SteuerbeguenstigterZweck = ((steuerbeguenstigterZweck != null) ? (decimal?)steuerbeguenstigterZweck.GetValueOrDefault() : (decimal?)null),
+                Umsatz = ((umsatz != null) ? (decimal?)umsatz.GetValueOrDefault() : (decimal?)null),
+                Lohn = ((lohn != null) ? (decimal?)lohn.GetValueOrDefault() : (decimal?)null)
             };
             parameterObject.StandardData.ObjectId = 1;
             if (!MappingHelper.CheckParamIsEmpty(parameterObject, new Spenden2008ObParams()))
@@ -237,21 +237,21 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         /// </summary>
         private void MapSpenden2008ObParamsEhegatte(int yearIndex)
         {
-            var infoLONG = TesterwProvider.LONG_DVAR(1047, yearIndex);
-            var infoLONG2 = TesterwProvider.LONG_DVAR(1051, yearIndex);
-            var infoLONG3 = TesterwProvider.LONG_DVAR(1052, yearIndex);
-            var infoLONG4 = TesterwProvider.LONG_DVAR(1053, yearIndex);
-            var infoLONG5 = TesterwProvider.LONG_DVAR(1055, yearIndex);
-            var infoLONG6 = TesterwProvider.LONG_DVAR(1056, yearIndex);
+            var steuerbeguenstigterZweck = TesterwProvider.LONG_DVAR(1047, yearIndex);
+            var partei = TesterwProvider.LONG_DVAR(1051, yearIndex);
+            var waehlervereinigung = TesterwProvider.LONG_DVAR(1052, yearIndex);
+            var vermoegensstock = TesterwProvider.LONG_DVAR(1053, yearIndex);
+            var umsatz = TesterwProvider.LONG_DVAR(1055, yearIndex);
+            var lohn = TesterwProvider.LONG_DVAR(1056, yearIndex);
             var parameterObject = new Spenden2008ObParams
             {
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
-                Partei = ((infoLONG2 != null) ? (decimal?)infoLONG2.GetValueOrDefault() : (decimal?)null),
-                Waehlervereinigung = ((infoLONG3 != null) ? (decimal?)infoLONG3.GetValueOrDefault() : (decimal?)null),
-                Vermoegensstock = ((infoLONG4 != null) ? (decimal?)infoLONG4.GetValueOrDefault() : (decimal?)null),
-                SteuerbeguenstigterZweck = ((infoLONG != null) ? (decimal?)infoLONG.GetValueOrDefault() : (decimal?)null),
-                Umsatz = ((infoLONG5 != null) ? (decimal?)infoLONG5.GetValueOrDefault() : (decimal?)null),
-                Lohn = ((infoLONG6 != null) ? (decimal?)infoLONG6.GetValueOrDefault() : (decimal?)null)
+                Partei = ((partei != null) ? (decimal?)partei.GetValueOrDefault() : (decimal?)null),
+                Waehlervereinigung = ((waehlervereinigung != null) ? (decimal?)waehlervereinigung.GetValueOrDefault() : (decimal?)null),
+                Vermoegensstock = ((vermoegensstock != null) ? (decimal?)vermoegensstock.GetValueOrDefault() : (decimal?)null),
+                SteuerbeguenstigterZweck = ((steuerbeguenstigterZweck != null) ? (decimal?)steuerbeguenstigterZweck.GetValueOrDefault() : (decimal?)null),
+                Umsatz = ((umsatz != null) ? (decimal?)umsatz.GetValueOrDefault() : (decimal?)null),
+                Lohn = ((lohn != null) ? (decimal?)lohn.GetValueOrDefault() : (decimal?)null)
             };
             parameterObject.StandardData.ObjectId = 1;
             if (!MappingHelper.CheckParamIsEmpty(parameterObject, new Spenden2008ObParams()))
@@ -268,13 +268,13 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         {
             // The request flag is true only when the stored value is exactly 2. Any other value,
             // including 0 or 1, leaves it false.
-            var num = TesterwProvider.INT_DVAR(297, yearIndex) == 2;
-            var infoLONG = TesterwProvider.LONG_DVAR(963, yearIndex);
+            var isAntragNachPar2Abs5bNr1Gestellt = TesterwProvider.INT_DVAR(297, yearIndex) == 2;
+            var selbstermittelterSpendenvortrag = TesterwProvider.LONG_DVAR(963, yearIndex);
             var spenden2008Params = new Spenden2008Params
             {
                 StandardData = (StandardParams)StandardParamsObject.Clone(),
-                AntragNachPar2Abs5bNr1IstGestellt = num,
-                SelbstermittelterSpendenvortrag = ((infoLONG != null) ? (decimal?)infoLONG.GetValueOrDefault() : (decimal?)null)
+                AntragNachPar2Abs5bNr1IstGestellt = isAntragNachPar2Abs5bNr1Gestellt,
+                SelbstermittelterSpendenvortrag = ((selbstermittelterSpendenvortrag != null) ? (decimal?)selbstermittelterSpendenvortrag.GetValueOrDefault() : (decimal?)null)
             };
             if (!MappingHelper.CheckParamIsEmpty(spenden2008Params, new Spenden2008Params()))
             {
