@@ -734,11 +734,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 							int indexEqual = xmlNode.InnerText.IndexOf('=');
 							if (indexEqual != -1)
 							{
-								string value1 = xmlNode.InnerText.Substring(0, indexEqual);
-								string value2 = xmlNode.InnerText.Substring(indexEqual + 1);
-								if (!dictTable.ContainsKey(value1))
+								string kopfFussKey = xmlNode.InnerText.Substring(0, indexEqual);
+								string kopfFussValue = xmlNode.InnerText.Substring(indexEqual + 1);
+								if (!dictTable.ContainsKey(kopfFussKey))
 								{
-									dictTable.Add(value1, value2);
+									dictTable.Add(kopfFussKey, kopfFussValue);
 								}
 							}
 						}
@@ -763,7 +763,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 					{
 						// Routine aus restructured WordMergeEngineService.cs
 						Run runNew = null;
-						int flag = -1;
+						int runState = -1;
 						int anzahl = 0;
 						// Bookmarkbereich bereinigen und nur erste Run-Element erhalten, in dem wir den TEXT ersetzen!
 						var current = bmvalue.Value.NextSibling();
@@ -799,35 +799,35 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 
 							if (string.IsNullOrEmpty(cId))
 							{
-								// flag -1 means no run kept yet, 0 means the first top-level run
+								// runState -1 means no run kept yet, 0 means the first top-level run
 								// has just been kept, and 1 means everything from here on is
 								// removed. Only the first Run in the range survives and gets the
 								// new text.
-								if (flag == -1)
+								if (runState == -1)
 								{
 									if (current is Run r)
 									{
-										flag = 0;
+										runState = 0;
 										runNew = r;
 									}
 								}
-								else if (flag == 0)
+								else if (runState == 0)
 								{
-									flag = 1;
+									runState = 1;
 								}
 							}
 							else
 							{
-								if (flag == 0)
+								if (runState == 0)
 								{
-									flag = 1;
+									runState = 1;
 								}
 							}
 
 							var tmp = current.NextSibling();
-							// The kept run itself (flag 0) stays in place; every other sibling,
+							// The kept run itself (runState 0) stays in place; every other sibling,
 							// including nested bookmark starts and ends, is removed.
-							if (flag != 0)
+							if (runState != 0)
 							{
 								current.Remove();
 							}

@@ -531,15 +531,15 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 							{
 								//es wird ein Bericht, WertenachweisBP oder DWG angeschaut
 								//das muss erst konvertiert werden wenn nötig
-								var list2 = new List<string>();
-								if (this.UnzipTheFiles(list[0].Dateiname, Path.Combine(this.AusgabePfad, this.GetBerichtSubDir(assistentenart)), list2))
+								var unzippedFiles = new List<string>();
+								if (this.UnzipTheFiles(list[0].Dateiname, Path.Combine(this.AusgabePfad, this.GetBerichtSubDir(assistentenart)), unzippedFiles))
 								{
 									// Only a legacy document with a positive document type is
 									// converted; a missing type or a new format stays as unpacked.
-									if (dokTyp <= 0 || list2.Count <= 0 || list2[0].EndsWith("X", true, CultureInfo.CurrentCulture))
+									if (dokTyp <= 0 || unzippedFiles.Count <= 0 || unzippedFiles[0].EndsWith("X", true, CultureInfo.CurrentCulture))
 										return;
 									//es ist wenn es kein doch x ist, wird es auch ins db geschrieben.
-									this.BertConvertOfficeAndUpdateDb(assistentenart, list2[0]);
+									this.BertConvertOfficeAndUpdateDb(assistentenart, unzippedFiles[0]);
 								}
 							}
 							else

@@ -84,12 +84,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                 }
 
             });
-            string value = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightUnternehmenText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            string value1 = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightErläuterungText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+            string headingText = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightUnternehmenText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+            string erlaeuterungText = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightErläuterungText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
 
             // The heading joins the two resource texts with " - ". It takes zero trailing breaks
             // because the spacer paragraph that follows provides the gap.
-            body.Append(CreateSimpleTextParagraph(value + " - " + value1, 0, runproperties));
+            body.Append(CreateSimpleTextParagraph(headingText + " - " + erlaeuterungText, 0, runproperties));
 
             // Empty paragraph with one break, giving a larger gap between the heading and the
             // body.
@@ -125,30 +125,30 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 
             // The body texts in this section are fixed German strings, unlike the
             // strengths/weaknesses section, which reads them from resources.
-            string value3 = "Der vorliegende Fragenkatalog verschafft in allen unternehmensrelevanten Bereichen einen umfassenden Einblick in die aktuelle Situation. Aufgedeckte Stärken/Schwachstellen können tiefergehend analysiert und anschließend Maßnahmen zu deren Beseitigung eingeleitet werden.";
+            string paragraphText = "Der vorliegende Fragenkatalog verschafft in allen unternehmensrelevanten Bereichen einen umfassenden Einblick in die aktuelle Situation. Aufgedeckte Stärken/Schwachstellen können tiefergehend analysiert und anschließend Maßnahmen zu deren Beseitigung eingeleitet werden.";
             
-            body.Append(CreateSimpleTextParagraph(value3, countbreaksafter: 2, properties: runproperties));
+            body.Append(CreateSimpleTextParagraph(paragraphText, countbreaksafter: 2, properties: runproperties));
 
 
-            value3 = "Im ersten Bereich (wirtschaftliche Lage) wird das Unternehmen hinsichtlich seiner wirtschaftlichen Situation untersucht. Auf Basis quantitativer Abschlussdaten können den Fragen konkrete Antworten zugeordnet werden.";
+            paragraphText = "Im ersten Bereich (wirtschaftliche Lage) wird das Unternehmen hinsichtlich seiner wirtschaftlichen Situation untersucht. Auf Basis quantitativer Abschlussdaten können den Fragen konkrete Antworten zugeordnet werden.";
 
-            body.Append(CreateSimpleTextParagraph(value3, countbreaksafter: 2, properties: runproperties));
+            body.Append(CreateSimpleTextParagraph(paragraphText, countbreaksafter: 2, properties: runproperties));
 
-            value3 = "Daneben gewinnen sog. qualitative Kriterien, die nicht mittels Jahresabschlussanalyse abzubilden sind, zunehmend an Bedeutung. Im Zuge dieser Entwicklung sind die vielfältigen qualitativen Aspekte des Unternehmensratings nicht mehr nur als Zusatzinformation zu betrachten und finden deshalb entsprechende Berücksichtigung im vorliegenden Fragenkatalog.";
+            paragraphText = "Daneben gewinnen sog. qualitative Kriterien, die nicht mittels Jahresabschlussanalyse abzubilden sind, zunehmend an Bedeutung. Im Zuge dieser Entwicklung sind die vielfältigen qualitativen Aspekte des Unternehmensratings nicht mehr nur als Zusatzinformation zu betrachten und finden deshalb entsprechende Berücksichtigung im vorliegenden Fragenkatalog.";
 
-            body.Append(CreateSimpleTextParagraph(value3, countbreaksafter: 2, properties: runproperties));
+            body.Append(CreateSimpleTextParagraph(paragraphText, countbreaksafter: 2, properties: runproperties));
 
-            value3 = "Zur Erfassung der operativen Risiken wurden die Bereiche Beschaffung/ Lagerhaltung, Produktion, Absatz, Rechnungswesen/ Controlling und Organisation/ Personal/ EDV ausgearbeitet. Sie umschließen die funktionalen Bereiche eines Unternehmens und orientieren sich an den internen Erfolgsfaktoren entlang der klassischen Wertschöpfungskette („value chain“), ohne dabei die unterstützenden Prozesse des Gemeinkostenbereichs zu vernachlässigen.";
+            paragraphText = "Zur Erfassung der operativen Risiken wurden die Bereiche Beschaffung/ Lagerhaltung, Produktion, Absatz, Rechnungswesen/ Controlling und Organisation/ Personal/ EDV ausgearbeitet. Sie umschließen die funktionalen Bereiche eines Unternehmens und orientieren sich an den internen Erfolgsfaktoren entlang der klassischen Wertschöpfungskette („value chain“), ohne dabei die unterstützenden Prozesse des Gemeinkostenbereichs zu vernachlässigen.";
 
-            body.Append(CreateSimpleTextParagraph(value3, countbreaksafter: 2, properties: runproperties));
+            body.Append(CreateSimpleTextParagraph(paragraphText, countbreaksafter: 2, properties: runproperties));
 
-            value3 = "Die strategischen Risiken liegen im Bereich Unternehmensverfassung, Management, Investition und Markt/ Konkurrenz. Strategische Problemfelder können sowohl im Unternehmensumfeld in Form von Chancen und Risiken auftreten, als auch innerhalb des Unternehmens, wo sie sich als Stärken oder Schwächen äußern.";
+            paragraphText = "Die strategischen Risiken liegen im Bereich Unternehmensverfassung, Management, Investition und Markt/ Konkurrenz. Strategische Problemfelder können sowohl im Unternehmensumfeld in Form von Chancen und Risiken auftreten, als auch innerhalb des Unternehmens, wo sie sich als Stärken oder Schwächen äußern.";
 
-            body.Append(CreateSimpleTextParagraph(value3, countbreaksafter: 2, properties: runproperties));
+            body.Append(CreateSimpleTextParagraph(paragraphText, countbreaksafter: 2, properties: runproperties));
 
-            value3 = "Externe Risiken ergeben sich durch die politische, rechtliche oder gesellschaftliche Entwicklung. Auf externe Risiken hat das Unternehmen meist keinen bzw. nur einen geringen Einfluss. Ziel der Analyse des externen Unternehmensumfelds ist das rechtzeitige Erkennen von Entwicklungen, um genügend Spielraum für erforderliche Anpassungsmaßnahmen zu schaffen.";
+            paragraphText = "Externe Risiken ergeben sich durch die politische, rechtliche oder gesellschaftliche Entwicklung. Auf externe Risiken hat das Unternehmen meist keinen bzw. nur einen geringen Einfluss. Ziel der Analyse des externen Unternehmensumfelds ist das rechtzeitige Erkennen von Entwicklungen, um genügend Spielraum für erforderliche Anpassungsmaßnahmen zu schaffen.";
 
-            body.Append(CreateSimpleTextParagraph(value3, countbreaksafter: 2, properties: runproperties));
+            body.Append(CreateSimpleTextParagraph(paragraphText, countbreaksafter: 2, properties: runproperties));
         }
         /// <summary>
         /// Same layout as the introduction section: spacer, bold heading, gap, then seven body
@@ -194,12 +194,12 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                     Val = W.VerticalPositionValues.Baseline
                 }
             });
-            string value = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+            string headingText = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
             // Uses the same second heading resource as the introduction, so both headings share
             // that suffix.
-            string value1 = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightErläuterungText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+            string erlaeuterungText = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightErläuterungText", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
             
-            body.Append(CreateSimpleTextParagraph(value + " - " + value1, 0, runproperties));
+            body.Append(CreateSimpleTextParagraph(headingText + " - " + erlaeuterungText, 0, runproperties));
 
             body.Append(CreateSimpleTextParagraph("", 2));
 
@@ -228,26 +228,26 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 
             // Every body paragraph reuses the same runproperties instance. This works only because
             // each paragraph receives its own clone.
-            string value3 = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText1", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            body.Append(CreateSimpleTextParagraph(value3, countbreaksafter: 2, properties: runproperties));
+            string paragraphText = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText1", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+            body.Append(CreateSimpleTextParagraph(paragraphText, countbreaksafter: 2, properties: runproperties));
 
-            value3 = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText2", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            body.Append(CreateSimpleTextParagraph(value3, countbreaksafter: 2, properties: runproperties));
+            paragraphText = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText2", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+            body.Append(CreateSimpleTextParagraph(paragraphText, countbreaksafter: 2, properties: runproperties));
 
-            value3 = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText3", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            body.Append(CreateSimpleTextParagraph(value3, countbreaksafter: 2, properties: runproperties));
+            paragraphText = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText3", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+            body.Append(CreateSimpleTextParagraph(paragraphText, countbreaksafter: 2, properties: runproperties));
 
-            value3 = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText4", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            body.Append(CreateSimpleTextParagraph(value3, countbreaksafter: 2, properties: runproperties));
+            paragraphText = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText4", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+            body.Append(CreateSimpleTextParagraph(paragraphText, countbreaksafter: 2, properties: runproperties));
 
-            value3 = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText5", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            body.Append(CreateSimpleTextParagraph(value3, countbreaksafter: 2, properties: runproperties));
+            paragraphText = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText5", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+            body.Append(CreateSimpleTextParagraph(paragraphText, countbreaksafter: 2, properties: runproperties));
 
-            value3 = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText6", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            body.Append(CreateSimpleTextParagraph(value3, countbreaksafter: 2, properties: runproperties));
+            paragraphText = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText6", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+            body.Append(CreateSimpleTextParagraph(paragraphText, countbreaksafter: 2, properties: runproperties));
 
-            value3 = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText7", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
-            body.Append(CreateSimpleTextParagraph(value3, countbreaksafter: 2, properties: runproperties));
+            paragraphText = GetResourceText("Torderel.Raltevan.ApplicationComponents.Anse.DrsLightStarkSchwachWordText7", "Torderel.Raltevan.ApplicationComponents.Anse.ResourceData");
+            body.Append(CreateSimpleTextParagraph(paragraphText, countbreaksafter: 2, properties: runproperties));
         }
         /// <summary>
         /// Builds one paragraph with a single run holding the text, an optional copy of the given

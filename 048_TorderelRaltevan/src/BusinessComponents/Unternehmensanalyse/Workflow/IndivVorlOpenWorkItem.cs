@@ -85,11 +85,11 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 			string text = actionParameter.Data as string;
 			if (!string.IsNullOrEmpty(text))
 			{
-				int num = text.IndexOf(';');
-				if (num != -1 && int.TryParse(text.Substring(0, num), out var result))
+				int semicolonIndex = text.IndexOf(';');
+				if (semicolonIndex != -1 && int.TryParse(text.Substring(0, semicolonIndex), out var result))
 				{
 					int fallId = result;
-					string vorlagenname = text.Substring(num + 1);
+					string vorlagenname = text.Substring(semicolonIndex + 1);
 					// A zero or negative id, or an empty name after the semicolon, is ignored
 					// without any message.
 					if (fallId > 0 && !string.IsNullOrEmpty(vorlagenname))

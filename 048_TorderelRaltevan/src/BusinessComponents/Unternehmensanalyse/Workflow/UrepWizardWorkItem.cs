@@ -448,9 +448,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 				int value = GetProtocolIntValue(dataSetWizard.Tables[2], 4);
 				// Column 4 holds a value in hundredths: 1250 is shown as "12,50" and 705 as
 				// "7,05"; "D02" pads the remainder to two digits.
-				int value1 = value / 100;
-				int value2 = value % 100;
-				AddListProtocolItem(1, value1 + "," + value2.ToString("D02", CultureInfo.InvariantCulture));
+				int wholePart = value / 100;
+				int hundredths = value % 100;
+				AddListProtocolItem(1, wholePart + "," + hundredths.ToString("D02", CultureInfo.InvariantCulture));
 				Int16 tValue = GetProtocolShortValue(dataSetWizard.Tables[2], 5);
 				// Any value other than 1 is shown as the second choice, including values outside 0
 				// and 1.
