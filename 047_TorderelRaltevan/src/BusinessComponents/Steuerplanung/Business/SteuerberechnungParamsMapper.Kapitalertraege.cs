@@ -166,8 +166,8 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         private void MapKapitalertraegeOhneSteuerabzugObParams(int yearIndex)
         {
             // The arguments are positional, so their order must match the parameter order of
-            // MapMapKapitalertraegeOhneSteuerabzugObParams. Note that 455 comes before 454 here.
-            MapMapKapitalertraegeOhneSteuerabzugObParams(239
+            // MapKapitalertraegeOhneSteuerabzugObParams. Note that 455 comes before 454 here.
+            MapKapitalertraegeOhneSteuerabzugObParams(239
                 , 439
                 , 441
                 , 442
@@ -194,7 +194,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         {
             // Partner variables follow the same positional order as the main person's call. 663 is
             // in the slot where the main person passes 239, and 818 comes before 817.
-            MapMapKapitalertraegeOhneSteuerabzugObParams(663
+            MapKapitalertraegeOhneSteuerabzugObParams(663
                 , 802
                 , 804
                 , 805
