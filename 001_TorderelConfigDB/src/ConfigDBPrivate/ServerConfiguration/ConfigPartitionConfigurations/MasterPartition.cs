@@ -60,17 +60,17 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.ConfigPartitionC
       /// </summary>
       private static IConfigPartitionConfiguration ElectMasterPartitionDueToPartitionShareName(IConfigPartitionConfiguration[] allPartitions)
       {
-         int num1 = 0;
+         int lowestShareNumber = 0;
          IConfigPartitionConfiguration partition = null;
-         foreach(IConfigPartitionConfiguration allPartition in allPartitions)
+         foreach(IConfigPartitionConfiguration candidate in allPartitions)
          {
-            int num = Name2Int(allPartition.ConfigDBPathNetworkView);
-            // The null test makes the first entry the candidate whatever its number, since num1
+            int shareNumber = Name2Int(candidate.ConfigDBPathNetworkView);
+            // The null test makes the first entry the candidate whatever its number, since lowestShareNumber
             // starts at 0.
-            if(num < num1 || partition == null)
+            if(shareNumber < lowestShareNumber || partition == null)
             {
-               partition = allPartition;
-               num1 = num;
+               partition = candidate;
+               lowestShareNumber = shareNumber;
             }
          }
 
@@ -83,28 +83,28 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.ConfigPartitionC
       /// </summary>
       private static int Name2Int(string networkName)
       {
-         string str1 = networkName;
-         string[] strArray = networkName.TrimStart('\\').Split('\\');
-         if(strArray.Length > 1)
+         string shareName = networkName;
+         string[] segments = networkName.TrimStart('\\').Split('\\');
+         if(segments.Length > 1)
          {
-            str1 = strArray[1];
+            shareName = segments[1];
          }
 
          // A name with no digits gets 999999, so such shares lose to any numbered share.
          int val = 999999;
-         string str2 = string.Empty;
-         foreach(var c in str1)
+         string digits = string.Empty;
+         foreach(var c in shareName)
          {
             if(char.IsNumber(c))
             {
-               str2 += c.ToString();
+               digits += c.ToString();
             }
          }
 
-         if(!string.IsNullOrEmpty(str2))
+         if(!string.IsNullOrEmpty(digits))
          {
             // A long run of digits overflows int, and int.Parse then throws an OverflowException.
-            val = int.Parse(str2, System.Globalization.CultureInfo.InvariantCulture);
+            val = int.Parse(digits, System.Globalization.CultureInfo.InvariantCulture);
          }
 
          return val;
