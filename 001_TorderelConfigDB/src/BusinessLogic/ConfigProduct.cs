@@ -40,9 +40,9 @@ namespace Torderel.ConfigDB.BusinessLogic
           bool cached = autoBuildNumber.CdbLoadIfNotCached(false);
 
           // A stored DWORD above int.MaxValue makes Convert.ToInt32 throw OverflowException.
-          int num = Convert.ToInt32(autoBuildNumber.ValueValidated);
-          ConfigLog.SetMethodReturnValue(methodTrace, num);
-          return num;
+          int buildNumber = Convert.ToInt32(autoBuildNumber.ValueValidated);
+          ConfigLog.SetMethodReturnValue(methodTrace, buildNumber);
+          return buildNumber;
         }
       }
       set
