@@ -212,8 +212,8 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
                 OPCode.InternalCodes.CleanupReferences,
                 @ref.TraceObject.ObjectId,
                 @ref.TraceObject.ParentId,
-                (string)null,
-                (ITraceState)TraceEngine.TraceState.Error
+                null,
+                TraceEngine.TraceState.Error
                     .SetBit(0, @ref.IsDisposed)
                     .SetBit(1, @ref.IsTombstoned),
                 @ref.ReferenceCount);

@@ -165,7 +165,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
     #endregion
 
     // Access to the internal state 
-    public ITraceState State => (ITraceState) new TraceState(StateValue);
+    public ITraceState State => new TraceState(StateValue);
     #region Flags 0 to 8: Setter/getter methods: SetStateBitOn/SetStateBitOff/SetStateBit and this[int bit] with bit from 0 to 8
     #region Flags 0 to 8 and setter methods
 

@@ -161,7 +161,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
     /// <inheritdoc />
     public ITraceState State
     {
-      get { return (ITraceState)((TraceEngine.TraceState)this.Data.state); }
+      get { return (TraceEngine.TraceState)this.Data.state; }
     } // TraceElement.State
 
     /// <inheritdoc />
@@ -212,25 +212,25 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
     {
       // When ValuesAreGuid is set, the value fields hold the Guid, so Value0 to Value3 return 0
       // and only Guid is meaningful.
-      get { return (!((TraceEngine.TraceState)this.Data.state).ValuesAreGuid) ? this.Data.value0 : (Int32)0; }
+      get { return (!((TraceEngine.TraceState)this.Data.state).ValuesAreGuid) ? this.Data.value0 : 0; }
     } // TraceElement.Value0
 
     /// <inheritdoc />
     public Int32 Value1
     {
-      get { return (!((TraceEngine.TraceState)this.Data.state).ValuesAreGuid) ? this.Data.value1 : (Int32)0; }
+      get { return (!((TraceEngine.TraceState)this.Data.state).ValuesAreGuid) ? this.Data.value1 : 0; }
     } // TraceElement.Value1
 
     /// <inheritdoc />
     public Int32 Value2
     {
-      get { return (!((TraceEngine.TraceState)this.Data.state).ValuesAreGuid) ? (!((TraceEngine.TraceState)this.Data.state).IsSimple) ? this.Data.value2 : (Int32)0 : (Int32)0; }
+      get { return (!((TraceEngine.TraceState)this.Data.state).ValuesAreGuid) ? (!((TraceEngine.TraceState)this.Data.state).IsSimple) ? this.Data.value2 : 0 : 0; }
     } // TraceElement.Value2
 
     /// <inheritdoc />
     public Int32 Value3
     {
-      get { return (!((TraceEngine.TraceState)this.Data.state).ValuesAreGuid) ? (!((TraceEngine.TraceState)this.Data.state).IsSimple) ? (!((TraceEngine.TraceState)this.Data.state).Value3IsParent) ? this.Data.value3 : (Int32)0 : (Int32)0 : (Int32)0; }
+      get { return (!((TraceEngine.TraceState)this.Data.state).ValuesAreGuid) ? (!((TraceEngine.TraceState)this.Data.state).IsSimple) ? (!((TraceEngine.TraceState)this.Data.state).Value3IsParent) ? this.Data.value3 : 0 : 0 : 0; }
     } // TraceElement.Value3
 
     /// <inheritdoc />

@@ -435,7 +435,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
     public ushort UserId => data.userId;
 
     // Access to the internal state 
-    public ITraceState State => (ITraceState) new  TraceState(StateValue);
+    public ITraceState State => new TraceState(StateValue);
 
     /// <summary>
     /// A pointer to <see cref="data.tickCount"/>

@@ -24,7 +24,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
 
         public static ITraceState GetTraceState(this ITraceable self)
         {
-            return (self != null ? self.TraceObject != null ? self.TraceObject.State : (ITraceState)TraceState.None : (ITraceState)TraceState.None);
+            return (self != null ? self.TraceObject != null ? self.TraceObject.State : TraceState.None : TraceState.None);
         }
 
         public static long GetLifetime(this ITraceable self)

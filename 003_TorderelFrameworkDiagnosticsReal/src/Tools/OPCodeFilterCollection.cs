@@ -408,7 +408,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
             list = fast;
 
             normalized = true;
-            match = list.Count > USE_BINARY_MATCH_MIN_COUNT ? (Func<uint, bool>)BinaryMatch : SequentialMatch;
+            match = list.Count > USE_BINARY_MATCH_MIN_COUNT ? BinaryMatch : SequentialMatch;
         }
     }
 }

@@ -753,7 +753,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
         private static OPCodeNameCollection GetBuiltInDomains()
         {
             // cannot use ScanOPCodes since parent field isn't helpful
-            OPCodeNameCollection result = new OPCodeNameCollection((IEnumerable<OPCodeName>)null);
+            OPCodeNameCollection result = new OPCodeNameCollection(null);
 
             Type scanPoint = typeof(OPDomain);
             string name = scanPoint.FullName;

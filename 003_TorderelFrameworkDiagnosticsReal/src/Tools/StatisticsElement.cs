@@ -55,7 +55,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools {
         }
         // Integer division of the total by the timed count: 1,000 over 3 calls gives 333, the
         // remainder is dropped.
-        return (decimal)(duration / timed);
+        return duration / timed;
       }
     }
 

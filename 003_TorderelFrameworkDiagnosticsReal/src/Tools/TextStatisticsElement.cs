@@ -26,7 +26,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools {
           return decimal.Zero;
         }
         // Integer division: total 10 over 4 items gives 2.
-        return (decimal)(duration / count);
+        return duration / count;
       }
     }
     public string Text       { get { return text; } }

@@ -19,7 +19,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine
 
 		public int WriteToEnd()
 		{
-			return this.WriteToEnd((Predicate) null);
+			return this.WriteToEnd(null);
 		}
 
 		public int WriteToEnd(Predicate @continue, int millisecondsToSleep = 100)

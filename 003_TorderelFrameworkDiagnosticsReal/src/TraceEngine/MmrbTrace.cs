@@ -166,7 +166,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine
         {
             // Result is relative to the reference tick count, e.g. ticks 1500 with reference 1000
             // and factor 2.5 gives 1250.
-            return (long)((double)(originalTickCount - MmrbTrace.ReferenceTickCount) * factor);
+            return (long)((originalTickCount - MmrbTrace.ReferenceTickCount) * factor);
         }
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine
             // Slope from the reference pair to the current pair, e.g. (5000 - 1000) date-time
             // ticks over (2000 - 400) tick counts gives 2.5; the current tick count must differ
             // from the reference or the division yields infinity or NaN.
-            return ((double)(current.Item2 - MmrbTrace.ReferenceDateTimeTicks)) / ((double)(current.Item1 - MmrbTrace.ReferenceTickCount));
+            return (current.Item2 - MmrbTrace.ReferenceDateTimeTicks) / ((double)(current.Item1 - MmrbTrace.ReferenceTickCount));
         }
         #endregion
 
