@@ -82,7 +82,7 @@ namespace Torderel.ConfigDB.BusinessLogic
       {
         // Sends a fresh info object carrying only the description level, so the server updates
         // nothing else. Reading InternalIndex and PathDnc here can trigger loads.
-        BusinessServerDataPathInfo bsDpi = new BusinessServerDataPathInfo( (int)InternalIndex, _servername, PathDnc, value )
+        BusinessServerDataPathInfo bsDpi = new BusinessServerDataPathInfo( InternalIndex, _servername, PathDnc, value )
         {
           ValidInfoLevels = DatapathInfoLevel.Description
         };

@@ -1195,7 +1195,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                         dataPathMapping.MachineName,
                         componentIdDt,
                         dataPathMapping.DataCategory,
-                        new DatatypeDirPathInternalIndex((int)dataPathMapping.InternalIndex));
+                        new DatatypeDirPathInternalIndex(dataPathMapping.InternalIndex));
 
                     // was it chanced? If so, reconstruct and try again. Needed for Cross-Server-Connection of Datenpfad and Servers,
                     // but then fail if the Availdir is really not available then
@@ -1208,7 +1208,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                         dataPathMapping.MachineName,
                         componentIdDt,
                         dataPathMapping.DataCategory,
-                        new DatatypeDirPathInternalIndex((int)dataPathMapping.InternalIndex));
+                        new DatatypeDirPathInternalIndex(dataPathMapping.InternalIndex));
                     }
 
                     dataPathMapping.AvailDir = resultValue;

@@ -757,9 +757,9 @@ namespace Torderel.ConfigDB.BusinessLogic
 
 			// Only valid for a server context. The values come from the category of the database
 			// behind the server context and are written into this context.
-			ConfigDBBase configDBDest = (ConfigDBBase)((ConfigServerDB)this.Context.Context).Context;
-			ConfigComponent ccDest = (ConfigComponent)configDBDest.GetComponentAsConfigComponent(this.contextComponentId);
-			ConfigDataCategory dcDest = (ConfigDataCategory)ccDest.GetDataCategoryAsConfigDataCategory(this.dataCategoryNameBuffer);
+			ConfigDBBase configDBDest = ((ConfigServerDB)this.Context.Context).Context;
+			ConfigComponent ccDest = configDBDest.GetComponentAsConfigComponent(this.contextComponentId);
+			ConfigDataCategory dcDest = ccDest.GetDataCategoryAsConfigDataCategory(this.dataCategoryNameBuffer);
 			IConfigComponent ccTarget = this.contextComponent;
 
 			try
@@ -828,7 +828,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 				// Datenpfad kopieren
 				if (this.IsRemoteProxyRequired(availDir.MachineName))
 				{
-					BusinessServerDataPathInfo bsi = new BusinessServerDataPathInfo((int)availDir.InternalIndex, availDir.MachineName, availDir.PathDnc, availDir.Description);
+					BusinessServerDataPathInfo bsi = new BusinessServerDataPathInfo(availDir.InternalIndex, availDir.MachineName, availDir.PathDnc, availDir.Description);
 					BusinessServerDataPathInfo spiNew = BusinessServerDataPathManagementProxy.Instance.ChangeDatapath(availDir.MachineName, availDir.ComponentId, availDir.DataCategory, bsi, newPath, filesToIgnore, physAction, changeConfigDB);
 					IConfigAvailableDirectory newDir = new ConfigAvailableDirectory(spiNew, availDir.ComponentId, availDir.DataCategory);
 					return newDir;
@@ -929,7 +929,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 
 				if (this.IsRemoteProxyRequired(availDir.MachineName))
 				{
-					BusinessServerDataPathInfo bsi = new BusinessServerDataPathInfo((int)availDir.InternalIndex, availDir.MachineName, availDir.PathDnc, availDir.Description);
+					BusinessServerDataPathInfo bsi = new BusinessServerDataPathInfo(availDir.InternalIndex, availDir.MachineName, availDir.PathDnc, availDir.Description);
 					BusinessServerDataPathManagementProxy.Instance.DeleteDatapath(availDir.MachineName, availDir.ComponentId, availDir.DataCategory, bsi);
 				}
 				else
@@ -980,7 +980,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 
 				if (this.IsRemoteProxyRequired(availDir.MachineName))
 				{
-					BusinessServerDataPathInfo bsi = new BusinessServerDataPathInfo((int)availDir.InternalIndex, availDir.MachineName, availDir.PathDnc, availDir.Description);
+					BusinessServerDataPathInfo bsi = new BusinessServerDataPathInfo(availDir.InternalIndex, availDir.MachineName, availDir.PathDnc, availDir.Description);
 					BusinessServerDataPathManagementProxy.Instance.DeleteDatapath(availDir.MachineName, availDir.ComponentId, availDir.DataCategory, removeFiles, physAction, changeConfigDB, bsi);
 				}
 				else
@@ -1074,7 +1074,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                 {
                     this.RemoveDatapathFromEoDb( dataPathId );
 
-                    ConfigDBBase cdbb = ( ConfigDBBase )this.contextComponent.Context;
+                    ConfigDBBase cdbb = this.contextComponent.Context;
                     ConfigServerDB csdb = cdbb as ConfigServerDB;
                     // The mappings live in the local access object, which for a server context is
                     // reached through the ConfigServerDB.

@@ -49,7 +49,7 @@ using System.Collections.Generic;
       foreach (var entry in entries)
       {
         // Each entry is wrapped so callers never receive an IConfigEntry they could write through.
-        result.Add((IConfigEntryReadOnly)new ConfigEntryReadOnly(entry));
+        result.Add(new ConfigEntryReadOnly(entry));
       }
 
       // The array keeps the order in which the underlying key returned the entries.
@@ -81,7 +81,7 @@ using System.Collections.Generic;
       foreach (var key in keys)
       {
         // Subkeys are wrapped one by one for the same reason as in GetKey.
-        result.Add((IConfigKeyReadOnly)new ConfigKeyReadOnly(key));
+        result.Add(new ConfigKeyReadOnly(key));
       }
 
       return result.ToArray();

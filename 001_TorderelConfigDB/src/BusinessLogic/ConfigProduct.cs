@@ -327,7 +327,7 @@ namespace Torderel.ConfigDB.BusinessLogic
       {
         if (this is  ConfigComponent)
         {
-          var productFallback = ((IConfigDBBase)ConfigDBFactory.CreateConfigDBInstance()).GetComponent(ComponentId);
+          var productFallback = ConfigDBFactory.CreateConfigDBInstance().GetComponent(ComponentId);
           var mainVersionFallback = productFallback.MainVersion;
           if (mainVersionFallback != "00.00")
           {
@@ -337,7 +337,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 
         if (this is ConfigPackage)
         {
-          var productFallback = ((IConfigDBBase)ConfigDBFactory.CreateConfigDBInstance()).GetPackage(ComponentId);
+          var productFallback = ConfigDBFactory.CreateConfigDBInstance().GetPackage(ComponentId);
           var mainVersionFallback = productFallback.MainVersion;
           if (mainVersionFallback != "00.00")
           {
@@ -965,8 +965,8 @@ namespace Torderel.ConfigDB.BusinessLogic
         autoInstallDate = new DatatypeStringAutoLoad(this, null, CoProConsts.InstallDate_EntryName, eCoProBaseKeyRegion.ComponentOrPackageRemoteOrLocal);
         autoProductName = new DatatypeLocalizedStringAutoLoad(this, null, CoProConsts.ProductInfoName_EntryName, eCoProBaseKeyRegion.ComponentOrPackageRemoteOrLocal, GlobalConstants.LocalizedWellKnownID.ePIN, null);
         autoProductVersion = new DatatypeStringAutoLoad(this, null, CoProConsts.ProductInfoVersion_EntryName, eCoProBaseKeyRegion.ComponentOrPackageRemoteOrLocal);
-        autoIsPilot = new DatatypeBoolExistenceAutoLoad((ISupportAutoLoadDatatypes)this, null, CoProConsts.PilotVersion_EntryName, eCoProBaseKeyRegion.ComponentOrPackageRemoteOrLocal);
-        autoIsPatch = new DatatypeBoolExistenceAutoLoad((ISupportAutoLoadDatatypes)this, null, CoProConsts.PatchVersion_EntryName, eCoProBaseKeyRegion.ComponentOrPackageRemoteOrLocal);
+        autoIsPilot = new DatatypeBoolExistenceAutoLoad(this, null, CoProConsts.PilotVersion_EntryName, eCoProBaseKeyRegion.ComponentOrPackageRemoteOrLocal);
+        autoIsPatch = new DatatypeBoolExistenceAutoLoad(this, null, CoProConsts.PatchVersion_EntryName, eCoProBaseKeyRegion.ComponentOrPackageRemoteOrLocal);
         autoBuildNumber = new DatatypeDwordAutoLoad(this, null, CoProConsts.BuildNumber_EntryName, eCoProBaseKeyRegion.ComponentOrPackageRemoteOrLocal);
         // Install locations are stored in the "InstallType" subkey as a comma-separated list of
         // unique tokens.

@@ -19,8 +19,8 @@ namespace Torderel.ConfigDB.BusinessLogic
       string extendedComponentId,
       int languageId)
     {
-      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError((object) this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
-      throw new ConfigException((IConfigDBError) cdbErrorGeneralError);
+      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError(this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
+      throw new ConfigException(cdbErrorGeneralError);
     }
 
     /// <summary>
@@ -30,14 +30,14 @@ namespace Torderel.ConfigDB.BusinessLogic
       WellKnownResourceId wellKnownResourceId,
       string moreParameters)
     {
-      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError((object) this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
-      throw new ConfigException((IConfigDBError) cdbErrorGeneralError);
+      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError(this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
+      throw new ConfigException(cdbErrorGeneralError);
     }
 
     public IConfigWellKnownResourceField[] GetWellKnownResourceFields()
     {
-      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError((object) this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
-      throw new ConfigException((IConfigDBError) cdbErrorGeneralError);
+      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError(this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
+      throw new ConfigException(cdbErrorGeneralError);
     }
 
     public void AddWellKnownResourceLocalizedText(
@@ -45,14 +45,14 @@ namespace Torderel.ConfigDB.BusinessLogic
       string moreParameters,
       string localizedText)
     {
-      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError((object) this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
-      throw new ConfigException((IConfigDBError) cdbErrorGeneralError);
+      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError(this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
+      throw new ConfigException(cdbErrorGeneralError);
     }
 
     public void ClearWellKnownResourceLocalizedText()
     {
-      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError((object) this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
-      throw new ConfigException((IConfigDBError) cdbErrorGeneralError);
+      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError(this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
+      throw new ConfigException(cdbErrorGeneralError);
     }
 
     public string GetAppSectionLocalizedText(
@@ -61,14 +61,14 @@ namespace Torderel.ConfigDB.BusinessLogic
       string keyPath,
       string entryName)
     {
-      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError((object) this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
-      throw new ConfigException((IConfigDBError) cdbErrorGeneralError);
+      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError(this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
+      throw new ConfigException(cdbErrorGeneralError);
     }
 
     public IConfigAppSectionField[] GetAppSectionFields()
     {
-      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError((object) this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
-      throw new ConfigException((IConfigDBError) cdbErrorGeneralError);
+      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError(this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
+      throw new ConfigException(cdbErrorGeneralError);
     }
 
     public void AddAppSectionLocalizedText(
@@ -78,14 +78,14 @@ namespace Torderel.ConfigDB.BusinessLogic
       string entryName,
       string localizedText)
     {
-      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError((object) this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
-      throw new ConfigException((IConfigDBError) cdbErrorGeneralError);
+      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError(this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
+      throw new ConfigException(cdbErrorGeneralError);
     }
 
     public void ClearAppSectionLocalizedText()
     {
-      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError((object) this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
-      throw new ConfigException((IConfigDBError) cdbErrorGeneralError);
+      CdbErrorGeneralError cdbErrorGeneralError = new CdbErrorGeneralError(this, "Diese Funktionen um ConfigResourceLanguageBlock werden mit KonfigDB.pro nicht mehr unterstützt.");
+      throw new ConfigException(cdbErrorGeneralError);
     }
   }
 }

@@ -45,7 +45,7 @@ namespace Torderel.ConfigDB.BusinessLogic
       ConfigDataCategory categoryContext,
       DatatypeDirPathInternalIndex internalIndex)
     {
-      using (ConfigLog.StartMethodTracing((object) this, (object) categoryContext, (object) internalIndex))
+      using (ConfigLog.StartMethodTracing(this, categoryContext, internalIndex))
       {
         this.CheckSharedArgumentsOfAllConstructors(categoryContext, internalIndex);
         this.internalIndex = internalIndex;
@@ -63,17 +63,17 @@ namespace Torderel.ConfigDB.BusinessLogic
       DatatypeDirPathInternalIndex internalIndex,
       IConfigAvailableDirectory availableDirectory)
     {
-      using (ConfigLog.StartMethodTracing((object) this, (object) categoryContext, (object) internalIndex, (object) availableDirectory))
+      using (ConfigLog.StartMethodTracing(this, categoryContext, internalIndex, availableDirectory))
       {
         this.CheckAllArguments(categoryContext, internalIndex, availableDirectory);
         this.internalIndex = internalIndex;
         this.SaveDataCategoryContext(categoryContext);
         this.InitAutoLoads();
-        using (ConfigTaScopeWrite configTaScopeWrite = new ConfigTaScopeWrite((IConfigCacheControl) this))
+        using (ConfigTaScopeWrite configTaScopeWrite = new ConfigTaScopeWrite(this))
         {
           // The stored reference has the form "$Dir<index>$". For example, index 3 is stored as
           // "$Dir3$", and SelAvailDirInternalIndex later reads 3 back through the regex group.
-          this.SelAvailDir = "$Dir" + Convert.ToString(availableDirectory.InternalIndex, (IFormatProvider) CultureInfo.InvariantCulture) + "$";
+          this.SelAvailDir = "$Dir" + Convert.ToString(availableDirectory.InternalIndex, CultureInfo.InvariantCulture) + "$";
           this.SelComponentID = availableDirectory.ComponentId;
           this.SelComputer = availableDirectory.MachineName;
           // An empty machine name means a local directory. The own machine name is still stored,
@@ -96,7 +96,7 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
           get
           {
-            using (ConfigLog.StartMethodTracing((object) this))
+            using (ConfigLog.StartMethodTracing(this))
               return this.contextDataCategory.ComponentId;
           }
         }
@@ -105,7 +105,7 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
           get
           {
-            using (ConfigLog.StartMethodTracing((object) this))
+            using (ConfigLog.StartMethodTracing(this))
               return this.contextDataCategory.Name;
           }
         }
@@ -114,7 +114,7 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
             get
             {
-                using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object)this))
+                using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
                 {
                     // Resolved only once per cache lifetime. The result depends on SelLocation,
                     // SelComputer and SelComponentID, so it must be cleared whenever they reload.
@@ -124,7 +124,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                         var selAvailDirInternalIndex = SelAvailDirInternalIndex;
                         availableDirectory = new ConfigAvailableDirectory(availableDirectoryContext, new DatatypeDirPathInternalIndex(selAvailDirInternalIndex));
                     }
-                    ConfigLog.SetMethodReturnValue(methodTrace, (object)availableDirectory);
+                    ConfigLog.SetMethodReturnValue(methodTrace, availableDirectory);
                     return availableDirectory;
                 }
             }
@@ -133,13 +133,13 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
             get
             {
-                using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object)this))
+                using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
                 {
                     // Only "0" counts as local. Any other stored value, including an empty one,
                     // counts as remote.
                     if (availableDirectoryIsLocal == TriState.Undefined)
                         availableDirectoryIsLocal = SelLocation == "0" ? TriState.True : TriState.False;
-                    ConfigLog.SetMethodReturnValue(methodTrace, (object)availableDirectoryIsLocal);
+                    ConfigLog.SetMethodReturnValue(methodTrace, availableDirectoryIsLocal);
                     return availableDirectoryIsLocal == TriState.True;
                 }
             }
@@ -149,7 +149,7 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
           get
           {
-            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this))
+            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
             {
               // Local directories report an empty machine name even though SelComputer holds the
               // own machine name. Callers rely on empty meaning local.
@@ -160,7 +160,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                 else
                   this.availableDirectoryMachineName = this.SelComputer;
               }
-              ConfigLog.SetMethodReturnValue(methodTrace, (object) this.availableDirectoryMachineName);
+              ConfigLog.SetMethodReturnValue(methodTrace, this.availableDirectoryMachineName);
               return this.availableDirectoryMachineName;
             }
           }
@@ -170,7 +170,7 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
           get
           {
-            using (ConfigLog.StartMethodTracing((object) this))
+            using (ConfigLog.StartMethodTracing(this))
               return this.internalIndex.ValueAsShort;
           }
         }
@@ -179,17 +179,17 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
           get
           {
-            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this))
+            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
             {
               this.PrefetchMembers();
               this.autoSelAvailDir.CdbLoadIfNotCached();
-              ConfigLog.SetMethodReturnValue(methodTrace, (DatatypeBaseAutoLoad) this.autoSelAvailDir);
+              ConfigLog.SetMethodReturnValue(methodTrace, this.autoSelAvailDir);
               return this.autoSelAvailDir.ValueValidated;
             }
           }
           set
           {
-            using (ConfigLog.StartMethodTracing((object) this, (object) value))
+            using (ConfigLog.StartMethodTracing(this, value))
             {
               this.autoSelAvailDir.ValueValidated = value;
               this.autoSelAvailDir.CdbSave();
@@ -205,13 +205,13 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
           get
           {
-            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this))
+            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
             {
               this.PrefetchMembers();
               this.autoSelAvailDir.CdbLoadIfNotCached();
-              var namedGroup = (string)this.autoSelAvailDir.GetRegEx().GetNamedGroup("logischerIndex");
-              var returnValue = Convert.ToInt16(namedGroup, (IFormatProvider)CultureInfo.InvariantCulture);
-              ConfigLog.SetMethodReturnValue(methodTrace, (object)returnValue);
+              var namedGroup = this.autoSelAvailDir.GetRegEx().GetNamedGroup("logischerIndex");
+              var returnValue = Convert.ToInt16(namedGroup, CultureInfo.InvariantCulture);
+              ConfigLog.SetMethodReturnValue(methodTrace, returnValue);
               return returnValue;
             }
           }
@@ -221,17 +221,17 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
           get
           {
-            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this))
+            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
             {
               this.PrefetchMembers();
               this.autoSelComponentID.CdbLoadIfNotCached();
-              ConfigLog.SetMethodReturnValue(methodTrace, (DatatypeBaseAutoLoad) this.autoSelComponentID);
+              ConfigLog.SetMethodReturnValue(methodTrace, this.autoSelComponentID);
               return this.autoSelComponentID.ValueValidated;
             }
           }
           set
           {
-            using (ConfigLog.StartMethodTracing((object) this, (object) value))
+            using (ConfigLog.StartMethodTracing(this, value))
             {
               this.autoSelComponentID.ValueValidated = value;
               this.autoSelComponentID.CdbSave();
@@ -243,17 +243,17 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
           get
           {
-            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this))
+            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
             {
               this.PrefetchMembers();
               this.autoSelComputer.CdbLoadIfNotCached();
-              ConfigLog.SetMethodReturnValue(methodTrace, (DatatypeBaseAutoLoad) this.autoSelComputer);
+              ConfigLog.SetMethodReturnValue(methodTrace, this.autoSelComputer);
               return this.autoSelComputer.ValueValidated;
             }
           }
           set
           {
-            using (ConfigLog.StartMethodTracing((object) this, (object) value))
+            using (ConfigLog.StartMethodTracing(this, value))
             {
               this.autoSelComputer.ValueValidated = value;
               this.autoSelComputer.CdbSave();
@@ -265,17 +265,17 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
           get
           {
-            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this))
+            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
             {
               this.PrefetchMembers();
               this.autoSelLocation.CdbLoadIfNotCached();
-              ConfigLog.SetMethodReturnValue(methodTrace, (DatatypeBaseAutoLoad) this.autoSelLocation);
+              ConfigLog.SetMethodReturnValue(methodTrace, this.autoSelLocation);
               return this.autoSelLocation.ValueValidated;
             }
           }
           set
           {
-            using (ConfigLog.StartMethodTracing((object) this, (object) value))
+            using (ConfigLog.StartMethodTracing(this, value))
             {
               this.autoSelLocation.ValueValidated = value;
               this.autoSelLocation.CdbSave();
@@ -291,21 +291,21 @@ namespace Torderel.ConfigDB.BusinessLogic
       ConfigDataCategory checkCategoryContext,
       DatatypeDirPathInternalIndex checkInternalIndex)
     {
-      CdbErrorInvalidArgument invalidArgument = (CdbErrorInvalidArgument) null;
+      CdbErrorInvalidArgument invalidArgument = null;
       if (checkCategoryContext == null)
       {
-        invalidArgument = new CdbErrorInvalidArgument((object) this, "categoryContext", "null");
-        throw new ConfigException((IConfigDBError) invalidArgument);
+        invalidArgument = new CdbErrorInvalidArgument(this, "categoryContext", "null");
+        throw new ConfigException(invalidArgument);
       }
       if (checkInternalIndex == null)
       {
-        invalidArgument = new CdbErrorInvalidArgument((object) this, "internalIndex", "null");
-        throw new ConfigException((IConfigDBError) invalidArgument);
+        invalidArgument = new CdbErrorInvalidArgument(this, "internalIndex", "null");
+        throw new ConfigException(invalidArgument);
       }
-      if (checkInternalIndex.ValueAsShort <= (short) 0)
+      if (checkInternalIndex.ValueAsShort <= 0)
       {
-        invalidArgument = new CdbErrorInvalidArgument((object) this, "internalIndex", checkInternalIndex.ToString());
-        throw new ConfigException((IConfigDBError) invalidArgument);
+        invalidArgument = new CdbErrorInvalidArgument(this, "internalIndex", checkInternalIndex.ToString());
+        throw new ConfigException(invalidArgument);
       }
     }
 
@@ -320,21 +320,21 @@ namespace Torderel.ConfigDB.BusinessLogic
       this.CheckSharedArgumentsOfAllConstructors(checkCategoryContext, checkInternalIndex);
       if (checkAvailableDirectory == null)
       {
-        CdbErrorInvalidArgument invalidArgument = new CdbErrorInvalidArgument((object) this, "availableDirectory", "null");
-        throw new ConfigException((IConfigDBError) invalidArgument);
+        CdbErrorInvalidArgument invalidArgument = new CdbErrorInvalidArgument(this, "availableDirectory", "null");
+        throw new ConfigException(invalidArgument);
       }
     }
 
     private void InitAutoLoads()
     {
-      using (ConfigLog.StartMethodTracing((object) this))
+      using (ConfigLog.StartMethodTracing(this))
       {
         // Must match CoSelDirConsts.SelAvailDirRegExPattern and the "$DirN$" format written in the
         // constructor; the group name is read back by SelAvailDirInternalIndex.
-        this.autoSelAvailDir = new DatatypeRegExAutoLoad((object) this, (string) null, (string) null, (string) null, "\\$Dir(?<logischerIndex>\\d*)\\$");
-        this.autoSelComponentID = new DatatypeComponentIdAutoLoad((object) this, (string) null, "SelComponentID");
-        this.autoSelComputer = new DatatypeMachineNameAutoLoad((object) this, (string) null, "SelComputer");
-        this.autoSelLocation = new DatatypeStringAutoLoad((object) this, (string) null, "SelLocation");
+        this.autoSelAvailDir = new DatatypeRegExAutoLoad((object) this, null, null, null, "\\$Dir(?<logischerIndex>\\d*)\\$");
+        this.autoSelComponentID = new DatatypeComponentIdAutoLoad(this, null, "SelComponentID");
+        this.autoSelComputer = new DatatypeMachineNameAutoLoad(this, null, "SelComputer");
+        this.autoSelLocation = new DatatypeStringAutoLoad(this, null, "SelLocation");
       }
     }
 
@@ -344,7 +344,7 @@ namespace Torderel.ConfigDB.BusinessLogic
     /// </summary>
     private void SaveDataCategoryContext(ConfigDataCategory categoryContext)
     {
-      using (ConfigLog.StartMethodTracing((object) this, (object) categoryContext))
+      using (ConfigLog.StartMethodTracing(this, categoryContext))
       {
         this.contextDataCategory = categoryContext;
         this.contextMachineName = this.contextDataCategory.MachineName;
@@ -361,7 +361,7 @@ namespace Torderel.ConfigDB.BusinessLogic
     /// </summary>
     public IConfigKey GetSelectedDirectoryKey()
     {
-      using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this))
+      using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
       {
         StringBuilder stringBuilder = new StringBuilder("Components", 64);
         stringBuilder.Append("\\");
@@ -376,12 +376,12 @@ namespace Torderel.ConfigDB.BusinessLogic
         stringBuilder.Append(this.contextDataCategoryName);
         stringBuilder.Append("\\");
         stringBuilder.Append("Sel");
-        stringBuilder.Append(this.InternalIndex.ToString((IFormatProvider) CultureInfo.InvariantCulture));
+        stringBuilder.Append(this.InternalIndex.ToString(CultureInfo.InvariantCulture));
         string subKeyPath = stringBuilder.ToString();
         // The root is always the DeltaConfigServer location of the component's database context,
         // whatever machine the category belongs to.
         IConfigKey key = new ConfigKey(this.contextDataCategory.Context.Context, "", ConfigKeyLocation.DeltaConfigServer).GetKey(subKeyPath);
-        ConfigLog.SetMethodReturnValue(methodTrace, (object) key);
+        ConfigLog.SetMethodReturnValue(methodTrace, key);
         return key;
       }
     }
@@ -394,7 +394,7 @@ namespace Torderel.ConfigDB.BusinessLogic
     /// </summary>
     private ConfigDataCategory GetAvailableDirectoryContext()
     {
-      using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this))
+      using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
       {
         ConfigDataCategory dataCategoryAsConfigDataCategory;
         ConfigComponent context = this.contextDataCategory.Context;
@@ -418,17 +418,17 @@ namespace Torderel.ConfigDB.BusinessLogic
           ConfigServerDB serverDb = (ConfigServerDB) configDbAccess.GetServerDB(this.AvailableDirectoryMachineName);
           dataCategoryAsConfigDataCategory = serverDb.GetComponentAsConfigComponent(this.SelComponentID).GetDataCategoryAsConfigDataCategory(this.DataCategory);
         }
-        ConfigLog.SetMethodReturnValue(methodTrace, (object) dataCategoryAsConfigDataCategory);
+        ConfigLog.SetMethodReturnValue(methodTrace, dataCategoryAsConfigDataCategory);
         return dataCategoryAsConfigDataCategory;
       }
     }
 
     public override string ToString()
     {
-      using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this))
+      using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
       {
-        string returnValue = string.Format((IFormatProvider) CultureInfo.InvariantCulture, "{0}( compId={1}, category={2}, internalIndex={3})", (object) this.GetType().Name, this.contextDataCategory != null ? (object) this.contextComponentId : (object) "<undefined value>", this.contextDataCategory != null ? (object) this.contextDataCategoryName : (object) "<undefined value>", (object) this.InternalIndex);
-        ConfigLog.SetMethodReturnValue(methodTrace, (object) returnValue);
+        string returnValue = string.Format(CultureInfo.InvariantCulture, "{0}( compId={1}, category={2}, internalIndex={3})", this.GetType().Name, this.contextDataCategory != null ? this.contextComponentId : "<undefined value>", this.contextDataCategory != null ? this.contextDataCategoryName : "<undefined value>", this.InternalIndex);
+        ConfigLog.SetMethodReturnValue(methodTrace, returnValue);
         return returnValue;
       }
     }
@@ -439,12 +439,12 @@ namespace Torderel.ConfigDB.BusinessLogic
     /// </summary>
     public bool SelectedDirectoriesAreEqual(ConfigSelectedDirectory selectedDirectory)
     {
-      using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this, (object) selectedDirectory))
+      using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this, selectedDirectory))
       {
         bool returnValue = false;
-        if (string.Compare(this.ComponentId, selectedDirectory.ComponentId, StringComparison.OrdinalIgnoreCase) == 0 && string.Compare(this.DataCategory, selectedDirectory.DataCategory, StringComparison.OrdinalIgnoreCase) == 0 && (int) this.InternalIndex == (int) selectedDirectory.InternalIndex && string.Compare(this.SelAvailDir, selectedDirectory.SelAvailDir, StringComparison.OrdinalIgnoreCase) == 0 && string.Compare(this.SelComponentID, selectedDirectory.SelComponentID, StringComparison.OrdinalIgnoreCase) == 0 && string.Compare(this.SelComputer, selectedDirectory.SelComputer, StringComparison.OrdinalIgnoreCase) == 0 && string.Compare(this.SelLocation, selectedDirectory.SelLocation, StringComparison.OrdinalIgnoreCase) == 0)
+        if (string.Compare(this.ComponentId, selectedDirectory.ComponentId, StringComparison.OrdinalIgnoreCase) == 0 && string.Compare(this.DataCategory, selectedDirectory.DataCategory, StringComparison.OrdinalIgnoreCase) == 0 && this.InternalIndex == selectedDirectory.InternalIndex && string.Compare(this.SelAvailDir, selectedDirectory.SelAvailDir, StringComparison.OrdinalIgnoreCase) == 0 && string.Compare(this.SelComponentID, selectedDirectory.SelComponentID, StringComparison.OrdinalIgnoreCase) == 0 && string.Compare(this.SelComputer, selectedDirectory.SelComputer, StringComparison.OrdinalIgnoreCase) == 0 && string.Compare(this.SelLocation, selectedDirectory.SelLocation, StringComparison.OrdinalIgnoreCase) == 0)
           returnValue = true;
-        ConfigLog.SetMethodReturnValue(methodTrace, (object) returnValue);
+        ConfigLog.SetMethodReturnValue(methodTrace, returnValue);
         return returnValue;
       }
     }
@@ -458,9 +458,9 @@ namespace Torderel.ConfigDB.BusinessLogic
     /// </summary>
     protected override void OnClearNonAutoLoadMembers()
     {
-      this.availableDirectory = (ConfigAvailableDirectory) null;
+      this.availableDirectory = null;
       this.availableDirectoryIsLocal = ConfigSelectedDirectory.TriState.Undefined;
-      this.availableDirectoryMachineName = (string) null;
+      this.availableDirectoryMachineName = null;
     }
 
     public override IConfigKey GetBaseKey(
@@ -469,13 +469,13 @@ namespace Torderel.ConfigDB.BusinessLogic
       bool bIgnoreErrors,
       out IConfigDBError outConfigError)
     {
-      using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this, (object) autoLoadProperty, userDefinedParam, (object) bIgnoreErrors))
+      using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this, autoLoadProperty, userDefinedParam, bIgnoreErrors))
       {
-        outConfigError = (IConfigDBError) null;
+        outConfigError = null;
         // Built once and reused for every auto-loaded entry of this object.
         if (this.baseKey == null)
           this.baseKey = this.GetSelectedDirectoryKey();
-        ConfigLog.SetMethodReturnValue(methodTrace, (object) this.baseKey);
+        ConfigLog.SetMethodReturnValue(methodTrace, this.baseKey);
         return this.baseKey;
       }
     }

@@ -23,13 +23,13 @@ namespace Torderel.ConfigDB.BusinessLogic
     internal ConfigServerDB(ConfigDBAccess configContext, string serverName)
       : base(serverName)
     {
-      using (ConfigLog.StartMethodTracing((object) this, (object) configContext, (object) serverName))
+      using (ConfigLog.StartMethodTracing(this, configContext, serverName))
       {
         // A null or empty server name is reported as a wrong-length error with length "0".
         if (string.IsNullOrEmpty(serverName))
         {
-          CdbErrorDTServernameWrongLength cdbServernameWrongLength = new CdbErrorDTServernameWrongLength((object) this, serverName, "0");
-          ConfigException configException = new ConfigException((IConfigDBError) cdbServernameWrongLength);
+          CdbErrorDTServernameWrongLength cdbServernameWrongLength = new CdbErrorDTServernameWrongLength(this, serverName, "0");
+          ConfigException configException = new ConfigException(cdbServernameWrongLength);
           throw configException;
         }
         this.Context = configContext;
@@ -45,7 +45,7 @@ namespace Torderel.ConfigDB.BusinessLogic
             // The lock makes concurrent first reads fill the buffer with a single service call.
             lock (this)
             {
-              using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this))
+              using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
               {
                 if (this.configDBPathBuffer == null)
                 {
@@ -57,7 +57,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                   // directory returned by the service.
                   this.configDBPathBuffer = new DatatypeDirPath(masterTargetDirectory).GetMapOrUnc();
                 }
-                ConfigLog.SetMethodReturnValue(methodTrace, (object) this.configDBPathBuffer);
+                ConfigLog.SetMethodReturnValue(methodTrace, this.configDBPathBuffer);
                 return this.configDBPathBuffer;
               }
             }
@@ -70,7 +70,7 @@ namespace Torderel.ConfigDB.BusinessLogic
           {
             lock (this)
             {
-              using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this))
+              using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
               {
                 if (this.configDBPathDncBuffer == null)
                 {
@@ -80,7 +80,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                   string masterTargetDirectory = storageInformation.MasterTargetDirectory;
                   this.configDBPathDncBuffer = masterTargetDirectory;
                 }
-                ConfigLog.SetMethodReturnValue(methodTrace, (object) this.configDBPathDncBuffer);
+                ConfigLog.SetMethodReturnValue(methodTrace, this.configDBPathDncBuffer);
                 return this.configDBPathDncBuffer;
               }
             }
@@ -97,7 +97,7 @@ namespace Torderel.ConfigDB.BusinessLogic
           get
           {
             OutputDebugStr.OutputVarArg("OFFON:", "Visible <" + this.MachineName + ">...");
-            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this))
+            using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this))
             {
               // The own machine is answered without a service call.
               if (SystemHelpers.IsOwnMachine(this.MachineName))
@@ -127,7 +127,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                 ConfigLog.TraceMessage(methodTrace, "Exception caught and ignored.");
                 masterIsOnline = false;
               }
-              ConfigLog.SetMethodReturnValue(methodTrace, (object) masterIsOnline);
+              ConfigLog.SetMethodReturnValue(methodTrace, masterIsOnline);
               return masterIsOnline;
             }
           }
@@ -135,18 +135,18 @@ namespace Torderel.ConfigDB.BusinessLogic
 
     public IConfigKey GetAppSectionServer(ConfigKeySection section)
     {
-      using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing((object) this, (object) section))
+      using (IConfigMethodTrace methodTrace = ConfigLog.StartMethodTracing(this, section))
       {
         // NotDefined is not a usable section and is rejected before a key is built.
         if (section == ConfigKeySection.NotDefined)
         {
-          CdbErrorWrongEnumConfigKeySection wrongEnumConfigKeySection = new CdbErrorWrongEnumConfigKeySection((object) this, section.ToString());
-          ConfigException configException = new ConfigException((IConfigDBError) wrongEnumConfigKeySection);
+          CdbErrorWrongEnumConfigKeySection wrongEnumConfigKeySection = new CdbErrorWrongEnumConfigKeySection(this, section.ToString());
+          ConfigException configException = new ConfigException(wrongEnumConfigKeySection);
           throw configException;
         }
-        ConfigKey returnValue = new ConfigKey((ConfigDBBase) this, ConfigKeyLocation.SpecificConfigServer, section);
-        ConfigLog.SetMethodReturnValue(methodTrace, (object) returnValue);
-        return (IConfigKey) returnValue;
+        ConfigKey returnValue = new ConfigKey(this, ConfigKeyLocation.SpecificConfigServer, section);
+        ConfigLog.SetMethodReturnValue(methodTrace, returnValue);
+        return returnValue;
       }
     }
 
@@ -159,8 +159,8 @@ namespace Torderel.ConfigDB.BusinessLogic
     /// </summary>
     protected override void OnClearNonAutoLoadMembers()
     {
-      this.configDBPathBuffer = (string) null;
-      this.configDBPathDncBuffer = (string) null;
+      this.configDBPathBuffer = null;
+      this.configDBPathDncBuffer = null;
     }
 
     private enum TriState

@@ -62,7 +62,7 @@ namespace Torderel.ConfigDB.ConfigDBComSlim
             // The legacy subregion number is mapped to a section, which is read at machine level
             // on the component.
             var sectionToRetrive = ConfigKeySectionMappings.GetSectionFromLegacySubregion(subRegion);
-            SectionKey = ((IConfigProduct)cCdbComponent).GetAppSectionMachine(sectionToRetrive);
+            SectionKey = cCdbComponent.GetAppSectionMachine(sectionToRetrive);
         }
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace Torderel.ConfigDB.DataAccess
 		/// <returns>Next byte</returns>
 		public int GetNextByte()
 		{
-			int val = (int)ByteStream[currPos];
+			int val = ByteStream[currPos];
 			currPos++;
 			return val;
 		}

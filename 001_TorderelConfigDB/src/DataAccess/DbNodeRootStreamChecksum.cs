@@ -31,7 +31,7 @@ namespace Torderel.ConfigDB.DataAccess
 				// 0xFFFFFF80, which is the same as subtracting 128 modulo 2^32.
 				if (bi > 127)
 				{
-					UInt32 ubyteForNegativeByte = (UInt32)bi;
+					UInt32 ubyteForNegativeByte = bi;
 					ubyteForNegativeByte = ubyteForNegativeByte + 0xffffff00;
 					Checksum = Checksum + ubyteForNegativeByte;
 				}

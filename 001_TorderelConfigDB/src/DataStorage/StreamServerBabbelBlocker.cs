@@ -66,7 +66,7 @@ namespace Torderel.ConfigDB.DataStorage
 
             // The grace time comes from internal settings in milliseconds and is read once, so a
             // changed setting only applies to instances created afterwards.
-            this.NetworkFlickerGraceTimeSpan = TimeSpan.FromMilliseconds((double)InternalSettingsTyped.GetTypedInternalSettings().GtmBabbelBlockerNetworkFlickerGraceTime);
+            this.NetworkFlickerGraceTimeSpan = TimeSpan.FromMilliseconds(InternalSettingsTyped.GetTypedInternalSettings().GtmBabbelBlockerNetworkFlickerGraceTime);
 
         }
         #endregion
@@ -138,7 +138,7 @@ namespace Torderel.ConfigDB.DataStorage
         {
             // Order matters: decide on forwarding first, then on success refresh the cache and
             // clear the flicker deadline, and restart the block window in both cases.
-            using (IConfigMethodTrace trace = ConfigLog.StartMethodTracing((object)this, env))
+            using (IConfigMethodTrace trace = ConfigLog.StartMethodTracing(this, env))
             {
                 StreamsAndVersionInfos pullResult;
                 if (ForwardToServerRequired(ClientDatabaseVersions))
@@ -318,7 +318,7 @@ namespace Torderel.ConfigDB.DataStorage
         /// <returns>resulting database situation</returns>
         protected override StreamsAndVersionInfos InternalPushStreams(EnvironmentAndParameters env, StreamsAndVersionInfos Streams2Set)
         {
-            using (ConfigLog.StartMethodTracing((object)this, env, Streams2Set))
+            using (ConfigLog.StartMethodTracing(this, env, Streams2Set))
             {
                 // Allways Forward SetStreams-Calls
                 StreamsAndVersionInfos theResult = NextStreamServerStage.PushStreams(env, Streams2Set);

@@ -12,7 +12,7 @@ namespace Torderel.ConfigDB.ErrorHandling
     internal class CdbErrorDTValueForInternalIndexNotAllowed : ConfigDBErrorBase
     {
       public CdbErrorDTValueForInternalIndexNotAllowed(object sender, string index)
-        : base(sender, "1852", 0, (object) index)
+        : base(sender, "1852", 0, index)
       {
       }
     }

@@ -18,7 +18,7 @@ namespace Torderel.ConfigDB.ErrorHandling
       [SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeSpelledCorrectly")]
       [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]
       public CdbErrorDTDirpathNotLocalOrMapped(object sender, string datenpfad)
-        : base(sender, "1702", 0, (object) datenpfad)
+        : base(sender, "1702", 0, datenpfad)
       {
       }
     }

@@ -20,7 +20,7 @@ namespace Torderel.ConfigDB.ErrorHandling
       public CdbErrorDTFileNameWrongExtensionLength(
         object sender,
         string dateierweiterung)
-        : base(sender, "1201", 0, (object) dateierweiterung)
+        : base(sender, "1201", 0, dateierweiterung)
       {
       }
     }
@@ -38,7 +38,7 @@ namespace Torderel.ConfigDB.ErrorHandling
       [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]
       [SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeSpelledCorrectly")]
       public CdbErrorDTFileNameWrongCharacter(object sender, string zeichen)
-        : base(sender, "1203", 0, (object) zeichen)
+        : base(sender, "1203", 0, zeichen)
       {
       }
     }

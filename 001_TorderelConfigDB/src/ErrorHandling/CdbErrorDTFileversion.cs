@@ -18,7 +18,7 @@ namespace Torderel.ConfigDB.ErrorHandling
       [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]
       [SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeSpelledCorrectly")]
       public CdbErrorDTFileversionNumberExists(object sender, string dateiversion)
-        : base(sender, "1801", 0, (object) dateiversion)
+        : base(sender, "1801", 0, dateiversion)
       {
       }
     }
@@ -36,7 +36,7 @@ namespace Torderel.ConfigDB.ErrorHandling
       [SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeSpelledCorrectly")]
       [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]
       public CdbErrorDTFileversionNumberNotExists(object sender, string dateiversion)
-        : base(sender, "1802", 0, (object) dateiversion)
+        : base(sender, "1802", 0, dateiversion)
       {
       }
     }

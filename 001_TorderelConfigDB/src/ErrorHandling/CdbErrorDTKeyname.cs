@@ -21,7 +21,7 @@ namespace Torderel.ConfigDB.ErrorHandling
         object sender,
         string schlüsselname,
         string länge)
-        : base(sender, "1401", 0, (object) schlüsselname, (object) länge)
+        : base(sender, "1401", 0, schlüsselname, länge)
       {
       }
     }
@@ -39,7 +39,7 @@ namespace Torderel.ConfigDB.ErrorHandling
       [SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeSpelledCorrectly")]
       [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]
       public CdbErrorDTKeynameWrongCharacter(object sender, string schlüsselname)
-        : base(sender, "1402", 0, (object) schlüsselname)
+        : base(sender, "1402", 0, schlüsselname)
       {
       }
     }

@@ -23,7 +23,7 @@ namespace Torderel.ConfigDB.ErrorHandling
         string schlüsselpfad,
         string schlüsselname,
         string position)
-        : base(sender, "1601", 0, (object) schlüsselpfad, (object) schlüsselname, (object) position)
+        : base(sender, "1601", 0, schlüsselpfad, schlüsselname, position)
       {
       }
     }
@@ -41,7 +41,7 @@ namespace Torderel.ConfigDB.ErrorHandling
       [SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeSpelledCorrectly")]
       [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]
       public CdbErrorDTKeypathWrongKeyAppend(object sender, string schlüsselname)
-        : base(sender, "1602", 0, (object) schlüsselname)
+        : base(sender, "1602", 0, schlüsselname)
       {
       }
     }

@@ -17,7 +17,7 @@ namespace Torderel.ConfigDB.ErrorHandling
       [SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeSpelledCorrectly")]
       [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]
       public CdbErrorDTPathWrongCharacter(object sender, string zeichen)
-        : base(sender, "1301", 0, (object) zeichen)
+        : base(sender, "1301", 0, zeichen)
       {
       }
     }
@@ -54,7 +54,7 @@ namespace Torderel.ConfigDB.ErrorHandling
       [SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeSpelledCorrectly")]
       [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]
       public CdbErrorDTPathWrongCharacter2(object sender, string verzeichnis)
-        : base(sender, "1304", 0, (object) verzeichnis)
+        : base(sender, "1304", 0, verzeichnis)
       {
       }
     }

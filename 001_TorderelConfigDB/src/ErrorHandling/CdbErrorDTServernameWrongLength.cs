@@ -22,7 +22,7 @@ namespace Torderel.ConfigDB.ErrorHandling
         object sender,
         string servername,
         string länger)
-        : base(sender, "1501", 0, (object) servername, (object) länger)
+        : base(sender, "1501", 0, servername, länger)
       {
       }
     }

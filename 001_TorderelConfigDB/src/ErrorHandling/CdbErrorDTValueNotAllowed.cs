@@ -18,7 +18,7 @@ namespace Torderel.ConfigDB.ErrorHandling
       [SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeSpelledCorrectly")]
       [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]
       public CdbErrorDTValueNotAllowed(object sender, string wert)
-        : base(sender, "1851", 0, (object) wert)
+        : base(sender, "1851", 0, wert)
       {
       }
     }

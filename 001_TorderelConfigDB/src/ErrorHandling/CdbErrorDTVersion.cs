@@ -20,7 +20,7 @@ namespace Torderel.ConfigDB.ErrorHandling
         object sender,
         string versionsnummer,
         string länge)
-        : base(sender, "1101", 0, (object) versionsnummer, (object) länge)
+        : base(sender, "1101", 0, versionsnummer, länge)
       {
       }
     }
@@ -38,7 +38,7 @@ namespace Torderel.ConfigDB.ErrorHandling
       [SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeSpelledCorrectly")]
       [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly")]
       public CdbErrorDTVersionIdWrongForm(object sender, string versionsnummer)
-        : base(sender, "1103", 0, (object) versionsnummer)
+        : base(sender, "1103", 0, versionsnummer)
       {
       }
     }

@@ -60,7 +60,7 @@ namespace Torderel.ConfigDB.ErrorHandling
       public CdbErrorDTInstalltypeInvalidInstallkind(
         object sender,
         string installationstyp)
-        : base(sender, "1864", 0, (object) installationstyp)
+        : base(sender, "1864", 0, installationstyp)
       {
       }
     }

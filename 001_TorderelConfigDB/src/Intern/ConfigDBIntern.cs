@@ -411,7 +411,7 @@ namespace Torderel.ConfigDB.Intern
 							// Writing the current value (or null) back onto itself appears meant
 							// to bring a missing key into being. Afterwards the following lines
 							// have a concrete key to write to.
-							configKey.Value = configKey.GetValueOrDefault((String) null);
+							configKey.Value = configKey.GetValueOrDefault(null);
 							continue;
 						}
 
@@ -439,7 +439,7 @@ namespace Torderel.ConfigDB.Intern
 								throw new ConfigException(new CdbErrorExcInvalidServerName(this));
 							}
 							configKey = GetServerConfigKey(serverName, match.Result("${keypath}"));
-							configKey.Value = configKey.GetValueOrDefault((String) null);
+							configKey.Value = configKey.GetValueOrDefault(null);
 							continue;
 						}
 
@@ -490,7 +490,7 @@ namespace Torderel.ConfigDB.Intern
 						if (line == "[]" && !string.IsNullOrEmpty(serverName))
 						{
 							configKey = GetRootServer(serverName);
-							configKey.Value = configKey.GetValueOrDefault((String) null);
+							configKey.Value = configKey.GetValueOrDefault(null);
 
 							continue;
 						}

@@ -446,7 +446,7 @@ namespace Torderel.ConfigDB.Logging
 
             // The cast to object selects the general overload, which would otherwise resolve back
             // to this one. The string is built only after the tracing switch is checked.
-            ConfigLog.SetMethodReturnValue(methodTrace, (object)ConfigLog.GenericAutoLoadType2String(dtAutoLoadParamValue));
+            ConfigLog.SetMethodReturnValue(methodTrace, ConfigLog.GenericAutoLoadType2String(dtAutoLoadParamValue));
         }
 
         /// <summary>
@@ -458,7 +458,7 @@ namespace Torderel.ConfigDB.Logging
         {
             // The cast to object selects the general overload and avoids calling this one
             // recursively.
-            ConfigLog.SetMethodReturnValue(methodTrace, (object)ConfigLog.GenericDatatype2String(dtParamValue));
+            ConfigLog.SetMethodReturnValue(methodTrace, ConfigLog.GenericDatatype2String(dtParamValue));
         }
 
         /// <summary>

@@ -346,7 +346,7 @@ namespace Torderel.ConfigDB.RuntimeMigration
 
                             // Writes the completion entries through a central root key on the
                             // writable instance, inside the same transaction as the copy.
-                            SetMigrationComplete((ILowLevelAccess)targetAccessAsWritableInstance, dtMigrationStarted);
+                            SetMigrationComplete(targetAccessAsWritableInstance, dtMigrationStarted);
 
                             ts.Commit();
                         }

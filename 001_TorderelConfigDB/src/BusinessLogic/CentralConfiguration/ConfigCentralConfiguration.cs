@@ -50,7 +50,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
                 // Callers should keep the returned object instead of reading this property
                 // repeatedly.
                 ConfigInventory theConfigInv= new ConfigInventory();
-                return (IConfigInventory)theConfigInv;
+                return theConfigInv;
             }
         }
 
@@ -64,7 +64,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
                 // Each read returns a new settings object bound to the domain settings key at the
                 // time of the call.
                 DomainSettings theDomSetting = new DomainSettings();
-                return (IConfigDomainSettings)theDomSetting;
+                return theDomSetting;
             }
         }
 

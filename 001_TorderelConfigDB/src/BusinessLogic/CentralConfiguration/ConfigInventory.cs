@@ -121,7 +121,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
             {
                 if (theMachine.MachineName.Equals(machineName, StringComparison.OrdinalIgnoreCase))
                 {
-                    return (IConfigInventoryMachineConfigurationCentral)theMachine;
+                    return theMachine;
                 }
             }
             return null;

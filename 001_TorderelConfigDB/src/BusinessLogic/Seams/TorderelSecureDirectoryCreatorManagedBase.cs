@@ -453,7 +453,7 @@ namespace Torderel.ConfigDB.BusinessLogic.Seams
 
             var propagFlags = inheritOnly ? PropagationFlags.InheritOnly : PropagationFlags.None;
 
-            var idr = new SecurityIdentifier(sidType, null as SecurityIdentifier);
+            var idr = new SecurityIdentifier(sidType, null);
             var adminrule = new FileSystemAccessRule(idr, rights, inheritFlags, propagFlags, AccessControlType.Allow);
             // AddAccessRule can merge this rule into an existing allow rule for the same SID with
             // the same flags. Rules whose flags differ stay separate.

@@ -61,7 +61,7 @@ namespace Torderel.ConfigDB.DataAccess.StreamCompare
                     {
                         // The cast assumes every valid sub node is a DbNode, otherwise it throws
                         // InvalidCastException.
-                        DbNode subDbNode = (DbNode)dbNodeSubNodes;                        
+                        DbNode subDbNode = dbNodeSubNodes;                        
                         yield return new DbNodeAsCompareNode(subDbNode, this);
                     }
                 }
@@ -81,7 +81,7 @@ namespace Torderel.ConfigDB.DataAccess.StreamCompare
                     {
                         // The cast assumes every valid leaf is a DbNodeLeaf, otherwise it throws
                         // InvalidCastException.
-                        DbNodeLeaf dbNodeLeaf = (DbNodeLeaf)dbNodeLeaves;
+                        DbNodeLeaf dbNodeLeaf = dbNodeLeaves;
                         yield return new DbNodeLeafAsCompareNode(dbNodeLeaf, this);
                     }
                 }

@@ -21,7 +21,7 @@ namespace Torderel.ConfigDB.ExternalFunctions.NetApi32Wrapper.ExternalHighLevel.
             {
                 return this.Count == 0
                     ? "DACL ohne Einträge"
-                    : string.Join("; ", this.Select(ace => ace is IFriendlyDescription ? ((IFriendlyDescription)ace).FriendlyDescription : ace.ToString()));
+                    : string.Join("; ", this.Select(ace => ace is IFriendlyDescription ? ace.FriendlyDescription : ace.ToString()));
             }
         }
     }

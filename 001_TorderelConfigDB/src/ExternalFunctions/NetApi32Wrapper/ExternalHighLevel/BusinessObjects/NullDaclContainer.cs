@@ -17,7 +17,7 @@ namespace Torderel.ConfigDB.ExternalFunctions.NetApi32Wrapper.ExternalHighLevel.
         /// </summary>
         public IEnumerator<IAce> GetEnumerator()
         {
-            return ((IEnumerator<IAce>)aces.GetEnumerator());
+            return aces.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
