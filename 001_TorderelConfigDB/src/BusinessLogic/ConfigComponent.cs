@@ -2175,8 +2175,7 @@ namespace Torderel.ConfigDB.BusinessLogic
             using (new ConfigTaScopeRead(this)) // We wan't to do this over transaction semantics
             {
                 IConfigKey componentBaseKey = GetComponentOrPackageVersionBaseKey(bForceLocalInstance, bWriteAccess, false);
-                IConfigKey progDirKey = componentBaseKey.GetKey(ConfigProduct.CoProConsts.ProgDirSubKeyName);
-                return progDirKey;
+                return componentBaseKey.GetKey(ConfigProduct.CoProConsts.ProgDirSubKeyName);
             }
         }
  

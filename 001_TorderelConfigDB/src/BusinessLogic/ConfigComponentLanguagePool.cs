@@ -437,8 +437,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 				return this.m_compContext;
 			}
 			IConfigComponent component = this.m_compContext.Context.GetComponent(this.LanguageCoreComponentId);
-			ConfigComponent configCoreComp = component as ConfigComponent;
-			return configCoreComp;
+			return component as ConfigComponent;
 		}
 
 		public override IConfigKey GetBaseKey(DatatypeBaseCdbBinded autoLoadProperty

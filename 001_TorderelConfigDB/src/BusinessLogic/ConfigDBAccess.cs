@@ -430,8 +430,7 @@ namespace Torderel.ConfigDB.BusinessLogic
         /// database of the data environments</returns>
         public IConfigDataEnvironments GetDataEnvironments()
         {
-            IConfigDataEnvironments ret = DataEnvServiceFactory.GetConfigDataEnvironments(this);
-            return ret;
+            return DataEnvServiceFactory.GetConfigDataEnvironments(this);
         }
 
         /// <summary>Gibt das Konfigurationsobjekt des aktuellen Rechners als <see cref="ConfigInventoryMachineConfigurationLocal"/> zurück</summary>
@@ -513,8 +512,7 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
             ServerCollection serverCollection = new ServerCollection();
             // The second argument is passed as true on every call from here.
-            string[] returnstring = serverCollection.GetServers(filter, true);
-            return returnstring;
+            return serverCollection.GetServers(filter, true);
         }
 
         /// <summary>
@@ -803,8 +801,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                 .GetKey(nameOfPluginCategory);
 
             // Testing the empty subkey name checks whether the category key itself exists.
-            bool returnValue = plugInCategoryKeyUnderMicrokernelVersion.ExistsKey(string.Empty);
-            return returnValue;
+            return plugInCategoryKeyUnderMicrokernelVersion.ExistsKey(string.Empty);
         }
 
         /// <summary>
@@ -840,8 +837,7 @@ namespace Torderel.ConfigDB.BusinessLogic
             IConfigKey plugInLoadingPluginOverMicrokernelVersion =
                 new ConfigDBIntern(this).GetView("View_PlugInLoading").GetKey(convertedMicrokernelVersion).GetKey(pluginName);
             // Checks existence of the plug-in key only; a plug-in without components still counts.
-            bool retValue = plugInLoadingPluginOverMicrokernelVersion.ExistsKey(string.Empty);
-            return retValue;
+            return plugInLoadingPluginOverMicrokernelVersion.ExistsKey(string.Empty);
         }
 
         /// <summary>
@@ -852,8 +848,7 @@ namespace Torderel.ConfigDB.BusinessLogic
         public string GetNewestMicrokernelVersionForPlugin(string pluginName)
         {
             string componentIdWhereToFindThePlugIn;
-            string newestPlugInVersion = this.GetNewestMicrokernelVersionForPlugin(pluginName, out componentIdWhereToFindThePlugIn);
-            return newestPlugInVersion;
+            return this.GetNewestMicrokernelVersionForPlugin(pluginName, out componentIdWhereToFindThePlugIn);
         }
 
         /// <summary>

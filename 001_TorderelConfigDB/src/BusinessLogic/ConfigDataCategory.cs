@@ -830,8 +830,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 				{
 					BusinessServerDataPathInfo bsi = new BusinessServerDataPathInfo(availDir.InternalIndex, availDir.MachineName, availDir.PathDnc, availDir.Description);
 					BusinessServerDataPathInfo spiNew = BusinessServerDataPathManagementProxy.Instance.ChangeDatapath(availDir.MachineName, availDir.ComponentId, availDir.DataCategory, bsi, newPath, filesToIgnore, physAction, changeConfigDB);
-					IConfigAvailableDirectory newDir = new ConfigAvailableDirectory(spiNew, availDir.ComponentId, availDir.DataCategory);
-					return newDir;
+					return new ConfigAvailableDirectory(spiNew, availDir.ComponentId, availDir.DataCategory);
 				}
 
 				DatatypeDirPath newDatapath = new DatatypeDirPath(newPath);

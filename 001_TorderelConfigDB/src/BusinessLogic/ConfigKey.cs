@@ -1165,8 +1165,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 				return FatherKey.GetLowLevelInstance(storageAccessMode);
 			}
 
-			var loAstorage = CheckAndGetConnection(storageAccessMode);
-			return loAstorage;
+			return CheckAndGetConnection(storageAccessMode);
 		}
 
 		/// <summary>

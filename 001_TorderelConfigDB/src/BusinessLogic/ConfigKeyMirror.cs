@@ -57,16 +57,14 @@ namespace Torderel.ConfigDB.BusinessLogic
       // Both sides are fetched eagerly. An exception from the mirror lookup propagates here,
       // unlike a mirror write.
       IConfigEntry mirrorEntry = FailsafeMirrorConfigKey.GetEntry( entryName );
-      ConfigEntryMirror ceMirror = new ConfigEntryMirror( primaryEntry, mirrorEntry );
-      return ceMirror;
+      return new ConfigEntryMirror( primaryEntry, mirrorEntry );
     }
 
     public IConfigKey GetKey( string keyPath )
     {
       IConfigKey primaryKey = PrimaryConfigKey.GetKey( keyPath );
       IConfigKey mirrorKey = FailsafeMirrorConfigKey.GetKey( keyPath );
-      ConfigKeyMirror ckMirror = new ConfigKeyMirror( primaryKey, mirrorKey );
-      return ckMirror;
+      return new ConfigKeyMirror( primaryKey, mirrorKey );
     }
 
     public IConfigKey[] GetKeys()

@@ -61,8 +61,7 @@ using System.Collections.Generic;
       IConfigEntry entry = ShadowConfigKey.GetEntry(entryName);
       // Wrapped for the same reason as in GetEntries, so a single lookup gives no writable access
       // either.
-      ConfigEntryReadOnly newEntry = new ConfigEntryReadOnly(entry);
-      return newEntry;
+      return new ConfigEntryReadOnly(entry);
     }
 
     public IConfigKeyReadOnly GetKey(string keyPath)
@@ -70,8 +69,7 @@ using System.Collections.Generic;
       IConfigKey key = ShadowConfigKey.GetKey(keyPath);
       // Returning a new read-only view here keeps the whole subtree read-only, however deep the
       // caller navigates.
-      ConfigKeyReadOnly newKey = new ConfigKeyReadOnly(key);
-      return newKey;
+      return new ConfigKeyReadOnly(key);
     }
 
     public IConfigKeyReadOnly[] GetKeys()

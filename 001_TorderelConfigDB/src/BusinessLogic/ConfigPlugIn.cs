@@ -44,8 +44,7 @@ namespace Torderel.ConfigDB.BusinessLogic
         /// <returns>new constructed ConfigPlugIn</returns>
         public static ConfigPlugIn CreatePlugin(ConfigComponent component, string plugInName, string microKernelVersion)
         {
-            ConfigPlugIn ret = new ConfigPlugIn(component, plugInName, microKernelVersion);
-            return ret;
+            return new ConfigPlugIn(component, plugInName, microKernelVersion);
         }
         #endregion CreatePlugin
 
@@ -87,12 +86,10 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
             if (component.MachineName.Length != 0)
             {
-                IConfigComponent bufComponent = ((ConfigServerDB)component.Context).Context.GetComponent(component.ComponentId);
-                return bufComponent;
+                return ((ConfigServerDB)component.Context).Context.GetComponent(component.ComponentId);
             }
 
-            IConfigComponent ret = component;
-            return ret;
+            return component;
         }
 
         #region IConfigPlugIn Members

@@ -223,8 +223,7 @@ namespace Torderel.ConfigDB.BusinessLogic
                 string server = this.configDB.CentralConfigurationServer;
                 if (!string.IsNullOrEmpty(server))
                 {
-                    var dpmListOfCentral = this.configDB.DataPathMappings.GetSingleDataPathMapping(server, dataPathId);
-                    return dpmListOfCentral;
+                    return this.configDB.DataPathMappings.GetSingleDataPathMapping(server, dataPathId);
                 }
             }
             return dpmListOfLocal;

@@ -16,8 +16,7 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
             try
             {
-                string serviceCallResult = CreateServiceCallAndExecute(serviceCallDeclarartion);
-                return serviceCallResult;
+                return CreateServiceCallAndExecute(serviceCallDeclarartion);
             }
             catch (Exception exception)
             {

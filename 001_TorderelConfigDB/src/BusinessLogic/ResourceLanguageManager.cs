@@ -25,8 +25,7 @@ namespace Torderel.ConfigDB.BusinessLogic
 
         public DatatypeLanguageId GetGlobalResourceLanguage()
         {
-            DatatypeLanguageId ret = new DatatypeLanguageId(langID);
-            return ret;
+            return new DatatypeLanguageId(langID);
         }
 
         public void SetGlobalResourceLanguageMode(TextLocalizationMode textLocalizationMode, int languageID)

@@ -82,8 +82,7 @@ namespace Torderel.ConfigDB.BusinessLogic
         {
             // A URI with a port selects an explicit storage handler; only without a port is the
             // default lookup used.
-            IConfigKey configKeyFromURI = CreateConfigKeyByPort() ?? CreateConfigKey();
-            return configKeyFromURI;
+            return CreateConfigKeyByPort() ?? CreateConfigKey();
         }
 
         private void ValidateScheme()

@@ -83,8 +83,7 @@ namespace Torderel.ConfigDB.DataAccess
                 return keyPathRel;
             }
 
-            DatatypeTokenKeyPath result = m_BasePath.ExtendKeyPath(keyPathRel);
-            return result;
+            return m_BasePath.ExtendKeyPath(keyPathRel);
         }
 
         /// <summary>

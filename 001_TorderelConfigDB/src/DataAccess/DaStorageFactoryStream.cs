@@ -154,8 +154,7 @@ namespace Torderel.ConfigDB.DataAccess
         {
             Dictionary<string, ILowLevelAccessDataTyped> dictSource = GetStreamsMultiple(streamsNames2Get);
             // Wraps the result in a case-insensitive dictionary for callers of this helper.
-            DictIgnoreCaseILowLevelAccessDataTyped dictTarget = new DictIgnoreCaseILowLevelAccessDataTyped(dictSource);
-            return dictTarget;
+            return new DictIgnoreCaseILowLevelAccessDataTyped(dictSource);
         }
         #endregion
 

@@ -136,8 +136,7 @@ namespace Torderel.ConfigDB.DataAccess
 
             bool bInternalTransaction = tmTheOverallManager.InternalTlsTransactionActive;
             bool bExternalTransaction = tmTheOverallManager.ExternalWriteTransactionActive;
-            bool bRet = bInternalTransaction || bExternalTransaction;
-            return bRet;
+            return bInternalTransaction || bExternalTransaction;
         }
         #endregion
     }

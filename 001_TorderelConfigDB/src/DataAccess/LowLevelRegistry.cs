@@ -71,9 +71,8 @@ namespace Torderel.ConfigDB.DataAccess
         /// </summary>
         private static RegistryKey Get64BitRegHiveWithin32BitImage()
         {
-            RegistryKey regKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine,
+            return RegistryKey.OpenBaseKey(RegistryHive.LocalMachine,
                                                          RegistryView.Registry64);
-            return regKey;
         }
 
         private readonly string m_BaseKeyPath = string.Empty;

@@ -239,8 +239,7 @@ namespace Torderel.ConfigDB.DataStorage
             if (shares.Count > 0)
             {
                 // change the list order to get configdi/windvsw1 before well known valid share
-                IList<string> sortedList = CreatePathListSortedInSpecialOrder(shares);
-                return sortedList;
+                return CreatePathListSortedInSpecialOrder(shares);
             }
             return null;
         }
@@ -724,8 +723,7 @@ namespace Torderel.ConfigDB.DataStorage
 
                 if (foundServerPathName != null)
                 {
-                    String retValue = MakePathWithoutServerName(foundServerPathName);  
-                    return retValue;
+                    return MakePathWithoutServerName(foundServerPathName);
                     
                 }
                 return foundServerPathName;
@@ -899,8 +897,7 @@ namespace Torderel.ConfigDB.DataStorage
             if (shares.Count > 0)
             {
                 // change the list order to get configdi/windvsw1 before well known valid share
-                IList<String> sortedList = CreateShareListSortedInSpecialOrder(shares);
-                return sortedList;
+                return CreateShareListSortedInSpecialOrder(shares);
             }
             return null;
         }

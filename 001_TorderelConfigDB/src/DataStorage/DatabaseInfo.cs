@@ -237,14 +237,12 @@ namespace Torderel.ConfigDB.DataStorage
         public static DatabaseInfo CreateFromStream(Stream stream2ReadFrom)
         {
             StreamReader sr = new StreamReader(stream2ReadFrom);
-            DatabaseInfo retDatabaseInfo = new DatabaseInfo(sr, false);
-            return retDatabaseInfo;
+            return new DatabaseInfo(sr, false);
         }
 
         public static DatabaseInfo CreateNew()
         {
-            DatabaseInfo retDatabaseInfo = new DatabaseInfo();
-            return retDatabaseInfo;
+            return new DatabaseInfo();
         }
 
         public static DatabaseInfo CreateNewWithHeaderInformationFrom(DatabaseInfo dbInfoHeaderSource)
@@ -318,8 +316,7 @@ namespace Torderel.ConfigDB.DataStorage
         {
 
             string fvtString = Convert2VersionFVTContentString(false);
-            DatabaseInfo dbiTemp = CreateFromString(fvtString);
-            return dbiTemp;
+            return CreateFromString(fvtString);
         }
 
         public void ReinitializeHeaderInformationFrom(DatabaseInfo diSource2ReinitializeFrom)
@@ -400,8 +397,7 @@ namespace Torderel.ConfigDB.DataStorage
                 }
             }
 
-            string ret = sbRetValue.ToString();
-            return ret;
+            return sbRetValue.ToString();
         }
 
         #endregion

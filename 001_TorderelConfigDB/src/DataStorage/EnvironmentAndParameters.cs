@@ -43,8 +43,7 @@ namespace Torderel.ConfigDB.DataStorage
 
         public static EnvironmentAndParameters CreateFromSerializedOutprocDictionary(IDictionary<string, string> environmentAndParameters)
         {
-            EnvironmentAndParameters ret = new EnvironmentAndParameters(environmentAndParameters);
-            return ret;
+            return new EnvironmentAndParameters(environmentAndParameters);
         }
 
         private EnvironmentAndParameters(IDictionary<string, string> environmentAndParameters)

@@ -144,8 +144,7 @@ namespace Torderel.ConfigDB.DataStorage
 
         private static IShareInformation GetShareInfo( SHARE_INFO_2 shi2 )
         {
-            IShareInformation shareInfo = new ShareInformation( shi2.shi2_netname, shi2.shi2_path );
-            return shareInfo;
+            return new ShareInformation( shi2.shi2_netname, shi2.shi2_path );
         }
     }
 }

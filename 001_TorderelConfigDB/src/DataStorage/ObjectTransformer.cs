@@ -27,8 +27,7 @@ namespace Torderel.ConfigDB.DataStorage
             bf.Binder = new ObjectTransformerSerializationBinder();
             using (MemoryStream stream = new MemoryStream(bytes))
             {
-                T item = (T)bf.Deserialize(stream);
-                return item;
+                return (T)bf.Deserialize(stream);
             }
         }
     }

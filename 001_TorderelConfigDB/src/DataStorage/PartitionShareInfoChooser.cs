@@ -136,8 +136,7 @@ namespace Torderel.ConfigDB.DataStorage
         {
             // Case-insensitive substring test. For example, "D:\Data\WindVSW\db" contains
             // "windvsw", and so would "windvsw2".
-            bool containsDefault = checkPath.ToLower().Contains( defaultSubFolder.ToLower() );
-            return containsDefault;
+            return checkPath.ToLower().Contains( defaultSubFolder.ToLower() );
         }
     }
 }

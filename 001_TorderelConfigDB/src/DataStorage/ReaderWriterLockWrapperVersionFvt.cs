@@ -35,8 +35,7 @@ namespace Torderel.ConfigDB.DataStorage
 
         public static int ExceptionToDetailWin32Error(Exception ex)
         {
-            int win32Reason = Marshal.GetHRForException(ex) & 0xffff;
-            return win32Reason;
+            return Marshal.GetHRForException(ex) & 0xffff;
         }
 
         public DatabaseInfo AquireReadDatabaseInfoWithExceptionOnTimeout()

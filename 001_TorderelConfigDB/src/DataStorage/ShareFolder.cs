@@ -29,8 +29,7 @@ namespace Torderel.ConfigDB.DataStorage
         public IPartitionShareInfo? GetPartitionShareInfo( string sharename, string localMainPath, int searchDepthInDirectory )
         {
             IPartitionPathSearcher pathSearcher = PartitionPathSearcherFactory.GetSearcher();
-            IPartitionShareInfo? partitionShareInfo = pathSearcher.Search( sharename, localMainPath, searchDepthInDirectory );
-            return partitionShareInfo;
+            return pathSearcher.Search( sharename, localMainPath, searchDepthInDirectory );
         }
 
         /// <summary>
@@ -39,9 +38,8 @@ namespace Torderel.ConfigDB.DataStorage
         public IPartitionShareInfo ChoosePartitionShareInfo( IPartitionShareInfo partitionShareInfo1, IPartitionShareInfo partitionShareInfo2 )
         {
             IPartitionShareInfoChooser chooser = PartitionShareInfoChooserFactory.GetChooser();
-            IPartitionShareInfo choosePartitionShareInfo = chooser.CompareAndChoose
+            return chooser.CompareAndChoose
                 ( partitionShareInfo1, partitionShareInfo2, DefaultSubDir );
-            return choosePartitionShareInfo;
         }
     }
 }

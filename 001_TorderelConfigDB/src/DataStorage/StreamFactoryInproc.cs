@@ -204,8 +204,7 @@ namespace Torderel.ConfigDB.DataStorage
       {
         var uriPath = new Uri(virtualConfigDbPath);
         // der AbsolutePath entspricht der Sub-Path
-        var subPathDir = uriPath.AbsolutePath.Replace('/', '\\');
-        return subPathDir;
+        return uriPath.AbsolutePath.Replace('/', '\\');
       }
       catch (ArgumentNullException)
       {
@@ -302,9 +301,8 @@ namespace Torderel.ConfigDB.DataStorage
         }
       }
 
-      bool useOn = InternalSettingsTyped.GetTypedInternalSettings()
+      return InternalSettingsTyped.GetTypedInternalSettings()
           .UseRemoteProxyForThisServerDueToSettings(failedGetConfigurationServerName);
-      return useOn;
     }
 
     internal static bool UseRemoteProxyForThisServerForTest(DatabaseDescriptor targetDatabase)

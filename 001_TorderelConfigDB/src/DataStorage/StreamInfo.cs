@@ -55,8 +55,7 @@ namespace Torderel.ConfigDB.DataStorage
     {
       get
       {
-        var ret = this.RSN % 1000;
-        return ret;
+        return this.RSN % 1000;
       }
     }
 
@@ -92,8 +91,7 @@ namespace Torderel.ConfigDB.DataStorage
     /// <returns></returns>
     public static StreamInfo CreateAsNewlyCreated(string streamName)
     {
-      StreamInfo ret = new StreamInfo(streamName, 0);
-      return ret;
+      return new StreamInfo(streamName, 0);
     }
 
     //StreamInfo is newly created and does not exist on client

@@ -200,8 +200,7 @@ namespace Torderel.ConfigDB.DataStorage
 		{
 			try
 			{
-				var resultLock = theLocker2Use.AquireWriteWithExceptionOnTimeout();
-				return resultLock;
+				return theLocker2Use.AquireWriteWithExceptionOnTimeout();
 			}
 			catch (ConfigException ceMain)
 			{
@@ -529,8 +528,7 @@ namespace Torderel.ConfigDB.DataStorage
 
 		internal bool DatabaseInfoDirectoryCheckExistance()
 		{
-			var has = Directory.Exists(this.DatabaseInfoDirectory);
-			return has;
+			return Directory.Exists(this.DatabaseInfoDirectory);
 		}
 
 

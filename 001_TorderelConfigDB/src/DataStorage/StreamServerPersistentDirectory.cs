@@ -530,8 +530,7 @@ namespace Torderel.ConfigDB.DataStorage
     protected byte[] RawGetSingleStream(StreamInfo si)
     {
       var path = GetStreamFilePath(si);
-      byte[] singleStream = GtmHelpers.StreamLoadFromFile(path);
-      return singleStream;
+      return GtmHelpers.StreamLoadFromFile(path);
     }
 
     protected void RawSaveSingleStream(StreamInfo si, byte[] stream2Save)

@@ -103,8 +103,7 @@ namespace Torderel.ConfigDB.DataStorage
                 RemoteStreamDataResponse remoteStreamData = m_targetEndpoint.PullStreams(seriaTargetDatabase, dic, seriaClientDatabaseVersion);
                 if (remoteStreamData.HasNoError)
                 {
-                    StreamsAndVersionInfos theRetVal = StreamsAndVersionInfos.CreateFromStreamsAndVersionInfosOutproc(remoteStreamData.StreamData);
-                    return theRetVal;
+                    return StreamsAndVersionInfos.CreateFromStreamsAndVersionInfosOutproc(remoteStreamData.StreamData);
                 }
 
                 var remoteAssertionException = new ErrorHandling.CdbErrorCaS.CdbErrorCaSConfigDBServersideError(
@@ -163,8 +162,7 @@ namespace Torderel.ConfigDB.DataStorage
                 RemoteStreamDataResponse remoteStreamData = m_targetEndpoint.PushStreams(seriaTargetDatabase, dic, stream2Push);
                 if (remoteStreamData.HasNoError)
                 {
-                    StreamsAndVersionInfos theRetVal = StreamsAndVersionInfos.CreateFromStreamsAndVersionInfosOutproc(remoteStreamData.StreamData);
-                    return theRetVal;
+                    return StreamsAndVersionInfos.CreateFromStreamsAndVersionInfosOutproc(remoteStreamData.StreamData);
                 }
 
                 var remoteAssertionException = new ErrorHandling.CdbErrorCaS.CdbErrorCaSConfigDBServersideError(

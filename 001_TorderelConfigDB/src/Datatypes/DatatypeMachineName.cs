@@ -79,8 +79,7 @@ namespace Torderel.ConfigDB.Datatypes
         /// <returns>Hash Code</returns>
         public override int GetHashCode()
         {
-            int hash = base.GetHashCode();
-            return hash;
+            return base.GetHashCode();
         }
 
         #region --- IDatatypeValidate Member

@@ -89,8 +89,7 @@ namespace Torderel.ConfigDB.Datatypes
         /// <returns>m_Value.GetHashCode()</returns>
         public override int GetHashCode()
         {
-            int retVal = base.GetHashCode();
-            return retVal;
+            return base.GetHashCode();
         }
 
         #endregion

@@ -52,8 +52,7 @@ namespace Torderel.ConfigDB.ErrorHandling
 
             // Resource keys are the error id with a leading underscore, so "4301" is looked up as
             // "_4301". ResourceManager.GetString returns null for a missing key.
-            string errorString = This.m_errorInfoManager.GetString("_" + errorId.ToString(CultureInfo.InvariantCulture));
-            return errorString;
+            return This.m_errorInfoManager.GetString("_" + errorId.ToString(CultureInfo.InvariantCulture));
         }
 
         #endregion

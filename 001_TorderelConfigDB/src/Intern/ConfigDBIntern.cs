@@ -519,8 +519,7 @@ namespace Torderel.ConfigDB.Intern
 
         public IConfigKey GetView(string viewName)
         {
-            IConfigKey view = GetRootLocal().GetKey("$(Views)").GetKey(viewName);
-            return view;
+            return GetRootLocal().GetKey("$(Views)").GetKey(viewName);
         }
 
 		public IConfigKey GetRootCurrentUser()

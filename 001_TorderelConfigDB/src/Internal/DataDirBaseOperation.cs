@@ -321,8 +321,7 @@ namespace Torderel.ConfigDB.Internal
             // no wild-carding supported, only the * is valid after the dot!
             try
             {
-                ReadOnlyCollection<string> pathes2Files = BusinessLogicFileIo.GetFilesInDirectory(completePath, "*.*");
-                return pathes2Files;
+                return BusinessLogicFileIo.GetFilesInDirectory(completePath, "*.*");
             }
             catch (Exception exception)
             {

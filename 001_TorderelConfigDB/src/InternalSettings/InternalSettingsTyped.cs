@@ -728,8 +728,7 @@ Beim jeden Versuch auf einen solchen Server zuzugreifen, bekommt der Client eine
     {
       get
       {
-        var settingValue = GetSettingOrDefault("GtmRemoteServiceCacheDefalutLifeTimeInMs", 600000);
-        return settingValue;
+        return GetSettingOrDefault("GtmRemoteServiceCacheDefalutLifeTimeInMs", 600000);
       }
     }
 
@@ -854,8 +853,7 @@ Ist die Liste der Prozesse leer, darf KEIN Prozess anlegen! Ein einziges ';' erl
     {
       get
       {
-        var localCacheDefaultPath = GetSettingOrDefault("InternalTestConfigDbRegistryTargetNodeName", "DATEVeG");
-        return localCacheDefaultPath;
+        return GetSettingOrDefault("InternalTestConfigDbRegistryTargetNodeName", "DATEVeG");
       }
     }
     #endregion UnittestAndInternal
@@ -1442,8 +1440,7 @@ Ist die Liste der Prozesse leer, darf KEIN Prozess anlegen! Ein einziges ';' erl
     {
       get
       {
-        bool settingValue = GetSettingOrDefault("GtmRemoteServiceUseAliasResolution", true);
-        return settingValue;
+        return GetSettingOrDefault("GtmRemoteServiceUseAliasResolution", true);
       }
     }
     #endregion
@@ -1453,8 +1450,7 @@ Ist die Liste der Prozesse leer, darf KEIN Prozess anlegen! Ein einziges ';' erl
     {
       get
       {
-        int settingValue = GetSettingOrDefault("ServerCacheHoldBackTime", 3600);
-        return settingValue;
+        return GetSettingOrDefault("ServerCacheHoldBackTime", 3600);
       }
     }
 
@@ -1463,8 +1459,7 @@ Ist die Liste der Prozesse leer, darf KEIN Prozess anlegen! Ein einziges ';' erl
     {
       get
       {
-        var settingValue = GetSettingOrDefault("ServerCacheAutoInitEnabled", false);
-        return settingValue;
+        return GetSettingOrDefault("ServerCacheAutoInitEnabled", false);
       }
     }
     #endregion

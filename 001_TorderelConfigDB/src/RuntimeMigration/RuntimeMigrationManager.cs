@@ -144,8 +144,7 @@ namespace Torderel.ConfigDB.RuntimeMigration
         {
             // Keeps digits in their original order, so "V1.2" becomes "12". It throws if the input
             // is null.
-            var strInput = new string(Array.FindAll(inputWithCharactersAndNumbers.ToCharArray(), c => char.IsDigit(c)));
-            return strInput;
+            return new string(Array.FindAll(inputWithCharactersAndNumbers.ToCharArray(), c => char.IsDigit(c)));
         }
 
         /// <summary>

@@ -93,8 +93,7 @@ namespace Torderel.ConfigDB.Transaction
         {
             get
             {
-                bool internalTransactionActive = TaScopeTransactionDepth > 0;
-                return internalTransactionActive;
+                return TaScopeTransactionDepth > 0;
 
             }
         }

@@ -63,8 +63,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
             {
                 // Each read returns a new settings object bound to the domain settings key at the
                 // time of the call.
-                DomainSettings theDomSetting = new DomainSettings();
-                return theDomSetting;
+                return new DomainSettings();
             }
         }
 
@@ -123,8 +122,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
                 // only when the remote call throws.
                 try
                 {
-                    int theSecLevelFromPublishServer = BusinessServerRemoteProxy.Instance.GetDomainSecurityLevel();
-                    return theSecLevelFromPublishServer;
+                    return BusinessServerRemoteProxy.Instance.GetDomainSecurityLevel();
                 }
                 catch (Exception)
                 {
@@ -222,8 +220,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
                 if (null != instEnvironment)
                 {
                     // The "as string" conversion turns any non-string result into null.
-                    string va = instEnvironment.GetTargetUnc(compId, dataCat, sokoTemplatePath, sokoSoftwareGroupName) as string;
-                    return va;
+                    return instEnvironment.GetTargetUnc(compId, dataCat, sokoTemplatePath, sokoSoftwareGroupName) as string;
                 }
             }
             catch (Exception ex)

@@ -165,8 +165,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
         {
             // soll in einem Kontext vorkommen, wo immer added eine eindeutige Rollen-Angabe erwartet wird.
             EnsureRoleIsNotCombinedAndThrow(role, "Es wird eine eindeutige Rollenangabe benötigt.");
-            string roleStr = role.ToString();
-            return roleStr;
+            return role.ToString();
         }
 
         internal static bool CheckIsInRoleForTest(ConfigInventoryMachineRole theRole2Check, ConfigInventoryMachineRole theRole2beCheckedFor)
@@ -233,8 +232,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
             IConfigKey hRootParameterKeyOther = theOther.GetCustomParametersRootKey();
             // Only roles and the Parameters tree are compared. The machine name, timestamps and
             // MachineParameters do not affect the result.
-            bool areEqual = CompareParameterConfigKeyTree(hRootParameterKeyThis, hRootParameterKeyOther);
-            return areEqual;
+            return CompareParameterConfigKeyTree(hRootParameterKeyThis, hRootParameterKeyOther);
         }
 
         private static bool CompareParameterConfigKeyTree(IConfigKey theOneKey, IConfigKey theOtherKey)
@@ -295,8 +293,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
                     // setter stores a uint.
                     roleUInt = (uint)this.BaseKey.GetEntry(CoInGenConsts.entryNameRoles).Value;
                 }
-                ConfigInventoryMachineRole hErg = (ConfigInventoryMachineRole)roleUInt;
-                return hErg;
+                return (ConfigInventoryMachineRole)roleUInt;
             }
             set
             {
@@ -309,8 +306,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
         public bool IsInRole(ConfigInventoryMachineRole role2Check)
         {
             ConfigInventoryMachineRole hCurr2Check = this.Roles;
-            bool hErg = IsInRole(hCurr2Check, role2Check);
-            return hErg;
+            return IsInRole(hCurr2Check, role2Check);
         }
 
         public void LastModifiedSetRaw(DateTime dt)
@@ -327,8 +323,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
             if (this.BaseKey.GetEntry(CoInGenConsts.entryNameLastModified).TryGetValue(out hDtStr))
             {
                 string hStr = (string)hDtStr;
-                DateTime hDt = hStr.DvToExactDateTime(true);
-                return hDt;
+                return hStr.DvToExactDateTime(true);
             }
             return new DateTime();
         }
@@ -346,8 +341,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
             if (this.BaseKey.GetEntry(CoInGenConsts.entryNameLastPublished).TryGetValue(out hDtStr))
             {
                 string hStr = (string)hDtStr;
-                DateTime hDt = hStr.DvToExactDateTime(true);
-                return hDt;
+                return hStr.DvToExactDateTime(true);
             }
             return new DateTime();
         }
@@ -379,14 +373,12 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
             // Only a single exact role is accepted, and anything else throws ConfigException. The
             // subkey is named after the enum member's name.
             string hRole = UniqueRoleToString(targetRole);
-            IConfigKey hReturn = GetCustomParametersRootKey().GetKey(hRole);
-            return hReturn;
+            return GetCustomParametersRootKey().GetKey(hRole);
         }
 
         public IConfigKey GetCustomParametersRaw()
         {
-            IConfigKey hReturn = this.GetMachineCustomParametersRootKey();
-            return hReturn;
+            return this.GetMachineCustomParametersRootKey();
         }
 
 #region Installation Data Environment

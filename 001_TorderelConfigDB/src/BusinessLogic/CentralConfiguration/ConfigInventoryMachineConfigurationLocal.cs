@@ -105,8 +105,7 @@ internal class ConfigInventoryMachineConfigurationLocal : IConfigInventoryMachin
 
     private bool CheckCentralIsUpToDate (ConfigInventoryMachineConfigurationGeneral centralConfig)
         {
-        var isUpToDate = m_myLocalMachineConfig.AreEqual(centralConfig);
-        return isUpToDate;
+        return m_myLocalMachineConfig.AreEqual(centralConfig);
         }
 
 

@@ -53,8 +53,7 @@ namespace Torderel.ConfigDB.BusinessLogic.CentralConfiguration
             {
                 // Invariant culture matches the format written by SetDomainSecurityLevel, so
                 // values round-trip. For example, 10 is stored as "10" and read back as 10.
-                int hErg = int.Parse(hErgStr, CultureInfo.InvariantCulture);
-                return hErg;
+                return int.Parse(hErgStr, CultureInfo.InvariantCulture);
             }
         }
 

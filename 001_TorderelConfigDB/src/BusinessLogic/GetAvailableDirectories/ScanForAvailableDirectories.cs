@@ -127,8 +127,7 @@ namespace Torderel.ConfigDB.BusinessLogic.GetAvailableDirectories
         {
             const int NoNameGiven = 0;
             // Throws on a null array; callers here always pass at least an empty array.
-            var result = servernames.Length != NoNameGiven;
-            return result;
+            return servernames.Length != NoNameGiven;
         }
 
         private static bool IsTheSamePath(string pathInList, string pathToCheck)
@@ -154,8 +153,7 @@ namespace Torderel.ConfigDB.BusinessLogic.GetAvailableDirectories
                 }
             }
 
-            var result = allDirsPassed;
-            return result;
+            return allDirsPassed;
         }
 
         /// <summary>
@@ -200,26 +198,22 @@ namespace Torderel.ConfigDB.BusinessLogic.GetAvailableDirectories
 
         private bool IncludeLocalPathes()
         {
-            var result = (_searchRange == AvailableDirectorySearchRange.adsrLocalOnly) || (_searchRange == AvailableDirectorySearchRange.adsrLocalAndNetwork);
-            return result;
+            return (_searchRange == AvailableDirectorySearchRange.adsrLocalOnly) || (_searchRange == AvailableDirectorySearchRange.adsrLocalAndNetwork);
         }
 
         private bool IncludeNetworkPathes()
         {
-            var result = (_searchRange == AvailableDirectorySearchRange.adsrNetworkOnly) || (_searchRange == AvailableDirectorySearchRange.adsrLocalAndNetwork);
-            return result;
+            return (_searchRange == AvailableDirectorySearchRange.adsrNetworkOnly) || (_searchRange == AvailableDirectorySearchRange.adsrLocalAndNetwork);
         }
 
         private bool IncludeNonVisibleOnly()
         {
-            var result = (_visibility == AvailableDirectoryVisibility.advNotVisibleOnly);
-            return result;
+            return (_visibility == AvailableDirectoryVisibility.advNotVisibleOnly);
         }
 
         private bool IncludeVisibleOnly()
         {
-            var result = (_visibility == AvailableDirectoryVisibility.advVisibleOnly);
-            return result;
+            return (_visibility == AvailableDirectoryVisibility.advVisibleOnly);
         }
     }
 }

@@ -39,8 +39,7 @@ namespace Torderel.ConfigDB.BusinessLogic.GetAvailableDirectories
             IPingCheck pingCheck = new PingCheck();
             IServerKdbCheck serverConfigDbCheck = new ServerKdbCheck();
 
-            var serverCache = new ServerCache(holdbackTime, pingCheck, serverConfigDbCheck);
-            return serverCache;
+            return new ServerCache(holdbackTime, pingCheck, serverConfigDbCheck);
         }
 
         internal ServerCache(int holdbackTime, IPingCheck pingCheck, IServerKdbCheck serverConfigDbCheck)
@@ -100,8 +99,7 @@ namespace Torderel.ConfigDB.BusinessLogic.GetAvailableDirectories
                 return pingResult && cdbResult;
             };
 
-            bool existing = AddOrGetExisting(server, check);
-            return existing;
+            return AddOrGetExisting(server, check);
         }
 
         /// <summary>
@@ -165,8 +163,7 @@ namespace Torderel.ConfigDB.BusinessLogic.GetAvailableDirectories
 
         public bool IsInCache(string server)
         {
-            var contained = this.cache.Contains(server);
-            return contained;
+            return this.cache.Contains(server);
         }
 
         /// <summary>

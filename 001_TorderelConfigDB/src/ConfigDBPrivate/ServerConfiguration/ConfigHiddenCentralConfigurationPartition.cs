@@ -84,16 +84,14 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
 
         protected override bool HasReadRightsForUser(string userSid)
         {
-            var accessGranted = HiddenCentralConfigurationSecurityAccessProviders.SecurityAccessProviderFactory.GetSap()
+            return HiddenCentralConfigurationSecurityAccessProviders.SecurityAccessProviderFactory.GetSap()
                                                                                   .HasReadableRightForUser(userSid);
-            return accessGranted;
         }
 
         protected override bool HasWriteRightsForUser(string userSid)
         {
-            var accessGranted = HiddenCentralConfigurationSecurityAccessProviders.SecurityAccessProviderFactory.GetSap()
+            return HiddenCentralConfigurationSecurityAccessProviders.SecurityAccessProviderFactory.GetSap()
                                                                                   .HasWrittableRightForUser(userSid);
-            return accessGranted;
         }
     }
 }

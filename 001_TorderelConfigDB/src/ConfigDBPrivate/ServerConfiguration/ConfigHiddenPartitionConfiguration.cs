@@ -53,8 +53,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
         protected virtual IStreamServer InternalCreateNewStreamServer()
         {
             var pathLocalView = PathLocalView;
-            var localStreamServerPD = new StreamServerPersistentDirectory(VirtualName, pathLocalView, VirtualPath, true);
-            return localStreamServerPD;
+            return new StreamServerPersistentDirectory(VirtualName, pathLocalView, VirtualPath, true);
         }
 
         // Liefert den lokalen Dateisystem-StreamServer, der beim ersten Zugriff erzeugt wird

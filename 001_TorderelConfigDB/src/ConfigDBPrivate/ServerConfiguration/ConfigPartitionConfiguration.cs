@@ -93,8 +93,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
                     ConfigDBPathNetworkView = ConfigDBPathNetworkView,
                     ConfigDBShareName = ConfigDBShareName
                 };
-                var result = SecurityAccessCheckProviderFactory.GetProviders(partitionInfos);
-                return result;
+                return SecurityAccessCheckProviderFactory.GetProviders(partitionInfos);
             }
         }
 
@@ -164,9 +163,8 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
             get
             {
                 string centralConfigurationFolderName = "CentralConfiguration";
-                var centralConfigurationPath = System.IO.Path.Combine(ConfigDBPathLocalView,
+                return System.IO.Path.Combine(ConfigDBPathLocalView,
                     centralConfigurationFolderName);
-                return centralConfigurationPath;
             }
         }
 

@@ -133,8 +133,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
             IConfigPartitionConfiguration[] lstConfigDBDataPartitions = this.GetOrBuildPartitionConfigurations();
             ValidateIsConfigDBServerOrThrow(lstConfigDBDataPartitions);
 
-            IConfigPartitionConfiguration cpc = AccessCheckFunctionFactory.CreateReadAccessForUser().GetPartition(lstConfigDBDataPartitions, userSid);
-            return cpc;
+            return AccessCheckFunctionFactory.CreateReadAccessForUser().GetPartition(lstConfigDBDataPartitions, userSid);
         }
 
         /// <summary>

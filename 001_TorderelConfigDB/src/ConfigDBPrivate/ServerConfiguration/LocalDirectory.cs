@@ -25,8 +25,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
         {
             var newLocalCurrentPath = CurrentDirPositionMaker(localBasePath, subdirectoriesToConfigDBInStack);
             var directory = Convert2DirectoryInfo(newLocalCurrentPath);
-            var result = directory.GetDirectories(out cErr);
-            return result;
+            return directory.GetDirectories(out cErr);
         }
 
         private static IDirectoryInfo Convert2DirectoryInfo(string path)
@@ -36,8 +35,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration
             try
             {
                 var sysDirInfo = new System.IO.DirectoryInfo(path);
-                var result = new DirectoryInfoProxy(sysDirInfo);
-                return result;
+                return new DirectoryInfoProxy(sysDirInfo);
             }
             catch (System.Exception ex)
             {

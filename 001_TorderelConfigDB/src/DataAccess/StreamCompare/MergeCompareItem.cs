@@ -288,8 +288,7 @@ namespace Torderel.ConfigDB.DataAccess.StreamCompare
         /// <returns>Kann Schlüssel gelöscht werden?</returns>
         private bool CheckIfDeleteKeyCanBeMerged(DatatypeTokenKeyPath keyPath)
         {
-            bool keyExist = ExistKeyInTarget(keyPath);
-            return keyExist;
+            return ExistKeyInTarget(keyPath);
         }
 
 
@@ -301,8 +300,7 @@ namespace Torderel.ConfigDB.DataAccess.StreamCompare
         private bool CheckIfDeleteEntryCanBeMerged(DatatypeTokenKeyPath keyPath)
         {
             string entryName = compareItem.Before.Name;
-            bool entryFound = ExistEntryInTarget(keyPath, entryName);
-            return entryFound;
+            return ExistEntryInTarget(keyPath, entryName);
         }
 
         /// <summary>

@@ -61,8 +61,7 @@ namespace Torderel.ConfigDB.DataStorage.OutprocInterfaces
       }
 
       byte[] byteObj = ContainerByte[key];
-      T obj = ObjectTransformer.Transform<T>(byteObj);
-      return obj;
+      return ObjectTransformer.Transform<T>(byteObj);
     }
 
     public T TryGetGenericField<T>(string key, T defaultValue)
@@ -90,8 +89,7 @@ namespace Torderel.ConfigDB.DataStorage.OutprocInterfaces
 
     public string GetStringField(string key)
     {
-      string val = ContainerString[key];
-      return val;
+      return ContainerString[key];
     }
 
     public bool ExistsStringField(string key)

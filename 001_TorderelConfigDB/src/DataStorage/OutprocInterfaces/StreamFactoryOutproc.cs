@@ -130,8 +130,7 @@ namespace Torderel.ConfigDB.DataStorage.OutprocInterfaces
 
             //In this case, the service will act naturally (if system is a member of a domain, domain related functionalities will be available, if no only the local related functionalities will be available
             bool existenceEntireDomain = DomainExistence.ExistCurrentComputerDomain();
-            string computerDomainInfo = existenceEntireDomain ? "Der aktuelle Rechner befindet sich in einer Domain" : "Der aktuelle Rechner befindet sich in keiner Domain";
-            return computerDomainInfo;
+            return existenceEntireDomain ? "Der aktuelle Rechner befindet sich in einer Domain" : "Der aktuelle Rechner befindet sich in keiner Domain";
         }
 
         /// <summary>

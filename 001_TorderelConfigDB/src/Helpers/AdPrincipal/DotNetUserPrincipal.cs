@@ -93,8 +93,7 @@ namespace Torderel.ConfigDB.Helpers.AdPrincipal
         {
             // The argument must not be null, and its wrapped .NET principal is what the check runs
             // against.
-            var isMemberOf = this._principal.IsMemberOf(groupPrincipal.GetOriPrincipal());
-            return isMemberOf;
+            return this._principal.IsMemberOf(groupPrincipal.GetOriPrincipal());
         }
 
         /// <summary>

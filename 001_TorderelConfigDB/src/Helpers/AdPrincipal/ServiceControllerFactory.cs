@@ -44,8 +44,7 @@ namespace Torderel.ConfigDB.Helpers.AdPrincipal
                     return new NullServiceController();
                 }
 
-                var result = new ServiceControllerWrapper(serviceController);
-                return result;
+                return new ServiceControllerWrapper(serviceController);
             }
             catch (Win32Exception e)
             {

@@ -22,8 +22,7 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Factories
         {
             // Called by the path cache on a miss; an exception here becomes an error-carrying
             // result in the cache rather than a cached entry.
-            var result = DataEnvDataPaths.CreateInitialDataEnvDataPaths(serializedDataEnvironment, this._dataPathAccess, this._dataEnvDataPathPreliminaryStage);
-            return result;
+            return DataEnvDataPaths.CreateInitialDataEnvDataPaths(serializedDataEnvironment, this._dataPathAccess, this._dataEnvDataPathPreliminaryStage);
         }
     }
 }

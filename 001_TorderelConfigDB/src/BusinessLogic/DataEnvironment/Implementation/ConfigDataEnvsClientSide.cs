@@ -60,8 +60,7 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Implementation
                 return true;
             }
 
-            var hasLocalUserSettingsChanged = UserChangeNotifier.HasChanged;
-            return hasLocalUserSettingsChanged;
+            return UserChangeNotifier.HasChanged;
         }
 
         private bool HasEnvironmentForInstallEnvironmentChanged()

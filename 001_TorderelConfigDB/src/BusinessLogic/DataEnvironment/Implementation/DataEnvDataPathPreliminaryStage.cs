@@ -79,14 +79,12 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Implementation
 
     private CdbErrorErrorMappingForDataPathId CreateErrorErrorMappingForDataPathId(string dpId)
     {
-      var error = new CdbErrorErrorMappingForDataPathId(this, dpId, Environment.UserDomainName, SystemHelpers.MachineNameCached, Environment.CommandLine);
-      return error;
+      return new CdbErrorErrorMappingForDataPathId(this, dpId, Environment.UserDomainName, SystemHelpers.MachineNameCached, Environment.CommandLine);
     }
 
     private CdbErrorNoMappingForDataPathId CreateErrorNoMappingForDataPathId(string dpId)
     {
-      var error = new CdbErrorNoMappingForDataPathId(this, dpId, Environment.UserDomainName, SystemHelpers.MachineNameCached, Environment.CommandLine);
-      return error;
+      return new CdbErrorNoMappingForDataPathId(this, dpId, Environment.UserDomainName, SystemHelpers.MachineNameCached, Environment.CommandLine);
     }
 
     private Exception AccessMappingException { get; set; }

@@ -49,8 +49,7 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Implementation
 
         public static IDataEnvDataPaths CreateDataEnvDataPathsWithException(Exception ex)
         {
-            var dataEnvPathCategory = new DataEnvDataPaths(ex);
-            return dataEnvPathCategory;
+            return new DataEnvDataPaths(ex);
         }
 
 

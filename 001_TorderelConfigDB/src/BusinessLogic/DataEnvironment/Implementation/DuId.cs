@@ -61,8 +61,7 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Implementation
         /// <returns> Im "DUnnnn-Format" </returns>
         public static string GenerateNewWindowsUserActiveEnvironemntDuId()
         {
-            string du = GenerateDuId(DataEnvironmentType.EActiveEnvironment);
-            return du;
+            return GenerateDuId(DataEnvironmentType.EActiveEnvironment);
         }
 
 
@@ -72,8 +71,7 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Implementation
         /// <returns> Im "DUnnnn-Format" </returns>
         public static string GenerateNewInstallEnvironemntDuId()
         {
-            string du = GenerateDuId(DataEnvironmentType.EInstallEnvironment);
-            return du;
+            return GenerateDuId(DataEnvironmentType.EInstallEnvironment);
         }
     }
 }

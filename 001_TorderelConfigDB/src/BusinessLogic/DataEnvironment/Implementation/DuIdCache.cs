@@ -100,8 +100,7 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Implementation
                 return null;
             }
 
-            string viewResolverSearchPath = array[0];
-            return viewResolverSearchPath;
+            return array[0];
         }
 
         private object InitItem(string serializedDataEnvironment)

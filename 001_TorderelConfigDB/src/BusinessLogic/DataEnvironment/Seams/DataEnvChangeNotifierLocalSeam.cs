@@ -24,8 +24,7 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Seams
             {
                 // Short-circuit: the fingerprint is only read, and its baseline updated, when the
                 // base notifier reports a change.
-                var hasChanged = base.HasChanged(true) && FingerPrintChanged;
-                return hasChanged;
+                return base.HasChanged(true) && FingerPrintChanged;
             }
         }
 

@@ -41,8 +41,7 @@ namespace Torderel.ConfigDB.BusinessLogic.DataEnvironment.Seams
             var uid = Implementation.DuId.GenerateDuId(Implementation.DataEnvironmentType.ENoServiceEnvironment);
             // The DuId is followed by "::", giving the same serialized form with empty remaining
             // parts.
-            var result = uid + "::";
-            return result;
+            return uid + "::";
         }
 
 

@@ -22,8 +22,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.ConfigPartitionC
       {
          get
          {
-            var cache = GetPseudoCache(this.ConfigDBPathNetworkView);
-            return cache;
+            return GetPseudoCache(this.ConfigDBPathNetworkView);
          }
       }
 
@@ -104,8 +103,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.ConfigPartitionC
       /// </summary>
       protected override string GetPseudoCacheIntern(string path)
       {
-         var cache = path + "~WRITE";
-         return cache;
+         return path + "~WRITE";
       }
    }
 
@@ -121,8 +119,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.ConfigPartitionC
       /// </summary>
       protected override string GetPseudoCacheIntern(string path)
       {
-         var cache = path + "~READ";
-         return cache;
+         return path + "~READ";
       }
    }
 }

@@ -38,8 +38,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.ConfigPartitionC
       /// </summary>
       internal bool CheckAccessRightForTest(IConfigPartitionConfiguration partition, string sid)
       {
-         var ok = this.CheckAccessRight(partition, sid);
-         return ok;
+         return this.CheckAccessRight(partition, sid);
       }
    }
 }

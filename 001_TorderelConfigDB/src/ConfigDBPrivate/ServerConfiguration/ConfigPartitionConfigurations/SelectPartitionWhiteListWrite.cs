@@ -25,8 +25,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.ConfigPartitionC
          };
 
          string pathToCentralB0001502CfgPartition = ConfigHiddenCentralConfigurationPartition.GetB0001502InstallationDataPath();
-         bool ok = SidInMdtFileChecker.CheckOwnKdbServerAccess(sid, partitionInfosKdbSpecific, pathToCentralB0001502CfgPartition);
-         return ok;
+         return SidInMdtFileChecker.CheckOwnKdbServerAccess(sid, partitionInfosKdbSpecific, pathToCentralB0001502CfgPartition);
       }
    }
 }

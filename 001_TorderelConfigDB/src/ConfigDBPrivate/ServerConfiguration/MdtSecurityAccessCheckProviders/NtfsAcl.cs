@@ -122,8 +122,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAcces
 
         public override IConfigPartitionTrustee GetConfigPartitionTrustee(ISecurityAccessCheckAccount securityAccessCheckAccount, string configDBPathNetworkView, TrusteeType trusteeType)
         {
-            var result = new AclConfigPartitionTrustee(securityAccessCheckAccount, configDBPathNetworkView, trusteeType);
-            return result;
+            return new AclConfigPartitionTrustee(securityAccessCheckAccount, configDBPathNetworkView, trusteeType);
         }
         #endregion
     }

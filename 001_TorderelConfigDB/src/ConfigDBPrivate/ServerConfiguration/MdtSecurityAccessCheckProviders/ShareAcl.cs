@@ -72,8 +72,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAcces
             string configDBPathNetworkView,
             TrusteeType trusteeType)
         {
-            var aclConfigPartitionTrustee = new AclConfigPartitionTrustee(securityAccessCheckAccount, configDBPathNetworkView, trusteeType);
-            return aclConfigPartitionTrustee;
+            return new AclConfigPartitionTrustee(securityAccessCheckAccount, configDBPathNetworkView, trusteeType);
         }
     }
 }

@@ -12,8 +12,7 @@ namespace Torderel.ConfigDB.Helpers.RoleChecker.Manager
         /// </summary>
         public string ConvertToUpn(string userSid)
         {
-            string result = ConvertSidFactory.GetInstance().GetUpnBySid(userSid);
-            return result;
+            return ConvertSidFactory.GetInstance().GetUpnBySid(userSid);
         }
 
         /// <summary>
@@ -22,14 +21,12 @@ namespace Torderel.ConfigDB.Helpers.RoleChecker.Manager
         /// </summary>
         public WindowsIdentity CreateWindowsIdentity(string upn)
         {
-            WindowsIdentity result = new WindowsIdentity(upn);
-            return result;
+            return new WindowsIdentity(upn);
         }
 
         public WindowsPrincipal CreateWindowsPrincipal(WindowsIdentity windowsIdentity)
         {
-            WindowsPrincipal result = new WindowsPrincipal(windowsIdentity);
-            return result;
+            return new WindowsPrincipal(windowsIdentity);
         }
     }
 }
