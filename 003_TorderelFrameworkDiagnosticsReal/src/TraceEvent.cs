@@ -290,8 +290,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
                 | (uint) TraceState.Done; // but mark this as NOT being part of a scope! 
 
       // Returns the position reported by the write.
-      int position = TraceEngine.MmrbTrace.Write(ref otd, text);
-      return position;
+      return TraceEngine.MmrbTrace.Write(ref otd, text);
     } 
     
     /// <summary>

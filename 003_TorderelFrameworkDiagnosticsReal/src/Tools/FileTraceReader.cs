@@ -115,8 +115,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
           }
 
           // OPCodeName is set when the trace element object is instantiated.
-          var e = new TraceElement(buffer, numberOfMmrbTextRecords);
-          return e;
+          return new TraceElement(buffer, numberOfMmrbTextRecords);
         }
       }
     }

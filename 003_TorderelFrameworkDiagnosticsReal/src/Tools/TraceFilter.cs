@@ -229,14 +229,13 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tools
         /// </summary>
         public object Clone()
         {
-            TraceFilter result = new TraceFilter(
+            return new TraceFilter(
                 IsBlacklistActive ? new OPCodeFilterCollection(Blacklist) : null,
                 IsWhitelistActive ? new OPCodeFilterCollection(Whitelist) : null,
                 new HashSet<int>(AllowedProcesses),
                 new HashSet<int>(AllowedThreads),
                 MinTracePosition
                 );
-            return result;
         }
 
         //required for serialization tests
