@@ -626,12 +626,12 @@ Beim jeden Versuch auf einen solchen Server zuzugreifen, bekommt der Client eine
     /// DEFAULT:1.    
     /// Message-GTM000026
     /// </summary>
-    [ConfigSettingInfo("GtmRemoteServiceShareInfoProvider", 1, "KDBRemote.ServerSettings", "Liefert einen Provider um Freigaben zu ermitteln. 0: WMI-Methode, 1: NetShare-NativeMethode DEFAULT:1")]
+    [ConfigSettingInfo("GtmRemoteServiceShareInfoProvider", ShareInfos.UseNetApi_Value1, "KDBRemote.ServerSettings", "Liefert einen Provider um Freigaben zu ermitteln. 0: WMI-Methode, 1: NetShare-NativeMethode DEFAULT:1")]
     public int GtmRemoteServiceShareInfoProvider
     {
       get
       {
-        return GetSettingOrDefault("GtmRemoteServiceShareInfoProvider", 1);
+        return GetSettingOrDefault("GtmRemoteServiceShareInfoProvider", ShareInfos.UseNetApi_Value1);
       }
     }
 
