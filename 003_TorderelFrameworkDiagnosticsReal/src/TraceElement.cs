@@ -48,7 +48,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
     /// gives -1, so any text is flagged as an error.
     /// </summary>
     internal TraceElement(byte[] buffer)
-        : this(buffer, buffer.Length / 48 - 1)
+        : this(buffer, buffer.Length / TraceEngine.TraceElemStruct.SIZEOF - 1)
     {
     } // TraceElement.ctor
 
@@ -98,7 +98,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
               = (TraceEngine.MmrbTextStruct*)(p + 1);
           // The occupied text size must fit into cnt slots of 48 bytes; with cnt 2, up to 96 bytes
           // are accepted. A larger size leaves Text null and marks only an overflow.
-          if (text->SizeofStructOccupied <= cnt * 48)
+          if (text->SizeofStructOccupied <= cnt * TraceEngine.TraceElemStruct.SIZEOF)
           {
             this.Text = text->Value();
             this.IsTextOverflow = text->IsOverflow;

@@ -223,7 +223,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine
         /// <summary>
         /// Each trace element takes 48 bytes of traceData and one int of traceMaster.
         /// </summary>
-        const int SIZEOF_TRACE_DATA = MAX_TRACE_ELEMS * 48;
+        const int SIZEOF_TRACE_DATA = MAX_TRACE_ELEMS * TraceElemStruct.SIZEOF;
         /// <summary>
         /// 256 + 24 + 512 + 131072 + 1572864 = 1704728, which is where traceData ends. The 24 bytes
         /// cover userCount, four unused bytes at 260 and the counters at 264..279; any offset
@@ -276,7 +276,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine
         /// </summary>
         internal static bool IsTextOverflow(string text)
         {
-            var spaceInTraceItemLock = GetNumberOfTextElements(text) * 48;
+            var spaceInTraceItemLock = GetNumberOfTextElements(text) * TraceElemStruct.SIZEOF;
             return MmrbTextStruct.MinSizeofStructNeeded(text.Length) > spaceInTraceItemLock;
         }
 
@@ -287,7 +287,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.TraceEngine
             return string.IsNullOrEmpty(text)
                 ? 0
                 : //else
-                Math.Min((MmrbTextStruct.MinSizeofStructNeeded(text.Length) + (48 - 1)) / 48, MAX_NUM_TEXT_ELEMS_PER_TRACE_ITEM);
+                Math.Min((MmrbTextStruct.MinSizeofStructNeeded(text.Length) + (TraceElemStruct.SIZEOF - 1)) / TraceElemStruct.SIZEOF, MAX_NUM_TEXT_ELEMS_PER_TRACE_ITEM);
         }
 
         internal int UserCount { get { return userCount; } }
