@@ -444,8 +444,8 @@ namespace Torderel.ConfigDB.Logging
                 return;
             }
 
-            // The cast to object selects the general overload, which would otherwise resolve back
-            // to this one. The string is built only after the tracing switch is checked.
+            // The string goes to the general object overload. It is built only after the tracing
+            // switch is checked.
             ConfigLog.SetMethodReturnValue(methodTrace, ConfigLog.GenericAutoLoadType2String(dtAutoLoadParamValue));
         }
 
@@ -456,8 +456,7 @@ namespace Torderel.ConfigDB.Logging
         /// <param name="dtParamValue">An generic autoLoad datatype.</param>
         internal static void SetMethodReturnValue(IConfigMethodTrace methodTrace, DatatypeBase dtParamValue)
         {
-            // The cast to object selects the general overload and avoids calling this one
-            // recursively.
+            // The string goes to the general object overload, not back to this one.
             ConfigLog.SetMethodReturnValue(methodTrace, ConfigLog.GenericDatatype2String(dtParamValue));
         }
 

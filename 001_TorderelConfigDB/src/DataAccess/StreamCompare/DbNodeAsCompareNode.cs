@@ -59,8 +59,6 @@ namespace Torderel.ConfigDB.DataAccess.StreamCompare
                     // nested, so the cost grows with the product of the two child counts.
                     foreach (var dbNodeSubNodes in dbNode.ValidSubNodes)
                     {
-                        // The cast assumes every valid sub node is a DbNode, otherwise it throws
-                        // InvalidCastException.
                         DbNode subDbNode = dbNodeSubNodes;                        
                         yield return new DbNodeAsCompareNode(subDbNode, this);
                     }
@@ -79,8 +77,6 @@ namespace Torderel.ConfigDB.DataAccess.StreamCompare
                 {
                     foreach (var dbNodeLeaves in dbNode.ValidLeaves)
                     {
-                        // The cast assumes every valid leaf is a DbNodeLeaf, otherwise it throws
-                        // InvalidCastException.
                         DbNodeLeaf dbNodeLeaf = dbNodeLeaves;
                         yield return new DbNodeLeafAsCompareNode(dbNodeLeaf, this);
                     }
