@@ -151,16 +151,16 @@ namespace Torderel.ConfigDB.DataStorage
 				try
 				{
 					ConfigLog.TraceMessage(mf, "3. Delivering requested streams to clientrequest...");
-					var __serverSettings = Torderel.ConfigDB.InternalSettings.InternalSettingsTyped.GetTypedInternalSettings();
+					var serverSettings = Torderel.ConfigDB.InternalSettings.InternalSettingsTyped.GetTypedInternalSettings();
 
 					// The response is merged into the local copy as well, because the locked
 					// instance above was a separate object and GenerateResponse reads from this
 					// one.
 					MergeResponseToOwnDatabase(ownDatabaseInfo, nextCallResponse);
-					resultInfo = GenerateResponse(ownDatabaseInfo, clientDatabaseInfo, __serverSettings);
+					resultInfo = GenerateResponse(ownDatabaseInfo, clientDatabaseInfo, serverSettings);
 					if (DelivierUnrequestedStreams)
 					{
-						AppendAdditionalStreamsToResponse(ownDatabaseInfo, clientDatabaseInfo, resultInfo, __serverSettings);
+						AppendAdditionalStreamsToResponse(ownDatabaseInfo, clientDatabaseInfo, resultInfo, serverSettings);
 					}
 				}
 				catch (Exception)
