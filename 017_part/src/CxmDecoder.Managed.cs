@@ -628,7 +628,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe Guid ToGuid(_GUID* guid)
     {
-        Guid p = new Guid(
+        return new Guid(
             *((uint*)guid),
             *((ushort*)((byte*)guid + 4)),
             *((ushort*)((byte*)guid + 6)),
@@ -640,7 +640,6 @@ internal partial class Module1
             *((byte*)guid + 13),
             *((byte*)guid + 14),
             *((byte*)guid + 15));
-        return p;
     }
 
     /// <summary>

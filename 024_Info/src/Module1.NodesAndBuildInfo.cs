@@ -264,8 +264,7 @@ internal partial class Module1
 
     internal static unsafe float ReadFloat(byte* _Val)
     {
-        float value = (*((float*)_Val));
-        return value;
+        return (*((float*)_Val));
     }
 
 

@@ -70,13 +70,11 @@ namespace Torderel.Eufw.Business
 
             // The native result is converted to decimal here, so its double precision carries into
             // Result.
-            var ret = new CurrencyCalculatorServiceReturn
+            return new CurrencyCalculatorServiceReturn
             {
                 Result = Convert.ToDecimal(ergebnis.ergebnis),
                 IntermediateResult = ergebnis.zwischen
             };
-
-            return ret;
         }
 
         /// <summary>

@@ -253,9 +253,7 @@ namespace Torderel.Eufw.Business
             if (string.IsNullOrEmpty(IsoCode))
                 return null;
 
-            var ci = GetCurrencyInfoIntern(IsoCode);
-
-            return ci;
+            return GetCurrencyInfoIntern(IsoCode);
         }
 
         /// <summary>

@@ -456,7 +456,7 @@ namespace Torderel.VGM.Data
       IDokumente_Kanzleiweit dokumentKanzleiweitList = ixrenexDataManager.ReadSingleDokumentKanzleiweit(idAblage);
       IList<IDokBinary_Kanzleiweit> dokBinaryKanzleiweitList = ixrenexDataManager.ReadDokBinaryKanzleiweitByIdAblageKanzleiweit(idAblage);
 
-      DocumentDescriptor documentDescriptor = new DocumentDescriptor
+      return new DocumentDescriptor
                                               {
         IdAblageKanzleiweit = idAblage,
         DocBinaryPath = dokBinaryKanzleiweitList[0].BinaryPath,
@@ -464,8 +464,6 @@ namespace Torderel.VGM.Data
         Notice = ablageKanzleiweitList.Notiz,
         Stand = DateTime.Parse(dokumentKanzleiweitList.Stand, CultureInfo.InvariantCulture)
       };
-
-      return documentDescriptor;
     }
 
     public byte[] GetDokBinary(int idAblage)

@@ -68,8 +68,7 @@ namespace LookupOwinModels
 			Regex regex = new Regex(pattern);
 			var result = lTemplate.SelectMany(line => regex.Matches(line).Cast<Match>()).Select(m => m.Value).Where(key => CombinedFields.ContainsKey(key)).Select(key => CombinedFields[key]).ToList();
 
-			string lResult = "CRM: " + string.Join(" ", result);
-			return lResult;
+			return "CRM: " + string.Join(" ", result);
 		}
 
 		private static string ReplaceCallFieldsAndRecognitionFields(string aSource, Dictionary<string, string>? aRecognitionFields, Dictionary<string, string> aCallFields, bool aUriEncodeParams = false, List<DatasourceFieldRecord>? aFields = null)
