@@ -768,7 +768,7 @@ internal partial class Module1
     [PrePrepareMethod]
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static void OnDomainUnload(object A_0, EventArgs A_1)
+    internal static void OnDomainUnload(object sender, EventArgs e)
     {
         // The exchange makes the teardown run at most once even if the unload event fires more
         // than once. It runs only after initialization was marked.

@@ -384,11 +384,11 @@ namespace Torderel
             }
             set
             {
-                long num;
-                if (long.TryParse(value, out num))
+                long ticks;
+                if (long.TryParse(value, out ticks))
                 {
                     // A tick count outside DateTime's range throws from the constructor.
-                    timeStamp = new DateTime(num);
+                    timeStamp = new DateTime(ticks);
                 }
                 else
                 {

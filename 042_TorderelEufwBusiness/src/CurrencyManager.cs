@@ -124,10 +124,10 @@ namespace Torderel.Eufw.Business
 
             CurrencyFilterToCurrencySet(filter);
 
-            int num;
-            Currencies.GetNumOfCurrencys(out num);
+            int count;
+            Currencies.GetNumOfCurrencys(out count);
 
-            return num;
+            return count;
         }
 
         public IList<CurrencyInfo> GetAllCurrencyInfos()
