@@ -137,7 +137,7 @@ namespace Torderel.Interop.PCDBMSSQLBatch711 {
                         192});
             // The connection point found here is kept until the last helper is removed.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+            this.m_ConnectionPoint = pCP;
             // A new, empty list is created each time the connection is re-established. The list
             // and the connection point are either both set or both null.
             this.m_aEventSinkHelpers = new ArrayList();
@@ -677,7 +677,7 @@ namespace Torderel.Interop.PCDBMSSQLBatch711 {
                         80,
                         225});
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+            this.m_ConnectionPoint = pCP;
             // The list and the connection point are created together and cleared together.
             this.m_aEventSinkHelpers = new ArrayList();
         }

@@ -23,30 +23,30 @@ namespace Torderel.Interop.PCDBMSDbMake711
     /// </summary>
     private void Init()
     {
-      IConnectionPoint ppCP = (IConnectionPoint) null;
+      IConnectionPoint ppCP = null;
       Guid guid = new Guid(new byte[16]
       {
-        (byte) 101,
-        (byte) 132,
-        (byte) 23,
-        (byte) 58,
-        (byte) 9,
-        (byte) 28,
-        (byte) 26,
-        (byte) 68,
-        (byte) 182,
-        (byte) 144,
-        (byte) 172,
-        (byte) 116,
-        (byte) 204,
-        (byte) 160,
-        (byte) 69,
-        (byte) 22
+        101,
+        132,
+        23,
+        58,
+        9,
+        28,
+        26,
+        68,
+        182,
+        144,
+        172,
+        116,
+        204,
+        160,
+        69,
+        22
       });
       // The GUID identifies the event interface to connect to. A failing HRESULT from the native
       // side surfaces as an exception, so no connection point and no sink list are set up.
       this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-      this.m_ConnectionPoint = (IConnectionPoint) ppCP;
+      this.m_ConnectionPoint = ppCP;
       // The sink list and the connection point live and die together. The remove methods test the
       // list for null, and the add methods test the connection point.
       this.m_aEventSinkHelpers = new ArrayList();
@@ -54,7 +54,7 @@ namespace Torderel.Interop.PCDBMSDbMake711
 
     public void add_OnMessage(_IDbMakeSvrEvents_OnMessageEventHandler value)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
@@ -63,14 +63,14 @@ namespace Torderel.Interop.PCDBMSDbMake711
         int pdwCookie = 0;
         // Advise runs before the handler is stored and before the sink joins the list. If Advise
         // throws, no half-registered sink is left behind.
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_OnMessageDelegate = value;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -81,7 +81,7 @@ namespace Torderel.Interop.PCDBMSDbMake711
     /// </summary>
     public void remove_OnMessage(_IDbMakeSvrEvents_OnMessageEventHandler value)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -92,7 +92,7 @@ namespace Torderel.Interop.PCDBMSDbMake711
         for (int index = 0; index < count; ++index)
         {
           _IDbMakeSvrEvents_SinkHelper eventSinkHelper = (_IDbMakeSvrEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_OnMessageDelegate != null && eventSinkHelper.m_OnMessageDelegate.Equals((object) value))
+          if (eventSinkHelper.m_OnMessageDelegate != null && eventSinkHelper.m_OnMessageDelegate.Equals(value))
           {
             // The sink leaves the list before Unadvise. If Unadvise throws, the sink is no longer
             // tracked.
@@ -103,9 +103,9 @@ namespace Torderel.Interop.PCDBMSDbMake711
             // calls Init again.
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -114,27 +114,27 @@ namespace Torderel.Interop.PCDBMSDbMake711
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
     public void add_OnBeforeScriptExecute(_IDbMakeSvrEvents_OnBeforeScriptExecuteEventHandler value)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         _IDbMakeSvrEvents_SinkHelper eventSinkHelper = new _IDbMakeSvrEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_OnBeforeScriptExecuteDelegate = value;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -144,7 +144,7 @@ namespace Torderel.Interop.PCDBMSDbMake711
     /// </summary>
     public void remove_OnBeforeScriptExecute(_IDbMakeSvrEvents_OnBeforeScriptExecuteEventHandler value)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -153,15 +153,15 @@ namespace Torderel.Interop.PCDBMSDbMake711
         for (int index = 0; index < count; ++index)
         {
           _IDbMakeSvrEvents_SinkHelper eventSinkHelper = (_IDbMakeSvrEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_OnBeforeScriptExecuteDelegate != null && eventSinkHelper.m_OnBeforeScriptExecuteDelegate.Equals((object) value))
+          if (eventSinkHelper.m_OnBeforeScriptExecuteDelegate != null && eventSinkHelper.m_OnBeforeScriptExecuteDelegate.Equals(value))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -170,27 +170,27 @@ namespace Torderel.Interop.PCDBMSDbMake711
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
     public void add_OnAfterScriptExecute(_IDbMakeSvrEvents_OnAfterScriptExecuteEventHandler value)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         _IDbMakeSvrEvents_SinkHelper eventSinkHelper = new _IDbMakeSvrEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_OnAfterScriptExecuteDelegate = value;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -200,7 +200,7 @@ namespace Torderel.Interop.PCDBMSDbMake711
     /// </summary>
     public void remove_OnAfterScriptExecute(_IDbMakeSvrEvents_OnAfterScriptExecuteEventHandler value)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -209,15 +209,15 @@ namespace Torderel.Interop.PCDBMSDbMake711
         for (int index = 0; index < count; ++index)
         {
           _IDbMakeSvrEvents_SinkHelper eventSinkHelper = (_IDbMakeSvrEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_OnAfterScriptExecuteDelegate != null && eventSinkHelper.m_OnAfterScriptExecuteDelegate.Equals((object) value))
+          if (eventSinkHelper.m_OnAfterScriptExecuteDelegate != null && eventSinkHelper.m_OnAfterScriptExecuteDelegate.Equals(value))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -226,27 +226,27 @@ namespace Torderel.Interop.PCDBMSDbMake711
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
     public void add_OnBatchExecute(_IDbMakeSvrEvents_OnBatchExecuteEventHandler value)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint == null)
           this.Init();
         _IDbMakeSvrEvents_SinkHelper eventSinkHelper = new _IDbMakeSvrEvents_SinkHelper();
         int pdwCookie = 0;
-        this.m_ConnectionPoint.Advise((object) eventSinkHelper, out pdwCookie);
+        this.m_ConnectionPoint.Advise(eventSinkHelper, out pdwCookie);
         eventSinkHelper.m_dwCookie = pdwCookie;
         eventSinkHelper.m_OnBatchExecuteDelegate = value;
-        this.m_aEventSinkHelpers.Add((object) eventSinkHelper);
+        this.m_aEventSinkHelpers.Add(eventSinkHelper);
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -256,7 +256,7 @@ namespace Torderel.Interop.PCDBMSDbMake711
     /// </summary>
     public void remove_OnBatchExecute(_IDbMakeSvrEvents_OnBatchExecuteEventHandler value)
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_aEventSinkHelpers == null)
@@ -265,15 +265,15 @@ namespace Torderel.Interop.PCDBMSDbMake711
         for (int index = 0; index < count; ++index)
         {
           _IDbMakeSvrEvents_SinkHelper eventSinkHelper = (_IDbMakeSvrEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-          if (eventSinkHelper.m_OnBatchExecuteDelegate != null && eventSinkHelper.m_OnBatchExecuteDelegate.Equals((object) value))
+          if (eventSinkHelper.m_OnBatchExecuteDelegate != null && eventSinkHelper.m_OnBatchExecuteDelegate.Equals(value))
           {
             this.m_aEventSinkHelpers.RemoveAt(index);
             this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
             if (count <= 1)
             {
-              Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-              this.m_ConnectionPoint = (IConnectionPoint) null;
-              this.m_aEventSinkHelpers = (ArrayList) null;
+              Marshal.ReleaseComObject(this.m_ConnectionPoint);
+              this.m_ConnectionPoint = null;
+              this.m_aEventSinkHelpers = null;
               break;
             }
             break;
@@ -282,7 +282,7 @@ namespace Torderel.Interop.PCDBMSDbMake711
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
     }
 
@@ -301,7 +301,7 @@ namespace Torderel.Interop.PCDBMSDbMake711
     /// </summary>
     public void Dispose()
     {
-      Monitor.Enter((object) this);
+      Monitor.Enter(this);
       try
       {
         if (this.m_ConnectionPoint != null)
@@ -317,17 +317,17 @@ namespace Torderel.Interop.PCDBMSDbMake711
           }
           finally
           {
-            Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-            this.m_ConnectionPoint = (IConnectionPoint) null;
-            this.m_aEventSinkHelpers = (ArrayList) null;
+            Marshal.ReleaseComObject(this.m_ConnectionPoint);
+            this.m_ConnectionPoint = null;
+            this.m_aEventSinkHelpers = null;
           }
         }
       }
       finally
       {
-        Monitor.Exit((object) this);
+        Monitor.Exit(this);
       }
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 }

@@ -65,7 +65,7 @@ namespace Torderel.Eufw.Business
             curFwChange(currencyCalcParams.BaseCurrency, currencyCalcParams.ForeignCurrency,
                        currencyCalcParams.Value, Convert.ToDouble(currencyCalcParams.ExchangeRate),
                        (short)currencyCalcParams.Quotation, (short)currencyCalcParams.Date.Day, (short)currencyCalcParams.Date.Month,
-                       (short)currencyCalcParams.Date.Year, (short)currencyCalcParams.RoundingPos,
+                       (short)currencyCalcParams.Date.Year, currencyCalcParams.RoundingPos,
                        (short)currencyCalcParams.RoundingMode, ref ergebnis);
 
             // The native result is converted to decimal here, so its double precision carries into
@@ -173,7 +173,7 @@ namespace Torderel.Eufw.Business
                        Convert.ToDouble(currencyCalcParams.ExchangeRate),
                        (short)currencyCalcParams.Quotation, (short)currencyCalcParams.Date.Day,
                        (short)currencyCalcParams.Date.Month, (short)currencyCalcParams.Date.Year,
-                       (short)currencyCalcParams.RoundingPos,
+                       currencyCalcParams.RoundingPos,
                        (short)currencyCalcParams.RoundingMode, ref instance);
 
             return instance;

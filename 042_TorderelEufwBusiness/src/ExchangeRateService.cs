@@ -90,7 +90,7 @@ namespace Torderel.Eufw.Business
                     rec.RateType = (ExchangeRateType)kursTyp;
                     rec.GeldBriefType = (ExchangeRateGeldBriefType)gbTyp;
                     rec.Notice = notice;
-                    rec.Id = (long)recid;
+                    rec.Id = recid;
 
                     res.ExchangeRates.Add(rec);
                 }
@@ -124,7 +124,7 @@ namespace Torderel.Eufw.Business
                         rec.ExchangeRate = kurs.Kurs1;
                         rec.GeldBriefType = (ExchangeRateGeldBriefType)kurs.BriefGeld;
                         rec.RateType = (ExchangeRateType)kurs.KursTyp;
-                        rec.Id = (long)kurs.KursId;
+                        rec.Id = kurs.KursId;
                         rec.Notice = kurs.Notiz;
                         rec.UserId = kurs.UserID;
                         rec.ValidFrom = kurs.Datumvon;

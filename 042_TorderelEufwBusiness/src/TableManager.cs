@@ -29,7 +29,7 @@ namespace Torderel.Eufw.Business
 
             // The native table library is always called with a fixed date rather than the date
             // argument, and its result buffer and length are discarded.
-            KtGetExRate(isokey, (short)13, (short)1, (short)2009, ref resultBuf, ref len);
+            KtGetExRate(isokey, 13, 1, 2009, ref resultBuf, ref len);
 
             // This method never returns normally; callers always get NotImplementedException after
             // the native call.

@@ -105,7 +105,7 @@ namespace Torderel.VGM.Data
 
       foreach (MaskenDatenMusterInListe vertragInListe in musterInListe)
       {
-        maskenDatenMusterauswahl.MusterInListe.Add((IMaskenDatenMusterInListe) vertragInListe);
+        maskenDatenMusterauswahl.MusterInListe.Add(vertragInListe);
       }
     }
 
@@ -128,7 +128,7 @@ namespace Torderel.VGM.Data
                                                   InternalData = muster
                                                 };
 
-        maskenDatenMusterauswahl.MusterInListe.Add((IMaskenDatenMusterInListe) vertragInListe);
+        maskenDatenMusterauswahl.MusterInListe.Add(vertragInListe);
       }
     }
     private void AddOwnTemplates(IMaskenDatenMusterauswahl maskenDatenMusterauswahl)
@@ -158,7 +158,7 @@ namespace Torderel.VGM.Data
             AblageId = dokumentKanzleiweit.IdAblageKanzleiweit
         };
 
-        maskenDatenMusterauswahl.MusterInListe.Add((IMaskenDatenMusterInListe) vertragInListe);
+        maskenDatenMusterauswahl.MusterInListe.Add(vertragInListe);
       }
     }
 
@@ -200,7 +200,7 @@ namespace Torderel.VGM.Data
 
       foreach (MaskenDatenVertragInListe vertragInListe1 in vertragInListe)
       {
-        maskenDatenVertragsauswahl.VertragInListe.Add((IMaskenDatenVertragInListe) vertragInListe1);
+        maskenDatenVertragsauswahl.VertragInListe.Add(vertragInListe1);
       }
     }
 
@@ -232,7 +232,7 @@ namespace Torderel.VGM.Data
                                                          InternalData = muster
           };
 
-          maskenDatenVertragsauswahl.VertragInListe.Add((IMaskenDatenVertragInListe) vertragInListe);
+          maskenDatenVertragsauswahl.VertragInListe.Add(vertragInListe);
         }
       }
     }
@@ -264,7 +264,7 @@ namespace Torderel.VGM.Data
             Rechtsgebiet = FindRechtsgebiet(new Guid(dokumentKanzleiweit.Rechtsgebiet), rechtsgebiete),
                                                      Vertragsassistent = false
         };
-        maskenDatenVertragsauswahl.VertragInListe.Add((IMaskenDatenVertragInListe) vertragInListe);
+        maskenDatenVertragsauswahl.VertragInListe.Add(vertragInListe);
       }
     }
 
@@ -295,7 +295,7 @@ namespace Torderel.VGM.Data
           Rechtsgebiet = FindRechtsgebiet(new Guid(dokumentKanzleiweit.Rechtsgebiet), rechtsgebiete),
           Vertragsassistent = true
         };
-        maskenDatenVertragsauswahl.VertragInListe.Add((IMaskenDatenVertragInListe)vertragInListe);
+        maskenDatenVertragsauswahl.VertragInListe.Add(vertragInListe);
       }
     }
     private static bool IsGuidInList(Guid guid, IEnumerable<Guid> guids)
