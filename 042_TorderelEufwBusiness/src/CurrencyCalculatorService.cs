@@ -186,12 +186,12 @@ namespace Torderel.Eufw.Business
         public decimal FastCurrencyCalculate(decimal value, int instance)
         {
             var inst = (short)instance;
-            // Copy so the caller's value is not altered; the native call overwrites tmp with the
+            // Copy so the caller's value is not altered; the native call overwrites amount with the
             // converted amount.
-            var tmp = value;
-            curFastFwChange(ref tmp, ref inst);
+            var amount = value;
+            curFastFwChange(ref amount, ref inst);
 
-            return tmp;
+            return amount;
         }
 
         /// <summary>

@@ -80,27 +80,27 @@ namespace Torderel.Eufw.Business
             InitInterop();
             // The COM call returns keys as one ';'-separated string, for example "EUR;USD;"
             // becomes ["EUR", "USD"].
-            var ret = String.Empty;
+            var keyString = String.Empty;
 
             CurrencyFilterToCurrencySet(filter);
 
-            Currencies.GetAllCurrencyKeys(ref ret);
+            Currencies.GetAllCurrencyKeys(ref keyString);
 
             // remove last ';'
-            if (ret.EndsWith(";", StringComparison.Ordinal))
+            if (keyString.EndsWith(";", StringComparison.Ordinal))
             {
-                ret = ret.Remove(ret.Length - 1);
+                keyString = keyString.Remove(keyString.Length - 1);
             }
 
             // An empty key string yields null rather than an empty list, so callers must check for
             // null.
-            if (string.IsNullOrEmpty(ret) == false)
+            if (string.IsNullOrEmpty(keyString) == false)
             {
                 IList<string> list = new List<string>();
-                var ka = ret.Split(';');
-                for (var i = 0; i < ka.Length; i++)
+                var keys = keyString.Split(';');
+                for (var i = 0; i < keys.Length; i++)
                 {
-                    list.Add(ka[i]);
+                    list.Add(keys[i]);
                 }
                 return list;
             }
@@ -208,11 +208,11 @@ namespace Torderel.Eufw.Business
                               WKInfoTyp.WK_Kz122
                           };
 
-            object o = null;
+            object infos = null;
 
-            Currencies.GetCurrencyInfos(IsoCode, com, ref o);
+            Currencies.GetCurrencyInfos(IsoCode, com, ref infos);
 
-            var values = o as object[];
+            var values = infos as object[];
             if (values != null)
             {
                 ci.Aktiv = (bool)values[0];

@@ -39,7 +39,7 @@ namespace Torderel.Eufw.Business
 
             // The stored-rate query goes through the import interface of the same object.
             IKvImport kvi = dvfwKurse as IKvImport;
-            object val;
+            object rates;
             WKErrorCode err;
             WKKursTyp kursTyp = default(WKKursTyp);
             WKGeldBriefTyp gbTyp = default(WKGeldBriefTyp);
@@ -103,19 +103,19 @@ namespace Torderel.Eufw.Business
                 gbTyp = (WKGeldBriefTyp)param.RateGeldBriefType;
 
                 // The date and buy or sell type filter the records; more than one may come back.
-                err = kvi.SelectKurse(cFrom, cTo, param.DateValid, kursTyp, gbTyp, out val);
+                err = kvi.SelectKurse(cFrom, cTo, param.DateValid, kursTyp, gbTyp, out rates);
 
                 res.ErrorCode = (long)err;
 
                 // if we have a result value
-                if (val != null && err == WKErrorCode.NoError)
+                if (rates != null && err == WKErrorCode.NoError)
                 {
                     // convert each returned rate into a record
-                    foreach (var tmp in (object[])val)
+                    foreach (var item in (object[])rates)
                     {
                         // Each element is expected to be a rate object; any other element makes
                         // this cast throw.
-                        DVFWKurs kurs = (DVFWKurs)tmp;
+                        DVFWKurs kurs = (DVFWKurs)item;
                         ExchangeRateRecord rec = new ExchangeRateRecord();
 
                         rec.CreationTime = kurs.Eingabedatum;
