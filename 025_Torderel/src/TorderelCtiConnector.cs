@@ -664,8 +664,7 @@ namespace Torderel
                     object? value = RegKey.GetValue("AutoRegisterCalls");
                     if (value is int)
                     {
-                        int Temp = (int)value;
-                        return Temp == 1;
+                        return (int)value == 1;
                     }
                 }
             }
