@@ -30,7 +30,7 @@ namespace Torderel.Eufw.Presentation
         /// Thumer to prevent setting focus while input control is in 
         /// middle of number input to for 0.2,0 inputs
         /// </summary>
-        private Timer t = new Timer();
+        private Timer focusTimer = new Timer();
 
         /// <summary>
         /// Initializes a new instance of the SelectCurrencyView class.
@@ -42,12 +42,12 @@ namespace Torderel.Eufw.Presentation
             // The combo box workspace is found by this name, so it must be set before any smart
             // part is shown in it.
             this.deckWorkspace1.Name = Workspaces.SelectCurrencyUseComboBox;
-            this.t.Tick += new System.EventHandler(this.t_Tick);
+            this.focusTimer.Tick += new System.EventHandler(this.focusTimer_Tick);
             // The timer starts only on Return in the combo box; each tick stops it again, so focus
             // moves once per keypress.
-            this.t.Stop();
+            this.focusTimer.Stop();
             // to allow .2,0 in one step
-            this.t.Interval = 300;
+            this.focusTimer.Interval = 300;
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace Torderel.Eufw.Presentation
         /// </summary>
         /// <param name="sender">The sender of the evenz.</param>
         /// <param name="e">The eventargs of the event.</param>
-        private void t_Tick(object sender, EventArgs e)
+        private void focusTimer_Tick(object sender, EventArgs e)
         {
             // Focus goes to the first row that accepts it; if none does, the link to the currency
             // table gets it so focus still leaves the combo box.
@@ -76,7 +76,7 @@ namespace Torderel.Eufw.Presentation
 
             // Stopping here makes the timer one-shot: a second Return within 300 ms restarts it
             // rather than moving focus twice.
-            this.t.Stop();
+            this.focusTimer.Stop();
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace Torderel.Eufw.Presentation
             {
                 // Focus moves after the delay instead of at once, so input the combo box is still
                 // completing, such as ".2,0", is not cut off.
-                this.t.Start();
+                this.focusTimer.Start();
             }
         }
 
