@@ -32,8 +32,7 @@ namespace Torderel
         {
             try
             {
-                Guid g = Guid.NewGuid();
-                objCallData.CallID = g.ToString();
+                objCallData.CallID = Guid.NewGuid().ToString();
                 objCallData.CallState = Cti.Buddylib.ENUM_CALLSTATE.ENUM_CALLSTATE_OFFERING;
                 objCallData.Direction = Cti.Buddylib.ENUM_DIRECTION.ENUM_OUT;
                 m_bl.dataSource = objCallData.DataSource;
