@@ -258,7 +258,7 @@ namespace Torderel.Inst.Contract.V1_0 {
             if ((this._action != null)) {
                 // A saved action of any other type is dropped rather than restored.
                 if ((this._action.Typ == AktionArt.Aendern)) {
-                    ((AktionTypCollection)(object)(this.GetCollection(typeof(AktionTyp).ToString()))).Add(this._action);
+                    ((AktionTypCollection)(this.GetCollection(typeof(AktionTyp).ToString()))).Add(this._action);
                 }
                 this._action = null;
             }

@@ -19,7 +19,7 @@ namespace Torderel.Ixrenex.VVpro.DtConfigComponent
     /// </summary>
     public static string SelectVersion(DbConnection connection)
     {
-      string result = (string) null;
+      string result = null;
       connection.Open();
       try
       {

@@ -50,16 +50,16 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
     /// </summary>
     public Guid Browse()
     {
-      Guard.ArgumentNotNull((object) this.WindowPresentationService, "WindowPresentationService");
+      Guard.ArgumentNotNull(this.WindowPresentationService, "WindowPresentationService");
       Guid empty = Guid.Empty;
       BrowsingInfo parameters = new BrowsingInfo()
       {
         BrowsingType = "BrowsingType://Torderel.Sdd.Ui.Browsing/Clients"
       };
       // The filter flag is passed as the string "1", not a bool.
-      parameters.CustomParameters["Torderel.Sdd.Ui.ClientInterfaces.Browsing.UseCases.MdtBrowsing.FilterIstEOMandant"] = (object) "1";
+      parameters.CustomParameters["Torderel.Sdd.Ui.ClientInterfaces.Browsing.UseCases.MdtBrowsing.FilterIstEOMandant"] = "1";
       // The selected identifiers are read back from the same parameters object after the call.
-      this.windowPresentationService.ShowBrowsing(parameters, (object) this.workItem);
+      this.windowPresentationService.ShowBrowsing(parameters, this.workItem);
       if (parameters.Ids != null && parameters.Ids.Length != 0)
         empty = new Guid(parameters.Ids[0].ToString());
       return empty;

@@ -187,7 +187,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
                 this.InitializeDataAccess();
                 // T must be a type the factory can build that also implements IDataObject;
                 // otherwise the cast throws and the error is traced and rethrown.
-                IDataObject obj = (IDataObject)(object)this.dataObjectFactory.CreateInstance<T>();
+                IDataObject obj = (IDataObject)this.dataObjectFactory.CreateInstance<T>();
                 obj.DataContainer.Table.Rows.Add(obj.DataContainer);
                 return (T)obj;
             }

@@ -99,7 +99,7 @@ namespace Torderel.PFT.DataModelSdd.Contract.Core.V1_2
       if ( Parent == null )
         return null;
       
-      return ((BankTypCollection)(object)Parent.GetCollection( "Torderel.PFT.DataModelSdd.Contract.Core.V1_2.BankTyp" )).GetByID( ID );
+      return ((BankTypCollection)Parent.GetCollection( "Torderel.PFT.DataModelSdd.Contract.Core.V1_2.BankTyp" )).GetByID( ID );
     }
     
     public virtual System.Collections.IList GetCollection(string key)
