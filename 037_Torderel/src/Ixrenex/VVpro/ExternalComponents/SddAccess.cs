@@ -574,7 +574,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
         /// <returns>Returns the adressaten</returns>
         public IList<ISddAdressat> GetSddAdressaten(IList<Guid> adressatenIds)
         {
-            Guid uStandard = new Guid();
+            Guid emptyGuid = new Guid();
             Guid replacedAdressId = new Guid();
             Guid adressIdFinding = new Guid();
             DateTime kontaktTimeStamp;
@@ -602,7 +602,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
                 // A result of Guid.Empty (empty input id) or the id itself means no successor
                 // exists; only a different, non-empty id redirects the lookup and is reported as
                 // ReplacedByAdressatId, while AdressatId keeps the id the caller asked for.
-                if (replacedAdressId != uStandard && replacedAdressId != guidAdressID)
+                if (replacedAdressId != emptyGuid && replacedAdressId != guidAdressID)
                 {
                     adressIdFinding = replacedAdressId;
                     adressat.ReplacedByAdressatId = replacedAdressId;
@@ -721,22 +721,22 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
         /// <returns>A list holding the adressat</returns>
         public IList<ISddAdressat> GetExistingSddAdressatenFromBrowsing(Guid sddMandantId)
         {
-            Guid emptyGuid = new Guid();
+            Guid adressIdFinding = new Guid();
 
             DateTime kontaktTimeStamp;
-            IList<ISddAdressat> adressaten2 = new List<ISddAdressat>();
+            IList<ISddAdressat> adressaten = new List<ISddAdressat>();
             // The result always holds exactly one entry for the given id; a response without data
             // marks it as deleted. Successors are not followed here.
-            ISddAdressat adressat2 = new SddAdressat();
-            adressaten2.Add(adressat2);
+            ISddAdressat adressat = new SddAdressat();
+            adressaten.Add(adressat);
             IRequestHelper requestHelper = Proxy.Instance.RequestHelper;
             IRequestHandler requestHandler = Proxy.Instance.RequestHandler;
 
-            emptyGuid = sddMandantId;
-            adressat2.AdressatId = sddMandantId;
+            adressIdFinding = sddMandantId;
+            adressat.AdressatId = sddMandantId;
 
             // Create browse request for all data of person with the guid of the adress
-            Request requestBrowse = requestHelper.CreateDataObjectCollectionAccessReadRequest(elementName, DATA_CONTRACT_BROWSE_SDD, DATA_ENVIRONMENT_DEFAULT, string.Format(CultureInfo.InvariantCulture, filterExpressionAdrGuid, emptyGuid));
+            Request requestBrowse = requestHelper.CreateDataObjectCollectionAccessReadRequest(elementName, DATA_CONTRACT_BROWSE_SDD, DATA_ENVIRONMENT_DEFAULT, string.Format(CultureInfo.InvariantCulture, filterExpressionAdrGuid, adressIdFinding));
             using (Response response = requestHandler.Execute(requestBrowse))
             {
                 if (response.HasData)
@@ -746,31 +746,31 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
                     foreach (Adressat ad in SddAccess.Adressaten(browsing))
                     {
                         kontaktTimeStamp = GetKontaktTimeStamp(ad.AdressatId);
-                        adressat2.AdressatTimestamp = kontaktTimeStamp;
-                        adressat2.State = SddAdressatState.Active;
-                        adressat2.Vorname = ad.Vorname;
-                        adressat2.Nachname = ad.Nachname;
-                        adressat2.Firmenname = ad.Firmenname;
-                        adressat2.Steuernummer = ad.Steuernummer;
-                        adressat2.UStIdNummer = ad.UStIdNummer;
-                        adressat2.FinanzamtNummer = ad.FinanzamtNummer;
+                        adressat.AdressatTimestamp = kontaktTimeStamp;
+                        adressat.State = SddAdressatState.Active;
+                        adressat.Vorname = ad.Vorname;
+                        adressat.Nachname = ad.Nachname;
+                        adressat.Firmenname = ad.Firmenname;
+                        adressat.Steuernummer = ad.Steuernummer;
+                        adressat.UStIdNummer = ad.UStIdNummer;
+                        adressat.FinanzamtNummer = ad.FinanzamtNummer;
                         if (ad.Firmenname != null)
                         {
-                            adressat2.Type = SddAdressatType.Firma;
+                            adressat.Type = SddAdressatType.Firma;
                         }
                         else
                         {
-                            adressat2.Type = SddAdressatType.Person;
+                            adressat.Type = SddAdressatType.Person;
                         }
                     }
 
                     foreach (Adresse adr in SddAccess.Adressen(browsing))
                     {
-                        adressat2.Plz = adr.Plz;
-                        adressat2.Ortsname = adr.Ort;
-                        adressat2.Strasse = adr.Strasse;
-                        adressat2.Land = adr.Land;
-                        adressat2.AnschriftTimestamp = adr.Timestamp;
+                        adressat.Plz = adr.Plz;
+                        adressat.Ortsname = adr.Ort;
+                        adressat.Strasse = adr.Strasse;
+                        adressat.Land = adr.Land;
+                        adressat.AnschriftTimestamp = adr.Timestamp;
                     }
 
                     foreach (Telefonverbindung tle in SddAccess.Telefonverbindungen(browsing))
@@ -781,14 +781,14 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
                             {
                                 if (zwe == KommunikationZweck.Standardtelefon)
                                 {
-                                    adressat2.Telefonnummer = tle.Nummer;
-                                    adressat2.KommunikationTimestamp = tle.KommunikationTimestamp;
+                                    adressat.Telefonnummer = tle.Nummer;
+                                    adressat.KommunikationTimestamp = tle.KommunikationTimestamp;
                                 }
 
                                 if (zwe == KommunikationZweck.Standardmail)
                                 {
-                                    adressat2.EMailAdresse = tle.Nummer;
-                                    adressat2.KommunikationTimestamp = tle.KommunikationTimestamp;
+                                    adressat.EMailAdresse = tle.Nummer;
+                                    adressat.KommunikationTimestamp = tle.KommunikationTimestamp;
                                 }
                             }
                         }
@@ -809,36 +809,36 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
                         bv.BLZ = ba.BLZ;
                         // The list is created on the first bank connection, so an addressee
                         // without any keeps Bankverbindungen as null rather than empty.
-                        if (adressat2.Bankverbindungen == null)
+                        if (adressat.Bankverbindungen == null)
                         {
-                            adressat2.Bankverbindungen = new List<Bankverbindung>();
+                            adressat.Bankverbindungen = new List<Bankverbindung>();
                         }
 
-                        adressat2.Bankverbindungen.Add(bv);
+                        adressat.Bankverbindungen.Add(bv);
                     }
                 }
                 else
                 {
                     Console.WriteLine("Response has no mandant data");
                     Console.WriteLine("State: Deleted");
-                    adressat2.State = SddAdressatState.Deleted;
+                    adressat.State = SddAdressatState.Deleted;
                 }
             }
 
             Console.WriteLine(string.Empty);
-            Console.WriteLine("AdressatId: " + adressat2.AdressatId);
+            Console.WriteLine("AdressatId: " + adressat.AdressatId);
             Console.WriteLine("============================");
-            Console.WriteLine("State: " + adressat2.State);
-            Console.WriteLine("ReplacedByAdressatId: " + adressat2.ReplacedByAdressatId);
-            Console.WriteLine("Vorname: " + adressat2.Vorname);
-            Console.WriteLine("Nachname: " + adressat2.Nachname);
-            Console.WriteLine("Firmenname: " + adressat2.Firmenname);
-            Console.WriteLine("Type: " + adressat2.Type);
-            Console.WriteLine("Plz: " + adressat2.Plz);
-            Console.WriteLine("Ortsname: " + adressat2.Ortsname);
-            Console.WriteLine("Strasse: " + adressat2.Strasse);
-            Console.WriteLine("Telefonnummer: " + adressat2.Telefonnummer);
-            return adressaten2;
+            Console.WriteLine("State: " + adressat.State);
+            Console.WriteLine("ReplacedByAdressatId: " + adressat.ReplacedByAdressatId);
+            Console.WriteLine("Vorname: " + adressat.Vorname);
+            Console.WriteLine("Nachname: " + adressat.Nachname);
+            Console.WriteLine("Firmenname: " + adressat.Firmenname);
+            Console.WriteLine("Type: " + adressat.Type);
+            Console.WriteLine("Plz: " + adressat.Plz);
+            Console.WriteLine("Ortsname: " + adressat.Ortsname);
+            Console.WriteLine("Strasse: " + adressat.Strasse);
+            Console.WriteLine("Telefonnummer: " + adressat.Telefonnummer);
+            return adressaten;
         }
 
         /// <summary>
