@@ -1148,7 +1148,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
         {
             // DateTime.Today is returned when no Kontakt record is found; with several records the
             // last timestamp wins.
-            DateTime ko = DateTime.Today;
+            DateTime kontaktTimestamp = DateTime.Today;
 
             IRequestHelper requestHelper = Proxy.Instance.RequestHelper;
             IRequestHandler requestHandler = Proxy.Instance.RequestHandler;
@@ -1163,7 +1163,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
 
                     foreach (Kontakt kontakt in SddAccess.Kontakt(browsingKon))
                     {
-                        ko = kontakt.Timestamp;
+                        kontaktTimestamp = kontakt.Timestamp;
                     }
                 }
                 else
@@ -1173,7 +1173,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
                 }
             }
 
-            return ko;
+            return kontaktTimestamp;
         }
 
         /// <summary>
@@ -1212,7 +1212,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
         /// <returns> letzte Guid der Kette, bei Empty Empty </returns>
         private static Guid CheckNachfolgerId(Guid guidAdressID)
         {
-            Guid ko = new Guid();
+            Guid lastAdressId = new Guid();
             // Walks the successor chain until a lookup yields Guid.Empty and returns the last
             // non-empty id. Example: A→B, B→C, C has no entry gives C; if A has no entry, A itself
             // is returned; an empty input returns Guid.Empty without any request. Each step issues
@@ -1220,11 +1220,11 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
             // leads back to an earlier id keeps requesting without end.
             while (guidAdressID != Guid.Empty)
             {
-                ko = guidAdressID;
+                lastAdressId = guidAdressID;
                 guidAdressID = GetNachfolgerId(guidAdressID);
             }
 
-            return ko;
+            return lastAdressId;
         }
 
         /// <summary>
@@ -1236,7 +1236,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
         {
             // Guid.Empty signals "no successor" to CheckNachfolgerId and is returned when the
             // response has no data or no entries.
-            Guid ko = new Guid();
+            Guid nachfolgerId = new Guid();
 
             IRequestHelper requestHelper = Proxy.Instance.RequestHelper;
             IRequestHandler requestHandler = Proxy.Instance.RequestHandler;
@@ -1247,14 +1247,14 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
             {
                 if (response.HasData)
                 {
-                    Browse browsing2 = response.Get<Browse>();
+                    Browse browsing = response.Get<Browse>();
 
                     // When several redundancy entries share the same predecessor, the last one
                     // enumerated wins; with none, Guid.Empty is returned, which ends the walk in
                     // CheckNachfolgerId.
-                    foreach (Nachfolger nf in SddAccess.Nachfolger(browsing2))
+                    foreach (Nachfolger nf in SddAccess.Nachfolger(browsing))
                     {
-                        ko = nf.NachfolgerId;
+                        nachfolgerId = nf.NachfolgerId;
                     }
                 }
                 else
@@ -1264,7 +1264,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
                 }
             }
 
-            return ko;
+            return nachfolgerId;
         }
     }
 }
