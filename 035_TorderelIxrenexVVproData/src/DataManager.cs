@@ -701,9 +701,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             DataAccessVVBeleg dataAccessBelege = new DataAccessVVBeleg(this.context);
 
             IMappedDataObjectList<IVVBeleg> dataList = dataAccessBelege.GetBelegeFilter(bedingung);
-            List<IVVBeleg> listBelege = dataList.Cast<IVVBeleg>().ToList();
-
-            return listBelege;
+            return dataList.Cast<IVVBeleg>().ToList();
          }
          catch (Exception ex)
          {
@@ -722,9 +720,7 @@ namespace Torderel.Ixrenex.VVpro.Data
 
             IMappedDataObjectList<IVATRefundApplication> dataList = dataAccessAntraege.GetAntraegeFilter(bedingung);
 
-            List<IVATRefundApplication> listAntraege = dataList.Cast<IVATRefundApplication>().ToList();
-
-            return listAntraege;
+            return dataList.Cast<IVATRefundApplication>().ToList();
          }
          catch (Exception ex)
          {
@@ -743,9 +739,7 @@ namespace Torderel.Ixrenex.VVpro.Data
 
             IMappedDataObjectList<IVATRefundApplicationPackage> dataList = dataAccessPakete.GetPaketeFilter(bedingung);
 
-            List<IVATRefundApplicationPackage> listPakete = dataList.Cast<IVATRefundApplicationPackage>().ToList();
-
-            return listPakete;
+            return dataList.Cast<IVATRefundApplicationPackage>().ToList();
          }
          catch (Exception ex)
          {
@@ -769,10 +763,7 @@ namespace Torderel.Ixrenex.VVpro.Data
 
             IMappedDataObjectList<IVVBeleg> dataList = dataAccessBelege.GetBelegListByOB(mandantId);
 
-            List<IVVBeleg> listBelege = dataList.Cast<IVVBeleg>().ToList();
-
-
-            return listBelege;
+            return dataList.Cast<IVVBeleg>().ToList();
          }
          catch (Exception ex)
          {
@@ -791,10 +782,7 @@ namespace Torderel.Ixrenex.VVpro.Data
 
             IMappedDataObjectList<IVVBeleg> dataList = dataAccessBelege.GetBelegListByAntragId(antragId);
 
-            List<IVVBeleg> listBelege = dataList.Cast<IVVBeleg>().ToList();
-
-
-            return listBelege;
+            return dataList.Cast<IVVBeleg>().ToList();
          }
          catch (Exception ex)
          {
@@ -877,9 +865,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             DataAccessVatRefundApplication dataAccessAntraege = new DataAccessVatRefundApplication(this.context);
             IMappedDataObjectList<IVATRefundApplication> dataList = dataAccessAntraege.GetAntraegeListByPaketId(paketId);
 
-            List<IVATRefundApplication> listAntraege = dataList.Cast<IVATRefundApplication>().ToList();
-
-            return listAntraege;
+            return dataList.Cast<IVATRefundApplication>().ToList();
          }
          catch (Exception ex)
          {
@@ -903,9 +889,7 @@ namespace Torderel.Ixrenex.VVpro.Data
 
             IMappedDataObjectList<IVATRefundApplication> dataList = dataAccessAntraege.GetAntraegeListByOB(mandantId);
 
-            List<IVATRefundApplication> listAntraege = dataList.Cast<IVATRefundApplication>().ToList();
-
-            return listAntraege;
+            return dataList.Cast<IVATRefundApplication>().ToList();
          }
          catch (Exception ex)
          {
@@ -949,9 +933,7 @@ namespace Torderel.Ixrenex.VVpro.Data
 
             IMappedDataObjectList<IVATRefundApplicationPackage> dataList = dataAccessAntraege.GetPaketListByOB(mandantId);
 
-            List<IVATRefundApplicationPackage> listAntraege = dataList.Cast<IVATRefundApplicationPackage>().ToList();
-
-            return listAntraege;
+            return dataList.Cast<IVATRefundApplicationPackage>().ToList();
          }
          catch (Exception ex)
          {
@@ -1589,8 +1571,7 @@ namespace Torderel.Ixrenex.VVpro.Data
 
             DataAccessFixedRepresentativeForMandant dataAccessFixedRepresentativeForMandant = new DataAccessFixedRepresentativeForMandant(this.context);
             IMappedDataObjectList<IFixedRepresentativeForMandant> mappedDataObjectList = dataAccessFixedRepresentativeForMandant.GetMappedFixedRepresentativeForMandantList();
-            List<IFixedRepresentativeForMandant> list = mappedDataObjectList.Cast<IFixedRepresentativeForMandant>().ToList();
-            return list;
+            return mappedDataObjectList.Cast<IFixedRepresentativeForMandant>().ToList();
          }
          catch (Exception ex)
          {
@@ -1937,9 +1918,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             DataAccessVatRefundApplication dataAccessVatRefundApplication = new DataAccessVatRefundApplication(this.context);
             IMappedDataObjectList<IVATRefundApplication> dataList = dataAccessVatRefundApplication.GetMappedVATRefundApplicationList();
 
-            List<IVATRefundApplication> myIVATRefundApplication = dataList.Cast<IVATRefundApplication>().ToList();
-
-            return myIVATRefundApplication;
+            return dataList.Cast<IVATRefundApplication>().ToList();
          }
          catch (Exception ex)
          {
@@ -2077,9 +2056,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             DataAccessVVBeleg dataAccessVVBeleg = new DataAccessVVBeleg(this.context);
             IMappedDataObjectList<IVVBeleg> dataList = dataAccessVVBeleg.GetMappedVVBelegList();
 
-            List<IVVBeleg> myallbelege = dataList.Cast<IVVBeleg>().ToList();
-
-            return myallbelege;   
+            return dataList.Cast<IVVBeleg>().ToList();
          }
          catch (Exception ex)
          {
@@ -2124,8 +2101,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessLog dataAccessLog = new DataAccessLog(this.context);
-            ILog log = dataAccessLog.GetLog(idLog);
-            return log;
+            return dataAccessLog.GetLog(idLog);
 
          }
          catch (Exception ex)
@@ -2142,8 +2118,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessTransferzaehler dataAccessTransferzaehler = new DataAccessTransferzaehler(this.context);
-            ITransferzaehler transferzaehler = dataAccessTransferzaehler.GetTransferzaehler(BZStAccountId);
-            return transferzaehler;
+            return dataAccessTransferzaehler.GetTransferzaehler(BZStAccountId);
 
          }
          catch (Exception ex)
@@ -2193,8 +2168,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessZertifikatBlob dataAccessZertifikatBlob = new DataAccessZertifikatBlob(this.context);
-            IZertifikatBlob zertifikatrechtsform = dataAccessZertifikatBlob.GetZertifikatBlob(IdZertifikatBlob);
-            return zertifikatrechtsform;
+            return dataAccessZertifikatBlob.GetZertifikatBlob(IdZertifikatBlob);
 
          }
          catch (Exception ex)
@@ -2211,8 +2185,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessUebersetzung dataAccessUebersetzung = new DataAccessUebersetzung(this.context);
-            IUebersetzung uebersetzung = dataAccessUebersetzung.GetUebersetzung(Id, IdCountryISOCode);
-            return uebersetzung;
+            return dataAccessUebersetzung.GetUebersetzung(Id, IdCountryISOCode);
 
          }
          catch (Exception ex)
@@ -2229,8 +2202,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessVatRefundApplicationPackageBlob dataAccessVatRefundApplicationPackageBlob = new DataAccessVatRefundApplicationPackageBlob(this.context);
-            IVATRefundApplicationPackageBlob vatrefundapplicationpackageblob = dataAccessVatRefundApplicationPackageBlob.GetVATRefundApplicationPackageBlob(Id);
-            return vatrefundapplicationpackageblob;
+            return dataAccessVatRefundApplicationPackageBlob.GetVATRefundApplicationPackageBlob(Id);
 
          }
          catch (Exception ex)
@@ -2252,8 +2224,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessBusinessDescription dataAccessUnternehmensaktivitaet = new DataAccessBusinessDescription(this.context);
-            IBusinessDescription unternehmensaktivitaet = dataAccessUnternehmensaktivitaet.GetBusinessDescription(NACECode);
-            return unternehmensaktivitaet;
+            return dataAccessUnternehmensaktivitaet.GetBusinessDescription(NACECode);
 
          }
          catch (Exception ex)
@@ -2275,8 +2246,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessDetailedBankAccount dataAccessBankverbindung = new DataAccessDetailedBankAccount(this.context);
-            IDetailedBankAccount bankverbindung = dataAccessBankverbindung.GetDetailedBankAccount(IdBankverbindung);
-            return bankverbindung;
+            return dataAccessBankverbindung.GetDetailedBankAccount(IdBankverbindung);
          }
          catch (Exception ex)
          {
@@ -2297,8 +2267,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessDigitalerBeleg dataAccessDigitalerBeleg = new DataAccessDigitalerBeleg(this.context);
-            IDigitalerBeleg digitalerbeleg = dataAccessDigitalerBeleg.GetDigitalerBeleg(IdDigiBeleg);
-            return digitalerbeleg;
+            return dataAccessDigitalerBeleg.GetDigitalerBeleg(IdDigiBeleg);
 
          }
          catch (Exception ex)
@@ -2322,8 +2291,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessZulaessigeSprachen dataAccessZulaessigeSprachen = new DataAccessZulaessigeSprachen(this.context);
-            IZulaessigeSprachen zulaessigesprachen = dataAccessZulaessigeSprachen.GetZulaessigeSprachen(Sprache, IdCountryISOCode, Gueltig_ab);
-            return zulaessigesprachen;
+            return dataAccessZulaessigeSprachen.GetZulaessigeSprachen(Sprache, IdCountryISOCode, Gueltig_ab);
 
          }
          catch (Exception ex)
@@ -2345,8 +2313,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessGoodsDescription dataAccessGoodsDescription = new DataAccessGoodsDescription(this.context);
-            IGoodsDescription goodsdescription = dataAccessGoodsDescription.GetGoodsDescription(IdLeistungsbeschreibung);
-            return goodsdescription;
+            return dataAccessGoodsDescription.GetGoodsDescription(IdLeistungsbeschreibung);
 
          }
          catch (Exception ex)
@@ -2363,8 +2330,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessGoodsDescriptionCodes dataAccessGoodsDescriptionCodes = new DataAccessGoodsDescriptionCodes(this.context);
-            IGoodsDescriptionCodes goodsdescriptionCodes = dataAccessGoodsDescriptionCodes.GetGoodsDescriptionCodes(code);
-            return goodsdescriptionCodes;
+            return dataAccessGoodsDescriptionCodes.GetGoodsDescriptionCodes(code);
 
          }
          catch (Exception ex)
@@ -2386,8 +2352,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessMandant dataAccessMandant = new DataAccessMandant(this.context);
-            IMandant mandant = dataAccessMandant.GetMandant(MandantId);
-            return mandant;
+            return dataAccessMandant.GetMandant(MandantId);
 
          }
          catch (Exception ex)
@@ -2409,8 +2374,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessVatRefundApplication dataAccessVatRefundApplication = new DataAccessVatRefundApplication(this.context);
-            IVATRefundApplication vatrefundapplication = dataAccessVatRefundApplication.GetVATRefundApplication(IdAntrag);
-            return vatrefundapplication;
+            return dataAccessVatRefundApplication.GetVATRefundApplication(IdAntrag);
          }
          catch (Exception ex)
          {
@@ -2431,8 +2395,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessVatRefundApplicationPackage dataAccessVatRefundApplicationPackage = new DataAccessVatRefundApplicationPackage(this.context);
-            IVATRefundApplicationPackage vatrefundapplicationpackage = dataAccessVatRefundApplicationPackage.GetVATRefundApplicationPackage(IdMassenAntrag);
-            return vatrefundapplicationpackage;
+            return dataAccessVatRefundApplicationPackage.GetVATRefundApplicationPackage(IdMassenAntrag);
          }
          catch (Exception ex)
          {
@@ -2482,8 +2445,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessCountry dataAccessCountry = new DataAccessCountry(this.context);
-            ICountry country = dataAccessCountry.GetCountry(gueltig_ab, countryIsoCode);
-            return country;
+            return dataAccessCountry.GetCountry(gueltig_ab, countryIsoCode);
          }
          catch (Exception ex)
          {
@@ -2535,8 +2497,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessVVBeleg dataAccessVVBeleg = new DataAccessVVBeleg(this.context);
-            IVVBeleg vvbeleg = dataAccessVVBeleg.GetVVBeleg(IdVVBeleg);
-            return vvbeleg;
+            return dataAccessVVBeleg.GetVVBeleg(IdVVBeleg);
          }
          catch (Exception ex)
          {
@@ -2557,8 +2518,7 @@ namespace Torderel.Ixrenex.VVpro.Data
             this.InitializeDataAccess();
 
             DataAccessDigitalerBelegBlob dataAccessDigitalerBelegBlob = new DataAccessDigitalerBelegBlob(this.context);
-            IDigitalerBelegBlob digitalerbelegblob = dataAccessDigitalerBelegBlob.GetDigitalerBelegBlob(IdDigitalerBelegBlob);
-            return digitalerbelegblob;
+            return dataAccessDigitalerBelegBlob.GetDigitalerBelegBlob(IdDigitalerBelegBlob);
 
          }
          catch (Exception ex)

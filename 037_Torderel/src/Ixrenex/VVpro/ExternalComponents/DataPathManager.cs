@@ -182,9 +182,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
             // Ist "Datenbank-Version kleiner Programm-Version?"
             compareResult = string.Compare(dbVersion, "008", StringComparison.OrdinalIgnoreCase);
 
-            string conditionString = dbVersion;
-
-            return conditionString;
+            return dbVersion;
         }
 
         private void InitializeDimitra(string conditionString, string dataBasePath, string programmPath)

@@ -955,8 +955,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessEinstellungenMandant dataService = new DataAccessEinstellungenMandant(context);
 
-                List<IEinstellungenMandant> einstellungenMandantList = dataService.GetMappedEinstellungenMandantList().Cast<IEinstellungenMandant>().ToList();
-                return einstellungenMandantList;
+                return dataService.GetMappedEinstellungenMandantList().Cast<IEinstellungenMandant>().ToList();
             }
             catch (Exception exc)
             {
@@ -973,8 +972,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessEinstellungenGlobal dataService = new DataAccessEinstellungenGlobal(context);
 
-                List<IEinstellungenGlobal> einstellungenMandantGlobalList = dataService.GetMappedEinstellungenGlobalList().Cast<IEinstellungenGlobal>().ToList();
-                return einstellungenMandantGlobalList;
+                return dataService.GetMappedEinstellungenGlobalList().Cast<IEinstellungenGlobal>().ToList();
             }
             catch (Exception exc)
             {
@@ -1016,8 +1014,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessUebersetzung dataService = new DataAccessUebersetzung(context);
 
-                List<IUebersetzung> uebersetzungList = dataService.GetMappedUebersetzungList().Cast<IUebersetzung>().ToList();
-                return uebersetzungList;
+                return dataService.GetMappedUebersetzungList().Cast<IUebersetzung>().ToList();
             }
             catch (Exception exc)
             {
@@ -1034,8 +1031,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessVatRefundApplicationPackageBlob dataService = new DataAccessVatRefundApplicationPackageBlob(context);
 
-                List<IVATRefundApplicationPackageBlob> vatrefundapplicationpackageblobList = dataService.GetMappedVATRefundApplicationPackageBlobList().Cast<IVATRefundApplicationPackageBlob>().ToList();
-                return vatrefundapplicationpackageblobList;
+                return dataService.GetMappedVATRefundApplicationPackageBlobList().Cast<IVATRefundApplicationPackageBlob>().ToList();
             }
             catch (Exception exc)
             {
@@ -1052,8 +1048,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessTransferzaehler dataService = new DataAccessTransferzaehler(context);
 
-                List<ITransferzaehler> logList = dataService.GetTransferzaehlerList().Cast<ITransferzaehler>().ToList();
-                return logList;
+                return dataService.GetTransferzaehlerList().Cast<ITransferzaehler>().ToList();
             }
             catch (Exception exc)
             {
@@ -1070,8 +1065,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessZertifikatBlob dataService = new DataAccessZertifikatBlob(context);
 
-                List<IZertifikatBlob> zertifikatList = dataService.GetMappedZertifikatBlobList().Cast<IZertifikatBlob>().ToList();
-                return zertifikatList;
+                return dataService.GetMappedZertifikatBlobList().Cast<IZertifikatBlob>().ToList();
             }
             catch (Exception exc)
             {
@@ -1088,8 +1082,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessAllgemeinBlob dataService = new DataAccessAllgemeinBlob(context);
 
-                List<IAllgemeinBlob> allgemeinblobList = dataService.GetMappedAllgemeinBlobList().Cast<IAllgemeinBlob>().ToList();
-                return allgemeinblobList;
+                return dataService.GetMappedAllgemeinBlobList().Cast<IAllgemeinBlob>().ToList();
             }
             catch (Exception exc)
             {
@@ -1106,8 +1099,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessBusinessDescription dataService = new DataAccessBusinessDescription(context);
 
-                List<IBusinessDescription> businessdescriptionList = dataService.GetMappedBusinessDescriptionList().Cast<IBusinessDescription>().ToList();
-                return businessdescriptionList;
+                return dataService.GetMappedBusinessDescriptionList().Cast<IBusinessDescription>().ToList();
             }
             catch (Exception exc)
             {
@@ -1124,8 +1116,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessDetailedBankAccount dataService = new DataAccessDetailedBankAccount(context);
 
-                List<IDetailedBankAccount> bankverbindungList = dataService.GetMappedDetailedBankAccountList().Cast<IDetailedBankAccount>().ToList();
-                return bankverbindungList;
+                return dataService.GetMappedDetailedBankAccountList().Cast<IDetailedBankAccount>().ToList();
             }
             catch (Exception exc)
             {
@@ -1142,8 +1133,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessDigitalerBeleg dataService = new DataAccessDigitalerBeleg(context);
 
-                List<IDigitalerBeleg> digitalerbelegList = dataService.GetMappedDigitalerBelegList().Cast<IDigitalerBeleg>().ToList();
-                return digitalerbelegList;
+                return dataService.GetMappedDigitalerBelegList().Cast<IDigitalerBeleg>().ToList();
             }
             catch (Exception exc)
             {
@@ -1160,8 +1150,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessZulaessigeSprachen dataService = new DataAccessZulaessigeSprachen(context);
 
-                List<IZulaessigeSprachen> zulaessigesprachenList = dataService.GetMappedZulaessigeSprachenList().Cast<IZulaessigeSprachen>().ToList();
-                return zulaessigesprachenList;
+                return dataService.GetMappedZulaessigeSprachenList().Cast<IZulaessigeSprachen>().ToList();
             }
             catch (Exception exc)
             {
@@ -1178,8 +1167,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessGoodsDescription dataService = new DataAccessGoodsDescription(context);
 
-                List<IGoodsDescription> leistungsbeschreibungList = dataService.GetMappedGoodsDescriptionList().Cast<IGoodsDescription>().ToList();
-                return leistungsbeschreibungList;
+                return dataService.GetMappedGoodsDescriptionList().Cast<IGoodsDescription>().ToList();
             }
             catch (Exception exc)
             {
@@ -1196,8 +1184,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessGoodsDescriptionCodes dataService = new DataAccessGoodsDescriptionCodes(context);
 
-                List<IGoodsDescriptionCodes> kategorieList = dataService.GetMappedGoodsDescriptionCodesList().Cast<IGoodsDescriptionCodes>().ToList();
-                return kategorieList;
+                return dataService.GetMappedGoodsDescriptionCodesList().Cast<IGoodsDescriptionCodes>().ToList();
             }
             catch (Exception exc)
             {
@@ -1214,8 +1201,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessMandant dataService = new DataAccessMandant(context);
 
-                List<IMandant> mandantList = dataService.GetMappedMandantList().Cast<IMandant>().ToList();
-                return mandantList;
+                return dataService.GetMappedMandantList().Cast<IMandant>().ToList();
             }
             catch (Exception exc)
             {
@@ -1232,8 +1218,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessVatRefundApplication dataService = new DataAccessVatRefundApplication(context);
 
-                List<IVATRefundApplication> antragList = dataService.GetMappedVATRefundApplicationList().Cast<IVATRefundApplication>().ToList();
-                return antragList;
+                return dataService.GetMappedVATRefundApplicationList().Cast<IVATRefundApplication>().ToList();
             }
             catch (Exception exc)
             {
@@ -1251,9 +1236,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
                 DataAccessVatRefundApplicationPackage dataService = new DataAccessVatRefundApplicationPackage(context);
 
                 var myList = dataService.GetMappedVATRefundApplicationPackageList();
-                var antragList = myList.Cast<IVATRefundApplicationPackage>().ToList();
-
-                return antragList;
+                return myList.Cast<IVATRefundApplicationPackage>().ToList();
             }
             catch (Exception exc)
             {
@@ -1299,8 +1282,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessCountry dataService = new DataAccessCountry(context);
 
-                List<ICountry> countryList = dataService.GetMappedCountryList().Cast<ICountry>().ToList();
-                return countryList;
+                return dataService.GetMappedCountryList().Cast<ICountry>().ToList();
             }
             catch (Exception exc)
             {
@@ -1344,8 +1326,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessVVBeleg dataService = new DataAccessVVBeleg(context);
 
-                List<IVVBeleg> belegList = dataService.GetMappedVVBelegList().Cast<IVVBeleg>().ToList();
-                return belegList;
+                return dataService.GetMappedVVBelegList().Cast<IVVBeleg>().ToList();
             }
             catch (Exception exc)
             {
@@ -1362,8 +1343,7 @@ namespace Torderel.Ixrenex.VVpro.ArchivRepair
 
                 DataAccessDigitalerBelegBlob dataService = new DataAccessDigitalerBelegBlob(context);
 
-                List<IDigitalerBelegBlob> digitalerbelegblobList = dataService.GetMappedDigitalerBelegBlobList().Cast<IDigitalerBelegBlob>().ToList();
-                return digitalerbelegblobList;
+                return dataService.GetMappedDigitalerBelegBlobList().Cast<IDigitalerBelegBlob>().ToList();
             }
             catch (Exception exc)
             {
