@@ -2019,9 +2019,9 @@ namespace Torderel.Ixrenex.VVpro.Data
 
             DataAccessSupplier dataAccessSupplier = new DataAccessSupplier(this.context);
             IMappedDataObjectList<ISupplier> dataList = dataAccessSupplier.GetMappedSupplierList();
-            List<ISupplier> examledatalist = dataList.Cast<ISupplier>().ToList();
+            List<ISupplier> supplierList = dataList.Cast<ISupplier>().ToList();
 
-            foreach (ISupplier itemSupplier in examledatalist)
+            foreach (ISupplier itemSupplier in supplierList)
             {
                if (itemSupplier.CountryCode != null)
                {
@@ -2034,7 +2034,7 @@ namespace Torderel.Ixrenex.VVpro.Data
                }
             }
 
-            return examledatalist;
+            return supplierList;
          }
          catch (Exception ex)
          {
@@ -3107,13 +3107,13 @@ namespace Torderel.Ixrenex.VVpro.Data
          try
          {
             IVATRefundApplication antrag = ReadSingleVATRefundApplication(id);
-            String ret = antrag.IdCountryIsoCode;
+            String land = antrag.IdCountryIsoCode;
             // "MMM yyyy" uses the current culture, so month names follow the UI language. A start
             // of 1 August 2018 and an end of 31 December 2018 give "AT | Aug 2018 bis Dez 2018"
             // under German culture. A null period date is formatted as an empty string.
             String von = String.Format("{0:MMM yyyy}", antrag.RefundPeriodStart);
             String bis = String.Format("{0:MMM yyyy}", antrag.RefundPeriodEnd);
-            return (ret + " | " + von + " bis " + bis);
+            return (land + " | " + von + " bis " + bis);
          }
          catch (Exception ex)
          {
