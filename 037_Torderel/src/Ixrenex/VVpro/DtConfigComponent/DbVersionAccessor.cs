@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using Torderel.Ixrenex.VVpro.Interface;
-using Torderel.Framework.Core;
 
 namespace Torderel.Ixrenex.VVpro.DtConfigComponent
 {

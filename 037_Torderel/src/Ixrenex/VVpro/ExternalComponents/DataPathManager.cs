@@ -6,8 +6,6 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
     using Torderel.Framework.Data;
     using Torderel.Framework.PlugInModel;
     using Torderel.Framework.Interface;
-    using Torderel.Framework.Platform;
-    using Torderel.Framework.MicroKernel.Services;
     using Torderel.Ixrenex.VVpro.Interface;
     using Torderel.Framework.Diagnostics;
     using Torderel.Sdd.Data.ClientPlugIn.Base;

@@ -1,5 +1,4 @@
 using System;
-using Torderel.Framework.Core;
 using Torderel.Framework.Diagnostics;
 using Torderel.Framework.PlugInModel;
 using Torderel.Framework.ServiceModel;
