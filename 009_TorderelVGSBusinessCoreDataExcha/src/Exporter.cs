@@ -24,21 +24,21 @@ namespace Torderel.VGS.BusinessCore.DataExchange
         public void Export(ITreeEntryList treeEntryList, bool embeddLinkedFiles)
         {
             TraceEvent.Trace(BusinessCoreComponent.BusinessCoreModule.Export, string.Empty);
-            var list1 = ((TreeEntryList)treeEntryList).Where(x => x.ProcessUniqueID != null).ToList();
-            var list2 = ((TreeEntryList)treeEntryList).Where(x => x.TreeCallingFunction != null).Select(x => x.TreeCallingFunction).ToList();
+            var processTreeEntries = ((TreeEntryList)treeEntryList).Where(x => x.ProcessUniqueID != null).ToList();
+            var callingFunctions = ((TreeEntryList)treeEntryList).Where(x => x.TreeCallingFunction != null).Select(x => x.TreeCallingFunction).ToList();
             // The total counts processes plus tree calling functions, but only processes advance
             // ActualValue, so the bar may not reach its maximum.
-            var progressEventArgs = new ProgressEventArgs(0, list1.Count + list2.Count);
+            var progressEventArgs = new ProgressEventArgs(0, processTreeEntries.Count + callingFunctions.Count);
             OnRaiseProgressEvent(progressEventArgs);
-            ExportFiles(list2, embeddLinkedFiles);
+            ExportFiles(callingFunctions, embeddLinkedFiles);
             // The tree is serialized only after ExportFiles has replaced the tree's linked paths
             // with placeholders, so this order must stay.
             ZipArchive.WriteContent(TreeZipContentName, DataSerializer.Serialize(treeEntryList));
-            foreach (ITreeEntry treeEntry in list1)
+            foreach (ITreeEntry treeEntry in processTreeEntries)
             {
                 IProcess process = GetProcess(treeEntry);
-                list2 = process.ActivitiesBase.Where(x => x.CallingFunctions.Any()).SelectMany(x => x.CallingFunctions).ToList();
-                ExportFiles(list2, embeddLinkedFiles);
+                callingFunctions = process.ActivitiesBase.Where(x => x.CallingFunctions.Any()).SelectMany(x => x.CallingFunctions).ToList();
+                ExportFiles(callingFunctions, embeddLinkedFiles);
                 ZipArchive.WriteContent(treeEntry.ProcessUniqueID.ToLowerInvariant() + ".xml", DataSerializer.Serialize(process));
                 progressEventArgs.ActualValue++;
                 OnRaiseProgressEvent(progressEventArgs);
