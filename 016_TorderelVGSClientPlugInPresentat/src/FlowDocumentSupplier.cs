@@ -66,15 +66,15 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print
         public PrintItems CreateFlowDocuments(PrintEngine printEngine, IList<Checkliste> checklisten, PrintingCoverage printingCoverage, PrintableArea printableArea, bool singleChecklistPrint)
         {
             Guard.ArgumentNotNull(checklisten, "checklisten");
-            List<PrintItem> list = new List<PrintItem>();
+            List<PrintItem> printItems = new List<PrintItem>();
             Einstellungen singleton = Einstellungen.GetSingleton();
-            foreach (Checkliste item in checklisten)
+            foreach (Checkliste checkliste in checklisten)
             {
                 // An infinite ColumnWidth keeps the document in a single column instead of letting
                 // the viewer split it into columns.
                 PrintItem printItem = new PrintItem
                 {
-                    Checkliste = item,
+                    Checkliste = checkliste,
                     FlowDocument = new FlowDocument
                     {
                         FontFamily = new FontFamily("Segoe UI"),
@@ -84,7 +84,7 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print
                         ColumnWidth = double.PositiveInfinity
                     }
                 };
-                list.Add(printItem);
+                printItems.Add(printItem);
                 // BreakPageBefore starts each checklist on a new page.
                 Section section = new Section
                 {
@@ -92,7 +92,7 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print
                     Padding = new Thickness(0.0)
                 };
                 printItem.FlowDocument.Blocks.Add(section);
-                AppendKopf(section.Blocks, item, singleChecklistPrint);
+                AppendKopf(section.Blocks, checkliste, singleChecklistPrint);
                 Table table = new Table
                 {
                     FontSize = 11.0,
@@ -111,7 +111,7 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print
                 {
                     Width = ((printableArea != null) ? new GridLength(printableArea.MediaSizeWidth - printItem.FlowDocument.PagePadding.Left - printItem.FlowDocument.PagePadding.Right - table.Columns[0].Width.Value) : new GridLength(40.0))
                 });
-                foreach (Checkpunkt item2 in item.Where((Checkpunkt x) => !IsCheckpunktFiltered(x, printingCoverage)))
+                foreach (Checkpunkt checkpunkt in checkliste.Where((Checkpunkt x) => !IsCheckpunktFiltered(x, printingCoverage)))
                 {
                     // Runs pending UI work for each checkpoint, which gives a cancel request a
                     // chance to set StopProcessing before the next check.
@@ -129,41 +129,41 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print
                     tableRowGroup.Rows.Add(tableRow);
                     // A Kopfpunkt gets no status cell, so its row starts directly with the text
                     // cell.
-                    if (!item2.IsKopfpunkt)
+                    if (!checkpunkt.IsKopfpunkt)
                     {
-                        AppendCellStatus(tableRow, item2);
+                        AppendCellStatus(tableRow, checkpunkt);
                     }
 
                     // Width passed to the RTF blocks. A Kopfpunkt has no status cell, so it gets
                     // the full row, which is the sum of both column widths. Every other checkpoint
                     // gets only the text column.
-                    double num = (item2.IsKopfpunkt ? table.Columns.Sum((TableColumn tableColumn) => tableColumn.Width.Value) : table.Columns[1].Width.Value);
+                    double width = (checkpunkt.IsKopfpunkt ? table.Columns.Sum((TableColumn tableColumn) => tableColumn.Width.Value) : table.Columns[1].Width.Value);
                     // A CheckpunktMandantenbesonderheit is printed only when the
                     // Mandantenbesonderheit flag is set. It then shows just its
                     // Mandantenbesonderheit text with no label, and none of the other fields.
-                    if (!(item2 is CheckpunktMandantenbesonderheit))
+                    if (!(checkpunkt is CheckpunktMandantenbesonderheit))
                     {
-                        TableCell tableCell = AppendCellBezeichnung(tableRow, item2, printingCoverage.PrintFields);
-                        AppendBlockRtf(tableCell.Blocks, num, "String_Anmerkungen", printingCoverage.PrintFields, PrintFields.Notiz, item2.Anmerkungen);
-                        AppendBlockRtf(tableCell.Blocks, num, "String_Detailinfo", printingCoverage.PrintFields, PrintFields.Detail, item2.Detailinfo);
-                        AppendBlockRtf(tableCell.Blocks, num, "String_Zielnutzen", printingCoverage.PrintFields, PrintFields.ZielNutzen, item2.ZielNutzen);
-                        AppendBlockVerknuepfungen(tableCell.Blocks, printingCoverage.PrintFields, PrintFields.Verknuepfung, item2.Arbeitshilfen);
-                        AppendBlockHistorie(tableCell.Blocks, printingCoverage.PrintFields, PrintFields.Historie, item2);
+                        TableCell tableCell = AppendCellBezeichnung(tableRow, checkpunkt, printingCoverage.PrintFields);
+                        AppendBlockRtf(tableCell.Blocks, width, "String_Anmerkungen", printingCoverage.PrintFields, PrintFields.Notiz, checkpunkt.Anmerkungen);
+                        AppendBlockRtf(tableCell.Blocks, width, "String_Detailinfo", printingCoverage.PrintFields, PrintFields.Detail, checkpunkt.Detailinfo);
+                        AppendBlockRtf(tableCell.Blocks, width, "String_Zielnutzen", printingCoverage.PrintFields, PrintFields.ZielNutzen, checkpunkt.ZielNutzen);
+                        AppendBlockVerknuepfungen(tableCell.Blocks, printingCoverage.PrintFields, PrintFields.Verknuepfung, checkpunkt.Arbeitshilfen);
+                        AppendBlockHistorie(tableCell.Blocks, printingCoverage.PrintFields, PrintFields.Historie, checkpunkt);
                     }
                     else if (printingCoverage.PrintFields.HasFlag(PrintFields.Mandantenbesonderheit))
                     {
-                        TableCell tableCell2 = AppendCellBezeichnung(tableRow, item2, printingCoverage.PrintFields);
-                        AppendBlockRtf(tableCell2.Blocks, num, null, printingCoverage.PrintFields, PrintFields.Mandantenbesonderheit, ((CheckpunktMandantenbesonderheit)item2).Mandantenbesonderheit);
+                        TableCell tableCell2 = AppendCellBezeichnung(tableRow, checkpunkt, printingCoverage.PrintFields);
+                        AppendBlockRtf(tableCell2.Blocks, width, null, printingCoverage.PrintFields, PrintFields.Mandantenbesonderheit, ((CheckpunktMandantenbesonderheit)checkpunkt).Mandantenbesonderheit);
                     }
 
                     // Must come after the cells are added, because it only pads cells already in
                     // the row.
-                    IncreaseTopMargin(item2, tableRow);
+                    IncreaseTopMargin(checkpunkt, tableRow);
                 }
             }
 
             singleton.CleanUp(null);
-            return new PrintItems(list);
+            return new PrintItems(printItems);
         }
 
         /// <summary>
