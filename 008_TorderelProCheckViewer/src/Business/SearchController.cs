@@ -253,8 +253,7 @@ namespace Torderel.ProCheckViewer.Business
                 // single character remains. A value of 0 therefore becomes an empty string.
                 byte[] bytes = BitConverter.GetBytes(intValue);
 
-                string message = isoEncoding.GetString(bytes).TrimEnd('\0');
-                return message;
+                return isoEncoding.GetString(bytes).TrimEnd('\0');
             }
             catch (ArgumentException e)
             {

@@ -209,8 +209,7 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print.Paginator
 
             #endregion
 
-            var documentPage = new DocumentPage(visualResult, page.Size, page.BleedBox, page.ContentBox);
-            return documentPage;
+            return new DocumentPage(visualResult, page.Size, page.BleedBox, page.ContentBox);
         }
 
         /// <summary>
