@@ -102,7 +102,7 @@ namespace Torderel.VGS.RuleSets
             {
                 // True if at least one selected activity is a header, unlike the All-based checks
                 // above.
-                return SelectedActivities.Any(selectedActivity => selectedActivity.ActivityType == (int) ActivityType.Vorgangsarten);
+                return SelectedActivities.Any(selectedActivity => selectedActivity.ActivityType == ActivityType.Vorgangsarten);
             }
         }
 

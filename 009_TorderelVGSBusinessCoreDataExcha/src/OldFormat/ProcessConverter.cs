@@ -86,7 +86,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange.OldFormat
                     ActivityCheckKZ = prozesspunkt.GetCheckmark(),
                     ActivityType = prozesspunkt.VpEbene > -1 ? (short)1 : (short)0,
                     ActivityEbene = prozesspunkt.VpEbene > -1 ? prozesspunkt.VpEbene : (short)0,
-                    ActivityHasChildsKZ = (short)0,
+                    ActivityHasChildsKZ = 0,
                     Qualification = prozesspunkt.GetQualification(),
                 };
 

@@ -98,7 +98,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
 
                     // The call is cloned before its key is changed, so the caller's function
                     // object keeps BOP00001.
-                    ICallingFunction callingFunctionDocuments = (ICallingFunction)((ICloneable)function).Clone();
+                    ICallingFunction callingFunctionDocuments = (ICallingFunction)function.Clone();
                     callingFunctionDocuments.FunctionKey = "VGS00005";
 
                     StartDocumentDirect(callingFunctionDocuments);

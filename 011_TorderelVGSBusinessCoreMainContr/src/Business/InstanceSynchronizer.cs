@@ -119,7 +119,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
                         IActivityBase firstExistingPredecessor = GetFirstExistingPredecessor(process, activity);
                         // Only a container may serve as the new predecessor. Any other result,
                         // including null, sets the predecessor to 0.
-                        activity.ActivityVorgaengerID = (int?)(firstExistingPredecessor?.ActivityType) == (int)(ActivityType.Container)
+                        activity.ActivityVorgaengerID = firstExistingPredecessor?.ActivityType == ActivityType.Container
                             ? firstExistingPredecessor.ActivityID
                             : 0;
                  
@@ -483,7 +483,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
             return
                 Instance.ActivitiesInstance
                     .FirstOrDefault(a => a.ActivityUniqueID == (sourceActivity?.ActivityUniqueID) 
-                                         && a.ActivityType == (short)ActivityType.Container);    
+                                         && a.ActivityType == ActivityType.Container);    
         }
 
         /// <summary>

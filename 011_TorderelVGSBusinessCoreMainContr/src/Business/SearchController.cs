@@ -94,7 +94,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
             if (searchField == (int)ProcessSearchFields.NAME)
             {
                 // Document activities are matched against a fixed label instead of their name.
-                return SearchString((activity.ActivityType == (int)ActivityType.Document
+                return SearchString((activity.ActivityType == ActivityType.Document
                     ? (activity is IActivityInstance ? "ChecklisteninformationenHiweise zum Mandanten" : "Prozessinformationen")
                     : activity.ActivityName), searchString);
             }

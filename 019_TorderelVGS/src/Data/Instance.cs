@@ -89,7 +89,7 @@ namespace Torderel.VGS.Data
 
         [XmlIgnore]
         [Obsolete("Replace with type-safe property ActivitiesBase or ActivitiesInstance")]
-        public ArrayList Activities => new ArrayList((ICollection)ActivitiesSerializable);
+        public ArrayList Activities => new ArrayList(ActivitiesSerializable);
 
         /// <summary>
         /// Number of points to be checked (ActivityCheckKZ = 1).

@@ -91,7 +91,7 @@ namespace Torderel.VGS.Data
 
         [XmlIgnore]
         [Obsolete("Replace with type-safe property ActivitiesBase")]
-        public ArrayList Activities => new ArrayList((ICollection)ActivitiesSerializable);
+        public ArrayList Activities => new ArrayList(ActivitiesSerializable);
 
         [XmlIgnore]
         public IList<IActivityBase> ActivitiesBase => ActivitiesSerializable;
