@@ -84,7 +84,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange.OldFormat
                     ActivityDetail = prozesspunkt.GetFeldValue(PunktFeldTyp.Detail),
                     ActivityZielNutzen = prozesspunkt.GetFeldValue(PunktFeldTyp.Merkmal),
                     ActivityCheckKZ = prozesspunkt.GetCheckmark(),
-                    ActivityType = prozesspunkt.VpEbene > -1 ? (short)1 : (short)0,
+                    ActivityType = prozesspunkt.VpEbene > -1 ? ActivityType.Container : ActivityType.ProcessInformation,
                     ActivityEbene = prozesspunkt.VpEbene > -1 ? prozesspunkt.VpEbene : (short)0,
                     ActivityHasChildsKZ = 0,
                     Qualification = prozesspunkt.GetQualification(),

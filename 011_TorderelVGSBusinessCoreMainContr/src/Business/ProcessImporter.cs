@@ -1395,7 +1395,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
                 // treats type 0 as the header, which is always saved as ModifyStructure.
                 if ((short)(int)selectedVp.Attribute("VpEbene") > -1 && (short)(int)selectedVp.Attribute("VpRangfolge") > -1)
                 {
-                    tempAct.ActivityType = (Int16)1;
+                    tempAct.ActivityType = ActivityType.Container;
                 }
 
                 // Nahtstellenbearbeitung
