@@ -62,7 +62,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange.OldFormat
                 {
                     // The label adds the value of the field with type 1; if no such field exists
                     // the parentheses stay empty, as in "Name ()".
-                    var element = prozesspunkt.Prozesspunktfelder.FirstOrDefault(x => x.VfFtID == 1)?.VfFeldwert;
+                    var element = prozesspunkt.Prozesspunktfelder.FirstOrDefault(x => x.VfFtID == (int)PunktFeldTyp.Bezeichnung)?.VfFeldwert;
                     callingFunction.Bezeichnung = prozess.VlName + " (" + element + ")";
                     callingFunction.AddFunctionParameter(VGSParameterKeys.VP_UNIQUE_ID, prozesspunkt.VpUniqueID);
                 }

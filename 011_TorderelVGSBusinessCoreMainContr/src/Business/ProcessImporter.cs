@@ -1897,7 +1897,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
 
                 foreach (var activityProcess in processToImport.ActivitiesBase)
                 {
-                    if (activityProcess.ActivityType == 0)
+                    if (activityProcess.ActivityType == ActivityType.ProcessInformation)
                     {
                         activityProcess.ActivityModifyAction = "ModifyStructure";
                     }
@@ -1912,7 +1912,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
                 if (importerItem.AsCopy)
                 {
                     // neue UniqueIDs und negative IDs für die kopierten Activities
-                    foreach (var activityProcess in processToImport.ActivitiesBase.Where(activityProcess => activityProcess.ActivityType != 0))
+                    foreach (var activityProcess in processToImport.ActivitiesBase.Where(activityProcess => activityProcess.ActivityType != ActivityType.ProcessInformation))
                     {
                         activityProcess.ActivityUniqueID = Guid.NewGuid().ToString();
                         // positive Zahl wird als DB Aktivität erkannt
