@@ -152,13 +152,13 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
                                         if (param != null)
                                         {
                                             string oldCxmDocPath = param.Value;
-                                            string[] oldCxmDocPathTest = oldCxmDocPath.Split(new[] { @"\TORDEREL\DATEN\CHECK\" }, StringSplitOptions.None);
+                                            string[] oldCxmDocPathParts = oldCxmDocPath.Split(new[] { @"\TORDEREL\DATEN\CHECK\" }, StringSplitOptions.None);
                                             if (oldCxmDocPath.Contains(@":\TORDEREL\DATEN\CHECK\"))
                                             {
                                                 // A matching path is rewritten to a relative form
                                                 // starting with a dollar sign. The parameter object
                                                 // itself is changed as well.
-                                                param.Value = @"$\" + oldCxmDocPathTest[1];
+                                                param.Value = @"$\" + oldCxmDocPathParts[1];
                                             }
 
                                             processNode.Add(new XAttribute("VlPfad", param.Value));
