@@ -152,8 +152,8 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print
                     }
                     else if (printingCoverage.PrintFields.HasFlag(PrintFields.Mandantenbesonderheit))
                     {
-                        TableCell tableCell2 = AppendCellBezeichnung(tableRow, checkpunkt, printingCoverage.PrintFields);
-                        AppendBlockRtf(tableCell2.Blocks, width, null, printingCoverage.PrintFields, PrintFields.Mandantenbesonderheit, ((CheckpunktMandantenbesonderheit)checkpunkt).Mandantenbesonderheit);
+                        TableCell tableCell = AppendCellBezeichnung(tableRow, checkpunkt, printingCoverage.PrintFields);
+                        AppendBlockRtf(tableCell.Blocks, width, null, printingCoverage.PrintFields, PrintFields.Mandantenbesonderheit, ((CheckpunktMandantenbesonderheit)checkpunkt).Mandantenbesonderheit);
                     }
 
                     // Must come after the cells are added, because it only pads cells already in
@@ -360,27 +360,27 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print
             {
                 DataType = typeof(Historieneintrag)
             };
-            Binding binding = new Binding
+            Binding statusBinding = new Binding
             {
                 Path = new PropertyPath("Status"),
                 Mode = BindingMode.OneWay,
                 Converter = new StatusToTextConverter()
             };
-            FrameworkElementFactory frameworkElementFactory = new FrameworkElementFactory(typeof(DockPanel));
-            FrameworkElementFactory frameworkElementFactory2 = new FrameworkElementFactory(typeof(TextBlock));
-            frameworkElementFactory2.SetBinding(TextBlock.TextProperty, binding);
-            frameworkElementFactory2.SetValue(DockPanel.DockProperty, Dock.Left);
-            frameworkElementFactory.AppendChild(frameworkElementFactory2);
-            FrameworkElementFactory frameworkElementFactory3 = new FrameworkElementFactory(typeof(TextBlock));
-            Binding binding2 = new Binding
+            FrameworkElementFactory dockPanelFactory = new FrameworkElementFactory(typeof(DockPanel));
+            FrameworkElementFactory statusFactory = new FrameworkElementFactory(typeof(TextBlock));
+            statusFactory.SetBinding(TextBlock.TextProperty, statusBinding);
+            statusFactory.SetValue(DockPanel.DockProperty, Dock.Left);
+            dockPanelFactory.AppendChild(statusFactory);
+            FrameworkElementFactory eintragFactory = new FrameworkElementFactory(typeof(TextBlock));
+            Binding eintragBinding = new Binding
             {
                 Path = new PropertyPath("Eintrag"),
                 Mode = BindingMode.OneWay
             };
-            frameworkElementFactory3.SetBinding(TextBlock.TextProperty, binding2);
-            frameworkElementFactory3.SetValue(FrameworkElement.MarginProperty, new Thickness(10.0, 0.0, 0.0, 0.0));
-            frameworkElementFactory.AppendChild(frameworkElementFactory3);
-            dataTemplate.VisualTree = frameworkElementFactory;
+            eintragFactory.SetBinding(TextBlock.TextProperty, eintragBinding);
+            eintragFactory.SetValue(FrameworkElement.MarginProperty, new Thickness(10.0, 0.0, 0.0, 0.0));
+            dockPanelFactory.AppendChild(eintragFactory);
+            dataTemplate.VisualTree = dockPanelFactory;
             itemsControl.ItemTemplate = dataTemplate;
             stackPanel.Children.Add(itemsControl);
             AppendBlockUiContainer(blockCollection, "String_Historie", stackPanel);

@@ -293,11 +293,11 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print
                 fkElemFactory.SetValue(DockPanel.DockProperty, Dock.Left);
                 dockPanelFkElemFactory.AppendChild(fkElemFactory);
 
-                FrameworkElementFactory fk2Elem2Factory = new FrameworkElementFactory(typeof(TextBlock));
-                DataBinding data2 = new DataBinding { Path = new PropertyPath("Eintrag"), Mode = BindingMode.OneWay };
-                fk2Elem2Factory.SetBinding(TextBlock.TextProperty, data2);
-                fk2Elem2Factory.SetValue(FrameworkElement.MarginProperty, new Thickness(10.0, 0.0, 0.0, 0.0));
-                dockPanelFkElemFactory.AppendChild(fk2Elem2Factory);
+                FrameworkElementFactory eintragFkElemFactory = new FrameworkElementFactory(typeof(TextBlock));
+                DataBinding dataEintrag = new DataBinding { Path = new PropertyPath("Eintrag"), Mode = BindingMode.OneWay };
+                eintragFkElemFactory.SetBinding(TextBlock.TextProperty, dataEintrag);
+                eintragFkElemFactory.SetValue(FrameworkElement.MarginProperty, new Thickness(10.0, 0.0, 0.0, 0.0));
+                dockPanelFkElemFactory.AppendChild(eintragFkElemFactory);
 
                 dataTemplateCheckpunktHistorie.VisualTree = dockPanelFkElemFactory;
                 itemsControlCheckpunktHistorie.ItemTemplate = dataTemplateCheckpunktHistorie;
