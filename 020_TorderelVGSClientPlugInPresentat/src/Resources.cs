@@ -96,9 +96,9 @@ namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.GuiParts
     /// </summary>
     public static bool IsNumeric(string text)
     {
-      System.Text.RegularExpressions.Regex reg1 = new System.Text.RegularExpressions.Regex(@"[^0-9.-]+");
+      System.Text.RegularExpressions.Regex nonNumericCharacters = new System.Text.RegularExpressions.Regex(@"[^0-9.-]+");
       
-      return !reg1.IsMatch(text);
+      return !nonNumericCharacters.IsMatch(text);
     }
 
     public static void CallFunction(Arbeitshilfe arbeitshilfe, IWpfController wpfController)

@@ -81,9 +81,9 @@ namespace Torderel.VGS.DataContracts
         {    
             XmlSerializer xmlSerializer = GetXmlSerializer<T>();
             var xmlReaderSettings = GetXmlReaderSettings();
-            using (var reader1 = XmlReader.Create(input, xmlReaderSettings))
+            using (var xmlReader = XmlReader.Create(input, xmlReaderSettings))
             {
-                return (T)xmlSerializer.Deserialize(reader1);
+                return (T)xmlSerializer.Deserialize(xmlReader);
             }
         }
   
