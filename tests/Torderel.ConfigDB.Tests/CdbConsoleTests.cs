@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Torderel.ConfigDB.Tests
 {
-    /// <summary>Job 3: the external console CdbConsolePro (stand-in under stubs/) started or loaded from B0001502's program folder.</summary>
+    /// <summary>The external console CdbConsolePro (stand-in under stubs/) started or loaded from B0001502's program folder.</summary>
     public class CdbConsoleTests
     {
         private const string ComponentId = "K0000127";

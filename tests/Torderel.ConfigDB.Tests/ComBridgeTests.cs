@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Torderel.ConfigDB.Tests
 {
-    /// <summary>Job 7: the COM bridge of the old clients reaches the same configuration tree.</summary>
+    /// <summary>The COM bridge of the old clients reaches the same configuration tree.</summary>
     public class ComBridgeTests
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Torderel.ConfigDB.Tests
 {
-    /// <summary>Job 1: the configuration tree on the registry and on the stream files of a server folder.</summary>
+    /// <summary>The configuration tree on the registry and on the stream files of a server folder.</summary>
     public class ConfigTreeTests
     {
         [Fact]

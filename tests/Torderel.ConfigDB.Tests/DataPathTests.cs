@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Torderel.ConfigDB.Tests
 {
-    /// <summary>Job 3: data path management in process (DataPathManagementBridge).</summary>
+    /// <summary>Data path management in process (DataPathManagementBridge).</summary>
     public class DataPathTests
     {
         private const string ComponentId = "K0000127";

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Torderel.ConfigDB.Tests
 {
-    /// <summary>Job 4: import and export of the .reg-like text.</summary>
+    /// <summary>Import and export of the .reg-like text.</summary>
     public class ImportExportTests
     {
         [Fact]

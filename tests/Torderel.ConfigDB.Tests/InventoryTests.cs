@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Torderel.ConfigDB.Tests
 {
-    /// <summary>Job 2: components and their paths, versions and texts by id.</summary>
+    /// <summary>Components and their paths, versions and texts by id.</summary>
     public class InventoryTests
     {
         [Fact]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Torderel.ConfigDB.Tests
 {
-    /// <summary>Job 6: the business logic's seams, filled through IInjectedDefinitions.</summary>
+    /// <summary>The business logic's seams, filled through IInjectedDefinitions.</summary>
     public class SeamTests
     {
         private sealed class Injected : IInjectedDefinitions

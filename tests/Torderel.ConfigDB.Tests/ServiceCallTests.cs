@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Torderel.ConfigDB.Tests
 {
-    /// <summary>Job 5: service-call diagnostics by declaration text and over the per-process pipe.</summary>
+    /// <summary>Service-call diagnostics by declaration text and over the per-process pipe.</summary>
     public class ServiceCallTests
     {
         [Fact]

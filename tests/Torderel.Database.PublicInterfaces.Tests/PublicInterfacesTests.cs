@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Torderel.Database.PublicInterfaces.Tests
 {
-    /// <summary>Job 8: connection strings, validation, progress handlers of the database contracts.</summary>
+    /// <summary>Connection strings, validation, progress handlers of the database contracts.</summary>
     public class PublicInterfacesTests
     {
         private static string Plain(SecureString secure)

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Torderel.Eufw.Tests
 {
-    /// <summary>Jobs 1-3: the business services (the shell's plug-in services) over the currency table (the DVEuFw stand-ins).</summary>
+    /// <summary>The business services (the shell's plug-in services) over the currency table (the DVEuFw stand-ins).</summary>
     [Collection("CurrencyTable")]
     public class BusinessTests
     {

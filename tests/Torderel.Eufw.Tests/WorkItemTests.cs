@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Torderel.Eufw.Tests
 {
-    /// <summary>Jobs 4-6: the work items run in the shell the way the code runs them (the work item manager, by id).</summary>
+    /// <summary>The work items run in the shell the way the code runs them (the work item manager, by id).</summary>
     [Collection("CurrencyTable")]
     public class WorkItemTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Torderel.Framework.Tests
 {
-    /// <summary>Job 2: the action manager dispatching actions to [ActionTarget]/[ActionStatus] methods and contexts.</summary>
+    /// <summary>The action manager dispatching actions to [ActionTarget]/[ActionStatus] methods and contexts.</summary>
     public class ActionManagerTests
     {
         public class Button

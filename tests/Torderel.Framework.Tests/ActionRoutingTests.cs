@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Torderel.Framework.Tests
 {
-    /// <summary>Job 2: command routing from a UI event through the action target adapter.</summary>
+    /// <summary>Command routing from a UI event through the action target adapter.</summary>
     public class ActionRoutingTests
     {
         public class Button

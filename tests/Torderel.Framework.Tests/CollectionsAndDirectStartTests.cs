@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Torderel.Framework.Tests
 {
-    /// <summary>Job 5: direct-start classification and the collections.</summary>
+    /// <summary>Direct-start classification and the collections.</summary>
     public class CollectionsAndDirectStartTests
     {
         public class Row

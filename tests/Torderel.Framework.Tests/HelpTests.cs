@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Torderel.Framework.Tests
 {
-    /// <summary>Job 7: context help (help infos, link refs, help states) and the message token provider.</summary>
+    /// <summary>Context help (help infos, link refs, help states) and the message token provider.</summary>
     public class HelpTests
     {
         private sealed class Link : HelpLinkBase

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Torderel.Framework.Tests
 {
-    /// <summary>Job 4: NUKO authorization with data-object lock descriptors.</summary>
+    /// <summary>NUKO authorization with data-object lock descriptors.</summary>
     public class NukoAuthorizationTests
     {
         private const string Component = "ABCD1234";

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Torderel.Framework.Tests
 {
-    /// <summary>Job 6: the service-bus process engine running a chain of steps.</summary>
+    /// <summary>The service-bus process engine running a chain of steps.</summary>
     public class ProcessEngineTests
     {
         private static readonly List<string> Log = new List<string>();

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Torderel.Framework.Tests
 {
-    /// <summary>Job 8 as 005 uses it: remote resources travel through the streaming pipes.</summary>
+    /// <summary>As 005 uses it: remote resources travel through the streaming pipes.</summary>
     public class RemoteResourceStreamingTests
     {
         private sealed class MemoryPipe : PipeStream

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Torderel.Framework.Tests
 {
-    /// <summary>Job 7: resource lookup through a resource data handler.</summary>
+    /// <summary>Resource lookup through a resource data handler.</summary>
     public class ResourceDataTests
     {
         private sealed class Handler : ResourceDataHandlerBase

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Torderel.Framework.Tests
 {
-    /// <summary>Job 4: the identity token (SAML assertion) behind the principal.</summary>
+    /// <summary>The identity token (SAML assertion) behind the principal.</summary>
     public class SamlTokenTests
     {
         private const string Token =

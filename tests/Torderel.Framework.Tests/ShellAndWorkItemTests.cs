@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Torderel.Framework.Tests
 {
-    /// <summary>Job 1: the shell application and the MVC base (UIWorkItem, Controller).</summary>
+    /// <summary>The shell application and the MVC base (UIWorkItem, Controller).</summary>
     public class ShellAndWorkItemTests
     {
         public class ViewInfo : ISmartPartInfo

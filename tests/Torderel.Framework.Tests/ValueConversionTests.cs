@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Torderel.Framework.Tests
 {
-    /// <summary>Job 3: business value conversion (object and string per culture and format).</summary>
+    /// <summary>Business value conversion (object and string per culture and format).</summary>
     public class ValueConversionTests
     {
         private enum Kind

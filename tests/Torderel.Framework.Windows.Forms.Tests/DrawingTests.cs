@@ -5,7 +5,7 @@ using Xunit;
 namespace Torderel.Framework.Windows.Forms.Tests
 {
     /// <summary>
-    /// The drawing and image helpers as the screens use them (job 5), those that draw with GDI+ (the ones going
+    /// The drawing and image helpers as the screens use them, those that draw with GDI+ (the ones going
     /// through gdi32/user32 cannot run under Mono).
     /// </summary>
     public class DrawingTests

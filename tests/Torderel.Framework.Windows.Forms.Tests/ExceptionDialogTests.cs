@@ -10,7 +10,7 @@ using Xunit;
 namespace Torderel.Framework.Windows.Forms.Tests
 {
     /// <summary>
-    /// The exception dialog (job 2): shows the error with its number, asks the knowledge base's exception search
+    /// The exception dialog: shows the error with its number, asks the knowledge base's exception search
     /// (the loopback stand-in at the configured base URL) for documents about it, and shows the report, which can be saved.
     /// </summary>
     public class ExceptionDialogTests

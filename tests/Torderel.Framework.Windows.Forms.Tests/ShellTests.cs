@@ -14,7 +14,7 @@ namespace Torderel.Framework.Windows.Forms.Tests
     /// <summary>
     /// A shell application in this process, configured like the launcher (this assembly's .config): the presentation
     /// manager comes from the plug-in, builds the shell and runs it; a splash screen visualizer shows until the shell
-    /// is up (job 3, when a shell sets one).
+    /// is up (when a shell sets one).
     /// </summary>
     public class ShellTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace Torderel.Framework.Windows.Forms.Tests
 {
     /// <summary>
-    /// SmartParts shown, activated and closed in the shell's workspaces (job 4).
+    /// SmartParts shown, activated and closed in the shell's workspaces.
     /// </summary>
     public class WorkspaceTests
     {

@@ -11,7 +11,7 @@ using PftV12 = Torderel.PFT.DataModelSdd.Contract.Core.V1_2;
 namespace Torderel.Inst.Contract.V1_0.Tests
 {
     /// <summary>
-    /// Issue 13, job 5: the data objects of the Inst and PFT contracts are created, filled and read
+    /// The data objects of the Inst and PFT contracts are created, filled and read
     /// through the type-description provider their [TypeDescriptionProvider] attribute names, and
     /// the provider describes their properties as the [SddFieldInfo], [Browsable] and accessor
     /// declarations say.

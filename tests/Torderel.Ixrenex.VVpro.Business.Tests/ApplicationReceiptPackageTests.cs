@@ -10,7 +10,7 @@ using Xunit;
 namespace Torderel.Ixrenex.VVpro.Business.Tests
 {
     /// <summary>
-    /// Jobs 1-3 of the business layer: the screens' requests (state of their work item) carried
+    /// Applications, receipts and packages in the business layer: the screens' requests (state of their work item) carried
     /// out by the business logic and the managers against the MariaDB database.
     /// </summary>
     public class ApplicationReceiptPackageTests
@@ -18,7 +18,7 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
         private const string Key = VVproBusinessLogic.KeyPrefix;
 
         [Fact]
-        public void Job1_Application_IsCreatedEditedListedAndCorrectedByReferenceNumber()
+        public void Application_IsCreatedEditedListedAndCorrectedByReferenceNumber()
         {
             using (var program = new VVproProgram())
             {
@@ -86,7 +86,7 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
         }
 
         [Fact]
-        public void Job2_Receipt_WithNewSupplierAmountsRateGoodsAndFile_IsSavedAndEditedAndSelectedForAnApplication()
+        public void Receipt_WithNewSupplierAmountsRateGoodsAndFile_IsSavedAndEditedAndSelectedForAnApplication()
         {
             using (var program = new VVproProgram())
             {
@@ -176,7 +176,7 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
         }
 
         [Fact]
-        public void Job3_Package_IsValidated_EmptyNameRefused_ThenValidWithReferenceNumbers()
+        public void Package_IsValidated_EmptyNameRefused_ThenValidWithReferenceNumbers()
         {
             using (var program = new VVproProgram())
             {

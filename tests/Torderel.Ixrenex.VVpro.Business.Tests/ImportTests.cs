@@ -11,13 +11,13 @@ using Xunit;
 
 namespace Torderel.Ixrenex.VVpro.Business.Tests
 {
-    /// <summary>Job 7: suppliers, account sheets and receipts imported from the accounting product (IRW stand-in).</summary>
+    /// <summary>Suppliers, account sheets and receipts imported from the accounting product (IRW stand-in).</summary>
     public class ImportTests
     {
         private const string Key = VVproBusinessLogic.KeyPrefix;
 
         [Fact]
-        public void Job7_SuppliersAndReceipts_AreImportedFromIRW_OnceEach()
+        public void SuppliersAndReceipts_AreImportedFromIRW_OnceEach()
         {
             string irw = Path.Combine(Path.GetTempPath(), "vvpro-irw-" + Guid.NewGuid().ToString("N"));
             var buchhaltung = new IrwDatenbestand(irw);

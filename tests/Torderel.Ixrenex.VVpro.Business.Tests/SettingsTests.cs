@@ -6,11 +6,11 @@ using Xunit;
 
 namespace Torderel.Ixrenex.VVpro.Business.Tests
 {
-    /// <summary>Job 6: the settings opened by the settings manager and saved through the settings screen's request.</summary>
+    /// <summary>The settings opened by the settings manager and saved through the settings screen's request.</summary>
     public class SettingsTests
     {
         [Fact]
-        public void Job6_Settings_ApplicantRepresentativeBankAccountSupplierGlobal_AreSavedAndShownAgain()
+        public void Settings_ApplicantRepresentativeBankAccountSupplierGlobal_AreSavedAndShownAgain()
         {
             using (var program = new VVproProgram())
             {
@@ -88,7 +88,7 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
         }
 
         [Fact]
-        public void Job6_RegistrationChecklist_AndAdviserClientNumber_AreStored_ArchivingIsRefusedByTheLicence()
+        public void RegistrationChecklist_AndAdviserClientNumber_AreStored_ArchivingIsRefusedByTheLicence()
         {
             using (var program = new VVproProgram())
             {

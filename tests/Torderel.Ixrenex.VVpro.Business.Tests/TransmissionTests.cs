@@ -11,7 +11,7 @@ using Xunit;
 namespace Torderel.Ixrenex.VVpro.Business.Tests
 {
     /// <summary>
-    /// Job 4 (and the certificate of job 5): the package file and transmission data, the upload
+    /// The package file and transmission data (and the wizard's certificate), the upload
     /// behind the licence (refused), and the BZSt protocol of a sent package imported back from
     /// the ELMA5 stand-in, listed and its reference numbers taken over.
     /// </summary>
@@ -20,7 +20,7 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
         private const string Key = VVproBusinessLogic.KeyPrefix;
 
         [Fact]
-        public void Job4_PackageFileAndSize_ThenUploadRefusedByTheLicence_AndNothingIsSent()
+        public void PackageFileAndSize_ThenUploadRefusedByTheLicence_AndNothingIsSent()
         {
             using (var program = new VVproProgram())
             {
@@ -42,7 +42,7 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
         }
 
         [Fact]
-        public void Job4_ProtocolOfASentPackage_IsImportedFromTheBZSt_ListedAndGivesTheReferenceNumbers()
+        public void ProtocolOfASentPackage_IsImportedFromTheBZSt_ListedAndGivesTheReferenceNumbers()
         {
             string folder = Path.Combine(Path.GetTempPath(), "vvpro-bzst-" + Guid.NewGuid().ToString("N"));
             int port = FreePort();
@@ -98,7 +98,7 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
         }
 
         [Fact]
-        public void Job5_CertificateOfTheWizard_IsNotStoredWhileTheLicenceRefuses()
+        public void CertificateOfTheWizard_IsNotStoredWhileTheLicenceRefuses()
         {
             using (var program = new VVproProgram())
             {

@@ -20,7 +20,7 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
     /// VVpro data layer, document archive), registered the way the plug-in manager's service
     /// strategy does (first registration of a service wins, AddNew / AddOnDemand). Registered
     /// before them: the message service as a recorder (the program's shows message boxes) and the
-    /// data path manager of another issue's part (a double answering the schema check). The
+    /// data path manager of another part of the suite (a double answering the schema check). The
     /// client context is set by the program manager from start parameters; the screens' requests
     /// go through a screen work item holding the business logic.
     /// </summary>

@@ -11,7 +11,7 @@ using Xunit;
 namespace Torderel.Ixrenex.VVpro.Data.Tests
 {
     /// <summary>
-    /// Job 4: the archive database through DataManagerTarget, and ArchivRepair finding archived
+    /// The archive database through DataManagerTarget, and ArchivRepair finding archived
     /// clients whose data is still in the main database and repairing them.
     /// </summary>
     public class ArchiveTests

@@ -8,7 +8,7 @@ namespace Torderel.Ixrenex.VVpro.Data.Tests
 {
     /// <summary>
     /// The connections the data layer rests on: connections by key (the TORDEREL connection from
-    /// the configuration, the archive added by file path), and job 2, the personal data export,
+    /// the configuration, the archive added by file path), and the personal data export,
     /// whose given FOR XML queries run over the SqlClient connection only.
     /// </summary>
     public class ConnectionTests

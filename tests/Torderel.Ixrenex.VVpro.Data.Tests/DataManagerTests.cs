@@ -5,7 +5,7 @@ using Xunit;
 namespace Torderel.Ixrenex.VVpro.Data.Tests
 {
     /// <summary>
-    /// Job 1: records of each kind written, read by id and by filter, changed and deleted through
+    /// Records of each kind written, read by id and by filter, changed and deleted through
     /// the DataManager, on the MariaDB database.
     /// </summary>
     public class DataManagerTests

@@ -4,7 +4,7 @@ using Xunit;
 namespace Torderel.Ixrenex.VVpro.Data.Tests
 {
     /// <summary>
-    /// Job 5: country, currency and translation look-ups through the DataManager.
+    /// Country, currency and translation look-ups through the DataManager.
     /// </summary>
     public class LookupTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace Torderel.Ixrenex.VVpro.Data.Tests
 {
     /// <summary>
-    /// Job 3: the package blobs through EuvvPackageBlobDatanbankLayer: the protocol blob of a
+    /// The package blobs through EuvvPackageBlobDatanbankLayer: the protocol blob of a
     /// package, the file names and contents of the blobs, the sent packages of a client.
     /// </summary>
     public class PackageBlobTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
 {
     /// <summary>
-    /// Job 1, browsing: SddFacade.Browse() opens the client browsing dialog of the master-data UI
+    /// Browsing: SddFacade.Browse() opens the client browsing dialog of the master-data UI
     /// (stand-in, under Xvfb) with the EO clients; the user picks one and Browse returns its id.
     /// </summary>
     [Collection("Host")]

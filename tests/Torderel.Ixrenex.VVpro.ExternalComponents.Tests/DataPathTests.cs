@@ -14,7 +14,7 @@ using Xunit;
 namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
 {
     /// <summary>
-    /// Job 2: the data-path setup, the version check and the database conversion below version 008,
+    /// The data-path setup, the version check and the database conversion below version 008,
     /// through DataPathManager as the program builds it (its services given to the constructor). The
     /// data path's database is "vvpro.mdf" on the MariaDB server; the version table of Database.
     /// </summary>

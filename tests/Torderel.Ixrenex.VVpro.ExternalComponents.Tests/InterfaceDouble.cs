@@ -7,7 +7,7 @@ using System.Runtime.Remoting.Proxies;
 namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
 {
     /// <summary>
-    /// A test double for a service interface of another issue's part (the Torderel manager, the
+    /// A test double for a service interface of another part of the suite (the Torderel manager, the
     /// data path manager...): the named members answer with the given values or functions, every
     /// other member throws NotSupportedException.
     /// </summary>

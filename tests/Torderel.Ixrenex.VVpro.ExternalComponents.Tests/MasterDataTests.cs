@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
 {
-    /// <summary>Job 1: master data through SddAccess, read from the SDD data service with XML filter expressions.</summary>
+    /// <summary>Master data through SddAccess, read from the SDD data service with XML filter expressions.</summary>
     public class MasterDataTests
     {
         public MasterDataTests()

@@ -7,7 +7,7 @@ using Xunit;
 namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business.Tests
 {
     /// <summary>
-    /// Job 1: ISteuerplanungPrivatBerechnungDataService loads a stored period and maps it.
+    /// ISteuerplanungPrivatBerechnungDataService loads a stored period and maps it.
     /// </summary>
     public class BerechnungDataServiceTests : IDisposable
     {

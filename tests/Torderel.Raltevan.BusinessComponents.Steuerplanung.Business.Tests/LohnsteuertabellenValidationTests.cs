@@ -7,7 +7,7 @@ using Xunit;
 namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business.Tests
 {
     /// <summary>
-    /// Job 4: a wage-tax table may have at most 100 rows.
+    /// A wage-tax table may have at most 100 rows.
     /// </summary>
     public class LohnsteuertabellenValidationTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business.Tests
 {
     /// <summary>
-    /// Job 5: GewSt/KSt prepayments and projection data taken from the accounting (ReferenzSystem).
+    /// GewSt/KSt prepayments and projection data taken from the accounting (ReferenzSystem).
     /// </summary>
     public class RechnungswesenDataTests
     {

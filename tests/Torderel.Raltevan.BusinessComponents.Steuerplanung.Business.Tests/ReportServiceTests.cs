@@ -8,7 +8,7 @@ using Xunit;
 namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business.Tests
 {
     /// <summary>
-    /// Job 3: IReportServicePrivatePerson creates the six report types through the legacy report
+    /// IReportServicePrivatePerson creates the six report types through the legacy report
     /// generator, from the grid values and the tax results.
     /// </summary>
     public class ReportServiceTests : IDisposable

@@ -7,7 +7,7 @@ using Xunit;
 namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business.Tests
 {
     /// <summary>
-    /// Job 2: ITesterwMapperService maps the variable store to and from params, grid and results.
+    /// ITesterwMapperService maps the variable store to and from params, grid and results.
     /// </summary>
     public class TesterwMapperServiceTests
     {

@@ -15,7 +15,7 @@ using Xunit;
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
     /// <summary>
-    /// Job 1, the KPI cockpit's outputs (run by its id in the shell configured like the launcher, with the user
+    /// The KPI cockpit's outputs (run by its id in the shell configured like the launcher, with the user
     /// administration and the document management of stubs/): comparing its values, printing, handing it to the
     /// document management, and the user's output right that enables them. Periods of 2040, 2041 and 2043.
     /// </summary>

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>Job 1: the KPI cockpit, run by its id, on the periods of the case store and the accounting's postings.</summary>
+    /// <summary>The KPI cockpit, run by its id, on the periods of the case store and the accounting's postings.</summary>
     [Collection("Shell")]
     public class CockpitTests
     {

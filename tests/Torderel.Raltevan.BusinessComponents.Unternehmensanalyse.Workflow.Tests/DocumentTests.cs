@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>Job 5: documents, templates and exports, run in the shell by their work item ids (file names of 2065-2069).</summary>
+    /// <summary>Documents, templates and exports, run in the shell by their work item ids (file names of 2065-2069).</summary>
     [Collection("Shell")]
     public class DocumentTests
     {
@@ -239,7 +239,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
         }
 
         /// <summary>
-        /// Job 3: the selected column of the individual analysis takes its client, percent basis and own periods from the
+        /// The selected column of the individual analysis takes its client, percent basis and own periods from the
         /// view's buttons (each chosen in its window); OK keeps them, and the reopened view shows them (the same client
         /// chosen again keeps them).
         /// </summary>

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>Job 2: DRS light (strengths/weaknesses analysis): its start dialog and its wizard, run by their ids. Companies (zmsd ids) 2060-2064.</summary>
+    /// <summary>DRS light (strengths/weaknesses analysis): its start dialog and its wizard, run by their ids. Companies (zmsd ids) 2060-2064.</summary>
     [Collection("Shell")]
     public class DrsLightTests
     {

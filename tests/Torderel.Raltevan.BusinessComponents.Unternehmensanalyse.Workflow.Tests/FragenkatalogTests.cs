@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>Job 2 (rating): the question catalogue of component W0000210, answered and put into Word, run by its id.</summary>
+    /// <summary>Rating: the question catalogue of component W0000210, answered and put into Word, run by its id.</summary>
     [Collection("Shell")]
     public class FragenkatalogTests
     {

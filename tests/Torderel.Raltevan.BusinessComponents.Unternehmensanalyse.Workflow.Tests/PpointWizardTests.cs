@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>Job 2: the PowerPoint wizard (industry report as a presentation), run by its id. Years 2060-2064, plan periods.</summary>
+    /// <summary>The PowerPoint wizard (industry report as a presentation), run by its id. Years 2060-2064, plan periods.</summary>
     [Collection("Shell")]
     public class PpointWizardTests
     {

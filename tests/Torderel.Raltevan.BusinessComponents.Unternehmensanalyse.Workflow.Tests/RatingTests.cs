@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>Job 2 (rating): the rating report wizard with its upload to the data centre, run by its id.</summary>
+    /// <summary>The rating report wizard with its upload to the data centre, run by its id.</summary>
     [Collection("Shell")]
     public class RatingTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>Job 2: the standard report dialog and the choice of a column's own periods, run by their ids.</summary>
+    /// <summary>The standard report dialog and the choice of a column's own periods, run by their ids.</summary>
     [Collection("Shell")]
     public class ReportDialogTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>Job 2: the reports wizard and the company report (Urep) wizard, run by their ids; Finish writes the Word report.</summary>
+    /// <summary>The reports wizard and the company report (Urep) wizard, run by their ids; Finish writes the Word report.</summary>
     [Collection("Shell")]
     public class ReportWizardTests
     {

@@ -34,7 +34,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             return (navigator, shell.Start(() => anse.Run()));
         }
 
-        /// <summary>Job 3: the settings dialog shows the analysis' pages; OK stores the changed settings through the service.</summary>
+        /// <summary>The settings dialog shows the analysis' pages; OK stores the changed settings through the service.</summary>
         [Fact]
         public void SettingsDialogStoresTheChangedPagesOnOk()
         {
@@ -113,7 +113,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             shell.OnUi(() => page.Terminate());
         }
 
-        /// <summary>Job 3: the BWA page takes the accounting's BWAs into its lists and stores the chosen one.</summary>
+        /// <summary>The BWA page takes the accounting's BWAs into its lists and stores the chosen one.</summary>
         [Fact]
         public void BwaPageOffersTheAccountingsBwasAndStoresTheChoice()
         {
@@ -197,7 +197,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             });
         }
 
-        /// <summary>Job 4: the refresh dialog takes an outdated fiscal year over; a later refresh brings the same period to the accounting's new state.</summary>
+        /// <summary>The refresh dialog takes an outdated fiscal year over; a later refresh brings the same period to the accounting's new state.</summary>
         [Fact]
         public void RefreshDialogTakesTheOutdatedYearOverAndLaterRefreshesIt()
         {
@@ -304,7 +304,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             }
         }
 
-        /// <summary>Job 3: the success comparison over time shows the income statement of the periods side by side; a link opens the changes' tab.</summary>
+        /// <summary>The success comparison over time shows the income statement of the periods side by side; a link opens the changes' tab.</summary>
         [Fact]
         public void SuccessComparisonShowsThePeriodsSideBySideAndOpensTheChanges()
         {
@@ -330,7 +330,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             }
         }
 
-        /// <summary>Job 2: the account breakdown of the selected value lists its line's accounts in its period, each with its part.</summary>
+        /// <summary>The account breakdown of the selected value lists its line's accounts in its period, each with its part.</summary>
         [Fact]
         public void AccountBreakdownListsTheAccountsOfTheSelectedValue()
         {
@@ -355,7 +355,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             }
         }
 
-        /// <summary>Job 1: the chart tab is put out from its own button, here as a PDF (standard PDF profile) into the document management.</summary>
+        /// <summary>The chart tab is put out from its own button, here as a PDF (standard PDF profile) into the document management.</summary>
         [Fact]
         public void SuccessComparisonChartIsFiledInTheDocumentManagementFromItsButton()
         {
@@ -511,7 +511,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             }
         }
 
-        /// <summary>Job 3 (core key): the work item reads the key file again; without a key file there is no key.</summary>
+        /// <summary>Core key: the work item reads the key file again; without a key file there is no key.</summary>
         [Fact]
         public void CoreKeyWorkItemReadsTheKeyFileAgain()
         {

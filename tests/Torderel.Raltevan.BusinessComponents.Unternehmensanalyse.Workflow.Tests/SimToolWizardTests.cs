@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>Job 2: the SimTool wizard (a simulation workbook of the chosen years), run by its id. Years 2060-2064, plan periods.</summary>
+    /// <summary>The SimTool wizard (a simulation workbook of the chosen years), run by its id. Years 2060-2064, plan periods.</summary>
     [Collection("Shell")]
     public class SimToolWizardTests
     {

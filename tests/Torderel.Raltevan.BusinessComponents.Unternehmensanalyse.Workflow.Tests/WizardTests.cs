@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>The wizard MicroPart all document wizards (job 2) run on.</summary>
+    /// <summary>The wizard MicroPart all document wizards run on.</summary>
     [Collection("Shell")]
     public class WizardTests
     {

@@ -20,7 +20,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             this.shell = shell;
         }
 
-        /// <summary>Job 4: a new case is created through the "new case" dialog, then its fiscal years are fetched from the accounting.</summary>
+        /// <summary>A new case is created through the "new case" dialog, then its fiscal years are fetched from the accounting.</summary>
         [Fact]
         public void NewCaseDialogCreatesTheCaseAndFetchesItsFiscalYears()
         {
@@ -95,7 +95,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             return data.Tables[table];
         }
 
-        /// <summary>Job 4: a new period is created through the "new period" dialog.</summary>
+        /// <summary>A new period is created through the "new period" dialog.</summary>
         [Fact]
         public void NewPeriodDialogCreatesThePeriodAndEnds()
         {
@@ -154,7 +154,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
         }
 
-        /// <summary>Job 3: a settings page shows the stored values and commits the changed ones.</summary>
+        /// <summary>A settings page shows the stored values and commits the changed ones.</summary>
         [Fact]
         public void AbcSettingsPageCommitsTheChangedLimits()
         {
@@ -183,7 +183,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             shell.OnUi(() => next.Terminate());
         }
 
-        /// <summary>Job 4: a period and the ones after it are renamed through the "rename period" dialog.</summary>
+        /// <summary>A period and the ones after it are renamed through the "rename period" dialog.</summary>
         [Fact]
         public void RenamePeriodDialogRenamesThePeriodAndTheLaterOnes()
         {
@@ -215,7 +215,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             return (from + "  " + to + "  I      " + version + "   D0001  " + name.PadRight(25) + "      00  ").PadRight(100);
         }
 
-        /// <summary>Job 4: a period is carried into the next year through the "copy period" dialog.</summary>
+        /// <summary>A period is carried into the next year through the "copy period" dialog.</summary>
         [Fact]
         public void CopyPeriodDialogCopiesThePeriodIntoTheNextYear()
         {
@@ -243,7 +243,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
         }
 
-        /// <summary>Job 4: the first months of a year are added up to a period through the month addition dialog.</summary>
+        /// <summary>The first months of a year are added up to a period through the month addition dialog.</summary>
         [Fact]
         public void MonthAdditionAddsTheFirstMonthsUpToAPeriod()
         {
@@ -271,7 +271,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
         }
 
-        /// <summary>Job 4: the fiscal years of the accounting (IRW) are fetched as periods through the "fetch data" dialog.</summary>
+        /// <summary>The fiscal years of the accounting (IRW) are fetched as periods through the "fetch data" dialog.</summary>
         [Fact]
         public void FetchAccountingDataTakesTheTickedFiscalYearOver()
         {
@@ -299,7 +299,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(WorkItemStatus.Terminated, shell.OnUi(() => item.Status));
         }
 
-        /// <summary>Job 5: the periods for the own analyses in Excel are chosen, newest first, and handed back.</summary>
+        /// <summary>The periods for the own analyses in Excel are chosen, newest first, and handed back.</summary>
         [Fact]
         public void OwnAnalysesExcelDialogHandsTheChosenPeriodsBack()
         {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>Job 2: the XBRL export wizard, run by its id.</summary>
+    /// <summary>The XBRL export wizard, run by its id.</summary>
     [Collection("Shell")]
     public class XbrlWizardTests
     {

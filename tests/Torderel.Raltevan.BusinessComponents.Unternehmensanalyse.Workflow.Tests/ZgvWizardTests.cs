@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
-    /// <summary>Job 2: the Zgv wizard (annual figures as XBRL to a rating group's data centre), run by its id. Years 2060-2064.</summary>
+    /// <summary>The Zgv wizard (annual figures as XBRL to a rating group's data centre), run by its id. Years 2060-2064.</summary>
     [Collection("Shell")]
     public class ZgvWizardTests
     {

@@ -8,7 +8,7 @@ using static Torderel.VGM.Data.DatenzugriffGlobals;
 
 namespace Torderel.VGM.Data.Tests
 {
-    /// <summary>Job 1: Datenzugriff reads and writes the XML template catalogues under the data path, with the lock file.</summary>
+    /// <summary>Datenzugriff reads and writes the XML template catalogues under the data path, with the lock file.</summary>
     public class DatenzugriffTests
     {
         [Fact]

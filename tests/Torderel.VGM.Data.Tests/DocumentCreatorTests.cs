@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Torderel.VGM.Data.Tests
 {
-    /// <summary>Job 4: DocumentCreator — the temporary copy of a filed template and its HTML expertise.</summary>
+    /// <summary>DocumentCreator — the temporary copy of a filed template and its HTML expertise.</summary>
     [Collection(VgmDatabaseCollection.Name)]
     public class DocumentCreatorTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Torderel.VGM.Data.Tests
 {
-    /// <summary>Job 3: MusterManager — template screens and the firm-wide filed documents.</summary>
+    /// <summary>MusterManager — template screens and the firm-wide filed documents.</summary>
     [Collection(VgmDatabaseCollection.Name)]
     public class MusterManagerTests
     {

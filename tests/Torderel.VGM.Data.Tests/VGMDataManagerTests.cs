@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Torderel.VGM.Data.Tests
 {
-    /// <summary>Job 2: VGMDataManager — consultation cases, calculations and locks on MariaDB.</summary>
+    /// <summary>VGMDataManager — consultation cases, calculations and locks on MariaDB.</summary>
     [Collection(VgmDatabaseCollection.Name)]
     public class VGMDataManagerTests
     {

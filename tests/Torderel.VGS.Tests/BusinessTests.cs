@@ -8,7 +8,7 @@ using Xunit;
 namespace Torderel.VGS.Tests
 {
     /// <summary>
-    /// Job 5: process version difference, activity search and recurring-instance synchronisation.
+    /// Process version difference, activity search and recurring-instance synchronisation.
     /// </summary>
     public class BusinessTests
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Torderel.VGS.Tests
 {
-    /// <summary>Job 8: 018's SQL parameter helpers and the enum helpers the data layer relies on.</summary>
+    /// <summary>018's SQL parameter helpers and the enum helpers the data layer relies on.</summary>
     public class CoreTests
     {
         [Fact]

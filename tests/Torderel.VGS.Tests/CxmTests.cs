@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Torderel.VGS.Tests
 {
-    /// <summary>Job 3: legacy .cxm export and import through the CxmDecoder replacement.</summary>
+    /// <summary>Legacy .cxm export and import through the CxmDecoder replacement.</summary>
     public class CxmTests : IDisposable
     {
         private readonly string file = Path.Combine(Path.GetTempPath(), "vgs-" + Guid.NewGuid().ToString("N") + ".cxm");

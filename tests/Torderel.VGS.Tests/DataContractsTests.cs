@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Torderel.VGS.Tests
 {
-    /// <summary>Job 6: 019's XML serialisation, compression and activity-list recalculation.</summary>
+    /// <summary>019's XML serialisation, compression and activity-list recalculation.</summary>
     public class DataContractsTests
     {
         [Fact]

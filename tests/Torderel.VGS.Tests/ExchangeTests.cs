@@ -12,7 +12,7 @@ using Xunit;
 namespace Torderel.VGS.Tests
 {
     /// <summary>
-    /// Job 1: a process tree stored in the VGS database is exported to an archive, read back by
+    /// A process tree stored in the VGS database is exported to an archive, read back by
     /// the Importer (tree entries, processes) and searched with the SearchController.
     /// </summary>
     public class ExchangeTests : IDisposable

@@ -14,7 +14,7 @@ using Xunit;
 namespace Torderel.VGS.Tests
 {
     /// <summary>
-    /// Job 2: an archive is imported into the database through TreeUpdater, ProcessUpdater and
+    /// An archive is imported into the database through TreeUpdater, ProcessUpdater and
     /// LinkUpdater: its folder and processes become tree entries, its processes released processes;
     /// imported again, it updates the stored processes unless their entries are locked.
     /// </summary>

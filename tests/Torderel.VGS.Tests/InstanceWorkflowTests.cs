@@ -9,7 +9,7 @@ using Xunit;
 namespace Torderel.VGS.Tests
 {
     /// <summary>
-    /// Job 5: the workflow brings a stored instance up to date: a yearly point the client's
+    /// The workflow brings a stored instance up to date: a yearly point the client's
     /// closed prior-year instance added on its own is taken into this year's instance and saved.
     /// </summary>
     public class InstanceWorkflowTests

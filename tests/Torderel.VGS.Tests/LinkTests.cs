@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Torderel.VGS.Tests
 {
-    /// <summary>Job 4: starting functions and links, and link availability.</summary>
+    /// <summary>Starting functions and links, and link availability.</summary>
     public class LinkTests
     {
         [Fact]

@@ -17,7 +17,7 @@ using Xunit;
 namespace Torderel.VGS.Tests
 {
     /// <summary>
-    /// Job 9: the checklists' messages (028's IVgsMessageManager) go through the framework's message manager, with the
+    /// The checklists' messages (028's IVgsMessageManager) go through the framework's message manager, with the
     /// plug-ins the factoring shell (030) loads and its message file (this assembly's .config); a recording listener stands
     /// for the message box.
     /// </summary>

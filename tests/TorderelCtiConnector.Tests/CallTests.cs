@@ -9,7 +9,7 @@ using Xunit;
 namespace TorderelCtiConnector.Tests
 {
     /// <summary>
-    /// Jobs 3, 5 and 6: call events from the event hub reach the office program; click-to-dial
+    /// Call events from the event hub reach the office program; click-to-dial
     /// and hang-up from the office program; the office program asks for a call.
     /// </summary>
     [Collection("Connector")]

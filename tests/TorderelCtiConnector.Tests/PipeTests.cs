@@ -9,7 +9,7 @@ using Xunit;
 namespace TorderelCtiConnector.Tests
 {
     /// <summary>
-    /// Job 4: commands on the connector's named pipe while signed in.
+    /// Commands on the connector's named pipe while signed in.
     /// </summary>
     [Collection("Connector")]
     public class PipeTests

@@ -7,7 +7,7 @@ using Xunit;
 namespace TorderelCtiConnector.Tests
 {
     /// <summary>
-    /// Job 7: language from the tray menu, the log window, the proxy dialog, and the settings kept
+    /// Language from the tray menu, the log window, the proxy dialog, and the settings kept
     /// in the registry.
     /// </summary>
     [Collection("Connector")]

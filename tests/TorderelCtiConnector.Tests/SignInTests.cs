@@ -6,7 +6,7 @@ using Xunit;
 namespace TorderelCtiConnector.Tests
 {
     /// <summary>
-    /// Job 2: sign-in with user and password through the form, silent sign-in from stored
+    /// Sign-in with user and password through the form, silent sign-in from stored
     /// credentials at start, the error text for a wrong password, token refresh before expiry, sign-out.
     /// </summary>
     [Collection("Connector")]

@@ -10,7 +10,7 @@ using Xunit;
 namespace TorderelCtiConnector.Tests
 {
     /// <summary>
-    /// Job 1: the program started as a user starts it, in a process of its own with a fresh home
+    /// The program started as a user starts it, in a process of its own with a fresh home
     /// (so a registry of its own) on the X display.
     /// </summary>
     [Collection("Connector")]

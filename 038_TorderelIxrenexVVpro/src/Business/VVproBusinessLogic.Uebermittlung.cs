@@ -241,7 +241,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             this.WorkItemOrFail.State[KeyPrefix + "Protokoll.ProtokollUtf8"] = abruf;
         }
 
-        // ------------------------------------------------------------------ certificate (job 5)
+        // ------------------------------------------------------------------ certificate
 
         [StateChanged(KeyPrefix + "ZertifikatWizard.WizardFertigstellen")]
         public void OnWizardFertigstellen(object sender, StateChangedEventArgs e)

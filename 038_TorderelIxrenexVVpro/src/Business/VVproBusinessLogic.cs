@@ -44,7 +44,7 @@ namespace Torderel.Ixrenex.VVpro.Business
 
         private int Mandant => this.Torderel.CurrentContext.InternalMandantId;
 
-        // ------------------------------------------------------------------ applications (job 1)
+        // ------------------------------------------------------------------ applications
 
         [StateChanged(KeyPrefix + "GUIAnbindung.AntragSpeichern")]
         public void OnAntragSpeichern(object sender, StateChangedEventArgs e)
@@ -249,7 +249,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             }
         }
 
-        // ------------------------------------------------------------------ receipts (job 2)
+        // ------------------------------------------------------------------ receipts
 
         [StateChanged(KeyPrefix + "Beleg.SaveBeleg")]
         public void OnSaveBeleg(object sender, StateChangedEventArgs e)
@@ -584,7 +584,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             return list;
         }
 
-        // ------------------------------------------------------------------ packages (job 3)
+        // ------------------------------------------------------------------ packages
 
         [StateChanged(KeyPrefix + "AntragPaket.SaveAntragPaket")]
         public void OnSaveAntragPaket(object sender, StateChangedEventArgs e)
