@@ -5,7 +5,7 @@ using System.Windows.Media;
 namespace Torderel.VGS.ClientPlugIn.Presentation.Wpf.GuiParts
 {
     /// <summary>
-    /// Resources under the name the print code (016) uses: forwards to <see cref="Resources"/> and looks
+    /// Resources under the name the print code (Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print) uses: forwards to <see cref="Resources"/> and looks
     /// up strings and images in the resources of a given element.
     /// </summary>
     public static class UiResources

@@ -1,7 +1,7 @@
 namespace Torderel.Raltevan.Interface
 {
     /// <summary>
-    /// A wait dialog running in a thread of its own (company analysis, 048).
+    /// A wait dialog running in a thread of its own (company analysis, Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow).
     /// </summary>
     public interface IRaltevanWaitDlgInOwnThread
     {
@@ -13,7 +13,7 @@ namespace Torderel.Raltevan.Interface
     }
 
     /// <summary>
-    /// All settings of the analysis outputs (company analysis, 048).
+    /// All settings of the analysis outputs (company analysis, Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow).
     /// </summary>
     public interface IEinstellungsDatenAll
     {

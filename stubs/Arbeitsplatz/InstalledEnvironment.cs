@@ -1,5 +1,5 @@
 // Stand-in for the vendor's desktop host ("Arbeitsplatz"), which is not part of this source tree: its service
-// describing the installed products (IInstalledEnvironmentManager, as the checklists (011) declare it), answered from
+// describing the installed products (IInstalledEnvironmentManager, as the checklists (Torderel.VGS.BusinessCore.MainController) declare it), answered from
 // the configuration database's inventory of components. Loaded as a plug-in, it joins the root work item's services.
 namespace Torderel.Arbeitsplatz.Core
 {

@@ -1,6 +1,6 @@
 namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tests
 {
-    // OP code definitions shaped like the framework's (006 FrameworkTraceGroups / RttMicrokernelApplication /
+    // OP code definitions shaped like the framework's (Torderel.Framework.MicroKernel's FrameworkTraceGroups / RttMicrokernelApplication /
     // RttGeneralComponent): domain and application in abstract bases, component and module in the derived classes.
     public abstract class TestTraceGroups : IOPCodeDefinition
     {

@@ -9,7 +9,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tests
 {
     /// <summary>
     /// Tracing as the framework's callers do it, read back from a trace file dumped by FileTraceWriter
-    /// (the way 006's AutoSendExceptionInfos writes its ".prot" file).
+    /// (the way Torderel.Framework.MicroKernel's AutoSendExceptionInfos writes its ".prot" file).
     /// </summary>
     public class TraceWritingTests
     {

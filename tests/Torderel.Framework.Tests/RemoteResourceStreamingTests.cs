@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Torderel.Framework.Tests
 {
-    /// <summary>As 005 uses it: remote resources travel through the streaming pipes.</summary>
+    /// <summary>As Torderel.Framework uses it: remote resources travel through the streaming pipes.</summary>
     public class RemoteResourceStreamingTests
     {
         private sealed class MemoryPipe : PipeStream

@@ -13,7 +13,7 @@ using Xunit;
 namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
 {
     /// <summary>
-    /// The desktop host (stand-in) calls 033's entry points: prerequisites, context links, and the
+    /// The desktop host (stand-in) calls Torderel.Ixrenex.VVpro.DapEntry.DapEntryPlugIn's entry points: prerequisites, context links, and the
     /// UI work item whose start loads the VVpro business component plug-in (named in the entry's
     /// configuration context) and sets up the message service from the program path.
     /// </summary>

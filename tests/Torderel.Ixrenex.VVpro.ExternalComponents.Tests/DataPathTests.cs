@@ -36,7 +36,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
         private DataPathManager CreateManager()
         {
             IEuvvLfUManager lfu = InterfaceDouble<IEuvvLfUManager>.Create(new Dictionary<string, Func<object[], object>> { { "HoleGueltigeProgrammKomponentenId", a => ComponentId } });
-            // the program folder holds the conversion instructions (037's DimitraData.xml, copied beside the tests)
+            // the program folder holds the conversion instructions (the DimitraData.xml of Torderel.Ixrenex.VVpro.ExternalComponents, copied beside the tests)
             IComponent program = InterfaceDouble<IComponent>.Create(new Dictionary<string, Func<object[], object>> { { "ProgPath", a => AppDomain.CurrentDomain.BaseDirectory } });
             IEnvironmentManager environment = InterfaceDouble<IEnvironmentManager>.Create(new Dictionary<string, Func<object[], object>> { { "GetComponent", a => (string)a[0] == ComponentId ? program : null } });
             return new DataPathManager(new Dimitra(this.connectionManager), lfu, this.connectionManager, this.messages, environment);

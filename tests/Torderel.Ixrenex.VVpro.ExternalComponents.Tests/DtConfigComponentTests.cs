@@ -8,7 +8,7 @@ using Xunit;
 namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
 {
     /// <summary>
-    /// 036's ConfigComponent as the DataTrafo tool uses it: initialize with the tool's console
+    /// The ConfigComponent of Torderel.Ixrenex.VVpro.DtConfigComponent as the DataTrafo tool uses it: initialize with the tool's console
     /// (its own framework host starts from the embedded host configuration), then the state and the
     /// remaining runtime of a data package from the version in its database (vvpro.mdf of the data
     /// path: the database vvpro on the server of app.config).

@@ -13,7 +13,7 @@ using Xunit;
 namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Tests
 {
     /// <summary>
-    /// The cockpit from the launcher's start: the launcher's program folder and configuration (030's App.config, only the
+    /// The cockpit from the launcher's start: the launcher's program folder and configuration (Torderel.Factoring.Launcher's App.config, only the
     /// analysis' data folders added) in an application domain of their own, the cockpit run there by its id and
     /// handed to the document management as PDF (the PDF server's profiles, the user administration's right and
     /// the document management all come from the launcher's configuration).

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Torderel.VGS.Tests
 {
-    /// <summary>018's SQL parameter helpers and the enum helpers the data layer relies on.</summary>
+    /// <summary>Torderel.VGS.Core's SQL parameter helpers and the enum helpers the data layer relies on.</summary>
     public class CoreTests
     {
         [Fact]

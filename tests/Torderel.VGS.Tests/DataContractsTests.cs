@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Torderel.VGS.Tests
 {
-    /// <summary>019's XML serialisation, compression and activity-list recalculation.</summary>
+    /// <summary>Torderel.VGS's XML serialisation, compression and activity-list recalculation.</summary>
     public class DataContractsTests
     {
         [Fact]

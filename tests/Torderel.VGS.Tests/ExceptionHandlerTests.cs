@@ -9,7 +9,7 @@ using Xunit;
 namespace Torderel.VGS.Tests
 {
     /// <summary>
-    /// 018's exception handling shows the framework's exception dialog (the program's
+    /// Torderel.VGS.Core's exception handling shows the framework's exception dialog (the program's
     /// exception info service, recorded here) for the cases it decides on, and traces every
     /// exception.
     /// </summary>

@@ -17,8 +17,8 @@ using Xunit;
 namespace Torderel.VGS.Tests
 {
     /// <summary>
-    /// The checklists' messages (028's IVgsMessageManager) go through the framework's message manager, with the
-    /// plug-ins the factoring shell (030) loads and its message file (this assembly's .config); a recording listener stands
+    /// The checklists' messages (Torderel.VGS.Services.Interface's IVgsMessageManager) go through the framework's message manager, with the
+    /// plug-ins the factoring shell (Torderel.Factoring.Launcher) loads and its message file (this assembly's .config); a recording listener stands
     /// for the message box.
     /// </summary>
     public class MessageTests

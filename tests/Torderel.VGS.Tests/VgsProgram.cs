@@ -78,7 +78,7 @@ namespace Torderel.VGS.Tests
     }
 
     /// <summary>
-    /// The plug-ins of the factoring shell (030) that the checklists join, as this assembly's .config names them:
+    /// The plug-ins of the factoring shell (Torderel.Factoring.Launcher) that the checklists join, as this assembly's .config names them:
     /// the framework's services, message manager and connection manager, the configuration database, the desktop
     /// host's services and the VGS business plug-in.
     /// </summary>

@@ -10,7 +10,7 @@ using Xunit;
 namespace Torderel.VGS.Wpf.Tests
 {
     /// <summary>
-    /// The checklist as the print (016) and the GuiParts (020) read it, and the print filter.
+    /// The checklist as the print (Torderel.VGS.ClientPlugIn.Presentation.Wpf.Print) and the GuiParts (Torderel.VGS.ClientPlugIn.Presentation.Wpf.GuiParts) read it, and the print filter.
     /// </summary>
     public class ChecklistTests
     {

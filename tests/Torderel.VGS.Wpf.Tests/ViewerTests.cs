@@ -14,7 +14,7 @@ using Xunit;
 namespace Torderel.VGS.Wpf.Tests
 {
     /// <summary>
-    /// 008: the viewer's archive search (SearchControllerViewer over the Importer, its fields from the start arguments), the
+    /// Torderel.ProCheckViewer: the viewer's archive search (SearchControllerViewer over the Importer, its fields from the start arguments), the
     /// archive's links and the hand-over to ProCheck.
     /// </summary>
     public class ViewerTests : IDisposable

@@ -246,7 +246,7 @@ namespace Torderel.Framework.Data
         /// </summary>
         InvalidConfiguration,
         /// <summary>
-        /// The native tool's name of <see cref="Success"/> (used by 037's DataPathManager).
+        /// The native tool's name of <see cref="Success"/> (used by the DataPathManager of Torderel.Ixrenex.VVpro.ExternalComponents).
         /// </summary>
         DimitraErrorCodeOk = Success
     }

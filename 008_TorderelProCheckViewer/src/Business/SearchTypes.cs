@@ -4,7 +4,7 @@ using Torderel.VGS.Data;
 namespace Torderel.ProCheckViewer.Business
 {
     /// <summary>
-    /// Search fields under the names SearchControllerViewer uses (values of 011's SearchField).
+    /// Search fields under the names SearchControllerViewer uses (values of Torderel.VGS.BusinessCore.MainController's SearchField).
     /// </summary>
     internal enum ISearchType
     {

@@ -191,7 +191,7 @@ namespace Torderel.ProCheckViewer.Presentation
             }
         }
 
-        /// <summary>The opened archive; 011's Viewer extracts an embedded working aid through it.</summary>
+        /// <summary>The opened archive; Torderel.VGS.BusinessCore.MainController's Viewer extracts an embedded working aid through it.</summary>
         public Importer Importer => importer;
 
         /// <inheritdoc />
@@ -202,7 +202,7 @@ namespace Torderel.ProCheckViewer.Presentation
 
         /// <summary>
         /// Shows the points of a process with their details, benefit, responsibility and working aids, and selects the
-        /// point <paramref name="activityUniqueId"/> (the target of a process link, which 011's Viewer opens here).
+        /// point <paramref name="activityUniqueId"/> (the target of a process link, which Torderel.VGS.BusinessCore.MainController's Viewer opens here).
         /// </summary>
         public void OpenProcess(string processUniqueId, string activityUniqueId)
         {

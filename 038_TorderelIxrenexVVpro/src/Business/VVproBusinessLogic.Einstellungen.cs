@@ -410,7 +410,7 @@ namespace Torderel.Ixrenex.VVpro.Business
             }
 
             // Allowed: the archive screen (ArchivFortschrittsanzeigeView) shows the progress text and
-            // the data layer's archive target (034's IDataManagerArchivTarget) takes the client.
+            // the data layer's archive target (IDataManagerArchivTarget of Torderel.Ixrenex.VVpro.DapEntry.Interface) takes the client.
             this.WorkItemOrFail.State["ArchivierenWiederherstellen"] = "Mandant wird archiviert ...";
             return true;
         }

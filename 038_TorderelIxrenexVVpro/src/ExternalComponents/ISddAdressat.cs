@@ -11,7 +11,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
         Exists = 0,
         Deleted = 1,
         Replaced = 2,
-        // The name SddAccess (037) uses for Exists.
+        // The name SddAccess (Torderel.Ixrenex.VVpro.ExternalComponents) uses for Exists.
         Active = Exists
     }
 
@@ -19,7 +19,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
     {
         Person = 0,
         Unternehmen = 1,
-        // The name SddAccess (037) uses for Unternehmen.
+        // The name SddAccess (Torderel.Ixrenex.VVpro.ExternalComponents) uses for Unternehmen.
         Firma = Unternehmen
     }
 

@@ -19,7 +19,7 @@ namespace Torderel.Ixrenex.VVpro.Interface
         /// </summary>
         Ok, OldButOk, Old, TooOld,
 
-        // The names DataPathManager (037) uses for the same levels.
+        // The names DataPathManager (Torderel.Ixrenex.VVpro.ExternalComponents) uses for the same levels.
         Compatible = Ok, DatabaseSetupCompatible = OldButOk, DatabaseSetupNeeded = Old, NotCompatible = TooOld
     }
 

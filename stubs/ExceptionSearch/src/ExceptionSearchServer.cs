@@ -1,5 +1,5 @@
 // Stand-in for the knowledge base's exception search (the web service the exception dialog asks with
-// GET <base URL><error id>; see ExceptionSearchHandler in 007). Listens on 127.0.0.1 only, searches its
+// GET <base URL><error id>; see ExceptionSearchHandler in Torderel.Framework.Windows.Forms). Listens on 127.0.0.1 only, searches its
 // documents for the error id and answers with the JSON the dialog reads: {"RedirectAddress":..,"Results":[{"DocumentAddress":..,"Title":..}]}.
 using System;
 using System.Collections.Generic;
