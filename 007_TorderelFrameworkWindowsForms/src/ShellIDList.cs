@@ -30,8 +30,8 @@ namespace Torderel.Framework.Windows.Forms
 			{
 				// Sums every item's cb, excluding the terminator: items of 20 and 14 bytes give
 				// 34, and an empty list gives 0.
-				int num = 0;
-				int num2 = 0;
+				int itemSize = 0;
+				int length = 0;
 				long ptr = (long)this.Handle;
 				do
 				{
@@ -39,12 +39,12 @@ namespace Torderel.Framework.Windows.Forms
 					{
 						break;
 					}
-					num = ((ITEMIDLIST)Marshal.PtrToStructure(new IntPtr(ptr), typeof(ITEMIDLIST))).mkid.cb;
-					ptr += num;
-					num2 += num;
+					itemSize = ((ITEMIDLIST)Marshal.PtrToStructure(new IntPtr(ptr), typeof(ITEMIDLIST))).mkid.cb;
+					ptr += itemSize;
+					length += itemSize;
 				}
-				while (num != 0);
-				return num2;
+				while (itemSize != 0);
+				return length;
 			}
 		}
 
@@ -139,14 +139,14 @@ namespace Torderel.Framework.Windows.Forms
 
 		public static IntPtr GetLastChild(IntPtr parent)
 		{
-			IntPtr                              val = GetNextChild(parent);
-			IntPtr                              val2 = IntPtr.Zero;
-			while (val != IntPtr.Zero)
+			IntPtr                              child = GetNextChild(parent);
+			IntPtr                              lastChild = IntPtr.Zero;
+			while (child != IntPtr.Zero)
 			{
-				val2 = val;
-				val = GetNextChild(val);
+				lastChild = child;
+				child = GetNextChild(child);
 			}
-			return val2;
+			return lastChild;
 		}
 
 		public static IntPtr GetNextChild(IntPtr parent)
@@ -154,16 +154,16 @@ namespace Torderel.Framework.Windows.Forms
 			if (IsValidPointer(parent))
 			{
 				ITEMIDLIST itemIDList = (ITEMIDLIST)Marshal.PtrToStructure(parent, typeof(ITEMIDLIST));
-				int num = (int)itemIDList.mkid.cb;
-				if (num == 0)
+				int itemSize = (int)itemIDList.mkid.cb;
+				if (itemSize == 0)
 				{
 					return IntPtr.Zero;
 				}
-				IntPtr val = new IntPtr((long)parent + num);
-				if (IsValidPointer(val))
+				IntPtr next = new IntPtr((long)parent + itemSize);
+				if (IsValidPointer(next))
 				{
-					itemIDList = (ITEMIDLIST)Marshal.PtrToStructure(val, typeof(ITEMIDLIST));
-					return val;
+					itemIDList = (ITEMIDLIST)Marshal.PtrToStructure(next, typeof(ITEMIDLIST));
+					return next;
 				}
 			}
 			return IntPtr.Zero;
