@@ -53,8 +53,8 @@ namespace Torderel.Framework.Windows.Forms
                     // not the advance origin, is centered. For example, Left = 10, Width = 100, B
                     // = 60, A = 2 gives 10 + 20 - 2 = 28. Odd differences are truncated by the
                     // integer division.
-                    int num = bounds.Left + (bounds.Width - abc.abcB) / 2 - abc.abcA;
-                    bounds = new Rectangle(num, bounds.Top, bounds.Width, bounds.Height);
+                    int left = bounds.Left + (bounds.Width - abc.abcB) / 2 - abc.abcA;
+                    bounds = new Rectangle(left, bounds.Top, bounds.Width, bounds.Height);
                     break;
                 case ContentAlignment.TopRight:
                 case ContentAlignment.MiddleRight:
