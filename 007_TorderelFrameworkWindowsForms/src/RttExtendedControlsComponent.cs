@@ -19,7 +19,7 @@ private const Module MODULE = Module.ExtendedGridPrint;
 
 private static OPCode Create(int code)
 {
-return new OPCode(OPDomain.User, 40, (int) COMPONENT, (int) MODULE, code, 0);
+return new OPCode(OPDomain.User, (int) APPLICATION, (int) COMPONENT, (int) MODULE, code, OPCodeTags.None);
 }
 }
 
@@ -31,7 +31,7 @@ private const Module MODULE = Module.ExtendedChart;
 
 private static OPCode Create(int code)
 {
-return new OPCode(OPDomain.User, 40, (int) COMPONENT, (int) MODULE, code, 0);
+return new OPCode(OPDomain.User, (int) APPLICATION, (int) COMPONENT, (int) MODULE, code, OPCodeTags.None);
 }
 }
 
