@@ -133,7 +133,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 dr["Id"] =   item.Id;
 
                 //9899 Neu: mit Paket verknüpft
-                if ((bool)item.Verknuepft == true)
+                if (item.Verknuepft == true)
                     dr["mit Paket\nverknüpft"] = imageAppendix;
                 else
                     dr["mit Paket\nverknüpft"] = null;

@@ -236,7 +236,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 List<string> idsToRemove = new List<string>();
                 foreach( GridRow row in this.gridBusinessDescriptions.Selection.Rows )
                 {
-                    object idCell = (object)row.GetCellValue( this.gridBusinessDescriptions.GetColumn( 0, "Id" ) );
+                    object idCell = row.GetCellValue( this.gridBusinessDescriptions.GetColumn( 0, "Id" ) );
                     // ToString throws if the Id cell is null, so each selected row is expected to
                     // carry an Id.
                     string id = idCell.ToString();
@@ -247,7 +247,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 // afterwards, so column layout survives the rebind; the first column is hidden
                 // again because rebinding makes it visible.
                 this.WriteGridSettings();
-                this.gridBusinessDescriptions.DataSource = (object)this.controller.dsNace;
+                this.gridBusinessDescriptions.DataSource = this.controller.dsNace;
                 this.ReadGridSettings();
                 this.gridBusinessDescriptions.GetColumn( 0, 0 ).Visible = false;
             }
@@ -426,7 +426,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             
             // Binding to the controller comes last, once all combos and grids are set up, because
             // binding raises CurrentItemChanged, which rebinds the grids.
-            this.bindingSourceAntragNeu.DataSource = (object)this.controller;
+            this.bindingSourceAntragNeu.DataSource = this.controller;
 
             // The business cards shown, again for each representative chosen (once its binding has taken it over).
             this.gridcomboZustellvertreter.SelectedValueChanged += ( sender, args ) => this.FireUpdateBusinessCardsEvent();

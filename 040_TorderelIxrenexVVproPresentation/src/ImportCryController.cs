@@ -149,7 +149,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
         internal void SetFilenameCry(string filename)
         {
-            State[StateKeys.SetFilenameCry] = (string)filename;
+            State[StateKeys.SetFilenameCry] = filename;
         }
 
         public void UpdateDataBindings()

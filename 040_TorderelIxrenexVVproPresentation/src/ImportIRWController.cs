@@ -506,7 +506,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                     }
 
                     // Erstattungsstaat:
-                    object erstattungsstaat = (object)row["Erstattungsstaat"];
+                    object erstattungsstaat = row["Erstattungsstaat"];
                     if (erstattungsstaat != null)
                     {
                         string aktErstattungsstaat = erstattungsstaat.ToString().ToUpper();
@@ -765,7 +765,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                         }
 
                         //Import Option Erstattungsstaat
-                        object erstattungsstaat = (object)row["Erstattungsstaat"];
+                        object erstattungsstaat = row["Erstattungsstaat"];
 
                         // Country is set only when the ledger code is in the refund country list;
                         // an unknown code leaves it unset unless an import option supplies one.

@@ -84,7 +84,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
             // Binding is set after base.OnLoad, once the injected controller is available.
             this.bindingSourceUebertragung.DataSource = this.controller;
-			this.txtUebertragungsvolumen.Text = (string)this.controller.Uebertragungsvolumen;
+			this.txtUebertragungsvolumen.Text = this.controller.Uebertragungsvolumen;
 			this.labelUebertragungsvolumen.Text = this.controller.Uebertragungstext;
 		}
 		#endregion
