@@ -961,9 +961,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         [StateChanged(StateKeys.BelegeImportiertJaNein, ThreadOption.UserInterface)]
         public void ShowImportDoneMessage(object sender, StateChangedEventArgs e)
         {
-            bool ii = (bool)e.NewValue;
+            bool importiert = (bool)e.NewValue;
             // The message is shown only when the import reports true.
-            if (ii)
+            if (importiert)
                 this.messageService.ShowModal(this.torderelManager.IRWPlugInModeEnabled, "EVV00003");
         }
 
