@@ -44,13 +44,13 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 // Split takes each character of " bis " as a separator, not the whole word, so
                 // empty entries appear; only the first and last pieces are used as start and end
                 // dates.
-                String[] s1München = s1.Split(" bis ".ToCharArray());
-                String[] s2München = s2.Split(" bis ".ToCharArray());
+                String[] s1Dates = s1.Split(" bis ".ToCharArray());
+                String[] s2Dates = s2.Split(" bis ".ToCharArray());
 
-                String sx = s1München[0];
-                String sy = s1München[s1München.Count() - 1];
-                String sxx = s2München[0];
-                String syy = s2München[s2München.Count() - 1];
+                String sx = s1Dates[0];
+                String sy = s1Dates[s1Dates.Count() - 1];
+                String sxx = s2Dates[0];
+                String syy = s2Dates[s2Dates.Count() - 1];
                 // Unparseable dates become DateTime.MinValue, so empty or bad cells sort before
                 // all real dates.
                 DateTime x1;
