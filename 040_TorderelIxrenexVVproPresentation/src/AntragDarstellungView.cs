@@ -658,8 +658,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
             // diese Ereignis wird ausgelöst wenn in der Antragsgrid 
             // ein Doppelklick auf eine Zeile durchgeführt wird
-            string myStr = e.CurrentRow.GetCellValue(gridAntragsUebersicht.GetColumn(0, 0)).ToString();
-            int antragsId = Convert.ToInt32(myStr);
+            string idText = e.CurrentRow.GetCellValue(gridAntragsUebersicht.GetColumn(0, 0)).ToString();
+            int antragsId = Convert.ToInt32(idText);
 
             FireAntragAnzeigenEvent(antragsId);
         }

@@ -311,17 +311,17 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         {
             this.gridBusinessDescriptions.OwnerWorkItem = this.controller.WorkItem;
             ICommandBarHost commandBarHost = this.gridBusinessDescriptions.CommandBarHost;
-            string str = "vvNaceContextMenu";
+            string contextMenuName = "vvNaceContextMenu";
             // The group template becomes the body context menu under the same key set below; both
             // actions are added to it.
-            ICommandBarControlTemplate template1 = commandBarHost.AddNewControlTemplate( str, str, CommandBarControlTemplateStyle.Group );
-            ICommandBarControlTemplate template2 = commandBarHost.AddNewControlTemplate( "Torderel.EUVV.Nace.Remove", "Torderel.EUVV.Nace.Remove", CommandBarControlTemplateStyle.Action );
-            ICommandBarControlTemplate template3 = commandBarHost.AddNewControlTemplate( "Torderel.EUVV.GridEinstellungenNACE.Open", "Torderel.EUVV.GridEinstellungenNACE.Open", CommandBarControlTemplateStyle.Action );
-            template2.Text = "Unternehmensaktivität(en) entfernen";
-            template3.Text = "Einstellungen Liste...";
-            template1.AddControlTemplate( template2 );
-            template1.AddControlTemplate( template3 );
-            this.gridBusinessDescriptions.BodyContextMenuKey = str;
+            ICommandBarControlTemplate contextMenu = commandBarHost.AddNewControlTemplate( contextMenuName, contextMenuName, CommandBarControlTemplateStyle.Group );
+            ICommandBarControlTemplate removeNaceTemplate = commandBarHost.AddNewControlTemplate( "Torderel.EUVV.Nace.Remove", "Torderel.EUVV.Nace.Remove", CommandBarControlTemplateStyle.Action );
+            ICommandBarControlTemplate openGridSettingsTemplate = commandBarHost.AddNewControlTemplate( "Torderel.EUVV.GridEinstellungenNACE.Open", "Torderel.EUVV.GridEinstellungenNACE.Open", CommandBarControlTemplateStyle.Action );
+            removeNaceTemplate.Text = "Unternehmensaktivität(en) entfernen";
+            openGridSettingsTemplate.Text = "Einstellungen Liste...";
+            contextMenu.AddControlTemplate( removeNaceTemplate );
+            contextMenu.AddControlTemplate( openGridSettingsTemplate );
+            this.gridBusinessDescriptions.BodyContextMenuKey = contextMenuName;
         }
 
         [Dependency( NotPresentBehavior = NotPresentBehavior.CreateNew )]

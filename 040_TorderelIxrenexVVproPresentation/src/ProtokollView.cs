@@ -107,16 +107,16 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         [StateChanged("Torderel.Ixrenex.VVpro.StateKeys.Uebertragung.UebertragungsStatus", ThreadOption.UserInterface)]
         public void UpdateUebertragungsStatus(object sender, StateChangedEventArgs e)
         {
-            string str = e.NewValue.ToString();
+            string meldung = e.NewValue.ToString();
             // Messages are appended in arrival order; Refresh forces a repaint while the transfer
             // is still running.
-            this.rtxtUebertragungsmeldungen.Text = this.rtxtUebertragungsmeldungen.Text + str + Environment.NewLine;
+            this.rtxtUebertragungsmeldungen.Text = this.rtxtUebertragungsmeldungen.Text + meldung + Environment.NewLine;
             this.rtxtUebertragungsmeldungen.Refresh();
             // The button caption doubles as the transfer state read by btnAbrufen_Click, so
             // success must reset it to "Protokoll abrufen" or the next click would cancel instead
             // of fetch. The match is on message text, so any change to the transfer module's
             // wording stops this branch from firing.
-            if (str.Contains("Übertragung vom BZSt erfolgreich beendet."))
+            if (meldung.Contains("Übertragung vom BZSt erfolgreich beendet."))
             {
                 this.btnAbrufen.Text = "Protokoll abrufen";
                 this.btnAbbrechen.Enabled = true;
@@ -126,7 +126,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             }
             // On cancellation the fetched rows are discarded, unlike the success branch, which
             // keeps them and only rebinds.
-            if (str.Contains("Übertragung abgebrochen."))
+            if (meldung.Contains("Übertragung abgebrochen."))
             {
                 this.btnAbrufen.Text = "Protokoll abrufen";
                 this.btnAbbrechen.Enabled = true;
@@ -140,10 +140,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         [StateChanged("Torderel.Ixrenex.VVpro.StateKeys.Uebertragung.UebertragungBeendet", ThreadOption.UserInterface)]
         public void UebertragungBeendet(object sender, StateChangedEventArgs e)
         {
-            string str = e.NewValue.ToString();
+            string meldung = e.NewValue.ToString();
             // Unlike the status handler, this replaces the log instead of appending, so only the
             // final message stays visible.
-            this.rtxtUebertragungsmeldungen.Text =  str + Environment.NewLine;
+            this.rtxtUebertragungsmeldungen.Text =  meldung + Environment.NewLine;
             this.rtxtUebertragungsmeldungen.Refresh();
             
         }
