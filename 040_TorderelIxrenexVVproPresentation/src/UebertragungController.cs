@@ -176,7 +176,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         public void RollbackAccountID()
         {
             // The result of the read is never used; only the call itself happens.
-            var dummy = dataManager.ReadSingleRepresentative(this.uebertragungsInfos.IdZustellvertreter);
+            dataManager.ReadSingleRepresentative(this.uebertragungsInfos.IdZustellvertreter);
         }
 
         internal void CreateDBLog(string statusinfo)
