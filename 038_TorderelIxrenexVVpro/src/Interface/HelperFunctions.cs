@@ -55,19 +55,19 @@ namespace Torderel.Ixrenex.VVpro.Interface
         private static string BlockFormat(string text, int iBlockSize)
         {
             string sRet = string.Empty;
-            int z = 1;
+            int position = 1;
 
             foreach (char c in text.ToCharArray())
             {
                 sRet += c.ToString();
-                int t = z % iBlockSize;
+                int remainder = position % iBlockSize;
 
-                if (t == 0)
+                if (remainder == 0)
                 {
                     sRet += " ";
                 }
 
-                z++;
+                position++;
             }
 
             return sRet;
