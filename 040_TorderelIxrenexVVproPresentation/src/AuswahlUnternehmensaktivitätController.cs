@@ -83,8 +83,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         /// </summary>
         private void LoadTree()
         {
-            string s0;
-            string myString;
+            string padding;
+            string text;
             Image tree_folder = resourceDataManager.Get<Image>("tree_folder");
             Image tree_leef = resourceDataManager.Get<Image>("tree_leef");
             List<ExtendedTreeNode> nodeList = new List<ExtendedTreeNode>();
@@ -94,13 +94,13 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             for (int i = 0; i <= 100; i++)
             {
                 if (i < 10)
-                    s0 = "0";
+                    padding = "0";
                 else
-                    s0 = "";
-                myString = (string)treeData[s0 + i];
-                if (myString != null)
+                    padding = "";
+                text = (string)treeData[padding + i];
+                if (text != null)
                 {
-                    ExtendedTreeNode Node = new ExtendedTreeNode(s0 + i, s0 + i + " " + (string)treeData[s0 + i]);
+                    ExtendedTreeNode Node = new ExtendedTreeNode(padding + i, padding + i + " " + (string)treeData[padding + i]);
                     Node.IsFolder = true;
                     Node.Image = tree_folder;
                     m_TreeNodeList.Add(Node);
@@ -109,10 +109,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                     {
                         // Group keys carry exactly one digit after the dot, e.g. "01.1", so at
                         // most ten groups per section are probed.
-                        myString = (string)treeData[s0 + i + "." + j];
-                        if (myString != null)
+                        text = (string)treeData[padding + i + "." + j];
+                        if (text != null)
                         {
-                            ExtendedTreeNode SubNode = new ExtendedTreeNode(s0 + i + "." + j, s0 + i + "." + j + " " + (string)treeData[s0 + i + "." + j]);
+                            ExtendedTreeNode SubNode = new ExtendedTreeNode(padding + i + "." + j, padding + i + "." + j + " " + (string)treeData[padding + i + "." + j]);
                             SubNode.IsFolder = false;
                             SubNode.Image = tree_leef;
                             m_TreeNodeList.Add(SubNode);
@@ -121,10 +121,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                             {
                                 // Class keys append a second digit to the group key, e.g. "01.1"
                                 // plus k=3 gives "01.13".
-                                myString = (string)treeData[s0 + i + "." + j + k];
-                                if (myString != null)
+                                text = (string)treeData[padding + i + "." + j + k];
+                                if (text != null)
                                 {
-                                    ExtendedTreeNode SubSubNode = new ExtendedTreeNode(s0 + i + "." + j + k, s0 + i + "." + j + k + " " + (string)treeData[s0 + i + "." + j + k]);
+                                    ExtendedTreeNode SubSubNode = new ExtendedTreeNode(padding + i + "." + j + k, padding + i + "." + j + k + " " + (string)treeData[padding + i + "." + j + k]);
                                     SubSubNode.IsFolder = false;
                                     SubSubNode.Image = tree_leef;
                                     // A group becomes a folder only once at least one class is

@@ -86,7 +86,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 		/// </summary>
 		private void LoadTree()
 		{
-			string z1, Node;
+			string padding, text;
 			List<ExtendedTreeNode> treeNodeList = new List<ExtendedTreeNode>();
 			m_TreeNodeList.Clear();
 
@@ -99,17 +99,17 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 			for (int z = 0; z <= 10; z++)
 			{
 				if (z < 10)
-					z1 = "0";
+					padding = "0";
 				else
-					z1 = "";
+					padding = "";
 
-				// Top-level keys are two-digit, zero-padded "00" to "10", so z1 pads z below 10. A
+				// Top-level keys are two-digit, zero-padded "00" to "10", so padding pads z below 10. A
 				// missing key gives null and the node is skipped.
-				Node = (string)treeData[z1 + z];
+				text = (string)treeData[padding + z];
 
-				if (Node != null)
+				if (text != null)
 				{
-					ExtendedTreeNode extendedTreeNode = new ExtendedTreeNode(z1 + z, z1 + z + " " + (string)treeData[z1 + z]);
+					ExtendedTreeNode extendedTreeNode = new ExtendedTreeNode(padding + z, padding + z + " " + (string)treeData[padding + z]);
 					extendedTreeNode.IsFolder = true;
 					extendedTreeNode.Image = tree_folder;
 					// m_TreeNodeList receives every node of all three levels flat and is rebuilt
@@ -120,20 +120,20 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 					{
 						// Second-level keys are the parent code, a dot and an unpadded number,
 						// e.g. "03.7". Third-level keys add another dot, e.g. "03.7.2".
-						Node = (string)treeData[z1 + z + "." + y];
-						if (Node != null)
+						text = (string)treeData[padding + z + "." + y];
+						if (text != null)
 						{
-							ExtendedTreeNode extendedTreeNode2 = new ExtendedTreeNode(z1 + z + "." + y, z1 + z + "." + y + " " + (string)treeData[z1 + z + "." + y]);
+							ExtendedTreeNode extendedTreeNode2 = new ExtendedTreeNode(padding + z + "." + y, padding + z + "." + y + " " + (string)treeData[padding + z + "." + y]);
 							extendedTreeNode2.IsFolder = false;
 							extendedTreeNode2.Image = tree_leef;
 							m_TreeNodeList.Add(extendedTreeNode2);
 							ExtendedTreeNodesCollection childList2 = new ExtendedTreeNodesCollection(extendedTreeNode2);
 							for (int x = 0; x < 10; x++)
 							{
-								Node = (string)treeData[z1 + z + "." + y + "." + x];
-								if (Node != null)
+								text = (string)treeData[padding + z + "." + y + "." + x];
+								if (text != null)
 								{
-									ExtendedTreeNode extendedTreeNode3 = new ExtendedTreeNode(z1 + z + "." + y + "." + x, z1 + z + "." + y + "."+ x + " " + (string)treeData[z1 + z + "." + y + "." + x]);
+									ExtendedTreeNode extendedTreeNode3 = new ExtendedTreeNode(padding + z + "." + y + "." + x, padding + z + "." + y + "."+ x + " " + (string)treeData[padding + z + "." + y + "." + x]);
 									extendedTreeNode3.IsFolder = false;
 									extendedTreeNode3.Image = tree_leef;
 									// A second-level node starts as a leaf and becomes a folder
