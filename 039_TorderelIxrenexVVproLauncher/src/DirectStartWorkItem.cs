@@ -78,9 +78,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher
 
         this.ClientConnectionCreated = true;
       }
-      catch (Exception exceptionHandler)
+      catch (Exception exception)
       {
-        EuvvExceptionHandler.TraceAndShowException(exceptionHandler, "Torderel.Ixrenex.VVpro.TraceCategory", "EU-Vorsteuervergütung");
+        EuvvExceptionHandler.TraceAndShowException(exception, "Torderel.Ixrenex.VVpro.TraceCategory", "EU-Vorsteuervergütung");
         // Rethrown after tracing so the event framework also sees the failure.
         throw;
       }
@@ -96,9 +96,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher
           Console.WriteLine(classifierChangedEvent.Data.ToString());
         }
       }
-      catch (Exception exceptionHandler)
+      catch (Exception exception)
       {
-        EuvvExceptionHandler.TraceAndShowException(exceptionHandler, "Torderel.Ixrenex.VVpro.TraceCategory", "EU-Vorsteuervergütung");
+        EuvvExceptionHandler.TraceAndShowException(exception, "Torderel.Ixrenex.VVpro.TraceCategory", "EU-Vorsteuervergütung");
         throw;
       }
     }

@@ -52,9 +52,9 @@ namespace Torderel.Ixrenex.VVpro.Launcher
           {
             EuvvExceptionHandler.TraceException(accessDeniedException, "Torderel.Ixrenex.VVpro.TraceCategory");
           }
-          catch (Exception exceptionHandler)
+          catch (Exception exception)
           {
-            EuvvExceptionHandler.TraceAndShowException(exceptionHandler, "Torderel.Ixrenex.VVpro.TraceCategory", "EU-Vorsteuervergütung");
+            EuvvExceptionHandler.TraceAndShowException(exception, "Torderel.Ixrenex.VVpro.TraceCategory", "EU-Vorsteuervergütung");
           }
         }
       }
