@@ -188,8 +188,7 @@ namespace Torderel.Framework.Windows.Forms
             // Example: screens spanning X 0..1920 and 1920..3840 give x1 0 and x2 3840, so the
             // width is 3840. Gaps between screens of different heights are included, and the
             // Adjust methods trim them later.
-            var virtualScreen = new Rectangle(x1, y1, x2 - x1, y2 - y1);
-            return virtualScreen;
+            return new Rectangle(x1, y1, x2 - x1, y2 - y1);
         }
 
         /// <summary>

@@ -462,8 +462,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             // bold text and error icon stop appearing.
             var gridCondition = new OperatorCondition(ConditionOperator.Equal, GridTexteStatusError);
             var gridFormat = new GridFormattingObject { Bold = true, Image = resourceDataManager.Get<Image>("SI_Fehler") }; //$NON-NLS-1$
-            var columnCondition = new GridColumnCondition(hasErrorColumn, gridCondition, gridFormat);
-            return columnCondition;
+            return new GridColumnCondition(hasErrorColumn, gridCondition, gridFormat);
         }
 
         private GridColumnCondition GetColumConditionForStatusUnkown()
@@ -473,8 +472,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
             var gridCondition = new OperatorCondition(ConditionOperator.Equal, GridTexteStatusUnkown);
             var gridFormat = new GridFormattingObject { Bold = true, Image = resourceDataManager.Get<Image>("warning") }; //$NON-NLS-1$
-            var columnCondition = new GridColumnCondition(hasErrorColumn, gridCondition, gridFormat);
-            return columnCondition;
+            return new GridColumnCondition(hasErrorColumn, gridCondition, gridFormat);
         }
 
         private GridColumnCondition GetColumConditionForStatusNotDownloaded()
@@ -486,8 +484,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             // Unlike the error and unknown conditions, this one is not bold; only the information
             // icon marks it.
             var gridFormat = new GridFormattingObject { Image = resourceDataManager.Get<Image>("information") }; //$NON-NLS-1$
-            var columnCondition = new GridColumnCondition(hasErrorColumn, gridCondition, gridFormat);
-            return columnCondition;
+            return new GridColumnCondition(hasErrorColumn, gridCondition, gridFormat);
         }
         #endregion
 
