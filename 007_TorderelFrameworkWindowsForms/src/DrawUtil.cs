@@ -3336,14 +3336,14 @@ namespace Torderel.Framework.Windows.Forms
 			IntPtr oldBitmap = Gdi.SelectObject(memDC, dibSection);
 			IntPtr sourceDC = Gdi.CreateCompatibleDC(memDC);
 
-			Gdi.BITMAP bitmap2 = new Gdi.BITMAP();
-			Gdi.GetObject(dibSection, Marshal.SizeOf(typeof(Gdi.BITMAP)), ref bitmap2);
+			Gdi.BITMAP dibBitmap = new Gdi.BITMAP();
+			Gdi.GetObject(dibSection, Marshal.SizeOf(typeof(Gdi.BITMAP)), ref dibBitmap);
 
 			// Rounds the stride up to a multiple of 4 bytes, which is how DIB rows are stored. At
 			// 32 bits per pixel the stride is already width * 4, for example 52 for width 13.
-			while ((bitmap2.bmWidthBytes % 4) != 0)
+			while ((dibBitmap.bmWidthBytes % 4) != 0)
 			{
-				bitmap2.bmWidthBytes += 1;
+				dibBitmap.bmWidthBytes += 1;
 			}
 
 			IntPtr bmMem = Gdi.SelectObject(sourceDC, hBitmap);
@@ -3379,7 +3379,7 @@ namespace Torderel.Framework.Windows.Forms
 			// Starts at the last stored row. A DIB with positive biHeight is stored bottom-up, so
 			// this row is the top scanline and y = 0 matches the top of the image. Example: height
 			// 10 and stride 52 give an offset of 468 bytes.
-			int data = (int)bitmap2.bmBits + ((bitmap2.bmHeight - 1) * bitmap2.bmWidthBytes);
+			int data = (int)dibBitmap.bmBits + ((dibBitmap.bmHeight - 1) * dibBitmap.bmWidthBytes);
 
 			int* pDataRow = (int*)(void*)data;
 
@@ -3465,16 +3465,16 @@ namespace Torderel.Framework.Windows.Forms
 						// and the buffer is then reset for the next batch.
 						if (pData->rdh.nCount == 2000)
 						{
-							IntPtr ext = Gdi.ExtCreateRegion(IntPtr.Zero, Marshal.SizeOf(typeof(Gdi.RGNDATAHEADER)) + (Marshal.SizeOf(typeof(Gdi.RECT)) * maxRects), (IntPtr)pData);
+							IntPtr batchRegion = Gdi.ExtCreateRegion(IntPtr.Zero, Marshal.SizeOf(typeof(Gdi.RGNDATAHEADER)) + (Marshal.SizeOf(typeof(Gdi.RECT)) * maxRects), (IntPtr)pData);
 
 							if (hRgn != IntPtr.Zero)
 							{
-								Gdi.CombineRgn(hRgn, hRgn, ext, Gdi.CombineRgnStyles.RgnOr);
-								Gdi.DeleteObject(ext);
+								Gdi.CombineRgn(hRgn, hRgn, batchRegion, Gdi.CombineRgnStyles.RgnOr);
+								Gdi.DeleteObject(batchRegion);
 							}
 							else
 							{
-								hRgn = ext;
+								hRgn = batchRegion;
 							}
 
 							pData->rdh.nCount = 0;
@@ -3486,22 +3486,22 @@ namespace Torderel.Framework.Windows.Forms
 					}
 				}
 
-				data -= bitmap2.bmWidthBytes;
+				data -= dibBitmap.bmWidthBytes;
 				pDataRow = (int*)(void*)data;
 			}
 
 			// Adds the final batch. If no batch was flushed earlier, this region alone becomes the
 			// result.
-			IntPtr ext2 = Gdi.ExtCreateRegion(IntPtr.Zero, Marshal.SizeOf(typeof(Gdi.RGNDATAHEADER)) + (Marshal.SizeOf(typeof(Gdi.RECT)) * maxRects), (IntPtr)pData);
+			IntPtr finalBatchRegion = Gdi.ExtCreateRegion(IntPtr.Zero, Marshal.SizeOf(typeof(Gdi.RGNDATAHEADER)) + (Marshal.SizeOf(typeof(Gdi.RECT)) * maxRects), (IntPtr)pData);
 
 			if (hRgn != IntPtr.Zero)
 			{
-				Gdi.CombineRgn(hRgn, hRgn, ext2, Gdi.CombineRgnStyles.RgnOr);
-				Gdi.DeleteObject(ext2);
+				Gdi.CombineRgn(hRgn, hRgn, finalBatchRegion, Gdi.CombineRgnStyles.RgnOr);
+				Gdi.DeleteObject(finalBatchRegion);
 			}
 			else
 			{
-				hRgn = ext2;
+				hRgn = finalBatchRegion;
 			}
 
 			Windowing.GlobalUnlock(hData);
