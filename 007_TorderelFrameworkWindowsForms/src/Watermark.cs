@@ -28,25 +28,25 @@ namespace Torderel.Framework.Windows.Forms
 			int iWidth = image.Width;
 			int iHeight = image.Height;
 
-			Bitmap img2;
+			Bitmap result;
 			// Drawing into a 32bpp premultiplied ARGB bitmap lets any source format be drawn on,
 			// including indexed ones, which Graphics.FromImage rejects.
-			using (Bitmap img1 = new Bitmap(iWidth, iHeight, PixelFormat.Format32bppPArgb))
+			using (Bitmap canvas = new Bitmap(iWidth, iHeight, PixelFormat.Format32bppPArgb))
 			{
-				img1.SetResolution(image.HorizontalResolution, image.VerticalResolution);
-				using (Graphics g = Graphics.FromImage(img1))
+				canvas.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+				using (Graphics g = Graphics.FromImage(canvas))
 				{
 					g.SmoothingMode = SmoothingMode.AntiAlias;
 					g.DrawImage(image, new Rectangle(0, 0, iWidth, iHeight), 0, 0, iWidth, iHeight, GraphicsUnit.Pixel);
 				}
-				// The copy is taken before img1 is disposed; the returned bitmap belongs to the
+				// The copy is taken before canvas is disposed; the returned bitmap belongs to the
 				// caller, who must dispose it.
-				img2 = new Bitmap(img1);
+				result = new Bitmap(canvas);
 			}
 			// This makes the returned bitmap report the same DPI as the source.
-			img2.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+			result.SetResolution(image.HorizontalResolution, image.VerticalResolution);
 
-			Graphics gBlt = Graphics.FromImage(img2);
+			Graphics gBlt = Graphics.FromImage(result);
 
 			using (ImageAttributes imgAttributes = new ImageAttributes())
 			{
@@ -85,7 +85,7 @@ namespace Torderel.Framework.Windows.Forms
 				gBlt.DrawImage(watermark, new Rectangle(x, y, wmwidth, wmheight), 0, 0, wmwidth, wmheight, GraphicsUnit.Pixel, imgAttributes);
 
 				gBlt.Dispose();
-				return img2;
+				return result;
 			}
 		}
 	}
