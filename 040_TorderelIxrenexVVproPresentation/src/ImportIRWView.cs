@@ -698,8 +698,8 @@ namespace Torderel.Ixrenex.VVpro.Presentation
       GridSettings settings = settingsManager.ReadSettings<GridSettings>(gridImportIRW.Key);
       gridImportIRW.LoadSettings(gridImportIRW, settings);   
 
-      GridSettings settings2 = settingsManager.ReadSettings<GridSettings>(gridLieferanten.Key);
-      gridLieferanten.LoadSettings(gridLieferanten, settings2);
+      GridSettings gridSettingsLieferanten = settingsManager.ReadSettings<GridSettings>(gridLieferanten.Key);
+      gridLieferanten.LoadSettings(gridLieferanten, gridSettingsLieferanten);
     }
 
 
