@@ -163,9 +163,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
         public bool MaxNaceReached()
         {
-            if (this.GetNaceCount() >= 15)
+            if (this.GetNaceCount() >= Globals.Limits.MaxUnternehmensbeschreibungen)
             {
-                this.WorkItem.Services.Get<IMessageService>().ShowModal(this.torderelManager.IRWPlugInModeEnabled, "EVV00071", 15);
+                this.WorkItem.Services.Get<IMessageService>().ShowModal(this.torderelManager.IRWPlugInModeEnabled, "EVV00071", Globals.Limits.MaxUnternehmensbeschreibungen);
                 return true;
             }
 

@@ -550,10 +550,10 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             int cntLbsActual = dsLeistungsbeschreibungen.Tables[0].Rows.Count;
 
             // mehr als 15 LBs nicht zulässig (Filtertabelle in ISC ist limitiert)
-            if (cntLbsActual >= 15)
+            if (cntLbsActual >= Globals.Limits.MaxLeistungsbeschreibungen)
             {
                 // „Sie können nur bis zu %1 Leistungsbeschreibungen an einen Beleg anfügen.“
-                messageService.ShowModal(torderelManager.IRWPlugInModeEnabled, "EVV00070", new object[] { 15 });
+                messageService.ShowModal(torderelManager.IRWPlugInModeEnabled, "EVV00070", new object[] { Globals.Limits.MaxLeistungsbeschreibungen });
                 return true;
             }
             else

@@ -440,9 +440,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
         /// <summary>At most fifteen business activities may be given, as in their choice.</summary>
         public bool MaxNaceReached()
         {
-            if (this.GetNaceCount() >= 15)
+            if (this.GetNaceCount() >= Globals.Limits.MaxUnternehmensbeschreibungen)
             {
-                this.messageService.ShowModal(this.torderelManager.IRWPlugInModeEnabled, "EVV00071", 15);
+                this.messageService.ShowModal(this.torderelManager.IRWPlugInModeEnabled, "EVV00071", Globals.Limits.MaxUnternehmensbeschreibungen);
                 return true;
             }
 
