@@ -400,7 +400,7 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                                 displayRow["Digitaler Beleg"] = imgDigiBeleg;
 
                                 // Wenn Dateityp nicht erlaubt oder Größe zu groß ist, der Zustand der Zeile ein Warning!
-                                bool docSizeTooLarge = docFileSize > 5242880L; // 5 MB
+                                bool docSizeTooLarge = docFileSize > Limits.MaxDigiBelegFileSizeInByte; // 5 MB
                                 bool docTypeNotAllowed = !Limits.AllowedDigiBelegFileTypes.Contains(fileType);
                                 if (docSizeTooLarge || docTypeNotAllowed)
                                 {
