@@ -458,9 +458,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
             string extension = Path.GetExtension(fileName);
 
             // Zulässige Dateitypen pruefen
-            Boolean control = Globals.Limits.AllowedDigiBelegFileTypes.Contains(extension.ToUpperInvariant().Replace(".", ""));
+            Boolean fileTypeAllowed = Globals.Limits.AllowedDigiBelegFileTypes.Contains(extension.ToUpperInvariant().Replace(".", ""));
 
-            if (control == false)
+            if (fileTypeAllowed == false)
             {
                 // Der Importversuch ist an einer nicht unterstützten Datei gescheitert. …
                 messageService.ShowModal(torderelManager.IRWPlugInModeEnabled, "EVV00017");
