@@ -1,5 +1,5 @@
 // Stand-in for Torderel_VGS_CLR.CxmDecoder, the encoder/decoder of the old process archive format
-// (.cxm) that lived in a native C++/CLI assembly whose source is not here (017_part holds only its
+// (.cxm) that lived in a native C++/CLI assembly whose source is not here (Torderel_VGS_CLR holds only its
 // C runtime glue). Written from what its callers need: ProcessExporter writes the archive XML with
 // Encode, ProcessImporter and ImporterOldFormat read it back as XML text with Decode, and
 // ImporterOldFormat.IsSupported recognises an archive by its first ten bytes.

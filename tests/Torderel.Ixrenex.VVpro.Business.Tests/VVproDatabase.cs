@@ -7,7 +7,7 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
     /// <summary>
     /// Creates the test databases on the MariaDB server of 127.0.0.1 once per test run: the main
     /// database vvpro_biz_test and the archive database vvpro_biz_test_archiv, both from the data layer's
-    /// scripts (032_TorderelIxrenexVVproData/sql), and the user vvpro_biz_test the connections of
+    /// scripts (Torderel.Ixrenex.VVpro.Data/sql), and the user vvpro_biz_test the connections of
     /// app.config use. Runs the mysql client as root (unix socket), as on a machine where only
     /// mysqld_safe was started.
     /// </summary>
@@ -87,7 +87,7 @@ namespace Torderel.Ixrenex.VVpro.Business.Tests
 
             for (var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); directory != null; directory = directory.Parent)
             {
-                string candidate = Path.Combine(directory.FullName, "032_TorderelIxrenexVVproData", "sql");
+                string candidate = Path.Combine(directory.FullName, "Torderel.Ixrenex.VVpro.Data", "sql");
                 if (Directory.Exists(candidate))
                 {
                     return candidate;

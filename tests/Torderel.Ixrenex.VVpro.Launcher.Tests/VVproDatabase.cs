@@ -7,8 +7,8 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
     /// <summary>
     /// The database of the launcher's configuration (bin/Torderel.Ixrenex.VVpro.Launcher.exe.config): database
     /// vvpro and user vvpro on the MariaDB server of 127.0.0.1, with the data layer's tables, procedures, business activity and goods description codes
-    /// (032_TorderelIxrenexVVproData/sql) loaded when the database is new, and the lock table of the locking manager
-    /// (046_TorderelVGMData/sql/02_locking.sql). Runs the mysql client as root (unix
+    /// (Torderel.Ixrenex.VVpro.Data/sql) loaded when the database is new, and the lock table of the locking manager
+    /// (Torderel.VGM.Data/sql/02_locking.sql). Runs the mysql client as root (unix
     /// socket), as on a machine where only mysqld_safe was started.
     /// </summary>
     internal static class VVproDatabase
@@ -26,7 +26,7 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                     "CREATE USER IF NOT EXISTS 'vvpro'@'localhost' IDENTIFIED BY 'vvpro';" +
                     "GRANT ALL PRIVILEGES ON vvpro.* TO 'vvpro'@'127.0.0.1', 'vvpro'@'localhost';" +
                     // the lock table lies in the database TORDEREL, which the VGS tests drop: made again for each test
-                    File.ReadAllText(Path.Combine(ScriptDirectory(), "..", "..", "046_TorderelVGMData", "sql", "02_locking.sql")) +
+                    File.ReadAllText(Path.Combine(ScriptDirectory(), "..", "..", "Torderel.VGM.Data", "sql", "02_locking.sql")) +
                     "GRANT SELECT, INSERT, DELETE ON TORDEREL.u_LOCK_Sperren TO 'vvpro'@'127.0.0.1', 'vvpro'@'localhost';" +
                     // a lock that a program left as it ended abruptly keeps each next program off the locked page: none at a test's start
                     "DELETE FROM TORDEREL.u_LOCK_Sperren;" +
@@ -93,17 +93,17 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         private static string ScriptDirectory()
         {
             string directory = AppDomain.CurrentDomain.BaseDirectory;
-            while (directory != null && !Directory.Exists(Path.Combine(directory, "032_TorderelIxrenexVVproData", "sql")))
+            while (directory != null && !Directory.Exists(Path.Combine(directory, "Torderel.Ixrenex.VVpro.Data", "sql")))
             {
                 directory = Path.GetDirectoryName(directory.TrimEnd(Path.DirectorySeparatorChar));
             }
 
             if (directory == null)
             {
-                throw new DirectoryNotFoundException("032_TorderelIxrenexVVproData/sql not found above " + AppDomain.CurrentDomain.BaseDirectory);
+                throw new DirectoryNotFoundException("Torderel.Ixrenex.VVpro.Data/sql not found above " + AppDomain.CurrentDomain.BaseDirectory);
             }
 
-            return Path.Combine(directory, "032_TorderelIxrenexVVproData", "sql");
+            return Path.Combine(directory, "Torderel.Ixrenex.VVpro.Data", "sql");
         }
     }
 }

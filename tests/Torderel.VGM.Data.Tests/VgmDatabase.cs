@@ -5,7 +5,7 @@ using System.IO;
 namespace Torderel.VGM.Data.Tests
 {
     /// <summary>
-    /// Creates the test database vgm_test from the data layer's script (046_TorderelVGMData/sql/01_tables.sql),
+    /// Creates the test database vgm_test from the data layer's script (Torderel.VGM.Data/sql/01_tables.sql),
     /// the lock table TORDEREL.u_LOCK_Sperren (02_locking.sql) and the user vgm_test of app.config's
     /// connections, once per test run. Runs the mysql client as root over the unix socket, as on a
     /// machine where only mysqld_safe was started.
@@ -75,7 +75,7 @@ namespace Torderel.VGM.Data.Tests
 
             for (var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); directory != null; directory = directory.Parent)
             {
-                string candidate = Path.Combine(directory.FullName, "046_TorderelVGMData", "sql");
+                string candidate = Path.Combine(directory.FullName, "Torderel.VGM.Data", "sql");
                 if (Directory.Exists(candidate))
                 {
                     return candidate;

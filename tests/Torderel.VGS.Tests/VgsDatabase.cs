@@ -6,7 +6,7 @@ namespace Torderel.VGS.Tests
 {
     /// <summary>
     /// Creates the VGS database TORDEREL on the MariaDB server of 127.0.0.1 once per test run from
-    /// the data layer's scripts (029_TorderelVGSData/sql), and the user vgs_test of app.config.
+    /// the data layer's scripts (Torderel.VGS.Data/sql), and the user vgs_test of app.config.
     /// Runs the mysql client as root over the unix socket, as on a machine where only mysqld_safe
     /// was started.
     /// </summary>
@@ -78,7 +78,7 @@ namespace Torderel.VGS.Tests
 
             for (var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); directory != null; directory = directory.Parent)
             {
-                string candidate = Path.Combine(directory.FullName, "029_TorderelVGSData", "sql");
+                string candidate = Path.Combine(directory.FullName, "Torderel.VGS.Data", "sql");
                 if (Directory.Exists(candidate))
                 {
                     return candidate;
