@@ -103,17 +103,16 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
                 FakeMotion(display, -1, x, y, 0);
                 Flush(display);
                 Thread.Sleep(300);
+
+                // The server spaces the presses and releases (60 ms each): a busy test process does not part a double-click.
                 for (int i = 0; i < clicks; i++)
                 {
-                    FakeButton(display, button, true, 0);
-                    Flush(display);
-                    Thread.Sleep(60);
-                    FakeButton(display, button, false, 0);
-                    Flush(display);
-                    Thread.Sleep(60);
+                    FakeButton(display, button, true, i == 0 ? 0UL : 60);
+                    FakeButton(display, button, false, 60);
                 }
 
-                Thread.Sleep(300);
+                Flush(display);
+                Thread.Sleep(300 + (clicks * 120));
             }
             finally
             {
