@@ -755,11 +755,10 @@ namespace Torderel.Framework.Windows.Forms
         /// <param name="textColor">Text color</param>
         public static void DrawText(Graphics g, string text, IntPtr hFont, Rectangle rect, Color textColor)
         {
-            // DT_MODIFYSTRING with DT_WORD_ELLIPSIS lets GDI write the ellipsis into the buffer it
-            // receives.
+            // DT_WORD_ELLIPSIS without DT_MODIFYSTRING draws the ellipsis but leaves the passed
+            // string unchanged.
             const DrawTextFormatFlags Flags =
                 DrawTextFormatFlags.DT_SINGLELINE |
-                DrawTextFormatFlags.DT_MODIFYSTRING |
                 DrawTextFormatFlags.DT_WORD_ELLIPSIS;
             
             // No Font is given, so hFont must be non-zero; DoDrawText would otherwise call ToHfont
@@ -794,7 +793,6 @@ namespace Torderel.Framework.Windows.Forms
         {
             const DrawTextFormatFlags Flags =
                 DrawTextFormatFlags.DT_SINGLELINE |
-                DrawTextFormatFlags.DT_MODIFYSTRING |
                 DrawTextFormatFlags.DT_WORD_ELLIPSIS;
 
             DrawText(g, text, font, rect, textColor, Flags, clipRect);
