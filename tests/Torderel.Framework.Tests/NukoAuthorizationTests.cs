@@ -77,6 +77,18 @@ namespace Torderel.Framework.Tests
         }
 
         [Fact]
+        public void SegmentsOfAnotherTypeKeepTheirPlaceInTheData()
+        {
+            // the consultant segment carries type 03 instead of 01
+            char[] data = (Role + "03" + "02" + "03" + "12" + "0001234" + "0001234" + "01" + "0E" + "00001" + "00099").ToCharArray();
+
+            var descriptor = Assert.IsType<ConsultantClientDescriptor>(DescriptorFactory.Instance.Create(data, Role, Component));
+
+            Assert.Equal("0001234", ((NumericSegment)descriptor[0]).From);
+            Assert.Equal("00099", ((NumericSegment)descriptor[1]).To);
+        }
+
+        [Fact]
         public void CustomDataWithoutRegistrationUsesTheUniversalDescriptor()
         {
             // custom type FF, one alphanumeric segment of declared length 6 holding "ab" + NULs

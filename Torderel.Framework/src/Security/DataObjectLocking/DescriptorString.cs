@@ -162,8 +162,8 @@ namespace Torderel.Framework.Security.DataObjectLocking
                 buf.Append(ModifySegmentData(ref pos, tmp, data));
             }
 
-            // A segment type other than 1 or 2 adds nothing and leaves pos unchanged, so the
-            // following segments are read from the wrong place.
+            // Segments of a type other than 2 are copied unchanged, so every segment keeps its
+            // place.
             this.data = buf.ToString();
         }
 
@@ -321,7 +321,8 @@ namespace Torderel.Framework.Security.DataObjectLocking
             switch (dataType)
             {
                 case 1:
-                    // Type 1 segments are copied unchanged using their declared length.
+                default:
+                    // Type 1 and other segments are copied unchanged using their declared length.
                     modifiedSegment = inputDescriptorData.Substring(offset, actDataLength);
                     offset += actDataLength;
                     break;
