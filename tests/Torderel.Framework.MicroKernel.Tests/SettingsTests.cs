@@ -24,6 +24,12 @@ namespace Torderel.Framework.MicroKernel.Tests
 
 	public class SettingsTests : IDisposable
 	{
+		public class DefaultSettingsConsumer
+		{
+			[SettingsDependency("main", SettingsContextKey = "default", AutoSave = false)]
+			public TestSettings Settings { get; set; }
+		}
+
 		private readonly string directory = Path.Combine(Path.GetTempPath(), "MicroKernelTests-" + Guid.NewGuid().ToString("N"));
 
 		public SettingsTests()
@@ -81,6 +87,31 @@ namespace Torderel.Framework.MicroKernel.Tests
 			// The settings contexts write their storage at the latest when the application ends.
 			Assert.Contains("value=\"own\"", File.ReadAllText(Path.Combine(directory, "user.settings.xml")));
 			Assert.Contains("value=\"from default\"", File.ReadAllText(Path.Combine(directory, "default.settings.xml")));
+		}
+
+		[Fact]
+		public void ADependencyWithAContextKeyIsReadFromThatContext()
+		{
+			var app = new TestApplication();
+			app.Boot();
+			try
+			{
+				var manager = app.RootWorkItem.Services.Get<ISettingsManager>(true);
+				manager.AddNewSettingsContext("default", "Default", "defaults", null, new Dictionary<string, string> { { "location", WriteContextConfiguration("default") } });
+				manager.AddNewSettingsContext("user", "User", "user settings", null, new Dictionary<string, string> { { "location", WriteContextConfiguration("user") } });
+				manager.WriteSettings("default", new TestSettings { Value = "from default", IsDirty = true }, "main");
+				manager.WriteSettings("user", new TestSettings { Value = "own", IsDirty = true }, "main");
+				manager.WriteAllSettings();
+				manager.ActiveSettingsContextKey = "user";
+
+				var consumer = app.RootWorkItem.Items.AddNew<DefaultSettingsConsumer>();
+
+				Assert.Equal("from default", consumer.Settings.Value);
+			}
+			finally
+			{
+				app.Shutdown();
+			}
 		}
 	}
 }

@@ -109,9 +109,9 @@ namespace Torderel.Framework.SettingsModel
 			// The member itself must be an ISettings type even when SettingsType names a more
 			// specific implementation to use instead.
 			Guard.TypeIsAssignableFromType(typeof(ISettings), memberType, "memberType");
-			// An explicitly set SettingsType wins over the member type. SettingsContextKey is not
-			// passed on here; only teardown reads it from the attribute.
-			return new SettingsDependencyParameter(settingsType ?? memberType, SettingsKey, AutoSave, NotPresentBehavior);
+			// An explicitly set SettingsType wins over the member type. SettingsContextKey is passed
+			// on so that reading uses the same context that teardown saves into.
+			return new SettingsDependencyParameter(settingsType ?? memberType, SettingsKey, AutoSave, NotPresentBehavior, SettingsContextKey);
 		}
 	}
 }

@@ -8,8 +8,9 @@ namespace Torderel.Framework.SettingsModel
 {
     public sealed class SettingsDependencyParameter : IParameter
     {
-        public SettingsDependencyParameter( Type settingsType, string settingsKey, bool autoSave, NotPresentBehavior notPresentBehavior )
+        public SettingsDependencyParameter( Type settingsType, string settingsKey, bool autoSave, NotPresentBehavior notPresentBehavior, string settingsContextKey = null )
         {
+            this.settingsContextKey = settingsContextKey;
             this.settingsKey = settingsKey;
             this.settingsType = settingsType;
             this.notPresentBehavior = notPresentBehavior;
@@ -35,9 +36,9 @@ namespace Torderel.Framework.SettingsModel
                 var settingsManager = context.Locator.Get( new DependencyResolutionLocatorKey( typeof( ISettingsManager ), null ) ) as ISettingsManager;
                 if ( settingsManager != null && settingsManager.ActiveSettingsContextKey != null )
                 {
-                    // Reads from whichever context is active at the first resolve; later context
-                    // switches are not seen.
-                    cachedValue = settingsManager.ReadSettings( settingsManager.ActiveSettingsContextKey, settingsKey, settingsType, autoSave, notPresentBehavior );
+                    // Reads from the given context, else from whichever context is active at the
+                    // first resolve; later context switches are not seen.
+                    cachedValue = settingsManager.ReadSettings( string.IsNullOrEmpty( settingsContextKey ) ? settingsManager.ActiveSettingsContextKey : settingsContextKey, settingsKey, settingsType, autoSave, notPresentBehavior );
                     isValid = true;
                 }
             }
@@ -49,6 +50,7 @@ namespace Torderel.Framework.SettingsModel
         private bool isValid;
         private readonly Type settingsType;
         private readonly string settingsKey;
+        private readonly string settingsContextKey;
         private readonly NotPresentBehavior notPresentBehavior;
         private readonly bool autoSave;
     }
