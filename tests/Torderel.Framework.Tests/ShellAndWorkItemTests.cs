@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Torderel.Framework.ApplicationModel;
+using Torderel.Framework.Diagnostics;
+using Torderel.Framework.Diagnostics.Exceptions;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.PresentationModel;
 using Torderel.Framework.PresentationModel.SmartParts;
@@ -81,6 +84,37 @@ namespace Torderel.Framework.Tests
 
             Assert.Equal(new[] { "BuildShell", "RegisterThreadUnhandledExceptionHandler", "RunShell" }, shell.Calls.ToArray());
             Assert.Throws<InvalidOperationException>(() => new Shell(false).Run());
+        }
+
+        [Fact]
+        public void TheExceptionInfoServiceSetOnceIsUsedOnWorkerThreads()
+        {
+            IExceptionInfoService previous = ExceptionInfo.ExceptionInfoService;
+            IExceptionNotifier previousNotifier = ExceptionNotification.Notifier;
+            var shown = new List<string>();
+            ExceptionInfo.ExceptionInfoService = Fake<IExceptionInfoService>.Create((method, args) =>
+            {
+                shown.Add((string)args[0]);
+                return null;
+            });
+            ExceptionNotification.Notifier = Fake<IExceptionNotifier>.Create((method, args) =>
+            {
+                shown.Add("fallback");
+                return null;
+            });
+            try
+            {
+                var worker = new Thread(() => ExceptionInfo.ShowException("worker", new InvalidOperationException("failed")));
+                worker.Start();
+                worker.Join();
+
+                Assert.Equal(new[] { "worker" }, shown.ToArray());
+            }
+            finally
+            {
+                ExceptionInfo.ExceptionInfoService = previous;
+                ExceptionNotification.Notifier = previousNotifier;
+            }
         }
 
         [Fact]

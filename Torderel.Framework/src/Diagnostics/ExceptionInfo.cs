@@ -15,17 +15,14 @@ namespace Torderel.Framework.Diagnostics
 	public static class ExceptionInfo
 	{
 		/// <summary>
-		/// ThreadStatic means each thread sees its own service; a service set on the main thread is
-		/// null on worker threads until set or looked up there.
+		/// Shared by all threads, so a service set once in Main is also used on worker threads.
 		/// </summary>
-		[ThreadStatic]
 		private static IExceptionInfoService exceptionInfoService;
 
 		/// <summary>
-		/// Also per thread, so ProductName falls back to the domain name on threads where it was
-		/// never set.
+		/// Also shared by all threads; ProductName falls back to the domain name while it was never
+		/// set.
 		/// </summary>
-		[ThreadStatic]
 		private static string productName;
 
 		/// <summary>
@@ -54,8 +51,8 @@ namespace Torderel.Framework.Diagnostics
 				return;
 			try
 			{
-				// The service is looked up from the work item only once per thread and then cached
-				// in the thread-static field for later calls.
+				// The service is looked up from the work item only once and then cached in the
+				// static field for later calls.
 				if (workItem != null && ExceptionInfoService == null)
 				{
 					ExceptionInfoService = workItem.Services.Get<IExceptionInfoService>();

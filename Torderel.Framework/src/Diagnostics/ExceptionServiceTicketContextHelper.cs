@@ -65,8 +65,7 @@ namespace Torderel.Framework.Diagnostics
 			if (startArguments == null || startArguments.Length <= 1)
 				return;
 			var productivityPath = startArguments[1];
-			// This sets ProductName only for the current thread since the backing field is
-			// thread-static.
+			// This sets ProductName for all threads.
 			ExceptionInfo.ProductName = productivityPath;
 			// The prefix match ignores case but the Replace below is case-sensitive, so
 			// "remoteservicekey:ABC" keeps its prefix while "RemoteServiceKey:ABC" becomes "ABC".
