@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using Torderel.Framework.Messages;
 using Torderel.Framework.PresentationModel.Help;
 using Torderel.Framework.StateModel;
@@ -80,6 +81,15 @@ namespace Torderel.Framework.Tests
             change = null;
             info.RemoveHelpLinkRef(second);
             Assert.Equal(1, change.NewHelpInfo.HelpLinkRefs.Count);
+        }
+
+        [Fact]
+        public void AHelpRequestNotYetHandledIsReportedAsNotHandled()
+        {
+            var request = new ExtendedHelpEventArgs("item", new Point(3, 4), false);
+
+            Assert.False(request.Handled);
+            Assert.True(new ExtendedHelpEventArgs("item", new Point(3, 4), true).Handled);
         }
 
         [Fact]

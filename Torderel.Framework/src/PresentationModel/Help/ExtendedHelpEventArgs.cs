@@ -65,9 +65,9 @@ namespace Torderel.Framework.PresentationModel.Help
         {
           get
           {
-            // Any typed event always reports Handled as true; the stored flag only counts for
-            // Undefined arguments from the protected constructor.
-            return helpEventType != HelpEventType.Undefined || handled;
+            // The stored flag is reported for every event type; typed events take it from the
+            // constructor.
+            return handled;
           }
           set
           {
