@@ -85,7 +85,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
                 {
                     try
                     {
-                        // Stop and Wait spin until this RUNNING state appears, so they never act
+                        // Stop and Wait spin while the state is still STARTED, so they never act
                         // before the cancellation source and task exist.
                         Interlocked.Exchange(ref state, RUNNING);
                         action(cancellation.Token);
@@ -109,8 +109,8 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
             if (this.IsRunning)
             {
                 // A started-but-not-yet-running task has no live token to observe, so cancelling
-                // is held back until the action is in flight.
-                SpinWait.SpinUntil(() => this.state == RUNNING);
+                // is held back until the action is in flight or has already ended.
+                SpinWait.SpinUntil(() => this.state != STARTED);
                 cancellation.Cancel();
             }
             return this;
@@ -120,7 +120,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
         {
             if (this.IsRunning)
             {
-                SpinWait.SpinUntil(() => this.state == RUNNING);
+                SpinWait.SpinUntil(() => this.state != STARTED);
                 task.Wait();
             }
             return this;

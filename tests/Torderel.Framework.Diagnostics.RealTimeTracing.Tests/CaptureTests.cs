@@ -37,5 +37,20 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing.Tests
                 Assert.Contains(context.Statistics, s => s.Operation == (uint)OPCode.General.Start);
             }
         }
+
+        /// <summary>
+        /// Stop right after Start returns even when the short action has already ended.
+        /// </summary>
+        [Fact]
+        public void PooledTask_StopRightAfterStart_ReturnsWhenTheActionHasEnded()
+        {
+            var run = System.Threading.Tasks.Task.Run(() =>
+            {
+                for (int i = 0; i < 200; i++)
+                    using (var task = TaskFactory.CreatePooled(_ => { }))
+                        task.Start().Stop();
+            });
+            Assert.True(run.Wait(TimeSpan.FromSeconds(30)));
+        }
     }
 }
