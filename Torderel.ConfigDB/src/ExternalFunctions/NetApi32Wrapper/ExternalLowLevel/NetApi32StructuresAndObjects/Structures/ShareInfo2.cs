@@ -32,7 +32,7 @@ namespace Torderel.ConfigDB.ExternalFunctions.NetApi32Wrapper.ExternalLowLevel.N
         /// <summary>
         ///     Die Berechtigungen der Freigabe.
         /// </summary>
-        [MarshalAs(UnmanagedType.LPWStr)] public string Permissions;
+        public uint Permissions;
 
         /// <summary>
         ///     Die maximale Anzahl gleichzeitiger Verbindungen zur Freigabe, oder 0xffffffff, wenn die Anzahl
@@ -77,7 +77,7 @@ namespace Torderel.ConfigDB.ExternalFunctions.NetApi32Wrapper.ExternalLowLevel.N
             string netname,
             uint sharetype,
             string remark,
-            string permissions,
+            uint permissions,
             uint maxuses,
             uint currentuses,
             string path,
