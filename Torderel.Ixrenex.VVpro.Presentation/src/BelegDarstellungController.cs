@@ -267,9 +267,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
 
             if (send)
             {
-                // For sent receipts only an explicit No cancels; for unsent ones anything other
-                // than Yes cancels, so closing that dialog also aborts.
-                if (this.messageService.ShowModal(torderelManager.IRWPlugInModeEnabled, "EVV00019") == MessageResult.No)
+                // For sent and unsent receipts alike anything other than Yes cancels, so closing
+                // either dialog also aborts.
+                if (this.messageService.ShowModal(torderelManager.IRWPlugInModeEnabled, "EVV00019") != MessageResult.Yes)
                 {
                     return;
                 }

@@ -51,6 +51,29 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
         }
 
         [Fact]
+        public void ReceiptsOverviewsDeleteOfASentAndAnUnsentReceiptStopsWhenTheQuestionIsClosed()
+        {
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.StartGerman(Guid.NewGuid().ToString(), mandant, out string id);
+            try
+            {
+                VVproDatabase.Mysql("INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode, IssuingDate, SentDateTime) VALUES (" + id + ", 'RE-" + mandant + "', 'AT', '2019-03-01', '2019-04-02 10:00:00');" +
+                    "INSERT INTO u_vsa_VVBeleg (IdMandant, ReferenceNumber, IdCountryISOCode, IssuingDate) VALUES (" + id + ", 'RF-" + mandant + "', 'AT', '2019-03-01')");
+                program.Navigate(ActionKeys.Filter_Belege_Alle, "BelegDarstellungView", "RF-" + mandant);
+
+                // A sent and an unsent receipt chosen: the question closed deletes neither.
+                program.ContextMenu("BelegDarstellungView", "gridBelegUebersicht", "RE-" + mandant, "VVpro.Beleg.Delete", "RF-" + mandant);
+                Assert.Contains("Unter den gewählten Belegen sind gesendete Belege. Trotzdem löschen?", program.CloseMessage());
+                System.Threading.Thread.Sleep(1500);
+                Assert.Equal("2", VVproDatabase.Mysql("SELECT COUNT(*) FROM u_vsa_VVBeleg WHERE IdMandant = " + id));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
+        [Fact]
         public void MainScreensContextMenuNamesItsEntriesAndDeletesTheApplicationOnYes()
         {
             VVproDatabase.EnsureCreated();
