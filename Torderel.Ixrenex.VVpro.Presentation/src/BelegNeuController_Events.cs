@@ -355,19 +355,19 @@ namespace Torderel.Ixrenex.VVpro.Presentation
                 string zentraleMandantenNummer = torderelManager.CurrentContext.ZentraleMandantNummer;
                 DDMADocument docGuid;
 
-                // The empty argument is passed positionally to the DMS call; only NoError and
-                // Cancel let the method continue.
+                // The empty argument is passed positionally to the DMS call; only NoError lets
+                // the method continue.
                 ErrorCodes ret = ddmaManager.GetDocumentGUIDSingleSelect(applikation, applikationsgruppe, "", Dokumententyp, zentraleMandantenNummer, out docGuid);
                 EuvvExceptionHandler.TraceDDMAErrorCodeReturnValuesIfNotOK(ddmaManager, "GetDocumentGUID", ret, "Torderel.Ixrenex.VVpro.TraceCategory");
 
                 if (ret != ErrorCodes.NoError && ret != ErrorCodes.Cancel)
                     return;
 
-                // On Cancel a message is shown, yet execution goes on and asks for the stream of
-                // docGuid.
+                // On Cancel a message is shown and nothing is attached.
                 if (ret == ErrorCodes.Cancel)
                 {
                     messageService.ShowModal(torderelManager.IRWPlugInModeEnabled, "EVV00145");
+                    return;
                 }
 
                 // Dokumentenstream holen

@@ -93,6 +93,30 @@ namespace Torderel.Ixrenex.VVpro.Launcher.Tests
             }
         }
 
+        [Fact]
+        public void DocumentArchivesSelectionClosedWithoutADocumentOnlySaysThatNoneWasChosen()
+        {
+            string archive = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vvpro-ddma-" + Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllBytes(Path.Combine(archive, "Quittung.jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 });
+            VVproDatabase.EnsureCreated();
+            int mandant = new Random().Next(1000, 99999);
+            var program = ScreenTests.Driver(ScreenTests.Configuration("Torderel.Ixrenex.DDMA.ArchivePath", archive));
+            program.Culture = "de-DE";
+            try
+            {
+                program.Start("ClientGuid=" + Guid.NewGuid(), "DataPath=/tmp/vvpro-launcher-test", "Year=2019", "Mandant=" + mandant, "Berater=4711");
+                NewReceipt(program, "D-" + mandant);
+                program.Click("BelegNeuView", "linkDigiBelegAuswaehlenDDMA");
+                Assert.Contains("Dokumentenarchiv", program.CloseMessage());
+                Assert.Contains("Es wurde kein Dokument ausgewählt.", program.Answer(DialogResult.OK));
+                Assert.Null(program.Answer(DialogResult.OK, 3));
+            }
+            finally
+            {
+                program.Stop();
+            }
+        }
+
         /// <summary>The content of the file the opener stand-in was handed (taken away for the next), once it has come (null after 30 seconds).</summary>
         private static byte[] Opened(string file)
         {
