@@ -178,10 +178,9 @@ namespace Torderel.Ixrenex.VVpro.Presentation
           }
         catch (Exception ex)
         {
+          // Only traced: a rethrow here would escape the Exited callback, which is outside any
+          // caller's try block, and end the program.
           EuvvExceptionHandler.TraceException(ex, "Torderel.Ixrenex.VVpro.TraceCategory");
-          // A rethrow here escapes the Exited callback, which is outside any caller's try block;
-          // the finally still raises the event first.
-          throw;
         }
 			}
 			finally
