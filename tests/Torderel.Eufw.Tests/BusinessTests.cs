@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using Torderel.Eufw.Interface;
 using Torderel.Eufw.Interface.Business;
 using Torderel.Eufw.Interface.DataTypes;
@@ -93,6 +95,24 @@ namespace Torderel.Eufw.Tests
             Assert.Equal(3.00m, calculator.FastCurrencyCalculate(5.87m, second));
             calculator.FastCurrencyCalculateUninit(first);
             calculator.FastCurrencyCalculateUninit(second);
+        }
+
+        [Fact]
+        public void AmountReadAsStringIsSetBackUnchangedUnderAPeriodDecimalCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                var parameters = new CurrencyCalculatorServiceParams(1234.5m, "USD", "EUR", 1.25m);
+                // the string is "1234,50", as the legacy dialog gets it
+                parameters.ValueAsString = parameters.ValueAsString;
+                Assert.Equal(1234.5m, parameters.Value);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

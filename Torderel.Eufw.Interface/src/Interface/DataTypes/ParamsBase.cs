@@ -196,10 +196,9 @@ namespace Torderel.Eufw.Interface.DataTypes
 
             set
             {
-                // Null or empty leaves the stored amount unchanged. Parsing uses the current
-                // culture, while the getter always writes de-DE, so a value read back may not
-                // parse again under another culture.
-                if (!string.IsNullOrEmpty(value) && !decimal.TryParse(value, out this.betrag))
+                // Null or empty leaves the stored amount unchanged. Parsing uses de-DE like the
+                // getter, so a value read back parses again under any culture.
+                if (!string.IsNullOrEmpty(value) && !decimal.TryParse(value, NumberStyles.Number, new CultureInfo("de-DE"), out this.betrag))
                 {
                     // TryParse writes the field directly, so a failed parse has already reset the
                     // amount to 0 when this throws.
