@@ -44,6 +44,17 @@ namespace Torderel.VGS.Tests
         }
 
         [Fact]
+        public void ProcessEntryOfTheOldFormatNamesTheEmployeeOfItsNumber()
+        {
+            var prozess = new Prozess { Guid = "g", VlName = "Lohn", VlAnlageMiNukoNr = 1, VlAnlageMiNukoName = "Anna", VlAenderungMiNukoNr = 2, VlAenderungMiNukoName = "Bert" };
+
+            var entry = TreeEntryFactory.CreateProcessTreeEntry(prozess, null, null);
+
+            Assert.Equal(2, entry.MitarbeiterNummer);
+            Assert.Equal("Bert", entry.MitarbeiterName);
+        }
+
+        [Fact]
         public void ExportedProcessIsImportedWithItsPoints()
         {
             var program = new VgsProgram();

@@ -14,7 +14,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange.OldFormat
             Guard.ArgumentNotNull(prozess, "prozess");
 
             var treeEntry = CreateTreeEntry(prozess.VlName, prevTreeEntry, parentTreeEntry);
-            treeEntry.MitarbeiterName = prozess.VlAnlageMiNukoName;
+            treeEntry.MitarbeiterName = prozess.VlAenderungMiNukoName;
             treeEntry.MitarbeiterNummer = prozess.VlAenderungMiNukoNr;
 
             // The tree entry stores a fixed ProcessID of 1; the process is identified by
@@ -30,7 +30,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange.OldFormat
             Guard.ArgumentNotNull(prozess, "prozess");
 
             var treeEntry = CreateTreeEntry(prozess.VlName, prevTreeEntry, parentTreeEntry);
-            treeEntry.MitarbeiterName = prozess.VlAnlageMiNukoName;
+            treeEntry.MitarbeiterName = prozess.VlAenderungMiNukoName;
             treeEntry.MitarbeiterNummer = prozess.VlAenderungMiNukoNr;
 
             // A link entry carries a calling function with the target path instead of a process
