@@ -81,6 +81,17 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business.Tests
         }
 
         [Fact]
+        public void ReportWithoutOutputSettings_IsWritten()
+        {
+            var reportParams = Params();
+            reportParams.AusgebenSettings = null;
+
+            service.CreateReportsUnternehmensplanung(reportParams);
+
+            Assert.Contains("Ausgabeziele 0", Report("Unternehmensplanung"));
+        }
+
+        [Fact]
         public void MissingParams_AreRefused()
         {
             Assert.Throws<ArgumentNullException>(() => service.CreateReportsVermoegen(null));

@@ -104,7 +104,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
                         firstYear,
                         countOfYears,
                         reportParamsPrivatePerson.TempPath,
-                        ausgabeSettings.Ausgabeziele);
+                        ausgabeSettings?.Ausgabeziele ?? 0);
                 }
                 else
                 {
@@ -112,7 +112,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
                         firstYear,
                         countOfYears,
                         reportParamsPrivatePerson.TempPath,
-                        ausgabeSettings.Ausgabeziele);
+                        ausgabeSettings?.Ausgabeziele ?? 0);
                 }
             }
         }
@@ -140,7 +140,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
                     firstYear,
                     countOfYears,
                     reportParamsPrivatePerson.TempPath,
-                    ausgabeSettings.Ausgabeziele);
+                    ausgabeSettings?.Ausgabeziele ?? 0);
             }
         }
 
@@ -202,7 +202,7 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
                     ispostcalculation,
                     reportParamsBeteiligter.LegacyUserTempPath,
                     reportParamsBeteiligter.Zmsdnrfuerbpauswertung,
-                    ausgabeSettings.Ausgabeziele);
+                    ausgabeSettings?.Ausgabeziele ?? 0);
             }
         }
 
@@ -227,9 +227,9 @@ namespace Torderel.Raltevan.BusinessComponents.Steuerplanung.Business
         /// </summary>
         private static Ausgeben CreateLegacyAusgebenSettings(IAusgeben ausgebenSettings)
         {
-            // Callers read Ausgabeziele from the result right after Initialize, so a null here
-            // reaches those reads in the Immobilien, Unternehmensplanung and Betriebspruefung
-            // methods.
+            // Callers read Ausgabeziele from the result right after Initialize; for a null here
+            // the Immobilien, Unternehmensplanung and Betriebspruefung methods pass 0, the value
+            // of settings with no targets set.
             if (ausgebenSettings == null)
             {
                 return null;
