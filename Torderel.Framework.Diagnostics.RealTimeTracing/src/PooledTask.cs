@@ -79,7 +79,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
                 return this;
             FreeResources();
             cancellation = new CancellationTokenSource();
-            task = Task.Factory.StartNew(() =>
+            task = new Task(() =>
             {
                 try
                 {
@@ -101,6 +101,7 @@ namespace Torderel.Framework.Diagnostics.RealTimeTracing
                 catch (StackOverflowException) { throw; }
                 catch { }
             }, TaskCreationOptions.LongRunning);
+            task.Start();
             return this;
         }
 
