@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Threading;
 using Torderel.Framework.ObjectBuilder;
 using Torderel.Framework.RemoteServiceModel.Streaming;
@@ -117,6 +118,21 @@ namespace Torderel.Framework.Tests
 
             Assert.Equal(new[] { "server7:Torderel.Framework.ServiceBus.Crosscut.ICrosscutService|res-2|60000" }, opened.ToArray());
             Assert.Same(clientPipe, resource.HandleResource());
+        }
+
+        [Fact]
+        public void AFailedEditorResultStaysFailedAcrossTheBus()
+        {
+            var result = new EOEditorResult(new EOEditorInfo()) { ResultType = ResultType.Failed, ResultMessage = "no editor" };
+            var serializer = new DataContractSerializer(typeof(EOEditorResult));
+            var stream = new MemoryStream();
+            serializer.WriteObject(stream, result);
+            stream.Position = 0;
+
+            var received = (EOEditorResult)serializer.ReadObject(stream);
+
+            Assert.Equal(ResultType.Failed, received.ResultType);
+            Assert.Equal("no editor", received.ResultMessage);
         }
     }
 }

@@ -21,11 +21,13 @@ namespace Torderel.Framework.ServiceBus.Contracts
 		public EOEditorResult( EOEditorInfo info )
 		{
 			this.SetEditorInfo( info );
+			this.ResultType = ResultType.Success;
+			this.ResultMessage = this.ResultType.ToString();
 		}
 
 		/// <summary>
-		/// Shared by the constructor and the setter so both reject null and reset the result to
-		/// Success.
+		/// Shared by the constructor and the setter so both reject null. Only the constructor
+		/// resets the result to Success, so a deserialized result keeps its own type and message.
 		/// </summary>
 		private void SetEditorInfo( EOEditorInfo info )
 		{
@@ -34,8 +36,6 @@ namespace Torderel.Framework.ServiceBus.Contracts
 				throw new ArgumentNullException( "info" );
 			}
 			this.editorInfo = info;
-			this.ResultType = ResultType.Success;
-			this.ResultMessage = this.ResultType.ToString();
 		}
 
 		/// <summary>
