@@ -251,6 +251,18 @@ namespace Torderel.Framework.Windows.Forms
         /// </summary>
         private static void DoGetTextABCExtent(Graphics g, Font font, string text, out int height, ref ABC abc, bool useMnemonic)
         {
+            // remove mnemonic character, if appropriate
+            if (useMnemonic && text != null)
+            {
+                // Removes only the first ampersand, so "&&" still keeps one. If the string was
+                // just "&", it becomes empty and is measured as empty text below.
+                int amperIndex = text.IndexOf("&", StringComparison.Ordinal);
+                if (amperIndex != -1)
+                {
+                    text = text.Remove(amperIndex, 1);
+                }
+            }
+
             // Returns early for null or empty text. text[0] below needs at least one character,
             // and abc is left untouched.
             if (string.IsNullOrEmpty(text))
@@ -272,18 +284,6 @@ namespace Torderel.Framework.Windows.Forms
 
             IntPtr hFont = font.ToHfont();
 
-            // remove mnemonic character, if appropriate
-            if (useMnemonic)
-            {
-                // Removes only the first ampersand, so "&&" still keeps one. If the string was
-                // just "&", it becomes empty, and text[0] below would then be out of range.
-                int amperIndex = text.IndexOf("&", StringComparison.Ordinal);
-                if (amperIndex != -1)
-                {
-                    text = text.Remove(amperIndex, 1);
-                }
-            }
-            
             IntPtr fontOld = Gdi.SelectObject(hdc, hFont);
             SIZE textSize = new SIZE();
             ABC textAbc = new ABC();

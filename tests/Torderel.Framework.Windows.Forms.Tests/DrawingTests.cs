@@ -57,5 +57,16 @@ namespace Torderel.Framework.Windows.Forms.Tests
                 }
             }
         }
+
+        [Fact]
+        public void AMnemonicAmpersandAloneIsMeasuredAsEmptyText()
+        {
+            var abc = new Torderel.Framework.Interop.WinApi.Graphics.Gdi.ABC { abcA = 1, abcB = 2, abcC = 3 };
+
+            TextUtil.GetTextAbcExtent(SystemFonts.DefaultFont, "&", out int height, ref abc, true);
+
+            Assert.Equal(0, height);
+            Assert.Equal(2, abc.abcB);
+        }
     }
 }
