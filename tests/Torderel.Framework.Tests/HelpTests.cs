@@ -93,6 +93,16 @@ namespace Torderel.Framework.Tests
         }
 
         [Fact]
+        public void AHandlerCanMarkAHelpRequestAsHandled()
+        {
+            var request = new ExtendedHelpEventArgs(HelpEventType.HelpRequest, "item");
+
+            request.Handled = true;
+
+            Assert.True(request.Handled);
+        }
+
+        [Fact]
         public void TheLinkTokenBuildsTheLinkMarkup()
         {
             Assert.Equal("$$$link(topic.htm,'Weitere Hilfe')$$$", MessageTokenProvider.ResolveLinkToken("link", " topic.htm , Weitere Hilfe ", null));

@@ -71,9 +71,9 @@ namespace Torderel.Framework.PresentationModel.Help
           }
           set
           {
-            // Handled can be written only on Undefined arguments. For a typed event the setter
-            // throws instead of storing the value.
-            if (this.helpEventType != HelpEventType.Undefined)
+            // Handled can be written only on help requests and Undefined arguments. For a register
+            // or support event the setter throws instead of storing the value.
+            if (this.helpEventType != HelpEventType.Undefined && this.helpEventType != HelpEventType.HelpRequest)
             {
               throw new ArgumentException(string.Format(CultureInfo.CurrentCulture,
                 Properties.Resources.WrongPropertytype, helpEventType.ToString(), typeof(ExtendedHelpEventArgs).ToString()), "helpEventType");
