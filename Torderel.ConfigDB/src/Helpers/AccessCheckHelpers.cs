@@ -106,7 +106,7 @@ namespace Torderel.ConfigDB.Helpers
             return directory;
         }
 
-        private static AccessRight ToAccessRight(FileSystemRights rights)
+        internal static AccessRight ToAccessRight(FileSystemRights rights)
         {
             var result = AccessRight.None;
             if ((rights & FileSystemRights.ReadData) != 0)

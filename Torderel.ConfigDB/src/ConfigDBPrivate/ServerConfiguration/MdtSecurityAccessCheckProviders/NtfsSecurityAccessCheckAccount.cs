@@ -4,6 +4,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAcces
 
     using Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAccessCheckProviders.BusinessObjects;
     using Torderel.ConfigDB.ConfigDBPrivateInterfaces.ServerConfiguration.MdtSecurityAccessCheckProviders;
+    using Torderel.ConfigDB.Helpers;
 
     /// <summary>
     /// Konto zum Prüfen der Sicherheitsangaben am Ordner
@@ -36,8 +37,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAcces
             {
                 return this.m_FileSystemRights;
             }
-            // Setting rights recomputes AccessRight and may force AccessType to AccessDenied, so
-            // order relative to AccessControlType matters.
+            // Setting rights recomputes AccessRight; AccessType comes from AccessControlType alone.
             internal set
             {
                 this.m_FileSystemRights = value;
@@ -81,9 +81,8 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAcces
         }
 
         /// <summary>
-        /// Only exact matches of the three rights masks are mapped. Any other combination, for
-        /// example read plus write together, is treated as denied with no right, and that denial
-        /// also blocks a later Allow in GenerateAccessType.
+        /// The three plain rights masks are mapped directly. Any other combination, for example
+        /// Modify or read plus write together, is mapped by its read, write and permission bits.
         /// </summary>
         private void GenerateAccessRight()
         {
@@ -100,8 +99,7 @@ namespace Torderel.ConfigDB.ConfigDBPrivate.ServerConfiguration.MdtSecurityAcces
                     this.AccessRight = AccessRight.Write;
                     break;
                 default:
-                    this.AccessType = AccessType.AccessDenied;
-                    this.AccessRight = AccessRight.None;
+                    this.AccessRight = SecurityAccessRightHelper.ToAccessRight(rights);
                     break;
             }
         }
