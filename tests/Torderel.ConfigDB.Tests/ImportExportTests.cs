@@ -92,6 +92,25 @@ namespace Torderel.ConfigDB.Tests
         }
 
         [Fact]
+        public void DefaultValueWithQuoteIsImportedAsExported()
+        {
+            TestEnvironment.Init();
+            string server = "UTQUO" + Environment.TickCount % 10000;
+            TestEnvironment.NewServerFolder(server);
+            var intern = ConfigDBFactory.CreateConfigDBInternInstance();
+            intern.Import(server, new StringReader("[A\\B]\r\n"));
+            IConfigKey key = intern.GetRootServer(server).GetKey("A\\B");
+            key.Value = @"Ordner ""C:\Daten\""";
+
+            var text = new StringWriter();
+            intern.Export(key, text);
+            key.Value = null;
+            intern.Import(server, new StringReader(text.ToString()));
+
+            Assert.Equal(@"Ordner ""C:\Daten\""", intern.GetRootServer(server).GetKey("A\\B").Value);
+        }
+
+        [Fact]
         public void ImportWithoutKeyLineIsRejected()
         {
             TestEnvironment.Init();

@@ -463,7 +463,7 @@ namespace Torderel.ConfigDB.Intern
 							}
 							string unescaped = match.Result("${value}");
 
-							configKey.Value = unescaped.Replace(@"\\", @"\");
+							configKey.Value = unescaped.Replace(@"\\", @"\").Replace("\\\"", "\"");
 
 							continue;
 						}
@@ -768,9 +768,8 @@ namespace Torderel.ConfigDB.Intern
 				{
 					string strval = (string) entryValue;
 
-					// Entry strings escape backslashes only, while the key default value at 691
-					// also escapes quotes. On import only "\\" is unescaped, so an escaped quote
-					// in a default value comes back as backslash plus quote.
+					// Entry strings escape backslashes only, while the key default value above
+					// also escapes quotes. Import undoes each as it was written.
 					outData.WriteLine("\"{0}\"=\"{1}\"", entry.Name, strval.Replace(@"\", @"\\"));
 				}
 				else if (entryValue != null)
