@@ -157,8 +157,8 @@ namespace Torderel.VGS.BusinessCore.DataExchange {
                 // still named by this old id.
                 var oldKnplProcessUniqueId = importerItem.TreeEntryItemToImport?.ProcessUniqueID;
                 // ImportFolder returns false for non-folders. It also returns false for folders it
-                // did not add, and those fall through to ImportCopy, which only acts when AsCopy
-                // is set.
+                // did not add, and those fall through to ImportCopy, which only acts on non-folders
+                // with AsCopy set.
                 if (!ImportFolder(importerItem, treeUpdater, oldGuidNewGuidDictionary, processGuidsToImport)) {
                     ImportCopy(importerItem, treeUpdater, oldGuidNewGuidDictionary);
 
@@ -232,7 +232,7 @@ namespace Torderel.VGS.BusinessCore.DataExchange {
         }
 
         private static void ImportCopy(ImporterItem importerItem, TreeUpdater treeUpdater, IDictionary<string, string> oldGuidNewGuidDictionary) {
-            if (importerItem.AsCopy && importerItem.TreeEntryItemToImport != null) {
+            if (importerItem.AsCopy && importerItem.TreeEntryItemToImport != null && importerItem.TreeEntryItemToImport.TreeEntryFolderKZ == 0) {
                 // This changes the caller's ImporterItem, so the suffix stays on the item after
                 // the import.
                 importerItem.TreeEntryItemToImport.TreeEntryName += " (Kopie)";

@@ -262,6 +262,35 @@ namespace Torderel.VGS.Tests
         }
 
         [Fact]
+        public void FolderImportedAsCopyWithAllItsProcessesDeselectedIsNotAdded()
+        {
+            var program = new VgsProgram();
+            var uniqueId = "fcp-" + Guid.NewGuid().ToString("N");
+            ExportTwoProcesses(program, uniqueId, uniqueId + "-b");
+            using (var importer = new Importer(this.archive, program.BusinessController, true))
+            {
+                importer.Import(new ImporterItems(importer), new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None });
+            }
+
+            // Imported again, only the folder is chosen, as a copy.
+            var data = program.BusinessController.DataController;
+            var count = data.GetTreeEntryList(new Dictionary<VGSParameterKeys, string>()).Count;
+
+            using (var importer = new Importer(this.archive, program.BusinessController, true))
+            {
+                var items = new ImporterItems(importer);
+                foreach (var item in items)
+                {
+                    item.Import = item.AsCopy = item.TreeEntryItemToImport.TreeEntryFolderKZ == 1;
+                }
+
+                Assert.True(importer.Import(items, new Dictionary<DialogParameterKeys, string>(), new LinkImportOptions { Mode = CopyMode.None }));
+            }
+
+            Assert.Equal(count, data.GetTreeEntryList(new Dictionary<VGSParameterKeys, string>()).Count);
+        }
+
+        [Fact]
         public void FolderHoldingOnlyALinkEntryIsCreatedWithItsLink()
         {
             var program = new VgsProgram();
