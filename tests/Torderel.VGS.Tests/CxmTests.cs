@@ -55,6 +55,19 @@ namespace Torderel.VGS.Tests
         }
 
         [Fact]
+        public void TemplateFolderLinkOfTheOldFormatKeepsItsPathAndItsExplorerFlag()
+        {
+            const string path = @"%TORDEREL\DATEN\DOKORG\%\VORLAGEN%\Briefe";
+            new CxmDecoder().Encode(this.file, "<Check><VL Guid=\"v\" VlID=\"1\" VlName=\"Briefe\" VlDatum=\"2024-01-02T00:00:00\" VlAenderungDat=\"2024-01-02T00:00:00\"><VP VpUniqueID=\"p\" VpEbene=\"0\" VpRangfolge=\"0\"><VF VfFtID=\"4\" VfFeldwert=\"Vorlagen\" VfDokumentRangfolge=\"0\" VfFeldwert3=\"ToolBox," + path + "\" /></VP></VL></Check>");
+
+            var function = new ProcessImporter(this.file, new VgsProgram().BusinessController, false).GetAllProcesses().Single().ActivitiesBase.SelectMany(a => a.CallingFunctions).Single();
+
+            Assert.Equal("VGS00005", function.FunctionKey);
+            Assert.Equal(path, function.GetFunctionParameterValue(VGSParameterKeys.FileName));
+            Assert.Equal("True", function.GetFunctionParameterValue(VGSParameterKeys.ToolbarVisible));
+        }
+
+        [Fact]
         public void ExportedProcessIsImportedWithItsPoints()
         {
             var program = new VgsProgram();

@@ -1109,7 +1109,7 @@ namespace Torderel.VGS.BusinessCore.MainController.Business
                     tempTypAndTemplate = tempTypAndTemplate.Replace("ToolBox,", "");
 
                     tempCallFunction.AddFunctionParameter(VGSParameterKeys.FileName, tempTypAndTemplate);
-                    tempCallFunction.AddFunctionParameter(VGSParameterKeys.FileName, withExplorer.ToString());
+                    tempCallFunction.AddFunctionParameter(VGSParameterKeys.ToolbarVisible, withExplorer.ToString());
 
                 }
 
