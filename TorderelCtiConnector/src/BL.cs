@@ -547,7 +547,8 @@ namespace Torderel
         {
             //CSV: erste Zeile ist Spaltenbrezeichnung
             //Semikolon ist Spaltentrenner
-            //die CSV wird generell ohne Anführungszeichen am Anfang und Ende geschrieben
+            //die CSV wird generell ohne Anführungszeichen am Anfang und Ende geschrieben,
+            //nur Felder mit Semikolon oder Anführungszeichen stehen in Anführungszeichen
 
             StreamReader sr = null;
             try

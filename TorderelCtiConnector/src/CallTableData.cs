@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 
@@ -12,8 +14,8 @@ namespace Torderel
     internal class CallTableData
     {
         /// <summary>
-        /// Field separator for CSVImport and CSVExport; a semicolon inside any text field shifts
-        /// every later column on import.
+        /// Field separator for CSVImport and CSVExport; a field holding it or a quote is written in
+        /// quotes, with its quotes doubled.
         /// </summary>
         private char m_Separator = ';';
         private int m_Index;
@@ -415,7 +417,7 @@ namespace Torderel
         {
             // Needs at least 13 fields; a shorter line throws IndexOutOfRangeException once a
             // missing column is read, after earlier properties were already set.
-            string[] values = csvText.Split(m_Separator);
+            string[] values = CSVSplit(csvText);
             strAction = values[(int)CallTableColumns.ACTION];
             CallID = values[(int)CallTableColumns.CALLID];
 
@@ -440,21 +442,56 @@ namespace Torderel
             // Action.ToString() gives the enum member name, which matches the names strAction
             // accepts on import.
             csvText = csvText + Action.ToString() + m_Separator;
-            csvText = csvText + CallID + m_Separator;
-            csvText = csvText + CalledNumber + m_Separator;
-            csvText = csvText + AdressatenID + m_Separator;
-            csvText = csvText + Adressatenname + m_Separator;
+            csvText = csvText + CSVField(CallID) + m_Separator;
+            csvText = csvText + CSVField(CalledNumber) + m_Separator;
+            csvText = csvText + CSVField(AdressatenID) + m_Separator;
+            csvText = csvText + CSVField(Adressatenname) + m_Separator;
             csvText = csvText + strBegin + m_Separator;
             csvText = csvText + strEnd + m_Separator;
             csvText = csvText + strDirection + m_Separator;
             csvText = csvText + strCallState + m_Separator;
-            csvText = csvText + Note + m_Separator;
-            csvText = csvText + SyncID + m_Separator;
-            csvText = csvText + DataSource + m_Separator;
+            csvText = csvText + CSVField(Note) + m_Separator;
+            csvText = csvText + CSVField(SyncID) + m_Separator;
+            csvText = csvText + CSVField(DataSource) + m_Separator;
             // No separator after the last field; a line holds 13 values and 12 separators.
             csvText += strTimeStamp;
             return csvText;
 
+        }
+
+        private string CSVField(string value)
+        {
+            if (value == null || (value.IndexOf(m_Separator) < 0 && value.IndexOf('"') < 0))
+                return value;
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
+        }
+
+        /// <summary>
+        /// Splits at separators outside quotes; a field that starts with a quote loses its quotes
+        /// and keeps one of each doubled quote, so lines without quotes split as before.
+        /// </summary>
+        private string[] CSVSplit(string csvText)
+        {
+            List<string> values = new List<string>();
+            StringBuilder value = new StringBuilder();
+            bool quoted = false;
+            for (int i = 0; i < csvText.Length; i++)
+            {
+                char c = csvText[i];
+                if (quoted && c == '"' && i + 1 < csvText.Length && csvText[i + 1] == '"')
+                    value.Append(csvText[i++]);
+                else if (c == '"' && (quoted || value.Length == 0))
+                    quoted = !quoted;
+                else if (c == m_Separator && !quoted)
+                {
+                    values.Add(value.ToString());
+                    value.Length = 0;
+                }
+                else
+                    value.Append(c);
+            }
+            values.Add(value.ToString());
+            return values.ToArray();
         }
 
         /// <summary>

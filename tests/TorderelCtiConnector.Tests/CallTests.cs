@@ -139,5 +139,18 @@ namespace TorderelCtiConnector.Tests
             // Asked afterwards, the office program is told the call has ended.
             Assert.Equal(ENUM_CALLSTATE.ENUM_CALLSTATE_ENDED, OfficePartnerNotification.GetCallData(callId).CallState);
         }
+
+        [Fact]
+        public void CsvExportedRow_WithSemicolonsAndQuotesInNameAndNote_IsReadBackIntoTheSameFields()
+        {
+            CallTableData row = new CallTableData { Action = ActionType.NewCall, CallID = "c-1", CalledNumber = "+493012345678", AdressatenID = "A-1001", Adressatenname = "Mueller; Sohn \"GmbH\"", Begin = new DateTime(2024, 3, 5, 14, 7, 9), Direction = ENUM_DIRECTION.ENUM_DIRECTION_INBOUND, CallState = ENUM_CALLSTATE.ENUM_CALLSTATE_ANSWERED, Note = "Rückruf; morgen", SyncID = "s-1", DataSource = "TORDEREL_Adressaten" };
+            CallTableData read = new CallTableData();
+            read.CSVImport(row.CSVExport());
+            Assert.Equal("Mueller; Sohn \"GmbH\"", read.Adressatenname);
+            Assert.Equal("Rückruf; morgen", read.Note);
+            Assert.Equal("s-1", read.SyncID);
+            Assert.Equal("TORDEREL_Adressaten", read.DataSource);
+            Assert.Equal(ENUM_CALLSTATE.ENUM_CALLSTATE_ANSWERED, read.CallState);
+        }
     }
 }
