@@ -123,5 +123,29 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Equal(stored, shell.OnUi(() => item.State[ReturnCode] as string));
             Assert.True(File.Exists(file));
         }
+
+        /// <summary>Deleting the marked simulations of the list on page 2 also takes them out of the other list (stored or to compare with).</summary>
+        [Fact]
+        public void DeletedSimulationsLeaveTheOtherListToo()
+        {
+            System.Data.DataTable List(int marked)
+            {
+                var table = new System.Data.DataTable();
+                table.Columns.Add("Col_Selected", typeof(int));
+                table.Columns.Add("Dateiname", typeof(string));
+                table.Columns.Add("Col_3", typeof(int));
+                table.Rows.Add(marked, "SimA.xlsx", 0);
+                table.Rows.Add(0, "SimB.xlsx", 0);
+                return table;
+            }
+            System.Data.DataTable shown = List(1), other = List(0);
+            var page = shell.GetWorkItem<SimToolPage2WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.SimToolPage2WorkItem");
+            IAsyncResult deleting = shell.Start(() => page.DoDocDeleteAction(shown, 0, other));
+            Form question = shell.WaitForNewForm(deleting);
+            shell.OnUi(() => MessageTests.AllControls(question).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
+            shell.Finish(deleting);
+
+            Assert.Equal(new[] { "SimB.xlsx" }, other.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["Dateiname"]));
+        }
     }
 }

@@ -267,9 +267,9 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
 						{
 							for (int j = 0; j < simToolZusatzDataTable.Rows.Count; j++)
 							{
-								// Reference comparison: a row is only removed from the second
-								// table when both tables hold the very same DataRow object.
-								if ((object)simToolZusatzDataTable.Rows[j] == (object)dataTableVariables.Rows[i])
+								// The second table lists the same documents in rows of its own, so a
+								// row there is matched by its file name.
+								if (simToolZusatzDataTable.Rows[j].RowState != DataRowState.Deleted && Equals(simToolZusatzDataTable.Rows[j]["Dateiname"], dataTableVariables.Rows[i]["Dateiname"]))
 								{
 									simToolZusatzDataTable.Rows[j].Delete();
 								}
