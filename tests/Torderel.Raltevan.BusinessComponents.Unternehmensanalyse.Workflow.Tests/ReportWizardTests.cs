@@ -196,6 +196,20 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow.Test
             Assert.Contains("Umsatzerlöse150.000,00", text);
         }
 
+        /// <summary>Page 1 reads its code as the choice before the last digit; choice 3 lets the step pass with the last digit set or not.</summary>
+        [Fact]
+        public void ReportsWizardPageOneLetsChoiceThreePassWithItsLastDigitSet()
+        {
+            var page = shell.GetWorkItem<BerichtePage1WorkItem>("Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.BerichtePage1WorkItem");
+            var auswahl = new System.Data.DataTable();
+            auswahl.Columns.Add("AuswahlMain", typeof(int));
+            auswahl.Columns.Add("Datenstand", typeof(int));
+            auswahl.Rows.Add(1, 31);
+            shell.OnUi(() => page.DataTableVariables = auswahl);
+
+            Assert.True(shell.OnUi(() => page.Validate()));
+        }
+
         [Fact]
         public void UrepWizardWritesTheCompanyReportWithItsCoverAndNotableChanges()
         {

@@ -57,8 +57,8 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
         }
 
         /// <summary>
-        /// Returns true at once for choice 0. Otherwise it shows a message chosen by choice and by
-        /// whether the last digit is nonzero; only choice 3 also returns true.
+        /// Returns true at once for 0. Otherwise it shows a message chosen by the digits
+        /// before the last and by whether the last digit is nonzero; only 30 to 39 also return true.
         /// </summary>
         public bool Validate()
         {
@@ -76,7 +76,7 @@ namespace Torderel.Raltevan.BusinessComponents.Unternehmensanalyse.Workflow
                     // first, 20 -> second.
                     bool istMVermoegen = wahl1 % 10 > 0;
 
-                    switch (wahl1)
+                    switch (wahl1 / 10)
                     {
                         case 1:
                             strMessage = istMVermoegen ?
