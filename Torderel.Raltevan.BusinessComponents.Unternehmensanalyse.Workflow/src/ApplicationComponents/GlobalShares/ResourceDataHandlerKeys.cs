@@ -13,7 +13,7 @@ namespace Torderel.Raltevan.ApplicationComponents.GlobalShares
         /// <summary>
         ///    Key von ResourceDataHandler, der den ResXManager aufnimmt, der Resource-Datei fuer die WBSH ApplicationComponents (IRIS10-Projekt Torderel.Raltevan.SystemComponents.Common.WBSH.Resources) bedient
         /// </summary>
-        public const string WBSH = "Torderel.Raltevan.SystemComponents.ResourceData";
+        public const string WBSH = "Torderel.Raltevan.SystemComponents.WBSH.ResourceData";
 
         /// <summary>
         ///    Key von ResourceDataHandler, der den ResXManager aufnimmt, der Resource-Datei fuer die WBSH-StammdatenErfassen-ApplicationComponent (IRIS10-Projekt Torderel.Raltevan.ApplicationComponents.WBSH.StammdatenErfassen.Resources) bedient
