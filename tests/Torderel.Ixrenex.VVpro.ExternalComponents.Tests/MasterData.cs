@@ -17,6 +17,7 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
         public static readonly Guid PersonId = new Guid("6f1b8a52-1c3e-4a8e-9f65-0b2d7d1e4a01");
         public static readonly Guid FormerPersonId = new Guid("6f1b8a52-1c3e-4a8e-9f65-0b2d7d1e4a00");
         public static readonly Guid CompanyId = new Guid("7a2c9b63-2d4f-4b9f-8a76-1c3e8e2f5b02");
+        public static readonly Guid PartnerId = new Guid("7a2c9b63-2d4f-4b9f-8a76-1c3e8e2f5b03");
         public static readonly Guid EoClientId = new Guid("8b3d0c74-3e50-4ca0-9b87-2d4f9f306c03");
         public static readonly Guid OtherClientId = new Guid("9c4e1d85-4f61-4db1-8c98-3e50a0417d04");
         public static readonly DateTime KontaktTimestamp = new DateTime(2026, 3, 4, 10, 11, 12);
@@ -77,9 +78,15 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
                 }
             });
 
+            var partner = new SchnellInformationenKontakt { ID = PartnerId, Bezeichnung = "Musterfrau, Erika" };
+            partner.Person = new BrowsePersonBasis { Vorname = "Erika", Nachname = "Musterfrau" };
+            partner.Bankverbindungen = new BrowseBankverbindungBasisCollection();
+            partner.Bankverbindungen.Add(new BrowseBankverbindungBasis { Notiz = "Konto folgt" });
+
             browse.SchnellInformationen = new SchnellInformationenKontaktCollection();
             browse.SchnellInformationen.Add(person);
             browse.SchnellInformationen.Add(company);
+            browse.SchnellInformationen.Add(partner);
 
             browse.Kontakte = new BrowseKontaktCollection();
             browse.Kontakte.Add(new BrowseKontakt { ID = PersonId, AenderungsTimestamp = KontaktTimestamp });

@@ -52,6 +52,15 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents.Tests
         }
 
         [Fact]
+        public void An_addressee_whose_bank_connection_has_no_account_yet_is_read()
+        {
+            ISddAdressat adressat = new SddAccess().GetSddAdressaten(new List<Guid> { MasterData.PartnerId }).Single();
+
+            Assert.Equal(SddAdressatState.Active, adressat.State);
+            Assert.Equal("Musterfrau", adressat.Nachname);
+        }
+
+        [Fact]
         public void A_mandant_record_gives_its_person_as_the_addressee()
         {
             var browse = new Browse { Mandanten = new BrowseMandantCollection() };

@@ -518,17 +518,15 @@ namespace Torderel.Ixrenex.VVpro.ExternalComponents
                                 bv.AbwKontoinhaber = textNode[0].InnerText;
                             }
 
-                            // Bankkonto and its Bank are dereferenced without checks, so a bank
-                            // connection without an account or bank throws here and ends the
-                            // enumeration.
-                            bv.Bankkonto = bank.Bankkonto.Kontonummer;
-                            bv.IBAN = bank.Bankkonto.IBAN;
-                            bv.BIC = bank.Bankkonto.Bank.BIC;
+                            // A bank connection without an account or bank leaves those fields unset.
+                            bv.Bankkonto = bank.Bankkonto?.Kontonummer;
+                            bv.IBAN = bank.Bankkonto?.IBAN;
+                            bv.BIC = bank.Bankkonto?.Bank?.BIC;
                             bv.Notiz = bank.Notiz;
-                            bv.KontoTimestamp = bank.Bankkonto.AenderungsTimestamp;
+                            bv.KontoTimestamp = bank.Bankkonto?.AenderungsTimestamp ?? default(DateTime);
                             bv.BankverbindungTimestamp = bank.AenderungsTimestamp;
-                            bv.BLZ = bank.Bankkonto.Bank.Nummer.ToString();
-                            bv.Land = bank.Bankkonto.Bank.Land;
+                            bv.BLZ = bank.Bankkonto?.Bank?.Nummer.ToString();
+                            bv.Land = bank.Bankkonto?.Bank?.Land;
                             bv.Waehrung = GetWaehrung(bv.IBAN);
 
                             yield return bv;
